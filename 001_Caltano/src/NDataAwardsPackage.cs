@@ -1,0 +1,14 @@
+using NORBELIO.Guide;
+using com.norbelio.common.proto.task;
+using NORBELIO.Network;
+
+public sealed class NDataAwardsPackage : NDataPackage
+{
+	/// <summary>
+	/// Only issues the request; the reply is handled wherever the sync response arrives.
+	/// </summary>
+	protected override void RequestData()
+	{
+		NRequest.RequestSyncUserRewardsList();
+	}
+}

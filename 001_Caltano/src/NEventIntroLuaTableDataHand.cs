@@ -1,0 +1,26 @@
+using UnityEngine;
+ 
+/// <summary>
+/// Same as the Lua object hand but on table data; a null result from Lua would throw here.
+/// </summary>
+public class NEventIntroLuaTableDataHand : NEventIntroCustomHand
+{
+    public NLuaTableData m_luaScript;
+    public string m_luaFunctionName;
+
+    protected override void InitEventObject(int introId)
+    {
+        m_eventObject = null;
+        object[] param = LuaScriptMgr.Instance.CallOjectLuaFunction(m_luaScript, m_luaFunctionName, introId);
+
+        if (param.Length == 1)
+        {
+            m_eventObject = param[0] as GameObject;
+        }
+
+        if (m_eventObject == null)
+        {
+            NDebug.LogError("IntroId : {0} LuaTableDatahand failed!", introId);
+        }
+    }
+}

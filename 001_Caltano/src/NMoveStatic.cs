@@ -1,0 +1,12 @@
+/// <summary>
+/// Movement that adds nothing to NMove.
+/// </summary>
+public sealed class NMoveStatic : NMove
+{
+    public NMoveStatic()
+    {
+
+    }
+
+    /* API */
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Lua-driven view with no logic of its own in C#.
+/// </summary>
+public class NUIGuildItemCounter : NLuaViewBase {
+
+    public NUIGuildItemCounter()
+    {
+
+    }
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+public class NUIGuildTestUtil : MonoBehaviour {
+
+    public NUIGuildTestUtil()
+    {
+
+    }
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using com.norbelio.common.proto.share;
+
+public class UILobbyMenu : NViewBase {
+
+    /// <summary>
+    /// 点击返回按钮
+    /// </summary>
+    public void OnClickHomePage()
+    {
+        // The return button of the lobby menu goes back to the lobby home page.
+        NContainerLobby.Instance.ReturnHomePage();
+    }
+}

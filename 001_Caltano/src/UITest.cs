@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class UITest : NViewBase
+{
+	public UITest()
+	{
+	}
+
+	public void BtnStart()
+	{
+	}
+}
