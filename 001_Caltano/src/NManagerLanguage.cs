@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using UnityEngine;
 using System.Security.Principal;
-using UnityEngine.UI;
 using NORBELIO;
 
 /// <summary>

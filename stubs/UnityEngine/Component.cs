@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class Component : Object
+    public partial class Component : Object
     {
         internal GameObject m_gameObject;
         internal bool m_awoken;
@@ -36,31 +36,6 @@ namespace UnityEngine
                     base.name = value;
                 }
             }
-        }
-
-        public Animation animation
-        {
-            get { return GetComponent<Animation>(); }
-        }
-
-        public Collider collider
-        {
-            get { return GetComponent<Collider>(); }
-        }
-
-        public Renderer renderer
-        {
-            get { return GetComponent<Renderer>(); }
-        }
-
-        public Camera camera
-        {
-            get { return GetComponent<Camera>(); }
-        }
-
-        public ParticleSystem particleSystem
-        {
-            get { return GetComponent<ParticleSystem>(); }
         }
 
         public T GetComponent<T>()
