@@ -27,7 +27,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_owner;
         internal IEnumerator m_routine;
-        internal string m_methodName;
         internal object m_wait;
         internal int m_waitFrame;
         internal float m_resumeAt;
@@ -60,7 +59,7 @@ namespace UnityEngine
     {
         private static readonly List<Coroutine> s_running = new List<Coroutine>();
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)
             {
@@ -74,7 +73,6 @@ namespace UnityEngine
             Coroutine co = new Coroutine();
             co.m_owner = owner;
             co.m_routine = routine;
-            co.m_methodName = methodName;
             s_running.Add(co);
             Step(co);
             return co;
@@ -106,7 +104,7 @@ namespace UnityEngine
             co.m_waitFrame = Time.frameCount;
             if (current is IEnumerator)
             {
-                Coroutine child = Start(co.m_owner, (IEnumerator)current, null);
+                Coroutine child = Start(co.m_owner, (IEnumerator)current);
                 current = child;
             }
             co.m_wait = current;
@@ -186,18 +184,6 @@ namespace UnityEngine
             foreach (Coroutine co in s_running.ToArray())
             {
                 if (ReferenceEquals(co.m_owner, owner) && (ReferenceEquals(co, routineOrCoroutine) || ReferenceEquals(co.m_routine, routineOrCoroutine)))
-                {
-                    co.m_done = true;
-                    s_running.Remove(co);
-                }
-            }
-        }
-
-        internal static void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in s_running.ToArray())
-            {
-                if (ReferenceEquals(co.m_owner, owner) && co.m_methodName == methodName)
                 {
                     co.m_done = true;
                     s_running.Remove(co);

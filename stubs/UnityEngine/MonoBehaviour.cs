@@ -45,7 +45,7 @@ namespace UnityEngine
         internal override void OnDestroyed()
         {
             Coroutines.StopAll(this);
-            PlayerLoop.CancelInvokes(this, null);
+            PlayerLoop.CancelInvokes(this);
             if (m_awoken)
             {
                 PlayerLoop.CallLifecycle(this, "OnDestroy");
@@ -54,23 +54,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return Coroutines.Start(this, routine, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            IEnumerator routine = PlayerLoop.CallRoutine(this, methodName, value);
-            if (routine == null)
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            return Coroutines.Start(this, routine, methodName);
+            return Coroutines.Start(this, routine);
         }
 
         public void StopCoroutine(IEnumerator routine)
@@ -83,11 +67,6 @@ namespace UnityEngine
             Coroutines.Stop(this, routine);
         }
 
-        public void StopCoroutine(string methodName)
-        {
-            Coroutines.Stop(this, methodName);
-        }
-
         public void StopAllCoroutines()
         {
             Coroutines.StopAll(this);
@@ -95,32 +74,17 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            PlayerLoop.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            PlayerLoop.AddInvoke(this, methodName, time, repeatRate);
+            PlayerLoop.AddInvoke(this, methodName, time);
         }
 
         public void CancelInvoke()
         {
-            PlayerLoop.CancelInvokes(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            PlayerLoop.CancelInvokes(this, methodName);
+            PlayerLoop.CancelInvokes(this);
         }
 
         public bool IsInvoking()
         {
-            return PlayerLoop.IsInvoking(this, null);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return PlayerLoop.IsInvoking(this, methodName);
+            return PlayerLoop.IsInvoking(this);
         }
     }
 }

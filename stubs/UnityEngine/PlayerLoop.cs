@@ -14,7 +14,6 @@ namespace UnityEngine
             public MonoBehaviour Owner;
             public string Method;
             public float Due;
-            public float Rate;
         }
 
         private sealed class SceneEntry
@@ -38,7 +37,6 @@ namespace UnityEngine
 
         public static float FrameStep = 1f / 30f;
         public static readonly List<Exception> Exceptions = new List<Exception>();
-        public static bool QuitRequested;
 
         public static string DataFolder { get; private set; }
 
@@ -194,7 +192,7 @@ namespace UnityEngine
                     object result = Call(mb, start, null);
                     if (result is IEnumerator && !mb.m_destroyed)
                     {
-                        Coroutines.Start(mb, (IEnumerator)result, null);
+                        Coroutines.Start(mb, (IEnumerator)result);
                     }
                 }
             }
@@ -241,17 +239,6 @@ namespace UnityEngine
             object[] args = ps.Length == 0 ? null : new object[] { value };
             Call(mb, m, args);
             return true;
-        }
-
-        internal static IEnumerator CallRoutine(MonoBehaviour mb, string methodName, object value)
-        {
-            MethodInfo m = FindMethod(mb.GetType(), methodName);
-            if (m == null)
-            {
-                return null;
-            }
-            object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
-            return Call(mb, m, args) as IEnumerator;
         }
 
         private static object Call(MonoBehaviour mb, MethodInfo m, object[] args)
@@ -490,19 +477,19 @@ namespace UnityEngine
             }
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            s_invokes.Add(new InvokeEntry { Owner = owner, Method = method, Due = Time.time + time, Rate = rate });
+            s_invokes.Add(new InvokeEntry { Owner = owner, Method = method, Due = Time.time + time });
         }
 
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
+        internal static void CancelInvokes(MonoBehaviour owner)
         {
-            s_invokes.RemoveAll(e => ReferenceEquals(e.Owner, owner) && (method == null || e.Method == method));
+            s_invokes.RemoveAll(e => ReferenceEquals(e.Owner, owner));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        internal static bool IsInvoking(MonoBehaviour owner)
         {
-            return s_invokes.Exists(e => ReferenceEquals(e.Owner, owner) && (method == null || e.Method == method));
+            return s_invokes.Exists(e => ReferenceEquals(e.Owner, owner));
         }
 
         private static void RunInvokes()
@@ -518,14 +505,7 @@ namespace UnityEngine
                     s_invokes.Remove(e);
                     continue;
                 }
-                if (e.Rate > 0f)
-                {
-                    e.Due += e.Rate;
-                }
-                else
-                {
-                    s_invokes.Remove(e);
-                }
+                s_invokes.Remove(e);
                 if (!CallMessage(e.Owner, e.Method, null))
                 {
                     Debug.LogError("Trying to Invoke method: " + e.Owner.GetType().Name + "." + e.Method + " couldn't be called.");
