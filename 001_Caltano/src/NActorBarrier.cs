@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using ProtoBuf;
 using com.talbera.mogos.game;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DG.Tweening;
 using com.norbelio.common.proto.client;
 using System.Collections.Generic;
 using System;

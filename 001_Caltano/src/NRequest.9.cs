@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PureMVC.Patterns;
-using PureMVC.Interfaces;
 using Net;
 using com.norbelio.common.proto;
 using com.norbelio.common.proto.client;

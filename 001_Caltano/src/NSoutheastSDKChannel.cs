@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
 using anysdk;
-using LitJson;
 
 /// <summary>
 /// Channel for Facebook login, guest binding and store purchases. SDK results arrive as query-like

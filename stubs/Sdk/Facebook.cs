@@ -1,0 +1,104 @@
+// Stand-in for the Facebook Unity SDK's FB, AccessToken and IFacebookCallbackHandler: no Facebook app or
+// account here, so nobody is signed in; sign-in and share answer with an error, events are only logged.
+using System;
+using System.Collections.Generic;
+
+namespace Facebook.Unity
+{
+    internal interface IFacebookCallbackHandler
+    {
+    }
+
+    public class AccessToken
+    {
+        public AccessToken(string tokenString, string userId)
+        {
+            TokenString = tokenString;
+            UserId = userId;
+        }
+
+        // Null while nobody is signed in.
+        public static AccessToken CurrentAccessToken { get; internal set; }
+
+        public string TokenString { get; private set; }
+
+        public string UserId { get; private set; }
+    }
+
+    public static class FB
+    {
+        private const string NotSignedIn = "Facebook sign-in is not available on this device";
+
+        public static bool IsInitialized { get; private set; }
+
+        public static bool IsLoggedIn
+        {
+            get { return AccessToken.CurrentAccessToken != null; }
+        }
+
+        public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
+        {
+            UnityEngine.Debug.Log("FB.Init");
+            IsInitialized = true;
+            if (onInitComplete != null)
+            {
+                onInitComplete();
+            }
+        }
+
+        public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
+        {
+            UnityEngine.Debug.Log("FB.LogInWithReadPermissions: " + NotSignedIn);
+            if (callback != null)
+            {
+                callback(new Result(NotSignedIn));
+            }
+        }
+
+        public static void LogOut()
+        {
+            UnityEngine.Debug.Log("FB.LogOut");
+            AccessToken.CurrentAccessToken = null;
+        }
+
+        public static void ShareLink(Uri contentURL, string contentTitle, string contentDescription, Uri photoURL, FacebookDelegate<IShareResult> callback)
+        {
+            UnityEngine.Debug.Log("FB.ShareLink " + contentURL + ": " + NotSignedIn);
+            if (callback != null)
+            {
+                callback(new Result(NotSignedIn));
+            }
+        }
+
+        public static void ActivateApp()
+        {
+            UnityEngine.Debug.Log("FB.ActivateApp");
+        }
+
+        public static void LogAppEvent(string logEvent, float? valueToSum, Dictionary<string, object> parameters)
+        {
+            UnityEngine.Debug.Log("FB.LogAppEvent " + logEvent + " " + valueToSum);
+        }
+
+        public static void LogPurchase(float logPurchase, string currency, Dictionary<string, object> parameters)
+        {
+            UnityEngine.Debug.Log("FB.LogPurchase " + logPurchase + " " + currency);
+        }
+
+        private class Result : ILoginResult, IShareResult
+        {
+            public Result(string error)
+            {
+                Error = error;
+                ResultDictionary = new Dictionary<string, object>();
+            }
+
+            public string Error { get; private set; }
+            public IDictionary<string, object> ResultDictionary { get; private set; }
+            public string RawResult { get { return null; } }
+            public bool Cancelled { get { return false; } }
+            public AccessToken AccessToken { get { return null; } }
+            public string PostId { get { return null; } }
+        }
+    }
+}
