@@ -132,7 +132,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    if (f.IsInitOnly || HasAttribute(f, "NonSerialized") || typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
                         continue;
                     }
@@ -246,7 +246,7 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (!f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || HasAttribute(f, "SerializeField")) && IsSerializable(f.FieldType))
+                        if (!HasAttribute(f, "NonSerialized") && !f.IsInitOnly && (f.IsPublic || HasAttribute(f, "SerializeField")) && IsSerializable(f.FieldType))
                         {
                             f.SetValue(copy, CopyValue(f.GetValue(value), map));
                         }
