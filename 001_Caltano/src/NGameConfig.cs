@@ -191,7 +191,7 @@ public class NGameConfig
 			
 			if(m_language == ESystemLanguage.Unknown)
 			{
-				m_language = Application.systemLanguage; 
+				m_language = (ESystemLanguage)Application.systemLanguage; 
 			}
 		}
 		catch(Exception ex)
