@@ -55,11 +55,8 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             m_task = Fetch(url, form);
         }
-
-        public string url { get; private set; }
 
         private static Task<byte[]> Fetch(string url, WWWForm form)
         {
@@ -85,11 +82,6 @@ namespace UnityEngine
         public bool isDone
         {
             get { return m_task.IsCompleted; }
-        }
-
-        public float progress
-        {
-            get { return m_task.IsCompleted ? 1f : 0f; }
         }
 
         public string error
