@@ -17,7 +17,8 @@
 //   x y width height, any other struct by its public fields in declaration order;
 //   [v, v, ...] an array or List; { name = v, name = v } a [Serializable] class;
 //   @ the prefab's root object, @Panel/Label an object by path from the root,
-//   @Panel/Label:UILabel a component on it by type name (@Panel:UILabel#1 the second one).
+//   @Panel/Label:UILabel a component on it by type name (@Panel:UILabel#1 the second one);
+//   @"Path With Spaces:UILabel" when a name holds spaces.
 // A reference to a GameObject-typed member gives the object; to a component-typed member, the first
 // component of that type on the object.
 using System;
@@ -406,9 +407,9 @@ namespace UnityEngine
             string path = "";
             string typeName = null;
             int index = 0;
-            if (!tk.AtEnd && tk.PeekIsPath)
+            if (tk.PeekIsPath)
             {
-                path = tk.Next();
+                path = tk.PeekIsString ? tk.ReadString() : tk.Next();
             }
             int colon = path.IndexOf(':');
             if (colon >= 0)
