@@ -38,6 +38,9 @@ namespace UnityEngine
         public static readonly List<Touch> Touches = new List<Touch>();
         public static readonly HashSet<KeyCode> KeysDown = new HashSet<KeyCode>();
         public static readonly HashSet<KeyCode> KeysUp = new HashSet<KeyCode>();
+        public static readonly HashSet<int> MouseButtonsHeld = new HashSet<int>();
+        public static readonly HashSet<int> MouseButtonsDown = new HashSet<int>();
+        public static readonly HashSet<int> MouseButtonsUp = new HashSet<int>();
         public static Vector3 mousePosition;
 
         public static int touchCount
@@ -58,6 +61,21 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key)
         {
             return KeysUp.Contains(key);
+        }
+
+        public static bool GetMouseButton(int button)
+        {
+            return MouseButtonsHeld.Contains(button);
+        }
+
+        public static bool GetMouseButtonDown(int button)
+        {
+            return MouseButtonsDown.Contains(button);
+        }
+
+        public static bool GetMouseButtonUp(int button)
+        {
+            return MouseButtonsUp.Contains(button);
         }
     }
 }
