@@ -66,12 +66,6 @@ namespace UnityEngine
             }
         }
 
-        public Color color
-        {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
-
         public Texture mainTexture
         {
             get { return GetTexture("_MainTex"); }
@@ -94,12 +88,6 @@ namespace UnityEngine
             return m_Properties.TryGetValue(propertyName, out value) && value is Color ? (Color)value : Color.white;
         }
 
-        public float GetFloat(string propertyName)
-        {
-            object value;
-            return m_Properties.TryGetValue(propertyName, out value) && value is float ? (float)value : 0f;
-        }
-
         public Texture GetTexture(string propertyName)
         {
             object value;
@@ -116,11 +104,6 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         private Color[] m_Pixels;
-
-        public Texture2D(int width, int height)
-            : this(width, height, TextureFormat.RGBA32, true)
-        {
-        }
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
@@ -173,6 +156,7 @@ namespace UnityEngine
     {
         public Vector3[] vertices = new Vector3[0];
         public Vector2[] uv = new Vector2[0];
+        public Vector2[] uv2 = new Vector2[0];
         public int[] triangles = new int[0];
         public Vector3[] normals = new Vector3[0];
         public Bounds bounds;
@@ -181,6 +165,7 @@ namespace UnityEngine
         {
             vertices = new Vector3[0];
             uv = new Vector2[0];
+            uv2 = new Vector2[0];
             triangles = new int[0];
             normals = new Vector3[0];
             bounds = new Bounds();
@@ -193,12 +178,14 @@ namespace UnityEngine
                 bounds = new Bounds();
                 return;
             }
-            Bounds b = new Bounds(vertices[0], Vector3.zero);
+            Vector3 lo = vertices[0];
+            Vector3 hi = vertices[0];
             foreach (Vector3 v in vertices)
             {
-                b.Encapsulate(v);
+                lo = new Vector3(Mathf.Min(lo.x, v.x), Mathf.Min(lo.y, v.y), Mathf.Min(lo.z, v.z));
+                hi = new Vector3(Mathf.Max(hi.x, v.x), Mathf.Max(hi.y, v.y), Mathf.Max(hi.z, v.z));
             }
-            bounds = b;
+            bounds = new Bounds((lo + hi) * 0.5f, hi - lo);
         }
 
         public void RecalculateNormals()
@@ -227,12 +214,6 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         private Mesh m_Mesh;
-
-        public Mesh sharedMesh
-        {
-            get { return m_Mesh; }
-            set { m_Mesh = value; }
-        }
 
         // As in Unity, reading mesh gives this filter a mesh of its own.
         public Mesh mesh
@@ -339,13 +320,11 @@ namespace UnityEngine
     {
         public string text;
         public Color color = Color.white;
-        public Font font;
     }
 
     public class LightmapData
     {
         public Texture2D lightmapFar;
-        public Texture2D lightmapNear;
     }
 
     public static class LightmapSettings
@@ -365,10 +344,6 @@ namespace UnityEngine
         public float orthographicSize = 5f;
         public bool orthographic;
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public float depth;
-        public int cullingMask = -1;
         public Rect rect = new Rect(0f, 0f, 1f, 1f);
         public RenderTexture targetTexture;
 
@@ -398,7 +373,7 @@ namespace UnityEngine
             }
         }
 
-        public float aspect
+        private float aspect
         {
             get
             {
