@@ -247,11 +247,9 @@ namespace UnityEngine
             get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
             set
             {
-                if (m_Materials.Length == 0)
-                {
-                    m_Materials = new Material[1];
-                }
-                m_Materials[0] = value;
+                Material[] materials = m_Materials.Length == 0 ? new Material[1] : (Material[])m_Materials.Clone();
+                materials[0] = value;
+                m_Materials = materials;
             }
         }
 
@@ -290,13 +288,12 @@ namespace UnityEngine
             {
                 return;
             }
-            for (int i = 0; i < m_Materials.Length; i++)
+            Material[] copies = new Material[m_Materials.Length];
+            for (int i = 0; i < copies.Length; i++)
             {
-                if (m_Materials[i] != null)
-                {
-                    m_Materials[i] = new Material(m_Materials[i]);
-                }
+                copies[i] = m_Materials[i] != null ? new Material(m_Materials[i]) : null;
             }
+            m_Materials = copies;
             m_Instanced = true;
         }
     }
