@@ -1,5 +1,4 @@
-// Stand-in for the Facebook Unity SDK's FB, AccessToken and IFacebookCallbackHandler: no Facebook app or
-// account here, so nobody is signed in; sign-in and share answer with an error, events are only logged.
+// Stand-in for the Facebook Unity SDK's FB, AccessToken, IFacebookCallbackHandler: nobody is signed in here.
 using System;
 using System.Collections.Generic;
 

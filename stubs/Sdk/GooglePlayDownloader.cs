@@ -1,5 +1,4 @@
-// Stand-in for the Google Play expansion-file (OBB) downloader plugin: this is not Android, so there is no
-// expansion storage and nothing to download.
+// Stand-in for the Google Play OBB downloader plugin: not Android, so no expansion files to fetch.
 public class GooglePlayDownloader
 {
     public static bool RunningOnAndroid()

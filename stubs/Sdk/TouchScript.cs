@@ -1,5 +1,4 @@
-// Stand-in for TouchScript: TapGesture raises Tapped when its object is clicked; the other
-// namespaces the game's using lines name are declared empty.
+// Stand-in for TouchScript: TapGesture (Tapped on a click) and the namespaces the game's usings name.
 using System;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
-// Stand-in for iTween: a component that moves, rotates, scales or shakes its GameObject over time, as the
-// game's calls ask (Hashtable or short forms), then sends its oncomplete message and removes itself.
+// Stand-in for iTween: a component that moves, rotates, scales or shakes its GameObject over time.
 using System;
 using System.Collections;
 using UnityEngine;

@@ -1,5 +1,4 @@
-// Stand-in for Unity's AndroidJavaClass/AndroidJavaObject: there is no Java VM here, so every call throws
-// as it does off Android; the game wraps these calls in try/catch.
+// Stand-in for Unity's AndroidJavaClass/AndroidJavaObject: no Java VM here, so every call throws.
 using System;
 
 namespace UnityEngine

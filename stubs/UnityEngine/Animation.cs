@@ -1,5 +1,4 @@
-// Stand-in for Unity's legacy Animation, AnimationState, AnimationClip, AnimationCurve and their enums:
-// they keep what is set on them and track play time; nothing is drawn.
+// Stand-in for Unity's legacy Animation, AnimationState/Clip/Curve: they keep what is set and track play time.
 using System;
 using System.Collections.Generic;
 

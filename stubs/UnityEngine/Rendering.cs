@@ -1,5 +1,4 @@
-// Stand-in for Unity's rendering types (renderers, materials, shaders, textures, meshes, cameras, lightmaps,
-// TextMesh, Font): they keep what is set on them; nothing is drawn.
+// Stand-in for Unity's renderers, materials, shaders, textures, meshes, cameras, lightmaps, TextMesh, Font.
 using System.Collections.Generic;
 
 namespace UnityEngine
