@@ -10,12 +10,6 @@ namespace Facebook.Unity
 
     public class AccessToken
     {
-        public AccessToken(string tokenString, string userId)
-        {
-            TokenString = tokenString;
-            UserId = userId;
-        }
-
         // Null while nobody is signed in.
         public static AccessToken CurrentAccessToken { get; internal set; }
 
