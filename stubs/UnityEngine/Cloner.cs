@@ -105,6 +105,7 @@ namespace UnityEngine
             {
                 f.SetValue(target, CopyValue(f.GetValue(source), map));
             }
+            FillSerializedDefaults(target);
             if (source.m_prefabValues != null)
             {
                 target.m_prefabValues = new List<KeyValuePair<MemberInfo, object>>();
@@ -189,6 +190,55 @@ namespace UnityEngine
                 }
             }
             return false;
+        }
+
+        // As Unity's serializer leaves them on a loaded object: no null array, list or [Serializable] class
+        // in a serialized field of a game component.
+        internal static void FillSerializedDefaults(Component c)
+        {
+            if (c.GetType().Assembly == typeof(Component).Assembly)
+            {
+                return;
+            }
+            foreach (FieldInfo f in SerializedFields(c.GetType()))
+            {
+                if (f.GetValue(c) == null)
+                {
+                    f.SetValue(c, NewSerializedValue(f.FieldType, 0));
+                }
+            }
+        }
+
+        private static object NewSerializedValue(Type type, int depth)
+        {
+            if (type.IsArray)
+            {
+                return Array.CreateInstance(type.GetElementType(), 0);
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                return Activator.CreateInstance(type);
+            }
+            if (type == typeof(string))
+            {
+                return "";
+            }
+            if (type.IsValueType || typeof(Object).IsAssignableFrom(type) || depth >= 7 || !IsSerializableElement(type) || type.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+            object obj = Activator.CreateInstance(type);
+            for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!HasAttribute(f, "NonSerialized") && !f.IsInitOnly && (f.IsPublic || HasAttribute(f, "SerializeField")) && IsSerializable(f.FieldType) && f.GetValue(obj) == null)
+                    {
+                        f.SetValue(obj, NewSerializedValue(f.FieldType, depth + 1));
+                    }
+                }
+            }
+            return obj;
         }
 
         // Objects inside the copied tree map to their copies; arrays, lists and [Serializable] classes are copied deep.

@@ -125,6 +125,11 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_gameObject = this;
             m_components.Add(c);
+            if (PlayerLoop.s_buildingScene > 0)
+            {
+                // Objects of a scene come from its file: their serialized fields are filled as Unity loads them.
+                Cloner.FillSerializedDefaults(c);
+            }
             if (!m_isTemplate && activeInHierarchy)
             {
                 PlayerLoop.ActivateComponent(c);

@@ -34,6 +34,7 @@ namespace UnityEngine
         private static string s_pendingScene;
         private static AsyncOperation s_pendingOperation;
         private static bool s_inFixedUpdate;
+        internal static int s_buildingScene;
 
         public static float FrameStep = 1f / 30f;
         public static readonly List<Exception> Exceptions = new List<Exception>();
@@ -86,12 +87,14 @@ namespace UnityEngine
             }
             Application.s_loadedLevelName = name;
             BeginDeferActivation();
+            s_buildingScene++;
             try
             {
                 entry.Builder();
             }
             finally
             {
+                s_buildingScene--;
                 EndDeferActivation();
             }
         }

@@ -143,6 +143,7 @@ namespace UnityEngine
                         throw new FormatException("Line " + child.Number + ": no component type " + typeName);
                     }
                     Component c = type == typeof(Transform) ? go.transform : go.AddComponent(type);
+                    Cloner.FillSerializedDefaults(c);
                     foreach (KeyValuePair<string, string> attr in ReadAttributes(ct))
                     {
                         if (attr.Key == "enabled" && c is Behaviour)
