@@ -58,9 +58,15 @@ namespace UnityEngine
             return DataFolder;
         }
 
-        // Scenes get build indices in the order they are registered.
+        // Scenes get build indices in the order they are first registered; registering a name again replaces its builder.
         public static void RegisterScene(string name, Action builder)
         {
+            SceneEntry entry = s_scenes.Find(s => s.Name == name);
+            if (entry != null)
+            {
+                entry.Builder = builder;
+                return;
+            }
             s_scenes.Add(new SceneEntry { Name = name, Builder = builder });
         }
 
