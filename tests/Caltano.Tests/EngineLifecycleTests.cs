@@ -3,6 +3,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
+// The engine stand-in is one static, single-threaded world (as Unity's is): tests that build objects in it run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // Runs the game's NMultiPlayerTips as the host does: built in a scene, Start before the first
 // Update binds the countdown's TextMesh and Animation, and its red fade is a coroutine that steps
 // once per frame until UpdateCountdown(-1) stops it. The class is looked up by name because it
