@@ -83,21 +83,6 @@ namespace UnityEngine
             m_gameObject.GetComponentsInChildren<T>(includeInactive, results);
         }
 
-        public void SendMessage(string methodName)
-        {
-            m_gameObject.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            m_gameObject.SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            m_gameObject.SendMessage(methodName, value, options);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             m_gameObject.SendMessage(methodName, null, options);
