@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIBasicSprite: the part that sprites and textures share (flip).
+// Stand-in for NGUI's UIBasicSprite: the part that sprites and textures share (flip, with this game's Fragment look).
 using UnityEngine;
 
 public abstract class UIBasicSprite : UIWidget
@@ -9,6 +9,7 @@ public abstract class UIBasicSprite : UIWidget
         Horizontally,
         Vertically,
         Both,
+        Fragment,
     }
 
     [SerializeField] protected Flip mFlip = Flip.Nothing;
