@@ -94,11 +94,7 @@ public class UIFont : MonoBehaviour
             {
                 return mAtlas.spriteMaterial;
             }
-            if (mMat != null)
-            {
-                return mMat;
-            }
-            return mDynamicFont != null ? mDynamicFont.material : null;
+            return mMat;
         }
         set
         {
