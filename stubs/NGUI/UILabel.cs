@@ -26,7 +26,7 @@ public class UILabel : UIWidget
     [SerializeField] private int mSpacingX = 0;
     [SerializeField] private int mSpacingY = 0;
     [SerializeField] private Effect mEffectStyle = Effect.None;
-    [SerializeField] private Color mEffectColor = Color.black;
+    [SerializeField] private Color mEffectColor = new Color(0f, 0f, 0f, 1f);
     [SerializeField] private Overflow mOverflow = Overflow.ShrinkContent;
     [SerializeField] private bool mApplyGradient = false;
 
