@@ -23,11 +23,18 @@ public class UIInput : MonoBehaviour
     [SerializeField] private string mValue = "";
     [SerializeField] private string mDefaultText = "";
 
+    private bool mInited;
+
     public string defaultText
     {
-        get { return mDefaultText; }
+        get
+        {
+            Init();
+            return mDefaultText;
+        }
         set
         {
+            Init();
             mDefaultText = value;
             UpdateLabel();
         }
@@ -38,6 +45,7 @@ public class UIInput : MonoBehaviour
         get { return mValue; }
         set
         {
+            Init();
             string v = value ?? "";
             if (mValue == v)
             {
@@ -46,6 +54,26 @@ public class UIInput : MonoBehaviour
             mValue = v;
             UpdateLabel();
             EventDelegate.Execute(onChange);
+        }
+    }
+
+    private void Start()
+    {
+        Init();
+        UpdateLabel();
+    }
+
+    // Until a default text is given, the label's own text (its placeholder) is the default text.
+    private void Init()
+    {
+        if (mInited)
+        {
+            return;
+        }
+        mInited = true;
+        if (string.IsNullOrEmpty(mDefaultText) && (UnityEngine.Object)label != (UnityEngine.Object)null)
+        {
+            mDefaultText = label.text;
         }
     }
 

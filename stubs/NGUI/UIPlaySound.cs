@@ -1,7 +1,8 @@
-// Stand-in for NGUI's UIPlaySound as changed for this game: it names the game's sound (UsuallySound) to play for its object.
+// Stand-in for NGUI's UIPlaySound as changed for this game: it holds the game's sound (a UsuallySound) to play for its object.
 using UnityEngine;
 
 public class UIPlaySound : MonoBehaviour
 {
-    public UsuallySound mSoundType;
+    // Typed System.Enum so that this file builds before the game's Common.cs (where UsuallySound lives) does.
+    public System.Enum mSoundType;
 }
