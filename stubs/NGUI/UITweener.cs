@@ -66,16 +66,9 @@ public abstract class UITweener : MonoBehaviour
             mDelayLeft = 0f;
         }
         mFactor += amountPerDelta * delta;
-        if (style == Style.Loop)
+        if (style == Style.Loop && (mFactor > 1f || mFactor < 0f))
         {
-            if (mFactor > 1f)
-            {
-                mFactor -= Mathf.Floor(mFactor);
-            }
-            else if (mFactor < 0f)
-            {
-                mFactor -= Mathf.Floor(mFactor);
-            }
+            mFactor -= Mathf.Floor(mFactor);
         }
         else if (style == Style.PingPong)
         {
@@ -90,7 +83,7 @@ public abstract class UITweener : MonoBehaviour
                 mForward = true;
             }
         }
-        if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+        if (style == Style.Once && (mForward ? mFactor >= 1f : mFactor <= 0f))
         {
             mFactor = Mathf.Clamp01(mFactor);
             Sample(mFactor, true);
