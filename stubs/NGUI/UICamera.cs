@@ -7,9 +7,7 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
-        public Vector2 delta;
         public Vector2 totalDelta;
-        public GameObject current;
         public GameObject pressed;
     }
 
@@ -92,7 +90,6 @@ public class UICamera : MonoBehaviour
             return false;
         }
         MouseOrTouch touch = new MouseOrTouch();
-        touch.current = go;
         touch.pressed = go;
         MouseOrTouch previousTouch = currentTouch;
         Camera previousCamera = currentCamera;

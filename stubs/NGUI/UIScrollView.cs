@@ -140,7 +140,7 @@ public class UIScrollView : MonoBehaviour
     }
 
     // Springs the content back when the clip area shows past its edge; true when it had to move.
-    public bool RestrictWithinBounds()
+    private bool RestrictWithinBounds()
     {
         UIPanel p = panel;
         if (!restrictWithinPanel || (UnityEngine.Object)p == (UnityEngine.Object)null || !p.hasClipping)
