@@ -1,5 +1,4 @@
-// Stand-in for the Facebook Unity SDK's FB, AccessToken and IFacebookCallbackHandler: no Facebook app or
-// account here, so nobody is signed in; sign-in and share answer with an error, events are only logged.
+// Stand-in for the Facebook Unity SDK's FB, AccessToken, IFacebookCallbackHandler: nobody is signed in here.
 using System;
 using System.Collections.Generic;
 
@@ -11,12 +10,6 @@ namespace Facebook.Unity
 
     public class AccessToken
     {
-        public AccessToken(string tokenString, string userId)
-        {
-            TokenString = tokenString;
-            UserId = userId;
-        }
-
         // Null while nobody is signed in.
         public static AccessToken CurrentAccessToken { get; internal set; }
 
