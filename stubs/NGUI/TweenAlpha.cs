@@ -38,6 +38,6 @@ public class TweenAlpha : UITweener
 
     protected override void OnUpdate(float factor, bool isFinished)
     {
-        value = Mathf.Lerp(from, to, factor);
+        value = from + (to - from) * factor;
     }
 }

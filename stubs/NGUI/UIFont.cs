@@ -318,7 +318,7 @@ public class UIFont : MonoBehaviour
         {
             return null;
         }
-        textLength = Mathf.Min(textLength, text.Length);
+        textLength = System.Math.Min(textLength, text.Length);
         BMSymbol best = null;
         for (int i = 0; i < list.Count; i++)
         {

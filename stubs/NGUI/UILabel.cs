@@ -65,7 +65,7 @@ public class UILabel : UIWidget
         get { return mFontSize; }
         set
         {
-            mFontSize = Mathf.Clamp(value, 0, 256);
+            mFontSize = System.Math.Clamp(value, 0, 256);
             ProcessText();
         }
     }
@@ -134,7 +134,7 @@ public class UILabel : UIWidget
                 char c = plain[i];
                 if (c == '\n')
                 {
-                    widest = Mathf.Max(widest, lineWidth);
+                    widest = System.Math.Max(widest, lineWidth);
                     lineWidth = 0f;
                     lines++;
                     continue;
@@ -142,13 +142,13 @@ public class UILabel : UIWidget
                 float glyph = (c >= 0x2E80 ? mFontSize : mFontSize * 0.5f) + mSpacingX;
                 if (lineWidth > 0f && lineWidth + glyph > maxWidth)
                 {
-                    widest = Mathf.Max(widest, lineWidth);
+                    widest = System.Math.Max(widest, lineWidth);
                     lineWidth = 0f;
                     lines++;
                 }
                 lineWidth += glyph;
             }
-            widest = Mathf.Max(widest, lineWidth);
+            widest = System.Math.Max(widest, lineWidth);
             float textHeight = lines == 0 ? 0f : lines * mFontSize + (lines - 1) * mSpacingY;
             return new Vector2(widest, textHeight);
         }
@@ -199,11 +199,11 @@ public class UILabel : UIWidget
         if (mOverflow == Overflow.ResizeFreely)
         {
             Vector2 size = printedSize;
-            SetDimensions(Mathf.CeilToInt(size.x), Mathf.CeilToInt(size.y));
+            SetDimensions((int)System.Math.Ceiling(size.x), (int)System.Math.Ceiling(size.y));
         }
         else if (mOverflow == Overflow.ResizeHeight)
         {
-            SetDimensions(mWidth, Mathf.CeilToInt(printedSize.y));
+            SetDimensions(mWidth, (int)System.Math.Ceiling(printedSize.y));
         }
     }
 

@@ -25,7 +25,7 @@ public class UIPanel : UIRect
     public override float alpha
     {
         get { return mAlpha; }
-        set { mAlpha = Mathf.Clamp01(value); }
+        set { mAlpha = System.Math.Clamp(value, 0f, 1f); }
     }
 
     public int depth

@@ -20,7 +20,7 @@ public class UIProgressBar : MonoBehaviour
         get { return mValue; }
         set
         {
-            float v = Mathf.Clamp01(value);
+            float v = System.Math.Clamp(value, 0f, 1f);
             if (mValue == v)
             {
                 return;

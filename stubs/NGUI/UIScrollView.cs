@@ -82,15 +82,17 @@ public class UIScrollView : MonoBehaviour
             return;
         }
         Bounds b = bounds;
+        Vector3 bMin = b.center - b.size * 0.5f;
+        Vector3 bMax = b.center + b.size * 0.5f;
         Vector4 clip = p.drawCallClipRange;
         Vector3 offset = Vector3.zero;
         if (canMoveHorizontally)
         {
-            offset.x = (clip.x - clip.z) - b.min.x;
+            offset.x = (clip.x - clip.z) - bMin.x;
         }
         if (canMoveVertically)
         {
-            offset.y = (clip.y + clip.w) - b.max.y;
+            offset.y = (clip.y + clip.w) - bMax.y;
         }
         MoveRelative(offset);
     }
@@ -148,15 +150,17 @@ public class UIScrollView : MonoBehaviour
             return false;
         }
         Bounds b = bounds;
+        Vector3 bMin = b.center - b.size * 0.5f;
+        Vector3 bMax = b.center + b.size * 0.5f;
         Vector4 clip = p.drawCallClipRange;
         Vector3 offset = Vector3.zero;
         if (canMoveHorizontally)
         {
-            offset.x = ConstrainAxis(b.min.x, b.max.x, clip.x - clip.z, clip.x + clip.z, true);
+            offset.x = ConstrainAxis(bMin.x, bMax.x, clip.x - clip.z, clip.x + clip.z, true);
         }
         if (canMoveVertically)
         {
-            offset.y = ConstrainAxis(b.min.y, b.max.y, clip.y - clip.w, clip.y + clip.w, false);
+            offset.y = ConstrainAxis(bMin.y, bMax.y, clip.y - clip.w, clip.y + clip.w, false);
         }
         if (offset.sqrMagnitude < 0.01f)
         {

@@ -67,23 +67,25 @@ public class UITable : MonoBehaviour
         mReposition = false;
         List<Transform> children = GetChildList();
         int count = children.Count;
-        int cols = columns > 0 ? columns : Mathf.Max(count, 1);
+        int cols = columns > 0 ? columns : System.Math.Max(count, 1);
         int rows = (count + cols - 1) / cols;
         Vector3[] mins = new Vector3[count];
         Vector3[] maxs = new Vector3[count];
         float[] colWidth = new float[cols];
-        float[] rowHeight = new float[Mathf.Max(rows, 1)];
+        float[] rowHeight = new float[System.Math.Max(rows, 1)];
         for (int i = 0; i < count; i++)
         {
             Transform child = children[i];
             Bounds b = NGUIMath.CalculateRelativeWidgetBounds(child);
+            Vector3 bMin = b.center - b.size * 0.5f;
+            Vector3 bMax = b.center + b.size * 0.5f;
             Vector3 scale = child.localScale;
-            mins[i] = Vector3.Scale(b.min, scale);
-            maxs[i] = Vector3.Scale(b.max, scale);
+            mins[i] = new Vector3(bMin.x * scale.x, bMin.y * scale.y, bMin.z * scale.z);
+            maxs[i] = new Vector3(bMax.x * scale.x, bMax.y * scale.y, bMax.z * scale.z);
             int c = i % cols;
             int r = i / cols;
-            colWidth[c] = Mathf.Max(colWidth[c], maxs[i].x - mins[i].x + padding.x * 2f);
-            rowHeight[r] = Mathf.Max(rowHeight[r], maxs[i].y - mins[i].y + padding.y * 2f);
+            colWidth[c] = System.Math.Max(colWidth[c], maxs[i].x - mins[i].x + padding.x * 2f);
+            rowHeight[r] = System.Math.Max(rowHeight[r], maxs[i].y - mins[i].y + padding.y * 2f);
         }
         float yOffset = 0f;
         for (int r = 0; r < rows; r++)

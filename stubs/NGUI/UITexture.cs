@@ -45,7 +45,7 @@ public class UITexture : UIBasicSprite
         base.MakePixelPerfect();
         if ((UnityEngine.Object)mTexture != (UnityEngine.Object)null)
         {
-            SetDimensions(Mathf.RoundToInt(mTexture.width * mRect.width), Mathf.RoundToInt(mTexture.height * mRect.height));
+            SetDimensions((int)System.Math.Round(mTexture.width * mRect.width), (int)System.Math.Round(mTexture.height * mRect.height));
         }
     }
 }

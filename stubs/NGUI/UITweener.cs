@@ -62,7 +62,7 @@ public abstract class UITweener : MonoBehaviour
         mFactor += amountPerDelta * delta;
         if (style == Style.Loop && (mFactor > 1f || mFactor < 0f))
         {
-            mFactor -= Mathf.Floor(mFactor);
+            mFactor -= (float)System.Math.Floor(mFactor);
         }
         else if (style == Style.PingPong)
         {
@@ -79,7 +79,7 @@ public abstract class UITweener : MonoBehaviour
         }
         if (style == Style.Once && (mForward ? mFactor >= 1f : mFactor <= 0f))
         {
-            mFactor = Mathf.Clamp01(mFactor);
+            mFactor = System.Math.Clamp(mFactor, 0f, 1f);
             Sample(mFactor, true);
             enabled = false;
             EventDelegate.Execute(onFinished);
@@ -115,7 +115,7 @@ public abstract class UITweener : MonoBehaviour
 
     public void Sample(float factor, bool isFinished)
     {
-        OnUpdate(Ease(Mathf.Clamp01(factor)), isFinished);
+        OnUpdate(Ease(System.Math.Clamp(factor, 0f, 1f)), isFinished);
     }
 
     private float Ease(float v)

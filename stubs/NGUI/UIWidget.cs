@@ -102,16 +102,16 @@ public class UIWidget : UIRect
 
     public void SetDimensions(int w, int h)
     {
-        mWidth = Mathf.Max(w, 2);
-        mHeight = Mathf.Max(h, 2);
+        mWidth = System.Math.Max(w, 2);
+        mHeight = System.Math.Max(h, 2);
     }
 
     public virtual void MakePixelPerfect()
     {
         Transform t = transform;
         Vector3 pos = t.localPosition;
-        pos.x = Mathf.RoundToInt(pos.x);
-        pos.y = Mathf.RoundToInt(pos.y);
+        pos.x = (float)System.Math.Round(pos.x);
+        pos.y = (float)System.Math.Round(pos.y);
         t.localPosition = pos;
     }
 
