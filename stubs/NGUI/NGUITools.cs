@@ -37,7 +37,6 @@ public static class NGUITools
         }
         mSoundSource.clip = clip;
         mSoundSource.volume = volume;
-        mSoundSource.pitch = pitch;
         mSoundSource.Play();
         return mSoundSource;
     }

@@ -15,7 +15,7 @@ public class UIFont : MonoBehaviour
     [SerializeField] private List<BMSymbol> mSymbols = new List<BMSymbol>();
     [SerializeField] private Font mDynamicFont;
     [SerializeField] private int mDynamicFontSize = 16;
-    [SerializeField] private FontStyle mDynamicFontStyle = FontStyle.Normal;
+    [SerializeField] private FontStyle mDynamicFontStyle;
 
     public BMFont bmFont
     {
