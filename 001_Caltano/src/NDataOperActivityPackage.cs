@@ -22,7 +22,7 @@ public sealed class NDataOperActivityPackage : NDataPackage
     /// 解析活动
     /// </summary>
     /// <param name="response"></param>
-    [NoToLuao.NoToLuaAttribute]
+    [NoToLua]
     public void SyncOperActivityInfo(SyncOperActivityResponse response)
     {
         // The map is rebuilt from scratch on every sync, so an activity the server stops sending

@@ -83,13 +83,13 @@ public class NDataPataPackage : NDataPackage
         base.RequestData();
     }
 
-    [NoToLuao.NoToLuaAttribute]
+    [NoToLua]
     public override void ClearData()
     {
         base.ClearData();
     }
 
-    [NoToLuao.NoToLuaAttribute]
+    [NoToLua]
     public override void SetData(object pData)
     {
         // The base call sets m_pData first; the cast below reads it back.
@@ -119,7 +119,7 @@ public class NDataPataPackage : NDataPackage
     /// 接受一次战斗更改连续塔状态
     /// </summary>
     /// <param name="res"></param>
-    [NoToLuao.NoToLuaAttribute]
+    [NoToLua]
     public void SetSyncDemonTower(SyncDemonTowerResponse res)
     {
         // Unlike SetData, the floor is taken as sent, with no clamp or zero check.
@@ -160,7 +160,7 @@ public class NDataPataPackage : NDataPackage
         set { m_isMoveing = value; }
     }
 
-    [NoToLuao.NoToLuaAttribute]
+    [NoToLua]
     public string bossHpMp
     {
         get { return m_bossHpMp; }
