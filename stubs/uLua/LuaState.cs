@@ -34,15 +34,17 @@ namespace LuaInterface
     public class LuaTable : IDisposable
     {
         internal int reference;
+        LuaScriptMgr owner;
 
         internal LuaTable(int reference)
         {
             this.reference = reference;
+            owner = LuaScriptMgr.Instance;
         }
 
         public void Dispose()
         {
-            LuaScriptMgr.ReleaseReference(ref reference);
+            owner.ReleaseReference(ref reference);
         }
     }
 
@@ -50,16 +52,18 @@ namespace LuaInterface
     {
         internal int reference;
         IntPtr L;
+        LuaScriptMgr owner;
 
         internal LuaFunction(int reference, IntPtr L)
         {
             this.reference = reference;
             this.L = L;
+            owner = LuaScriptMgr.Instance;
         }
 
         public object[] Call(params object[] args)
         {
-            return LuaScriptMgr.Instance.CallReference(reference, null, args);
+            return owner.CallReference(reference, null, args);
         }
 
         // Pushes the error handler and the function; the caller pushes the arguments, then calls PCall and EndPCall.
@@ -67,7 +71,7 @@ namespace LuaInterface
         {
             Lua l = Lua.FromIntPtr(L);
             int oldTop = l.GetTop();
-            LuaScriptMgr.Instance.PushTraceback(l);
+            owner.PushTraceback(l);
             l.RawGetInteger(LuaRegistry.Index, reference);
             return oldTop;
         }
@@ -90,7 +94,7 @@ namespace LuaInterface
 
         public void Dispose()
         {
-            LuaScriptMgr.ReleaseReference(ref reference);
+            owner.ReleaseReference(ref reference);
         }
     }
 }
