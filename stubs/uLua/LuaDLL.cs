@@ -19,7 +19,7 @@ namespace LuaInterface
     }
 
     // Raised by luaL_error inside a C# function called from Lua; the call gate turns it into a Lua error.
-    public class LuaScriptException : Exception
+    internal class LuaScriptException : Exception
     {
         public LuaScriptException(string message) : base(message)
         {
