@@ -13,6 +13,8 @@ namespace LuaInterface
         internal LuaState()
         {
             lua = new Lua(true);
+            // The state lives as long as the program: no finalizer closes it on another thread.
+            GC.SuppressFinalize(lua);
             lua.Encoding = System.Text.Encoding.UTF8;
             L = lua.Handle;
         }
@@ -36,10 +38,10 @@ namespace LuaInterface
         internal int reference;
         LuaScriptMgr owner;
 
-        internal LuaTable(int reference)
+        internal LuaTable(int reference, LuaScriptMgr owner)
         {
             this.reference = reference;
-            owner = LuaScriptMgr.Instance;
+            this.owner = owner;
         }
 
         public void Dispose()
@@ -54,11 +56,11 @@ namespace LuaInterface
         IntPtr L;
         LuaScriptMgr owner;
 
-        internal LuaFunction(int reference, IntPtr L)
+        internal LuaFunction(int reference, IntPtr L, LuaScriptMgr owner)
         {
             this.reference = reference;
             this.L = L;
-            owner = LuaScriptMgr.Instance;
+            this.owner = owner;
         }
 
         public object[] Call(params object[] args)
