@@ -39,6 +39,10 @@ public class LuaBridgeTests
         finally
         {
             File.Delete(Path.Combine(dir, name + ".lua"));
+            if (Directory.GetFileSystemEntries(dir).Length == 0)
+            {
+                Directory.Delete(dir);
+            }
         }
     }
 }
