@@ -31,6 +31,7 @@ namespace Google.ProtocolBuffers
         void ReadMessageArray<T>(uint fieldTag, string fieldName, ICollection<T> list, T messageType, ExtensionRegistry registry) where T : IMessageLite;
         void ReadStringArray(uint fieldTag, string fieldName, ICollection<string> list);
         void ReadBytesArray(uint fieldTag, string fieldName, ICollection<ByteString> list);
+        void ReadInt32Array(uint fieldTag, string fieldName, ICollection<int> list);
         void ReadPrimitiveArray<T>(FieldType fieldType, uint fieldTag, string fieldName, ICollection<T> list);
         void ReadEnumArray<T>(uint fieldTag, string fieldName, ICollection<T> list) where T : struct, Enum;
         bool SkipField();
@@ -358,6 +359,11 @@ namespace Google.ProtocolBuffers
             ByteString value = null;
             ReadBytes(ref value);
             list.Add(value);
+        }
+
+        public void ReadInt32Array(uint fieldTag, string fieldName, ICollection<int> list)
+        {
+            ReadPrimitiveArray(FieldType.Int32, fieldTag, fieldName, list);
         }
 
         /// <summary>

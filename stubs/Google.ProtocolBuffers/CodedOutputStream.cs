@@ -31,6 +31,7 @@ namespace Google.ProtocolBuffers
         void WriteMessageArray<T>(int fieldNumber, string fieldName, IEnumerable<T> list) where T : IMessageLite;
         void WriteStringArray(int fieldNumber, string fieldName, IEnumerable<string> list);
         void WriteBytesArray(int fieldNumber, string fieldName, IEnumerable<ByteString> list);
+        void WriteInt32Array(int fieldNumber, string fieldName, IEnumerable<int> list);
         void WriteArray(FieldType fieldType, int fieldNumber, string fieldName, IEnumerable list);
         void WritePackedArray(FieldType fieldType, int fieldNumber, string fieldName, IEnumerable list);
     }
@@ -360,6 +361,11 @@ namespace Google.ProtocolBuffers
             {
                 WriteBytes(fieldNumber, fieldName, value);
             }
+        }
+
+        public void WriteInt32Array(int fieldNumber, string fieldName, IEnumerable<int> list)
+        {
+            WriteArray(FieldType.Int32, fieldNumber, fieldName, list);
         }
 
         /// <summary>
