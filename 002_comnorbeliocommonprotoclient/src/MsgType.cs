@@ -72,7 +72,97 @@ namespace com.norbelio.common.proto.client
         TWICE_LEVEL_ID = 101,
         TWICE_ACTOR_QUALITY = 102,
         ANY_NIGHTMARE_LEVEL_COUNT = 103,
-        WEEK_CARD = 105
+        WEEK_CARD = 105,
+        ACTIVITY_TYPE_TWICE_LEVEL_ID = 106,
+        ACTIVITY_TYPE_CONSUME_RMB = 107,
+        AT_BEMASTER = 108,
+        AT_UPLEVEL = 109,
+        AT_COLLECTCARD = 110,
+        AT_GOLDROB = 111,
+        AT_COVENANT = 112,
+        AT_LEGION = 113,
+        AT_INTERNSHIP = 114,
+        AT_TASK = 115,
+        AT_STAMINA = 116,
+        AT_LUCKYADV = 117,
+        AT_UESSOVERCOUNT = 118,
+        AT_ARENATIMESCOST = 119,
+        AT_ARENATIMES = 120,
+        AT_STRIPGOLD = 121,
+        AT_BecomeAdvance = 122,
+        AT_TOWER = 123,
+        ACTIVITY_TYPE_APVP_COUNT = 124,
+        ACTIVITY_TYPE_BECOME_LEVEL = 125,
+        ACTIVITY_TYPE_NIGHTMARE = 126,
+        ACTIVITY_TYPE_VERSION = 127,
+        ACTIVITY_TYPE_LOGIN = 128,
+        ACTIVITY_TYPE_OWN_CARD = 129,
+        ACTIVITY_TYPE_ANY_LEVEL = 130,
+        ACTIVITY_TYPE_ELITE_LEVEL = 131,
+        ACTIVITY_TYPE_PATA_LEVEL_COUNT = 132,
+        ACTIVITY_TYPE_TWICE_ACTOR_QUALITY = 133,
+        ACTIVITY_TYPE_PATA_LEVEL_ID = 134,
+        ACTIVITY_TYPE_SKILL = 135,
+        ACTIVITY_TYPE_MONTH_AWARDS = 136,
+        ACTIVITY_TYPE_CARDS = 137,
+        ACTIVITY_TYPE_COMPETITION = 138,
+        ACTIVITY_TYPE_LOTTO = 139,
+        ACTIVITY_TYPE_CARD_STAR = 140,
+        ACTIVITY_TYPE_RANK = 141,
+        ACTIVITY_TYPE_WEEK_CARD = 142,
+        ACTIVITY_TYPE_VIP_TICKET = 143,
+        ACTIVITY_TYPE_MONTH_RENEW = 144,
+        ACTIVITY_TYPE_BUY_GOLD = 145,
+        ACTIVITY_TYPE_REACH_LEVEL = 146,
+        ACTIVITY_TYPE_HERO_TRIAL = 147,
+        ACTIVITY_TYPE_LIFELONG = 148,
+        ACTIVITY_TYPE_PURCHASE_ONETIME = 149,
+        START_JUNGING = 150,
+        ANY_CARD_LEVELUP = 151,
+        ANY_CARD_ADVANCE_NUM = 152,
+        PAGODA_LAYER = 153,
+        ACTIVITY_TYPE_LEVEL = 154,
+        ACTIVITY_TYPE_BUY_HEART = 155,
+        ACTIVITY_TYPE_CARD_QUALITY = 156,
+        ACTIVITY_TYPE_GET_REWARD = 157,
+        ACTIVITY_TYPE_TALENT_POINT_ADVANCE_COUNT = 158,
+        ACTIVITY_TYPE_SEARCH_BOX_TREASUER = 159,
+        ACTIVITY_TYPE_SOCIETY_DISPATCH_HERO = 160,
+        AT_PlayerLevel = 161,
+        ACTIVITY_TYPE_SUPER_LEVEL = 162,
+        AT_BuyGold = 163,
+        AT_BuyDiamond = 164,
+        AT_ConsumeRMB = 165,
+        AT_BuyHeart = 166,
+        AT_Level = 167,
+        AT_TeamLevel = 168,
+        AT_NormalLevelCount = 169,
+        AT_EliteLevelCount = 170,
+        AT_EliteEvent = 171,
+        AT_CountryLevel = 172,
+        AT_OldClassDungeon = 173,
+        AT_Event = 174,
+        AT_SupplierSP = 175,
+        AT_Draw = 176,
+        AT_CollectCardCount = 177,
+        AT_HeroUpgrad = 178,
+        AT_CardMaxStarCount = 179,
+        AT_Upgrad = 180,
+        AT_QualityCardCount = 181,
+        AT_MaxQualityCardCount = 182,
+        AT_LottoCount = 183,
+        AT_Competition = 184,
+        AT_APVP = 185,
+        AT_Cloister = 186,
+        AT_TalentAdvanceAndAddPoint = 187,
+        AT_StarJungle = 188,
+        AT_Tower = 123,
+        AT_SoulPataMaxLayer = 189,
+        AT_StarChallenge = 190,
+        AT_HeroAwakenDungeon = 191,
+        ACTIVITY_TYPE_BUY_RMB = 192,
+        ACTIVITY_TYPE_CLOISTER_COUNT = 193,
+        ACTIVITY_TYPE_TIME_LEVEL = 194,
     }
 
     /// <summary>
@@ -105,14 +195,21 @@ namespace com.norbelio.common.proto.client
     public enum BecomeSubType
     {
         EMEGENT = 1,
-        NOT_EMEGENT = 2
+        NOT_EMEGENT = 2,
+        BST_EMERGENT = 3,
+        POWER_DUNGEON = 4,
     }
 
     public enum BossType
     {
         BT_NONE = 0,
         BT_SIMPLE = 1,
-        BT_FIERCE = 2
+        BT_FIERCE = 2,
+        BTT_Boss = 3,
+        BT_MONSTER = 4,
+        BT_BOSS = 5,
+        BossType_Boss = 6,
+        BossType_penglai = 7,
     }
 
     public enum ChapterStarAwardType
@@ -120,7 +217,9 @@ namespace com.norbelio.common.proto.client
         NONE_GRADE = 0,
         FIRST_GRADE = 1,
         SECOND_GRADE = 2,
-        THIRD_GRADE = 3
+        THIRD_GRADE = 3,
+        CST_First = 4,
+        CST_Third = 5,
     }
 
     /// <summary>
@@ -131,18 +230,38 @@ namespace com.norbelio.common.proto.client
     {
         ChatMsgType_WORLD = 1,
         ChatMsgType_SYSTEM = 2,
-        ChatMsgType_GUILD = 3
+        ChatMsgType_GUILD = 3,
+        ChatRoomTypeGuildRoom = 4,
+        ChatRoomTypeSystem = 5,
+        ChatRoomTypeWorld = 6,
+        CRT_Guild = 7,
+        CRTGuild = 7,
     }
 
     public enum ChatType
     {
         ChatType_User = 1,
-        ChatType_Room = 2
+        ChatType_Room = 2,
+        ChatTypePublic = 3,
+        CT_Guild = 4,
+        CTGuild = 4,
     }
 
     public enum ClientConfigType
     {
-        APP_REVIEW = 1
+        APP_REVIEW = 1,
+        IAP = 2,
+        HideDiamond = 3,
+        CCT_ChangeTips = 4,
+        HIDE_SUPER_TASK = 5,
+        CT_Display_Vip_Function = 6,
+        CCT_BAN_MATCH = 7,
+        HERO_PUSH = 8,
+        Test = 9,
+        IS_RECRUIT = 10,
+        GST_CONFIG_NOGUEST_MESSAGE = 11,
+        ClientConfigType_TianWang = 12,
+        SERVER_CONFIG_VIP = 13,
     }
 
     public enum CloisterErrorEnum
@@ -150,7 +269,13 @@ namespace com.norbelio.common.proto.client
         CloisterError_SUCCESS = 0,
         CloisterError_TIME_LESS = 1,
         CloisterError_RMB_LESS = 2,
-        CloisterError_VIP_LESS = 3
+        CloisterError_VIP_LESS = 3,
+        E_CLOISTER_SUCCESS = 4,
+        E_CLOISTER_RMB_LESS = 5,
+        E_CLOISTER_NO_RESET_CARD = 6,
+        CLOISTER_SUCCESS = 7,
+        RMB_LESS = 8,
+        NO_RESET_CALL = 9,
     }
 
     /// <summary>
@@ -178,7 +303,103 @@ namespace com.norbelio.common.proto.client
         POWER = 12,
         COURAGE_CURRENCY = 13,
         EXP = 14,
-        ACTOR_GHOST = 100
+        ACTOR_GHOST = 100,
+        CAT_ITEM = 101,
+        VIP_EXP = 102,
+        CAT_Stuff = 103,
+        CAT_Card = 104,
+        CAT_Item = 101,
+        COMMON_AWARD_TYPE_GOLD = 105,
+        COMMON_AWARD_TYPE_RMB = 106,
+        COMMON_AWARD_TYPE_COMING = 107,
+        COMMON_AWARD_TYPE_RUNECOIN = 108,
+        COMMON_AWARD_TYPE_HERO = 109,
+        COMMON_AWARD_TYPE_SP = 110,
+        COMMON_AWARD_TYPE_SOUL = 111,
+        COMMON_AWARD_TYPE_WARRIORATTACK = 112,
+        COMMON_AWARD_TYPE_BECOME_DUST = 113,
+        COMMON_AWARD_TYPE_REPUTATION = 114,
+        COMMON_AWARD_TYPE_LINEARPRACTICEKEY = 115,
+        COMMON_AWARD_TYPE_JUNGLE = 116,
+        Gold = 2,
+        Rmb = 1,
+        Stuff = 117,
+        CAT_CAT_ITEM = 118,
+        CommonAwardType_ITEM = 119,
+        CommonAwardType_ACTOR = 120,
+        CommonAwardType_COIN = 121,
+        CommonAwardType_MONEY = 122,
+        CAT_GOLD = 123,
+        CAT_RMB = 124,
+        CAT_CONTESTSTONE = 125,
+        CAT_BECOMESTONE = 126,
+        CAT_GODSTONE = 127,
+        CAT_DEMON_TOWER_STONE = 128,
+        CAT_ANTISACRASTONE = 129,
+        CAT_GUILD_MONEY = 130,
+        CAT_GHOST_STONE = 131,
+        CAT_Diamond = 132,
+        CAT_Gold = 123,
+        CommonAwardTypeExp = 133,
+        CAT_UNDER = 134,
+        CARD = 135,
+        DIAMOND = 136,
+        AwardCompetitionGold = 137,
+        AwardBecomeGold = 138,
+        AwardGoodGold = 139,
+        AwardGold = 140,
+        AwardRmb = 141,
+        AwardDemonTowerGold = 142,
+        AwardApvpGold = 143,
+        AwardGuildGold = 144,
+        AwardGhostGold = 145,
+        stuff = 117,
+        card = 135,
+        coin = 146,
+        rmb = 1,
+        rmb_bind = 147,
+        COAT_YUAN_BAO = 148,
+        COAT_GOLD = 149,
+        COMMON_AWARD_TYPE_STUFF = 150,
+        COMMON_AWARD_TYPE_JOKER = 151,
+        ItemType = 152,
+        COMMON_AWARD_GOLD = 153,
+        COMMON_AWARD_STUFFINFO = 154,
+        COMMON_AWARD_GOD = 155,
+        CommonAwardType_Gold = 105,
+        CommonAwardType_GodGold = 156,
+        CommonAwardType_Stuff = 150,
+        CommonAwardType_CompetitionGold = 157,
+        CommonAwardType_BecomeGold = 158,
+        CommonAwardType_RMB = 106,
+        CommonAwardType_MonstersGold = 159,
+        CommonAwardType_ComGhosty = 160,
+        CommonAwardType_GvgGold = 161,
+        CommonAwardType_GhostGold = 162,
+        ELEMENT = 163,
+        Item = 10,
+        AT_GOLD = 164,
+        AT_RMB = 165,
+        AT_PVPCURRENCY = 166,
+        AT_GIRL_GOLD = 167,
+        AT_GODGOLD = 168,
+        AT_MAGICTOWERGOLD = 169,
+        AT_APVP = 170,
+        AT_GUILD = 171,
+        AT_GHOST_PIECE = 172,
+        ARENA_CREDIT = 173,
+        None = 174,
+        Diamond = 136,
+        Power = 12,
+        Heart = 175,
+        Exp = 14,
+        Guild = 176,
+        Honner = 177,
+        PLAYER_GOLD = 178,
+        GOD_GOLD = 179,
+        CARD_STUFF = 180,
+        CommonAwardType_Actor = 120,
+        CommonAwardType_Gem = 181,
     }
 
     /// <summary>
@@ -225,6 +446,11 @@ namespace com.norbelio.common.proto.client
         /// not as Null.
         /// </summary>
         Null,
+        ECT_Remote = 5,
+        ECT_Melee = 6,
+        ECT_Assist = 7,
+        ECT_Magic = 8,
+        ECT_Undefined = 9,
     }
 
     /// <summary>
@@ -234,7 +460,10 @@ namespace com.norbelio.common.proto.client
     {
         None,
         IOS,
-        Android
+        Android,
+        DeviceType_Pc = 3,
+        iOS = 1,
+        EDT_IOS = 4,
     }
 
     /// <summary>
@@ -259,7 +488,19 @@ namespace com.norbelio.common.proto.client
         ESyncOwnedCard = 100,
         ESyncEnterGame = 101,
         EMPVPWait = 200,
-        EMPVPConfirmCard = 201
+        EMPVPConfirmCard = 201,
+        EGDT_MultiMPVEClientRoomInfo = 202,
+        EGDT_MutiMPVELevelStart = 203,
+        GameBarrage = 204,
+        EGT_Battle = 205,
+        EGDT_UseSkill = 206,
+        EGDT_SyncData = 207,
+        EGDT_Aim = 208,
+        EGDT_Attack = 209,
+        EGDT_StepActor = 210,
+        EGDT_Barrage = 211,
+        WAIT_OVER = 212,
+        CONFIRM_CARD = 213,
     }
 
     public enum ETalentAddType
@@ -316,7 +557,11 @@ namespace com.norbelio.common.proto.client
     {
         TALENT_NONE = 0,
         TALENT_ATTACK = 1,
-        TALENT_DEFEND = 2
+        TALENT_DEFEND = 2,
+        ETST_Attack = 3,
+        ETST_Defence = 4,
+        ATTACK = 5,
+        DEFENCE = 6,
     }
 
     /// <summary>
@@ -688,13 +933,19 @@ namespace com.norbelio.common.proto.client
         /// </summary>
         DEATH = 1,
         IDLE = 2,
-        GARRISON = 3
+        GARRISON = 3,
+        EGBAS_DEAD = 4,
+        EGBAS_FIGHT = 5,
+        EGBAS_INPOINT = 6,
+        COMMON = 7,
     }
 
     public enum GuildBattleChatMsgTypeEnum
     {
         GuildBattleChatMsgTypeEnum_Guild = 1,
-        GuildBattleChatMsgTypeEnum_Battle = 2
+        GuildBattleChatMsgTypeEnum_Battle = 2,
+        GuildRoom = 3,
+        BattleRoom = 4,
     }
 
     public enum GuildBattleEventType
@@ -705,7 +956,14 @@ namespace com.norbelio.common.proto.client
         GuildBattleEventType_Arrange = 4,
         GuildBattleEventType_NewPlayerEnter = 5,
         GuildBattleEventType_Recall = 6,
-        GuildBattleEventType_Finish = 7
+        GuildBattleEventType_Finish = 7,
+        Guild_Battle_Event_Move = 8,
+        Guild_Battle_Event_Use_SpeedUp_Item = 9,
+        Guild_Battle_Event_Fight = 10,
+        Guild_Battle_Event_Arrange = 11,
+        Guild_Battle_Event_New_Player_Enter = 12,
+        Guild_Battle_Event_Game_Finish = 13,
+        Guild_Battle_Event_Recall = 14,
     }
 
     public enum GuildBattlePointState
@@ -757,7 +1015,15 @@ namespace com.norbelio.common.proto.client
     {
         ALL_MER = 1,
         GODROAD_MER = 2,
-        DEMONTOWER_MER = 3
+        DEMONTOWER_MER = 3,
+        GMI_TYPE_NORMAL = 4,
+        GMI_TYPE_PVE_DEMONTOWER = 5,
+        GMI_TYPE_GODROAD = 6,
+        DemonTower = 7,
+        GodTower = 8,
+        GM_GODROAD = 9,
+        GUILD_MERCENARY_EMON = 10,
+        GUILD_MERCENARY_GOD = 11,
     }
 
     /// <summary>
@@ -768,7 +1034,8 @@ namespace com.norbelio.common.proto.client
     {
         Normal = 0,
         Elder = 1,
-        Leader = 2
+        Leader = 2,
+        GuildRoleArchduke = 3,
     }
 
     public enum ItemExchangeType
