@@ -7,13 +7,12 @@ public class ProtocolTests
     private static LevelStartResponse MakeResponse()
     {
         return LevelStartResponse.CreateBuilder()
-            .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(11).SetUserId(1L << 40).SetActorId(301).SetLevel(-2)
-                .SetFightNum(FightNum.CreateBuilder().SetAllFightingNum(9000)).AddTalentInfos(4).AddTalentInfos(500).SetOwnerName("Ann"))
+            .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(11).SetActorId(301).SetLevel(-2).SetStar(5).SetOwnerName("Ann"))
             .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(12).SetCanJoinGuildBoss(true))
             .AddMonsterDrop("m1")
             .AddBossDrop("b1")
             .AddBossDrop("b2")
-            .SetSyncHeart(SyncHeart.CreateBuilder().SetHeart(5).SetHeartFullTime(1700000000000L))
+            .SetSyncHeart(SyncHeart.CreateBuilder().SetHeart(5).SetMaxHeart(300))
             .Build();
     }
 
@@ -25,18 +24,16 @@ public class ProtocolTests
         Assert.Equal(2, parsed.OwnedCardInfoCount);
         OwnedCardInfo first = parsed.GetOwnedCardInfo(0);
         Assert.Equal(11, first.Id);
-        Assert.Equal(1L << 40, first.UserId);
         Assert.Equal(301, first.ActorId);
         Assert.Equal(-2, first.Level);
-        Assert.Equal(9000, first.FightNum.AllFightingNum);
-        Assert.Equal(new[] { 4, 500 }, first.TalentInfosList.ToArray());
+        Assert.Equal(5, first.Star);
         Assert.Equal("Ann", first.OwnerName);
         Assert.False(first.HasExp);
         Assert.True(parsed.GetOwnedCardInfo(1).CanJoinGuildBoss);
         Assert.Equal(new[] { "m1" }, parsed.MonsterDropList.ToArray());
         Assert.Equal(new[] { "b1", "b2" }, parsed.BossDropList.ToArray());
         Assert.Equal(5, parsed.SyncHeart.Heart);
-        Assert.Equal(1700000000000L, parsed.SyncHeart.HeartFullTime);
+        Assert.Equal(300, parsed.SyncHeart.MaxHeart);
         Assert.Equal(MakeResponse(), parsed);
     }
 
