@@ -21,6 +21,7 @@ namespace ProtoGen
         public int Number;
         public bool Packed;
         public string Default;
+        public string PropertyName;
         public int Line;
     }
 
@@ -274,7 +275,12 @@ namespace ProtoGen
                     Next();
                     while (true)
                     {
-                        string option = Next();
+                        string option = "";
+                        while (Peek() != "=")
+                        {
+                            string part = Next();
+                            option += part == "(" || part == ")" ? "" : part;
+                        }
                         Expect("=");
                         string value = Next();
                         if (option == "packed")
@@ -284,6 +290,10 @@ namespace ProtoGen
                         else if (option == "default")
                         {
                             field.Default = value;
+                        }
+                        else if (option.EndsWith("property_name", StringComparison.Ordinal))
+                        {
+                            field.PropertyName = value.Trim('"');
                         }
                         string sep = Next();
                         if (sep == "]")
