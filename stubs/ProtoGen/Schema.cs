@@ -50,7 +50,11 @@ namespace ProtoGen
     }
 
     /// <summary>
-    /// Parses one .proto file: package, import, option, message (fields only) and enum.
+    /// Parses one .proto file (proto2 subset): "package a.b.c;" (the C# namespace), "message X { ... }"
+    /// with optional/required/repeated fields of the scalar types, enums and messages (by simple or
+    /// full name; also types already written in C#), the field options packed, default and
+    /// (property_name), and "enum E { V = n; }" at file level. syntax, import and option lines are
+    /// skipped; nested declarations, oneof, map, groups and extensions are refused.
     /// </summary>
     public sealed class Parser
     {
