@@ -388,7 +388,7 @@ namespace com.norbelio.common.proto.client
         AT_GUILD = 171,
         AT_GHOST_PIECE = 172,
         ARENA_CREDIT = 173,
-        None = 174,
+        None = 0,
         Diamond = 136,
         Power = 12,
         Heart = 175,
@@ -463,7 +463,7 @@ namespace com.norbelio.common.proto.client
         Android,
         DeviceType_Pc = 3,
         iOS = 1,
-        EDT_IOS = 4,
+        EDT_IOS = 1,
     }
 
     /// <summary>
