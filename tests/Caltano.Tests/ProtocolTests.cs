@@ -8,12 +8,12 @@ public class ProtocolTests
     {
         return LevelStartResponse.CreateBuilder()
             .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(11).SetUserId(1L << 40).SetActorId(301).SetLevel(-2)
-                .SetFightNum(FightNum.CreateBuilder().SetAllFightingNum(9000)).AddTalentInfos(4).AddTalentInfos(500).SetOwnerName("Ann"))
+                .SetFightNum(9000).AddTalentInfos(PlayerTalentInfo0.CreateBuilder().SetId(4)).AddTalentInfos(PlayerTalentInfo0.CreateBuilder().SetId(500)).SetOwnerName("Ann"))
             .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(12).SetCanJoinGuildBoss(true))
             .AddMonsterDrop("m1")
             .AddBossDrop("b1")
             .AddBossDrop("b2")
-            .SetSyncHeart(SyncHeart.CreateBuilder().SetHeart(5).SetHeartFullTime(1700000000000L))
+            .SetSyncHeart(SyncHeart.CreateBuilder().SetHeart(5).SetHeartFullTime(1700000000))
             .Build();
     }
 
@@ -28,15 +28,15 @@ public class ProtocolTests
         Assert.Equal(1L << 40, first.UserId);
         Assert.Equal(301, first.ActorId);
         Assert.Equal(-2, first.Level);
-        Assert.Equal(9000, first.FightNum.AllFightingNum);
-        Assert.Equal(new[] { 4, 500 }, first.TalentInfosList.ToArray());
+        Assert.Equal(9000, first.FightNum);
+        Assert.Equal(new[] { 4, 500 }, first.TalentInfosList.Select(t => t.Id).ToArray());
         Assert.Equal("Ann", first.OwnerName);
         Assert.False(first.HasExp);
         Assert.True(parsed.GetOwnedCardInfo(1).CanJoinGuildBoss);
         Assert.Equal(new[] { "m1" }, parsed.MonsterDropList.ToArray());
         Assert.Equal(new[] { "b1", "b2" }, parsed.BossDropList.ToArray());
         Assert.Equal(5, parsed.SyncHeart.Heart);
-        Assert.Equal(1700000000000L, parsed.SyncHeart.HeartFullTime);
+        Assert.Equal(1700000000, parsed.SyncHeart.HeartFullTime);
         Assert.Equal(MakeResponse(), parsed);
     }
 
