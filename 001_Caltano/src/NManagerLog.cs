@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Every method is empty, so log calls through this class write nothing.
+/// Writes each message, time-stamped, to the Unity console; CleanLog does nothing.
 /// </summary>
 public class NManagerLog
 {
@@ -11,25 +11,34 @@ public class NManagerLog
 	}
 
 	void LogOutPut(string message,int type){
+		if (type == 2) Debug.LogError(message);
+		else if (type == 1) Debug.LogWarning(message);
+		else Debug.Log(message);
 	}
 	
 	
 	public void Log(string message){
+		LogOutPut(AddTimeStamp(message), 0);
 	}
 
 	public void Log(string key, params object[] values){
+		Log(ParseMessage(key, values));
 	}
 	
 	public void LogError(string message){
+		LogOutPut(AddTimeStamp(message), 2);
 	}
 	
 	public void LogError(string key, params object[] values){
+		LogError(ParseMessage(key, values));
 	}
 
 	public void LogWarning(string message){
+		LogOutPut(AddTimeStamp(message), 1);
 	}
 	
 	public void LogWarning(string key, params object[] values){
+		LogWarning(ParseMessage(key, values));
 	}
 	
 	public void CleanLog(){
