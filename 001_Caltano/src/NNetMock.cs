@@ -28,15 +28,16 @@ public class NNetMock : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Both registration methods are empty, so the maps stay empty and IsMock and IsMockPart always
-	/// return false.
+	/// Maps an RPC name to its fake reply; registering a name again replaces the reply.
 	/// </summary>
 	public void Register(string name, DelegateMock mock)
 	{
+		this.m_mockMap[name] = mock;
 	}
 
 	public void RegisterPart(string name, DelegateMockPart mock)
 	{
+		this.m_partMockMap[name] = mock;
 	}
 
 	public bool IsMock(string name)
