@@ -4,7 +4,6 @@ using System.Collections.Generic;
 /// NLogicEvent  一个事件
 /// 功能描述：对应上层的NSystemEvents，若干事件的集合就是一个系统
 /// </summary>
-public delegate void LogicEventDelegate (params object[] param);
 
 public class NLogicEvent
 {

@@ -7,7 +7,7 @@ using Google.ProtocolBuffers.Collections;
 using UnityEngine;
 using com.norbelio.common.proto.client;
 
-public class NManagerGame
+public partial class NManagerGame
 {
     // Client mode
     private EClientMode _clientMode;
