@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Google.ProtocolBuffers.Collections;
-using GameCommon;
 using com.norbelio.common.proto.client;
 
 public partial class NRequest {

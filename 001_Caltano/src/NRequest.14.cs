@@ -186,17 +186,6 @@ public partial class NRequest {
 		});
 	}
 	#endregion	
-	#region 同步多人游戏卡片
-	public static void SyncMPVPCards(Callback<com.norbelio.common.proto.client.SyncMPVPCardsResponse> callback)
-	{
-		// No wait is opened here, but the reply still stops any wait already showing.
-		Request (MServiceName.MPVPPackageService, MServiceAction.MPVPCardsRequest, (results) => {
-			NViewContainerBase.StopWait();			
-			var resp = com.norbelio.common.proto.client.SyncMPVPCardsResponse.ParseFrom(results[0]);			
-			callback(resp);			
-		});
-	}
-	#endregion	
 	#region 同步多人游戏是否准备
 	public static void SyncMPVPReady(com.norbelio.common.proto.client.OperType operType, Callback<com.norbelio.common.proto.client.ReadyMPVPResponse> callback)
 	{
@@ -267,26 +256,6 @@ public partial class NRequest {
             callback();
         });
     }
-	/// <summary>
-	/// 购买体力.
-	/// </summary>
-	public static void BuyHeart(Callback callback)
-	{
-		NViewContainerBase.Instance.Wait();
-		Request(MServiceName.GamePackageService, MServiceAction.BuyHeartRequest, (results) =>
-		{
-			NViewContainerBase.StopWait();
-			var response = com.norbelio.common.proto.client.BuyHeartResponse.ParseFrom(results[0]);
-			// The local purchase effect runs before the tip shows and the heart and player state
-			// are replaced.
-			NGlobal.MBehavior.BuyHeart();
-			NContainerLobby.Instance.OpenTips(NManagerLanguage.TextByKeyAndValue(2134));
-			NGlobal.MGame.syncHeart = response.SyncHeart;
-			NGlobal.MGame.playerInfo = response.PlayerInfo;
-			// The callback is optional.
-			if (callback != null) callback();
-		});
-	}
 
 	/// <summary>
 	/// 玩家队伍设置请求.
@@ -787,50 +756,5 @@ public partial class NRequest {
 		});
 	}
 
-	#endregion
-
-	#region other
-	/// <summary>
-	/// Handles the card info.
-	/// </summary>
-	private static void HandleCardInfo(com.norbelio.common.proto.client.CardInfoListResponse response)
-	{
-		// Each card in the list replaces the cached entry through ReplaceOwnedCardInfo.
-		for (int i = 0; i < response.Cards.Count; i++)
-		{
-			NGlobal.MActor.ReplaceOwnedCardInfo(response.Cards[i]);
-		}
-	}
-
-	/// <summary>
-	/// Handles the level data.
-	/// </summary>
-	private static void HandleLevelData(com.norbelio.common.proto.client.LevelDataResponse response, com.norbelio.common.proto.client.LevelType type)
-	{
-		for (int i = 0; i < response.MapData.LevelInfoCount; i++)
-		{
-			var tempInfo = NGlobal.MGame.GetLevelDataByType(type);
-			NGlobal.MGame.ReplaceLevelData(type, response.MapData);
-		}
-	}
-
-	/// <summary>
-	/// Requests the card info list.
-	/// </summary>
-	public static void RequestCardInfoList(Callback callback)
-	{
-		NViewContainerBase.Instance.Wait();
-		Request(MServiceName.ActorPackageService, "GetCardInfoListAction", (results) => 
-		{
-
-			StopWait();
-
-			var response = com.norbelio.common.proto.client.CardInfoListResponse.ParseFrom(results[0]);
-			HandleCardInfo(response);
-			// The callback is optional and runs after every card in the reply is written to the
-			// cache.
-			if (callback != null) callback();
-		});
-	}
 	#endregion
 }

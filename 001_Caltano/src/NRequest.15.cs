@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.norbelio.common.proto.client;
 using UnityEngine;
-using TouchScript.Gestures;
-using TouchScript.Gestures.TransformGestures;
-using TelmeRia;
 using Google.ProtocolBuffers;
 
 /// <summary>
@@ -550,28 +547,6 @@ public partial class NRequest
     }
     #endregion
 
-    #region CompetitionHistorylist
-    /// <summary>
-    /// Stores the history response and broadcasts the refresh before the callback runs, so the
-    /// callback sees the new data.
-    /// </summary>
-    public static void CompetitionHistoryListMessage(Callback distributeAction)
-    {
-        NViewContainerBase.Instance.RunWait();
-        NManagerNet.Instance.SendMessage("CompetitionHistoryList", new NetCallbackMessage((results2) =>
-        {
-            NViewContainerBase.Instance.CloseWait();
-            CompetitionHistoryListResponse res2 = CompetitionHistoryListResponse.ParseFrom(results2[0]);
-            NGlobal.MGame.CompetionPackage.CompetitionHistoryListRes = res2;
-            NForestRoot.Broadcast("_compititionContent2");
-            if (distributeAction != null)
-            {
-                distributeAction();
-            }
-        }));
-    }
-    #endregion 
-
     #region SyncCompetitionSec
     public static void SyncCompetitionSecRequest(Callback<int> distributeAction)
     {
@@ -586,11 +561,6 @@ public partial class NRequest
     #endregion
 
     #region EndCompetition
-    /// <summary>
-    /// The sign from the last GetCompetitonSign reply. It is empty until a sign is fetched and
-    /// again after each EndCompetition reply.
-    /// </summary>
-    private static string _competitionSign = string.Empty;
     /// <summary>
     /// 开始竞技场 
     /// </summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Google.ProtocolBuffers;
 using com.norbelio.common.proto.client;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public partial class NRequest
 {

@@ -47,21 +47,6 @@ public partial class NRequest
     }), (IMessageLite) builder.Build());
   }
 
-  public static void RequestQuitGuild(Callback<PlayerInfo> callback)
-  {
-    NViewContainerBase.OpenWait(string.Empty);
-    NGlobal.MNet.SendMessage("QuitGuild", (NetCallbackMessage) (results =>
-    {
-      NViewContainerBase.StopWait();
-      QuitGuildResponse response = QuitGuildResponse.ParseFrom(results[0]);
-      // Members who have left the guild are marked as unable to join the guild boss before the
-      // caller sees the new player info; the chat room is left last.
-      NGlobal.MGame.CardInfoPackage.AllCanNotJoinGuildBoss();
-      callback.Invoke(response.PlayerInfo);
-      NManagerLeanCloud.LeaveGuildRoom();
-    }));
-  }
-
   public static void RequestListGuildInfos(Callback<System.Collections.ArrayList, bool> callback)
   {
     NViewContainerBase.OpenWait(string.Empty);
@@ -201,16 +186,6 @@ public partial class NRequest
       // Returns the seconds remaining until another guild mail can be sent.
       callBack.Invoke(SendGuildMailResponse.ParseFrom(results[0]).ToNextSendSecs);
     }), (IMessageLite) builder.Build());
-  }
-
-  public static void RequestGetBeDonate(Callback<int> callback)
-  {
-    NViewContainerBase.OpenWait(string.Empty);
-    NGlobal.MNet.SendMessage("GetBeDonate", (NetCallbackMessage) (results =>
-    {
-      NViewContainerBase.StopWait();
-      callback.Invoke(GetBeDonateResponse.ParseFrom(results[0]).BeDonateGold);
-    }));
   }
 
   public static void RequestGuildDonate(Callback callBack, int donateCount)
@@ -376,16 +351,6 @@ public partial class NRequest
       NViewContainerBase.StopWait();
       callback.Invoke(GuildDonateBuffResponse.ParseFrom(results[0]));
     }), (IMessageLite) builder.Build());
-  }
-
-  public static void RequestGuildQuickDonateBuff(Callback<GuildQuickDonateBuffResponse> callback)
-  {
-    NViewContainerBase.OpenWait(string.Empty);
-    NGlobal.MNet.SendMessage("GuildQuickDonateBuff", (NetCallbackMessage) (results =>
-    {
-      NViewContainerBase.StopWait();
-      callback.Invoke(GuildQuickDonateBuffResponse.ParseFrom(results[0]));
-    }));
   }
 
   public static void RequestRuneCheckUp(Callback<System.Collections.ArrayList> callBack, System.Collections.ArrayList runeStuffIdList)

@@ -9,6 +9,8 @@ public partial class NRequest
 {
     private sealed partial class jh
     {
+        internal int rankType;
+        internal Callback callBack;
         internal void cai(NRpcParams results)
         {
             NViewContainerBase.StopWait();

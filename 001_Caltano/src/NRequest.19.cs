@@ -4,7 +4,7 @@ using Google.ProtocolBuffers;
 
 public partial class NRequest
 {
-    public static NetAgent.DispatchSupplyAction GetGrowthPlanAction(Callback<GetGrowthPlanResponse> callback)
+    public static NetCallbackMessage GetGrowthPlanAction(Callback<GetGrowthPlanResponse> callback)
     {
         // Every factory returns a handler that the network layer calls with the raw reply;
         // results[0] holds the serialized response message.
@@ -19,7 +19,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GetGuildBattleEnterGameAciton(Callback func)
+    static public NetCallbackMessage GetGuildBattleEnterGameAciton(Callback func)
     {
         return results =>
         {
@@ -50,7 +50,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleMoveAction(Callback<GuildBattleMoveArmyResponse> callback)
+    static public NetCallbackMessage GuildBattleMoveAction(Callback<GuildBattleMoveArmyResponse> callback)
     {
         return results =>
         {
@@ -60,7 +60,7 @@ public partial class NRequest
         };
     }
     
-    static public NetAgent.DispatchSupplyAction GetGuildBattlePageAction(Callback<GuildBattlePageResponse> callback)
+    static public NetCallbackMessage GetGuildBattlePageAction(Callback<GuildBattlePageResponse> callback)
     {
         return results =>
         {
@@ -71,7 +71,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GetJoinGuildBattleAction(Callback<GuildBattlePage> callback)
+    static public NetCallbackMessage GetJoinGuildBattleAction(Callback<GuildBattlePage> callback)
     {
         return results =>
         {
@@ -97,7 +97,7 @@ public partial class NRequest
         };
     }
     
-    static public NetAgent.DispatchSupplyAction GetGuildBattleReport(Callback<GetGuildBattleReportResponse> callback)
+    static public NetCallbackMessage GetGuildBattleReport(Callback<GetGuildBattleReportResponse> callback)
     {
         return results =>
         {
@@ -108,7 +108,7 @@ public partial class NRequest
         };
     }
     
-    static public NetAgent.DispatchSupplyAction GuildBattleSetBattleArmyAction(Callback<GuildBattleSetBattleArmyResponse> callback)
+    static public NetCallbackMessage GuildBattleSetBattleArmyAction(Callback<GuildBattleSetBattleArmyResponse> callback)
     {
         return results =>
         {
@@ -119,7 +119,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleFightAction(Callback<GuildBattleFightResponse> callback)
+    static public NetCallbackMessage GuildBattleFightAction(Callback<GuildBattleFightResponse> callback)
     {
         return results =>
         {
@@ -129,7 +129,7 @@ public partial class NRequest
         };
     }
     
-    static public NetAgent.DispatchSupplyAction GuildBattleGetCurEventAction(
+    static public NetCallbackMessage GuildBattleGetCurEventAction(
         Callback<int, GetGuildBattleCurrentEventResponse> callback, int eventId)
     {
         // This handler never stops the wait indicator; the event id captured at request time is
@@ -141,7 +141,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleArrangeAction(Callback callBack)
+    static public NetCallbackMessage GuildBattleArrangeAction(Callback callBack)
     {
         return results =>
         {
@@ -155,7 +155,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleReportListAction(Callback<GetGuildBattleReportResponse> callback) 
+    static public NetCallbackMessage GuildBattleReportListAction(Callback<GetGuildBattleReportResponse> callback) 
     { 
         return results => 
         { 
@@ -165,7 +165,7 @@ public partial class NRequest
         }; 
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleScoreRankingAction(
+    static public NetCallbackMessage GuildBattleScoreRankingAction(
         Callback<GuildBattleScoreRankingResponse> callback)
     {
         return results =>
@@ -176,7 +176,7 @@ public partial class NRequest
         };
     }
     
-    static public NetAgent.DispatchSupplyAction GuildBattleUseSpeedUpItemAction(Callback<GuildBattleUseSpeedUpItemResponse> callback)
+    static public NetCallbackMessage GuildBattleUseSpeedUpItemAction(Callback<GuildBattleUseSpeedUpItemResponse> callback)
     {
         return results =>
         {
@@ -186,7 +186,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleEndAction(Callback<GuildBattleEndResponse> callback)
+    static public NetCallbackMessage GuildBattleEndAction(Callback<GuildBattleEndResponse> callback)
     {
         return results =>
         {
@@ -196,7 +196,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleGetOnePointFullInfoAction(Callback<GuildBattleGetOnePointFullInfoResponse> callback)
+    static public NetCallbackMessage GuildBattleGetOnePointFullInfoAction(Callback<GuildBattleGetOnePointFullInfoResponse> callback)
     {
         return results =>
         {
@@ -208,7 +208,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleRecallAction(Callback<GuildBattleRecallResponse> callback)
+    static public NetCallbackMessage GuildBattleRecallAction(Callback<GuildBattleRecallResponse> callback)
     {
         return results =>
         {
@@ -218,7 +218,7 @@ public partial class NRequest
         };
     }
     
-    static public NetAgent.DispatchSupplyAction GetGuildOneUserAllInfoAction(Callback<GetGuildBattleOneUserAllInfoResponse> callback)
+    static public NetCallbackMessage GetGuildOneUserAllInfoAction(Callback<GetGuildBattleOneUserAllInfoResponse> callback)
     {
         return results =>
         {
@@ -228,7 +228,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GuildBattleRequestSupportAction(Callback<GuildBattleRequestSupportResponse> callback)
+    static public NetCallbackMessage GuildBattleRequestSupportAction(Callback<GuildBattleRequestSupportResponse> callback)
     {
         return results =>
         {
@@ -238,7 +238,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GetShowPackagePushAction(Callback<ShowPackagePushResponse> callback)
+    static public NetCallbackMessage GetShowPackagePushAction(Callback<ShowPackagePushResponse> callback)
     {
         return results =>
         {
@@ -248,7 +248,7 @@ public partial class NRequest
         };
     }
 
-    static public NetAgent.DispatchSupplyAction GetHeroPackageAction(Callback<ShowHeroPackageResponse> callback)
+    static public NetCallbackMessage GetHeroPackageAction(Callback<ShowHeroPackageResponse> callback)
     {
         return results =>
         {
@@ -258,7 +258,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction GetGrowthFoundationAction(Callback<GetGrowthFoundationResponse> callback)
+    public static NetCallbackMessage GetGrowthFoundationAction(Callback<GetGrowthFoundationResponse> callback)
     {
         return results =>
         {
@@ -268,7 +268,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction LevelUpExtraPropertyAction(Callback callback)
+    public static NetCallbackMessage LevelUpExtraPropertyAction(Callback callback)
     {
         return results =>
         {
@@ -286,7 +286,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction FaceBookShareSuccessNoticeAction(Callback callback)
+    public static NetCallbackMessage FaceBookShareSuccessNoticeAction(Callback callback)
     {
         return results =>
         {
@@ -303,7 +303,7 @@ public partial class NRequest
         };
     }
     
-    public static NetAgent.DispatchSupplyAction GetFaceBookShareRewardAction(Callback<GetFacebookShareRewardResponse> callback)
+    public static NetCallbackMessage GetFaceBookShareRewardAction(Callback<GetFacebookShareRewardResponse> callback)
     {
         return results =>
         {
@@ -315,7 +315,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction SyncGrowthFoundationAction(Callback callback)
+    public static NetCallbackMessage SyncGrowthFoundationAction(Callback callback)
     {
         return results =>
         {
@@ -326,7 +326,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction ProductReceiptAction(Callback<bool> callback)
+    public static NetCallbackMessage ProductReceiptAction(Callback<bool> callback)
     {
         return results =>
         {
@@ -338,7 +338,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction ActiveJump(Callback callback)
+    public static NetCallbackMessage ActiveJump(Callback callback)
     {
         return results =>
         {
@@ -348,7 +348,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction CheckBindingAccountAction(Callback<bool, String> callback)
+    public static NetCallbackMessage CheckBindingAccountAction(Callback<bool, String> callback)
     {
         return results =>
         {
@@ -358,7 +358,7 @@ public partial class NRequest
         };
     }
 
-    public static NetAgent.DispatchSupplyAction BindingFBAccountAction(Callback<bool> callback)
+    public static NetCallbackMessage BindingFBAccountAction(Callback<bool> callback)
     {
         return results =>
         {

@@ -90,46 +90,20 @@ public partial class NRequest
 			builder.LoginType = ((!isGuest) ? LoginType.LoginType_XDNetwork : LoginType.LoginType_Guests);
 			builder.XdId = xdId;
 			builder.XdExt = ext;
-			builder.Ip = NGlobal.MGame.MPVEPackage.MyIp;
+			builder.Ip = NGlobal.MGame.GamePackage.MyIp;
 			// BaseUtcOffset ignores daylight saving, so a region at UTC+1 reports 1.0 even during
 			// summer time; half-hour zones give values such as 5.5.
 			builder.TimeZone = (float)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
 			NManagerLanguage instance = NManagerLanguage.Instance;
 			// Replaces the placeholder token in the builder's current Icons value with a localized
 			// string; if the field holds no token the value is left unchanged.
-			builder.Icons = builder.Icons.Replace("xieelf", instance.GetString(151));
-			builder.IconsKuang = builder.IconsKuang.Replace("xieelf", instance.GetString(154));
+			builder.Icons = builder.Icons.Replace("xieelf", instance.Text("151"));
+			builder.IconsKuang = builder.IconsKuang.Replace("xieelf", instance.Text("154"));
 			NGlobal.MNet.SendMessage("Login", delegate(NRpcParams results)
 			{
 				// Login state and the game-server endpoint must be stored before the wait
 				// indicator closes and the caller continues, so the callback can rely on token and
 				// address being set.
-				NRequest.HandleLogin(LoginResponse.ParseFrom(results[0]));
-				NViewContainerBase.StopWait();
-				callback.Invoke();
-			}, new IMessageLite[]
-			{
-				builder.Build()
-			});
-		});
-	}
-
-	public static void RequestGuestLogin(string uuid, Callback callback)
-	{
-		NViewContainerBase.StartWait();
-		NGlobal.MGame.MPVEPackage.GetMyIp(delegate
-		{
-			LoginRequest.Builder builder = LoginRequest.CreateBuilder();
-			builder.XdId = uuid;
-			builder.LoginType = LoginType.LoginType_Guests;
-			builder.Ip = NGlobal.MGame.MPVEPackage.MyIp;
-			builder.loginItem = NRequest.CreateLoginItem();
-			builder.TimeZone = (float)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
-			NManagerLanguage instance = NManagerLanguage.Instance;
-			builder.Icons = builder.Icons.Replace("xieelf", instance.GetString(151));
-			builder.IconsKuang = builder.IconsKuang.Replace("xieelf", instance.GetString(154));
-			NGlobal.MNet.SendMessage("Login", delegate(NRpcParams results)
-			{
 				NRequest.HandleLogin(LoginResponse.ParseFrom(results[0]));
 				NViewContainerBase.StopWait();
 				callback.Invoke();
@@ -148,12 +122,12 @@ public partial class NRequest
 			LoginRequest.Builder builder = LoginRequest.CreateBuilder();
 			builder.XdId = name;
 			builder.LoginType = LoginType.LoginType_Ali;
-			builder.Ip = NGlobal.MGame.MPVEPackage.MyIp;
+			builder.Ip = NGlobal.MGame.GamePackage.MyIp;
 			builder.loginItem = NRequest.CreateLoginItem();
 			builder.TimeZone = (float)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
 			NManagerLanguage instance = NManagerLanguage.Instance;
-			builder.Icons = builder.Icons.Replace("xieelf", instance.GetString(151));
-			builder.IconsKuang = builder.IconsKuang.Replace("xieelf", instance.GetString(154));
+			builder.Icons = builder.Icons.Replace("xieelf", instance.Text("151"));
+			builder.IconsKuang = builder.IconsKuang.Replace("xieelf", instance.Text("154"));
 			NGlobal.MNet.SendMessage("Login", delegate(NRpcParams results)
 			{
 				NRequest.HandleLogin(LoginResponse.ParseFrom(results[0]));

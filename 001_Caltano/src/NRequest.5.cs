@@ -474,6 +474,15 @@ public partial class NRequest
         });
     }
 
+    static void SetAwardItem(ref LevelEndData data, IList<com.norbelio.common.proto.client.LevelDropItem> items)
+    {
+        if (data.levelDropItem == null)
+        {
+            data.levelDropItem = new List<com.norbelio.common.proto.client.LevelDropItem>();
+        }
+        data.levelDropItem.AddRange(items);
+    }
+
     /// <summary>
     /// 替换对手
     /// </summary>

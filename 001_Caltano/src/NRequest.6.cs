@@ -2,7 +2,6 @@ using System;
 using Google.ProtocolBuffers;
 using com.norbelio.common.proto.client;
 using System.Collections.Generic;
-using norbelio;
 public partial class NRequest
 {
 

@@ -1,12 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PureMVC.Patterns;
-using PureMVC.Interfaces;
-using Net;
 using com.norbelio.common.proto;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.client.data;
 
 
 public partial class NRequest

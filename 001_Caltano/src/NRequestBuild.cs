@@ -1,7 +1,6 @@
 using System;
 using Google.ProtocolBuffers;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.message;
 
 /// <summary>
 /// TCP消息接收请求类。处理与服务器端的交互请求
@@ -633,38 +632,6 @@ public partial class NRequest
         };
 		
         NManagerNet.Instance.SendMessage("QuickBuyItem", msgHandler, request);
-    }
-    public static void RequestCallCard(int id,Callback callback)
-    {
-		NViewContainerBase.Instance.CloseWait();
-        CallCardRequest.Builder builder = CallCardRequest.CreateBuilder();
-        builder.Id = id;
-        NetCallbackMessage callbackMessage = delegate(NRpcParams results)
-        {
-            NViewContainerBase.Instance.CloseWait();
-            CallCardResponse response = CallCardResponse.ParseFrom(results[0]);
-
-            // The card is stored first, then removed from the wanted list, then the new-actor
-            // screen is shown; the stone value is zero because a called card gives no extra stone.
-            NGlobal.MActor.CardInfoPackage.ReplaceOwnedCardInfo(response.OwnedCardInfo, true);
-            NGlobal.MActor.CardInfoPackage.RemoveWantedCardInfo(response.OwnedCardInfo.ActorId);
-            NGlobal.MGame.StuffInfoPackage.ReplaceStuffInfo(response.OwnedStuffInfo);
-            NGlobal.MGame.playerInfo = response.PlayerInfo;
-            
-            NForestRoot.Broadcast("_udateCardData");
-            ShowNewCard.Builder showNewCard = ShowNewCard.CreateBuilder();
-            showNewCard.ActorId = response.OwnedCardInfo.ActorId;
-            showNewCard.StoneValue = 0;
-            NContainerLobby.Instance.ShowGetNewActor(showNewCard.Build());
-            NGlobal.MBehavior.CallCard(id);
-
-            // The callback is optional here; null skips it.
-            if (callback != null)
-            {
-                callback();
-            }
-        };
-        NManagerNet.Instance.SendMessage("CallCard", callbackMessage, builder.Build());
     }
     /// <summary>
     /// 请求英雄进阶
