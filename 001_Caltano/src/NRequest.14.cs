@@ -156,7 +156,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void RequestCreateMPVP(Callback<string> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request(MServiceName.MPVPPackageService, MServiceAction.CreateMPVPRoomRequest, (results) => 
 		{
 			NViewContainerBase.StopWait();			
@@ -168,7 +168,7 @@ public partial class NRequest {
 	#region enter multi game
 	public static void RequestEnterMultiGame(Callback<com.norbelio.common.proto.client.EnterMPVPRoomResponse> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request (MServiceName.MPVPPackageService, MServiceAction.EnterMPVP, (results) => {
 			NViewContainerBase.StopWait();			
 			var resp = com.norbelio.common.proto.client.EnterMPVPRoomResponse.ParseFrom(results[0]);			
@@ -179,7 +179,7 @@ public partial class NRequest {
 	#region start multi game
 	public static void RequestStartMultiGame(Callback callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request (MServiceName.MPVPPackageService, MServiceAction.StartMPVPRequest, (results) => {
 			NViewContainerBase.StopWait();			
 			callback();			
@@ -233,7 +233,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void LevelCancel(com.norbelio.common.proto.client.LevelType type, long levelId, Callback callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.LevelCancelRequest.CreateBuilder();
 		request.LevelType = type;
 		Request (MServiceName.GamePackageService, MServiceAction.LevelCancelRequest, request.Build(), (results) => {
@@ -247,7 +247,7 @@ public partial class NRequest {
     /// </summary>
     public static void PracticeCancel(long levelId, Callback callback)
     {
-        NViewContainerBase.Instance.Wait();
+        NViewContainerBase.Instance.RunWait();
         var request = com.norbelio.common.proto.client.PracticeLevelCancelRequest.CreateBuilder();
         request.LevelId = levelId;
         Request(MServiceName.GamePackageService, MServiceAction.PracticeLevelCancelRequest, request.Build(), (results) =>
@@ -262,7 +262,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void PlayerTeam(com.norbelio.common.proto.client.PlayerTeamIndex index, bool isRoomer)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.PlayerTeamRequest.CreateBuilder();
 		request.PlayerTeamIndex = index;
 		request.HasRoom = isRoomer;
@@ -531,7 +531,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void LevelEnd(Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request(MServiceName.GamePackageService, MServiceAction.LevelEndRequest, (error, results) => 
 		{
 			// The wait overlay closes only on success. On error nothing runs, including the
@@ -597,7 +597,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void PracticeLevelEnd(long levelId, List<long> teamInfo, int iHP/*HP百分比*/, int iBossHPRatio/*boss尚存HP*/, List<NPracticeCardAttrIF> cardsAttr, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.PracticeLevelEndRequest.CreateBuilder();
 		request.LevelId = levelId;
 		// The request always sends a win with two stars. The result the client keeps comes from
@@ -688,7 +688,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void BecomeLevelEnd(long levelId, int wave, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.BecomeEndRequest.CreateBuilder ();
 		// As in practice mode, the request always sends a win with two stars. Wave carries the
 		// endless progress.

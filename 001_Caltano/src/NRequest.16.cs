@@ -10,7 +10,7 @@ public partial class NRequest
     //获取任务
     public static void GetQuest(com.norbelio.common.proto.client.FunctionType eT, Callback callback)
     {
-        NViewContainerBase.Instance.OpenWait();
+        NViewContainerBase.Instance.RunWait();
         com.norbelio.common.proto.client.GetDayQuestRequest.Builder builder = com.norbelio.common.proto.client.GetDayQuestRequest.CreateBuilder();
         builder.FunctionType = eT;
         NManagerNet.Instance.SendMessage("GetDayQuest", (error, results) =>
@@ -36,7 +36,7 @@ public partial class NRequest
     
     public static void GetActivityTimeLimit(Callback callback)
     {
-        NViewContainerBase.Instance.OpenWait();
+        NViewContainerBase.Instance.RunWait();
         com.norbelio.common.proto.client.GetPlayerEventRequest.Builder builder = com.norbelio.common.proto.client.GetPlayerEventRequest.CreateBuilder();
         NManagerNet.Instance.SendMessage("GetPlayerEvent", (error, results) =>
         {
@@ -64,7 +64,7 @@ public partial class NRequest
 
     public static void GetActivityTimeLimitTab(Callback callBack)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.GetPlayerEventRequest.Builder builder = com.norbelio.common.proto.client.GetPlayerEventRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("GetPlayerEvent", (error, results) => 
 		{
@@ -86,7 +86,7 @@ public partial class NRequest
 
     public static void GetPlayEventReward(int tag, Callback<com.norbelio.common.proto.client.GetPlayerEventRewardResponse> callback)
     {
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.GetPlayerEventRewardRequest.Builder builder = com.norbelio.common.proto.client.GetPlayerEventRewardRequest.CreateBuilder ();
 		builder.Tag = tag;
 		NManagerNet.Instance.SendMessage ("GetPlayerEventReward", (error, results) => 
@@ -121,7 +121,7 @@ public partial class NRequest
 
     public static void GetSyncEvent(Callback callback)
     {
-        NViewContainerBase.Instance.OpenWait();
+        NViewContainerBase.Instance.RunWait();
         com.norbelio.common.proto.client.SyncEventRequest.Builder builder = com.norbelio.common.proto.client.SyncEventRequest.CreateBuilder();
         NManagerNet.Instance.SendMessage("SyncEvent", (error, results) =>
         {
@@ -134,7 +134,7 @@ public partial class NRequest
 
     public static void GetSyncEventReward(int type, int eventType, int eventNum, Callback<com.norbelio.common.proto.client.EventRewardResponse> callback)
     {
-        NViewContainerBase.Instance.OpenWait();
+        NViewContainerBase.Instance.RunWait();
         com.norbelio.common.proto.client.EventRewardRequest.Builder builder = com.norbelio.common.proto.client.EventRewardRequest.CreateBuilder();
         builder.Type = type;
         builder.EventType = eventType;
@@ -180,7 +180,7 @@ public partial class NRequest
     //获取章节宝箱领取
     public static void GetChapterStarAward(int chapter, int eliteOrCommon, com.norbelio.common.proto.client.ChapterStarAwardType starAwardType, Callback callback)
     {
-        NViewContainerBase.Instance.OpenWait();
+        NViewContainerBase.Instance.RunWait();
         com.norbelio.common.proto.client.GetChapterStarAwardRequest.Builder builder = com.norbelio.common.proto.client.GetChapterStarAwardRequest.CreateBuilder();
         builder.Chapter = chapter;
         builder.EliteOrCommon = eliteOrCommon;
@@ -218,7 +218,7 @@ public partial class NRequest
 
 	public static void GetDemonTowerInfo(Callback callBack)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.SyncDemonTowerRequest.Builder builder = com.norbelio.common.proto.client.SyncDemonTowerRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("SyncDemonTower", (error, results) => {
 			NViewContainerBase.Instance.CloseWait ();
@@ -230,7 +230,7 @@ public partial class NRequest
 
 	public static void GetDemonTowerLayerReward(Callback<com.norbelio.common.proto.client.DemonTowerBoxRewardResponse> callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.DemonTowerBoxRewardRequest.Builder builder = com.norbelio.common.proto.client.DemonTowerBoxRewardRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("DemonTowerBoxReward", (error, results) => {
 			NViewContainerBase.Instance.CloseWait ();
@@ -242,7 +242,7 @@ public partial class NRequest
 
 	public static void GetDemonTowerSkipLayer(Callback callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.DemonTowerSkipLayerRequest.Builder builder = com.norbelio.common.proto.client.DemonTowerSkipLayerRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("DemonTowerSkipLayer", (error, results) => {
 			NViewContainerBase.Instance.CloseWait ();
@@ -262,7 +262,7 @@ public partial class NRequest
 
 	public static void GetCloisterStart(com.norbelio.common.proto.client.PlayerTeamIndex index, string playerids, int teamid)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.SetPlayerTeamRequest.Builder builder = com.norbelio.common.proto.client.SetPlayerTeamRequest.CreateBuilder();
 		builder.TeamIndex = index;
 		builder.PlayerIds = playerids;
@@ -316,7 +316,7 @@ public partial class NRequest
 
 	public static void WinGuildGame(EBattleRes eBR, int type, int gold, List<int> targetHp, List<int> targetMp, string arrowHp, string arrowMp, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.DemonTowerEndRequest.Builder builder = com.norbelio.common.proto.client.DemonTowerEndRequest.CreateBuilder ();
 		// The battle result is compared as ints. Only EBR_Win counts as a win, and every other
 		// result is sent as a loss.
@@ -372,7 +372,7 @@ public partial class NRequest
 
 	public static void WinCloister(EBattleRes eBR, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.CloisterClearRequest.Builder builder = com.norbelio.common.proto.client.CloisterClearRequest.CreateBuilder ();
 		builder.Ranking = NGlobal.MGame.SelectCloisterRank;
 		NManagerNet.Instance.SendMessage ("CloisterClear", (error, results) => {
@@ -409,7 +409,7 @@ public partial class NRequest
 
 	public static void GetCloisterMopUp(int ranking, string playerids, int teamid)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.SetPlayerTeamRequest.Builder builder = com.norbelio.common.proto.client.SetPlayerTeamRequest.CreateBuilder();
 		builder.TeamIndex = com.norbelio.common.proto.client.PlayerTeamIndex.CLOISTER_MOPUP_TEAM;
 		builder.PlayerIds = playerids;
@@ -502,7 +502,7 @@ public partial class NRequest
 
 	public static void GetGodRoadInfo(Callback callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.GodRoadRequest.Builder builder = com.norbelio.common.proto.client.GodRoadRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("GodRoad", (error, results) => {
 			NViewContainerBase.Instance.CloseWait ();
@@ -517,7 +517,7 @@ public partial class NRequest
 
 	public static void GetGodRoadChangeLayer(Callback callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.GodRoadChangeLayerRequest.Builder builder = com.norbelio.common.proto.client.GodRoadChangeLayerRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("GodRoadChangeLayer", (error, results) => {
 			NViewContainerBase.Instance.CloseWait ();
@@ -531,7 +531,7 @@ public partial class NRequest
 
 	public static void WinGodRoad(EBattleRes eBR, int type, int round, Callback callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.GodRoadEndRequest.Builder builder = com.norbelio.common.proto.client.GodRoadEndRequest.CreateBuilder ();
 		builder.Win = (int)eBR == (int)EBattleRes.EBR_Win;
 		builder.Type = type;
@@ -568,7 +568,7 @@ public partial class NRequest
 
 	public static void GetGodRoadBoxReward(int index, Callback callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.GodRoadBoxRewardRequest.Builder builder = com.norbelio.common.proto.client.GodRoadBoxRewardRequest.CreateBuilder ();
 		NManagerNet.Instance.SendMessage ("GodRoadBoxReward", (error, results) => {
 			NViewContainerBase.StopWait ();
@@ -703,7 +703,7 @@ public partial class NRequest
 
 	public static void ActivationCode(string code, Callback callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.ActivationCodeRequest.Builder builder = com.norbelio.common.proto.client.ActivationCodeRequest.CreateBuilder ();
 		builder.Code = code;
 		NManagerNet.Instance.SendMessage ("ActivationCode", (error, results) => {
@@ -725,7 +725,7 @@ public partial class NRequest
 
 	public static void MPVEKickOut(int tokick, int order, Callback<com.norbelio.common.proto.client.MPVEKickOutResponse> callback)
 	{
-		NViewContainerBase.Instance.OpenWait ();
+		NViewContainerBase.Instance.RunWait();
 		com.norbelio.common.proto.client.MPVEKickOutRequest.Builder builder = com.norbelio.common.proto.client.MPVEKickOutRequest.CreateBuilder ();
 		builder.ToKick = tokick;
 		builder.Order = order;

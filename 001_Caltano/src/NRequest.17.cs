@@ -8,7 +8,7 @@ public partial class NRequest
   {
     UpdateGuildInfoRequest.Builder builder = UpdateGuildInfoRequest.CreateBuilder();
     builder.GuildInfo = info.Build();
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("UpdateGuildInfo", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -23,7 +23,7 @@ public partial class NRequest
   {
     UpdateGuildNoticeRequest.Builder builder = UpdateGuildNoticeRequest.CreateBuilder();
     builder.Notice = newNote;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("UpdateGuildNotice", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -36,7 +36,7 @@ public partial class NRequest
   {
     UserGuildApplyRequest.Builder builder = UserGuildApplyRequest.CreateBuilder();
     builder.ApplyType = applyTypeId;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("UserGuildApply", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -49,7 +49,7 @@ public partial class NRequest
 
   public static void RequestListGuildInfos(Callback<System.Collections.ArrayList, bool> callback)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("ShowGuildList", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -67,7 +67,7 @@ public partial class NRequest
   {
     SearchGuildRequest.Builder builder = SearchGuildRequest.CreateBuilder();
     builder.KeyWord = keyWord;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("SearchGuild", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -101,7 +101,7 @@ public partial class NRequest
 
   public static void RequestGetAllGuildLog(Callback<System.Collections.ArrayList> callback)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("GuildLog", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -113,7 +113,7 @@ public partial class NRequest
 
   public static void RequestListGuildApply(Callback<System.Collections.ArrayList> callBack)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("GuildApplyList", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -128,7 +128,7 @@ public partial class NRequest
     ApproveApplyRequest.Builder builder = ApproveApplyRequest.CreateBuilder();
     builder.TargetPlayerId = targetPlayerId;
     builder.ApplyResult = isResult;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("ApproveGuildApply", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -148,7 +148,7 @@ public partial class NRequest
     UpdateGuildRoleRequest.Builder builder = UpdateGuildRoleRequest.CreateBuilder();
     builder.TargetPlayerId = targetPlayerId;
     builder.TargetRole = targetRole;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("UpdateGuildRole", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -164,7 +164,7 @@ public partial class NRequest
   {
     RemoveGuildMemberRequest.Builder builder = RemoveGuildMemberRequest.CreateBuilder();
     builder.TargetPlayerId = targetPlayerId;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("RemoveGuildMember", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -179,7 +179,7 @@ public partial class NRequest
   {
     SendGuildMailRequest.Builder builder = SendGuildMailRequest.CreateBuilder();
     builder.MailContent = mailContent;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("SendGuildMail", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -192,7 +192,7 @@ public partial class NRequest
   {
     DonateRequest.Builder builder = DonateRequest.CreateBuilder();
     builder.DonateCount = donateCount;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("Donate", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -208,7 +208,7 @@ public partial class NRequest
 
   public static void RequestShowGuildMemberList(Callback<GuildMemberListResponse> callBack)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("GuildMemberList", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -221,7 +221,7 @@ public partial class NRequest
     SendMercenaryRequest.Builder builder = SendMercenaryRequest.CreateBuilder();
     builder.MyMercenaryPosInfo = pos;
     builder.MinForwardTimes = mintimes;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     // Only GUILD_MERCENARY_EMON routes to the god road message; every other index, including GOD,
     // goes to the demon tower message. The local lists below are cleared by the opposite mapping:
     // EMON resets the demon tower list.
@@ -280,7 +280,7 @@ public partial class NRequest
 
   public static void RequestSendMercenaryRequest(Callback<System.Collections.ArrayList> callback)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("SendMercenaryRequest", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -292,7 +292,7 @@ public partial class NRequest
 
   public static void RequestBackMercenary(Callback<BackMercenaryResponse> callback)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("BackMercenary", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -333,7 +333,7 @@ public partial class NRequest
 
   public static void RequestMyGuildBuffInfo(Callback<MyGuildBuffInfoResponse> callback)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("MyGuildBuffInfo", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -345,7 +345,7 @@ public partial class NRequest
   {
     GuildDonateBuffRequest.Builder builder = GuildDonateBuffRequest.CreateBuilder();
     builder.OptionId = donateId;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("GuildDonateBuff", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -358,7 +358,7 @@ public partial class NRequest
     RuneCheckUpResultRequest.Builder builder = RuneCheckUpResultRequest.CreateBuilder();
     for (int index = 0; index < runeStuffIdList.Count; ++index)
       builder.AddStuffIds((int) NUtility.S2IDefault(runeStuffIdList[index].ToString()));
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("RuneCheckup", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -382,7 +382,7 @@ public partial class NRequest
     builder.Slot = slotQuality;
     builder.Sequence = slotSequence;
     builder.ItemId = itemId;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("RunePutActor", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -418,7 +418,7 @@ public partial class NRequest
     // Read before sending so the broadcast can report which rune was replaced; this assumes the
     // slot already holds a rune, since GetRuneInfo's result is used without a null check.
     int oldItemId = NGlobal.MGame.RunePackage.GetRuneInfo(actorId, slotQuality, slotSequence).ItemId;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("RuneCoverActor", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -465,7 +465,7 @@ public partial class NRequest
     builder.Sequence = slotSeq;
     for (int index = 0; index < matList.Count; ++index)
       builder.AddMatRuneStuffIds(int.Parse(matList[index].ToString()));
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("RuneLevelUp", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -491,7 +491,7 @@ public partial class NRequest
     builder.ActorId = cardId;
     builder.Slot = slotQuality;
     builder.Sequence = slotSeq;
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("QuickRuneLevelUp", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -525,7 +525,7 @@ public partial class NRequest
 
   public static void RequestCloiserCallActor(Callback callback, int cardid)
   {
-    NViewContainerBase.OpenWait("");
+    NViewContainerBase.StartWait();
     CloisterFreezeActorRequest.Builder builder = CloisterFreezeActorRequest.CreateBuilder();
     builder.CardId = cardid;
     NGlobal.MNet.SendMessage("CloisterFreezeActor", (NetCallbackMessage) (results =>
@@ -551,7 +551,7 @@ public partial class NRequest
 
   public static void RequestCloterBuyFreezeActorTime(Callback callback)
   {
-    NViewContainerBase.OpenWait("");
+    NViewContainerBase.StartWait();
     CloisterFreezeActorBuyTimeRequest.Builder builder = CloisterFreezeActorBuyTimeRequest.CreateBuilder();
     NGlobal.MNet.SendMessage("CloisterFreezeActorBuyTime", (NetCallbackMessage) (results =>
     {
@@ -579,7 +579,7 @@ public partial class NRequest
 
   public static void RequestJunglingTeamSync(Callback<SyncJunglingPlayerTeamResponse> callback)
   {
-    NViewContainerBase.OpenWait("");
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("SyncJunglingPlayerTeam", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -617,7 +617,7 @@ public partial class NRequest
 
   public static void RequestRewardJungling(Callback callback, int junglingid, int power)
   {
-    NViewContainerBase.OpenWait("");
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("RewardJunglingAward", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -641,7 +641,7 @@ public partial class NRequest
 
   public static void RequestSyncVipGiftPacks(Callback callBack)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("SyncVipGiftPacks", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
@@ -662,7 +662,7 @@ public partial class NRequest
 
   public static void RequestBuyVipGiftPacks(Callback<BuyVipGiftPacksResponse> callBack)
   {
-    NViewContainerBase.OpenWait(string.Empty);
+    NViewContainerBase.StartWait();
     NGlobal.MNet.SendMessage("BuyVipGiftPacks", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
