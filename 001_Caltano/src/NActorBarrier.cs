@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using com.talbera.mogos.game;
 
 /// <summary>
 /// Obstacle actor that swaps its looping animation to match the move type of whichever actor starts

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using com.game.module.core;
-using com.game.module.map;
 
 /// <summary>
 /// Boss actor: weak points multiply damage, the warm-up phase makes it escape instead of dying, and

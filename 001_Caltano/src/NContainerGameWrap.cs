@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.msg;
 
 /// <summary>
 /// Lua binding for NContainerGame. Each static callback receives the Lua state, reads its arguments

@@ -3,7 +3,6 @@ using System.Collections;
 using com.norbelio.common.proto.client;
 using System.Collections.Generic;
 using System;
-using com.garvemex;
 using System.Text;
 
 /// <summary>

@@ -1,6 +1,3 @@
-using NORBELIO.Guide;
-using com.norbelio.common.proto.task;
-using NORBELIO.Network;
 
 public sealed class NDataAwardsPackage : NDataPackage
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.server;
 using Google.ProtocolBuffers;
 using LuaInterface;
 

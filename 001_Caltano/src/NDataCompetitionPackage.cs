@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
 using System.Collections.Generic;
-using GameFramework;
 
 public class NDataCompetitionPackage : NDataPackage
 {

@@ -4,7 +4,6 @@ using System.Collections;
 
 using com.norbelio.common.proto.client;
 using System.Collections.Generic;
-using GameFramework;
 
 public class NDataCompititionContent : NTreeLeaf 
 {

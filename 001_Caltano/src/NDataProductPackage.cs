@@ -4,9 +4,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using Google.ProtocolBuffers;
-using com.norbelio.config.proto;
 using com.norbelio.common.proto.client;
-using NUtil;
 using LuaInterface;
 
 /* 服务器产品及购买专用数据 */

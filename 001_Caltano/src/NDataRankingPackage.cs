@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Google.ProtocolBuffers;
-using com.norbelio.config.proto;
 using com.norbelio.common.proto.client;
 
 /* 服务器排行赛榜单相关数据 */

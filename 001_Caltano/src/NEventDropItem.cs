@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using ClassObject;
 
 /// <summary>
 /// One drop slot: shows an item icon with its count, an optional bonus-multiplier badge, and a

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NDataUtility;
 using com.norbelio.common.proto.client;
 
 /// <summary>

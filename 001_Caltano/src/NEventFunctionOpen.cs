@@ -1,5 +1,4 @@
 using UnityEngine;
-using NDataUtility;
 using com.norbelio.common.proto.client;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
 using com.norbelio.common.proto;
-using NDataUtility;
 
 /// <summary>
 /// Plays queued gold purchases one after another, 0.3 seconds apart, using a pool of popups.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NDataUtility;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using com.cryptic;
 using Google.ProtocolBuffers;
 
 public class NFSkillInfo : NDataElement

@@ -1,4 +1,3 @@
-using com.cryptic;
 using Google.ProtocolBuffers;
 
 public class NFSkillInfoList : NData<NFSkillInfo>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using game.main;
 using com.norbelio.common.proto.client;
 
 /// <summary>

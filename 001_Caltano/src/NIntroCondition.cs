@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using NetMsg.Common;
 using com.norbelio.common.proto.client;
 
 /// <summary>

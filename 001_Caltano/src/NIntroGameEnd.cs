@@ -1,5 +1,4 @@
 using UnityEngine;
-using NetMsg.Client;
 
 public class NIntroGameEnd : NIntroGame
 {

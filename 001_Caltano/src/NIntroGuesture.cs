@@ -1,5 +1,4 @@
 using UnityEngine;
-using NorbelioEnums;
 
 /// <summary>
 /// Replays a drag on the guide overlay as game input to the container.

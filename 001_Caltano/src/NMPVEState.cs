@@ -1,7 +1,4 @@
 using com.norbelio.common.proto.client;
-using NDataLlib;
-using NPVELib;
-using NPVPLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,4 @@
 using com.norbelio.common.proto.client;
-using NDataLlib;
-using NPPTLib;
-using NPVELib;
 using UnityEngine;
 
 /// <summary>

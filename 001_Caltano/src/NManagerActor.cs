@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.vo;
 
 public sealed class NManagerActor {
     public NDataCardPackage CardInfoPackage {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using UnityEngine;
-using proto_new;
 
 /// <summary>
 /// Drives a staged battle: it picks the mode state, advances phases, records turn counts and gates

@@ -1,5 +1,4 @@
 using com.norbelio.common.proto.client;
-using NPPTLib;
 using UnityEngine;
 
 /// <summary>

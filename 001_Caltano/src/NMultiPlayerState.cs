@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using com.nk.router.common;
 
 /// <summary>
 /// Base for battle modes where several clients share one round through a host; the host's data wins

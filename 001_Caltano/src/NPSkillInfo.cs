@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using com.cryptic;
 using Google.ProtocolBuffers;
 
 public class NPSkillInfo : NDataElement

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using com.nk.router.common;
 
 /// <summary>
 /// PVE测试关卡

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using com.nk.router.common;
 
 /// <summary>
 /// Replays a recording: turns and syncs come from the video data, not from input or the network.

@@ -1,5 +1,4 @@
 using com.norbelio.common.proto.client;
-using com.nk.router.common;
 
 public class NPVPTestState : NPVPState
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using game.main;
 
 /// <summary>
 /// One row holds up to buyItems.Length products. Slots beyond the list are hidden.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using game.main;
 
 /// <summary>
 /// Draws one gold purchase as its cost in yuan bao and the gold received.

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using com.cryptic;
 using Google.ProtocolBuffers;
 using LuaInterface;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssemblyCSharp;
 
 /// <summary>
 /// Gold cost of one skill rank. The rank number serves as the id.

@@ -1,4 +1,3 @@
-using com.norbelio.common.element.proto.client;
 
 /// <summary>
 /// One monster row from a CSV table: each combat stat is a base value plus a per-level growth, read

@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.norbelio.common.element.proto.client;
 using com.norbelio.common.proto.client;
-using com.norbelio.net.proto.client;
 
 /// <summary>
 /// One sign-in reward row for a given date and VIP level.

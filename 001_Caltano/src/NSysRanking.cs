@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using NCSV;
 
 /// <summary>
 /// One reward tier: the rank range rank_up..rank_down of one ranking type, and the rewards given

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using NCSV;
 
 /// <summary>
 /// One red-packet gift row, loaded from a CSV row whose tag is "ROW" and keyed by its ID.

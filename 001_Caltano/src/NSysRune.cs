@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using NCSV;
 
 /// <summary>
 /// 单级符文属性

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using nkmsp;
 using com.norbelio.common.proto.client;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.data;
-using nkmsp;
 
 public class NTaskMonthRenew : NTask 
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using nkmsp;
 
 /// <summary>
 /// Progress is the player's level, so Target is the level to reach.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using nkmsp;
 
 public class NTaskTwiceActorQuality : NTask
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using nkmsp;
 
 public class NTaskVersion : NTask 
 {

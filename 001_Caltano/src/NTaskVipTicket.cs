@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.data;
 
 public class NTaskVipTicket : NTask 
 {

@@ -1,6 +1,4 @@
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.server;
-using com.norbelio.lib.io;
 using Google.ProtocolBuffers;
 using LuaInterface;
 using System;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using com.norbelio.common.proto.client;
-using Logic;
 
 /// <summary>
 /// 购买面板窗体

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.shared;
-using NLibrary;
 
 /// <summary>
 /// Loading screen: loadingtype 0 starts the slider at 0 and opens the next scene; any other type

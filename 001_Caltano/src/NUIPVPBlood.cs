@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
-using NLibrary;
 using UnityEngine;
 
 

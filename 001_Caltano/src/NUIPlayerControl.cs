@@ -3,7 +3,6 @@ using System;
 using TouchScript.Gestures;
 using System.Collections.Generic;
 using UnityEngine;
-using AudioClient;
 using com.norbelio.common.proto.client;
 
 /// <summary>

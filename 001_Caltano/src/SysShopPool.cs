@@ -1,9 +1,5 @@
 using System;
-using NLibraryForUnity;
-using GameDefine;
 using com.norbelio.common.proto.client;
-using NInterface4Unity;
-using NUnityProtocol;
 /// <summary>
 /// One row of the shop item pool. Every column is read as an int, and a missing cell keeps the
 /// value the field already holds, which is zero on a new instance.

@@ -1,5 +1,3 @@
-using NLibraryForUnity;
-using GameDefine;
 using com.norbelio.common.proto.client;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using GameDefine;
-using NUnityProtocol;
 using com.norbelio.common.proto.client;
 /// <summary>
 /// One system mail row, with up to five fixed attachment slots, each a type, an ID and a count.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using NLibraryForUnity;
-using GameDefine;
 using com.norbelio.common.proto.client;
 using System.Linq;
 

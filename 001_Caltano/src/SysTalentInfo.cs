@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NLibraryForUnity;
-using GameDefine;
 using com.norbelio.common.proto.client;
 
 /// <summary>

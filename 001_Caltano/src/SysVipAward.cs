@@ -1,6 +1,4 @@
 using System.Collections;
-using GameDefine;
-using NUnityProtocol;
 using com.norbelio.common.proto.client;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.norbelio.common.proto.share;
 using com.norbelio.common.proto.client;
 
 // 处理大厅地图表现

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.norbelio.common.proto.share;
 
 public class UILobbyMenu : NViewBase {
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.proto.share;
 
 // 邮件领取
 public class UIMailReceive : NViewBase

@@ -1,6 +1,5 @@
 using com.norbelio.common.proto.client;
 using UnityEngine;
-using com.norbelio.common.proto.share;
 
 public class UIOnLine : NViewBase
 {
