@@ -26,49 +26,77 @@ public class NGestureIngame : MonoBehaviour
 
     void Update()
     {
-        if (NGlobal.MBattleField == null || NGlobal.MPhase == null)
+        if (NGlobal.MBattleField == null || NGlobal.MPhase == null || Input.touchCount == 0)
         {
             return;
         }
-        Vector2 vPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-        if (Input.GetMouseButtonDown(0))
+        Touch pTouch = Input.GetTouch(0);
+        Vector2 vPos = pTouch.position;
+        switch (pTouch.phase)
         {
-            // Any control flag (UI open, auto battle, guide, game end) blocks new input.
-            if (NGlobal.MBattleField.ControlState != 0)
-            {
-                return;
-            }
-            m_bPressed = true;
-            m_vPressPos = vPos;
-            m_vDir = Vector2.zero;
-            NGlobal.MPhase.Press(vPos);
-        }
-        else if (m_bPressed && Input.GetMouseButton(0))
-        {
-            if (vPos != m_vPressPos + m_vDir)
-            {
-                m_vDir = vPos - m_vPressPos;
-                NGlobal.MPhase.Aim(m_vDir, vPos);
-            }
-        }
-        else if (m_bPressed && Input.GetMouseButtonUp(0))
-        {
-            m_bPressed = false;
-            if (m_vDir == Vector2.zero)
-            {
-                PickUp(vPos);
-            }
-            NGlobal.MPhase.Attack(m_vDir);
+            case TouchPhase.Began:
+                // Any control flag (UI open, auto battle, guide, game end) blocks new input.
+                if (NGlobal.MBattleField.ControlState != 0)
+                {
+                    return;
+                }
+                m_bPressed = true;
+                m_vPressPos = vPos;
+                m_vDir = Vector2.zero;
+                NGlobal.MPhase.Press(vPos);
+                break;
+            case TouchPhase.Moved:
+                if (m_bPressed)
+                {
+                    m_vDir = vPos - m_vPressPos;
+                    NGlobal.MPhase.Aim(m_vDir, vPos);
+                }
+                break;
+            case TouchPhase.Ended:
+            case TouchPhase.Canceled:
+                if (m_bPressed)
+                {
+                    m_bPressed = false;
+                    if (m_vDir == Vector2.zero)
+                    {
+                        PickUp(vPos);
+                    }
+                    NGlobal.MPhase.Attack(m_vDir);
+                }
+                break;
         }
     }
 
+    // A tap inside the on-screen box of a listener's collider offers that object; every listener
+    // hears it and the one it belongs to picks it up.
     private void PickUp(Vector2 vPos)
     {
         Camera pCamera = Camera.main;
-        RaycastHit pHit;
-        if (DGPickUp != null && pCamera != null && Physics.Raycast(pCamera.ScreenPointToRay(vPos), out pHit))
+        if (DGPickUp == null || pCamera == null)
         {
-            DGPickUp(pHit.collider.gameObject);
+            return;
+        }
+        foreach (System.Delegate pListener in DGPickUp.GetInvocationList())
+        {
+            Component pTarget = pListener.Target as Component;
+            if (pTarget == null)
+            {
+                continue;
+            }
+            BoxCollider pBox = pTarget.GetComponent<BoxCollider>();
+            if (pBox == null || !pBox.enabled)
+            {
+                continue;
+            }
+            Transform pTrans = pTarget.transform;
+            Vector3 vCenter = pCamera.WorldToScreenPoint(pTrans.TransformPoint(pBox.center));
+            Vector3 vEdge = pCamera.WorldToScreenPoint(pTrans.TransformPoint(pBox.center + new Vector3(pBox.size.x * 0.5f, 0f, 0f)));
+            float fRadius = Vector2.Distance(new Vector2(vCenter.x, vCenter.y), new Vector2(vEdge.x, vEdge.y));
+            if (Vector2.Distance(new Vector2(vCenter.x, vCenter.y), vPos) <= fRadius)
+            {
+                DGPickUp(pTarget.gameObject);
+                return;
+            }
         }
     }
 }
