@@ -83,6 +83,14 @@ public sealed class NDataBehaviorPackage : NDataPackage
         }
     }
 
+    // A behaviour reported without an intent happened once.
+    public void UpdateBehavior(int ActivityType)
+    {
+        NIntent param = NIntent.Create();
+        param.Push("count", 1);
+        UpdateBehavior(ActivityType, param);
+    }
+
     /// <summary>
     /// Every id in the index must still be in data, or the lookup throws. Listeners are notified
     /// even when no goal changed, with an empty list.

@@ -151,7 +151,7 @@ public class NDataMPVPPackage : NDataMultiPlayerPackage
 
     public int GetCardsHP(MPVPTitle title)
     {
-        return RoomCards(title).Sum(card => card.Blood);
+        return (int)RoomCards(title).Sum(card => card.Blood);
     }
 
     // A card not chosen yet, picked at random (for a player whose time ran out); null if none.

@@ -22,7 +22,7 @@ public static class NExtension
     }
 
     // The list is emptied, then holds every item the enumerator gives.
-    public static ArrayList CopyFromEnumerator(this ArrayList pList, IEnumerator pEnumerator)
+    public static ArrayList CopyFromEnumerator<T>(this ArrayList pList, IEnumerator<T> pEnumerator)
     {
         pList.Clear();
         while (pEnumerator.MoveNext())

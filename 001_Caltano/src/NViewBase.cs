@@ -134,7 +134,7 @@ public class NViewBase : MonoBehaviour
     }
 
     [NoToLua]
-    public virtual void OpenPanel(NIntent data)
+    public virtual void OpenPanel(NIntent data = null)
     {
         // The intent is pushed first so widgets listening on "_intentData" have data before the
         // object becomes active.

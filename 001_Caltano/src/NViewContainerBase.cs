@@ -573,7 +573,7 @@ public class NViewContainerBase : MonoBehaviour
     
     protected void AddCurrentViewData(EViewRunMode runMode,
         string newName,
-        NIntent data)
+        NIntent data = null)
     {
         if (data == null)
         {
