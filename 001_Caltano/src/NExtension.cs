@@ -33,7 +33,7 @@ public static class NExtension
     }
 
     // Every transform below pParent (not pParent itself) with that name, depth first.
-    public static Transform[] FindChilds(Transform pParent, string sName)
+    public static Transform[] FindChilds(this Transform pParent, string sName)
     {
         List<Transform> pList = new List<Transform>();
         FindChilds(pParent, sName, pList);
@@ -53,6 +53,17 @@ public static class NExtension
         }
     }
 
+    // The direct children, in order.
+    public static Transform[] Childs(this Transform pParent)
+    {
+        Transform[] pChilds = new Transform[pParent.childCount];
+        for (int i = 0; i < pChilds.Length; ++i)
+        {
+            pChilds[i] = pParent.GetChild(i);
+        }
+        return pChilds;
+    }
+
     public static bool NEquals(this float f0, float f1)
     {
         return Mathf.Abs(f0 - f1) <= NConstValue.MinE;
@@ -61,6 +72,16 @@ public static class NExtension
     public static bool NEquals(this Vector2 v0, Vector2 v1)
     {
         return NEquals(v0.x, v1.x) && NEquals(v0.y, v1.y);
+    }
+
+    public static bool NUnEquals(this Vector2 v0, Vector2 v1)
+    {
+        return !NEquals(v0, v1);
+    }
+
+    public static int Round(this float f)
+    {
+        return Mathf.RoundToInt(f);
     }
 
     public static int Sgn(float f)
@@ -85,6 +106,12 @@ public static class NExtension
     public static Vector2 Nrm(this Vector2 v)
     {
         return new Vector2(-v.y, v.x);
+    }
+
+    // The board seen from the other side: the direction turned half a turn.
+    public static Vector2 Flip(this Vector2 v)
+    {
+        return new Vector2(-v.x, -v.y);
     }
 
     // The board lies on the XZ plane: a board point (x, y) is the world point (x, height, y).
