@@ -149,6 +149,16 @@ public class NCSVHelper
         return sValue.Equals("1");
     }
 
+    // The typed form the table rows call (ReadOneTag<int>, <float>, <bool>, <string>, <Enum>).
+    public static T ReadOneTag<T>(string sTagName, NCSVElement pElement, object retDefault)
+    {
+        if (retDefault is Enum) return (T)(object)ReadOneTag(sTagName, pElement, (Enum)retDefault);
+        if (typeof(T) == typeof(int)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToInt32(retDefault));
+        if (typeof(T) == typeof(float)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToSingle(retDefault));
+        if (typeof(T) == typeof(bool)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToBoolean(retDefault));
+        return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToString(retDefault));
+    }
+
     /// <summary>
     /// Empty pieces and pieces that fail to parse are skipped, so "1,,x,3" with ',' gives [1, 3].
     /// </summary>

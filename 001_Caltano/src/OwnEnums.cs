@@ -157,16 +157,17 @@ public enum ERuneSequence
     MAX = 6,
 }
 
-public enum ERuneSlotState
+// A rune slot's state, as the int NDataRunePackage's slot queries return.
+public static class ERuneSlotState
 {
-    CANT_OPEN,
-    CAN_GET,
-    ACTOR_NOT_QUALITY,
-    ACTOR_NOT_LEVEL,
-    FETTER_ACTOR_NOT_OWNED,
-    FETTER_ACTOR_NOT_QUALITY,
-    CAN_PUT,
-    HAS_PUT,
+    public const int CANT_OPEN = 0;
+    public const int CAN_GET = 1;
+    public const int ACTOR_NOT_QUALITY = 2;
+    public const int ACTOR_NOT_LEVEL = 3;
+    public const int FETTER_ACTOR_NOT_OWNED = 4;
+    public const int FETTER_ACTOR_NOT_QUALITY = 5;
+    public const int CAN_PUT = 6;
+    public const int HAS_PUT = 7;
 }
 
 // Scene build index.
