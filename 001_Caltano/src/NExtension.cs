@@ -79,6 +79,14 @@ public static class NExtension
         return !NEquals(v0, v1);
     }
 
+    // On one line: the unit vectors' cross product is within NConstValue.MinE of 0.
+    public static bool Collineation(this Vector2 v0, Vector2 v1)
+    {
+        Vector2 n0 = v0.normalized;
+        Vector2 n1 = v1.normalized;
+        return NEquals(n0.x * n1.y - n0.y * n1.x, 0);
+    }
+
     public static int Round(this float f)
     {
         return Mathf.RoundToInt(f);
