@@ -1,15 +1,11 @@
-// Stand-in for Unity's rendering types (renderers, materials, shaders, textures, meshes, cameras, lightmaps,
-// TextMesh, Font): they keep what is set on them; nothing is drawn.
+// Stand-in for Unity's renderers, materials, shaders, textures, meshes, cameras, lightmaps, TextMesh, Font.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     public enum FontStyle
@@ -250,11 +246,9 @@ namespace UnityEngine
             get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
             set
             {
-                if (m_Materials.Length == 0)
-                {
-                    m_Materials = new Material[1];
-                }
-                m_Materials[0] = value;
+                Material[] materials = m_Materials.Length == 0 ? new Material[1] : (Material[])m_Materials.Clone();
+                materials[0] = value;
+                m_Materials = materials;
             }
         }
 
@@ -293,13 +287,12 @@ namespace UnityEngine
             {
                 return;
             }
-            for (int i = 0; i < m_Materials.Length; i++)
+            Material[] copies = new Material[m_Materials.Length];
+            for (int i = 0; i < copies.Length; i++)
             {
-                if (m_Materials[i] != null)
-                {
-                    m_Materials[i] = new Material(m_Materials[i]);
-                }
+                copies[i] = m_Materials[i] != null ? new Material(m_Materials[i]) : null;
             }
+            m_Materials = copies;
             m_Instanced = true;
         }
     }
