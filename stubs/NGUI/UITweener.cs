@@ -41,12 +41,6 @@ public abstract class UITweener : MonoBehaviour
         }
     }
 
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
     protected virtual void Update()
     {
         float delta = Time.deltaTime;
@@ -66,16 +60,9 @@ public abstract class UITweener : MonoBehaviour
             mDelayLeft = 0f;
         }
         mFactor += amountPerDelta * delta;
-        if (style == Style.Loop)
+        if (style == Style.Loop && (mFactor > 1f || mFactor < 0f))
         {
-            if (mFactor > 1f)
-            {
-                mFactor -= Mathf.Floor(mFactor);
-            }
-            else if (mFactor < 0f)
-            {
-                mFactor -= Mathf.Floor(mFactor);
-            }
+            mFactor -= (float)System.Math.Floor(mFactor);
         }
         else if (style == Style.PingPong)
         {
@@ -90,9 +77,9 @@ public abstract class UITweener : MonoBehaviour
                 mForward = true;
             }
         }
-        if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+        if (style == Style.Once && (mForward ? mFactor >= 1f : mFactor <= 0f))
         {
-            mFactor = Mathf.Clamp01(mFactor);
+            mFactor = System.Math.Clamp(mFactor, 0f, 1f);
             Sample(mFactor, true);
             enabled = false;
             EventDelegate.Execute(onFinished);
@@ -128,7 +115,7 @@ public abstract class UITweener : MonoBehaviour
 
     public void Sample(float factor, bool isFinished)
     {
-        OnUpdate(Ease(Mathf.Clamp01(factor)), isFinished);
+        OnUpdate(Ease(System.Math.Clamp(factor, 0f, 1f)), isFinished);
     }
 
     private float Ease(float v)
