@@ -13,6 +13,10 @@ public class NDebug
 	public static void LogWarning(ELogFilter filter, string format, params object[] args) 
 	{
 		format = LogFrame(format);
+		if (!IsFilter(filter))
+		{
+			LogWarning(format, args);
+		}
 	}
 	public static void LogWarning(string format, params object[] args) 
 	{
@@ -26,6 +30,10 @@ public class NDebug
 	public static void Log(ELogFilter filter, string format, params object[] args) 
 	{
 		format = LogFrame(format);
+		if (!IsFilter(filter))
+		{
+			Log(format, args);
+		}
 	}
 	public static void Log(string format, params object[] args) 
 	{
@@ -39,6 +47,10 @@ public class NDebug
 	public static void LogError(ELogFilter filter, string format, params object[] args)
 	{
 		format = LogFrame(format);
+		if (!IsFilter(filter))
+		{
+			LogError(format, args);
+		}
 	}
 	public static void LogError(string format, params object[] args) 
 	{
