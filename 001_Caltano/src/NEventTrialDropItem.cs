@@ -26,9 +26,9 @@ public class NEventTrialDropItem : NTreeLeaf
         var intent = new NIntent();
         // The tip receives the hero id, placement to the right with the x offset, and a fixed
         // quality of 10.
-        intent.Push("type", (int)NTip.ENomarlTipType.HeroDesc);
+        intent.Push("type", (int)NConstValue.CommonDescTipsType.Hero);
         intent.Push("iconGO",gameObject);
-        intent.Push("oriention", (int)NTip.EUITipOriention.UITipOriention_Right);
+        intent.Push("oriention", (int)NConstValue.Orientation.Right);
         intent.Push("id", m_itemId);
         intent.Push("quality", 10);
         intent.Push("orientionOffsetX", m_offset.x);
