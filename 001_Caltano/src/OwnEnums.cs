@@ -157,17 +157,18 @@ public enum ERuneSequence
     MAX = 6,
 }
 
-// A rune slot's state, as the int NDataRunePackage's slot queries return.
+// A rune slot's state as the int NDataRunePackage's slot queries return: ERuneSloyState under the
+// names those callers use.
 public static class ERuneSlotState
 {
-    public const int CANT_OPEN = 0;
-    public const int CAN_GET = 1;
-    public const int ACTOR_NOT_QUALITY = 2;
-    public const int ACTOR_NOT_LEVEL = 3;
-    public const int FETTER_ACTOR_NOT_OWNED = 4;
-    public const int FETTER_ACTOR_NOT_QUALITY = 5;
-    public const int CAN_PUT = 6;
-    public const int HAS_PUT = 7;
+    public const int ACTOR_NOT_QUALITY = (int)ERuneSloyState.ActorQualityLock;
+    public const int ACTOR_NOT_LEVEL = (int)ERuneSloyState.ActorLevelLock;
+    public const int FETTER_ACTOR_NOT_OWNED = (int)ERuneSloyState.FetterActorLock;
+    public const int FETTER_ACTOR_NOT_QUALITY = (int)ERuneSloyState.FetterActorQuality;
+    public const int CAN_PUT = (int)ERuneSloyState.CanPut;
+    public const int CAN_GET = (int)ERuneSloyState.HasNoCheckupRune;
+    public const int CANT_OPEN = (int)ERuneSloyState.LackRune;
+    public const int HAS_PUT = (int)ERuneSloyState.HasPut;
 }
 
 // Scene build index.
@@ -199,15 +200,16 @@ public enum E_PLAYER_VIP_FUNCTION
     E_VF_GUILD_MARCH = (int)EVipType.GuildWar_MoveSpeed,
 }
 
+// A rune's sub type as the rune table's attribute lookup names it: ERuneSubType under other names.
 public enum NBackpackUIType
 {
-    eHp,
-    ePhysicsAttack,
-    ePhysicsDefend,
-    ePhysicsCrit,
-    eMagicAttack,
-    eMagicDefend,
-    eMagicCrit,
+    ePhysicsAttack = (int)ERuneSubType.PhysicalAttack,
+    ePhysicsCrit = (int)ERuneSubType.PhysicalCrit,
+    ePhysicsDefend = (int)ERuneSubType.PhysicalDefence,
+    eMagicAttack = (int)ERuneSubType.MagicAttack,
+    eMagicCrit = (int)ERuneSubType.MagicCrit,
+    eMagicDefend = (int)ERuneSubType.MagicDefence,
+    eHp = (int)ERuneSubType.Blood,
 }
 
 public enum NCurView
