@@ -11,6 +11,6 @@ public interface NPracticeCardAttrIF
     int Dodge { get; }
     int Resistance { get; }
     int AttackSpeed { get; }
-    string SkillInfo { get; }
+    int SkillInfo { get; }
     int CriticalRatio { get; }
 }
