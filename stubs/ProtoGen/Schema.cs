@@ -21,6 +21,7 @@ namespace ProtoGen
         public int Number;
         public bool Packed;
         public string Default;
+        public string PropertyName;
         public int Line;
     }
 
@@ -49,7 +50,11 @@ namespace ProtoGen
     }
 
     /// <summary>
-    /// Parses one .proto file: package, import, option, message (fields only) and enum.
+    /// Parses one .proto file (proto2 subset): "package a.b.c;" (the C# namespace), "message X { ... }"
+    /// with optional/required/repeated fields of the scalar types, enums and messages (by simple or
+    /// full name; also types already written in C#), the field options packed, default and
+    /// (property_name), and "enum E { V = n; }" at file level. syntax, import and option lines are
+    /// skipped; nested declarations, oneof, map, groups and extensions are refused.
     /// </summary>
     public sealed class Parser
     {
@@ -274,7 +279,12 @@ namespace ProtoGen
                     Next();
                     while (true)
                     {
-                        string option = Next();
+                        string option = "";
+                        while (Peek() != "=")
+                        {
+                            string part = Next();
+                            option += part == "(" || part == ")" ? "" : part;
+                        }
                         Expect("=");
                         string value = Next();
                         if (option == "packed")
@@ -284,6 +294,10 @@ namespace ProtoGen
                         else if (option == "default")
                         {
                             field.Default = value;
+                        }
+                        else if (option.EndsWith("property_name", StringComparison.Ordinal))
+                        {
+                            field.PropertyName = value.Trim('"');
                         }
                         string sep = Next();
                         if (sep == "]")
