@@ -7,12 +7,13 @@ public class ProtocolTests
     private static LevelStartResponse MakeResponse()
     {
         return LevelStartResponse.CreateBuilder()
-            .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(11).SetActorId(301).SetLevel(-2).SetStar(5).SetOwnerName("Ann"))
+            .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(11).SetUserId(1L << 40).SetActorId(301).SetLevel(-2)
+                .SetFightNum(9000).AddTalentInfos(PlayerTalentInfo0.CreateBuilder().SetId(4)).AddTalentInfos(PlayerTalentInfo0.CreateBuilder().SetId(500)).SetOwnerName("Ann"))
             .AddOwnedCardInfo(OwnedCardInfo.CreateBuilder().SetId(12).SetCanJoinGuildBoss(true))
             .AddMonsterDrop("m1")
             .AddBossDrop("b1")
             .AddBossDrop("b2")
-            .SetSyncHeart(SyncHeart.CreateBuilder().SetHeart(5).SetMaxHeart(300))
+            .SetSyncHeart(SyncHeart.CreateBuilder().SetHeart(5).SetHeartFullTime(1700000000))
             .Build();
     }
 
@@ -24,16 +25,18 @@ public class ProtocolTests
         Assert.Equal(2, parsed.OwnedCardInfoCount);
         OwnedCardInfo first = parsed.GetOwnedCardInfo(0);
         Assert.Equal(11, first.Id);
+        Assert.Equal(1L << 40, first.UserId);
         Assert.Equal(301, first.ActorId);
         Assert.Equal(-2, first.Level);
-        Assert.Equal(5, first.Star);
+        Assert.Equal(9000, first.FightNum);
+        Assert.Equal(new[] { 4, 500 }, first.TalentInfosList.Select(t => t.Id).ToArray());
         Assert.Equal("Ann", first.OwnerName);
         Assert.False(first.HasExp);
         Assert.True(parsed.GetOwnedCardInfo(1).CanJoinGuildBoss);
         Assert.Equal(new[] { "m1" }, parsed.MonsterDropList.ToArray());
         Assert.Equal(new[] { "b1", "b2" }, parsed.BossDropList.ToArray());
         Assert.Equal(5, parsed.SyncHeart.Heart);
-        Assert.Equal(300, parsed.SyncHeart.MaxHeart);
+        Assert.Equal(1700000000, parsed.SyncHeart.HeartFullTime);
         Assert.Equal(MakeResponse(), parsed);
     }
 
