@@ -89,7 +89,7 @@ public static class NExtension
 
     public static int Round(this float f)
     {
-        return Mathf.RoundToInt(f);
+        return (int)Math.Round(f);
     }
 
     public static int Sgn(float f)
