@@ -156,7 +156,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void RequestCreateMPVP(Callback<string> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request(MServiceName.MPVPPackageService, MServiceAction.CreateMPVPRoomRequest, (results) => 
 		{
 			NViewContainerBase.StopWait();			
@@ -168,7 +168,7 @@ public partial class NRequest {
 	#region enter multi game
 	public static void RequestEnterMultiGame(Callback<com.norbelio.common.proto.client.EnterMPVPRoomResponse> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request (MServiceName.MPVPPackageService, MServiceAction.EnterMPVP, (results) => {
 			NViewContainerBase.StopWait();			
 			var resp = com.norbelio.common.proto.client.EnterMPVPRoomResponse.ParseFrom(results[0]);			
@@ -179,21 +179,10 @@ public partial class NRequest {
 	#region start multi game
 	public static void RequestStartMultiGame(Callback callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request (MServiceName.MPVPPackageService, MServiceAction.StartMPVPRequest, (results) => {
 			NViewContainerBase.StopWait();			
 			callback();			
-		});
-	}
-	#endregion	
-	#region 同步多人游戏卡片
-	public static void SyncMPVPCards(Callback<com.norbelio.common.proto.client.SyncMPVPCardsResponse> callback)
-	{
-		// No wait is opened here, but the reply still stops any wait already showing.
-		Request (MServiceName.MPVPPackageService, MServiceAction.MPVPCardsRequest, (results) => {
-			NViewContainerBase.StopWait();			
-			var resp = com.norbelio.common.proto.client.SyncMPVPCardsResponse.ParseFrom(results[0]);			
-			callback(resp);			
 		});
 	}
 	#endregion	
@@ -244,7 +233,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void LevelCancel(com.norbelio.common.proto.client.LevelType type, long levelId, Callback callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.LevelCancelRequest.CreateBuilder();
 		request.LevelType = type;
 		Request (MServiceName.GamePackageService, MServiceAction.LevelCancelRequest, request.Build(), (results) => {
@@ -258,7 +247,7 @@ public partial class NRequest {
     /// </summary>
     public static void PracticeCancel(long levelId, Callback callback)
     {
-        NViewContainerBase.Instance.Wait();
+        NViewContainerBase.Instance.RunWait();
         var request = com.norbelio.common.proto.client.PracticeLevelCancelRequest.CreateBuilder();
         request.LevelId = levelId;
         Request(MServiceName.GamePackageService, MServiceAction.PracticeLevelCancelRequest, request.Build(), (results) =>
@@ -267,33 +256,13 @@ public partial class NRequest {
             callback();
         });
     }
-	/// <summary>
-	/// 购买体力.
-	/// </summary>
-	public static void BuyHeart(Callback callback)
-	{
-		NViewContainerBase.Instance.Wait();
-		Request(MServiceName.GamePackageService, MServiceAction.BuyHeartRequest, (results) =>
-		{
-			NViewContainerBase.StopWait();
-			var response = com.norbelio.common.proto.client.BuyHeartResponse.ParseFrom(results[0]);
-			// The local purchase effect runs before the tip shows and the heart and player state
-			// are replaced.
-			NGlobal.MBehavior.BuyHeart();
-			NContainerLobby.Instance.OpenTips(NManagerLanguage.TextByKeyAndValue(2134));
-			NGlobal.MGame.syncHeart = response.SyncHeart;
-			NGlobal.MGame.playerInfo = response.PlayerInfo;
-			// The callback is optional.
-			if (callback != null) callback();
-		});
-	}
 
 	/// <summary>
 	/// 玩家队伍设置请求.
 	/// </summary>
 	public static void PlayerTeam(com.norbelio.common.proto.client.PlayerTeamIndex index, bool isRoomer)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.PlayerTeamRequest.CreateBuilder();
 		request.PlayerTeamIndex = index;
 		request.HasRoom = isRoomer;
@@ -562,7 +531,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void LevelEnd(Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		Request(MServiceName.GamePackageService, MServiceAction.LevelEndRequest, (error, results) => 
 		{
 			// The wait overlay closes only on success. On error nothing runs, including the
@@ -628,7 +597,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void PracticeLevelEnd(long levelId, List<long> teamInfo, int iHP/*HP百分比*/, int iBossHPRatio/*boss尚存HP*/, List<NPracticeCardAttrIF> cardsAttr, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.PracticeLevelEndRequest.CreateBuilder();
 		request.LevelId = levelId;
 		// The request always sends a win with two stars. The result the client keeps comes from
@@ -719,7 +688,7 @@ public partial class NRequest {
 	/// </summary>
 	public static void BecomeLevelEnd(long levelId, int wave, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait();
+		NViewContainerBase.Instance.RunWait();
 		var request = com.norbelio.common.proto.client.BecomeEndRequest.CreateBuilder ();
 		// As in practice mode, the request always sends a win with two stars. Wave carries the
 		// endless progress.
@@ -787,50 +756,5 @@ public partial class NRequest {
 		});
 	}
 
-	#endregion
-
-	#region other
-	/// <summary>
-	/// Handles the card info.
-	/// </summary>
-	private static void HandleCardInfo(com.norbelio.common.proto.client.CardInfoListResponse response)
-	{
-		// Each card in the list replaces the cached entry through ReplaceOwnedCardInfo.
-		for (int i = 0; i < response.Cards.Count; i++)
-		{
-			NGlobal.MActor.ReplaceOwnedCardInfo(response.Cards[i]);
-		}
-	}
-
-	/// <summary>
-	/// Handles the level data.
-	/// </summary>
-	private static void HandleLevelData(com.norbelio.common.proto.client.LevelDataResponse response, com.norbelio.common.proto.client.LevelType type)
-	{
-		for (int i = 0; i < response.MapData.LevelInfoCount; i++)
-		{
-			var tempInfo = NGlobal.MGame.GetLevelDataByType(type);
-			NGlobal.MGame.ReplaceLevelData(type, response.MapData);
-		}
-	}
-
-	/// <summary>
-	/// Requests the card info list.
-	/// </summary>
-	public static void RequestCardInfoList(Callback callback)
-	{
-		NViewContainerBase.Instance.Wait();
-		Request(MServiceName.ActorPackageService, "GetCardInfoListAction", (results) => 
-		{
-
-			StopWait();
-
-			var response = com.norbelio.common.proto.client.CardInfoListResponse.ParseFrom(results[0]);
-			HandleCardInfo(response);
-			// The callback is optional and runs after every card in the reply is written to the
-			// cache.
-			if (callback != null) callback();
-		});
-	}
 	#endregion
 }
