@@ -1,24 +1,195 @@
-// Stand-in for the Unity player: the host that loads the game assembly (Assembly-CSharp),
-// builds the scene it is told to open and runs its frames.
+// Stand-in for the Unity player: the host that loads the game assembly (Assembly-CSharp), builds each
+// scene from its scene table (Scenes/<name>.scene.txt, root objects in the engine stand-in's prefab
+// text form), runs frames and replays a person's input.
+//   --scene NAME          first scene (SMain)
+//   --frames N            frames to run (600)
+//   --data DIR            data folder: Resources, PlayerPrefs, persistentDataPath (001_Caltano)
+//   --pref Key=Value      a PlayerPrefs entry set before the first scene (an int where it parses)
+//   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
+//   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
+//   --until EXPR          stops with success once a static member chain holds, e.g.
+//                         NContainerLobby.Instance.LoadFinish; running out of frames is then a failure
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Reflection;
+using UnityEngine;
 
-static class Program
+public static class Program
 {
-    static int Main(string[] args)
+    private sealed class Input
+    {
+        public int Frame;
+        public string Path;
+        public string Text;
+    }
+
+    public static int Main(string[] args)
     {
         string scene = "SMain";
-        for (int i = 0; i + 1 < args.Length; i++)
-            if (args[i] == "--scene") scene = args[i + 1];
-
-        Assembly game = typeof(NRange).Assembly;
-        if (game.GetType("NGlobal") == null)
+        int frames = 600;
+        string data = Directory.Exists("001_Caltano") ? "001_Caltano" : ".";
+        string until = null;
+        var prefs = new List<string>();
+        var inputs = new List<Input>();
+        for (int i = 0; i + 1 < args.Length; i += 2)
         {
-            Console.Error.WriteLine("Player: cannot open scene " + scene + ": NGlobal, the root of SMain, is not in the build yet "
-                + "(it waits for the engine, NGUI, uLua, protocol and own-class parts; README.md lists the files left out).");
+            string value = args[i + 1];
+            switch (args[i])
+            {
+                case "--scene": scene = value; break;
+                case "--frames": frames = int.Parse(value); break;
+                case "--data": data = value; break;
+                case "--pref": prefs.Add(value); break;
+                case "--until": until = value; break;
+                case "--type":
+                case "--click":
+                    int at = value.LastIndexOf('@');
+                    string target = value.Substring(0, at);
+                    var input = new Input { Frame = int.Parse(value.Substring(at + 1)), Path = target };
+                    if (args[i] == "--type")
+                    {
+                        int eq = target.IndexOf('=');
+                        input.Path = target.Substring(0, eq);
+                        input.Text = target.Substring(eq + 1);
+                    }
+                    inputs.Add(input);
+                    break;
+                default:
+                    Console.Error.WriteLine("Player: unknown option " + args[i]);
+                    return 2;
+            }
+        }
+        return Run(scene, frames, data, prefs, inputs, until);
+    }
+
+    private static int Run(string scene, int frames, string data, List<string> prefs, List<Input> inputs, string until)
+    {
+        Assembly game = typeof(NRange).Assembly;
+        string sceneFolder = Path.Combine(AppContext.BaseDirectory, "Scenes");
+        foreach (string file in Directory.GetFiles(sceneFolder, "*.scene.txt"))
+        {
+            string text = File.ReadAllText(file);
+            PlayerLoop.RegisterScene(Path.GetFileName(file).Replace(".scene.txt", ""), () => BuildScene(text));
+        }
+        string missing = MissingType(File.ReadAllText(Path.Combine(sceneFolder, scene + ".scene.txt")), game);
+        if (missing != null)
+        {
+            Console.Error.WriteLine("Player: cannot open scene " + scene + ": " + missing + " is not in the build yet "
+                + "(README.md lists the files left out and the part each waits for).");
             return 2;
         }
-        Console.Error.WriteLine("Player: the scene table is not written yet.");
-        return 2;
+        PlayerLoop.Init(data);
+        foreach (string pref in prefs)
+        {
+            int eq = pref.IndexOf('=');
+            string key = pref.Substring(0, eq), value = pref.Substring(eq + 1);
+            int number;
+            if (int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+                PlayerPrefs.SetInt(key, number);
+            else
+                PlayerPrefs.SetString(key, value);
+        }
+        PlayerLoop.LoadScene(scene);
+        for (int frame = 1; frame <= frames; frame++)
+        {
+            foreach (Input input in inputs)
+                if (input.Frame == frame) Replay(input, game);
+            PlayerLoop.RunFrame();
+            if (PlayerLoop.Exceptions.Count > 0)
+            {
+                Console.Error.WriteLine("Player: an exception escaped the game at frame " + frame + ":\n" + PlayerLoop.Exceptions[0]);
+                return 1;
+            }
+            if (until != null && Holds(until, game))
+            {
+                Console.WriteLine("Player: " + until + " holds at frame " + frame);
+                PlayerLoop.Shutdown();
+                return 0;
+            }
+        }
+        PlayerLoop.Shutdown();
+        if (until != null)
+        {
+            Console.Error.WriteLine("Player: " + until + " did not hold within " + frames + " frames");
+            return 3;
+        }
+        return 0;
+    }
+
+    // A scene file holds root objects, each a block that starts at column 0 with "GameObject".
+    private static List<string> Roots(string text)
+    {
+        var roots = new List<string>();
+        foreach (string line in text.Replace("\r", "").Split('\n'))
+        {
+            if (line.StartsWith("GameObject", StringComparison.Ordinal)) roots.Add("");
+            if (roots.Count > 0) roots[roots.Count - 1] += line + "\n";
+        }
+        return roots;
+    }
+
+    private static void BuildScene(string text)
+    {
+        foreach (string root in Roots(text))
+        {
+            GameObject template = PrefabText.Parse(root, "scene");
+            GameObject live = (GameObject)UnityEngine.Object.Instantiate(template);
+            live.name = template.name;
+        }
+    }
+
+    private static string MissingType(string text, Assembly game)
+    {
+        foreach (string line in text.Split('\n'))
+        {
+            string trimmed = line.Trim();
+            if (!trimmed.StartsWith("Component ", StringComparison.Ordinal)) continue;
+            string type = trimmed.Substring(10).Split(' ')[0];
+            if (PrefabText.FindType(type) == null) return type;
+        }
+        return null;
+    }
+
+    private static void Replay(Input input, Assembly game)
+    {
+        GameObject target = GameObject.Find(input.Path);
+        if (target == null)
+        {
+            Console.Error.WriteLine("Player: no object at " + input.Path);
+            return;
+        }
+        if (input.Text != null)
+        {
+            Component field = target.GetComponent(game.GetType("UIInput"));
+            field.GetType().GetProperty("value").SetValue(field, input.Text);
+            Console.WriteLine("Player: typed '" + input.Text + "' into " + input.Path);
+        }
+        else
+        {
+            game.GetType("UICamera").GetMethod("Notify", BindingFlags.Public | BindingFlags.Static)
+                .Invoke(null, new object[] { target, "OnClick", null });
+            Console.WriteLine("Player: clicked " + input.Path);
+        }
+    }
+
+    // Type.Member.Member...: true when the last value is true, or non-null for other values.
+    private static bool Holds(string expression, Assembly game)
+    {
+        string[] names = expression.Split('.');
+        object value = null;
+        Type type = game.GetType(names[0]);
+        for (int i = 1; i < names.Length && type != null; i++)
+        {
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            PropertyInfo property = type.GetProperty(names[i], flags);
+            FieldInfo field = property == null ? type.GetField(names[i], flags) : null;
+            if (property == null && field == null) return false;
+            value = property != null ? property.GetValue(value) : field.GetValue(value);
+            if (value == null) return false;
+            type = value.GetType();
+        }
+        return value is bool ? (bool)value : value != null;
     }
 }
