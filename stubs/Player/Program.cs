@@ -168,8 +168,8 @@ public static class Program
         }
         else
         {
-            game.GetType("UICamera").GetMethod("Notify", BindingFlags.Public | BindingFlags.Static)
-                .Invoke(null, new object[] { target, "OnClick", null });
+            game.GetType("UICamera").GetMethod("Click", BindingFlags.Public | BindingFlags.Static)
+                .Invoke(null, new object[] { target });
             Console.WriteLine("Player: clicked " + input.Path);
         }
     }
