@@ -70,7 +70,7 @@ public class NGameConfig
 	
 	private static string ServerIpConfig
 	{
-		get { return m_serverIpConfig; }
+		get { return PlayerPrefs.GetString("ServerListUrl", m_serverIpConfig); }
 	}
 	
 	public static string ServerInfoUrl

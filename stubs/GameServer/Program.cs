@@ -1,22 +1,43 @@
 // Stand-in for the game server: loopback TCP in the client's frame format
-// (each part is varint32(length + 1) followed by the part's bytes; a 0 ends the frame).
+// (each part is varint32(length + 1) followed by the part's bytes; a 0 ends the frame),
+// plus the HTTP files and pages the client fetches before and during login.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using com.norbelio.common.proto.client;
+using Google.ProtocolBuffers;
 
 static class Program
 {
+    static Player s_player;
+    static int s_port = 10000;
+    static int s_httpPort = 10080;
+
     static int Main(string[] args)
     {
-        int port = 10000;
         for (int i = 0; i + 1 < args.Length; i++)
-            if (args[i] == "--port") port = int.Parse(args[i + 1]);
-        var listener = new TcpListener(IPAddress.Loopback, port);
+        {
+            if (args[i] == "--port") s_port = int.Parse(args[i + 1]);
+            if (args[i] == "--http-port") s_httpPort = int.Parse(args[i + 1]);
+        }
+        // The zone game socket is pointed back at this server, so game RPCs are answered here too.
+        s_player = new Player(s_port);
+
+        var http = new HttpListener();
+        http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");
+        http.Start();
+        Console.WriteLine("GameServer: HTTP on 127.0.0.1:" + s_httpPort);
+        Task.Run(() => ServeHttp(http));
+
+        var listener = new TcpListener(IPAddress.Loopback, s_port);
         listener.Start();
-        Console.WriteLine("GameServer: listening on 127.0.0.1:" + port);
+        Console.WriteLine("GameServer: listening on 127.0.0.1:" + s_port);
         while (true)
         {
             TcpClient client = listener.AcceptTcpClient();
@@ -24,16 +45,186 @@ static class Program
         }
     }
 
+    /// <summary>
+    /// One connection: frames are handled one after another, so replies go out in arrival order.
+    /// The user info a header carries is kept for the rest of the connection.
+    /// </summary>
     static void Serve(TcpClient client)
     {
         Console.WriteLine("GameServer: connection from " + client.Client.RemoteEndPoint);
+        MessageHeaderInfo userInfo = null;
         using (client)
         using (Stream stream = client.GetStream())
         {
-            List<byte[]> parts;
-            while ((parts = Frames.Read(stream)) != null)
-                Console.WriteLine("GameServer: frame of " + parts.Count + " parts");
+            try
+            {
+                List<byte[]> parts;
+                while ((parts = Frames.Read(stream)) != null)
+                {
+                    if (parts.Count == 0) continue;
+                    MessageHeaderRequest header = MessageHeaderRequest.ParseFrom(parts[0]);
+                    if (header.HasUserInfo)
+                    {
+                        userInfo = header.UserInfo;
+                    }
+                    string name = header.Name;
+                    // Both are sent as pushes: the client expects no reply, and one would complete
+                    // its next real request.
+                    if (name == "HeartBeat" || name == "FinishPush") continue;
+
+                    byte[] reply = Answer(name, parts);
+                    Console.WriteLine("GameServer: " + name + " from user " + (userInfo != null ? userInfo.UserId.ToString() : "-") + ", reply " + reply.Length + " bytes");
+                    MessageHeaderResponse.Builder response = MessageHeaderResponse.CreateBuilder();
+                    response.Name = name;
+                    response.Error = 0;
+                    Frames.Write(stream, new byte[][] { response.Build().ToByteArray(), reply });
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("GameServer: connection dropped: " + e);
+            }
         }
+        Console.WriteLine("GameServer: connection closed");
+    }
+
+    /// <summary>
+    /// The reply message of one RPC, as its caller parses it. Part 1 is the request message.
+    /// </summary>
+    static byte[] Answer(string name, List<byte[]> parts)
+    {
+        byte[] request = parts.Count > 1 ? parts[1] : new byte[0];
+        IMessageLite reply;
+        switch (name)
+        {
+            case "Login":
+                LoginRequest login = LoginRequest.ParseFrom(request);
+                reply = s_player.Login(login.HasNickName ? login.NickName : login.XdId);
+                break;
+            case "XDLogin":
+                XDLoginRequest xdLogin = XDLoginRequest.ParseFrom(request);
+                reply = XDLoginResponse.CreateBuilder().SetLoginResponse(s_player.Login(xdLogin.XdId)).Build();
+                break;
+            case "GuestLogin":
+                // Its caller parses a LoginResponse; there is no GuestLoginResponse.
+                GuestLoginRequest guestLogin = GuestLoginRequest.ParseFrom(request);
+                reply = s_player.Login(guestLogin.Uuid);
+                break;
+            case "CommonUserData":
+                reply = s_player.CommonUserData();
+                break;
+            default:
+                // SyncRankingAward, LevelData, SyncEvent, GetPlayerEvent, ShowPackagePush,
+                // ShowHeroPackage...: a new player has no awards, levels, events or packages.
+                reply = EmptyReply(name);
+                break;
+        }
+        return reply != null ? reply.ToByteArray() : new byte[0];
+    }
+
+    static Dictionary<string, IMessageLite> s_emptyReplies = new Dictionary<string, IMessageLite>();
+
+    /// <summary>
+    /// The empty &lt;name&gt;Response of the protocol library, or null (an empty part) for a name
+    /// that has none.
+    /// </summary>
+    static IMessageLite EmptyReply(string name)
+    {
+        lock (s_emptyReplies)
+        {
+            IMessageLite reply;
+            if (!s_emptyReplies.TryGetValue(name, out reply))
+            {
+                Assembly protocol = typeof(MessageHeaderResponse).Assembly;
+                Type type = protocol.GetType(typeof(MessageHeaderResponse).Namespace + "." + name + "Response");
+                if (type == null)
+                {
+                    foreach (Type other in protocol.GetTypes())
+                    {
+                        if (other.Name == name + "Response" && typeof(IMessageLite).IsAssignableFrom(other))
+                        {
+                            type = other;
+                            break;
+                        }
+                    }
+                }
+                if (type != null)
+                {
+                    reply = (IMessageLite)type.GetProperty("DefaultInstance").GetValue(null);
+                }
+                else
+                {
+                    Console.WriteLine("GameServer: unknown RPC " + name + ", empty reply");
+                }
+                s_emptyReplies[name] = reply;
+            }
+            return reply;
+        }
+    }
+
+    static void ServeHttp(HttpListener http)
+    {
+        while (true)
+        {
+            HttpListenerContext context = http.GetContext();
+            try
+            {
+                string path = Regex.Replace(context.Request.RawUrl.Split('?')[0], "/+", "/");
+                Console.WriteLine("GameServer: HTTP " + context.Request.RawUrl);
+                string body = HttpBody(path, context.Request.QueryString);
+                byte[] bytes = Encoding.UTF8.GetBytes(body ?? "not found");
+                context.Response.StatusCode = body != null ? 200 : 404;
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("GameServer: HTTP error: " + e.Message);
+            }
+            finally
+            {
+                context.Response.Close();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The body of one HTTP page, or null when there is none.
+    /// </summary>
+    static string HttpBody(string path, System.Collections.Specialized.NameValueCollection query)
+    {
+        string root = "http://127.0.0.1:" + s_httpPort;
+        if (path == "/notice.txt")
+        {
+            // An empty urgent notice lets start-up go on.
+            return string.Empty;
+        }
+        if (path == "/serverlist/api/queryList")
+        {
+            return "{\"errorCode\":\"0\",\"data\":{"
+                + "\"noticeUrl\":\"" + root + "/notice.html\","
+                + "\"resourceUrl\":\"" + root + "/res\","
+                + "\"updateUrl\":\"" + root + "/update.html\","
+                + "\"serverList\":[{\"id\":1,\"zoneId\":1,\"name\":\"127.0.0.1\",\"ip\":\"127.0.0.1\",\"port\":" + s_port + ",\"status\":1}]"
+                + "}}";
+        }
+        if (path.StartsWith("/res/") && path.EndsWith("NBundleInfos.bytes"))
+        {
+            // The bundle index: the column row alone, so no bundle is newer than the packaged ones.
+            return "ID@ElementName@FileName@Version@Extension@FileBytes\n";
+        }
+        if (path == "/login/guest/guestlogin")
+        {
+            return "code=0&ext=guest-" + query["guest"];
+        }
+        if (path == "/myip")
+        {
+            return "127.0.0.1";
+        }
+        return null;
     }
 }
 
