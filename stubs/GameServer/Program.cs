@@ -72,7 +72,17 @@ static class Program
                     // its next real request.
                     if (name == "HeartBeat" || name == "FinishPush") continue;
 
-                    byte[] reply = Answer(name, parts);
+                    byte[] reply;
+                    try
+                    {
+                        reply = Answer(name, parts);
+                    }
+                    catch (InvalidProtocolBufferException e)
+                    {
+                        // A request that does not parse still gets its one reply, an empty one.
+                        Console.WriteLine("GameServer: " + name + ": bad request: " + e.Message);
+                        reply = new byte[0];
+                    }
                     Console.WriteLine("GameServer: " + name + " from user " + (userInfo != null ? userInfo.UserId.ToString() : "-") + ", reply " + reply.Length + " bytes");
                     MessageHeaderResponse.Builder response = MessageHeaderResponse.CreateBuilder();
                     response.Name = name;
