@@ -31,11 +31,6 @@ public class Player
         return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     }
 
-    public long UserId
-    {
-        get { return m_userId; }
-    }
-
     /// <summary>
     /// Logs the player in under the given name (kept if empty) and starts a new session token.
     /// </summary>
