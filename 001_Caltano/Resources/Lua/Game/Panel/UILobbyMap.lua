@@ -1,0 +1,4 @@
+-- Game.Panel.UILobbyMap: the lobby map's Lua side; its buttons call the global Open* functions.
+local UILobbyMap = {}
+
+return UILobbyMap

@@ -1,0 +1,4 @@
+-- Game.Panel.UIServerList: the login uses the first server, so the list panel shows nothing.
+local UIServerList = {}
+
+return UIServerList
