@@ -15,7 +15,7 @@ public class UIFont : MonoBehaviour
     [SerializeField] private List<BMSymbol> mSymbols = new List<BMSymbol>();
     [SerializeField] private Font mDynamicFont;
     [SerializeField] private int mDynamicFontSize = 16;
-    [SerializeField] private FontStyle mDynamicFontStyle = FontStyle.Normal;
+    [SerializeField] private FontStyle mDynamicFontStyle;
 
     public BMFont bmFont
     {
@@ -318,7 +318,7 @@ public class UIFont : MonoBehaviour
         {
             return null;
         }
-        textLength = Mathf.Min(textLength, text.Length);
+        textLength = System.Math.Min(textLength, text.Length);
         BMSymbol best = null;
         for (int i = 0; i < list.Count; i++)
         {

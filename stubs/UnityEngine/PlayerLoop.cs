@@ -34,6 +34,7 @@ namespace UnityEngine
         private static string s_pendingScene;
         private static AsyncOperation s_pendingOperation;
         private static bool s_inFixedUpdate;
+        internal static int s_buildingScene;
 
         public static float FrameStep = 1f / 30f;
         public static readonly List<Exception> Exceptions = new List<Exception>();
@@ -57,9 +58,15 @@ namespace UnityEngine
             return DataFolder;
         }
 
-        // Scenes get build indices in the order they are registered.
+        // Scenes get build indices in the order they are first registered; registering a name again replaces its builder.
         public static void RegisterScene(string name, Action builder)
         {
+            SceneEntry entry = s_scenes.Find(s => s.Name == name);
+            if (entry != null)
+            {
+                entry.Builder = builder;
+                return;
+            }
             s_scenes.Add(new SceneEntry { Name = name, Builder = builder });
         }
 
@@ -86,12 +93,14 @@ namespace UnityEngine
             }
             Application.s_loadedLevelName = name;
             BeginDeferActivation();
+            s_buildingScene++;
             try
             {
                 entry.Builder();
             }
             finally
             {
+                s_buildingScene--;
                 EndDeferActivation();
             }
         }
