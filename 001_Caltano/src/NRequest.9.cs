@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Net;
 using com.norbelio.common.proto;
 using com.norbelio.common.proto.client;
-using com.norbelio.common.client.data;
 
 
 public partial class NRequest
