@@ -283,6 +283,18 @@ public enum EAnimState
     /// before it; new states belong above it.
     /// </summary>
     EAS_Max, // 动作数量限制
+    EAS_RunBack,
+    EAS_Attack,
+    EAS_Require,
+    EAS_Wait,
+    EAS_Sleep,
+    EAS_Appear,
+    EAS_Art,
+    EAS_Enhance,
+    EAS_Action0,
+    EAS_Action1,
+    EAS_Action2,
+    EAS_Drop,
 };
 
 /// <summary>
@@ -499,6 +511,11 @@ public enum EBuffType
     /// Taunt stands apart at 352, outside the 224 to 234 control run.
     /// </summary>
     EBT_Taunt = 352,   // 嘲讽
+    Charm = EBT_Charm,
+    Taunt = EBT_Taunt,
+    // Flag bits above every type value, tested with &
+    EBT_Passive = 0x400,
+    EBT_ImmuneTMBuff = 0x800,
 };
 
 /// <summary>
@@ -557,6 +574,9 @@ public enum EControlState
     ECS_GAMEAUTO = 0x04,
     ECS_GAMEEND = 0x08,
     ECS_GAMEGUIDE = 0x10,
+    ECST_None = 0,
+    ECST_AutoBattle = ECS_GAMEAUTO,
+    ECST_All = 0x1F,
 };
 
 /// <summary>
@@ -592,6 +612,7 @@ public enum EPhysxType
     EPT_Circle,   // 圆型
     EPT_Rect,     // 矩形
     EPT_Line,     // 线段
+    EPT_Rigid,
 };
 
 /// <summary>
@@ -691,6 +712,7 @@ public enum ESelectMask
     /// 全体人员
     /// </summary>
     ESM_All,
+    ESM_None,
 }
 
 /// <summary>
@@ -779,6 +801,11 @@ public enum EGameType
     EGT_APVPVideo = 0x26,  // APVP演示
     EGT_PVPNumModel = 0x027,  // PVP数值测试
     EGT_PVPTest = 0x028,  // pvp沙盘，pvp战斗配置检查
+    // Mode families on bits no value above uses, tested with &
+    EGT_Defence = 0x040,
+    EGT_HeroHearts = 0x080,
+    EGT_DefenceSummon = 0x100,
+    EGT_Union = 0x200,
 }
 
 /// <summary>
@@ -1284,6 +1311,7 @@ public enum EBattleRes
     /// </summary>
     EBR_Win,// 胜利
     EBR_Lose,// 失败
+    EBR_None,
 };
 
 public enum EMulitiPlayerState
@@ -1386,6 +1414,7 @@ public enum EVipType
     Elite = 15,        //精英关卡挑战次数
     CompletionCDRest = 16, //重置通关冷却时间
     SkillBuy = 17,   //技能点购买
+    BuySkill = SkillBuy,
     BecomeCount = 18,   //外传次数购买
     GodRoad = 19,   //最高之路重置
     Pata = 20,     //魔塔重置
@@ -1854,6 +1883,13 @@ public enum EIntroType
     GameStatus = 70,    //游戏状态
 
     Agian = 100, //每次都必须的
+    LobbyCondition = LobbyStatus,
+    Game = GameNormal,
+    InGameTurnStart = TurnStart,
+    InGameCondition = GameCondition,
+    InGameEnd = GameEnd,
+    InGame = GameStatus,
+    Again = Agian,
 }
 #endregion
 /// <summary>
@@ -2140,6 +2176,7 @@ public enum ELogFilter
     Selledor = 4,
     EldaTor = 8,
     Intro = 16,
+    AcmHacker = 32,
 }
 
 /// <summary>

@@ -349,7 +349,7 @@ public sealed class NActorRing : NActor
 				//using boss's weak area
 				if (NGlobal.MPhase.ActiveBoss != null)
 				{
-					if (m_pFrom.ActorSide == EActorSide.OUR_SIDE &&
+					if (m_pFrom.ActorSide == EActorSide.EAS_Attack &&
 						m_pRingInfo.ESelectGroup == ESelectGroup.ESG_Diff)
 					{
 						// The boss weak area is checked only for our-side rings aimed at the other

@@ -24,7 +24,7 @@ public sealed class NBuff : NActionObj
         base.Init(iFSkillID, pFrom, pTo, pActors, vDir, pInfo);
 
         // With no target the size falls back to medium, so effect sizing still has a value.
-        m_eSizeType = m_pTo == null ? ESizeType.EST_Medium : m_pTo.SizeType;
+        m_eSizeType = m_pTo == null ? ESizeType.EST_1 : m_pTo.SizeType;
 
         // pInfo must be an NBuffInfo; any other type leaves this null and the next lines throw.
         m_pBuffInfo = pInfo as NBuffInfo;

@@ -1303,7 +1303,7 @@ public class NContainerGame : NViewContainerBase
         int countD = dList.Count;
 
         //战斗返回胜负
-        if (eBR == EBattleRes.EBR_WIN)
+        if (eBR == EBattleRes.EBR_Win)
         {
             //主角班平均HP比例
             float heroSumHpRate = NGlobal.MPhase.CurAttackHP / NGlobal.MPhase.SumAttackHP;//主角组血量由人数决定

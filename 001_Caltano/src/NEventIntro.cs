@@ -21,7 +21,7 @@ public class NEventIntro : NTreeLeaf
         }
 
         // An enum point takes priority; EIP_None falls back to the numeric point.
-        if (m_introPoint != EIntroPoint.EIP_None)
+        if (m_introPoint != EIntroPoint.None)
         {
             m_introId = NGlobal.IntroInfo.IntroIdsByPoint(m_introPoint);
         }

@@ -18,7 +18,7 @@ public class NEventIntroLobbyHand : NEventIntroHand
     {
         // 目标位置
         float xf = 0;
-        if (m_mapState == NLobbyMapControl.EMapState.Back)
+        if (m_mapState == NLobbyMapControl.EMapState.Left)
         {
             // Center is x 0, Back is 570 and Right is -570; the move is the gap from the current
             // x, e.g. from 100 to Back moves 470.

@@ -173,7 +173,7 @@ public class NSceneAssemble
 
 			if(pRender != null)
 			{
-				if(pInfo.TransType == ETransType.ETT_Normal)
+				if(pInfo.TransType == ETransType.ETT_Trans)
 				{
 					pRender.lightmapIndex = pInfo.LightmapIndex;
 					pRender.lightmapTilingOffset = pInfo.LightmapTilingOffset.ToV4();

@@ -112,7 +112,7 @@ public class NUIPVPBlood:NViewBase
 
 		NBattleFieldState state = NGlobal.MBattleField.BattleFieldState;
 
-		if(state.ThisActorSide == ACTOR_SIDE.ACTOR_SIDE_ATTACK)
+		if(state.ThisActorSide == EActorSide.EAS_Attack)
 		{
 			heroList = state.CurDefenceInfoList;
 		}
