@@ -136,6 +136,12 @@ public class GuildBusInfo
         }
     }
 
+    // State values as SetState writes them: 1 parked at a fort, 2 moving.
+    public static class MoveState
+    {
+        public const int IDLE = 1;
+    }
+
     public int GetMoveState()
     {
         return moveInfo.State;

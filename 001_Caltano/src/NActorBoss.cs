@@ -513,7 +513,7 @@ public sealed class NActorBoss : NActorMonster
     public bool IsWillHitWeakCircle(Vector2 vPoint, float fRadius)
     {
         int[] pWeakCircleIndexes = null;
-        bool bResult = m_pBossWeakPoint.IsWillHitWeakCircle(vPoint, fRadius, out pWeakCircleIndexes);
+        bool bResult = m_pBossWeakPoint.IsWillHitWeakCircle(vPoint, fRadius, ref pWeakCircleIndexes);
         // Indexes are merged without duplicates and kept until ResetWeakCircle clears them.
         for (int i = 0; i < pWeakCircleIndexes.Length; i++)
         {

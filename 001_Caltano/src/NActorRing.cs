@@ -305,7 +305,7 @@ public sealed class NActorRing : NActor
 		// FilterActor's result is cut down to the actors this ring actually picked.
 		NActor[] pActors = (NActor[])pTos.Clone();
 		NFSkill.SelectActor();
-		NFSkill.FilterActor( pFSkillInfo, transform.position, m_pFrom, null, out pTarget, out fHeroSpecialTargetRange, out pActors );
+		NFSkill.FilterActor( pFSkillInfo, transform.position, m_pFrom, null, ref pTarget, ref fHeroSpecialTargetRange, ref pActors );
 		pActors = pActors.Where( actor => pTos.Contains( actor ) ).ToArray();
 
 		return pActors;

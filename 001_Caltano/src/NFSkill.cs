@@ -85,7 +85,7 @@ public sealed class NFSkill : NSkill
         }
     }
 
-    public IEnumerator Action(Vector3 vStart, float fWaitTime, NActor pTo, params object[] pParams)
+    public IEnumerator Action(Vector3 vStart, float fWaitTime, NActor pTo = null, params object[] pParams)
     {
         // The wait comes before ResetFSkill, so the per-cast state from the previous cast stays
         // readable until this cast actually starts.

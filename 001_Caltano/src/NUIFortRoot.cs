@@ -211,7 +211,7 @@ public class NUIFortRoot : MonoBehaviour
     /// </summary>
     public void RefreshAllBusInfo()
     {
-        List<com.norbelio.common.proto.client.GuildBattlePlayerPosition> temp = NGlobal.MGame.FightPlayerPackage.GetPlayersPositions();
+        List<com.norbelio.common.proto.client.GuildBattlePlayerPosition> temp = new List<com.norbelio.common.proto.client.GuildBattlePlayerPosition>(NGlobal.MGame.FightPlayerPackage.GetPlayersPositions());
         foreach (com.norbelio.common.proto.client.GuildBattlePlayerPosition item in temp)
         {
             NUIGuildBus bustemp = GetBusById(item.UserInfo.UserId, item.UserInfo.ZoneId);

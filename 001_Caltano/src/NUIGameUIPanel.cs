@@ -70,7 +70,7 @@ public class NUIGameUIPanel : NViewBase
                 // finishes.
                 listTweenPosItems.Enqueue(tween);
 
-                NContainerGame.Instance.AddDrop(goldvalue);
+                NContainerGame.Instance.AddDrop(goldvalue, 0);
             });
         }
     }

@@ -304,7 +304,7 @@ public class NUIGetLottoAwards : NViewBase
 			if (NGlobal.MGame.playerInfo.Rmb >= _curPrice)
 			{
 				NContainerLobby.Instance.BackView();
-				NGlobal.MGame.LottoPackage.RequestLotto(LottoRPCType.LRPT_ADVANCED_ONE, true);
+				NGlobal.MGame.LottoPackage.RequestLotto(LottoRPCType.LRPT_ADVANCED_ONE, true, true);
 			}
 			else
 			{

@@ -205,6 +205,11 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        public void GetComponentsInChildren<T>(List<T> results)
+        {
+            GetComponentsInChildren<T>(false, results);
+        }
+
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
         {
             results.Clear();

@@ -399,6 +399,13 @@ namespace UnityEngine
             return new Vector3(PixelX + v.x * PixelWidth, PixelY + v.y * PixelHeight, v.z);
         }
 
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            float w = PixelWidth;
+            float h = PixelHeight;
+            return new Vector3(w > 0f ? (position.x - PixelX) / w : 0.5f, h > 0f ? (position.y - PixelY) / h : 0.5f, position.z);
+        }
+
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             float w = PixelWidth;
