@@ -1312,6 +1312,8 @@ public enum EBattleRes
     EBR_Win,// 胜利
     EBR_Lose,// 失败
     EBR_None,
+    eBattleSuccess = EBR_Win,
+    eBattleFail = EBR_Lose,
 };
 
 public enum EMulitiPlayerState
