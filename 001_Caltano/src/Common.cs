@@ -46,7 +46,8 @@ public enum WeaponType
   SpecialWeapon = 1,
   HolyStone = 2,
   HolyRing = 3,
-  End = 4
+  End = 4,
+  Max = End
 }
 
 /// <summary>

@@ -23,6 +23,13 @@ public enum ERuneSubType
     MagicCrit = 5,
     MagicDefence = 6,
     Blood = 7,
+    PHYSICAL_ATTACK = PhysicalAttack,
+    PHYSICAL_CRIT = PhysicalCrit,
+    PHYSICAL_DEFEND = PhysicalDefence,
+    MAGIC_ATTACK = MagicAttack,
+    MAGIC_CRIT = MagicCrit,
+    MAGIC_DEFEND = MagicDefence,
+    MAXBLOOD = Blood,
 }
 
 /// <summary>
@@ -2007,6 +2014,12 @@ public enum EFirstPushState
     FirstPlayPvp = 3,//第一次进行PVP。
 
     Count = 4,
+
+    // Names NDataGamePackage uses for the same three states and the count, in order.
+    EFPS_GoldComplete = FirstSkillPoint,
+    EFPS_StrengthComplete = FirstGetHeart,
+    EFPS_StateComplete = FirstPlayPvp,
+    EFPS_Max = Count,
 }
 
 //用来记录登陆的回调
@@ -2126,6 +2139,7 @@ public enum EGuildBattlePlayerState
     EGBPS_NONE = 0,
     EGBPS_INPOINT = 1,
     EGBPS_INMOVE = 2,
+    EGBPS_MOVE = EGBPS_INMOVE,
 }
 
 public enum ELogFilter

@@ -149,6 +149,34 @@ public class NCSVHelper
         return sValue.Equals("1");
     }
 
+    // The typed form the table loaders call as ReadOneTag<T>; it reads with the overload of T.
+    public static T ReadOneTag<T>(string sTagName, NCSVElement pElement, T retDefault)
+    {
+        object pDefault = retDefault;
+        object pValue;
+        if (typeof(T) == typeof(string))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (string)pDefault);
+        }
+        else if (typeof(T) == typeof(int))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (int)pDefault);
+        }
+        else if (typeof(T) == typeof(float))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (float)pDefault);
+        }
+        else if (typeof(T) == typeof(bool))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (bool)pDefault);
+        }
+        else
+        {
+            pValue = ReadOneTag(sTagName, pElement, (Enum)pDefault);
+        }
+        return (T)pValue;
+    }
+
     /// <summary>
     /// Empty pieces and pieces that fail to parse are skipped, so "1,,x,3" with ',' gives [1, 3].
     /// </summary>
@@ -290,6 +318,30 @@ public partial struct NLine
         float fKValue = Dir.y / Dir.x;
         float a = fKValue, b = -1, c = -fKValue * Point0.x + Point0.y;
         return Mathf.Abs(a * vPoint.x + b * vPoint.y + c) / Mathf.Sqrt(a * a + b * b);
+    }
+
+    // Crossing point of the two segments; parallel segments or a crossing outside either segment
+    // give false.
+    public bool SimpleCrossPoint(NLine pLine, ref Vector2 vCrossPoint)
+    {
+        Vector2 d0 = Point1 - Point0;
+        Vector2 d1 = pLine.Point1 - pLine.Point0;
+        float fCross = d0.x * d1.y - d0.y * d1.x;
+        if (fCross == 0)
+        {
+            return false;
+        }
+
+        Vector2 v = pLine.Point0 - Point0;
+        float t0 = (v.x * d1.y - v.y * d1.x) / fCross;
+        float t1 = (v.x * d0.y - v.y * d0.x) / fCross;
+        if (t0 < 0 || t0 > 1 || t1 < 0 || t1 > 1)
+        {
+            return false;
+        }
+
+        vCrossPoint = Point0 + d0 * t0;
+        return true;
     }
 
     // 简易版本求交点(节省计算)
@@ -1197,7 +1249,7 @@ public class NDataElement
     }
 
     [NoToLuaAttribute]
-    protected ArrayList ParseAward(string awardKey, bool isVip = false)
+    protected static ArrayList ParseAward(string awardKey, bool isVip = false)
     {
         ArrayList itemList = new ArrayList();
         // Each ';' entry must be "type,id,count"; a shorter entry throws IndexOutOfRangeException

@@ -306,7 +306,7 @@ public class NDataFightPlayerPackage : NDataPackage
 
     public int GetMoveSpeed(int vipLevel)
     {
-        int speed = NGlobal.VipFunctionList.VipFunction(vipLevel, VIP_FUNCTION_TYPE.GUILD_BATTLE_ADD_MOBILITY).Count1;
+        int speed = NGlobal.VipFunctionList.VipFunction(vipLevel, (int)VIP_FUNCTION_TYPE.GUILD_BATTLE_ADD_MOBILITY).Count1;
         return speed;
     }
 
@@ -373,7 +373,7 @@ public class NDataFightPlayerPackage : NDataPackage
 
     public double GetFightNumberAddition(int vipLevel)
     {
-        int percentage = NGlobal.VipFunctionList.VipFunction(vipLevel, VIP_FUNCTION_TYPE.GUILD_BATTLE_ADD_FIGHT_POINT).Count1;
+        int percentage = NGlobal.VipFunctionList.VipFunction(vipLevel, (int)VIP_FUNCTION_TYPE.GUILD_BATTLE_ADD_FIGHT_POINT).Count1;
         // The VIP table holds whole percentages. 15 becomes 0.15.
         return System.Convert.ToDouble(percentage) / 100;
     }

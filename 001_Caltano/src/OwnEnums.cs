@@ -157,16 +157,17 @@ public enum ERuneSequence
     MAX = 6,
 }
 
-public enum ERuneSlotState
+// NDataRunePackage.GetSlotState returns these as int.
+public static class ERuneSlotState
 {
-    CANT_OPEN,
-    CAN_GET,
-    ACTOR_NOT_QUALITY,
-    ACTOR_NOT_LEVEL,
-    FETTER_ACTOR_NOT_OWNED,
-    FETTER_ACTOR_NOT_QUALITY,
-    CAN_PUT,
-    HAS_PUT,
+    public const int CANT_OPEN = 0;
+    public const int CAN_GET = 1;
+    public const int ACTOR_NOT_QUALITY = 2;
+    public const int ACTOR_NOT_LEVEL = 3;
+    public const int FETTER_ACTOR_NOT_OWNED = 4;
+    public const int FETTER_ACTOR_NOT_QUALITY = 5;
+    public const int CAN_PUT = 6;
+    public const int HAS_PUT = 7;
 }
 
 // Scene build index.
@@ -280,4 +281,29 @@ public enum eSysItemInfoTextOffset
 {
     Name = 1,
     Introduce = 2,
+}
+
+// Product kinds of the product table's PRODUCT_TYPE column (NProductInfo; a global name, as that
+// file imports no protocol namespace). Numbered in order.
+public enum ProductType
+{
+    Diamond,
+    Monthly,
+    LifeLong,
+    Weekly,
+    RedPacket,
+    RibbonCharge,
+}
+
+// ControlState bits (NManagerBattleField.ControlState is an int). GLOBAL_INPUT_CONTROL_DIS is bit
+// 1, the bit NGodRoadState clears in the same place as NPVEState.
+public static class BattleFieldControlState
+{
+    public const int GLOBAL_INPUT_CONTROL_DIS = 1;
+}
+
+// ControlState value NMPVEState sets and clears; None is no bit.
+public static class InputControlState
+{
+    public const int BFCS_None = 0;
 }
