@@ -302,6 +302,30 @@ public partial struct NLine
         return Mathf.Abs(a * vPoint.x + b * vPoint.y + c) / Mathf.Sqrt(a * a + b * b);
     }
 
+    // Crossing point of the two segments; parallel segments or a crossing outside either segment
+    // give false.
+    public bool SimpleCrossPoint(NLine pLine, ref Vector2 vCrossPoint)
+    {
+        Vector2 d0 = Point1 - Point0;
+        Vector2 d1 = pLine.Point1 - pLine.Point0;
+        float fCross = d0.x * d1.y - d0.y * d1.x;
+        if (fCross == 0)
+        {
+            return false;
+        }
+
+        Vector2 v = pLine.Point0 - Point0;
+        float t0 = (v.x * d1.y - v.y * d1.x) / fCross;
+        float t1 = (v.x * d0.y - v.y * d0.x) / fCross;
+        if (t0 < 0 || t0 > 1 || t1 < 0 || t1 > 1)
+        {
+            return false;
+        }
+
+        vCrossPoint = Point0 + d0 * t0;
+        return true;
+    }
+
     // 简易版本求交点(节省计算)
     public bool SimpleCrossPoint(NLine pLine, bool bOut2In, ref Vector2 vCrossPoint)
     {
@@ -1207,7 +1231,7 @@ public class NDataElement
     }
 
     [NoToLuaAttribute]
-    protected ArrayList ParseAward(string awardKey, bool isVip = false)
+    protected static ArrayList ParseAward(string awardKey, bool isVip = false)
     {
         ArrayList itemList = new ArrayList();
         // Each ';' entry must be "type,id,count"; a shorter entry throws IndexOutOfRangeException

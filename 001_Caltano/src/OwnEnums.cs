@@ -284,3 +284,28 @@ public enum eSysItemInfoTextOffset
     Name = 1,
     Introduce = 2,
 }
+
+// Product kinds of the product table's PRODUCT_TYPE column (NProductInfo; a global name, as that
+// file imports no protocol namespace). Numbered in order.
+public enum ProductType
+{
+    Diamond,
+    Monthly,
+    LifeLong,
+    Weekly,
+    RedPacket,
+    RibbonCharge,
+}
+
+// ControlState bits (NManagerBattleField.ControlState is an int). GLOBAL_INPUT_CONTROL_DIS is bit
+// 1, the bit NGodRoadState clears in the same place as NPVEState.
+public static class BattleFieldControlState
+{
+    public const int GLOBAL_INPUT_CONTROL_DIS = 1;
+}
+
+// ControlState value NMPVEState sets and clears; None is no bit.
+public static class InputControlState
+{
+    public const int BFCS_None = 0;
+}
