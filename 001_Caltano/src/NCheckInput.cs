@@ -8,13 +8,7 @@ public class NCheckInput : MonoBehaviour {
 
         string newText = string.Empty;
         // The filtered text is written back whatever the check returns.
-        if (NManagerLanguage.CheckFilterKey(originText, out newText))
-        {
-            m_input.value = newText;
-        }
-        else
-        {
-            m_input.value = newText;
-        }
+        NManagerLanguage.CheckFilterKey(originText, out newText);
+        m_input.value = newText;
     }
 }

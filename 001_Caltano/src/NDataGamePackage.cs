@@ -121,14 +121,14 @@ public class NDataGamePackage : NDataPackage
     /// <summary>
     /// One bit per push state. Bit i of the saved tag maps to entry i.
     /// </summary>
-    private bool[] m_pushTag = new bool[(int)EFirstPushState.EFPS_Max];
+    private bool[] m_pushTag = new bool[(int)EFirstPushState.Count];
 
     public bool IsPushAllTag()
     {
         bool result = false;
-        if (m_pushTag[(int)EFirstPushState.EFPS_GoldComplete]
-          && m_pushTag[(int)EFirstPushState.EFPS_StrengthComplete]
-          && m_pushTag[(int)EFirstPushState.EFPS_StateComplete])
+        if (m_pushTag[(int)EFirstPushState.FirstSkillPoint]
+          && m_pushTag[(int)EFirstPushState.FirstGetHeart]
+          && m_pushTag[(int)EFirstPushState.FirstPlayPvp])
         {
             result = true;
         }
@@ -159,7 +159,7 @@ public class NDataGamePackage : NDataPackage
         {
             tagValue = 0;
         }
-        for (int i = 0; i < (int)EFirstPushState.EFPS_Max; ++i)
+        for (int i = 0; i < (int)EFirstPushState.Count; ++i)
         {
             SetPushTag((EFirstPushState)i, !((tagValue & (1 << i)) == 0));
         }
@@ -175,7 +175,7 @@ public class NDataGamePackage : NDataPackage
         get
         {
             int tagValue = 0;
-            for (int i = 0; i < (int)EFirstPushState.EFPS_Max; ++i)
+            for (int i = 0; i < (int)EFirstPushState.Count; ++i)
             {
                 if (GetPushTag((EFirstPushState)i))
                 {

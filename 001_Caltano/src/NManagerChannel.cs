@@ -89,7 +89,7 @@ public class NManagerChannel : MonoBehaviour {
                         NContainerGame.Instance.CloseMenu();
                         // Clears only the game-UI state bit and restores music volume after
                         // closing the menu.
-                        NGlobal.MBattleField.ControlState &= ~EControlState.ECS_GAMEUI;
+                        NGlobal.MBattleField.ControlState &= ~(int)EControlState.ECS_GAMEUI;
                         NGlobal.MAudio.BGMVolume(1);
                     }
                 }

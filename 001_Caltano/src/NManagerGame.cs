@@ -614,7 +614,7 @@ public partial class NManagerGame
     /// </summary>
     public bool IsSkillPointMax()
     {
-        NSysVipFunction skillVipInfo = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)EVipType.BuySkill);
+        NSysVipFunction skillVipInfo = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)EVipType.SkillBuy);
         SyncSkillPoint skillPointInfo = syncSkill;
         if (skillPointInfo.SkillPoint == skillVipInfo.Count1)
         {
@@ -625,7 +625,7 @@ public partial class NManagerGame
 
     public bool IsSkillPointSecondMax()
     {
-        NSysVipFunction skillVipInfo = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)EVipType.BuySkill);
+        NSysVipFunction skillVipInfo = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)EVipType.SkillBuy);
         SyncSkillPoint skillPointInfo = syncSkill;
         if (skillPointInfo.SkillPoint == skillVipInfo.Count1 - 1 )
         {
@@ -678,7 +678,7 @@ public partial class NManagerGame
         // from now.
         tmpSkill.CurrentTime = syncSkillTimer.NowServerTime(syncSkill.CurrentTime);
 
-        NSysVipFunction skillVipInfo = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)EVipType.BuySkill);
+        NSysVipFunction skillVipInfo = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)EVipType.SkillBuy);
         // If the pool was full before this spend, regeneration starts now: full time = now + count
         // * CD. Otherwise it was already regenerating, so the spent points add count * CD on top
         // of the existing full time.

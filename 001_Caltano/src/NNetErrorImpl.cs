@@ -51,7 +51,7 @@ public class NNetErrorImpl : IHandleNetError
                     // The local push is shown only while IsHandleGameSocketClose reports false.
                     if (!NGlobal.MNet.IsHandleGameSocketClose())
                     {
-                        NViewContainerBase.Instance.GameSocketCloseLocalPush();
+                        NViewContainerBase.Instance.GameSocketCloseLocalPush("#SocketCloseLocalPush", null);
                     }
                 }
                 break;
@@ -396,7 +396,7 @@ public class NNetErrorImpl : IHandleNetError
                 {
                     NViewContainerBase.StopWait();
                     string globalmsg = NManagerLanguage.TextByKeyAndValue("error_code_unkown", code);
-                    NViewContainerBase.Instance.CreateError(globalmsg);
+                    NViewContainerBase.Instance.CreateError(globalmsg, EMessageType.EMT_ONEBTN);
                 }
                 else
                 {

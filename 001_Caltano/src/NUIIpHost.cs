@@ -289,7 +289,7 @@ public class NUIIpHost : MonoBehaviour
 				else if(downCount == -1)
 				{
 					NViewContainerBase.Instance.CreateInfo(461, EMessageType.EMT_ONEBTN, ()=>{
-						NGlobal.MScene.OpenScene(SceneType.SIpHost);
+						NGlobal.MScene.OpenScene(NAgreement.nSIpHost);
 					}, null);
 				}
 				else

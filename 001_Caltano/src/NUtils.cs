@@ -160,6 +160,8 @@ public static class NUtils
 		string file = "android";
 		#elif UNITY_STANDALONE
 		string file = "standalone";
+		#else
+		string file = "standalone";
 		#endif
 
 		return file;
