@@ -443,7 +443,7 @@ public partial class NRequest
         var message = ReadyCompetitionResponse.ParseFrom(results[0]);
         NDebug.Log("ReadyCompetitionResponse ~~ {0}", message);
         // Once the arena is ready, the arena team is requested next.
-        RequestPlayerTeam(PlayerTeamIndex.PTI_Competition);
+        RequestPlayerTeam(PlayerTeamIndex.PTI_Competition, false);
     }
 
     static void btb(int e, NRpcParams r)

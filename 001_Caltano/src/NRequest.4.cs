@@ -86,7 +86,7 @@ public partial class NRequest
 		NGlobal.MGame.MPVEPackage.GetMyIp(delegate
 		{
 			LoginRequest.Builder builder = LoginRequest.CreateBuilder();
-			builder.loginItem = NRequest.CreateLoginItem();
+			builder.LoginItem = NRequest.CreateLoginItem();
 			builder.LoginType = ((!isGuest) ? LoginType.LoginType_XDNetwork : LoginType.LoginType_Guests);
 			builder.XdId = xdId;
 			builder.XdExt = ext;
@@ -123,7 +123,7 @@ public partial class NRequest
 			builder.XdId = name;
 			builder.LoginType = LoginType.LoginType_Ali;
 			builder.Ip = NGlobal.MGame.GamePackage.MyIp;
-			builder.loginItem = NRequest.CreateLoginItem();
+			builder.LoginItem = NRequest.CreateLoginItem();
 			builder.TimeZone = (float)TimeZoneInfo.Local.BaseUtcOffset.TotalHours;
 			NManagerLanguage instance = NManagerLanguage.Instance;
 			builder.Icons = builder.Icons.Replace("xieelf", instance.Text("151"));
@@ -603,7 +603,7 @@ public partial class NRequest
 		NViewContainerBase.Instance.RunWait();
 		// The reply body is not read; once the server answers, this mail is treated as opened
 		// locally.
-		NManagerNet.Instance.SendMessage("LookMail", delegate
+		NManagerNet.Instance.SendMessage("LookMail", delegate(NRpcParams results)
 		{
 			NViewContainerBase.Instance.CloseWait();
 			// Wrapped in a single-element array so opening one mail goes through the same refresh

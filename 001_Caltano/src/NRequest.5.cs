@@ -449,7 +449,7 @@ public partial class NRequest
                     levelEndData.awardGold = res.DropGold;
                     levelEndData.awardExp = res.DropExp;
                     levelEndData.awardHonor = res.DropHonor;
-                    levelEndData.playerInfo = res.PlayerInfo;
+                    levelEndData.playerinfo = res.PlayerInfo;
                 }
                 levelEndData.OwnedCardInfo = _ownedCardInfo;
                 levelEndData.OpCardInfo = _othersCardInfo;

@@ -253,7 +253,7 @@ public partial class NRequest
 
     //商店出售所有物品请求
     public static void ShopSellAllItemRequest(ShopPageType pageType, Callback callback = null) {
-        SellGoldItemRequest.Builder request = SellGoldItemRequest.CreateBuilder();
+        SellGoldItemRequest.Builder request = com.norbelio.common.proto.client.SellGoldItemRequest.CreateBuilder();
         NViewContainerBase.Instance.RunWait();
         NManagerNet.Instance.SendMessage("SellGoldItem", delegate (NRpcParams results) {
             NViewContainerBase.Instance.CloseWait();

@@ -245,7 +245,7 @@ public partial class NRequest
         }
         
         // Data is set before sorting so both sort calls work on the lists from this reply.
-        NGlobal.MActor.CardInfoPackage.SetData(ownedCardInfos, wantedCardInfos);
+        NGlobal.MActor.CardInfoPackage.SetData(new object[] { ownedCardInfos, wantedCardInfos });
         
         NGlobal.MActor.CardInfoPackage.SortOwnedCardInfo();
         

@@ -1980,7 +1980,7 @@ public class NToLuaInterface
     #region 游戏退出
     public static void GameQuit(bool win)
     {
-        NGlobal.MBattleField.QuitLevelNow(win ? EBattleRes.eBattleSuccess : EBattleRes.eBattleFail);
+        NGlobal.MBattleField.QuitLevelNow(win ? EBattleRes.EBR_Win : EBattleRes.EBR_Lose);
     }
     #endregion
 
@@ -2267,7 +2267,7 @@ public class NToLuaInterface
                     NGlobal.MBehavior.CompleteTask(activityId);
                     NGlobal.MGame.playerInfo = playerInfo;
                     NSysActivityList activity = NGlobal.SysActivityList[activityId];
-                    if (activity.Type.Equals((int)NSysActivityList.ActivityType.FACEBOOK_TWEET))
+                    if (activity.Type.Equals((int)ActivityType.FACEBOOK_TWEET))
                     {
                         // A Facebook tweet activity triggers the first heart push, which opens
                         // only if not already claimed.
