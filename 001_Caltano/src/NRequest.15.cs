@@ -34,7 +34,7 @@ public partial class NRequest
             distributeAction();
             return;
         }
-        NManagerNet.Instance.SendMessage("LogOn", disconnect: true,callback:(results) =>
+        NManagerNet.Instance.SendMessage("LogOn", callback:(results) =>
         {
             // Both red-dot checks read the same first result before the caller continues.
             NCRedDotManager.Instance.CheckSarchCRedBall<ListRedDataRes>(results[0], CRedType.ED_StartGame);
@@ -49,7 +49,7 @@ public partial class NRequest
     /// <param name="distributeAction"></param>
     public static void CGJumpRequest(Action distributeAction)
     {
-        NManagerNet.Instance.SendMessage("CGJump", disconnect: true, callback: (results) => {
+        NManagerNet.Instance.SendMessage("CGJump", callback: (results) => {
             distributeAction();
         });
     }
@@ -345,7 +345,7 @@ public partial class NRequest
             {
                 distributeAction();
             }
-        }), false, Builder.Build());
+        }), Builder.Build());
     }
     #endregion
     
@@ -362,7 +362,7 @@ public partial class NRequest
         request.CurView = (CurView)(int)curView;
         request.ExceptionMsg = exceptionMsg;
         request.StackTrace = statckTrace;
-        NManagerNet.Instance.SendMessage("ReportExceptionMsg", request.Build());
+        NManagerNet.Instance.SendMessage("ReportExceptionMsg", (NetCallbackMessage)null, request.Build());
     }
     #endregion
 
@@ -375,7 +375,7 @@ public partial class NRequest
 		NManagerNet.Instance.SendMessage ("CheckPointPush", new NetCallbackMessage ((NRpcParams results) => {
 			NViewContainerBase.Instance.CloseWait ();
 			CheckPointPushResponse reply = CheckPointPushResponse.ParseFrom (results [0]);
-			callback (reply.ListList);
+			callback (new List<CheckPointPushReward>(reply.ListList));
 		}), builder.Build ());
 	}
 	#endregion
@@ -535,7 +535,7 @@ public partial class NRequest
     /// <param name="distributeAction"></param>
     public static void CompetitionDetailsRequest(Callback distributeAction)
     {
-        NManagerNet.Instance.SendMessage("GetPlayerTeam", new NetCallbackMessage((int error, NRpcParams results) =>
+        NManagerNet.Instance.SendMessage("GetPlayerTeam", new DelegateRPC((int error, NRpcParams results) =>
         {
             if (error == 0)
             {

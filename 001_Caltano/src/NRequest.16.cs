@@ -325,8 +325,8 @@ public partial class NRequest
 		builder.Type = type;
 		// Only the encoded arrow strings are sent as target HP and MP. The int lists passed in are
 		// not added to the request.
-		builder.TargetHp.Add (arrowHp);
-		builder.TargetMp.Add (arrowMp);
+		builder.AddTargetHp (arrowHp);
+		builder.AddTargetMp (arrowMp);
 		NManagerNet.Instance.SendMessage ("DemonTowerEnd", (error, results) => {
 			NViewContainerBase.Instance.CloseWait ();
 			com.norbelio.common.proto.client.DemonTowerEndResponse response = com.norbelio.common.proto.client.DemonTowerEndResponse.ParseFrom (results [0]);
@@ -655,7 +655,7 @@ public partial class NRequest
 	public static void QueryProductResult(IList<BuyProductResult> buyProductResultList, Callback<IList<BuyProductResult>> callback)
 	{
 		com.norbelio.common.proto.client.QueryProductResultRequest.Builder builder = new QueryProductResultRequest.Builder();
-		builder.BuyProductResultList.AddRange(buyProductResultList);
+		builder.AddRangeBuyProductResult(buyProductResultList);
 		NManagerNet.Instance.SendMessage("QueryProductResult",(error,result)=>{
 			
 			QueryProductResultResponse response = com.norbelio.common.proto.client.QueryProductResultResponse.ParseFrom(result[0]);

@@ -630,7 +630,7 @@ public partial class NRequest
         NGlobal.MGame.StuffInfoPackage.ReplaceStuffInfo(response.Res.OwnedStuffInfoList[index]);
       // The reward window and the callback depend on a local table lookup by id and power; when
       // that lookup returns null the callback is never invoked.
-      NSysAutoJungling autoJungling = NGlobal.SysAutoJunglingList.GetAutoJungling((long) junglingid, power);
+      NSysAutoJungling autoJungling = NGlobal.SysAutoJunglingList.GetAutoJungling(junglingid, power);
       if (autoJungling != null)
         NContainerLobby.Instance.OpenRewardInfo(autoJungling.Award, ERewardTip.JungjingReward, (Callback) (() =>
         {

@@ -258,7 +258,7 @@ public partial class NRequest
             {
                 CommonItem item = rsp.RewardList[i];
                 NRewardItemData data = new NRewardItemData();
-                data.AwardType = (com.norbelio.common.proto.client.AwardType)item.AwardType;
+                data.AwardType = (com.norbelio.common.proto.client.CommonAwardType)item.AwardType;
                 data.AwardId = (int)item.StuffItemId;
                 data.AwardCount = (int)item.StuffItemCount;
                 list.Add(data);

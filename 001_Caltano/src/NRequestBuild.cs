@@ -15,7 +15,7 @@ public partial class NRequest
         // Team id 1000 and the SD index ask the server for the race team; the reply is stored
         // under the SD slot.
         builder.TeamId = 1000;
-        builder.TeamIndex = (int)PlayerTeamIndex.SD;
+        builder.TeamIndex = PlayerTeamIndex.SD;
 
         NViewContainerBase.StartWait();
         // The lobby connection is set up before sending; each request in this class repeats this
@@ -53,7 +53,7 @@ public partial class NRequest
         PlayerTeamRequest.Builder builder = PlayerTeamRequest.CreateBuilder();
         // The SD team index is sent, but the reply is stored under the Special slot below.
         builder.TeamId = 1000;
-        builder.TeamIndex = (int)PlayerTeamIndex.SD;
+        builder.TeamIndex = PlayerTeamIndex.SD;
 
         NViewContainerBase.StartWait();
         NGlobal.MNet.InitNetLobby();
@@ -180,7 +180,7 @@ public partial class NRequest
     public static void RequestCommonUserData(Callback callback, CommonUserDataRequest.Builder request)
     {
         //由于错误返回时不阻挡,有的地方调用GetComnUserData引起界面遮挡的bug
-        NViewContainerBase.StartWait(float.MaxValue);
+        NViewContainerBase.StartWait();
         NGlobal.MNet.InitNetLobby();
 
         NetCallbackMessage callbackMessage = delegate(NRpcParams results)
@@ -815,7 +815,7 @@ public partial class NRequest
 		NGlobal.MNet.InitNetLobby();
 		AcceptMailRequest.Builder builder = AcceptMailRequest.CreateBuilder();
 		
-		builder.Id = id;
+		builder.AddId(id);
 		
 		NetCallbackMessage callbackMessage = delegate(NRpcParams results)
 		{
