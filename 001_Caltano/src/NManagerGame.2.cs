@@ -58,5 +58,9 @@ public partial class NManagerGame
     /// 购买胆量次数VIP等级数组
     /// </summary>
     public Hashtable VipCourageNum { get; set; }
+    /// <summary>
+    /// GetPlayerInfo的月卡礼包信息
+    /// </summary>
+    public int VipGiftCardMonthInfo { get; set; }
     #endregion
 }

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using MServiceName = com.norbelio.common.proto.client.MServiceName;
+using MServiceAction = com.norbelio.common.proto.client.MServiceAction;
 
 public partial class NRequest {
 	// operactivity
@@ -380,7 +382,7 @@ public partial class NRequest {
 
 	public static void DimissRoom(Callback<com.norbelio.common.proto.client.DismissRoomResponse> callback)
 	{
-		NViewContainerBase.Instance.Wait ();
+		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.RoomPackageService, MServiceAction.DismissRoomRequest, (results) => {
 			NViewContainerBase.StopWait();
 			
@@ -391,7 +393,7 @@ public partial class NRequest {
 
 	public static void ExitRoom(Callback<com.norbelio.common.proto.client.ExitRoomResponse> callback)
 	{
-		NViewContainerBase.Instance.Wait ();
+		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.RoomPackageService, MServiceAction.ExitRoomRequest, (error, results) => {
 			NViewContainerBase.StopWait();
 			var response = com.norbelio.common.proto.client.ExitRoomResponse.ParseFrom(results[0]);
@@ -402,7 +404,7 @@ public partial class NRequest {
 	
 	public static void EndRoomLevel(Callback<bool> pCallback)
 	{
-		NViewContainerBase.Instance.Wait ();
+		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.RoomPackageService, MServiceAction.EndRoomGameRequest, (error, results) => {
 			NViewContainerBase.Instance.CloseWait();
 			// The level-clear flag reaches the callback only on success.
@@ -418,7 +420,7 @@ public partial class NRequest {
 	
 	public static void RequestQuitRoomGame(Callback callback)
 	{
-		NViewContainerBase.Instance.Wait ();
+		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.RoomPackageService, MServiceAction.QuitRoomGameRequest, (error, results) => {
 			NViewContainerBase.Instance.CloseWait();
 			// The callback runs only when the server reports no error.
@@ -433,7 +435,7 @@ public partial class NRequest {
 	
 	public static void RequestMultiPVEStart(List<com.norbelio.common.proto.client.OwnedCardInfo> listcard, List<long> ids, List<string> names, List<int> zoneids)
 	{
-		NViewContainerBase.Instance.Wait ();
+		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.GamePackageService, MServiceAction.MPVELevelStartRequest, (error, results) => {
 			// On error the overlay is left open and the scene does not start.
 			if (error == 0) {
@@ -462,7 +464,7 @@ public partial class NRequest {
 	
 	public static void RequestMultiPVEEnd(List<com.norbelio.common.proto.client.OwnedCardInfo> listinfos, Callback<LevelEndData> callback)
 	{
-		NViewContainerBase.Instance.Wait ();
+		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.GamePackageService, MServiceAction.MPVELevelEndRequest, (error, results) => {
 			// On error the wait overlay stays and the callback never runs.
 			if (error == 0) {

@@ -124,7 +124,7 @@ public partial class NRequest
                 NGlobal.Instance.IsApplicationReviewVersion = true;
                 NNoticeManager.Instance.AddToCache(reply.RechargeLimitText);
             }
-            NGlobal.MBehavior.Login(0);
+            NGlobal.MBehavior.Login();
         }));
     }
 
