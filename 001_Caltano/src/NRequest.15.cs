@@ -540,7 +540,7 @@ public partial class NRequest
             if (error == 0)
             {
                 PlayerTeamResponse playerTeamResponse = PlayerTeamResponse.ParseFrom(results[0]);
-                NGlobal.MGame.SetPlayerTeam(PlayerTeamIndex.PlayerTeamIndex_Competition, playerTeamResponse);
+                NGlobal.MGame.SetPlayerTeam(PlayerTeamIndex.PTI_Competition, playerTeamResponse);
                 NRequest.CompetitionHistoryListMessage(distributeAction);
             }
         }), NGlobal.MGame.FormatPlayerTeamRequest());
