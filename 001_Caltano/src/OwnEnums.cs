@@ -284,3 +284,40 @@ public enum eSysItemInfoTextOffset
     Name = 1,
     Introduce = 2,
 }
+
+// The battle-field control flag that locks the player's input (not this player's turn, auto
+// battle), as NManagerBattleField.ControlState holds it.
+public static class BattleFieldControlState
+{
+    public const int GLOBAL_INPUT_CONTROL_DIS = (int)EControlState.ECS_GAME;
+}
+
+// The same input lock under the name the multi-player PVE state uses.
+public static class InputControlState
+{
+    public const int BFCS_None = BattleFieldControlState.GLOBAL_INPUT_CONTROL_DIS;
+}
+
+// Guild-battle VIP functions (EVipType) as the int the VIP table takes.
+public static class VIP_FUNCTION_TYPE
+{
+    public const int GUILD_BATTLE_ADD_MOBILITY = (int)EVipType.GuildWar_MoveSpeed;
+    public const int GUILD_BATTLE_ADD_FIGHT_POINT = (int)EVipType.GuildWar_BattleForce_Addition;
+}
+
+// Product kinds of the purchase table's PRODUCT_TYPE column.
+public enum ProductType
+{
+    Diamond = 1,
+    Monthly,
+    LifeLong,
+    Weekly,
+    RedPacket,
+    RibbonCharge,
+}
+
+// Scene names MScene.OpenScene takes.
+public static class SceneType
+{
+    public const string SIpHost = "SIpHost";
+}
