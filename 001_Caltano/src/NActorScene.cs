@@ -16,7 +16,7 @@ public sealed class NActorScene : NActor
 	private NMapInfo m_pMapInfo = null;
 	private Vector2[] m_pItemPositions = null;
 	private bool[] m_pValidItems = null;
-	private NLine m_pItemLine = null;
+	private NLine m_pItemLine;
 
 	//构造函数
 	public NActorScene()

@@ -1207,7 +1207,7 @@ public class NDataElement
     }
 
     [NoToLuaAttribute]
-    protected ArrayList ParseAward(string awardKey, bool isVip = false)
+    public static ArrayList ParseAward(string awardKey, bool isVip = false)
     {
         ArrayList itemList = new ArrayList();
         // Each ';' entry must be "type,id,count"; a shorter entry throws IndexOutOfRangeException
