@@ -149,14 +149,32 @@ public class NCSVHelper
         return sValue.Equals("1");
     }
 
-    // The typed form the table rows call (ReadOneTag<int>, <float>, <bool>, <string>, <Enum>).
-    public static T ReadOneTag<T>(string sTagName, NCSVElement pElement, object retDefault)
+    // The typed form the table loaders call as ReadOneTag<T>; it reads with the overload of T.
+    public static T ReadOneTag<T>(string sTagName, NCSVElement pElement, T retDefault)
     {
-        if (retDefault is Enum) return (T)(object)ReadOneTag(sTagName, pElement, (Enum)retDefault);
-        if (typeof(T) == typeof(int)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToInt32(retDefault));
-        if (typeof(T) == typeof(float)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToSingle(retDefault));
-        if (typeof(T) == typeof(bool)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToBoolean(retDefault));
-        return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToString(retDefault));
+        object pDefault = retDefault;
+        object pValue;
+        if (typeof(T) == typeof(string))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (string)pDefault);
+        }
+        else if (typeof(T) == typeof(int))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (int)pDefault);
+        }
+        else if (typeof(T) == typeof(float))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (float)pDefault);
+        }
+        else if (typeof(T) == typeof(bool))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (bool)pDefault);
+        }
+        else
+        {
+            pValue = ReadOneTag(sTagName, pElement, (Enum)pDefault);
+        }
+        return (T)pValue;
     }
 
     /// <summary>
@@ -1207,7 +1225,7 @@ public class NDataElement
     }
 
     [NoToLuaAttribute]
-    public static ArrayList ParseAward(string awardKey, bool isVip = false)
+    protected static ArrayList ParseAward(string awardKey, bool isVip = false)
     {
         ArrayList itemList = new ArrayList();
         // Each ';' entry must be "type,id,count"; a shorter entry throws IndexOutOfRangeException

@@ -285,19 +285,6 @@ public enum eSysItemInfoTextOffset
     Introduce = 2,
 }
 
-// The battle-field control flag that locks the player's input (not this player's turn, auto
-// battle), as NManagerBattleField.ControlState holds it.
-public static class BattleFieldControlState
-{
-    public const int GLOBAL_INPUT_CONTROL_DIS = (int)EControlState.ECS_GAME;
-}
-
-// The same input lock under the name the multi-player PVE state uses.
-public static class InputControlState
-{
-    public const int BFCS_None = BattleFieldControlState.GLOBAL_INPUT_CONTROL_DIS;
-}
-
 // Guild-battle VIP functions (EVipType) as the int the VIP table takes.
 public static class VIP_FUNCTION_TYPE
 {
@@ -305,15 +292,29 @@ public static class VIP_FUNCTION_TYPE
     public const int GUILD_BATTLE_ADD_FIGHT_POINT = (int)EVipType.GuildWar_BattleForce_Addition;
 }
 
-// Product kinds of the purchase table's PRODUCT_TYPE column.
+// Product kinds of the product table's PRODUCT_TYPE column (NProductInfo; a global name, as that
+// file imports no protocol namespace). Numbered in order.
 public enum ProductType
 {
-    Diamond = 1,
+    Diamond,
     Monthly,
     LifeLong,
     Weekly,
     RedPacket,
     RibbonCharge,
+}
+
+// ControlState bits (NManagerBattleField.ControlState is an int). GLOBAL_INPUT_CONTROL_DIS is bit
+// 1, the bit NGodRoadState clears in the same place as NPVEState.
+public static class BattleFieldControlState
+{
+    public const int GLOBAL_INPUT_CONTROL_DIS = 1;
+}
+
+// ControlState value NMPVEState sets and clears; None is no bit.
+public static class InputControlState
+{
+    public const int BFCS_None = 0;
 }
 
 // Scene names MScene.OpenScene takes.
