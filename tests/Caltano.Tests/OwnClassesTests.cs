@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using Xunit;
 
-// The engine, Lua and console stand-ins are one static world, so tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class OwnClassesTests
 {
     [Fact]
