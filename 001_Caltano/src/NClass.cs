@@ -149,14 +149,32 @@ public class NCSVHelper
         return sValue.Equals("1");
     }
 
-    // The typed form the table rows call (ReadOneTag<int>, <float>, <bool>, <string>, <Enum>).
-    public static T ReadOneTag<T>(string sTagName, NCSVElement pElement, object retDefault)
+    // The typed form the table loaders call as ReadOneTag<T>; it reads with the overload of T.
+    public static T ReadOneTag<T>(string sTagName, NCSVElement pElement, T retDefault)
     {
-        if (retDefault is Enum) return (T)(object)ReadOneTag(sTagName, pElement, (Enum)retDefault);
-        if (typeof(T) == typeof(int)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToInt32(retDefault));
-        if (typeof(T) == typeof(float)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToSingle(retDefault));
-        if (typeof(T) == typeof(bool)) return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToBoolean(retDefault));
-        return (T)(object)ReadOneTag(sTagName, pElement, Convert.ToString(retDefault));
+        object pDefault = retDefault;
+        object pValue;
+        if (typeof(T) == typeof(string))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (string)pDefault);
+        }
+        else if (typeof(T) == typeof(int))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (int)pDefault);
+        }
+        else if (typeof(T) == typeof(float))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (float)pDefault);
+        }
+        else if (typeof(T) == typeof(bool))
+        {
+            pValue = ReadOneTag(sTagName, pElement, (bool)pDefault);
+        }
+        else
+        {
+            pValue = ReadOneTag(sTagName, pElement, (Enum)pDefault);
+        }
+        return (T)pValue;
     }
 
     /// <summary>
@@ -300,30 +318,6 @@ public partial struct NLine
         float fKValue = Dir.y / Dir.x;
         float a = fKValue, b = -1, c = -fKValue * Point0.x + Point0.y;
         return Mathf.Abs(a * vPoint.x + b * vPoint.y + c) / Mathf.Sqrt(a * a + b * b);
-    }
-
-    // Crossing point of the two segments; parallel segments or a crossing outside either segment
-    // give false.
-    public bool SimpleCrossPoint(NLine pLine, ref Vector2 vCrossPoint)
-    {
-        Vector2 d0 = Point1 - Point0;
-        Vector2 d1 = pLine.Point1 - pLine.Point0;
-        float fCross = d0.x * d1.y - d0.y * d1.x;
-        if (fCross == 0)
-        {
-            return false;
-        }
-
-        Vector2 v = pLine.Point0 - Point0;
-        float t0 = (v.x * d1.y - v.y * d1.x) / fCross;
-        float t1 = (v.x * d0.y - v.y * d0.x) / fCross;
-        if (t0 < 0 || t0 > 1 || t1 < 0 || t1 > 1)
-        {
-            return false;
-        }
-
-        vCrossPoint = Point0 + d0 * t0;
-        return true;
     }
 
     // 简易版本求交点(节省计算)

@@ -285,6 +285,13 @@ public enum eSysItemInfoTextOffset
     Introduce = 2,
 }
 
+// Guild-battle VIP functions (EVipType) as the int the VIP table takes.
+public static class VIP_FUNCTION_TYPE
+{
+    public const int GUILD_BATTLE_ADD_MOBILITY = (int)EVipType.GuildWar_MoveSpeed;
+    public const int GUILD_BATTLE_ADD_FIGHT_POINT = (int)EVipType.GuildWar_BattleForce_Addition;
+}
+
 // Product kinds of the product table's PRODUCT_TYPE column (NProductInfo; a global name, as that
 // file imports no protocol namespace). Numbered in order.
 public enum ProductType
@@ -308,4 +315,10 @@ public static class BattleFieldControlState
 public static class InputControlState
 {
     public const int BFCS_None = 0;
+}
+
+// Scene names MScene.OpenScene takes.
+public static class SceneType
+{
+    public const string SIpHost = "SIpHost";
 }
