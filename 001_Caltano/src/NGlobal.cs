@@ -118,6 +118,8 @@ public class NGlobal : MonoBehaviour
     public static NSysActorStarConfigList SysActorStarConfigList = null;
     public static NGuildFortList SysGuildFortList = null;
     public static NGuildRoadList SysGuildRoadList = null;
+    // No data file for it is loaded yet, so the table starts empty.
+    public static NSysGuildPveList SysGuildPveList = new NSysGuildPveList();
     public static NSysExtraPropertyInfoList SysExtraPropertyInfoList = null;
     public static NSysExtraPropertyConfigList SysExtraPropertyConfigList = null;
 

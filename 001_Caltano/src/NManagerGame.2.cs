@@ -62,5 +62,33 @@ public partial class NManagerGame
     /// GetPlayerInfo的月卡礼包信息
     /// </summary>
     public int VipGiftCardMonthInfo { get; set; }
+
+    /// <summary>
+    /// Nothing in the code records a log-on from another device, so the log-on request always goes ahead.
+    /// </summary>
+    public bool IsExistOtherDevLog()
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// Asks for the competition team, which the GetPlayerTeam reply is stored as.
+    /// </summary>
+    public com.norbelio.common.proto.client.PlayerTeamRequest FormatPlayerTeamRequest()
+    {
+        com.norbelio.common.proto.client.PlayerTeamRequest.Builder request = com.norbelio.common.proto.client.PlayerTeamRequest.CreateBuilder();
+        request.PlayerTeamIndex = com.norbelio.common.proto.client.PlayerTeamIndex.PTI_Competition;
+        return request.Build();
+    }
+
+    /// <summary>
+    /// Daily quests per function type, as the GetDayQuest reply gives them.
+    /// </summary>
+    public NDataDayQuestPackage DayQuestPackage = new NDataDayQuestPackage();
+
+    /// <summary>
+    /// Current guild pve id; the next guild pve level is looked up from it.
+    /// </summary>
+    public int GuildPveID { get; set; }
     #endregion
 }
