@@ -235,6 +235,13 @@ public class LevelEndData
     //练习模式下的当前boss血量
     public float practiceBossBlood;
 
+    // PvP end: the rewards and both sides' cards.
+    public int awardGold;
+    public int awardExp;
+    public int awardHonor;
+    public OwnedCardInfo[] OwnedCardInfo;
+    public OwnedCardInfo[] OpCardInfo;
+
     public LevelEndData()
     {
         practiceBossBlood = 0;

@@ -11,6 +11,11 @@ public class NGlobal : MonoBehaviour
     /// </summary>
     public static NGlobal Instance { get; private set; }
 
+    // Game version the server reports when the client's is out of date.
+    public string versionRes;
+    // Set when the server marks this build as the review version.
+    public bool IsApplicationReviewVersion;
+
     //是否开启本地资源加载
     public static bool RunBundle;
     public static bool DevVersion = true;

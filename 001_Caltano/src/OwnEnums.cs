@@ -216,6 +216,12 @@ public enum NCurView
 {
 }
 
+// Guild war sign-up state; 1 is success (NRequest.12.cs tests the same literal).
+public enum NEBattleFightState
+{
+    JoinSuccess = 1,
+}
+
 // Index into the config array "ratedGameOpenStatus".
 public static class NPlatformProductIdCallbackType
 {

@@ -48,6 +48,11 @@ namespace UnityEngine
             return m_gameObject.GetComponent(type);
         }
 
+        public Component GetComponent(string type)
+        {
+            return m_gameObject.GetComponent(type);
+        }
+
         public T[] GetComponents<T>()
         {
             return m_gameObject.GetComponents<T>();

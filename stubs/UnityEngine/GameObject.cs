@@ -161,6 +161,19 @@ namespace UnityEngine
             return null;
         }
 
+        // The first component whose class has that name.
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_components)
+            {
+                if (c.GetType().Name == type)
+                {
+                    return c;
+                }
+            }
+            return null;
+        }
+
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
