@@ -450,6 +450,15 @@ public sealed class NDataStuffPackage : NDataPackage
 			}
 			return 0;
 		}
+		// The number of stuff entries held, and the entry at an index, in package order.
+		public int TotalStuffInfoCount
+		{
+			get { return (m_pData as List<StuffInfo>).Count; }
+		}
+		public StuffInfo GetStuffInfoWithIndex(int index)
+		{
+			return (m_pData as List<StuffInfo>)[index];
+		}
 		//替换物品信息数据
 		public void ReplaceStuffInfos(IList<StuffInfo> infos)
 		{

@@ -67,6 +67,12 @@ public class NForestRoot : MonoBehaviour {
         }
     }
 
+    // Several values reach the listeners as one object[].
+    public static void Broadcast(string eventKey, params object[] data)
+    {
+        Broadcast(eventKey, (object)data);
+    }
+
     public static void Broadcast(string eventKey)
     {
         Broadcast(eventKey, null);

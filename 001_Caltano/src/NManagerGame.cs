@@ -26,6 +26,9 @@ public partial class NManagerGame
         get { return NManagerGame.m_deviceType; }
     }
 
+	// Items bought through the gold exchange (BuyStuff), summed.
+	public int rStuffCount;
+
 	//客户端配置
 	private int m_clientConfig = 0;
 	public int ClientConfig
