@@ -1256,15 +1256,15 @@ public partial class NRequest
             //镖局系统  体力  次数  增加最大值
             if (stuffId == 30003)
             {
-                NGlobal.MGame.playerInfo.MaxEscortNum += num;
+                NGlobal.MGame.playerInfo = NGlobal.MGame.playerInfo.ToBuilder().SetMaxEscortNum(NGlobal.MGame.playerInfo.MaxEscortNum + num).Build();
             }
             else if (stuffId == 30004)
             {
-                NGlobal.MGame.playerInfo.MaxEscortRobNum += num;
+                NGlobal.MGame.playerInfo = NGlobal.MGame.playerInfo.ToBuilder().SetMaxEscortRobNum(NGlobal.MGame.playerInfo.MaxEscortRobNum + num).Build();
             }
             else if (stuffId == 30005)
             {
-                NGlobal.MGame.playerInfo.MaxPhysical += num;
+                NGlobal.MGame.playerInfo = NGlobal.MGame.playerInfo.ToBuilder().SetMaxPhysical(NGlobal.MGame.playerInfo.MaxPhysical + num).Build();
             }
             // rStuffCount grows by num on every exchange, whatever the item.
             NGlobal.MGame.rStuffCount += num;

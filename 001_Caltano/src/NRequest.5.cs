@@ -455,7 +455,7 @@ public partial class NRequest
                 levelEndData.OpCardInfo = _othersCardInfo;
                 // The award items from the response are always added to the level end data,
                 // whether the match was won or lost.
-                SetAwardItem(ref levelEndData, res.DropsItems);
+                SetAwardItem(ref levelEndData, res.DropsItemsList);
 
                 NGlobal.MGame.playerInfo = res.PlayerInfo;
                 NGlobal.MGame.StuffInfoPackage.ReplaceStuffInfos(res.OwnedStuffInfosList);

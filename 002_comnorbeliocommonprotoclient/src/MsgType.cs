@@ -163,6 +163,7 @@ namespace com.norbelio.common.proto.client
         ACTIVITY_TYPE_BUY_RMB = 192,
         ACTIVITY_TYPE_CLOISTER_COUNT = 193,
         ACTIVITY_TYPE_TIME_LEVEL = 194,
+        FACEBOOK_TWEET = 195,
     }
 
     /// <summary>
