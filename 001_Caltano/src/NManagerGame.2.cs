@@ -85,6 +85,7 @@ public partial class NManagerGame
     /// Daily quests per function type, as the GetDayQuest reply gives them.
     /// </summary>
     public NDataDayQuestPackage DayQuestPackage = new NDataDayQuestPackage();
+    public NGuildInfoPackage guildInfoPackage = new NGuildInfoPackage();
 
     /// <summary>
     /// Current guild pve id; the next guild pve level is looked up from it.
