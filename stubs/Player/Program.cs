@@ -92,8 +92,12 @@ public static class Program
                 PlayerPrefs.SetString(key, value);
         }
         PlayerLoop.LoadScene(scene);
+        var clock = System.Diagnostics.Stopwatch.StartNew();
         for (int frame = 1; frame <= frames; frame++)
         {
+            // Frames run at the player's pace, so game time and the network's time agree.
+            int ahead = (int)(frame * PlayerLoop.FrameStep * 1000 - clock.ElapsedMilliseconds);
+            if (ahead > 0) System.Threading.Thread.Sleep(ahead);
             foreach (Input input in inputs)
                 if (input.Frame == frame) Replay(input, game);
             PlayerLoop.RunFrame();
