@@ -46,7 +46,11 @@ public class NManagerPlatform : MonoBehaviour
             if (_platformImpl == null)
             {
                 
+#if UNITY_ANDROID && !UNITY_EDITOR
                 _platformImpl = new NAndroidPlatform();
+#else
+                _platformImpl = new NEditorPlatform();
+#endif
                 _platformImpl.Init();
                 
             }

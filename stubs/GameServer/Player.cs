@@ -19,7 +19,7 @@ public class Player
     private int m_roleCreateTimestamp = NowSeconds();
     // "90000" marks the tutorial battle as done, so login goes straight to the lobby.
     private string m_userGuide = "90000";
-    private int[] m_cardActorIds = new int[] { 1, 2 };
+    private int[] m_cardActorIds = new int[0];
 
     public Player(int gamePort)
     {

@@ -138,9 +138,9 @@ public static class Program
     {
         foreach (string root in Roots(text))
         {
-            GameObject template = PrefabText.Parse(root, "scene");
-            GameObject live = (GameObject)UnityEngine.Object.Instantiate(template);
-            live.name = template.name;
+            string name = root.Split('"')[1];
+            GameObject live = (GameObject)UnityEngine.Object.Instantiate(PrefabText.Parse(root, name));
+            live.name = name;
         }
     }
 
