@@ -32,9 +32,9 @@ public class StartPathTests
         return (int)main.Invoke(null, new object[] { args });
     }
 
-    // A person's guest login with a typed name, from NGlobal's start to the lobby, against the server stand-in.
-    [Fact]
-    public void GuestLoginReachesTheLobby()
+    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in;
+    // the run succeeds once the condition holds.
+    private static int GuestLogin(string name, string until)
     {
         int port = FreePort(), httpPort = FreePort();
         var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString()));
@@ -46,13 +46,24 @@ public class StartPathTests
         Directory.CreateDirectory(data);
         Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
         const string panels = "UI Root/Camera/Panels/";
-        int result = Run("Player", "--scene", "SMain", "--frames", "1500", "--data", data,
+        return Run("Player", "--scene", "SMain", "--frames", "1500", "--data", data,
             "--pref", "HostAndPort=127.0.0.1:" + port,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
             "--click", panels + "UILoginUI/GuestButton@150",
-            "--type", panels + "UILoginGame/NameInput=alice@250",
+            "--type", panels + "UILoginGame/NameInput=" + name + "@250",
             "--click", panels + "UILoginGame/LoginButton@300",
-            "--until", "NContainerLobby.Instance.LoadFinish");
-        Assert.Equal(0, result);
+            "--until", until);
+    }
+
+    [Fact]
+    public void GuestLoginReachesTheLobby()
+    {
+        Assert.Equal(0, GuestLogin("alice", "NContainerLobby.Instance.LoadFinish"));
+    }
+
+    [Fact]
+    public void EmptyNameIsRefusedWithTheGameTip()
+    {
+        Assert.Equal(0, GuestLogin("", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf"));
     }
 }
