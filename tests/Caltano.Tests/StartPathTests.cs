@@ -47,7 +47,6 @@ public class StartPathTests
         Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
         const string panels = "UI Root/Camera/Panels/";
         return Run("Player", "--scene", "SMain", "--frames", "1500", "--data", data,
-            "--pref", "HostAndPort=127.0.0.1:" + port,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
             "--click", panels + "UILoginUI/GuestButton@150",
             "--type", panels + "UILoginGame/NameInput=" + name + "@250",
