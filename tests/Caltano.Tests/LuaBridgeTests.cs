@@ -20,7 +20,6 @@ public class LuaBridgeTests
         {
             LuaScriptMgr mgr = new LuaScriptMgr();
             mgr.Start();
-            LeanCloudGuildBattleMessageWrap.Register(mgr.lua.L);
             mgr.DoFile("Test." + name);
 
             LeanCloudGuildBattleMessage msg = new LeanCloudGuildBattleMessage();
