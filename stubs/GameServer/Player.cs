@@ -19,6 +19,7 @@ public class Player
     private int m_roleCreateTimestamp = NowSeconds();
     // "90000" marks the tutorial battle as done, so login goes straight to the lobby.
     private string m_userGuide = "90000";
+    // A new player owns no cards yet: a card needs its rows in the actor and weapon tables.
     private int[] m_cardActorIds = new int[0];
 
     public Player(int gamePort)
