@@ -353,7 +353,9 @@ namespace UnityEngine
             }
             if (tok == "{")
             {
-                object obj = Activator.CreateInstance(type, true);
+                // Like Unity's serializer, a class without a parameterless constructor is made without one.
+                object obj = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
                 while (tk.Peek() != "}")
                 {
                     string memberName = tk.Next();
