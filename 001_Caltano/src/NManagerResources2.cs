@@ -712,6 +712,11 @@ public class NManagerResources2 : MonoBehaviour
     /// <returns></returns>
     private SPathData ResourcePathStreamingAssets(string resName)
     {
+        // The editor platform reads no packaged bundle, so there they come from Resources.
+        if (NManagerPlatform.PlatformImpl is NEditorPlatform)
+        {
+            return ResourcePathEditor(resName);
+        }
         return ResourcePathPlatform(resName, true);
     }
 
