@@ -72,8 +72,9 @@ public class NAnimationController : MonoBehaviour
     #region private functions
     private void SetLayer()
     {
-        // Sized by a fixed 19 rather than EAS_Max; the last entry is filled through EAS_Max - 1.
-        m_pAnimLayers = new int[19];
+        // Sized for every state, as the states after EAS_Max get a layer too; the last clip's
+        // entry is filled through EAS_Max - 1.
+        m_pAnimLayers = new int[(int)EAnimState.EAS_Drop + 1];
         m_pAnimLayers[(int)EAnimState.EAS_Idle] = (int)EAnimLayer.EAL_Base;
         m_pAnimLayers[(int)EAnimState.EAS_Run] = (int)EAnimLayer.EAL_Action;
         m_pAnimLayers[(int)EAnimState.EAS_RunBack] = (int)EAnimLayer.EAL_Action;
