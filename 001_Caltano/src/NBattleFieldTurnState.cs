@@ -507,6 +507,7 @@ public sealed class NBattleFieldTurnState : UnityEngine.MonoBehaviour
         // TurnCount rises every attack turn; BossTurnCount is shown before it grows and grows only
         // in boss phases.
         ++NGlobal.MPhase.TurnCount;
+        NDebug.Log("Turn {0} of phase {1}: hero {2} attacks", NGlobal.MPhase.TurnCount, NGlobal.MBattleField.ActivePhaseIndex + 1, m_iActiveAttackIndex);
         NGlobal.MBattleField.BattleFieldState.UpdateTurnCount(NGlobal.MBattleField.BossTurnCount);
         NContainerGame.Instance.UpdateTurn(NGlobal.MBattleField.BossTurnCount);
         if (NGlobal.MPhase.CurPhaseType == EPhaseType.EPT_BossWarmUp ||
@@ -855,6 +856,7 @@ public sealed class NBattleFieldTurnState : UnityEngine.MonoBehaviour
             return;
         }
         m_bAlreadyEnd = true;
+        NDebug.Log("Level end: {0}", eBR);
 
         // Sets bit 8 of ControlState; other bits are kept.
         NGlobal.MBattleField.ControlState |= 8;
