@@ -140,7 +140,7 @@ public abstract class NMoveDynamic : NMove
                 break;
         }
 
-        NCircle pCircle = new NCircle(m_pOwner, new NLine(vStartSpoint, pStart.Velocity), m_fRadius, iBundle);
+        NCircle pCircle = new NCircle(m_pOwner, new NLine(vStartSpoint, pStart.Velocity, 1), m_fRadius, iBundle);
 
         NCrossPoint pCrossPoint = new NCrossPoint();
         NCrossPoint.CalculateCrossPoint(bActorHero, pCircle, m_pActors, ref pCrossPoint);
@@ -214,7 +214,7 @@ public abstract class NMoveDynamic : NMove
                 {
                     // Later hits always use the attack bundle and the non-first flag, whatever the
                     // launch type.
-                    NCircle pCircle = new NCircle(m_pOwner, new NLine(vCurPos, vVelocity), m_fRadius, NConstValue.AttackBundle);
+                    NCircle pCircle = new NCircle(m_pOwner, new NLine(vCurPos, vVelocity, 1), m_fRadius, NConstValue.AttackBundle);
                     NCrossPoint.CalculateCrossPoint(false, pCircle, m_pActors, ref pCrossPoint);
                     pCrossPoint.LastPoint = vCurPos;
                 }
@@ -327,7 +327,7 @@ public abstract class NMoveDynamic : NMove
                 }
                 else
                 {
-                    NCircle pCircle = new NCircle(m_pOwner, new NLine(vCurPos, vVelocity), m_fRadius, pBoltInfo.Bundle);
+                    NCircle pCircle = new NCircle(m_pOwner, new NLine(vCurPos, vVelocity, 1), m_fRadius, pBoltInfo.Bundle);
                     if(NCrossPoint.CalculateCrossPoint(true, pCircle, m_pActors, ref pCrossPoint))
                     {
                         pCrossPoint.LastPoint = vCurPos;
