@@ -117,8 +117,8 @@ public abstract class NActor : MonoBehaviour
         get { return m_fOrigHP; }
         set { m_fOrigHP = value; }
     }
-    public float PAttack { get { if (m_eType == EActorType.EAT_Monster) return 987987; return 1; } }
-    public float MAttack { get { if (m_eType == EActorType.EAT_Monster) return 987987; return 1; } }
+    public float PAttack { get { return m_fPAttack; } }
+    public float MAttack { get { return m_fMAttack; } }
     public float PRealDamageRatio { get { return m_fPRealDamageRatio; } }
     public float MRealDamageRatio { get { return m_fMRealDamageRatio; } }
     public float PDefence { get { return m_fPDefence; } }
