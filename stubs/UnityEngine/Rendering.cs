@@ -45,6 +45,11 @@ namespace UnityEngine
         public Shader shader;
         public int renderQueue = -1;
 
+        // A material saved in a prefab is read without a shader.
+        private Material() : this((Shader)null)
+        {
+        }
+
         public Material(Shader shader)
         {
             this.shader = shader;
