@@ -1,9 +1,17 @@
-// Stand-in for the game server's player store: one in-memory player that the login-to-lobby replies are filled from.
+// Stand-in for the game server's player store: one in-memory player that the replies are filled from.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using com.norbelio.common.proto.client;
 
 public class Player
 {
+    private class Team
+    {
+        public string CardIds = string.Empty;
+        public string Positions = string.Empty;
+    }
+
     private readonly object m_lock = new object();
     private readonly int m_gamePort;
     private long m_userId = 10001;
@@ -19,17 +27,109 @@ public class Player
     private int m_roleCreateTimestamp = NowSeconds();
     // "90000" marks the tutorial battle as done, so login goes straight to the lobby.
     private string m_userGuide = "90000";
-    // A new player owns no cards yet: a card needs its rows in the actor and weapon tables.
-    private int[] m_cardActorIds = new int[0];
+    // A new player starts with the cards of these heroes; their stats come from the actor table.
+    private static readonly int[] s_startActorIds = { 1001, 1002, 1003 };
+    private readonly List<OwnedCardInfo> m_cards = new List<OwnedCardInfo>();
+    // Teams by team id; the client names a team by its index when it asks for it and by its id when it saves it.
+    private readonly Dictionary<int, Team> m_teams = new Dictionary<int, Team>();
+    private readonly Dictionary<PlayerTeamIndex, int> m_teamIds = new Dictionary<PlayerTeamIndex, int>();
+    private readonly Dictionary<int, LevelData> m_levels = new Dictionary<int, LevelData>();
+    private int m_nightmareDailyCount = 0;
+    private int m_playingLevelId = -1;
+    private readonly Dictionary<int, Dictionary<string, string>> m_mapTable;
+    private readonly Dictionary<int, Dictionary<string, string>> m_actorTable;
 
-    public Player(int gamePort)
+    public Player(int gamePort, string dataDir)
     {
         m_gamePort = gamePort;
+        m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
+        m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
+        for (int i = 0; i < s_startActorIds.Length; i++)
+        {
+            m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
+        }
     }
 
     public static int NowSeconds()
     {
         return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    /// <summary>
+    /// A config table of the client's form: '@'-separated, a header row of column names, rows by their ID.
+    /// A missing table reads as empty.
+    /// </summary>
+    private static Dictionary<int, Dictionary<string, string>> ReadTable(string path)
+    {
+        var rows = new Dictionary<int, Dictionary<string, string>>();
+        if (!File.Exists(path))
+        {
+            Console.WriteLine("GameServer: no table " + path);
+            return rows;
+        }
+        string[] lines = File.ReadAllText(path).Replace("\r", "").Split('\n');
+        string[] columns = lines[0].Split('@');
+        for (int i = 1; i < lines.Length; i++)
+        {
+            if (lines[i].Length == 0) continue;
+            string[] values = lines[i].Split('@');
+            var row = new Dictionary<string, string>();
+            for (int c = 0; c < columns.Length && c < values.Length; c++)
+            {
+                row[columns[c]] = values[c];
+            }
+            int id;
+            if (row.ContainsKey("ID") && int.TryParse(row["ID"], out id))
+            {
+                rows[id] = row;
+            }
+        }
+        return rows;
+    }
+
+    private static int Column(Dictionary<int, Dictionary<string, string>> table, int id, string column)
+    {
+        Dictionary<string, string> row;
+        string text;
+        float value;
+        if (table.TryGetValue(id, out row) && row.TryGetValue(column, out text) && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+        {
+            return (int)value;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// A level-1 card of the hero with the actor table's default attributes, full health in every mode.
+    /// </summary>
+    private OwnedCardInfo NewCard(int id, int actorId)
+    {
+        OwnedCardInfo.Builder card = OwnedCardInfo.CreateBuilder();
+        card.Id = id;
+        card.UserId = m_userId;
+        card.ActorId = actorId;
+        card.Level = 1;
+        card.Star = Math.Max(1, Column(m_actorTable, actorId, "DEFAULT_STAR"));
+        card.Quality = 1;
+        card.Skill1Level = 1;
+        card.Skill2Level = 1;
+        card.Skill3Level = 1;
+        card.Skill4Level = 1;
+        card.Skill5Level = 1;
+        card.Blood = Column(m_actorTable, actorId, "DEFAULT_BLOOD");
+        card.PhysicalAttack = Column(m_actorTable, actorId, "DEFAULT_ATTACK");
+        card.MagicAttack = Column(m_actorTable, actorId, "DEFAULT_ATTACK");
+        card.Str = Column(m_actorTable, actorId, "DEFAULT_STR");
+        card.Dex = Column(m_actorTable, actorId, "DEFAULT_DEX");
+        card.Int = Column(m_actorTable, actorId, "DEFAULT_INTEL");
+        card.Speed = Column(m_actorTable, actorId, "DEFAULT_SPEED");
+        card.FightNum = (int)(card.Blood / 10 + card.PhysicalAttack + card.Str + card.Dex + card.Int);
+        // Health and anger left per mode (demon tower, god road), as ratios.
+        for (int i = 0; i < 2; i++)
+        {
+            card.AddOwnedCardInfoHpMp(OwnedCardInfoHpMp.CreateBuilder().SetHp(1f).SetMp(0f).Build());
+        }
+        return card.Build();
     }
 
     /// <summary>
@@ -95,27 +195,191 @@ public class Player
     }
 
     /// <summary>
-    /// The player's data after login: its cards; everything else (config, stuff, levels, tasks...)
-    /// is left at the defaults of a new player, which the client reads as empty.
+    /// The player's data after login: its cards and each card's three weapons (not yet raised: star 0,
+    /// rank 1); everything else (config, stuff, tasks...) is left at the defaults of a new player, which
+    /// the client reads as empty.
     /// </summary>
     public CommonUserDataResponse CommonUserData()
     {
         lock (m_lock)
         {
             CardInfoListResponse.Builder cards = CardInfoListResponse.CreateBuilder();
-            for (int i = 0; i < m_cardActorIds.Length; i++)
+            cards.AddRangeOwnedCardInfo(m_cards);
+            ActorWeaponResponse.Builder weapons = ActorWeaponResponse.CreateBuilder();
+            foreach (OwnedCardInfo card in m_cards)
             {
-                OwnedCardInfo.Builder card = OwnedCardInfo.CreateBuilder();
-                card.Id = i + 1;
-                card.UserId = m_userId;
-                card.ActorId = m_cardActorIds[i];
-                card.Level = m_level;
-                card.Star = 1;
-                card.Quality = 1;
-                cards.AddOwnedCardInfo(card.Build());
+                WeaponItem weapon = WeaponItem.CreateBuilder().SetStar(0).SetRank(1).SetQuality(1).SetExp(0).Build();
+                weapons.AddInfos(ActorWeaponInfo.CreateBuilder().SetActorId(card.ActorId)
+                    .SetSepcialWeapon(weapon).SetHolyStone(weapon).SetHolyRing(weapon).Build());
             }
             CommonUserDataResponse.Builder builder = CommonUserDataResponse.CreateBuilder();
             builder.CardInfos = cards.Build();
+            builder.ActorWeaponInfo = weapons.Build();
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The player's results on the levels of one type (the level table's TYPE); a level not played yet
+    /// has none, and the client opens the first level after the last one with stars.
+    /// </summary>
+    public LevelDataResponse LevelData(LevelType type)
+    {
+        lock (m_lock)
+        {
+            LevelDataResponse.Builder builder = LevelDataResponse.CreateBuilder();
+            foreach (LevelData data in m_levels.Values)
+            {
+                if (Column(m_mapTable, data.LevelId, "TYPE") == (int)type)
+                {
+                    builder.AddMapData(data);
+                }
+            }
+            return builder.Build();
+        }
+    }
+
+    private int TeamId(PlayerTeamIndex index)
+    {
+        int teamId;
+        if (!m_teamIds.TryGetValue(index, out teamId))
+        {
+            // A team never saved holds the player's first cards, up to four.
+            teamId = m_teams.Count + 1;
+            Team team = new Team();
+            for (int i = 0; i < m_cards.Count && i < 4; i++)
+            {
+                team.CardIds += m_cards[i].Id + ";";
+            }
+            m_teams[teamId] = team;
+            m_teamIds[index] = teamId;
+        }
+        return teamId;
+    }
+
+    public PlayerTeamResponse PlayerTeam(PlayerTeamIndex index)
+    {
+        lock (m_lock)
+        {
+            int teamId = TeamId(index);
+            Team team = m_teams[teamId];
+            PlayerTeamResponse.Builder builder = PlayerTeamResponse.CreateBuilder();
+            builder.PlayerCardIds = team.CardIds;
+            builder.TeamId = teamId;
+            builder.PositionInfos = team.Positions;
+            return builder.Build();
+        }
+    }
+
+    public void UpdatePlayerTeam(UpdatePlayerTeamRequest request)
+    {
+        lock (m_lock)
+        {
+            int teamId = request.HasPlayerTeamIndex ? TeamId(request.PlayerTeamIndex) : request.TeamId;
+            Team team;
+            if (!m_teams.TryGetValue(teamId, out team))
+            {
+                team = new Team();
+                m_teams[teamId] = team;
+            }
+            team.CardIds = request.PlayerCardIds;
+            team.Positions = request.PositionInfos;
+            Console.WriteLine("GameServer: team " + teamId + " = " + team.CardIds);
+        }
+    }
+
+    /// <summary>
+    /// The cards of the story team (the one the level info opens the hero selection with).
+    /// </summary>
+    private List<OwnedCardInfo> LevelTeamCards()
+    {
+        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
+        foreach (string id in m_teams[TeamId(PlayerTeamIndex.PTIndex_Level)].CardIds.Split(';'))
+        {
+            foreach (OwnedCardInfo card in m_cards)
+            {
+                if (card.Id.ToString() == id)
+                {
+                    cards.Add(card);
+                }
+            }
+        }
+        return cards;
+    }
+
+    /// <summary>
+    /// Starts a story level with the story team: the level's heart cost (HEART_REQ) is spent.
+    /// </summary>
+    public LevelStartResponse LevelStart(int levelId)
+    {
+        lock (m_lock)
+        {
+            m_heart = Math.Max(0, m_heart - Column(m_mapTable, levelId, "HEART_REQ"));
+            m_playingLevelId = levelId;
+            List<OwnedCardInfo> cards = LevelTeamCards();
+            Console.WriteLine("GameServer: LevelStart level=" + levelId + " cards=" + cards.Count + " heart=" + m_heart);
+            LevelStartResponse.Builder builder = LevelStartResponse.CreateBuilder();
+            builder.AddRangeOwnedCardInfo(cards);
+            builder.SyncHeart = SyncHeart();
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Records a level's end. A clear gives the level's EXP to the player and to each card of the team, its
+    /// GOLD, and stars by the turns it took (at most 10: 3, at most 20: 2, more: 1); the level keeps its best
+    /// stars and counts the day's plays.
+    /// </summary>
+    public LevelEndResponse LevelEnd(LevelEndRequest request)
+    {
+        lock (m_lock)
+        {
+            int levelId = request.LevelId;
+            bool clear = request.LevelClear;
+            Console.WriteLine("GameServer: LevelEnd level=" + levelId + " clear=" + (clear ? "true" : "false")
+                + " clearCount=" + request.ClearCount + " totalCount=" + request.TotalCount
+                + (levelId != m_playingLevelId ? " (started level " + m_playingLevelId + ")" : ""));
+            m_playingLevelId = -1;
+
+            int stars = 0;
+            int exp = 0;
+            int gold = 0;
+            if (clear)
+            {
+                stars = request.TotalCount <= 10 ? 3 : request.TotalCount <= 20 ? 2 : 1;
+                exp = Column(m_mapTable, levelId, "EXP");
+                gold = Column(m_mapTable, levelId, "GOLD");
+            }
+            m_exp += exp;
+            m_gold += gold;
+
+            LevelData old;
+            LevelData.Builder data = m_levels.TryGetValue(levelId, out old) ? old.ToBuilder() : com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(levelId);
+            data.Star = Math.Max(data.Star, stars);
+            data.DailyCount = data.DailyCount + 1;
+            m_levels[levelId] = data.Build();
+            if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
+            {
+                m_nightmareDailyCount++;
+            }
+
+            LevelEndResponse.Builder builder = LevelEndResponse.CreateBuilder();
+            foreach (OwnedCardInfo card in LevelTeamCards())
+            {
+                OwnedCardInfo played = card.ToBuilder().SetExp(card.Exp + exp).Build();
+                m_cards[m_cards.IndexOf(card)] = played;
+                builder.AddOwnedCardInfo(played);
+            }
+            builder.Result = clear;
+            builder.ResultStar = stars;
+            builder.AccountExpAdd = exp;
+            builder.ActorExpAdd = exp;
+            builder.GoldAdd = gold;
+            builder.MapData = m_levels[levelId];
+            builder.NightmareDailyCount = m_nightmareDailyCount;
+            builder.PlayerInfo = PlayerInfo();
+            builder.SyncHeart = SyncHeart();
+            builder.SyncCouragePoint = SyncCouragePoint();
             return builder.Build();
         }
     }

@@ -18,6 +18,7 @@ static class Program
     static Player s_player;
     static int s_port = 10000;
     static int s_httpPort = 10080;
+    static string s_data = Directory.Exists("001_Caltano") ? "001_Caltano" : ".";
 
     static int Main(string[] args)
     {
@@ -25,9 +26,11 @@ static class Program
         {
             if (args[i] == "--port") s_port = int.Parse(args[i + 1]);
             if (args[i] == "--http-port") s_httpPort = int.Parse(args[i + 1]);
+            if (args[i] == "--data") s_data = args[i + 1];
         }
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
-        s_player = new Player(s_port);
+        // The player's levels and cards follow the client's own tables in the data folder.
+        s_player = new Player(s_port, s_data);
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");
@@ -126,9 +129,27 @@ static class Program
             case "CommonUserData":
                 reply = s_player.CommonUserData();
                 break;
+            case "LevelData":
+                reply = s_player.LevelData(LevelDataRequest.ParseFrom(request).LevelType);
+                break;
+            case "PlayerTeam":
+                PlayerTeamRequest team = PlayerTeamRequest.ParseFrom(request);
+                reply = s_player.PlayerTeam(team.HasTeamIndex ? team.TeamIndex : team.PlayerTeamIndex);
+                break;
+            case "UpdatePlayerTeam":
+                // Its caller reads no reply.
+                s_player.UpdatePlayerTeam(UpdatePlayerTeamRequest.ParseFrom(request));
+                reply = null;
+                break;
+            case "LevelStart":
+                reply = s_player.LevelStart(LevelStartRequest.ParseFrom(request).LevelId);
+                break;
+            case "LevelEnd":
+                reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
+                break;
             default:
-                // SyncRankingAward, LevelData, SyncEvent, GetPlayerEvent, ShowPackagePush,
-                // ShowHeroPackage...: a new player has no awards, levels, events or packages.
+                // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
+                // a new player has no awards, events or packages.
                 reply = EmptyReply(name);
                 break;
         }
