@@ -20,8 +20,11 @@ public class Player
     private int m_exp = 0;
     private int m_rmb = 100;
     private int m_gold = 1000;
-    private int m_heart = 60;
     private int m_maxHeart = 60;
+    // Hearts come back one per HeartCdSeconds, as the client counts them; the time they are full again
+    // stands for the count (full now: all of them).
+    private const int HeartCdSeconds = 360;
+    private int m_heartFullTime = NowSeconds();
     private int m_couragePoint = 10;
     private int m_maxCourage = 10;
     private int m_roleCreateTimestamp = NowSeconds();
@@ -175,13 +178,23 @@ public class Player
         }
     }
 
+    private int Heart(int now)
+    {
+        if (m_heartFullTime <= now)
+        {
+            return m_maxHeart;
+        }
+        return m_maxHeart - (m_heartFullTime - now + HeartCdSeconds - 1) / HeartCdSeconds;
+    }
+
     public SyncHeart SyncHeart()
     {
+        int now = NowSeconds();
         SyncHeart.Builder builder = com.norbelio.common.proto.client.SyncHeart.CreateBuilder();
-        builder.Heart = m_heart;
+        builder.Heart = Heart(now);
         builder.MaxHeart = m_maxHeart;
-        builder.CurrentTime = NowSeconds();
-        builder.HeartFullTime = NowSeconds();
+        builder.CurrentTime = now;
+        builder.HeartFullTime = Math.Max(m_heartFullTime, now);
         return builder.Build();
     }
 
@@ -314,10 +327,12 @@ public class Player
     {
         lock (m_lock)
         {
-            m_heart = Math.Max(0, m_heart - Column(m_mapTable, levelId, "HEART_REQ"));
+            int now = NowSeconds();
+            int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
+            m_heartFullTime = Math.Max(m_heartFullTime, now) + cost * HeartCdSeconds;
             m_playingLevelId = levelId;
             List<OwnedCardInfo> cards = LevelTeamCards();
-            Console.WriteLine("GameServer: LevelStart level=" + levelId + " cards=" + cards.Count + " heart=" + m_heart);
+            Console.WriteLine("GameServer: LevelStart level=" + levelId + " cards=" + cards.Count + " heart=" + Heart(now));
             LevelStartResponse.Builder builder = LevelStartResponse.CreateBuilder();
             builder.AddRangeOwnedCardInfo(cards);
             builder.SyncHeart = SyncHeart();
