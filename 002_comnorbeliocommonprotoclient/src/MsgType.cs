@@ -207,8 +207,8 @@ namespace com.norbelio.common.proto.client
         BT_SIMPLE = 1,
         BT_FIERCE = 2,
         BTT_Boss = 3,
-        BT_MONSTER = 4,
-        BT_BOSS = 5,
+        BT_MONSTER = 1,
+        BT_BOSS = 2,
         BossType_Boss = 6,
         BossType_penglai = 7,
     }
