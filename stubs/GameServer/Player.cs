@@ -32,6 +32,7 @@ public class Player
     private string m_userGuide = "90000";
     // A new player starts with the cards of these heroes; their stats come from the actor table.
     private static readonly int[] s_startActorIds = { 1001, 1002, 1003 };
+    private const int FirstLevelId = 10101;
     private readonly List<OwnedCardInfo> m_cards = new List<OwnedCardInfo>();
     // Teams by team id; the client names a team by its index when it asks for it and by its id when it saves it.
     private readonly Dictionary<int, Team> m_teams = new Dictionary<int, Team>();
@@ -51,6 +52,9 @@ public class Player
         {
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
         }
+        // The player has cleared the first level once, which opens the battle's auto button
+        // (ParameterInfo.AutoAttackLevelID).
+        m_levels[FirstLevelId] = com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(FirstLevelId).SetStar(1).Build();
     }
 
     public static int NowSeconds()
@@ -208,11 +212,11 @@ public class Player
     }
 
     /// <summary>
-    /// The player's data after login: its cards and each card's three weapons (not yet raised: star 0,
-    /// rank 1); everything else (config, stuff, tasks...) is left at the defaults of a new player, which
-    /// the client reads as empty.
+    /// The player's data after login: its cards, each card's three weapons (not yet raised: star 0,
+    /// rank 1) and its results on the levels of the asked type; everything else (config, stuff,
+    /// tasks...) is left at the defaults of a new player, which the client reads as empty.
     /// </summary>
-    public CommonUserDataResponse CommonUserData()
+    public CommonUserDataResponse CommonUserData(LevelType levelType)
     {
         lock (m_lock)
         {
@@ -228,6 +232,7 @@ public class Player
             CommonUserDataResponse.Builder builder = CommonUserDataResponse.CreateBuilder();
             builder.CardInfos = cards.Build();
             builder.ActorWeaponInfo = weapons.Build();
+            builder.LevelInfos = LevelData(levelType);
             return builder.Build();
         }
     }

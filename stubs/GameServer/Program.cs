@@ -127,7 +127,7 @@ static class Program
                 reply = s_player.Login(guestLogin.Uuid);
                 break;
             case "CommonUserData":
-                reply = s_player.CommonUserData();
+                reply = s_player.CommonUserData(CommonUserDataRequest.ParseFrom(request).LevelType);
                 break;
             case "LevelData":
                 reply = s_player.LevelData(LevelDataRequest.ParseFrom(request).LevelType);
