@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -32,27 +33,32 @@ public class StartPathTests
         return (int)main.Invoke(null, new object[] { args });
     }
 
-    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in;
-    // the run succeeds once the condition holds.
-    private static int GuestLogin(string name, string until)
+    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in,
+    // then the given taps; the run succeeds once the condition holds, or when its frames run out.
+    private static int GuestLogin(string name, string until, int frames = 1500, params string[] taps)
     {
-        int port = FreePort(), httpPort = FreePort();
-        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString()));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
-
         string data = Path.Combine(Path.GetTempPath(), "caltano-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
         Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
-        const string panels = "UI Root/Camera/Panels/";
-        return Run("Player", "--scene", "SMain", "--frames", "1500", "--data", data,
+
+        int port = FreePort(), httpPort = FreePort();
+        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
-            "--click", panels + "UILoginUI/GuestButton@150",
-            "--type", panels + "UILoginGame/NameInput=" + name + "@250",
-            "--click", panels + "UILoginGame/LoginButton@300",
-            "--until", until);
+            "--click", Panels + "UILoginUI/GuestButton@150",
+            "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
+            "--click", Panels + "UILoginGame/LoginButton@300" };
+        foreach (string tap in taps)
+            args.AddRange(new[] { "--click", Panels + tap });
+        if (until != null)
+            args.AddRange(new[] { "--until", until });
+        return Run("Player", args.ToArray());
     }
+
+    private const string Panels = "UI Root/Camera/Panels/";
 
     [Fact]
     public void GuestLoginReachesTheLobby()
@@ -64,5 +70,31 @@ public class StartPathTests
     public void EmptyNameIsRefusedWithTheGameTip()
     {
         Assert.Equal(0, GuestLogin("", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf"));
+    }
+
+    // The chapter map's first level started from the hero selection and played by the auto button:
+    // the stand-in level's heroes beat its monsters on the fifth turn, and the server gets the win.
+    [Fact]
+    public void FirstLevelPlaysToAWinThatTheServerReceives()
+    {
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        int exit;
+        try
+        {
+            exit = GuestLogin("alice", null, 2600, "UILobbyMap/LevelMapButton@420",
+                "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
+                "UISelectActor/GotoButton@620", "UIPlayerControl/AutoAttack@700");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string output = log.ToString();
+        Assert.Equal(0, exit);
+        Assert.Contains("Turn 5 of phase 1", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: LevelEnd level=10101 clear=true clearCount=1 totalCount=5", output);
     }
 }
