@@ -37,9 +37,32 @@ public class StartPathTests
     // then the given taps; the run succeeds once the condition holds, or when its frames run out.
     private static int GuestLogin(string name, string until, int frames = 1500, params string[] taps)
     {
+        return GuestLogin(DataFolder(), name, until, frames, taps);
+    }
+
+    // A data folder whose Resources are the game's, but for the given table files' texts.
+    private static string DataFolder(params (string Table, string Text)[] tables)
+    {
         string data = Path.Combine(Path.GetTempPath(), "caltano-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
-        Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
+        if (tables.Length == 0)
+        {
+            Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
+            return data;
+        }
+        foreach (string file in Directory.GetFiles(ResourcesFolder(), "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(data, "Resources", Path.GetRelativePath(ResourcesFolder(), file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        foreach (var table in tables)
+            File.WriteAllText(Path.Combine(data, "Resources", "Text", table.Table + ".bytes"), table.Text);
+        return data;
+    }
+
+    private static int GuestLogin(string data, string name, string until, int frames, params string[] taps)
+    {
 
         int port = FreePort(), httpPort = FreePort();
         var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
@@ -72,29 +95,48 @@ public class StartPathTests
         Assert.Equal(0, GuestLogin("", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf"));
     }
 
-    // The chapter map's first level started from the hero selection and played by the auto button:
-    // the stand-in level's heroes beat its monsters on the fifth turn, and the server gets the win.
-    [Fact]
-    public void FirstLevelPlaysToAWinThatTheServerReceives()
+    private static readonly string[] s_levelTaps = { "UILobbyMap/LevelMapButton@420",
+        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
+        "UISelectActor/GotoButton@620", "UIPlayerControl/AutoAttack@700" };
+
+    // The chapter map's first level, started from the hero selection and played by the auto button;
+    // the run's log (the game's and the server stand-in's).
+    private static string PlayFirstLevel(string data, int frames)
     {
         TextWriter console = Console.Out;
         var log = new StringWriter();
         Console.SetOut(TextWriter.Synchronized(log));
-        int exit;
         try
         {
-            exit = GuestLogin("alice", null, 2600, "UILobbyMap/LevelMapButton@420",
-                "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
-                "UISelectActor/GotoButton@620", "UIPlayerControl/AutoAttack@700");
+            Assert.Equal(0, GuestLogin(data, "alice", null, frames, s_levelTaps));
         }
         finally
         {
             Console.SetOut(console);
         }
-        string output = log.ToString();
-        Assert.Equal(0, exit);
+        return log.ToString();
+    }
+
+    // The level's heroes beat its monsters on the fifth turn, and the server gets the win.
+    [Fact]
+    public void FirstLevelPlaysToAWinThatTheServerReceives()
+    {
+        string output = PlayFirstLevel(DataFolder(), 2600);
         Assert.Contains("Turn 5 of phase 1", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true clearCount=1 totalCount=5", output);
+    }
+
+    // Monsters that hit a hundred times harder kill the team: the level is lost, and so reported.
+    [Fact]
+    public void FirstLevelIsLostWhenTheMonstersKillTheTeam()
+    {
+        string monsters = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysMonsterInfos.bytes"))
+            .Replace("2001@Monster2001@200@10@20@", "2001@Monster2001@200@10@2000@")
+            .Replace("2002@Monster2002@260@10@25@", "2002@Monster2002@260@10@2500@");
+        string output = PlayFirstLevel(DataFolder(("NSysMonsterInfos", monsters)), 1600);
+        Assert.Contains("Level end: EBR_Lose", output);
+        Assert.DoesNotContain("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: LevelEnd level=10101 clear=false", output);
     }
 }
