@@ -1957,6 +1957,7 @@ public class NActorHero : NActor
     protected override void StateASkill(NIntent nParams)
     {
         base.StateASkill(nParams);
+        NDebug.Log("Hero {0} casts its A skill {1}", ActorIndex, m_pHeroInfo.ASkillID);
 
         ShowASkillUI(false);
 

@@ -117,7 +117,7 @@ public class Player
         card.ActorId = actorId;
         card.Level = 1;
         card.Star = Math.Max(1, Column(m_actorTable, actorId, "DEFAULT_STAR"));
-        card.Quality = 1;
+        card.Quality = 10;
         card.Skill1Level = 1;
         card.Skill2Level = 1;
         card.Skill3Level = 1;

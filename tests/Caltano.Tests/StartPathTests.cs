@@ -117,11 +117,13 @@ public class StartPathTests
         return log.ToString();
     }
 
-    // The level's heroes beat its monsters on the fifth turn, and the server gets the win.
+    // The level's heroes beat its monsters on the fifth turn, the last two turns with their A skills,
+    // and the server gets the win.
     [Fact]
     public void FirstLevelPlaysToAWinThatTheServerReceives()
     {
-        string output = PlayFirstLevel(DataFolder(), 2600);
+        string output = PlayFirstLevel(DataFolder(), 2800);
+        Assert.Contains("Hero 0 casts its A skill 10011", output);
         Assert.Contains("Turn 5 of phase 1", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true clearCount=1 totalCount=5", output);
