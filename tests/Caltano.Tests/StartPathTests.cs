@@ -33,13 +33,6 @@ public class StartPathTests
         return (int)main.Invoke(null, new object[] { args });
     }
 
-    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in,
-    // then the given taps; the run succeeds once the condition holds, or when its frames run out.
-    private static int GuestLogin(string name, string until, int frames = 1500, params string[] taps)
-    {
-        return GuestLogin(DataFolder(), name, until, frames, taps);
-    }
-
     // A data folder whose Resources are the game's, but for the given table files' texts.
     private static string DataFolder(params (string Table, string Text)[] tables)
     {
@@ -61,9 +54,10 @@ public class StartPathTests
         return data;
     }
 
+    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in,
+    // then the given taps; the run succeeds once the condition holds, or when its frames run out.
     private static int GuestLogin(string data, string name, string until, int frames, params string[] taps)
     {
-
         int port = FreePort(), httpPort = FreePort();
         var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
         server.IsBackground = true;
@@ -86,13 +80,13 @@ public class StartPathTests
     [Fact]
     public void GuestLoginReachesTheLobby()
     {
-        Assert.Equal(0, GuestLogin("alice", "NContainerLobby.Instance.LoadFinish"));
+        Assert.Equal(0, GuestLogin(DataFolder(), "alice", "NContainerLobby.Instance.LoadFinish", 1500));
     }
 
     [Fact]
     public void EmptyNameIsRefusedWithTheGameTip()
     {
-        Assert.Equal(0, GuestLogin("", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf"));
+        Assert.Equal(0, GuestLogin(DataFolder(), "", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500));
     }
 
     private static readonly string[] s_levelTaps = { "UILobbyMap/LevelMapButton@420",
