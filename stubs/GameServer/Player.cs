@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using com.norbelio.common.proto.client;
 
-public class Player
+public partial class Player
 {
     private class Team
     {

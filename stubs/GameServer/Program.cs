@@ -59,6 +59,8 @@ static class Program
         using (client)
         using (Stream stream = client.GetStream())
         {
+            var connection = new Connection { Stream = stream };
+            lock (s_connections) s_connections.Add(connection);
             try
             {
                 List<byte[]> parts;
@@ -69,6 +71,7 @@ static class Program
                     if (header.HasUserInfo)
                     {
                         userInfo = header.UserInfo;
+                        connection.UserId = userInfo.UserId;
                     }
                     string name = header.Name;
                     // Both are sent as pushes: the client expects no reply, and one would complete
@@ -76,9 +79,17 @@ static class Program
                     if (name == "HeartBeat" || name == "FinishPush") continue;
 
                     byte[] reply;
+                    int error = 0;
                     try
                     {
                         reply = Answer(name, parts);
+                    }
+                    catch (RpcRefused e)
+                    {
+                        // The game's rules refuse the request: the header carries the error code, no reply.
+                        Console.WriteLine("GameServer: " + name + " refused with error " + e.Code);
+                        error = e.Code;
+                        reply = new byte[0];
                     }
                     catch (InvalidProtocolBufferException e)
                     {
@@ -89,8 +100,8 @@ static class Program
                     Console.WriteLine("GameServer: " + name + " from user " + (userInfo != null ? userInfo.UserId.ToString() : "-") + ", reply " + reply.Length + " bytes");
                     MessageHeaderResponse.Builder response = MessageHeaderResponse.CreateBuilder();
                     response.Name = name;
-                    response.Error = 0;
-                    Frames.Write(stream, new byte[][] { response.Build().ToByteArray(), reply });
+                    response.Error = error;
+                    lock (stream) Frames.Write(stream, new byte[][] { response.Build().ToByteArray(), reply });
                 }
             }
             catch (IOException)
@@ -100,8 +111,40 @@ static class Program
             {
                 Console.WriteLine("GameServer: connection dropped: " + e);
             }
+            lock (s_connections) s_connections.Remove(connection);
         }
         Console.WriteLine("GameServer: connection closed");
+    }
+
+    class Connection
+    {
+        public Stream Stream;
+        public long UserId;
+    }
+
+    static readonly List<Connection> s_connections = new List<Connection>();
+
+    /// <summary>
+    /// Sends a push (a name that starts with '#') on every open connection of the user, or of everyone for 0.
+    /// </summary>
+    public static void Push(string name, IMessageLite message, long userId = 0)
+    {
+        MessageHeaderResponse header = MessageHeaderResponse.CreateBuilder().SetName(name).SetError(0).Build();
+        lock (s_connections)
+        {
+            foreach (Connection connection in s_connections)
+            {
+                if (userId != 0 && connection.UserId != userId) continue;
+                Console.WriteLine("GameServer: push " + name + " to user " + connection.UserId);
+                try
+                {
+                    lock (connection.Stream) Frames.Write(connection.Stream, new byte[][] { header.ToByteArray(), message.ToByteArray() });
+                }
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+                {
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -256,6 +299,19 @@ static class Program
             return "127.0.0.1";
         }
         return null;
+    }
+}
+
+/// <summary>
+/// Thrown by a handler when the game's rules refuse a request; the client gets the code in the reply header.
+/// </summary>
+public class RpcRefused : Exception
+{
+    public readonly int Code;
+
+    public RpcRefused(int code) : base("error " + code)
+    {
+        Code = code;
     }
 }
 

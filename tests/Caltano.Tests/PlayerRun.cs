@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Xunit;
+
+// Runs of the host (stubs/Player) against the server stand-in, in this process, as a person plays them.
+public static class PlayerRun
+{
+    public static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    public static string ResourcesFolder()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "001_Caltano", "Resources")))
+            dir = Path.GetDirectoryName(dir);
+        return Path.Combine(dir, "001_Caltano", "Resources");
+    }
+
+    public static int Run(string assembly, params string[] args)
+    {
+        MethodInfo main = Assembly.Load(assembly).GetType("Program")
+            .GetMethod("Main", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+        return (int)main.Invoke(null, new object[] { args });
+    }
+
+    // A data folder whose Resources are the game's, but for the given table files' texts.
+    public static string DataFolder(params (string Table, string Text)[] tables)
+    {
+        string data = Path.Combine(Path.GetTempPath(), "caltano-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(data);
+        if (tables.Length == 0)
+        {
+            Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
+            return data;
+        }
+        foreach (string file in Directory.GetFiles(ResourcesFolder(), "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(data, "Resources", Path.GetRelativePath(ResourcesFolder(), file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        foreach (var table in tables)
+            File.WriteAllText(Path.Combine(data, "Resources", "Text", table.Table + ".bytes"), table.Text);
+        return data;
+    }
+
+    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in,
+    // then the given taps; the run succeeds once the condition holds, or when its frames run out.
+    public static int GuestLogin(string data, string name, string until, int frames, params string[] taps)
+    {
+        int port = FreePort(), httpPort = FreePort();
+        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
+            "--click", Panels + "UILoginUI/GuestButton@150",
+            "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
+            "--click", Panels + "UILoginGame/LoginButton@300" };
+        foreach (string tap in taps)
+            args.AddRange(new[] { "--click", Panels + tap });
+        if (until != null)
+            args.AddRange(new[] { "--until", until });
+        return Run("Player", args.ToArray());
+    }
+
+    public const string Panels = "UI Root/Camera/Panels/";
+
+    // GuestLogin with the console captured: the run's log (the game's and the server stand-in's).
+    // The run must succeed.
+    public static string Logged(string data, string name, string until, int frames, params string[] taps)
+    {
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            int code = GuestLogin(data, name, until, frames, taps);
+            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+}
