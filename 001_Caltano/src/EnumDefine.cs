@@ -583,7 +583,9 @@ public enum EControlState
     ECS_GAMEGUIDE = 0x10,
     ECST_None = 0,
     ECST_AutoBattle = ECS_GAMEAUTO,
-    ECST_All = 0x1F,
+    // The level's start lock: the flags its start clears again (the HUD's auto state, the first
+    // manual turn's game lock); the menu, end and guide flags have their own setters and clearers.
+    ECST_All = ECS_GAME | ECS_GAMEAUTO,
 };
 
 /// <summary>

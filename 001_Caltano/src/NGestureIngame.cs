@@ -61,7 +61,10 @@ public class NGestureIngame : MonoBehaviour
                     {
                         PickUp(vPos);
                     }
-                    NGlobal.MPhase.Attack(m_vDir);
+                    if (NGlobal.MPhase.Attack(m_vDir))
+                    {
+                        NDebug.Log("Hand shot: dragged ({0}, {1})", m_vDir.x, m_vDir.y);
+                    }
                 }
                 break;
         }

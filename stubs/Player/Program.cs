@@ -7,6 +7,8 @@
 //   --pref Key=Value      a PlayerPrefs entry set before the first scene (an int where it parses)
 //   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
 //   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
+//   --drag X1,Y1:X2,Y2@F  at frame F, a finger (and the left mouse button) presses at screen point X1,Y1,
+//                         moves to X2,Y2 over the next DragFrames frames and is lifted there
 //   --until EXPR          stops with success once a static member chain holds, e.g.
 //                         NContainerLobby.Instance.LoadFinish; running out of frames is then a failure
 using System;
@@ -23,7 +25,10 @@ public static class Program
         public int Frame;
         public string Path;
         public string Text;
+        public Vector2[] Drag;
     }
+
+    private const int DragFrames = 5;
 
     public static int Main(string[] args)
     {
@@ -43,6 +48,11 @@ public static class Program
                 case "--data": data = value; break;
                 case "--pref": prefs.Add(value); break;
                 case "--until": until = value; break;
+                case "--drag":
+                    int dragAt = value.LastIndexOf('@');
+                    string[] points = value.Substring(0, dragAt).Split(':');
+                    inputs.Add(new Input { Frame = int.Parse(value.Substring(dragAt + 1)), Drag = new[] { Point(points[0]), Point(points[1]) } });
+                    break;
                 case "--type":
                 case "--click":
                     int at = value.LastIndexOf('@');
@@ -99,8 +109,14 @@ public static class Program
             int ahead = (int)(frame * PlayerLoop.FrameStep * 1000 - clock.ElapsedMilliseconds);
             if (ahead > 0) System.Threading.Thread.Sleep(ahead);
             foreach (Input input in inputs)
-                if (input.Frame == frame) Replay(input, game);
+            {
+                if (input.Drag != null) Touch(input, frame);
+                else if (input.Frame == frame) Replay(input, game);
+            }
             PlayerLoop.RunFrame();
+            UnityEngine.Input.Touches.Clear();
+            UnityEngine.Input.MouseButtonsDown.Clear();
+            UnityEngine.Input.MouseButtonsUp.Clear();
             if (PlayerLoop.Exceptions.Count > 0)
             {
                 Console.Error.WriteLine("Player: an exception escaped the game at frame " + frame + ":\n" + PlayerLoop.Exceptions[0]);
@@ -154,6 +170,31 @@ public static class Program
             if (PrefabText.FindType(type) == null) return type;
         }
         return null;
+    }
+
+    private static Vector2 Point(string text)
+    {
+        string[] xy = text.Split(',');
+        return new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+    }
+
+    // A drag's touch for this frame, if the frame is within it: pressed, moving, then lifted.
+    private static void Touch(Input drag, int frame)
+    {
+        int step = frame - drag.Frame;
+        if (step < 0 || step > DragFrames + 1) return;
+        Vector2 position = Vector2.Lerp(drag.Drag[0], drag.Drag[1], Math.Min(step, DragFrames) / (float)DragFrames);
+        TouchPhase phase = step == 0 ? TouchPhase.Began : step > DragFrames ? TouchPhase.Ended : TouchPhase.Moved;
+        UnityEngine.Input.Touches.Add(new Touch { fingerId = 0, position = position, phase = phase });
+        UnityEngine.Input.mousePosition = new Vector3(position.x, position.y, 0f);
+        if (phase == TouchPhase.Began) UnityEngine.Input.MouseButtonsDown.Add(0);
+        if (phase == TouchPhase.Ended)
+        {
+            UnityEngine.Input.MouseButtonsUp.Add(0);
+            UnityEngine.Input.MouseButtonsHeld.Remove(0);
+        }
+        else UnityEngine.Input.MouseButtonsHeld.Add(0);
+        if (phase != TouchPhase.Moved) Console.WriteLine("Player: touch " + phase + " at " + position.x + "," + position.y);
     }
 
     private static void Replay(Input input, Assembly game)

@@ -70,7 +70,11 @@ public static class PlayerRun
             "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
             "--click", Panels + "UILoginGame/LoginButton@300" };
         foreach (string tap in taps)
-            args.AddRange(new[] { "--click", Panels + tap });
+        {
+            // "--option value" is given to the host as it is; anything else is a click on a panel's path.
+            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
+            else args.AddRange(new[] { "--click", Panels + tap });
+        }
         if (until != null)
             args.AddRange(new[] { "--until", until });
         return Run("Player", args.ToArray());

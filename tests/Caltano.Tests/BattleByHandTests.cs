@@ -1,0 +1,39 @@
+using Xunit;
+using static PlayerRun;
+
+// Level 10101 from the lobby without the auto button: a person's drag shoots the hero, and the
+// pause menu's give up ends the level as lost.
+public class BattleByHandTests
+{
+    private static readonly string[] s_toTheLevel = { "UILobbyMap/LevelMapButton@420",
+        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
+        "UISelectActor/GotoButton@620" };
+
+    private static string[] Taps(params string[] more)
+    {
+        var taps = new System.Collections.Generic.List<string>(s_toTheLevel);
+        taps.AddRange(more);
+        return taps.ToArray();
+    }
+
+    // The first hero's turn takes a drag (the level's start lock is off by then); its release shoots
+    // the hero and the turn passes to the next hero.
+    [Fact]
+    public void ADragShootsTheHeroAndTheTurnPasses()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1150, Taps("--drag 640,200:620,360@840"));
+        Assert.Contains("Turn 1 of phase 1: hero 0 attacks", output);
+        Assert.Contains("Hand shot: dragged (-20, 160)", output);
+        Assert.Contains("Turn 2 of phase 1: hero 1 attacks", output);
+    }
+
+    // The pause menu opens on the hero's turn; continue closes it, and give up ends the level as lost.
+    [Fact]
+    public void GivingUpFromThePauseMenuLosesTheLevel()
+    {
+        string output = Logged(DataFolder(), "alice", null, 950, Taps("UIPlayerControl/PauseButton@820",
+            "UIGameMenu/Continue@850", "UIPlayerControl/PauseButton@880", "UIGameMenu/GiveUp@910"));
+        Assert.Contains("Level end: EBR_Lose", output);
+        Assert.Contains("GameServer: LevelEnd level=10101 clear=false", output);
+    }
+}
