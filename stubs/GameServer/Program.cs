@@ -190,6 +190,18 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "ShowShopItems":
+                reply = s_player.ShowShopItems(ShowShopItemsRequest.ParseFrom(request).PageType);
+                break;
+            case "BuyShopItem":
+                reply = s_player.BuyShopItem(BuyShopItemRequest.ParseFrom(request));
+                break;
+            case "BuyToRefreshShopItems":
+                reply = s_player.BuyToRefreshShopItems(BuyToRefreshShopItemsRequest.ParseFrom(request).PageType);
+                break;
+            case "BuyGold":
+                reply = s_player.BuyGold(BuyGoldRequest.ParseFrom(request).IsContinueUse);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -28,3 +28,26 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- Shops: the lobby's tab numbers as the shop's pages (ShopPageType COMMON_SHOP 28, VIP_SHOP 29).
+local shopPages = { [1] = 28, [5] = 29 }
+
+function OpenShopPanel(tab)
+    NToLuaInterface.RequestShowShop(shopPages[tab] or shopPages[1])
+end
+
+-- The shops refresh at 9:00, 12:00, 18:00 and 21:00; the next of these, by the device clock.
+function ShopRefreshTime(pageType)
+    local hour = tonumber(os.date("%H"))
+    for _, h in ipairs({ 9, 12, 18, 21 }) do
+        if hour < h then
+            return string.format("%02d:00", h)
+        end
+    end
+    return "09:00"
+end
+
+-- Gold of one diamond exchange, given the exchanges already made today and the player's level.
+function GoldChangeFormula(count, level)
+    return 1000 + 100 * level + 200 * count
+end

@@ -1,0 +1,251 @@
+// Stand-in for the game server's economy: shops and the diamond-to-gold exchange, computed
+// from the player's gold and diamonds and the client's own tables (shop pool, purchase prices,
+// VIP functions).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using com.norbelio.common.proto.client;
+
+public partial class Player
+{
+    // The bag: item id -> the stack of it.
+    private readonly Dictionary<int, StuffInfo> m_stuff = new Dictionary<int, StuffInfo>();
+    private int m_nextStuffId = 1;
+    // Shop items bought since the page's last refresh, by shop pool row.
+    private readonly HashSet<int> m_shopBought = new HashSet<int>();
+    private int m_shopRefreshCount = 0;
+    private const int ShopRefreshCost = 20;
+    private const int ShopRefreshesPerDay = 5;
+    private int m_buyGoldCount = 0;
+    // Exchanges the continue button makes at once.
+    private const int BuyGoldContinueUse = 5;
+    private int m_vipLevel = 0;
+    private Dictionary<int, Dictionary<string, string>> m_shopPool = new Dictionary<int, Dictionary<string, string>>();
+    private Dictionary<int, Dictionary<string, string>> m_purchaseTable = new Dictionary<int, Dictionary<string, string>>();
+    private List<Dictionary<string, string>> m_vipFunctionTable = new List<Dictionary<string, string>>();
+
+    // SysPurchaseConfig's TYPE of each purchase.
+    private const int PurchaseGold = 2;
+    // NSysVipFunction's TYPE of each daily count.
+    private const int VipFunctionBuyGold = 2;
+
+    private void LoadEconomy(string dataDir)
+    {
+        m_shopPool = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysShopPool.bytes"));
+        m_purchaseTable = ReadTable(Path.Combine(dataDir, "Resources/Text/SysPurchaseConfig.bytes"));
+        m_vipFunctionTable = ReadRows(Path.Combine(dataDir, "Resources/Text/NSysVipFunction.bytes"));
+    }
+
+    /// <summary>
+    /// The rows of a table that has no ID column; a missing table has none.
+    /// </summary>
+    private static List<Dictionary<string, string>> ReadRows(string path)
+    {
+        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+        if (!File.Exists(path))
+        {
+            return rows;
+        }
+        string[] lines = File.ReadAllText(path).Replace("\r", "").Split('\n');
+        string[] columns = lines[0].Split('@');
+        for (int i = 1; i < lines.Length; i++)
+        {
+            if (lines[i].Length == 0) continue;
+            string[] values = lines[i].Split('@');
+            Dictionary<string, string> row = new Dictionary<string, string>();
+            for (int c = 0; c < columns.Length && c < values.Length; c++)
+            {
+                row[columns[c]] = values[c];
+            }
+            rows.Add(row);
+        }
+        return rows;
+    }
+
+    private static int Value(Dictionary<string, string> row, string column)
+    {
+        string text;
+        int value;
+        return row.TryGetValue(column, out text) && int.TryParse(text, out value) ? value : 0;
+    }
+
+    /// <summary>
+    /// The price of a purchase made count times already today: the purchase table's row of that count,
+    /// past the last row the dearest one.
+    /// </summary>
+    private int PurchaseCost(int type, int count)
+    {
+        int cost = 0;
+        foreach (Dictionary<string, string> row in m_purchaseTable.Values)
+        {
+            if (Value(row, "TYPE") != type) continue;
+            if (Value(row, "COUNT") == count + 1) return Value(row, "COST");
+            cost = Math.Max(cost, Value(row, "COST"));
+        }
+        return cost;
+    }
+
+    /// <summary>
+    /// The VIP table's daily count of a function at the player's VIP level; none without a row.
+    /// </summary>
+    private int VipCount(int type)
+    {
+        foreach (Dictionary<string, string> row in m_vipFunctionTable)
+        {
+            if (Value(row, "VIP_LEVEL") == m_vipLevel && Value(row, "TYPE") == type)
+            {
+                return Value(row, "COUNT_1");
+            }
+        }
+        return 0;
+    }
+
+    private StuffInfo AddStuff(int itemId, int count)
+    {
+        StuffInfo old;
+        StuffInfo.Builder stuff = m_stuff.TryGetValue(itemId, out old) ? old.ToBuilder()
+            : StuffInfo.CreateBuilder().SetId(m_nextStuffId++).SetItemId(itemId);
+        stuff.Count = stuff.Count + count;
+        m_stuff[itemId] = stuff.Build();
+        return m_stuff[itemId];
+    }
+
+    /// <summary>
+    /// The player's bag, as CommonUserData carries it.
+    /// </summary>
+    public StuffInfoListResponse StuffInfos()
+    {
+        lock (m_lock)
+        {
+            return StuffInfoListResponse.CreateBuilder().AddRangeOwnedStuffInfo(m_stuff.Values).Build();
+        }
+    }
+
+    private ShopItemsInfo ShopPage(int pageType)
+    {
+        ShopItemsInfo.Builder page = ShopItemsInfo.CreateBuilder();
+        page.BuyToFreshCost = ShopRefreshCost;
+        page.BuyToFreshNum = ShopRefreshesPerDay - m_shopRefreshCount;
+        foreach (KeyValuePair<int, Dictionary<string, string>> row in m_shopPool)
+        {
+            if (Value(row.Value, "PAGE_TYPE") != pageType) continue;
+            if (m_level < Value(row.Value, "RANK_MIN") || m_level > Value(row.Value, "RANK_MAX")) continue;
+            ShopItems.Builder item = ShopItems.CreateBuilder();
+            item.SysShopId = row.Key;
+            item.ItemId = row.Key;
+            item.IsBuy = m_shopBought.Contains(row.Key);
+            item.Type = (CommonAwardType)Value(row.Value, "CURRENCY_TYPE");
+            item.Sold = Value(row.Value, "CURRENCY_COUNT");
+            page.AddShopItems(item.Build());
+        }
+        return page.Build();
+    }
+
+    /// <summary>
+    /// A shop page: the pool's rows of the page within the player's level, each marked if bought.
+    /// </summary>
+    public ShowShopItemsResponse ShowShopItems(int pageType)
+    {
+        lock (m_lock)
+        {
+            ShopItemsInfo page = ShopPage(pageType);
+            Console.WriteLine("GameServer: ShowShopItems page=" + pageType + " items=" + page.ShopItemsCount);
+            return ShowShopItemsResponse.CreateBuilder().SetBuyToFreshCost(page.BuyToFreshCost)
+                .SetBuyToFreshNum(page.BuyToFreshNum).AddRangeShopItems(page.ShopItemsList).Build();
+        }
+    }
+
+    /// <summary>
+    /// Buys one shop item with the currency of its row (CommonAwardType CAT_GOLD or CAT_RMB): the price
+    /// is spent, the item's count goes to the bag and the item is marked bought.
+    /// </summary>
+    public BuyShopItemResponse BuyShopItem(BuyShopItemRequest request)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row;
+            if (!m_shopPool.TryGetValue(request.SysShopId, out row) || m_shopBought.Contains(request.SysShopId))
+            {
+                throw new RpcRefused((int)ErrorCode.SHOP_ITEM_WRONG);
+            }
+            int price = Value(row, "CURRENCY_COUNT");
+            CommonAwardType currency = (CommonAwardType)Value(row, "CURRENCY_TYPE");
+            if (currency == CommonAwardType.CAT_RMB)
+            {
+                if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+                m_rmb -= price;
+            }
+            else
+            {
+                if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+                m_gold -= price;
+            }
+            m_shopBought.Add(request.SysShopId);
+            StuffInfo stuff = AddStuff(Value(row, "SHOP_ITEM_ID"), Value(row, "COUNT"));
+            Console.WriteLine("GameServer: BuyShopItem shop=" + request.SysShopId + " item=" + stuff.ItemId + " x" + Value(row, "COUNT")
+                + " for " + price + (currency == CommonAwardType.CAT_RMB ? " diamonds" : " gold")
+                + ": gold=" + m_gold + " diamonds=" + m_rmb + " bag item " + stuff.ItemId + " x" + stuff.Count);
+            QuickBuyItemResponse bought = QuickBuyItemResponse.CreateBuilder().AddOwnedStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
+            return BuyShopItemResponse.CreateBuilder().SetBuyShopItem(bought).Build();
+        }
+    }
+
+    /// <summary>
+    /// Refreshes a shop page for diamonds: its items can be bought again.
+    /// </summary>
+    public BuyToRefreshShopItemsResponse BuyToRefreshShopItems(int pageType)
+    {
+        lock (m_lock)
+        {
+            if (m_shopRefreshCount >= ShopRefreshesPerDay) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            if (m_rmb < ShopRefreshCost) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= ShopRefreshCost;
+            m_shopRefreshCount++;
+            m_shopBought.Clear();
+            Console.WriteLine("GameServer: BuyToRefreshShopItems page=" + pageType + " diamonds=" + m_rmb);
+            com.norbelio.common.proto.client.BuyToRefreshShopItems refreshed = com.norbelio.common.proto.client.BuyToRefreshShopItems.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetShopItems(ShopPage(pageType)).Build();
+            return BuyToRefreshShopItemsResponse.CreateBuilder().SetBuyToRefreshShopItems(refreshed).Build();
+        }
+    }
+
+    private SyncBuyGoldResponse SyncBuyGold()
+    {
+        return SyncBuyGoldResponse.CreateBuilder().SetBuyCount(m_buyGoldCount).SetContinueUse(BuyGoldContinueUse)
+            .SetCost(PurchaseCost(PurchaseGold, m_buyGoldCount)).Build();
+    }
+
+    /// <summary>
+    /// Diamonds to gold, once or (continue) several times: each exchange costs the purchase table's
+    /// price of that exchange and gives the gold of the client's GoldChangeFormula, within the VIP
+    /// table's daily count.
+    /// </summary>
+    public BuyGoldResponse BuyGold(bool isContinueUse)
+    {
+        lock (m_lock)
+        {
+            int times = isContinueUse ? BuyGoldContinueUse : 1;
+            if (m_buyGoldCount + times > VipCount(VipFunctionBuyGold)) throw new RpcRefused((int)ErrorCode.BUY_GOLD_NUM_MAX);
+            int total = 0;
+            for (int i = 0; i < times; i++)
+            {
+                total += PurchaseCost(PurchaseGold, m_buyGoldCount + i);
+            }
+            if (m_rmb < total) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            BuyGoldResponse.Builder builder = BuyGoldResponse.CreateBuilder();
+            for (int i = 0; i < times; i++)
+            {
+                int cost = PurchaseCost(PurchaseGold, m_buyGoldCount);
+                // As the client's Lua GoldChangeFormula(count, level) computes it.
+                int gold = 1000 + 100 * m_level + 200 * m_buyGoldCount;
+                m_rmb -= cost;
+                m_gold += gold;
+                m_buyGoldCount++;
+                builder.AddBuyGold(com.norbelio.common.proto.client.BuyGold.CreateBuilder().SetComboNum(1).SetGetGold(gold).Build());
+                Console.WriteLine("GameServer: BuyGold " + cost + " diamonds for " + gold + " gold: gold=" + m_gold + " diamonds=" + m_rmb);
+            }
+            builder.PlayerInfo = PlayerInfo();
+            builder.SyncBuyGold = SyncBuyGold();
+            return builder.Build();
+        }
+    }
+}

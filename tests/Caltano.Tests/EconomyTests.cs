@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Reflection;
+using com.norbelio.common.proto.client;
+using Xunit;
+using static PlayerRun;
+
+// The lobby's economy: shops and the gold exchange, hearts; player runs and the server stand-in's rules.
+public class EconomyTests
+{
+    // The text of the game's message box (the dialog a tap opened).
+    private static string MessageBoxText()
+    {
+        FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
+        return ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text;
+    }
+
+    private const string MessageOpen = "NViewContainerBase.Instance._message.gameObject.activeSelf";
+
+    // The shop's first item (5 potions for 300 gold) goes to the bag, then the player bar's gold
+    // button exchanges 10 diamonds for the formula's gold.
+    [Fact]
+    public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
+    {
+        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMap/OpenUIShop@420",
+            "UIShop/Table/Cell0/Item0@480", "UIBuyItemPanel/BuyButton@520",
+            "UILobbyPlayer/OnBuyGold_Btn@560", "UIRMBChangeGold/UseButton@600");
+        Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
+        Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
+        Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=90", log);
+        Assert.Equal(5, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
+        Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(90, NGlobal.MGame.playerInfo.Rmb);
+    }
+
+    // An item dearer than the player's 100 diamonds opens the top-up dialog and is not asked for.
+    [Fact]
+    public void ShopItemDearerThanTheDiamondsOpensTheTopUpDialog()
+    {
+        string log = Logged(DataFolder(), "alice", MessageOpen, 600, "UILobbyMap/OpenUIShop@420",
+            "UIShop/Table/Cell0/Item2@480", "UIBuyItemPanel/BuyButton@520");
+        Assert.Equal("Not enough diamonds. Top up now?", MessageBoxText());
+        Assert.DoesNotContain("sendMessage : BuyShopItem", log);
+    }
+
+    // A server stand-in's player on the game's tables.
+    private static Player NewPlayer(params (string Table, string Text)[] tables)
+    {
+        return new Player(FreePort(), DataFolder(tables));
+    }
+
+    private static int Refused(Action call)
+    {
+        return Assert.Throws<RpcRefused>(call).Code;
+    }
+
+    [Fact]
+    public void ShopItemIsSoldOnceUntilThePageIsRefreshed()
+    {
+        Player player = NewPlayer();
+        BuyShopItemRequest potion = BuyShopItemRequest.CreateBuilder().SetSysShopId(1).SetPageType(28).Build();
+        player.BuyShopItem(potion);
+        Assert.Equal((int)ErrorCode.SHOP_ITEM_WRONG, Refused(() => player.BuyShopItem(potion)));
+        Assert.True(player.ShowShopItems(28).ShopItemsList[0].IsBuy);
+        BuyToRefreshShopItemsResponse refreshed = player.BuyToRefreshShopItems(28);
+        Assert.False(refreshed.BuyToRefreshShopItems.ShopItems.ShopItemsList[0].IsBuy);
+        Assert.Equal(80, refreshed.BuyToRefreshShopItems.PlayerInfo.Rmb);
+        Assert.Equal(10, player.BuyShopItem(potion).BuyShopItem.OwnedStuffInfoList[0].Count);
+    }
+
+    [Fact]
+    public void ShopItemDearerThanTheDiamondsIsRefused()
+    {
+        Player player = NewPlayer();
+        BuyShopItemRequest scale = BuyShopItemRequest.CreateBuilder().SetSysShopId(3).SetPageType(28).Build();
+        Assert.Equal((int)ErrorCode.RMB_NOT_ENOUGH, Refused(() => player.BuyShopItem(scale)));
+        Assert.Equal(100, player.PlayerInfo().Rmb);
+    }
+
+    // Each exchange costs the purchase table's price of that exchange; the VIP table's count of the day
+    // (5 at VIP 0) caps them, and a continued use that would pass it is refused whole.
+    [Fact]
+    public void GoldExchangesCostMoreEachTimeUpToTheDailyCount()
+    {
+        Player player = NewPlayer();
+        BuyGoldResponse first = player.BuyGold(false);
+        Assert.Equal(1100, first.BuyGoldList[0].GetGold);
+        Assert.Equal(20, first.SyncBuyGold.Cost);
+        Assert.Equal(1, first.SyncBuyGold.BuyCount);
+        Assert.Equal((int)ErrorCode.BUY_GOLD_NUM_MAX, Refused(() => player.BuyGold(true)));
+        BuyGoldResponse second = player.BuyGold(false);
+        Assert.Equal(1300, second.BuyGoldList[0].GetGold);
+        Assert.Equal(100 - 10 - 20, second.PlayerInfo.Rmb);
+        Assert.Equal(40, second.SyncBuyGold.Cost);
+    }
+}
