@@ -1,5 +1,5 @@
-// Stand-in for the game server's economy: shops and the diamond-to-gold exchange, computed
-// from the player's gold and diamonds and the client's own tables (shop pool, purchase prices,
+// Stand-in for the game server's economy: shops, the diamond-to-gold exchange and hearts, computed
+// from the player's gold, diamonds and hearts and the client's own tables (shop pool, purchase prices,
 // VIP functions).
 using System;
 using System.Collections.Generic;
@@ -19,14 +19,20 @@ public partial class Player
     private int m_buyGoldCount = 0;
     // Exchanges the continue button makes at once.
     private const int BuyGoldContinueUse = 5;
+    private int m_buyHeartCount = 0;
+    // Hearts a purchase gives: they first fill the bar, the rest stand above it until spent.
+    private const int BoughtHearts = 60;
+    private int m_heartBought = 0;
     private int m_vipLevel = 0;
     private Dictionary<int, Dictionary<string, string>> m_shopPool = new Dictionary<int, Dictionary<string, string>>();
     private Dictionary<int, Dictionary<string, string>> m_purchaseTable = new Dictionary<int, Dictionary<string, string>>();
     private List<Dictionary<string, string>> m_vipFunctionTable = new List<Dictionary<string, string>>();
 
     // SysPurchaseConfig's TYPE of each purchase.
+    private const int PurchaseHeart = 1;
     private const int PurchaseGold = 2;
     // NSysVipFunction's TYPE of each daily count.
+    private const int VipFunctionBuyHeart = 1;
     private const int VipFunctionBuyGold = 2;
 
     private void LoadEconomy(string dataDir)
@@ -246,6 +252,28 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             builder.SyncBuyGold = SyncBuyGold();
             return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Buys hearts for the diamonds of the day's next heart purchase, within the VIP table's daily count.
+    /// </summary>
+    public BuyHeartResponse BuyHeart()
+    {
+        lock (m_lock)
+        {
+            if (m_buyHeartCount >= VipCount(VipFunctionBuyHeart)) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            int cost = PurchaseCost(PurchaseHeart, m_buyHeartCount);
+            if (m_rmb < cost) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            int now = NowSeconds();
+            int before = Heart(now);
+            m_rmb -= cost;
+            m_buyHeartCount++;
+            int missing = m_maxHeart - Math.Min(m_maxHeart, before);
+            m_heartFullTime = Math.Min(Math.Max(m_heartFullTime, now), now + (missing - Math.Min(missing, BoughtHearts)) * HeartCdSeconds);
+            m_heartBought += BoughtHearts - Math.Min(missing, BoughtHearts);
+            Console.WriteLine("GameServer: BuyHeart " + cost + " diamonds: heart " + before + " -> " + Heart(now) + " diamonds=" + m_rmb);
+            return BuyHeartResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetSyncHeart(SyncHeart()).Build();
         }
     }
 }

@@ -187,7 +187,8 @@ public partial class Player
     {
         if (m_heartFullTime <= now)
         {
-            return m_maxHeart;
+            // Bought hearts stand above a full bar.
+            return m_maxHeart + m_heartBought;
         }
         return m_maxHeart - (m_heartFullTime - now + HeartCdSeconds - 1) / HeartCdSeconds;
     }
@@ -198,6 +199,7 @@ public partial class Player
         SyncHeart.Builder builder = com.norbelio.common.proto.client.SyncHeart.CreateBuilder();
         builder.Heart = Heart(now);
         builder.MaxHeart = m_maxHeart;
+        builder.DailyCurrentCount = m_buyHeartCount;
         builder.CurrentTime = now;
         builder.HeartFullTime = Math.Max(m_heartFullTime, now);
         return builder.Build();
@@ -336,7 +338,10 @@ public partial class Player
         {
             int now = NowSeconds();
             int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
-            m_heartFullTime = Math.Max(m_heartFullTime, now) + cost * HeartCdSeconds;
+            // Bought hearts are spent first.
+            int bought = Math.Min(m_heartBought, cost);
+            m_heartBought -= bought;
+            m_heartFullTime = Math.Max(m_heartFullTime, now) + (cost - bought) * HeartCdSeconds;
             m_playingLevelId = levelId;
             List<OwnedCardInfo> cards = LevelTeamCards();
             Console.WriteLine("GameServer: LevelStart level=" + levelId + " cards=" + cards.Count + " heart=" + Heart(now));

@@ -202,6 +202,9 @@ static class Program
             case "BuyGold":
                 reply = s_player.BuyGold(BuyGoldRequest.ParseFrom(request).IsContinueUse);
                 break;
+            case "BuyHeart":
+                reply = s_player.BuyHeart();
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -93,4 +93,49 @@ public class EconomyTests
         Assert.Equal(100 - 10 - 20, second.PlayerInfo.Rmb);
         Assert.Equal(40, second.SyncBuyGold.Cost);
     }
+
+    private static string Table(string name)
+    {
+        return File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", name + ".bytes"));
+    }
+
+    // The first level needs 70 hearts of the player's 60: its start opens the game's "not enough
+    // hearts" notice, then the buy dialog; the bought 60 hearts stand above the full bar, and the
+    // start goes on to the hero selection.
+    [Fact]
+    public void LevelWithTooFewHeartsOpensTheBuyDialogAndBoughtHeartsStartIt()
+    {
+        string map = Table("NMapInfos").Replace("2001;2002@1@1@1@1@6@", "2001;2002@1@1@1@1@70@");
+        string log = Logged(DataFolder(("NMapInfos", map)), "alice", null, 700, "UILobbyMap/LevelMapButton@420",
+            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
+            "UIMessageBox/CenterButton@580", "UIMessageBox/EnterButton@620", "UILevelInfo/StartButton@660");
+        Assert.Contains("GameServer: BuyHeart 50 diamonds: heart 60 -> 120 diamonds=50", log);
+        Assert.Equal(120, NGlobal.MGame.syncHeart.Heart);
+        Assert.Equal(1, NGlobal.MGame.syncHeart.DailyCurrentCount);
+        Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Contains("sendMessage : PlayerTeam", log.Substring(log.IndexOf("GameServer: BuyHeart")));
+    }
+
+    // With no heart purchases at VIP 0, the player bar's heart button says so and asks for none.
+    [Fact]
+    public void HeartButtonPastTheDayCountSaysSoWithoutARequest()
+    {
+        string vip = Table("NSysVipFunction").Replace("0@1@2\n", "");
+        string log = Logged(DataFolder(("NSysVipFunction", vip)), "alice", MessageOpen, 500, "UILobbyPlayer/OnBuyHeart_Btn@420");
+        Assert.Equal("No more hearts can be bought today.", MessageBoxText());
+        Assert.DoesNotContain("sendMessage : BuyHeart", log);
+    }
+
+    // Bought hearts go above the bar and are spent first, so the bar stays full; the next purchase
+    // costs the purchase table's second price (100), more than the 50 diamonds left.
+    [Fact]
+    public void BoughtHeartsAreSpentFirstAndTheNextPurchaseCostsMore()
+    {
+        Player player = NewPlayer();
+        Assert.Equal(120, player.BuyHeart().SyncHeart.Heart);
+        SyncHeart started = player.LevelStart(10101).SyncHeart;
+        Assert.Equal(114, started.Heart);
+        Assert.Equal(started.CurrentTime, started.HeartFullTime);
+        Assert.Equal((int)ErrorCode.RMB_NOT_ENOUGH, Refused(() => player.BuyHeart()));
+    }
 }
