@@ -48,6 +48,7 @@ public partial class Player
         m_gamePort = gamePort;
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
+        LoadEconomy(dataDir);
         for (int i = 0; i < s_startActorIds.Length; i++)
         {
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
@@ -186,7 +187,8 @@ public partial class Player
     {
         if (m_heartFullTime <= now)
         {
-            return m_maxHeart;
+            // Bought hearts stand above a full bar.
+            return m_maxHeart + m_heartBought;
         }
         return m_maxHeart - (m_heartFullTime - now + HeartCdSeconds - 1) / HeartCdSeconds;
     }
@@ -197,6 +199,7 @@ public partial class Player
         SyncHeart.Builder builder = com.norbelio.common.proto.client.SyncHeart.CreateBuilder();
         builder.Heart = Heart(now);
         builder.MaxHeart = m_maxHeart;
+        builder.DailyCurrentCount = m_buyHeartCount;
         builder.CurrentTime = now;
         builder.HeartFullTime = Math.Max(m_heartFullTime, now);
         return builder.Build();
@@ -233,6 +236,7 @@ public partial class Player
             builder.CardInfos = cards.Build();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
+            builder.StuffInfos = StuffInfos();
             return builder.Build();
         }
     }
@@ -334,7 +338,10 @@ public partial class Player
         {
             int now = NowSeconds();
             int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
-            m_heartFullTime = Math.Max(m_heartFullTime, now) + cost * HeartCdSeconds;
+            // Bought hearts are spent first.
+            int bought = Math.Min(m_heartBought, cost);
+            m_heartBought -= bought;
+            m_heartFullTime = Math.Max(m_heartFullTime, now) + (cost - bought) * HeartCdSeconds;
             m_playingLevelId = levelId;
             List<OwnedCardInfo> cards = LevelTeamCards();
             Console.WriteLine("GameServer: LevelStart level=" + levelId + " cards=" + cards.Count + " heart=" + Heart(now));
