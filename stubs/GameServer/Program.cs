@@ -190,6 +190,9 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "LevelMopUp":
+                reply = s_player.LevelMopUp(LevelMopUpRequest.ParseFrom(request));
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.
