@@ -70,7 +70,92 @@ public partial class Player
         }
     }
 
+    // The demon tower: the layer the player stands on, and the layers' levels (NSysDemonTower: ID is the layer).
+    private int m_towerLayer = 1;
+    private Dictionary<int, Dictionary<string, string>> m_towerTable;
+
+    private void ReadPvETables(string dataDir)
+    {
+        m_towerTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysDemonTower.bytes"));
+    }
+
+    private SyncDemonTowerResponse SyncDemonTowerNow()
+    {
+        return SyncDemonTowerResponse.CreateBuilder().SetLayer(m_towerLayer).SetDemonPoint(m_towerLayer - 1)
+            .SetIsSkip(false).SetEnemyHpMp(string.Empty).Build();
+    }
+
+    public SyncDemonTowerResponse SyncDemonTower()
+    {
+        lock (m_lock)
+        {
+            return SyncDemonTowerNow();
+        }
+    }
+
+    /// <summary>
+    /// The cards of a saved team, by the team's index.
+    /// </summary>
+    private List<OwnedCardInfo> TeamCards(PlayerTeamIndex index)
+    {
+        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
+        foreach (string id in m_teams[TeamId(index)].CardIds.Split(';'))
+        {
+            foreach (OwnedCardInfo card in m_cards)
+            {
+                if (card.Id.ToString() == id)
+                {
+                    cards.Add(card);
+                }
+            }
+        }
+        return cards;
+    }
+
+    /// <summary>
+    /// Starts the fight of the layer the player stands on with the tower team; another layer's level is refused.
+    /// </summary>
+    public DemonTowerStartResponse DemonTowerStart(int levelId)
+    {
+        lock (m_lock)
+        {
+            if (levelId != Column(m_towerTable, m_towerLayer, "LEVEL_ID"))
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            m_playingLevelId = levelId;
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTI_DemonTower);
+            Console.WriteLine("GameServer: DemonTowerStart layer=" + m_towerLayer + " level=" + levelId + " cards=" + cards.Count);
+            LevelStartResponse start = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+            return DemonTowerStartResponse.CreateBuilder().SetLevelStart(start).SetBossHpMp(string.Empty).Build();
+        }
+    }
+
+    /// <summary>
+    /// A tower fight's end: a clear puts the player one layer higher and gives the level's GOLD.
+    /// </summary>
+    public DemonTowerEndResponse DemonTowerEnd(DemonTowerEndRequest request)
+    {
+        lock (m_lock)
+        {
+            bool clear = request.LevelClear && request.LevelId == m_playingLevelId;
+            m_playingLevelId = -1;
+            if (clear)
+            {
+                m_towerLayer++;
+                m_gold += Column(m_mapTable, request.LevelId, "GOLD");
+            }
+            Console.WriteLine("GameServer: DemonTowerEnd level=" + request.LevelId + " clear=" + (clear ? "true" : "false") + " layer=" + m_towerLayer);
+            DemonTowerEndResponse.Builder builder = DemonTowerEndResponse.CreateBuilder();
+            builder.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTI_DemonTower));
+            builder.PlayerInfo = PlayerInfo();
+            builder.Res = SyncDemonTowerNow();
+            return builder.Build();
+        }
+    }
+
     // Error codes of the PvE modes (the client shows the code's text).
     private const int ErrorLevelNotCleared = 1101;
     private const int ErrorNotEnough = 1102;
+    private const int ErrorWrongLayer = 1103;
 }

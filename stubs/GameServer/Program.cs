@@ -193,6 +193,15 @@ static class Program
             case "LevelMopUp":
                 reply = s_player.LevelMopUp(LevelMopUpRequest.ParseFrom(request));
                 break;
+            case "SyncDemonTower":
+                reply = s_player.SyncDemonTower();
+                break;
+            case "DemonTowerStart":
+                reply = s_player.DemonTowerStart(DemonTowerStartRequest.ParseFrom(request).LevelId);
+                break;
+            case "DemonTowerEnd":
+                reply = s_player.DemonTowerEnd(DemonTowerEndRequest.ParseFrom(request));
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

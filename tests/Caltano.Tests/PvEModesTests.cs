@@ -59,4 +59,29 @@ public class PvEModesTests
         Assert.Equal("No tries left today.", Tip());
         Assert.DoesNotContain("LevelMopUp", output);
     }
+
+    // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
+    // higher, and back in the lobby the tower's panel shows layer 2.
+    [Fact]
+    public void DemonTowerWinPutsThePlayerOneLayerHigher()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1500, "UILobbyMap/PataButton@420", "UILuaPata/FightButton@480",
+            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1400");
+        Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
+        Assert.Equal(2, NGlobal.MGame.PataPackage.curLayer);
+        Assert.Equal("2", Label("UILuaPata/Layer"));
+    }
+
+    // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
+    // game's tip, and the tower is not asked for.
+    [Fact]
+    public void LockedDemonTowerShowsTheTipAndSendsNothing()
+    {
+        string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n21@21@10@0\n"));
+        string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/PataButton@420");
+        Assert.Equal("The demon tower opens at a higher level.", Tip());
+        Assert.DoesNotContain("SyncDemonTower", output);
+    }
 }

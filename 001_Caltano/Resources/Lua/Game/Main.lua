@@ -28,3 +28,8 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- The lobby map's demon tower button, and the lobby after a tower fight: the tower's panel.
+function OpenDemonTowerPanel()
+    NContainerLobby.Instance:ReplaceView("UILuaPata", nil)
+end

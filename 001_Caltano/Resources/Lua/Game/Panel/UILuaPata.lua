@@ -1,0 +1,22 @@
+-- Game.Panel.UILuaPata: the demon tower: the layer the player stands on; the fight button picks the
+-- tower team for that layer's level.
+OpenLuaPanels = OpenLuaPanels or {}
+local UILuaPata = {}
+
+-- The tower's team (PlayerTeamIndex.PTIndex_PVE_DEMONTOWER) and level type (LevelType.LT_DemonTower).
+local TowerTeam = 0
+local TowerLevelType = 34
+
+function UILuaPata:OpenPanel(data)
+    OpenLuaPanels.UILuaPata = self
+    NToLuaInterface.RequestDemonTowerSync(function()
+        self.script:Push("Layer", NGlobal.MGame.PataPackage.curLayer)
+    end)
+end
+
+function UILuaPata:OnFight()
+    NGlobal.MGame.SelectLevelType = TowerLevelType
+    NToLuaInterface.RequestPlayerTeam(TowerTeam, false)
+end
+
+return UILuaPata
