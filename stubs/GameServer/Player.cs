@@ -49,6 +49,7 @@ public partial class Player
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
         LoadEconomy(dataDir);
+        ReadPvETables(dataDir);
         for (int i = 0; i < s_startActorIds.Length; i++)
         {
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
@@ -237,6 +238,7 @@ public partial class Player
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
             builder.StuffInfos = StuffInfos();
+            AddPvEUserData(builder);
             return builder.Build();
         }
     }

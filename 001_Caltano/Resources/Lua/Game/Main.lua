@@ -51,3 +51,8 @@ end
 function GoldChangeFormula(count, level)
     return 1000 + 100 * level + 200 * count
 end
+
+-- The lobby map's demon tower button, and the lobby after a tower fight: the tower's panel.
+function OpenDemonTowerPanel()
+    NContainerLobby.Instance:ReplaceView("UILuaPata", nil)
+end

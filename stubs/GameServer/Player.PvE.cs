@@ -1,0 +1,161 @@
+// Stand-in for the game server's PvE modes beside the story levels: mop-up and bought tries of a
+// level, the demon tower, practice and become levels, god road, cloister and auto jungling.
+using System;
+using System.Collections.Generic;
+using com.norbelio.common.proto.client;
+
+public partial class Player
+{
+    // The mop-up ticket (the client counts its sweeps by this item) and the tickets a new player holds.
+    private const int SweepItemId = 880040;
+    private int m_sweepItems = 5;
+
+    private StuffInfo SweepStuff()
+    {
+        return StuffInfo.CreateBuilder().SetId(SweepItemId).SetItemId(SweepItemId).SetCount(m_sweepItems).Build();
+    }
+
+    /// <summary>
+    /// The PvE parts of the data after login: the player's stuff (its mop-up tickets).
+    /// </summary>
+    private void AddPvEUserData(CommonUserDataResponse.Builder builder)
+    {
+        builder.StuffInfos = StuffInfoListResponse.CreateBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
+    }
+
+    /// <summary>
+    /// Clears a level the player has cleared before, the asked number of times at once: each time costs a
+    /// ticket and the level's hearts (HEART_REQ), and gives its EXP and GOLD; the day's plays go up.
+    /// A level never cleared, or too few tickets or hearts, is refused.
+    /// </summary>
+    public LevelMopUpResponse LevelMopUp(LevelMopUpRequest request)
+    {
+        lock (m_lock)
+        {
+            int levelId = request.LevelId;
+            int times = Math.Max(1, request.Type);
+            int now = NowSeconds();
+            int hearts = Column(m_mapTable, levelId, "HEART_REQ") * times;
+            LevelData old;
+            if (!m_levels.TryGetValue(levelId, out old) || old.Star == 0)
+            {
+                throw new RpcRefused(ErrorLevelNotCleared);
+            }
+            if (m_sweepItems < times || Heart(now) < hearts)
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            m_sweepItems -= times;
+            m_heartFullTime = Math.Max(m_heartFullTime, now) + hearts * HeartCdSeconds;
+            int exp = Column(m_mapTable, levelId, "EXP");
+            int gold = Column(m_mapTable, levelId, "GOLD");
+            m_exp += exp * times;
+            m_gold += gold * times;
+            LevelData data = old.ToBuilder().SetDailyCount(old.DailyCount + times).Build();
+            m_levels[levelId] = data;
+            Console.WriteLine("GameServer: LevelMopUp level=" + levelId + " times=" + times + " tickets=" + m_sweepItems
+                + " dailyCount=" + data.DailyCount + " gold=" + m_gold);
+
+            LevelMopUpResponse.Builder builder = LevelMopUpResponse.CreateBuilder();
+            for (int i = 0; i < times; i++)
+            {
+                builder.AddMopUpDropItems(LevelEndResponse.CreateBuilder().SetResult(true)
+                    .SetAccountExpAdd(exp).SetActorExpAdd(exp).SetGoldAdd(gold).Build());
+            }
+            builder.MapData = data;
+            builder.AddOwnedStuffInfo(SweepStuff());
+            builder.PlayerInfo = PlayerInfo();
+            builder.SyncHeart = SyncHeart();
+            return builder.Build();
+        }
+    }
+
+    // The demon tower: the layer the player stands on, and the layers' levels (NSysDemonTower: ID is the layer).
+    private int m_towerLayer = 1;
+    private Dictionary<int, Dictionary<string, string>> m_towerTable;
+
+    private void ReadPvETables(string dataDir)
+    {
+        m_towerTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysDemonTower.bytes"));
+    }
+
+    private SyncDemonTowerResponse SyncDemonTowerNow()
+    {
+        return SyncDemonTowerResponse.CreateBuilder().SetLayer(m_towerLayer).SetDemonPoint(m_towerLayer - 1)
+            .SetIsSkip(false).SetEnemyHpMp(string.Empty).Build();
+    }
+
+    public SyncDemonTowerResponse SyncDemonTower()
+    {
+        lock (m_lock)
+        {
+            return SyncDemonTowerNow();
+        }
+    }
+
+    /// <summary>
+    /// The cards of a saved team, by the team's index.
+    /// </summary>
+    private List<OwnedCardInfo> TeamCards(PlayerTeamIndex index)
+    {
+        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
+        foreach (string id in m_teams[TeamId(index)].CardIds.Split(';'))
+        {
+            foreach (OwnedCardInfo card in m_cards)
+            {
+                if (card.Id.ToString() == id)
+                {
+                    cards.Add(card);
+                }
+            }
+        }
+        return cards;
+    }
+
+    /// <summary>
+    /// Starts the fight of the layer the player stands on with the tower team; another layer's level is refused.
+    /// </summary>
+    public DemonTowerStartResponse DemonTowerStart(int levelId)
+    {
+        lock (m_lock)
+        {
+            if (levelId != Column(m_towerTable, m_towerLayer, "LEVEL_ID"))
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            m_playingLevelId = levelId;
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTI_DemonTower);
+            Console.WriteLine("GameServer: DemonTowerStart layer=" + m_towerLayer + " level=" + levelId + " cards=" + cards.Count);
+            LevelStartResponse start = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+            return DemonTowerStartResponse.CreateBuilder().SetLevelStart(start).SetBossHpMp(string.Empty).Build();
+        }
+    }
+
+    /// <summary>
+    /// A tower fight's end: a clear puts the player one layer higher and gives the level's GOLD.
+    /// </summary>
+    public DemonTowerEndResponse DemonTowerEnd(DemonTowerEndRequest request)
+    {
+        lock (m_lock)
+        {
+            bool clear = request.LevelClear && request.LevelId == m_playingLevelId;
+            m_playingLevelId = -1;
+            if (clear)
+            {
+                m_towerLayer++;
+                m_gold += Column(m_mapTable, request.LevelId, "GOLD");
+            }
+            Console.WriteLine("GameServer: DemonTowerEnd level=" + request.LevelId + " clear=" + (clear ? "true" : "false") + " layer=" + m_towerLayer);
+            DemonTowerEndResponse.Builder builder = DemonTowerEndResponse.CreateBuilder();
+            builder.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTI_DemonTower));
+            builder.PlayerInfo = PlayerInfo();
+            builder.Res = SyncDemonTowerNow();
+            return builder.Build();
+        }
+    }
+
+    // Error codes of the PvE modes (the client shows the code's text).
+    private const int ErrorLevelNotCleared = 1101;
+    private const int ErrorNotEnough = 1102;
+    private const int ErrorWrongLayer = 1103;
+}

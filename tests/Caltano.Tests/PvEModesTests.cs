@@ -1,0 +1,87 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// The PvE modes from the lobby beside the story levels' fights: mop-up, demon tower, practice, become,
+// god road, cloister, jungling. After a run the scene stays as it was, so its labels can be read.
+public class PvEModesTests
+{
+    private static string Label(string path)
+    {
+        GameObject label = GameObject.Find(Panels + path);
+        Assert.True(label != null, "no object at " + path);
+        return label.GetComponent<UILabel>().text;
+    }
+
+    // The text of the game's tip bubble.
+    private static string Tip()
+    {
+        object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        return ((NUITips)tips).m_adaptive.m_label.text;
+    }
+
+    private const string TipShown = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
+
+    private static readonly string[] s_levelInfoTaps = { "UILobbyMap/LevelMapButton@420",
+        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480" };
+
+    private static string[] Taps(string[] first, params string[] more)
+    {
+        string[] taps = new string[first.Length + more.Length];
+        first.CopyTo(taps, 0);
+        more.CopyTo(taps, first.Length);
+        return taps;
+    }
+
+    // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
+    // panel shows the clear's experience and gold, and the client's level counts the day's play.
+    [Fact]
+    public void MopUpOfAClearedLevelShowsItsRewards()
+    {
+        string output = Logged(DataFolder(), "alice", null, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@540"));
+        Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=4 dailyCount=1 gold=1100", output);
+        Assert.Equal("Sweep 1", Label("UIRaidsPanel/Scroll/Raid0/Title"));
+        Assert.Equal("20", Label("UIRaidsPanel/Scroll/Raid0/Exp"));
+        Assert.Equal("100", Label("UIRaidsPanel/Scroll/Raid0/Gold"));
+        Assert.Equal(1, NGlobal.MGame.LevelDataByLevelId(10101).DailyCount);
+        Assert.Equal(4, NGlobal.MGame.StuffInfoPackage.SDCount());
+    }
+
+    // J20: the mop-up that uses every try left finds none on a level with no daily tries: the game's
+    // tip, and no request.
+    [Fact]
+    public void MopUpWithNoTriesLeftShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(DataFolder(), "alice", TipShown, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpThreeButton@540"));
+        Assert.Equal("No tries left today.", Tip());
+        Assert.DoesNotContain("LevelMopUp", output);
+    }
+
+    // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
+    // higher, and back in the lobby the tower's panel shows layer 2.
+    [Fact]
+    public void DemonTowerWinPutsThePlayerOneLayerHigher()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1500, "UILobbyMap/PataButton@420", "UILuaPata/FightButton@480",
+            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1400");
+        Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
+        Assert.Equal(2, NGlobal.MGame.PataPackage.curLayer);
+        Assert.Equal("2", Label("UILuaPata/Layer"));
+    }
+
+    // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
+    // game's tip, and the tower is not asked for.
+    [Fact]
+    public void LockedDemonTowerShowsTheTipAndSendsNothing()
+    {
+        string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n21@21@10@0\n"));
+        string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/PataButton@420");
+        Assert.Equal("The demon tower opens at a higher level.", Tip());
+        Assert.DoesNotContain("SyncDemonTower", output);
+    }
+}
