@@ -190,6 +190,19 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "ShowMail":
+                reply = s_player.ShowMail();
+                break;
+            case "LookMail":
+                // Its caller reads no reply; the lobby's new-mail dot follows the mailbox.
+                s_player.LookMail(LookMailRequest.ParseFrom(request).Id);
+                Push("#SocketSyncPointPush", s_player.MailSyncPoint(), s_player.PlayerInfo().UserId);
+                reply = null;
+                break;
+            case "AcceptMail":
+                reply = s_player.AcceptMail(AcceptMailRequest.ParseFrom(request));
+                Push("#SocketSyncPointPush", s_player.MailSyncPoint(), s_player.PlayerInfo().UserId);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

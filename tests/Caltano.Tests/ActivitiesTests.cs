@@ -1,0 +1,44 @@
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// The lobby's activities and rewards, each played from the lobby against the server stand-in.
+public class ActivitiesTests
+{
+    // An object under the panels after a run, shown or not.
+    static GameObject Object(string path)
+    {
+        return GameObject.Find(Panels.TrimEnd('/')).transform.Find(path).gameObject;
+    }
+
+    static string Label(string path)
+    {
+        return Object(path).GetComponent<UILabel>().text;
+    }
+
+    // The mailbox: a mail with nothing is read and leaves, one with 100 gold is accepted through the
+    // reward popup, accept all takes the one with 50 diamonds, and a second accept all finds nothing (the
+    // tip, no request). The mail left unread keeps the new-mail flag of the server's sync point push on.
+    [Fact]
+    public void Mail()
+    {
+        string log = Logged(DataFolder(), "alice", null, 640,
+            "UILobbyMap/OpenUIMail@380",
+            "UILuaMail/Mail3@400", "UIMailReceive/CloseBtn@420",
+            "UILuaMail/Mail0@440", "UIMailReceive/GetGiftBtn@460", "UILuaCommonReward/OkButton@480", "UIMailReceive/BackBtn@500",
+            "UILuaMail/AcceptAllButton@520",
+            "UILuaMail/AcceptAllButton@560",
+            "UILuaMail/CloseButton@600");
+        Assert.Contains("GameServer: ShowMail 4 mails", log);
+        Assert.Contains("GameServer: LookMail 4, 3 mails left", log);
+        Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 2 mails left", log);
+        Assert.Contains("GameServer: AcceptMail 3: gold 1100 -> 1100, diamonds 100 -> 150, 1 mails left", log);
+        Assert.Equal(2, log.Split("sendMessage : AcceptMail").Length - 1);
+        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(150, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal("No mail holds anything to accept.", Label("UITips/Bubble/Label"));
+        // The server's sync point push: a mail is still unread (the lobby map shows it as its dot when it opens).
+        Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
+    }
+}
