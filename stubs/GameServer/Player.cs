@@ -178,6 +178,7 @@ public partial class Player
             builder.Exp = m_exp;
             builder.Rmb = m_rmb;
             builder.Gold = m_gold;
+            GuildFields(builder);
             return builder.Build();
         }
     }

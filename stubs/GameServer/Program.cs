@@ -190,6 +190,42 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "CreateGuild":
+                reply = s_player.CreateGuild(CreateGuildRequest.ParseFrom(request));
+                break;
+            case "ShowGuildList":
+                reply = s_player.ShowGuildList();
+                break;
+            case "SearchGuild":
+                reply = s_player.SearchGuild(SearchGuildRequest.ParseFrom(request));
+                break;
+            case "UserGuildApply":
+                reply = s_player.UserGuildApply(UserGuildApplyRequest.ParseFrom(request).GuildId);
+                break;
+            case "ShowGuildPage":
+                reply = s_player.ShowGuildPage();
+                break;
+            case "GuildMemberList":
+                reply = s_player.GuildMemberList();
+                break;
+            case "GuildLog":
+                reply = s_player.GuildLogs();
+                break;
+            case "GuildUpdateNote":
+                // Its caller reads no reply.
+                s_player.UpdateGuildNote(GuildUpdateNoteRequest.ParseFrom(request).Note);
+                reply = null;
+                break;
+            case "UpdateGuildNotice":
+                s_player.UpdateGuildNote(UpdateGuildNoticeRequest.ParseFrom(request).Notice);
+                reply = null;
+                break;
+            case "QuitGuild":
+                reply = s_player.QuitGuild();
+                break;
+            case "CardInfoList":
+                reply = s_player.CardInfoList();
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

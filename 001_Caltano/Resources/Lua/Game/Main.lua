@@ -28,3 +28,12 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- The lobby map's guild button: the guild's page for a member, else the guild list.
+function OpenGuildPanel()
+    if NGlobal.MGame.playerInfo.GuildId > 0 then
+        NContainerLobby.Instance:OverLayerView("UILuaMainGuildMember", nil)
+    else
+        NContainerLobby.Instance:OverLayerView("UIGuildList", nil)
+    end
+end

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// The guild and chat jobs from the lobby, played as a person taps and types them.
+public class GuildTests
+{
+    // A guest login to the lobby, then the given inputs ("Panel/Path@F" a tap, "Panel/Path=Text@F" typed text,
+    // paths under UI Root/Camera/Panels); the run's log (the game's and the server stand-in's). The run must succeed.
+    private static string Played(string until, int frames, params string[] inputs)
+    {
+        string data = DataFolder();
+        int port = FreePort(), httpPort = FreePort();
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+            server.IsBackground = true;
+            server.Start();
+            Thread.Sleep(500);
+            var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+                "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
+                "--click", Panels + "UILoginUI/GuestButton@150",
+                "--type", Panels + "UILoginGame/NameInput=alice@250",
+                "--click", Panels + "UILoginGame/LoginButton@300" };
+            foreach (string input in inputs)
+                args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
+            if (until != null)
+                args.AddRange(new[] { "--until", until });
+            int code = Run("Player", args.ToArray());
+            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    private static string Label(string path)
+    {
+        GameObject go = GameObject.Find("UI Root/Camera/Panels/" + path);
+        Assert.True(go != null, "no object at " + path);
+        return go.GetComponent<UILabel>().text;
+    }
+
+    private const string Tip = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
+
+    // J44: a guild created from the lobby map's guild button shows its name and new ID on its page; its
+    // leader edits the notice, fetches members and log, and quits.
+    [Fact]
+    public void GuildCreatedFromTheLobbyShowsOnItsPage()
+    {
+        const string page = "UILuaMainGuildMember/";
+        string log = Played(null, 600, "UILobbyMap/GuildButton@420", "UIGuildList/CreateButton@440",
+            "UILuaCreateGuild/NameInput=Night Owls@460", "UILuaCreateGuild/CreateButton@470",
+            page + "NoteButton@500", "UIEditNote/NoteInput=Owls fly at night@520", "UIEditNote/SaveButton@530",
+            page + "MembersButton@550", page + "LogButton@560");
+        Assert.Contains("GameServer: CreateGuild name=Night Owls id=103", log);
+        Assert.Contains("GameServer: ShowGuildPage guild=103 members=1", log);
+        Assert.Contains("GameServer: guild 103 notice=Owls fly at night", log);
+        Assert.Contains("GameServer: GuildLog guild=103 entries=2", log);
+        Assert.Equal("Night Owls", Label(page + "GuildName"));
+        Assert.Equal("103", Label(page + "GuildId"));
+        Assert.Equal("Owls fly at night", Label(page + "GuildNote"));
+        Assert.Equal("1", Label(page + "MemberCount"));
+    }
+
+    // J44: a create tap with no name shows the game's tip and sends nothing.
+    [Fact]
+    public void EmptyGuildNameShowsATipAndSendsNothing()
+    {
+        string log = Played(Tip, 500, "UILobbyMap/GuildButton@420", "UIGuildList/CreateButton@440",
+            "UILuaCreateGuild/CreateButton@460");
+        Assert.DoesNotContain("sendMessage : CreateGuild", log);
+    }
+
+    // J44: a search by ID finds the open stand-in guild, an application joins it at once, and its page
+    // shows it; quitting leaves it with its two members.
+    [Fact]
+    public void SearchedGuildIsJoinedAndLeft()
+    {
+        const string page = "UILuaMainGuildMember/";
+        string log = Played(null, 540, "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
+            "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", page + "QuitButton@500");
+        Assert.Contains("GameServer: SearchGuild id=101 found=1", log);
+        Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
+        Assert.Contains("GameServer: ShowGuildPage guild=101 members=3", log);
+        Assert.Contains("GameServer: QuitGuild guild=101 members left=2", log);
+    }
+}
