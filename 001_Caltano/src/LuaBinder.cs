@@ -267,5 +267,6 @@ public static class LuaBinder
         SArrayAllActivityDataWrap.Register(L);
         SVipAwardWrap.Register(L);
         UIFontWrap.Register(L);
+        System_Collections_ArrayListWrap.Register(L);
     }
 }
