@@ -1,6 +1,7 @@
 // Stand-in for the game server's guilds: two guilds with members, and the player's own membership.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using com.norbelio.common.proto.client;
 
@@ -21,6 +22,21 @@ public partial class Player
         public readonly List<GuildMember> Members = new List<GuildMember>();
         public readonly List<GuildLog> Logs = new List<GuildLog>();
         public readonly List<long> Applicants = new List<long>();
+        public int BuffType = 1;
+        public int BuffStep = 0;
+        public int BuffExp = 0;
+        public readonly List<RedPacket> RedPackets = new List<RedPacket>();
+    }
+
+    private class RedPacket
+    {
+        public int Id;
+        public long SenderUserId;
+        public string SenderName;
+        public int Type;
+        public int TotalDiamond;
+        public int Count;
+        public readonly List<long> Gainers = new List<long>();
     }
 
     // Guild log types: a member joined (param1: the member's rank), left, the notice changed.
@@ -30,15 +46,40 @@ public partial class Player
 
     private readonly Dictionary<int, Guild> m_guilds = StandInGuilds();
     private int m_guildId = 0;
+    private Dictionary<int, Dictionary<string, string>> m_guildDonateTable;
+    private Dictionary<int, Dictionary<string, string>> m_guildDonateBuffTable;
+    private Dictionary<int, Dictionary<string, string>> m_redPacketTable;
+    private int m_donateBuffMaxExp;
+    // The player's own donations to the guild buff, the welfare steps taken, the cards lent as mercenaries.
+    private int m_donateBuffExp = 0;
+    private readonly List<int> m_welfareSteps = new List<int>();
+    private readonly List<MyMercenaryInfo> m_mercenaries = new List<MyMercenaryInfo>();
+    private int m_nextRedPacketId = 1;
+
+    private void ReadGuildTables(string dataDir)
+    {
+        m_guildDonateTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildDonate.bytes"));
+        m_guildDonateBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildDonateBuff.bytes"));
+        m_redPacketTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysRedPacket.bytes"));
+        m_donateBuffMaxExp = 0;
+        string config = Path.Combine(dataDir, "Resources/Text/config.bytes");
+        foreach (string line in File.Exists(config) ? File.ReadAllLines(config) : new string[0])
+        {
+            if (line.StartsWith("guild_donate_buff_max_exp:"))
+            {
+                m_donateBuffMaxExp = int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
+            }
+        }
+    }
 
     private static Dictionary<int, Guild> StandInGuilds()
     {
         var guilds = new Dictionary<int, Guild>();
         Guild wolves = new Guild { Id = 101, Name = "Iron Wolves", Note = "Hunt together.", Level = 2, Exp = 120 };
-        wolves.Members.Add(StandInMember(20001, "Greymane", 12, GuildRole.Leader));
+        wolves.Members.Add(StandInMember(20001, "Greymane", 12, GuildRole.GuildRoleArchduke));
         wolves.Members.Add(StandInMember(20002, "Fenra", 8, GuildRole.Elder));
         Guild oaks = new Guild { Id = 102, Name = "Silver Oaks", Note = "Ask to join.", ApplyType = GuildApplyType.NOTIFY_JOIN };
-        oaks.Members.Add(StandInMember(20003, "Elmwood", 15, GuildRole.Leader));
+        oaks.Members.Add(StandInMember(20003, "Elmwood", 15, GuildRole.GuildRoleArchduke));
         foreach (Guild guild in new[] { wolves, oaks })
         {
             foreach (GuildMember member in guild.Members)
@@ -104,7 +145,7 @@ public partial class Player
             if (request.HasIcon) guild.Icon = request.Icon;
             if (request.HasIconKuang) guild.IconKuang = request.IconKuang;
             m_guilds[guild.Id] = guild;
-            Join(guild, GuildRole.Leader);
+            Join(guild, GuildRole.GuildRoleArchduke);
             Console.WriteLine("GameServer: CreateGuild name=" + name + " id=" + guild.Id);
             return CreateGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
         }
@@ -254,9 +295,9 @@ public partial class Player
             {
                 m_guilds.Remove(guild.Id);
             }
-            else if (me.GuildRole == GuildRole.Leader)
+            else if (me.GuildRole == GuildRole.GuildRoleArchduke)
             {
-                guild.Members[0] = guild.Members[0].ToBuilder().SetGuildRole(GuildRole.Leader).Build();
+                guild.Members[0] = guild.Members[0].ToBuilder().SetGuildRole(GuildRole.GuildRoleArchduke).Build();
             }
             m_guildId = 0;
             Console.WriteLine("GameServer: QuitGuild guild=" + guild.Id + " members left=" + guild.Members.Count);
@@ -269,6 +310,206 @@ public partial class Player
         lock (m_lock)
         {
             return CardInfoListResponse.CreateBuilder().AddRangeOwnedCardInfo(m_cards).Build();
+        }
+    }
+
+    private GuildMember Member(Guild guild, long userId)
+    {
+        return guild.Members.FirstOrDefault(m => m.UserId == userId);
+    }
+
+    private CommonRewardRes PlayerReward()
+    {
+        return CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+    }
+
+    /// <summary>
+    /// A gold donation to a guild member: the guild donation table's first step (CONSUME_COUNT gold, ADD_GUILD_EXP
+    /// for the guild); a player short of gold is refused.
+    /// </summary>
+    public DonateResponse Donate(DonateRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GuildMember member = Member(guild, request.UserId);
+            int cost = Column(m_guildDonateTable, 1, "CONSUME_COUNT");
+            if (member == null || request.Type != DonateType.DONATE_GOLD || m_gold < cost)
+            {
+                throw new RpcRefused(1);
+            }
+            m_gold -= cost;
+            guild.Exp += Column(m_guildDonateTable, 1, "ADD_GUILD_EXP");
+            guild.Members[guild.Members.IndexOf(member)] = member.ToBuilder().SetDonatedCount(member.DonatedCount + 1)
+                .SetDonatedGoldCount(member.DonatedGoldCount + cost).Build();
+            Console.WriteLine("GameServer: Donate " + cost + " gold to " + member.Name + " gold=" + m_gold + " guildExp=" + guild.Exp);
+            return DonateResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetSyncHeart(SyncHeart()).Build();
+        }
+    }
+
+    private com.norbelio.common.proto.client.MyGuildBuffInfo MyGuildBuff(Guild guild)
+    {
+        return com.norbelio.common.proto.client.MyGuildBuffInfo.CreateBuilder().SetDonateExp(m_donateBuffExp)
+            .SetGuildBuffInfo(GuildBuffInfo.CreateBuilder().SetBuffType(guild.BuffType).SetStep(guild.BuffStep).SetBuffExp(guild.BuffExp).Build())
+            .SetLog(GuildDonateBuffLog.CreateBuilder().Build()).Build();
+    }
+
+    public MyGuildBuffInfoResponse MyGuildBuff()
+    {
+        lock (m_lock)
+        {
+            return MyGuildBuffInfoResponse.CreateBuilder().SetMyGuildBuffInfo(MyGuildBuff(MyGuildOrRefuse())).Build();
+        }
+    }
+
+    /// <summary>
+    /// Items donated to the guild buff: each item counts 10 exp, for the guild's buff and the player's own
+    /// donations; the steps of the donate-buff table (DONATE_EXP_PERCENT of guild_donate_buff_max_exp) that
+    /// the player's exp passes are gained.
+    /// </summary>
+    public GuildDonateBuffResponse GuildDonateBuff(GuildDonateBuffRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            int exp = request.ItemInfosList.Sum(item => item.StuffItemCount) * 10;
+            if (exp <= 0)
+            {
+                throw new RpcRefused(1);
+            }
+            int before = m_donateBuffExp;
+            m_donateBuffExp += exp;
+            guild.BuffExp += exp;
+            GuildDonateBuffResponse.Builder builder = GuildDonateBuffResponse.CreateBuilder();
+            foreach (int step in m_guildDonateBuffTable.Keys.OrderBy(k => k))
+            {
+                int need = m_donateBuffMaxExp * Column(m_guildDonateBuffTable, step, "DONATE_EXP_PERCENT") / 100;
+                if (before < need && m_donateBuffExp >= need)
+                {
+                    builder.AddGainRewardSteps(step);
+                }
+            }
+            Console.WriteLine("GameServer: GuildDonateBuff exp+" + exp + " donateExp=" + m_donateBuffExp + " buffExp=" + guild.BuffExp
+                + " steps=" + string.Join(",", builder.GainRewardStepsList));
+            builder.CommonRes = PlayerReward();
+            builder.MyActive = MyActive.CreateBuilder().Build();
+            builder.MyGuildBuffInfo = MyGuildBuff(guild);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The day's guild welfare, once a step: step N gives N x 100 gold times the guild's level.
+    /// </summary>
+    public GetGuildWelfareResponse GetGuildWelfare(int step)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            if (step < 1 || m_welfareSteps.Contains(step))
+            {
+                throw new RpcRefused(1);
+            }
+            m_welfareSteps.Add(step);
+            m_gold += step * 100 * guild.Level;
+            Console.WriteLine("GameServer: GetGuildWelfare step=" + step + " gold=" + m_gold);
+            return GetGuildWelfareResponse.CreateBuilder().SetCommonRes(PlayerReward()).SetStep(step).Build();
+        }
+    }
+
+    /// <summary>
+    /// A red packet of the red-packet table's row of its TYPE and ITEM_ID (0: bought with diamonds): BUY_RMB
+    /// diamonds spent, TOTAL_DIAMOND diamonds in TOTAL_COUNT shares for the guild; a player short of diamonds is
+    /// refused.
+    /// </summary>
+    public SendGuildRedPacketResponse SendGuildRedPacket(SendGuildRedPacketRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            int row = m_redPacketTable.Keys.FirstOrDefault(id => Column(m_redPacketTable, id, "TYPE") == request.Type
+                && Column(m_redPacketTable, id, "ITEM_ID") == request.ItemId);
+            int cost = Column(m_redPacketTable, row, "BUY_RMB");
+            int diamonds = Column(m_redPacketTable, row, "TOTAL_DIAMOND");
+            int count = Column(m_redPacketTable, row, "TOTAL_COUNT");
+            if (request.ItemId != 0 || diamonds <= 0 || count <= 0 || m_rmb < cost)
+            {
+                throw new RpcRefused(1);
+            }
+            m_rmb -= cost;
+            RedPacket packet = new RedPacket { Id = m_nextRedPacketId++, SenderUserId = m_userId, SenderName = m_nickName,
+                Type = request.Type, TotalDiamond = diamonds, Count = count };
+            guild.RedPackets.Add(packet);
+            Console.WriteLine("GameServer: SendGuildRedPacket id=" + packet.Id + " diamonds=" + diamonds + " rmb=" + m_rmb);
+            return SendGuildRedPacketResponse.CreateBuilder().SetCommonRes(PlayerReward()).SetMyActive(MyActive.CreateBuilder().Build())
+                .SetShowRewards(LimitTimeActivityLottoResponse.CreateBuilder().Build()).Build();
+        }
+    }
+
+    private int GainedInGuild(Guild guild)
+    {
+        return guild.RedPackets.Sum(p => p.Gainers.Contains(m_userId) ? p.TotalDiamond / p.Count : 0);
+    }
+
+    public GetOneGuildAllRedPacketResponse GetOneGuildAllRedPacket()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GetOneGuildAllRedPacketResponse.Builder builder = GetOneGuildAllRedPacketResponse.CreateBuilder();
+            foreach (RedPacket packet in guild.RedPackets.Where(p => p.Gainers.Count < p.Count))
+            {
+                builder.AddInfo(RedPacketInfo.CreateBuilder().SetId(packet.Id).SetSenderUserId(packet.SenderUserId)
+                    .SetSenderNickName(packet.SenderName).SetType(packet.Type).SetTotalDiamond(packet.TotalDiamond)
+                    .SetTotalPacketCount(packet.Count).SetUsedCount(packet.Gainers.Count).SetGainLog(GainLog.CreateBuilder().Build()).Build());
+            }
+            builder.TotalGainRedPacketDiamondInTheGuild = GainedInGuild(guild);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// One share of a red packet; a packet already gained by the player (fail code 1) or emptied (2) gives none.
+    /// </summary>
+    public GainGuildRedPacketResponse GainGuildRedPacket(int id)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            RedPacket packet = guild.RedPackets.FirstOrDefault(p => p.Id == id);
+            GainGuildRedPacketResponse.Builder builder = GainGuildRedPacketResponse.CreateBuilder();
+            int fail = packet == null || packet.Gainers.Count >= packet.Count ? 2 : packet.Gainers.Contains(m_userId) ? 1 : 0;
+            if (fail != 0)
+            {
+                Console.WriteLine("GameServer: GainGuildRedPacket id=" + id + " fail=" + fail);
+                return builder.SetIsSuccess(false).SetFailCode(fail).Build();
+            }
+            int share = packet.TotalDiamond / packet.Count;
+            packet.Gainers.Add(m_userId);
+            m_rmb += share;
+            Console.WriteLine("GameServer: GainGuildRedPacket id=" + id + " share=" + share + " rmb=" + m_rmb);
+            builder.SetIsSuccess(true).SetCommonRes(PlayerReward()).SetTotalGainRedPacketDiamondInTheGuild(GainedInGuild(guild));
+            builder.ShowRewards = LimitTimeActivityLottoResponse.CreateBuilder()
+                .AddRewards(CommonReward.CreateBuilder().SetType((int)CommonAwardType.RMB).SetId(0).SetCount(share).Build()).Build();
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// One of the player's cards lent to the guild as a mercenary; a card not the player's, or lent already, is refused.
+    /// </summary>
+    public SendMercenaryResponse SendMercenary(int ownedCardId)
+    {
+        lock (m_lock)
+        {
+            MyGuildOrRefuse();
+            if (!m_cards.Any(c => c.Id == ownedCardId) || m_mercenaries.Any(m => m.OwnedCardId == ownedCardId))
+            {
+                throw new RpcRefused(1);
+            }
+            m_mercenaries.Add(MyMercenaryInfo.CreateBuilder().SetOwnedCardId(ownedCardId).SetSendTime(NowSeconds()).SetEmployGold(0).Build());
+            Console.WriteLine("GameServer: SendMercenary card=" + ownedCardId + " lent=" + m_mercenaries.Count);
+            return SendMercenaryResponse.CreateBuilder().AddRangeMyMercenaryInfo(m_mercenaries).Build();
         }
     }
 }

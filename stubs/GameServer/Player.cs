@@ -48,6 +48,7 @@ public partial class Player
         m_gamePort = gamePort;
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
+        ReadGuildTables(dataDir);
         for (int i = 0; i < s_startActorIds.Length; i++)
         {
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));

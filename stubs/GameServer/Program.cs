@@ -223,6 +223,30 @@ static class Program
             case "QuitGuild":
                 reply = s_player.QuitGuild();
                 break;
+            case "Donate":
+                reply = s_player.Donate(DonateRequest.ParseFrom(request));
+                break;
+            case "MyGuildBuffInfo":
+                reply = s_player.MyGuildBuff();
+                break;
+            case "GuildDonateBuff":
+                reply = s_player.GuildDonateBuff(GuildDonateBuffRequest.ParseFrom(request));
+                break;
+            case "GetGuildWelfare":
+                reply = s_player.GetGuildWelfare(GetGuildWelfareRequest.ParseFrom(request).Step);
+                break;
+            case "SendGuildRedPacket":
+                reply = s_player.SendGuildRedPacket(SendGuildRedPacketRequest.ParseFrom(request));
+                break;
+            case "GetOneGuildAllRedPacket":
+                reply = s_player.GetOneGuildAllRedPacket();
+                break;
+            case "GainGuildRedPacket":
+                reply = s_player.GainGuildRedPacket(GainGuildRedPacketRequest.ParseFrom(request).Id);
+                break;
+            case "SendMercenary":
+                reply = s_player.SendMercenary(SendMercenaryRequest.ParseFrom(request).OwnedCardId);
+                break;
             case "CardInfoList":
                 reply = s_player.CardInfoList();
                 break;

@@ -94,4 +94,29 @@ public class GuildTests
         Assert.Contains("GameServer: ShowGuildPage guild=101 members=3", log);
         Assert.Contains("GameServer: QuitGuild guild=101 members left=2", log);
     }
+
+    // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
+    // (the game's gold dialog, nothing sent), ten items to the guild buff (its first step), the day's
+    // welfare, a red packet sent and a share of it gained, a card lent as a mercenary.
+    [Fact]
+    public void GuildEconomyFromTheGuildPage()
+    {
+        const string page = "UILuaMainGuildMember/";
+        string log = Played(null, 660, "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
+            "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", page + "DonateButton@500",
+            page + "DonateButton@520", page + "BuffButton@540", "UIGuildBuff/DonateButton@560", page + "WelfareButton@580",
+            page + "RedPacketButton@600", page + "GainRedPacketButton@620", page + "MercenaryButton@640");
+        Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
+        Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
+        Assert.True(NViewContainerBase.Instance.IsMessageOpen());
+        Assert.Contains("GameServer: GuildDonateBuff exp+100 donateExp=100 buffExp=100 steps=1", log);
+        Assert.Equal("600", Label(page + "LeaderDonatedGold"));
+        Assert.Equal("100", Label("UIGuildBuff/BuffExp"));
+        Assert.Equal("100", Label("UIGuildBuff/DonateExp"));
+        Assert.Equal("1", Label("UIGuildBuff/Rewards"));
+        Assert.Equal("600", Label(page + "Gold"));
+        Assert.Equal("1", Label(page + "RedPackets"));
+        Assert.Equal("90", Label(page + "Rmb"));
+        Assert.Equal("1", Label(page + "Mercenaries"));
+    }
 }

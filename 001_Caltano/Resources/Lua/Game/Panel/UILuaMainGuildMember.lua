@@ -1,5 +1,7 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild.
+-- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
+-- gained, a card lent as a mercenary.
 local UILuaMainGuildMember = {}
 
 function UILuaMainGuildMember:OpenPanel(data)
@@ -33,6 +35,59 @@ function UILuaMainGuildMember:OnQuit()
     NToLuaInterface.RequestQuitGuild(function()
         NContainerLobby.Instance:ReturnHomePage()
         NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_quit"))
+    end)
+end
+
+-- The donation table's first step costs gold; without enough the game's gold dialog shows and nothing is sent.
+function UILuaMainGuildMember:OnDonate()
+    local cost = NGlobal.GuildDonateInfoList:GetItemByStep(1).ConsumeCount
+    if NGlobal.MGame.playerInfo.Gold < cost then
+        NContainerLobby.Instance:GoldLack()
+        return
+    end
+    local leader = NGlobal.MGame.GuildPackage:GetLearderByGuildMember()
+    -- DonateType.DONATE_GOLD
+    NToLuaInterface.RequestDonateToLua(leader.UserId, 2, function()
+        self.script:Push("Gold", NGlobal.MGame.playerInfo.Gold)
+        self.script:Push("LeaderDonatedGold", NGlobal.MGame.GuildPackage:GetLearderByGuildMember().DonatedGoldCount)
+    end)
+end
+
+function UILuaMainGuildMember:OnBuff()
+    NContainerLobby.Instance:OverLayerView("UIGuildBuff", nil)
+end
+
+function UILuaMainGuildMember:OnWelfare()
+    NToLuaInterface.RequestGetGuildWelfareAwards(1, function()
+        self.script:Push("Gold", NGlobal.MGame.playerInfo.Gold)
+    end)
+end
+
+-- A normal diamond red packet (item 0, type 2), then the guild's packets, and a share of the first.
+function UILuaMainGuildMember:OnRedPacket()
+    NToLuaInterface.RequestSendGuildRedBag(0, 2, function(rewards)
+        self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
+        NToLuaInterface.RequestGetOneGuildAllRedBag(function()
+            self.script:Push("RedPackets", NGlobal.MGame.GuildPackage.CanGetRedBagAwardList.Count)
+        end)
+    end)
+end
+
+function UILuaMainGuildMember:OnGainRedPacket()
+    local packets = NGlobal.MGame.GuildPackage.CanGetRedBagAwardList
+    if packets.Count == 0 then
+        return
+    end
+    NToLuaInterface.RequestGainGuildRedBag(packets:get_Item(0).Id, function(errorCode)
+        self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
+    end)
+end
+
+-- The first of the player's cards goes to the guild as a mercenary.
+function UILuaMainGuildMember:OnMercenary()
+    local cards = NGlobal.MGame.CardInfoPackage
+    NToLuaInterface.RequestSendMercenary(cards:GetOwnedCardInfo(cards:GetFirstCardId()).Id, function()
+        self.script:Push("Mercenaries", NGlobal.MGame.GuildPackage.MyMercenary.Count)
     end)
 end
 
