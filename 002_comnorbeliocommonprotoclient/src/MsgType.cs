@@ -232,9 +232,9 @@ namespace com.norbelio.common.proto.client
         ChatMsgType_WORLD = 1,
         ChatMsgType_SYSTEM = 2,
         ChatMsgType_GUILD = 3,
-        ChatRoomTypeGuildRoom = 4,
-        ChatRoomTypeSystem = 5,
-        ChatRoomTypeWorld = 6,
+        ChatRoomTypeGuildRoom = 3,
+        ChatRoomTypeSystem = 2,
+        ChatRoomTypeWorld = 1,
         CRT_Guild = 7,
         CRTGuild = 7,
     }
