@@ -7,6 +7,7 @@ public static class LuaBinder
     {
         GuildBusInfoWrap.Register(L);
         LeanCloudGuildBattleMessageWrap.Register(L);
+        LeanCloudMessageWrap.Register(L);
         NActorIconWrap.Register(L);
         NActorIconAPVPWrap.Register(L);
         NActorIconGroupWrap.Register(L);
