@@ -7,6 +7,7 @@ public static class LuaBinder
     {
         GuildBusInfoWrap.Register(L);
         LeanCloudGuildBattleMessageWrap.Register(L);
+        LeanCloudMessageWrap.Register(L);
         NActorIconWrap.Register(L);
         NActorIconAPVPWrap.Register(L);
         NActorIconGroupWrap.Register(L);
@@ -267,5 +268,6 @@ public static class LuaBinder
         SArrayAllActivityDataWrap.Register(L);
         SVipAwardWrap.Register(L);
         UIFontWrap.Register(L);
+        System_Collections_ArrayListWrap.Register(L);
     }
 }

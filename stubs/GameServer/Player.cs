@@ -50,6 +50,7 @@ public partial class Player
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
         LoadEconomy(dataDir);
         ReadPvETables(dataDir);
+        ReadGuildTables(dataDir);
         for (int i = 0; i < s_startActorIds.Length; i++)
         {
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
@@ -180,6 +181,7 @@ public partial class Player
             builder.Exp = m_exp;
             builder.Rmb = m_rmb;
             builder.Gold = m_gold;
+            GuildFields(builder);
             return builder.Build();
         }
     }

@@ -230,6 +230,66 @@ static class Program
                 reply = s_player.AcceptMail(AcceptMailRequest.ParseFrom(request));
                 Push("#SocketSyncPointPush", s_player.MailSyncPoint(), s_player.PlayerInfo().UserId);
                 break;
+            case "CreateGuild":
+                reply = s_player.CreateGuild(CreateGuildRequest.ParseFrom(request));
+                break;
+            case "ShowGuildList":
+                reply = s_player.ShowGuildList();
+                break;
+            case "SearchGuild":
+                reply = s_player.SearchGuild(SearchGuildRequest.ParseFrom(request));
+                break;
+            case "UserGuildApply":
+                reply = s_player.UserGuildApply(UserGuildApplyRequest.ParseFrom(request).GuildId);
+                break;
+            case "ShowGuildPage":
+                reply = s_player.ShowGuildPage();
+                break;
+            case "GuildMemberList":
+                reply = s_player.GuildMemberList();
+                break;
+            case "GuildLog":
+                reply = s_player.GuildLogs();
+                break;
+            case "GuildUpdateNote":
+                // Its caller reads no reply.
+                s_player.UpdateGuildNote(GuildUpdateNoteRequest.ParseFrom(request).Note);
+                reply = null;
+                break;
+            case "UpdateGuildNotice":
+                s_player.UpdateGuildNote(UpdateGuildNoticeRequest.ParseFrom(request).Notice);
+                reply = null;
+                break;
+            case "QuitGuild":
+                reply = s_player.QuitGuild();
+                break;
+            case "Donate":
+                reply = s_player.Donate(DonateRequest.ParseFrom(request));
+                break;
+            case "MyGuildBuffInfo":
+                reply = s_player.MyGuildBuff();
+                break;
+            case "GuildDonateBuff":
+                reply = s_player.GuildDonateBuff(GuildDonateBuffRequest.ParseFrom(request));
+                break;
+            case "GetGuildWelfare":
+                reply = s_player.GetGuildWelfare(GetGuildWelfareRequest.ParseFrom(request).Step);
+                break;
+            case "SendGuildRedPacket":
+                reply = s_player.SendGuildRedPacket(SendGuildRedPacketRequest.ParseFrom(request));
+                break;
+            case "GetOneGuildAllRedPacket":
+                reply = s_player.GetOneGuildAllRedPacket();
+                break;
+            case "GainGuildRedPacket":
+                reply = s_player.GainGuildRedPacket(GainGuildRedPacketRequest.ParseFrom(request).Id);
+                break;
+            case "SendMercenary":
+                reply = s_player.SendMercenary(SendMercenaryRequest.ParseFrom(request).OwnedCardId);
+                break;
+            case "CardInfoList":
+                reply = s_player.CardInfoList();
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.
