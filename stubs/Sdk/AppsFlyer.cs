@@ -20,7 +20,15 @@ public class AppsFlyer
 
     public static void trackRichEvent(string eventName, Dictionary<string, string> eventValues)
     {
-        UnityEngine.Debug.Log("AppsFlyer.trackRichEvent " + eventName);
+        string values = string.Empty;
+        if (eventValues != null)
+        {
+            foreach (KeyValuePair<string, string> value in eventValues)
+            {
+                values += " " + value.Key + "=" + value.Value;
+            }
+        }
+        UnityEngine.Debug.Log("AppsFlyer.trackRichEvent " + eventName + values);
     }
 }
 
