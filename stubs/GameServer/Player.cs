@@ -178,6 +178,9 @@ public partial class Player
             builder.Exp = m_exp;
             builder.Rmb = m_rmb;
             builder.Gold = m_gold;
+            builder.Icon = m_icon;
+            builder.Iconkuang = m_iconKuang;
+            builder.NickNameCount = m_nickNameCount;
             return builder.Build();
         }
     }

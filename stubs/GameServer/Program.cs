@@ -190,6 +190,21 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "UpdateNickName":
+                reply = s_player.UpdateNickName(UpdateNickNameRequest.ParseFrom(request).NickName, s_data);
+                break;
+            case "UpdateUserIcon":
+                reply = s_player.UpdateUserIcon(UpdateUserIconRequest.ParseFrom(request));
+                break;
+            case "Setting":
+                // Its caller reads no reply.
+                s_player.Setting(SettingRequest.ParseFrom(request).SettingValue);
+                reply = null;
+                break;
+            case "ActivationCode":
+                ActivationCodeRequest code = ActivationCodeRequest.ParseFrom(request);
+                reply = s_player.ActivationCode(code.HasActivationCode ? code.ActivationCode : code.Code);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

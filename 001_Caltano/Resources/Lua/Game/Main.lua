@@ -28,3 +28,8 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- The settings' language button: the language list.
+function OpenChangeLanguage()
+    NViewContainerBase.Instance:OverLayerView("UILuaChangeLanguage", nil)
+end

@@ -1,0 +1,111 @@
+// Stand-in for the game server's profile and settings rules: nickname, avatar and frame, the settings
+// mask and gift codes of the one in-memory player.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using com.norbelio.common.proto.client;
+
+public partial class Player
+{
+    private string m_icon = "1001";
+    private string m_iconKuang = string.Empty;
+    private int m_nickNameCount = 0;
+    private int m_settingValue = -1;
+    // A rename costs what the client checks the player holds before it asks.
+    private const int RenameRmb = 100;
+    // The gift codes this server knows; each is redeemed once, for its diamonds.
+    private static readonly Dictionary<string, int> s_giftCodes = new Dictionary<string, int> { { "WELCOME001", 50 } };
+    private readonly HashSet<string> m_redeemedCodes = new HashSet<string>();
+    private string[] m_bannedWords;
+
+    /// <summary>
+    /// The client's banned words (Text/filterkey.bytes: ','-separated words on each line).
+    /// </summary>
+    private void ReadBannedWords(string dataDir)
+    {
+        List<string> words = new List<string>();
+        string path = Path.Combine(dataDir, "Resources/Text/filterkey.bytes");
+        if (File.Exists(path))
+        {
+            foreach (string word in File.ReadAllText(path).Replace("\r", "").Replace('\n', ',').Split(','))
+            {
+                if (word.Length > 0) words.Add(word);
+            }
+        }
+        m_bannedWords = words.ToArray();
+    }
+
+    /// <summary>
+    /// Renames the player: an empty name is refused with MIN, one holding a banned word with STRING;
+    /// else the rename costs RenameRmb diamonds.
+    /// </summary>
+    public UpdateNickNameResponse UpdateNickName(string name, string dataDir)
+    {
+        lock (m_lock)
+        {
+            if (m_bannedWords == null) ReadBannedWords(dataDir);
+            UpdateNickNameResponse.Builder builder = UpdateNickNameResponse.CreateBuilder();
+            UpdateNickNameErrorCode error = UpdateNickNameErrorCode.UPDATE_NICK_NAME_ERRORCODE_SUCCESS;
+            if (string.IsNullOrEmpty(name))
+            {
+                error = UpdateNickNameErrorCode.UPDATE_NICK_NAME_ERRORCODE_MIN;
+            }
+            foreach (string word in m_bannedWords)
+            {
+                if (name != null && name.IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    error = UpdateNickNameErrorCode.UPDATE_NICK_NAME_ERRORCODE_STRING;
+                }
+            }
+            if (error == UpdateNickNameErrorCode.UPDATE_NICK_NAME_ERRORCODE_SUCCESS)
+            {
+                m_nickName = name;
+                m_nickNameCount++;
+                m_rmb -= Math.Min(m_rmb, RenameRmb);
+            }
+            Console.WriteLine("GameServer: UpdateNickName '" + name + "' -> " + error + ", name " + m_nickName);
+            builder.ErrorCode = error;
+            builder.NickName = m_nickName;
+            builder.PlayerINfo = PlayerInfo();
+            return builder.Build();
+        }
+    }
+
+    public UpdateUserIconResponse UpdateUserIcon(UpdateUserIconRequest request)
+    {
+        lock (m_lock)
+        {
+            m_icon = request.Icon;
+            m_iconKuang = request.IconKuang;
+            Console.WriteLine("GameServer: UpdateUserIcon icon=" + m_icon + " kuang=" + m_iconKuang);
+            return UpdateUserIconResponse.CreateBuilder().SetResult(true).Build();
+        }
+    }
+
+    public void Setting(int value)
+    {
+        lock (m_lock)
+        {
+            m_settingValue = value;
+            Console.WriteLine("GameServer: Setting " + value + " (0x" + value.ToString("X") + ")");
+        }
+    }
+
+    /// <summary>
+    /// A known code not yet redeemed gives its diamonds; any other answers false.
+    /// </summary>
+    public ActivationCodeResponse ActivationCode(string code)
+    {
+        lock (m_lock)
+        {
+            int rmb;
+            bool ok = code != null && s_giftCodes.TryGetValue(code, out rmb) && m_redeemedCodes.Add(code);
+            if (ok)
+            {
+                m_rmb += s_giftCodes[code];
+            }
+            Console.WriteLine("GameServer: ActivationCode '" + code + "' -> " + (ok ? "redeemed" : "refused"));
+            return ActivationCodeResponse.CreateBuilder().SetResult(ok).Build();
+        }
+    }
+}

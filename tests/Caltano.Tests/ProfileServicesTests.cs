@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Xunit;
+using static PlayerRun;
+
+// The player's profile and settings, and the game's services (analytics, push, platform), from the lobby.
+public class ProfileServicesTests
+{
+    // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing;
+    // the run's log (the game's and the server stand-in's). The run must succeed.
+    private static string Played(string data, int frames, params string[] inputs)
+    {
+        int port = FreePort(), httpPort = FreePort();
+        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
+            "--click", Panels + "UILoginUI/GuestButton@150",
+            "--type", Panels + "UILoginGame/NameInput=alice@250",
+            "--click", Panels + "UILoginGame/LoginButton@300" };
+        foreach (string input in inputs)
+            args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            int code = Run("Player", args.ToArray());
+            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // The text of the last tip the lobby showed.
+    private static string LastTip()
+    {
+        object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NViewContainerBase.Instance);
+        return ((NUITips)tips).m_adaptive.m_label.text;
+    }
+
+    private static int Count(string log, string text)
+    {
+        int count = 0;
+        for (int at = log.IndexOf(text); at >= 0; at = log.IndexOf(text, at + 1)) count++;
+        return count;
+    }
+
+    private const string Name = "UIPlayerInfoPanel/ChangeNamePanel/";
+
+    // The head opens the profile. An empty name is stopped by the client; a name with a banned word
+    // (filterkey.bytes) is refused by the server; a random name (randomname_English.bytes) is taken
+    // and costs the diamonds. The default frame is set at the server; the VIP frame, without VIP,
+    // shows the game's tip and sends nothing.
+    [Fact]
+    public void ProfileRenamesAndSetsTheFrame()
+    {
+        string log = Played(DataFolder(), 620,
+            "UILobbyPlayer/OpenPlayerInfoPanel@400", "UIPlayerInfoPanel/ChangeNameButton@410",
+            Name + "EnterButton@420",
+            Name + "NameInput=damnfool@430", Name + "EnterButton@440", "UIMessageBox/EnterButton@450",
+            Name + "RandomButton@480", Name + "EnterButton@490", "UIMessageBox/EnterButton@500",
+            "UIPlayerInfoPanel/ChangeKuangButton@540", "UIChangeIconBg/DefaultButton@550",
+            "UIPlayerInfoPanel/ChangeKuangButton@580", "UIChangeIconBg/VipButton@600");
+        Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
+        Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
+        string name = NGlobal.MGame.NickName;
+        Assert.Matches("^(Brave|Swift|Quiet)(Ann|Bob|Kai)$", name);
+        Assert.Contains("GameServer: UpdateNickName '" + name + "' -> UPDATE_NICK_NAME_ERRORCODE_SUCCESS", log);
+        Assert.Equal(0, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1001 kuang=c2bgk1"));
+        Assert.Equal("c2bgk1", NGlobal.MGame.IconKuang);
+        Assert.Equal("This frame needs VIP level 1.", LastTip());
+    }
+
+    // Music off in the settings saves the mask (PlayerPrefs "set") at once; a short gift code is
+    // stopped by the client, a wrong one refused by the server, a known one redeemed, which closes the
+    // settings: the mask goes to the server and the push tags are set from it (bits 0-8, t_<lang>_<bit>).
+    // Then the language list sets German and its texts are loaded.
+    [Fact]
+    public void SettingsSaveMusicOffRedeemAGiftCodeAndSetTheLanguage()
+    {
+        string data = DataFolder();
+        const string Code = "UIPlayerSetting/InputPanel/";
+        try
+        {
+            string log = Played(data, 560,
+                "UILobbyPlayer/OpenPlayerInfoPanel@400", "UIPlayerInfoPanel/SettingButton@410",
+                "UIPlayerSetting/MusicButton@420", "UIPlayerSetting/RewardButton@430",
+                Code + "CodeInput=ABC@440", Code + "EnterButton@445",
+                Code + "CodeInput=WRONGCODE1@450", Code + "EnterButton@455",
+                Code + "CodeInput=WELCOME001@480", Code + "EnterButton@485",
+                "UIPlayerInfoPanel/SettingButton@510", "UIPlayerSetting/LanguageButton@520",
+                "UILuaChangeLanguage/German@530");
+            string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
+            // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4) and music (bit 15).
+            Assert.Contains("i\tset\t" + 0xF7FE3, prefs);
+            Assert.Contains("GameServer: Setting " + 0xF7FE3, log);
+            Assert.Contains("setTagsAndAlias(\"t_10_1,t_10_2,t_10_32,t_10_64,t_10_128,t_10_256\", \"u_1_10001\")", log);
+            Assert.DoesNotContain("ActivationCode 'ABC'", log);
+            Assert.Contains("GameServer: ActivationCode 'WRONGCODE1' -> refused", log);
+            Assert.Contains("GameServer: ActivationCode 'WELCOME001' -> redeemed", log);
+            Assert.Contains("i\tLanguage\t15", prefs);
+            Assert.Equal("An", NManagerLanguage.TextByKeyAndValue(533));
+        }
+        finally
+        {
+            // The game's managers outlive a run in this process: the next run reads its own mask.
+            typeof(NManagerGame).GetField("m_setValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(NGlobal.MGame, -1);
+        }
+    }
+}
