@@ -62,7 +62,15 @@ namespace anysdk
 
         public void logEvent(string eventId, Dictionary<string, string> paramMap)
         {
-            UnityEngine.Debug.Log("AnySDKAnalytics.logEvent " + eventId);
+            string values = string.Empty;
+            if (paramMap != null)
+            {
+                foreach (KeyValuePair<string, string> value in paramMap)
+                {
+                    values += " " + value.Key + "=" + value.Value;
+                }
+            }
+            UnityEngine.Debug.Log("AnySDKAnalytics.logEvent " + eventId + values);
         }
 
         public void callFuncWithParam(string functionName, AnySDKParam param)

@@ -9,7 +9,8 @@ using static PlayerRun;
 // The player's profile and settings, and the game's services (analytics, push, platform), from the lobby.
 public class ProfileServicesTests
 {
-    // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing;
+    // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing,
+    // "--option value" a host option;
     // the run's log (the game's and the server stand-in's). The run must succeed.
     private static string Played(string data, int frames, params string[] inputs)
     {
@@ -24,7 +25,14 @@ public class ProfileServicesTests
             "--type", Panels + "UILoginGame/NameInput=alice@250",
             "--click", Panels + "UILoginGame/LoginButton@300" };
         foreach (string input in inputs)
-            args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
+        {
+            if (input.StartsWith("--"))
+                args.AddRange(input.Split(' ', 2));
+            else
+                args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
+        }
+        // The game's managers outlive a run in this process: each run reads its own settings mask.
+        ForgetSettings();
         TextWriter console = Console.Out;
         var log = new StringWriter();
         Console.SetOut(TextWriter.Synchronized(log));
@@ -38,6 +46,12 @@ public class ProfileServicesTests
             Console.SetOut(console);
         }
         return log.ToString();
+    }
+
+    private static void ForgetSettings()
+    {
+        if (NGlobal.MGame != null)
+            typeof(NManagerGame).GetField("m_setValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(NGlobal.MGame, -1);
     }
 
     // The text of the last tip the lobby showed.
@@ -113,8 +127,41 @@ public class ProfileServicesTests
         }
         finally
         {
-            // The game's managers outlive a run in this process: the next run reads its own mask.
-            typeof(NManagerGame).GetField("m_setValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(NGlobal.MGame, -1);
+            // So that a later run in this process reads its own mask.
+            ForgetSettings();
         }
+    }
+
+    // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
+    // account, the level's start and a lobby event with their values; the push tags and the
+    // achievements reach the Android stand-in; the lobby's help button opens the FAQ; the level plays
+    // its map's BGM.
+    [Fact]
+    public void ServicesReportLoginLevelStartFaqAndPlayTheLevelMusic()
+    {
+        string log = Played(DataFolder(), 720,
+            "UILobbyMap/OpenHelpAndSupport@400", "UILobbyMap/LevelMapButton@420",
+            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
+            "UISelectActor/GotoButton@620");
+        Assert.Contains("BuglyAgent.InitWithAppId", log);
+        Assert.Contains("AnySDKAnalytics.setAccount Account_Id=999999@&Account_Name=alice&Account_Type=0&Account_Level=1", log);
+        Assert.Contains("AndroidJava: com.norbelio.game.NAnalytics.Instance.setUser(\"999999@\", \"alice\", 1, 1, \"\")", log);
+        Assert.Contains("AndroidJava: com.unity3d.player.UnityPlayer.currentActivity.setTagsAndAlias(\"t_10_1,t_10_2,t_10_32,t_10_64,t_10_128,t_10_256\", \"u_1_10001\")", log);
+        Assert.Contains("AndroidJava: com.unity3d.player.UnityPlayer.currentActivity.AddAchievementById(\"ACHIEVEMENT_ID_TEAM_LEVEL\", 1.25)", log);
+        Assert.Contains("HelpshiftSdk.showFAQs", log);
+        Assert.Contains("AnySDKAnalytics.logEvent LevelMap level=1 userId=10001 id=1_10001", log);
+        Assert.Contains("AnySDKAnalytics.startLevel Level_Id=10101&Seq_Num=10101", log);
+        Assert.Contains("AndroidJava: com.norbelio.game.NAnalytics.Instance.levelStart(\"10101\", \"10101\")", log);
+        Assert.Equal("battle", NGlobal.MAudio.m_pBGM.clip.name);
+    }
+
+    // The lobby plays its BGM while the settings' music bit (Jp_Bgm) is on, and sets no clip when off.
+    [Fact]
+    public void LobbyMusicFollowsTheMusicBit()
+    {
+        Played(DataFolder(), 500, "--until NContainerLobby.Instance.LoadFinish");
+        Assert.Equal("lobby", NContainerLobby.Instance.musicSource.clip.name);
+        Played(DataFolder(), 500, "--until NContainerLobby.Instance.LoadFinish", "--pref set=" + (0xFFFE3 & ~0x8000));
+        Assert.Null(NContainerLobby.Instance.musicSource.clip);
     }
 }
