@@ -182,6 +182,9 @@ public partial class Player
             builder.Rmb = m_rmb;
             builder.Gold = m_gold;
             GuildFields(builder);
+            builder.Icon = m_icon;
+            builder.Iconkuang = m_iconKuang;
+            builder.NickNameCount = m_nickNameCount;
             return builder.Build();
         }
     }

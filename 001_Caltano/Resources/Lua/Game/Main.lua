@@ -64,4 +64,7 @@ function OpenGuildPanel()
     else
         NContainerLobby.Instance:OverLayerView("UIGuildList", nil)
     end
+-- The settings' language button: the language list.
+function OpenChangeLanguage()
+    NViewContainerBase.Instance:OverLayerView("UILuaChangeLanguage", nil)
 end
