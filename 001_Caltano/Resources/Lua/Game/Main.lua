@@ -64,6 +64,8 @@ function OpenGuildPanel()
     else
         NContainerLobby.Instance:OverLayerView("UIGuildList", nil)
     end
+end
+
 -- The settings' language button: the language list.
 function OpenChangeLanguage()
     NViewContainerBase.Instance:OverLayerView("UILuaChangeLanguage", nil)
