@@ -7,6 +7,7 @@
 //   --pref Key=Value      a PlayerPrefs entry set before the first scene (an int where it parses)
 //   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
 //   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
+//   --key KEY@F           at frame F, presses the key (a KeyCode name, e.g. Escape); it is released at F+1
 //   --until EXPR          stops with success once a static member chain holds, e.g.
 //                         NContainerLobby.Instance.LoadFinish; running out of frames is then a failure
 using System;
@@ -23,6 +24,7 @@ public static class Program
         public int Frame;
         public string Path;
         public string Text;
+        public KeyCode Key;
     }
 
     public static int Main(string[] args)
@@ -43,6 +45,13 @@ public static class Program
                 case "--data": data = value; break;
                 case "--pref": prefs.Add(value); break;
                 case "--until": until = value; break;
+                case "--key":
+                    int keyAt = value.LastIndexOf('@');
+                    var key = (KeyCode)Enum.Parse(typeof(KeyCode), value.Substring(0, keyAt));
+                    int keyFrame = int.Parse(value.Substring(keyAt + 1));
+                    inputs.Add(new Input { Frame = keyFrame, Key = key, Text = "down" });
+                    inputs.Add(new Input { Frame = keyFrame + 1, Key = key, Text = "up" });
+                    break;
                 case "--type":
                 case "--click":
                     int at = value.LastIndexOf('@');
@@ -101,6 +110,8 @@ public static class Program
             foreach (Input input in inputs)
                 if (input.Frame == frame) Replay(input, game);
             PlayerLoop.RunFrame();
+            UnityEngine.Input.KeysDown.Clear();
+            UnityEngine.Input.KeysUp.Clear();
             if (PlayerLoop.Exceptions.Count > 0)
             {
                 Console.Error.WriteLine("Player: an exception escaped the game at frame " + frame + ":\n" + PlayerLoop.Exceptions[0]);
@@ -158,6 +169,12 @@ public static class Program
 
     private static void Replay(Input input, Assembly game)
     {
+        if (input.Key != KeyCode.None)
+        {
+            (input.Text == "down" ? UnityEngine.Input.KeysDown : UnityEngine.Input.KeysUp).Add(input.Key);
+            Console.WriteLine("Player: key " + input.Key + " " + input.Text);
+            return;
+        }
         GameObject target = GameObject.Find(input.Path);
         if (target == null)
         {
