@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading;
+using com.norbelio.common.proto.client;
+using Google.ProtocolBuffers;
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// The lobby home (player bar, bottom menu, red dots), the function gates and the view stack, the
+// server's error codes, the urgent notice and the channel login, each from NGlobal's start.
+public class LobbyHomeTests
+{
+    private static readonly string[] s_guestLogin = { "--click", Panels + "UILoginUI/GuestButton@150",
+        "--type", Panels + "UILoginGame/NameInput=alice@250", "--click", Panels + "UILoginGame/LoginButton@300" };
+
+    // A run of the host against a server stand-in started with the given options; during (if any) runs
+    // beside it with the stand-in's RPC and HTTP ports. The run's log (the game's and the stand-in's).
+    private static string Run(string data, string[] serverOptions, Action<int, int> during, params string[] playerOptions)
+    {
+        int port = FreePort(), httpPort = FreePort();
+        var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
+        serverArgs.AddRange(serverOptions);
+        var server = new Thread(() => PlayerRun.Run("GameServer", serverArgs.ToArray()));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        var args = new List<string> { "--scene", "SMain", "--data", data,
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/" };
+        foreach (string option in playerOptions)
+            args.Add(option.Replace("HTTP_PORT", httpPort.ToString()));
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            Thread beside = null;
+            if (during != null)
+            {
+                beside = new Thread(() => during(port, httpPort));
+                beside.IsBackground = true;
+                beside.Start();
+            }
+            int code = PlayerRun.Run("Player", args.ToArray());
+            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // A guest login to the lobby, then the given options (taps, keys, --frames, --until).
+    private static string Lobby(string data, Action<int, int> during, params string[] options)
+    {
+        var all = new List<string>(s_guestLogin);
+        all.AddRange(options);
+        return Run(data, new string[0], during, all.ToArray());
+    }
+
+    // Runs the action once the lobby of this run has loaded.
+    private static Action<int, int> OnceInLobby(Action<int, int> action)
+    {
+        NViewContainerBase before = NViewContainerBase.Instance;
+        return (port, httpPort) =>
+        {
+            while (true)
+            {
+                NContainerLobby lobby = NViewContainerBase.Instance as NContainerLobby;
+                if (lobby != null && lobby != before && lobby.LoadFinish) break;
+                Thread.Sleep(20);
+            }
+            action(port, httpPort);
+        };
+    }
+
+    // The object at a path under the panels, active or not (null if none).
+    private static GameObject Child(string path)
+    {
+        Transform child = GameObject.Find(Panels.TrimEnd('/')).transform.Find(path);
+        return child != null ? child.gameObject : null;
+    }
+
+    private static T At<T>(string path) where T : Component
+    {
+        GameObject target = Child(path);
+        Assert.True(target != null, "no object at " + path);
+        return target.GetComponent<T>();
+    }
+
+    private static string Text(string path)
+    {
+        return At<UILabel>(path).text;
+    }
+
+    private static string Top()
+    {
+        return NViewContainerBase.Instance.TopViewName();
+    }
+
+    // A data folder with the game's Resources and the given prefab texts added (a panel stand-in).
+    private static string DataWith(params (string Path, string Text)[] files)
+    {
+        string data = DataFolder(("NPlayerRankInfos", File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NPlayerRankInfos.bytes"))));
+        foreach (var file in files)
+            File.WriteAllText(Path.Combine(data, "Resources", file.Path), file.Text);
+        return data;
+    }
+
+    // J13/J09: the player bar shows the player as the server sent it; a menu tab opens its panel (a bare
+    // panel stands in for the items' one) and the home button closes it again.
+    [Fact]
+    public void PlayerBarShowsTheServersPlayerAndTheMenuOpensATabAndGoesHome()
+    {
+        string data = DataWith(("UI/Lobby/UIStuffPackage.prefab.txt", "GameObject \"UIStuffPackage\"\n  Component UIPanel\n  Component NViewBase\n"));
+        Lobby(data, null, "--frames", "460", "--click", Panels + "UILobbyMenu/StuffTab@400",
+            "--click", Panels + "UILobbyMenu/HomeButton@440");
+        Assert.Equal("alice", Text("UILobbyPlayer/Name"));
+        Assert.Equal("1", Text("UILobbyPlayer/Level"));
+        Assert.Equal("0/200", Text("UILobbyPlayer/Exp"));
+        Assert.Equal("1000", Text("UILobbyPlayer/GoldButton/Gold"));
+        Assert.Equal("100", Text("UILobbyPlayer/RmbButton/Rmb"));
+        Assert.Equal("60 / 60", Text("UILobbyPlayer/HeartButton/Heart"));
+        Assert.Equal("0", Text("UILobbyPlayer/Vip"));
+        // The tab's panel was made and opened, and home closed it.
+        GameObject stuff = Child("UIStuffPackage");
+        Assert.NotNull(stuff);
+        Assert.False(stuff.activeSelf);
+        Assert.True(NViewContainerBase.Instance is NContainerLobby);
+        Assert.Equal("PHomePage", Top());
+    }
+}
