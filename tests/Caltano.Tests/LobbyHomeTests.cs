@@ -133,4 +133,19 @@ public class LobbyHomeTests
         Assert.True(NViewContainerBase.Instance is NContainerLobby);
         Assert.Equal("PHomePage", Top());
     }
+
+    // J08: a function above the player's level (talents at 10 here) shows its tip and opens nothing;
+    // the back key (Lua CanKeyBackPanel) closes the chapter map and returns to the home page.
+    [Fact]
+    public void ALockedTabShowsItsTipAndTheBackKeyReturnsHome()
+    {
+        string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes")) + "9@25@10@0\n";
+        string data = DataFolder(("NFunctionList", table));
+        Lobby(data, null, "--frames", "500", "--click", Panels + "UILobbyMenu/TalentTab@400",
+            "--click", Panels + "UILobbyMap/LevelMapButton@440", "--key", "Escape@480");
+        Assert.Equal("Talents open at a higher player level.", Text("UITips/Bubble/Label"));
+        Assert.Null(Child("UILuaTalent"));
+        Assert.False(Child("UILevelMap").activeSelf);
+        Assert.Equal("PHomePage", Top());
+    }
 }

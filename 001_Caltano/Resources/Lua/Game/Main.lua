@@ -28,3 +28,12 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- The back key goes back a view (or closes the message box) unless a lobby request is on its way;
+-- on the home page, with no message box, it is left to the channel (exit).
+function CanKeyBackPanel(netSending, messageOpen, topViewName)
+    if netSending then
+        return false
+    end
+    return messageOpen or topViewName ~= "PHomePage"
+end
