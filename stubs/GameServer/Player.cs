@@ -233,6 +233,7 @@ public partial class Player
             builder.CardInfos = cards.Build();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
+            builder.ConfigInfos = SyncConfig();
             return builder.Build();
         }
     }

@@ -294,6 +294,11 @@ static class Program
         {
             return "code=0&ext=guest-" + query["guest"];
         }
+        if (path == "/mail")
+        {
+            // The operator sends the player a mail.
+            return s_player.NewMail();
+        }
         if (path == "/myip")
         {
             return "127.0.0.1";

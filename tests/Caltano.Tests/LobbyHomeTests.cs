@@ -148,4 +148,24 @@ public class LobbyHomeTests
         Assert.False(Child("UILevelMap").activeSelf);
         Assert.Equal("PHomePage", Top());
     }
+
+    // J13: a mail sent in the lobby reaches the client as #SocketSyncPointPush and sets the mail
+    // package's flag; one sent before the login lights the map's mail dot through the login's sync point.
+    [Fact]
+    public void NewMailSetsTheFlagByItsPushAndLightsTheMailDot()
+    {
+        Action<int, int> sendMail = (port, httpPort) =>
+        {
+            using (var http = new HttpClient())
+                http.GetStringAsync("http://127.0.0.1:" + httpPort + "/mail").Wait();
+        };
+        string log = Lobby(DataFolder(), OnceInLobby(sendMail), "--frames", "600",
+            "--until", "NGlobal.MGame.MailPackage.sync_isNewMail");
+        Assert.Contains("GameServer: push #SocketSyncPointPush", log);
+
+        Run(DataFolder(), new string[0], sendMail,
+            new List<string>(s_guestLogin) { "--frames", "400", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
+        Assert.True(Child("UILobbyMap/MailPoint/Point").activeSelf);
+        Assert.False(Child("UILobbyMap/CompetitionPoint/Point").activeSelf);
+    }
 }
