@@ -154,7 +154,7 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             builder.SyncHeart = SyncHeart();
             builder.SyncCouragePoint = SyncCouragePoint();
-            builder.Token = Guid.NewGuid().ToString("N");
+            builder.Token = m_token = Guid.NewGuid().ToString("N");
             builder.ZoneGameAddr = "127.0.0.1";
             builder.ZoneGamePort = m_gamePort;
             builder.RoleCreateTimestamp = m_roleCreateTimestamp;

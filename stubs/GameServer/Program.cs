@@ -19,6 +19,8 @@ static class Program
     static int s_port = 10000;
     static int s_httpPort = 10080;
     static string s_data = Directory.Exists("001_Caltano") ? "001_Caltano" : ".";
+    // --maintenance: the server is under maintenance and refuses every request.
+    static bool s_maintenance = false;
 
     static int Main(string[] args)
     {
@@ -28,6 +30,7 @@ static class Program
             if (args[i] == "--http-port") s_httpPort = int.Parse(args[i + 1]);
             if (args[i] == "--data") s_data = args[i + 1];
         }
+        s_maintenance = Array.IndexOf(args, "--maintenance") >= 0;
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
         // The player's levels and cards follow the client's own tables in the data folder.
         s_player = new Player(s_port, s_data);
@@ -82,6 +85,7 @@ static class Program
                     int error = 0;
                     try
                     {
+                        s_player.CheckSession(name, userInfo);
                         reply = Answer(name, parts);
                     }
                     catch (RpcRefused e)
@@ -153,6 +157,7 @@ static class Program
     static byte[] Answer(string name, List<byte[]> parts)
     {
         byte[] request = parts.Count > 1 ? parts[1] : new byte[0];
+        if (s_maintenance) throw new RpcRefused(100000);
         IMessageLite reply;
         switch (name)
         {

@@ -168,4 +168,36 @@ public class LobbyHomeTests
         Assert.True(Child("UILobbyMap/MailPoint/Point").activeSelf);
         Assert.False(Child("UILobbyMap/CompetitionPoint/Point").activeSelf);
     }
+
+    // J07: a server under maintenance refuses the login with 100000, and the message box shows its text.
+    [Fact]
+    public void ARefusedRequestShowsItsErrorText()
+    {
+        string log = Run(DataFolder(), new[] { "--maintenance" }, null, new List<string>(s_guestLogin)
+            { "--frames", "500", "--until", "NViewContainerBase.Instance._message.gameObject.activeSelf" }.ToArray());
+        Assert.Contains("GameServer: Login refused with error 100000", log);
+        Assert.Equal("The server is under maintenance.", Text("UIMessageBox/ScrollView/Content"));
+    }
+
+    // J07: the account logs in again elsewhere; the lobby's next request is refused as kicked (99999)
+    // and the game goes back to SLogin.
+    [Fact]
+    public void AKickedSessionGoesBackToLogin()
+    {
+        string log = Lobby(DataFolder(), OnceInLobby((port, httpPort) =>
+        {
+            using (var client = new TcpClient("127.0.0.1", port))
+            using (Stream stream = client.GetStream())
+            {
+                MessageHeaderRequest header = MessageHeaderRequest.CreateBuilder().SetName("Login").Build();
+                LoginRequest login = LoginRequest.CreateBuilder().SetXdId("alice").Build();
+                Frames.Write(stream, new[] { header.ToByteArray(), login.ToByteArray() });
+                Frames.Read(stream);
+            }
+        }), "--frames", "620", "--click", Panels + "UILobbyMap/LevelMapButton@420",
+            "--click", Panels + "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480",
+            "--click", Panels + "UILevelInfo/StartButton@540");
+        Assert.Contains("refused with error 99999", log);
+        Assert.True(NViewContainerBase.Instance is NContainerLogin);
+    }
 }
