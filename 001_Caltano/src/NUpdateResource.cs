@@ -68,7 +68,8 @@ private DUpdateResourceDelegate m_updateResourceDelegate;
                 NGlobal.MScene.OpenUpdateScene();
             });
         };
-        string url = "http://notice.example/notice.txt";
+        // PlayerPrefs NoticeUrl points the notice at another host, as ServerListUrl does the server list.
+        string url = PlayerPrefs.GetString("NoticeUrl", "http://notice.example/notice.txt");
         // The server list loads only when the notice request fails or comes back empty. A 3 second
         // limit keeps a slow notice host from stalling startup.
         NManagerPlatform.Instance.LoadWWWByTime(url, (bool error, string response) =>
