@@ -19,6 +19,8 @@ static class Program
     static int s_port = 10000;
     static int s_httpPort = 10080;
     static string s_data = Directory.Exists("001_Caltano") ? "001_Caltano" : ".";
+    // --notice TEXT: the urgent notice served at /notice.txt (none by default).
+    static string s_notice = string.Empty;
     // --maintenance: the server is under maintenance and refuses every request.
     static bool s_maintenance = false;
 
@@ -30,6 +32,8 @@ static class Program
             if (args[i] == "--http-port") s_httpPort = int.Parse(args[i + 1]);
             if (args[i] == "--data") s_data = args[i + 1];
         }
+        int notice = Array.IndexOf(args, "--notice");
+        s_notice = notice >= 0 && notice + 1 < args.Length ? args[notice + 1] : string.Empty;
         s_maintenance = Array.IndexOf(args, "--maintenance") >= 0;
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
         // The player's levels and cards follow the client's own tables in the data folder.
@@ -279,7 +283,7 @@ static class Program
         if (path == "/notice.txt")
         {
             // An empty urgent notice lets start-up go on.
-            return string.Empty;
+            return s_notice;
         }
         if (path == "/serverlist/api/queryList")
         {

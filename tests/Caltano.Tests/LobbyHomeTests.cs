@@ -200,4 +200,18 @@ public class LobbyHomeTests
         Assert.Contains("refused with error 99999", log);
         Assert.True(NViewContainerBase.Instance is NContainerLogin);
     }
+
+    // J02: a notice set on the stand-in stops the start with its dialog; confirming it reopens SUpdate,
+    // which asks for the notice again, and the server list is never asked for.
+    [Fact]
+    public void AnUrgentNoticeStopsTheStart()
+    {
+        string log = Run(DataFolder(), new[] { "--notice", "The servers restart at 10:00." }, null,
+            "--frames", "200", "--pref", "NoticeUrl=http://127.0.0.1:HTTP_PORT/notice.txt",
+            "--click", Panels + "UIMessageBox/CenterButton@100");
+        Assert.Equal("The servers restart at 10:00.", Text("UIMessageBox/ScrollView/Content"));
+        Assert.True(Child("UIMessageBox").activeSelf);
+        Assert.Equal(2, log.Split("HTTP /notice.txt").Length - 1);
+        Assert.DoesNotContain("queryList", log);
+    }
 }
