@@ -214,4 +214,16 @@ public class LobbyHomeTests
         Assert.Equal(2, log.Split("HTTP /notice.txt").Length - 1);
         Assert.DoesNotContain("queryList", log);
     }
+
+    // J11: the channel login through Facebook, not signed in on this device: the game's tip, and the
+    // login panel stays.
+    [Fact]
+    public void TheChannelLoginFailsWithItsTip()
+    {
+        Run(DataFolder(), new string[0], null, "--frames", "250", "--click", Panels + "UILoginUI/LoginButton@150",
+            "--click", Panels + "UILoginChannel/FacebookButton@200");
+        Assert.Equal("Login Error", Text("UITips/Bubble/Label"));
+        Assert.True(NViewContainerBase.Instance is NContainerLogin);
+        Assert.Equal("UILoginUI", Top());
+    }
 }
