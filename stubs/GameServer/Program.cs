@@ -19,6 +19,10 @@ static class Program
     static int s_port = 10000;
     static int s_httpPort = 10080;
     static string s_data = Directory.Exists("001_Caltano") ? "001_Caltano" : ".";
+    // --notice TEXT: the urgent notice served at /notice.txt (none by default).
+    static string s_notice = string.Empty;
+    // --maintenance: the server is under maintenance and refuses every request.
+    static bool s_maintenance = false;
 
     static int Main(string[] args)
     {
@@ -28,6 +32,9 @@ static class Program
             if (args[i] == "--http-port") s_httpPort = int.Parse(args[i + 1]);
             if (args[i] == "--data") s_data = args[i + 1];
         }
+        int notice = Array.IndexOf(args, "--notice");
+        s_notice = notice >= 0 && notice + 1 < args.Length ? args[notice + 1] : string.Empty;
+        s_maintenance = Array.IndexOf(args, "--maintenance") >= 0;
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
         // The player's levels and cards follow the client's own tables in the data folder.
         s_player = new Player(s_port, s_data);
@@ -82,6 +89,7 @@ static class Program
                     int error = 0;
                     try
                     {
+                        s_player.CheckSession(name, userInfo);
                         reply = Answer(name, parts);
                     }
                     catch (RpcRefused e)
@@ -153,6 +161,7 @@ static class Program
     static byte[] Answer(string name, List<byte[]> parts)
     {
         byte[] request = parts.Count > 1 ? parts[1] : new byte[0];
+        if (s_maintenance) throw new RpcRefused(100000);
         IMessageLite reply;
         switch (name)
         {
@@ -389,7 +398,7 @@ static class Program
         if (path == "/notice.txt")
         {
             // An empty urgent notice lets start-up go on.
-            return string.Empty;
+            return s_notice;
         }
         if (path == "/serverlist/api/queryList")
         {
@@ -408,6 +417,11 @@ static class Program
         if (path == "/login/guest/guestlogin")
         {
             return "code=0&ext=guest-" + query["guest"];
+        }
+        if (path == "/mail")
+        {
+            // The operator sends the player a mail.
+            return s_player.NewMail();
         }
         if (path == "/myip")
         {

@@ -9,6 +9,7 @@
 //   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
 //   --drag X1,Y1:X2,Y2@F  at frame F, a finger (and the left mouse button) presses at screen point X1,Y1,
 //                         moves to X2,Y2 over the next DragFrames frames and is lifted there
+//   --key KEY@F           at frame F, presses the key (a KeyCode name, e.g. Escape); it is released at F+1
 //   --until EXPR          stops with success once a static member chain holds, e.g.
 //                         NContainerLobby.Instance.LoadFinish; running out of frames is then a failure
 using System;
@@ -26,6 +27,8 @@ public static class Program
         public string Path;
         public string Text;
         public Vector2[] Drag;
+    }
+        public KeyCode Key;
     }
 
     private const int DragFrames = 5;
@@ -52,6 +55,13 @@ public static class Program
                     int dragAt = value.LastIndexOf('@');
                     string[] points = value.Substring(0, dragAt).Split(':');
                     inputs.Add(new Input { Frame = int.Parse(value.Substring(dragAt + 1)), Drag = new[] { Point(points[0]), Point(points[1]) } });
+                    break;
+                case "--key":
+                    int keyAt = value.LastIndexOf('@');
+                    var key = (KeyCode)Enum.Parse(typeof(KeyCode), value.Substring(0, keyAt));
+                    int keyFrame = int.Parse(value.Substring(keyAt + 1));
+                    inputs.Add(new Input { Frame = keyFrame, Key = key, Text = "down" });
+                    inputs.Add(new Input { Frame = keyFrame + 1, Key = key, Text = "up" });
                     break;
                 case "--type":
                 case "--click":
@@ -117,6 +127,8 @@ public static class Program
             UnityEngine.Input.Touches.Clear();
             UnityEngine.Input.MouseButtonsDown.Clear();
             UnityEngine.Input.MouseButtonsUp.Clear();
+            UnityEngine.Input.KeysDown.Clear();
+            UnityEngine.Input.KeysUp.Clear();
             if (PlayerLoop.Exceptions.Count > 0)
             {
                 Console.Error.WriteLine("Player: an exception escaped the game at frame " + frame + ":\n" + PlayerLoop.Exceptions[0]);
@@ -199,6 +211,12 @@ public static class Program
 
     private static void Replay(Input input, Assembly game)
     {
+        if (input.Key != KeyCode.None)
+        {
+            (input.Text == "down" ? UnityEngine.Input.KeysDown : UnityEngine.Input.KeysUp).Add(input.Key);
+            Console.WriteLine("Player: key " + input.Key + " " + input.Text);
+            return;
+        }
         GameObject target = GameObject.Find(input.Path);
         if (target == null)
         {
