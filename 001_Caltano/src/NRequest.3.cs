@@ -369,23 +369,28 @@ public partial class NRequest
         request.AddSkillIndex(skillIndex);
         request.AddCount(count);
 
-        NViewContainerBase.StartWait();
-        NManagerNet.Instance.SendMessage("SkillUp", (results) =>
+        // Like RequestUseConsumeItem, the request goes through the net cache (NSkillUpCache), which
+        // sums the skill ups of one card and decides when the summed request is sent.
+        NGlobal.MNetCache.PushCache("SkillUp", request.Build(), callback, new Callback<IMessageLite>((totalRequest) =>
         {
-            NViewContainerBase.StopWait();
-            // The skill point behaviour counts 1 per reply, whatever count was requested, and
-            // before the reply is parsed.
-            NGlobal.MBehavior.AddSkillPoint(1);
-
-            SkillUpResponse response = SkillUpResponse.ParseFrom(results[0]);
-            NGlobal.MActor.CardInfoPackage.ReplaceOwnedCardInfo(response.OwnedCardInfo, true);
-            NGlobal.MGame.playerInfo = response.PlayerInfo;
-            if (response.HasSyncSkillPoint)
+            NViewContainerBase.StartWait();
+            NManagerNet.Instance.SendMessage("SkillUp", (results) =>
             {
-                NGlobal.MGame.syncSkill = response.SyncSkillPoint;
-            }
-            callback();
-        }, request.Build());
+                NViewContainerBase.StopWait();
+                // The skill point behaviour counts 1 per reply, whatever count was requested, and
+                // before the reply is parsed.
+                NGlobal.MBehavior.AddSkillPoint(1);
+
+                SkillUpResponse response = SkillUpResponse.ParseFrom(results[0]);
+                NGlobal.MActor.CardInfoPackage.ReplaceOwnedCardInfo(response.OwnedCardInfo, true);
+                NGlobal.MGame.playerInfo = response.PlayerInfo;
+                if (response.HasSyncSkillPoint)
+                {
+                    NGlobal.MGame.syncSkill = response.SyncSkillPoint;
+                }
+                callback();
+            }, totalRequest);
+        }));
     }
 
     /// <summary>
