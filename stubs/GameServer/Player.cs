@@ -52,6 +52,7 @@ public partial class Player
         {
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
         }
+        InitHeroes(dataDir);
         // The player has cleared the first level once, which opens the battle's auto button
         // (ParameterInfo.AutoAttackLevelID).
         m_levels[FirstLevelId] = com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(FirstLevelId).SetStar(1).Build();
@@ -154,6 +155,7 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             builder.SyncHeart = SyncHeart();
             builder.SyncCouragePoint = SyncCouragePoint();
+            builder.SyncSkillPoint = SyncSkillPoint();
             builder.Token = Guid.NewGuid().ToString("N");
             builder.ZoneGameAddr = "127.0.0.1";
             builder.ZoneGamePort = m_gamePort;
@@ -222,6 +224,7 @@ public partial class Player
         {
             CardInfoListResponse.Builder cards = CardInfoListResponse.CreateBuilder();
             cards.AddRangeOwnedCardInfo(m_cards);
+            cards.AddRangeWantedCardInfo(WantedCards());
             ActorWeaponResponse.Builder weapons = ActorWeaponResponse.CreateBuilder();
             foreach (OwnedCardInfo card in m_cards)
             {
@@ -231,6 +234,7 @@ public partial class Player
             }
             CommonUserDataResponse.Builder builder = CommonUserDataResponse.CreateBuilder();
             builder.CardInfos = cards.Build();
+            builder.StuffInfos = StuffInfos();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
             return builder.Build();

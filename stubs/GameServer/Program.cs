@@ -190,6 +190,19 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "UseConsumeItem":
+                reply = s_player.UseConsumeItem(UseConsumeItemRequest.ParseFrom(request));
+                break;
+            case "SkillUp":
+                reply = s_player.SkillUp(SkillUpRequest.ParseFrom(request));
+                break;
+            case "StarUp":
+                // Its caller sends a QualityUpRequest.
+                reply = s_player.StarUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
+                break;
+            case "CallCard":
+                reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

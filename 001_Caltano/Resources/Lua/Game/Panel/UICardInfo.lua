@@ -1,0 +1,98 @@
+-- Game.Panel.UICardInfo: one card's info and its growth. Skill ups are batched by the net cache
+-- (NSkillUpCache) and go out as one SkillUp when the panel closes.
+local UICardInfo = {}
+
+-- ESkillType numbers of the skill buttons A, F, J, P.
+local SkillTypes = { 2, 0, 1, 3 }
+
+function UICardInfo:OpenPanel(intent)
+    self.actorId = intent:Value("CardInfoData")
+    if not self.bound then
+        self.bound = true
+        local objects = self.script.GameObjects
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function() self:AddExp() end)
+        for i = 1, 4 do
+            NLuaToUnity.AddUiButtonClickEventHandler(objects[i + 1], function() self:SkillUp(SkillTypes[i]) end)
+        end
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function() self:StarUp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function() NViewContainerBase.Instance:BackView() end)
+    end
+    self:Show()
+end
+
+function UICardInfo:RefreshPanel()
+    self:Show()
+end
+
+function UICardInfo:ClosePanel()
+    NToLuaInterface.SendCache()
+end
+
+function UICardInfo:Card()
+    return NGlobal.MGame.CardInfoPackage:GetOwnedCardInfo(self.actorId)
+end
+
+function UICardInfo:Show()
+    local card = self:Card()
+    self.script:Push("_cardLevel", "Lv " .. card.Level)
+    self.script:Push("_cardExp", "Exp " .. card.Exp)
+    self.script:Push("_cardStar", "Star " .. card.Star)
+    self.script:Push("_cardQuality", "Quality " .. card.Quality)
+    self.script:Push("_cardSkills", "Skills " .. card.Skill1Level .. " " .. card.Skill2Level .. " " .. card.Skill3Level .. " " .. card.Skill4Level)
+end
+
+-- The exp potions the player holds open the add-exp panel for this card's list.
+function UICardInfo:AddExp()
+    local itemId = NGlobal.MGame.StuffInfoPackage:ExpStuffId()
+    if itemId == 0 then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2114))
+        return
+    end
+    local stuff = NGlobal.MGame.StuffInfoPackage:GetStuffInfoByItemId(itemId)
+    local intent = NIntent.Create()
+    intent:Push("_dataId", stuff.Id)
+    intent:Push("_count", stuff.Count)
+    NViewContainerBase.Instance:OverLayerView("UIAddExp", intent)
+end
+
+-- One level of a skill: its rank's gold and a skill point, taken here at once; the request waits in
+-- the net cache.
+function UICardInfo:SkillUp(skillType)
+    local package = NGlobal.MGame.CardInfoPackage
+    local card = self:Card()
+    local rank = NGlobal.SkillRankInfoList:GetItemByIndex(package:SkillLevelByType(card, skillType))
+    if rank.Gold > NGlobal.MGame.playerInfo.Gold then
+        NContainerLobby.Instance:GoldLack()
+        return
+    end
+    if NGlobal.MGame.syncSkill.SkillPoint == 0 then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(200))
+        return
+    end
+    NGlobal.MGame:SubPlayerGold(rank.Gold)
+    package:ReplaceOwnedCardInfo(package:AddSkillLevelByType(card, skillType, 1), true)
+    NGlobal.MGame:SubSkillPoint(1)
+    self:Show()
+    NToLuaInterface.RequestSkillUp(self.actorId, package:SkillLevelIndexByType(skillType), 1, function() self:Show() end)
+end
+
+-- One star more, when the stones (Game_StarUpStone) and the gold (Game_StarUpGold) are there.
+function UICardInfo:StarUp()
+    local card = self:Card()
+    if not NGlobal.MGame.CardInfoPackage:CardCanStarUp(self.actorId) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+        return
+    end
+    if Game_StarUpGold(card.Star + 1) > NGlobal.MGame.playerInfo.Gold then
+        NContainerLobby.Instance:GoldLack()
+        return
+    end
+    NToLuaInterface.RequestStarUp(self.actorId, function()
+        self:Show()
+        local intent = NIntent.Create()
+        intent:Push("_cardId", self.actorId)
+        NViewContainerBase.Instance:OverLayerView("UIStarUp", intent)
+    end)
+end
+
+return UICardInfo

@@ -1,0 +1,305 @@
+// Stand-in for the game server's hero and inventory rules: the player's items (stuff), skill points,
+// and the card growth RPCs (exp, skills, star, quality, summon), computed from the client's tables.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using com.norbelio.common.proto.client;
+
+public partial class Player
+{
+    // Error codes the client knows: no money, not enough items.
+    private const int ErrorNoGold = 11;
+    private const int ErrorNoItems = 55;
+    private const int ItemTypeGhostStone = 3;
+    private const int ConsumeTypeExp = 1;
+    private const int MaxSkillPoint = 10;
+    private const int SkillPointCdSeconds = 300;
+
+    // The player's items by their player item id.
+    private readonly List<StuffInfo> m_stuff = new List<StuffInfo>();
+    private int m_nextStuffId = 1;
+    // Below the cap: the client sends a skill up at once only when it takes the points off the cap (or to none).
+    private int m_skillPoint = MaxSkillPoint - 2;
+    // A hero not owned yet whose stones the player collects: its summon needs this many.
+    private const int WantedActorId = 1004;
+    private const int WantedGhostStone = 10;
+    private Dictionary<int, Dictionary<string, string>> m_itemTable;
+    private Dictionary<int, Dictionary<string, string>> m_rankTable;
+    private Dictionary<int, Dictionary<string, string>> m_skillRankTable;
+
+    /// <summary>
+    /// The items a new player starts with: stones of the first hero, of the hero to summon, and exp potions.
+    /// </summary>
+    private void InitHeroes(string dataDir)
+    {
+        m_itemTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysItemInfos.bytes"));
+        m_rankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorRank.bytes"));
+        m_skillRankTable = ReadRankTable(Path.Combine(dataDir, "Resources/Text/NSkillRankInfos.bytes"));
+        AddStuff(StoneItemId(s_startActorIds[0]), 15);
+
+        AddStuff(StoneItemId(WantedActorId), WantedGhostStone);
+        foreach (int itemId in m_itemTable.Keys)
+        {
+            if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeExp)
+            {
+                AddStuff(itemId, 5);
+            }
+        }
+    }
+
+    // NSkillRankInfos is keyed by RANK.
+    private static Dictionary<int, Dictionary<string, string>> ReadRankTable(string path)
+    {
+        Dictionary<int, Dictionary<string, string>> rows = new Dictionary<int, Dictionary<string, string>>();
+        if (!File.Exists(path)) return rows;
+        string[] lines = File.ReadAllText(path).Replace("\r", "").Split('\n');
+        string[] columns = lines[0].Split('@');
+        for (int i = 1; i < lines.Length; i++)
+        {
+            if (lines[i].Length == 0) continue;
+            string[] values = lines[i].Split('@');
+            Dictionary<string, string> row = new Dictionary<string, string>();
+            for (int c = 0; c < columns.Length && c < values.Length; c++) row[columns[c]] = values[c];
+            rows[int.Parse(values[0])] = row;
+        }
+        return rows;
+    }
+
+    /// <summary>
+    /// The ghost stone item of a hero: the item of type 3 that composes to it.
+    /// </summary>
+    private int StoneItemId(int actorId)
+    {
+        foreach (var row in m_itemTable)
+        {
+            string composeTo;
+            if (Column(m_itemTable, row.Key, "TYPE") == ItemTypeGhostStone && row.Value.TryGetValue("COMPOSE_TO", out composeTo)
+                && composeTo.Split(';')[0] == actorId.ToString())
+            {
+                return row.Key;
+            }
+        }
+        return 0;
+    }
+
+    private StuffInfo AddStuff(int itemId, int count)
+    {
+        for (int i = 0; i < m_stuff.Count; i++)
+        {
+            if (m_stuff[i].ItemId == itemId)
+            {
+                m_stuff[i] = m_stuff[i].ToBuilder().SetCount(m_stuff[i].Count + count).Build();
+                return m_stuff[i];
+            }
+        }
+        StuffInfo stuff = StuffInfo.CreateBuilder().SetId(m_nextStuffId++).SetItemId(itemId).SetCount(count)
+            .SetType(Column(m_itemTable, itemId, "TYPE")).Build();
+        m_stuff.Add(stuff);
+        return stuff;
+    }
+
+    private StuffInfo StuffById(int id)
+    {
+        foreach (StuffInfo stuff in m_stuff)
+        {
+            if (stuff.Id == id) return stuff;
+        }
+        return null;
+    }
+
+    private StuffInfo StuffByItemId(int itemId)
+    {
+        foreach (StuffInfo stuff in m_stuff)
+        {
+            if (stuff.ItemId == itemId) return stuff;
+        }
+        return StuffInfo.CreateBuilder().SetId(0).SetItemId(itemId).SetCount(0).Build();
+    }
+
+    /// <summary>
+    /// Takes count of an item; refused with "not enough items" when the player has fewer.
+    /// </summary>
+    private StuffInfo TakeStuff(int itemId, int count)
+    {
+        StuffInfo stuff = StuffByItemId(itemId);
+        if (stuff.Count < count) throw new RpcRefused(ErrorNoItems);
+        return AddStuff(itemId, -count);
+    }
+
+    private void TakeGold(int gold)
+    {
+        if (m_gold < gold) throw new RpcRefused(ErrorNoGold);
+        m_gold -= gold;
+    }
+
+    public StuffInfoListResponse StuffInfos()
+    {
+        lock (m_lock)
+        {
+            return StuffInfoListResponse.CreateBuilder().AddRangeOwnedStuffInfo(m_stuff).Build();
+        }
+    }
+
+    /// <summary>
+    /// The heroes the player collects stones of and does not own yet.
+    /// </summary>
+    private List<WantedCardInfo> WantedCards()
+    {
+        List<WantedCardInfo> wanted = new List<WantedCardInfo>();
+        foreach (OwnedCardInfo card in m_cards)
+        {
+            if (card.ActorId == WantedActorId) return wanted;
+        }
+        int have = StuffByItemId(StoneItemId(WantedActorId)).Count;
+        wanted.Add(WantedCardInfo.CreateBuilder().SetId(WantedActorId).SetActorId(WantedActorId).SetStar(1)
+            .SetGhostStone(WantedGhostStone).SetHaveStone(have).SetStoneValue((float)have / WantedGhostStone).SetIsShow(true).Build());
+        return wanted;
+    }
+
+    /// <summary>
+    /// The skill points; the client counts them back up to the cap (its VIP function table), one per 300 s
+    /// until the full time.
+    /// </summary>
+    public SyncSkillPoint SyncSkillPoint()
+    {
+        int now = NowSeconds();
+        return com.norbelio.common.proto.client.SyncSkillPoint.CreateBuilder().SetSkillPoint(m_skillPoint)
+            .SetCurrentTime(now).SetSkillFullTime(now + (MaxSkillPoint - m_skillPoint) * SkillPointCdSeconds).Build();
+    }
+
+    private OwnedCardInfo CardById(int id)
+    {
+        foreach (OwnedCardInfo card in m_cards)
+        {
+            if (card.Id == id) return card;
+        }
+        throw new RpcRefused(ErrorNoItems);
+    }
+
+    private void ReplaceCard(OwnedCardInfo card)
+    {
+        for (int i = 0; i < m_cards.Count; i++)
+        {
+            if (m_cards[i].Id == card.Id) m_cards[i] = card;
+        }
+    }
+
+    /// <summary>
+    /// Exp potions used on cards: each card gets the item's COMSUME_VALUE per potion and rises through the
+    /// actor rank table (EXP is the total that reaches a level).
+    /// </summary>
+    public UseConsumeItemResponse UseConsumeItem(UseConsumeItemRequest request)
+    {
+        lock (m_lock)
+        {
+            StuffInfo stuff = StuffById(request.PlayerItemId);
+            if (stuff == null) throw new RpcRefused(ErrorNoItems);
+            UseConsumeItemResponse.Builder builder = UseConsumeItemResponse.CreateBuilder();
+            foreach (ConsumeItemCount use in request.ConsumeItemCountsList)
+            {
+                stuff = TakeStuff(stuff.ItemId, use.Count);
+                Console.WriteLine("GameServer: UseConsumeItem item=" + stuff.ItemId + " count=" + use.Count + " card=" + use.PlayerActorId + " left=" + stuff.Count);
+                if (Column(m_itemTable, stuff.ItemId, "COMSUME_TYPE") != ConsumeTypeExp || use.PlayerActorId == 0) continue;
+                OwnedCardInfo.Builder card = CardById(use.PlayerActorId).ToBuilder();
+                card.Exp += Column(m_itemTable, stuff.ItemId, "COMSUME_VALUE") * use.Count;
+                while (m_rankTable.ContainsKey(card.Level + 1) && card.Exp >= Column(m_rankTable, card.Level + 1, "EXP"))
+                {
+                    card.Level++;
+                }
+                ReplaceCard(card.Build());
+                builder.AddOwnedCardInfo(card.Build());
+                Console.WriteLine("GameServer: card " + card.Id + " level=" + card.Level + " exp=" + card.Exp);
+            }
+            builder.OwnedStuffInfo = stuff;
+            builder.PlayerInfo = PlayerInfo();
+            builder.Result = 0;
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Raises skills of a card (index 1-4 for skill 1-4), each level costing a skill point and the gold
+    /// of the skill's current rank (NSkillRankInfos).
+    /// </summary>
+    public SkillUpResponse SkillUp(SkillUpRequest request)
+    {
+        lock (m_lock)
+        {
+            OwnedCardInfo.Builder card = CardById(request.PlayerActorId).ToBuilder();
+            int total = 0;
+            for (int i = 0; i < request.SkillIndexCount && i < request.CountCount; i++)
+            {
+                for (int n = 0; n < request.GetCount(i); n++)
+                {
+                    int index = request.GetSkillIndex(i);
+                    int level = index == 1 ? card.Skill1Level : index == 2 ? card.Skill2Level : index == 3 ? card.Skill3Level : card.Skill4Level;
+                    if (m_skillPoint <= 0) throw new RpcRefused(ErrorNoItems);
+                    TakeGold(Column(m_skillRankTable, level, "GOLD"));
+                    m_skillPoint--;
+                    total++;
+                    if (index == 1) card.Skill1Level++;
+                    else if (index == 2) card.Skill2Level++;
+                    else if (index == 3) card.Skill3Level++;
+                    else card.Skill4Level++;
+                }
+            }
+            ReplaceCard(card.Build());
+            Console.WriteLine("GameServer: SkillUp card=" + card.Id + " count=" + total + " skills=" + card.Skill1Level + "," + card.Skill2Level
+                + "," + card.Skill3Level + "," + card.Skill4Level + " gold=" + m_gold + " points=" + m_skillPoint);
+            return SkillUpResponse.CreateBuilder().SetOwnedCardInfo(card.Build()).SetPlayerInfo(PlayerInfo()).SetSyncSkillPoint(SyncSkillPoint()).Build();
+        }
+    }
+
+    // The client's Lua formulas (Game_StarUpStone, Game_StarUpGold): stones to reach a star, in total, and
+    // the gold of the step to it.
+    private static int StarUpStone(int star)
+    {
+        return (star - 1) * star / 2 * 10;
+    }
+
+    private static int StarUpGold(int star)
+    {
+        return star * 100;
+    }
+
+    /// <summary>
+    /// One star more for the card: the stones between the two stars' totals and the new star's gold.
+    /// </summary>
+    public StarUpResponse StarUp(int cardId)
+    {
+        lock (m_lock)
+        {
+            OwnedCardInfo.Builder card = CardById(cardId).ToBuilder();
+            int stoneItem = StoneItemId(card.ActorId);
+            int stones = StarUpStone(card.Star + 1) - StarUpStone(card.Star);
+            if (StuffByItemId(stoneItem).Count < stones) throw new RpcRefused(ErrorNoItems);
+            TakeGold(StarUpGold(card.Star + 1));
+            StuffInfo stuff = TakeStuff(stoneItem, stones);
+            card.Star++;
+            ReplaceCard(card.Build());
+            Console.WriteLine("GameServer: StarUp card=" + card.Id + " star=" + card.Star + " stones left=" + stuff.Count + " gold=" + m_gold);
+            // No universal stone is spent: the master stone the client stores is the hero's own, as it is now.
+            return StarUpResponse.CreateBuilder().SetOwnedCardInfo(card.Build()).SetOwnedStuffInfo(stuff)
+                .SetMasterGhostStone(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Summons the wanted hero from its stones, for the gold of its star (Lua Game_StarByHero).
+    /// </summary>
+    public CallCardResponse CallCard(int wantedId)
+    {
+        lock (m_lock)
+        {
+            if (wantedId != WantedActorId) throw new RpcRefused(ErrorNoItems);
+            int stoneItem = StoneItemId(WantedActorId);
+            if (StuffByItemId(stoneItem).Count < WantedGhostStone) throw new RpcRefused(ErrorNoItems);
+            TakeGold(500);
+            StuffInfo stuff = TakeStuff(stoneItem, WantedGhostStone);
+            OwnedCardInfo card = NewCard(m_cards.Count + 1, WantedActorId);
+            m_cards.Add(card);
+            Console.WriteLine("GameServer: CallCard actor=" + WantedActorId + " card=" + card.Id + " gold=" + m_gold);
+            return CallCardResponse.CreateBuilder().SetOwnedCardInfo(card).SetOwnedStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+}

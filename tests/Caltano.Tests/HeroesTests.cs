@@ -1,0 +1,53 @@
+using System.Text.RegularExpressions;
+using com.norbelio.common.proto.client;
+using Xunit;
+using static PlayerRun;
+
+// The hero and inventory jobs from the lobby, played by the host against the server stand-in.
+public class HeroesTests
+{
+    private const string CardInfo = "UICardInfo/";
+    private const string AddExpHero = "UIAddExp/Heroes/Table/Cell0/Hero0@";
+
+    // The text of the game's last tip bubble.
+    private static string TipText()
+    {
+        object tips = typeof(NViewContainerBase).GetField("m_tips", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        return ((UnityEngine.Component)tips).GetComponentsInChildren<UILabel>(true)[0].text;
+    }
+
+    private static int Count(string log, string text)
+    {
+        return Regex.Matches(log, Regex.Escape(text)).Count;
+    }
+
+    // J29: the card tab, hero 1001's card, five exp potions on it (a sixth tap finds none and shows the
+    // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a star
+    // up with its result panel, and a second star up that lacks stones and shows the tip.
+    [Fact]
+    public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
+    {
+        string log = Logged(DataFolder(), "alice", null, 800,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440",
+            CardInfo + "AddExpButton@460", AddExpHero + "480", AddExpHero + "500", AddExpHero + "520",
+            AddExpHero + "540", AddExpHero + "560", AddExpHero + "580", "UIAddExp/ReturnButton@600",
+            CardInfo + "SkillA@630", CardInfo + "SkillF@635", CardInfo + "SkillJ@640", CardInfo + "SkillP@645",
+            CardInfo + "SkillA@650", CardInfo + "StarUpButton@670", "UIStarUp/NextButton@700",
+            "UIStarUp/NextButton@710", CardInfo + "StarUpButton@730", CardInfo + "ReturnButton@750");
+
+        Assert.Contains("GameServer: UseConsumeItem item=880010 count=5 card=1 left=0", log);
+        Assert.Equal(1, Count(log, "GameServer: UseConsumeItem item="));
+        Assert.Contains("GameServer: SkillUp card=1 count=5 skills=3,2,2,2", log);
+        Assert.Equal(1, Count(log, "GameServer: SkillUp card="));
+        Assert.Contains("GameServer: StarUp card=1 star=2 stones left=5", log);
+        Assert.Equal(1, Count(log, "GameServer: StarUp card="));
+
+        OwnedCardInfo card = NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001);
+        Assert.Equal(4, card.Level);
+        Assert.Equal(750, card.Exp);
+        Assert.Equal(2, card.Star);
+        Assert.Equal(3, card.Skill1Level);
+        Assert.Equal("Not enough items.", TipText());
+    }
+}
