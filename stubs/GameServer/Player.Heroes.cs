@@ -10,7 +10,9 @@ public partial class Player
     // Error codes the client knows: no money, not enough items.
     private const int ErrorNoGold = 11;
     private const int ErrorNoItems = 55;
+    private const int ItemTypeEquipment = 1;
     private const int ItemTypeGhostStone = 3;
+    private const int ItemTypeChip = 4;
     private const int ConsumeTypeExp = 1;
     private const int MaxSkillPoint = 10;
     private const int SkillPointCdSeconds = 300;
@@ -28,7 +30,8 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_skillRankTable;
 
     /// <summary>
-    /// The items a new player starts with: stones of the first hero, of the hero to summon, and exp potions.
+    /// The items a new player starts with: stones of the first hero and of the hero to summon, equipment,
+    /// chips and exp potions.
     /// </summary>
     private void InitHeroes(string dataDir)
     {
@@ -36,7 +39,17 @@ public partial class Player
         m_rankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorRank.bytes"));
         m_skillRankTable = ReadRankTable(Path.Combine(dataDir, "Resources/Text/NSkillRankInfos.bytes"));
         AddStuff(StoneItemId(s_startActorIds[0]), 15);
-
+        foreach (int itemId in m_itemTable.Keys)
+        {
+            if (Column(m_itemTable, itemId, "TYPE") == ItemTypeEquipment)
+            {
+                AddStuff(itemId, 3);
+            }
+            if (Column(m_itemTable, itemId, "TYPE") == ItemTypeChip)
+            {
+                AddStuff(itemId, 4);
+            }
+        }
         AddStuff(StoneItemId(WantedActorId), WantedGhostStone);
         foreach (int itemId in m_itemTable.Keys)
         {
@@ -214,6 +227,22 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             builder.Result = 0;
             return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Sells count of one of the player's items for the item's SOLD_GOLD each.
+    /// </summary>
+    public SellPlayerItemResponse SellPlayerItem(SellPlayerItemRequest request)
+    {
+        lock (m_lock)
+        {
+            StuffInfo stuff = StuffById(request.PlayerItemId);
+            if (stuff == null || request.Count <= 0) throw new RpcRefused(ErrorNoItems);
+            stuff = TakeStuff(stuff.ItemId, request.Count);
+            m_gold += Column(m_itemTable, stuff.ItemId, "SOLD_GOLD") * request.Count;
+            Console.WriteLine("GameServer: SellPlayerItem item=" + stuff.ItemId + " count=" + request.Count + " left=" + stuff.Count + " gold=" + m_gold);
+            return SellPlayerItemResponse.CreateBuilder().SetOwnedStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 

@@ -200,6 +200,9 @@ static class Program
                 // Its caller sends a QualityUpRequest.
                 reply = s_player.StarUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
                 break;
+            case "SellPlayerItem":
+                reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

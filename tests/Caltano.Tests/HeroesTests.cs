@@ -17,6 +17,18 @@ public class HeroesTests
         return ((UnityEngine.Component)tips).GetComponentsInChildren<UILabel>(true)[0].text;
     }
 
+    // The texts of the game's message box, when it shows.
+    private static string MessageText()
+    {
+        object box = typeof(NViewContainerBase).GetField("_message", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        UnityEngine.GameObject go = ((UnityEngine.Component)box).gameObject;
+        if (!go.activeSelf) return string.Empty;
+        string text = string.Empty;
+        foreach (UILabel label in go.GetComponentsInChildren<UILabel>(true)) text += label.text + "\n";
+        return text;
+    }
+
     private static int Count(string log, string text)
     {
         return Regex.Matches(log, Regex.Escape(text)).Count;
@@ -49,5 +61,23 @@ public class HeroesTests
         Assert.Equal(2, card.Star);
         Assert.Equal(3, card.Skill1Level);
         Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J30: the stuff tab, the first item (three swords): its sell panel, one more, sell, which leaves one;
+    // then the chip tab, the chips and their compose panel, whose compose costs more gold than the player
+    // has: the game's gold dialog shows and no compose is sent.
+    [Fact]
+    public void ItemsAreSoldAndChipsNeedGoldToCompose()
+    {
+        string log = Logged(DataFolder(), "alice", null, 600,
+            "UILobbyMenu/StuffTab@420", "UIStuffPackage/Info/Stuff/SellButton@440", "UISoldPanel/AddButton@460",
+            "UISoldPanel/SellButton@480", "UIStuffPackage/Tabs/ChipTab@500", "UIStuffPackage/Stuffs/Table/Cell0/Stuff0@520",
+            "UIStuffPackage/Info/Stuff/ComposeButton@540", "UIComposePanel/ComposeButton@560");
+
+        Assert.Contains("GameServer: SellPlayerItem item=10001 count=2 left=1 gold=1100", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.DoesNotContain("ComposeChipItem", log);
+        Assert.Contains("Not enough gold.", MessageText());
     }
 }
