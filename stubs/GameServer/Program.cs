@@ -314,6 +314,22 @@ static class Program
                 ActivationCodeRequest code = ActivationCodeRequest.ParseFrom(request);
                 reply = s_player.ActivationCode(code.HasActivationCode ? code.ActivationCode : code.Code);
                 break;
+            case "UseConsumeItem":
+                reply = s_player.UseConsumeItem(UseConsumeItemRequest.ParseFrom(request));
+                break;
+            case "SkillUp":
+                reply = s_player.SkillUp(SkillUpRequest.ParseFrom(request));
+                break;
+            case "StarUp":
+                // Its caller sends a QualityUpRequest.
+                reply = s_player.StarUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
+                break;
+            case "SellPlayerItem":
+                reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
+                break;
+            case "CallCard":
+                reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.
