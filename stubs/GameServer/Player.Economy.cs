@@ -24,6 +24,11 @@ public partial class Player
     private const int BoughtHearts = 60;
     private int m_heartBought = 0;
     private int m_vipLevel = 0;
+    private bool m_vipDailyAwardTaken = false;
+    // The VIP levels whose gift pack is bought.
+    private readonly HashSet<int> m_vipGiftPacksBought = new HashSet<int>();
+    private Dictionary<int, Dictionary<string, string>> m_vipTable = new Dictionary<int, Dictionary<string, string>>();
+    private Dictionary<int, Dictionary<string, string>> m_vipAwardTable = new Dictionary<int, Dictionary<string, string>>();
     private Dictionary<int, Dictionary<string, string>> m_shopPool = new Dictionary<int, Dictionary<string, string>>();
     private Dictionary<int, Dictionary<string, string>> m_purchaseTable = new Dictionary<int, Dictionary<string, string>>();
     private List<Dictionary<string, string>> m_vipFunctionTable = new List<Dictionary<string, string>>();
@@ -40,6 +45,8 @@ public partial class Player
         m_shopPool = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysShopPool.bytes"));
         m_purchaseTable = ReadTable(Path.Combine(dataDir, "Resources/Text/SysPurchaseConfig.bytes"));
         m_vipFunctionTable = ReadRows(Path.Combine(dataDir, "Resources/Text/NSysVipFunction.bytes"));
+        m_vipTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVip.bytes"));
+        m_vipAwardTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVipAward.bytes"));
     }
 
     /// <summary>
@@ -274,6 +281,106 @@ public partial class Player
             m_heartBought += BoughtHearts - Math.Min(missing, BoughtHearts);
             Console.WriteLine("GameServer: BuyHeart " + cost + " diamonds: heart " + before + " -> " + Heart(now) + " diamonds=" + m_rmb);
             return BuyHeartResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetSyncHeart(SyncHeart()).Build();
+        }
+    }
+
+    private static Dictionary<string, string> RowWhere(Dictionary<int, Dictionary<string, string>> table, string column, int value)
+    {
+        foreach (Dictionary<string, string> row in table.Values)
+        {
+            if (Value(row, column) == value) return row;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Gives one award of the client's form (CommonAwardType RMB 1, GOLD 2, ITEM 10 with the item id);
+    /// the stacks it changed go to stuff.
+    /// </summary>
+    private void GiveAward(int type, int id, int count, List<StuffInfo> stuff)
+    {
+        if (count <= 0) return;
+        if (type == (int)CommonAwardType.RMB) m_rmb += count;
+        else if (type == (int)CommonAwardType.GOLD) m_gold += count;
+        else if (type == (int)CommonAwardType.ITEM) stuff.Add(AddStuff(id, count));
+    }
+
+    /// <summary>
+    /// The VIP award of the day (NSysVipAward's AWARDS of the player's VIP level, "type,id,count;..."),
+    /// once a day; the reply carries the new totals.
+    /// </summary>
+    public GetVipDailyAwardResponse GetVipDailyAward()
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row = RowWhere(m_vipAwardTable, "VIP_RANK", m_vipLevel);
+            if (row == null || m_vipDailyAwardTaken) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            m_vipDailyAwardTaken = true;
+            List<StuffInfo> stuff = new List<StuffInfo>();
+            foreach (string award in row["AWARDS"].Split(';'))
+            {
+                string[] parts = award.Split(',');
+                if (parts.Length == 3) GiveAward(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), stuff);
+            }
+            Console.WriteLine("GameServer: GetVipDailyAward vip=" + m_vipLevel + ": gold=" + m_gold + " diamonds=" + m_rmb + " items=" + stuff.Count);
+            CommonRewardRes rewards = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff)
+                .SetVipInfo(VipInfo()).Build();
+            return GetVipDailyAwardResponse.CreateBuilder().SetRewards(rewards).Build();
+        }
+    }
+
+    public VipInfo VipInfo()
+    {
+        return com.norbelio.common.proto.client.VipInfo.CreateBuilder().SetVipLevel(m_vipLevel).Build();
+    }
+
+    /// <summary>
+    /// The gift packs' state as the client reads it: one digit per VIP level from 1, 1 when bought.
+    /// </summary>
+    private string VipGiftPacks()
+    {
+        string state = string.Empty;
+        foreach (Dictionary<string, string> row in m_vipTable.Values)
+        {
+            int level = Value(row, "VIP_LEVEL");
+            if (level >= 1) state += m_vipGiftPacksBought.Contains(level) ? "1" : "0";
+        }
+        return state;
+    }
+
+    public SyncVipGiftPacksResponse SyncVipGiftPacks()
+    {
+        lock (m_lock)
+        {
+            return SyncVipGiftPacksResponse.CreateBuilder().SetVipGiftPacks(VipGiftPacks()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Buys the gift pack of a VIP level the player has reached, once, for its AWARD_BUY_SOLD_RMB
+    /// diamonds: the pack's AWARD_TYPE/ID/COUNT_1..5.
+    /// </summary>
+    public BuyVipGiftPacksResponse BuyVipGiftPacks(int vipRank)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row = RowWhere(m_vipTable, "VIP_LEVEL", vipRank);
+            if (row == null || vipRank < 1 || vipRank > m_vipLevel || m_vipGiftPacksBought.Contains(vipRank))
+            {
+                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            }
+            int price = Value(row, "AWARD_BUY_SOLD_RMB");
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            m_vipGiftPacksBought.Add(vipRank);
+            List<StuffInfo> stuff = new List<StuffInfo>();
+            for (int i = 1; i <= 5; i++)
+            {
+                GiveAward(Value(row, "AWARD_TYPE_" + i), Value(row, "AWARD_ID_" + i), Value(row, "AWARD_COUNT_" + i), stuff);
+            }
+            Console.WriteLine("GameServer: BuyVipGiftPacks vip=" + vipRank + " for " + price + " diamonds: gold=" + m_gold + " diamonds=" + m_rmb);
+            AcceptMailResponse res = AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff).Build();
+            return BuyVipGiftPacksResponse.CreateBuilder().SetRes(res).SetVipGiftPacks(VipGiftPacks()).Build();
         }
     }
 }

@@ -205,6 +205,15 @@ static class Program
             case "BuyHeart":
                 reply = s_player.BuyHeart();
                 break;
+            case "GetVipDailyAward":
+                reply = s_player.GetVipDailyAward();
+                break;
+            case "SyncVipGiftPacks":
+                reply = s_player.SyncVipGiftPacks();
+                break;
+            case "BuyVipGiftPacks":
+                reply = s_player.BuyVipGiftPacks(BuyVipGiftPacksRequest.ParseFrom(request).VipRank);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

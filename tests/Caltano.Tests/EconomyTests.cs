@@ -138,4 +138,55 @@ public class EconomyTests
         Assert.Equal(started.CurrentTime, started.HeartFullTime);
         Assert.Equal((int)ErrorCode.RMB_NOT_ENOUGH, Refused(() => player.BuyHeart()));
     }
+
+    private static string Label(string path)
+    {
+        return UnityEngine.GameObject.Find(Panels + path).GetComponent<UILabel>().text;
+    }
+
+    // The text of the game's short tip.
+    private static string TipText()
+    {
+        FieldInfo tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance);
+        return ((NUITips)tips.GetValue(NViewContainerBase.Instance)).m_adaptive.m_label.text;
+    }
+
+    // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
+    // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed; the gift pack,
+    // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for.
+    [Fact]
+    public void VipPanelListsTheLevelsAndGivesTheDailyAward()
+    {
+        string log = Logged(DataFolder(), "alice", null, 580, "UILobbyMap/OpenVipPrivileges@420",
+            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540");
+        Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
+        Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
+        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);
+        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
+        Assert.Equal("Gift packs open at VIP 1. Top up to raise your VIP level?", MessageBoxText());
+        Assert.DoesNotContain("sendMessage : BuyVipGiftPacks", log);
+    }
+
+    // Sweeping a level is a VIP function (NSysVipFunction type 3) that VIP 1 unlocks: at VIP 0 the level
+    // info's sweep button shows the game's tip with that level.
+    [Fact]
+    public void SweepIsLockedBelowItsVipLevel()
+    {
+        string log = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 600,
+            "UILobbyMap/LevelMapButton@420", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/MopUpOneButton@540");
+        Assert.Equal("Sweeping opens at VIP 1.", TipText());
+        Assert.DoesNotContain("sendMessage : MopUp", log);
+    }
+
+    // The daily award is given once a day; a gift pack only from its VIP level on, once.
+    [Fact]
+    public void VipDailyAwardOnceAndGiftPacksFromTheirLevel()
+    {
+        Player player = NewPlayer();
+        Assert.Equal(1500, player.GetVipDailyAward().Rewards.PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.NOT_BUY_MORE, Refused(() => player.GetVipDailyAward()));
+        Assert.Equal("00", player.SyncVipGiftPacks().VipGiftPacks);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.BuyVipGiftPacks(1)));
+    }
 }

@@ -51,3 +51,8 @@ end
 function GoldChangeFormula(count, level)
     return 1000 + 100 * level + 200 * count
 end
+
+-- VIP: the lobby's VIP button opens the VIP panel.
+function OpenVipPanelByLobby()
+    NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
+end
