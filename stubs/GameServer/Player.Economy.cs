@@ -383,4 +383,86 @@ public partial class Player
             return BuyVipGiftPacksResponse.CreateBuilder().SetRes(res).SetVipGiftPacks(VipGiftPacks()).Build();
         }
     }
+
+    // The gold lotto's prices; the client names its pool GOLD on the lobby's button and LG_GOLD in its
+    // lotto package, so SyncConfig lists it under both.
+    private const int LottoGoldSinglePrice = 1000;
+    private const int LottoGoldTenPrice = 9000;
+    private const int LottoRmbSinglePrice = 280;
+    private const int LottoRmbTenPrice = 2500;
+    // The gold lotto's pool: a hero's card (an owned hero's comes as its soul stones) or an item, by weight.
+    private static readonly (int ActorId, int ItemId, int Count, int Weight)[] s_lottoPool =
+    {
+        (1001, 0, 10, 10), (1002, 0, 10, 10), (0, 30001, 2, 40), (0, 30002, 1, 40),
+    };
+    private readonly Random m_lottoRandom = new Random(16);
+
+    private SyncLottoTimeResponse SyncLottoTime()
+    {
+        SyncLottoTimeResponse.Builder builder = SyncLottoTimeResponse.CreateBuilder();
+        foreach (LottoType type in new[] { LottoType.GOLD, LottoType.LG_GOLD })
+        {
+            builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(type).SetSinglePrice(LottoGoldSinglePrice)
+                .SetTenPrice(LottoGoldTenPrice).Build());
+        }
+        // The diamond lotto's prices, which the lotto's result reads too; the stand-in draws from the gold lotto only.
+        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_RMB).SetSinglePrice(LottoRmbSinglePrice)
+            .SetTenPrice(LottoRmbTenPrice).Build());
+        return builder.Build();
+    }
+
+    /// <summary>
+    /// The player's settings the lotto page asks for: the lotto's prices, the gold exchange's count
+    /// and cost, the VIP level.
+    /// </summary>
+    public SyncConfigResponse SyncConfig()
+    {
+        lock (m_lock)
+        {
+            return SyncConfigResponse.CreateBuilder().SetSyncLottoTime(SyncLottoTime()).SetSyncBuyGold(SyncBuyGold())
+                .SetVipInfo(VipInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// A gold lotto draw, once or ten times (COMMON_TEN_LOTTO) for the pool's price in gold: each draw
+    /// takes a row of the pool by weight.
+    /// </summary>
+    public LottoResponse Lotto(LottoRPCType rpcType)
+    {
+        lock (m_lock)
+        {
+            int times = rpcType == LottoRPCType.COMMON_TEN_LOTTO ? 10 : 1;
+            int price = times == 10 ? LottoGoldTenPrice : LottoGoldSinglePrice;
+            if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+            m_gold -= price;
+            LottoResponse.Builder builder = LottoResponse.CreateBuilder();
+            List<string> drawn = new List<string>();
+            for (int i = 0; i < times; i++)
+            {
+                int total = 0;
+                foreach (var row in s_lottoPool) total += row.Weight;
+                int pick = m_lottoRandom.Next(total);
+                foreach (var row in s_lottoPool)
+                {
+                    if ((pick -= row.Weight) >= 0) continue;
+                    if (row.ActorId != 0)
+                    {
+                        builder.AddShowNewCard(ShowNewCard.CreateBuilder().SetActorId(row.ActorId).SetStoneValue(row.Count).Build());
+                        drawn.Add("card " + row.ActorId);
+                    }
+                    else
+                    {
+                        builder.AddLottoStuff(LottoStuff.CreateBuilder().SetItemId(row.ItemId).SetCount(row.Count).Build());
+                        builder.AddStuffInfo(AddStuff(row.ItemId, row.Count));
+                        drawn.Add("item " + row.ItemId + " x" + row.Count);
+                    }
+                    break;
+                }
+            }
+            Console.WriteLine("GameServer: Lotto " + rpcType + " for " + price + " gold: " + string.Join(", ", drawn) + ": gold=" + m_gold);
+            builder.PlayerInfo = PlayerInfo();
+            return builder.Build();
+        }
+    }
 }

@@ -214,6 +214,12 @@ static class Program
             case "BuyVipGiftPacks":
                 reply = s_player.BuyVipGiftPacks(BuyVipGiftPacksRequest.ParseFrom(request).VipRank);
                 break;
+            case "SyncConfig":
+                reply = s_player.SyncConfig();
+                break;
+            case "Lotto":
+                reply = s_player.Lotto(LottoRequest.ParseFrom(request).LottoRPCType);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -189,4 +189,32 @@ public class EconomyTests
         Assert.Equal("00", player.SyncVipGiftPacks().VipGiftPacks);
         Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.BuyVipGiftPacks(1)));
     }
+
+    // The lobby's lotto button opens the gold lotto; a draw for its 1000 gold brings a card of the
+    // server's pool (hero 1001 as 10 soul stones) to the result; the player's gold is then spent,
+    // so the next draw opens the game's "not enough gold" dialog and is not asked for.
+    [Fact]
+    public void GoldLottoDrawsACardAndThenLacksTheGold()
+    {
+        string log = Logged(DataFolder(), "alice", null, 560, "UILobbyMap/OpenLottoGame@420",
+            "UILottoGame/DrawOneButton@460", "UILottoGame/DrawOneButton@520");
+        Assert.Contains("GameServer: Lotto LRPT_NORMAL_ONE for 1000 gold: card 1001: gold=0", log);
+        LottoAwardsListData drawn = Assert.Single(NGlobal.MGame.LottoPackage.GetOneLottoStuffAndCard());
+        Assert.Equal((1001, 10, 1), (drawn._itemId, drawn._count, drawn._type));
+        Assert.Equal(0, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Not enough gold. Exchange diamonds for gold?", MessageBoxText());
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : Lotto"));
+    }
+
+    // A ten-draw costs the ten-draw price (9000 gold, more than the player's 1000) and is refused
+    // whole; a single draw costs 1000 and brings one row of the pool.
+    [Fact]
+    public void LottoDrawsCostTheirPriceInGold()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Refused(() => player.Lotto(LottoRPCType.COMMON_TEN_LOTTO)));
+        LottoResponse one = player.Lotto(LottoRPCType.LRPT_NORMAL_ONE);
+        Assert.Equal(0, one.PlayerInfo.Gold);
+        Assert.Equal(1, one.LottoStuffCount + one.ShowNewCardCount);
+    }
 }
