@@ -182,6 +182,8 @@ public class NEditorPlatform : NPlatform
 
     public void PurchaseProduct(string productId, string ext)
     {
+        // The host has no store of its own; its billing stand-in answers through PurchaseHandle.
+        GooglePlayBilling.Purchase(productId, ext);
     }
 
 	public	byte[] LoadAssetBundle(string path)
