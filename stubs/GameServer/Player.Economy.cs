@@ -47,6 +47,7 @@ public partial class Player
         m_vipFunctionTable = ReadRows(Path.Combine(dataDir, "Resources/Text/NSysVipFunction.bytes"));
         m_vipTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVip.bytes"));
         m_vipAwardTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVipAward.bytes"));
+        m_productTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NProductInfoList.bytes"));
     }
 
     /// <summary>
@@ -463,6 +464,60 @@ public partial class Player
             Console.WriteLine("GameServer: Lotto " + rpcType + " for " + price + " gold: " + string.Join(", ", drawn) + ": gold=" + m_gold);
             builder.PlayerInfo = PlayerInfo();
             return builder.Build();
+        }
+    }
+
+    private Dictionary<int, Dictionary<string, string>> m_productTable = new Dictionary<int, Dictionary<string, string>>();
+    // Purchase orders created and not yet paid: order id -> product id.
+    private readonly Dictionary<string, string> m_openOrders = new Dictionary<string, string>();
+    // The store's receipts already granted.
+    private readonly HashSet<string> m_usedReceipts = new HashSet<string>();
+
+    private Dictionary<string, string> Product(string productId)
+    {
+        foreach (Dictionary<string, string> row in m_productTable.Values)
+        {
+            string id;
+            if (row.TryGetValue("PRODUCT_ID", out id) && id == productId) return row;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Opens an order for a product of the product table before the store is asked.
+    /// </summary>
+    public void CreatePurchaseOrder(string orderUuid, string productId)
+    {
+        lock (m_lock)
+        {
+            if (Product(productId) == null) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            m_openOrders[orderUuid] = productId;
+            Console.WriteLine("GameServer: CreatePurchaseOrder " + orderUuid + " product=" + productId);
+        }
+    }
+
+    /// <summary>
+    /// Checks a store receipt: a receipt not seen before, for a product with an open order, grants the
+    /// product's DIAMOND and closes the order; the client may then consume the purchase.
+    /// </summary>
+    public ProductReceiptResponse ProductReceipt(string productId, string receiptData)
+    {
+        lock (m_lock)
+        {
+            string order = null;
+            foreach (KeyValuePair<string, string> open in m_openOrders)
+            {
+                if (open.Value == productId) order = open.Key;
+            }
+            bool valid = order != null && !string.IsNullOrEmpty(receiptData) && !m_usedReceipts.Contains(receiptData);
+            if (valid)
+            {
+                m_openOrders.Remove(order);
+                m_usedReceipts.Add(receiptData);
+                m_rmb += Value(Product(productId), "DIAMOND");
+            }
+            Console.WriteLine("GameServer: ProductReceipt product=" + productId + (valid ? " granted: diamonds=" + m_rmb : " refused"));
+            return ProductReceiptResponse.CreateBuilder().SetCanConsume(valid).Build();
         }
     }
 }

@@ -220,6 +220,16 @@ static class Program
             case "Lotto":
                 reply = s_player.Lotto(LottoRequest.ParseFrom(request).LottoRPCType);
                 break;
+            case "CreatePurchaseOrder":
+                // Its caller reads no reply.
+                CreatePurchaseOrderRequest order = CreatePurchaseOrderRequest.ParseFrom(request);
+                s_player.CreatePurchaseOrder(order.OrderUuid, order.ProductId);
+                reply = null;
+                break;
+            case "ProductReceipt":
+                ProductReceiptRequest receipt = ProductReceiptRequest.ParseFrom(request);
+                reply = s_player.ProductReceipt(receipt.ProductId, receipt.ReceiptData);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

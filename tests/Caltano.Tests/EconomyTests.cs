@@ -217,4 +217,52 @@ public class EconomyTests
         Assert.Equal(0, one.PlayerInfo.Gold);
         Assert.Equal(1, one.LottoStuffCount + one.ShowNewCardCount);
     }
+
+    private static readonly string[] s_rechargeTaps = { "UILobbyMap/OpenRecharge@420", "UILuaVIPPanel/RechargeButton@460",
+        "UIMessageBox/CancelButton@500" };
+
+    // The lobby's recharge button opens the VIP panel; its first product (60 diamonds), past the game's
+    // guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
+    // unpaid path reports the result to the panel and sends no receipt.
+    [Fact]
+    public void PurchaseTheStoreLeavesUnpaidSendsNoReceipt()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+        Assert.Contains("GameServer: CreatePurchaseOrder", log);
+        Assert.Contains("GooglePlayBilling: purchase of diamonds_60 answered unpaid (code 202)", log);
+        Assert.Equal("Purchase not paid (202)", Label("UILuaVIPPanel/PayResult"));
+        Assert.DoesNotContain("sendMessage : ProductReceipt", log);
+    }
+
+    // With the store stand-in set by this test to answer paid, the receipt reaches the server, which
+    // grants the product's 60 diamonds, and the payment is reported paid.
+    [Fact]
+    public void PurchaseThatTheStorePaysIsGrantedByTheServer()
+    {
+        GooglePlayBilling.AnswerPaid(true);
+        string log;
+        try
+        {
+            log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+        }
+        finally
+        {
+            GooglePlayBilling.AnswerPaid(false);
+        }
+        Assert.Contains("GameServer: ProductReceipt product=diamonds_60 granted: diamonds=160", log);
+        Assert.Equal("Purchase paid", Label("UILuaVIPPanel/PayResult"));
+    }
+
+    // A receipt counts once, and only for a product with an open order.
+    [Fact]
+    public void ReceiptIsGrantedOnceForAnOpenOrder()
+    {
+        Player player = NewPlayer();
+        Assert.False(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
+        player.CreatePurchaseOrder("order-1", "diamonds_60");
+        Assert.True(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
+        player.CreatePurchaseOrder("order-2", "diamonds_60");
+        Assert.False(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
+        Assert.Equal(160, player.PlayerInfo().Rmb);
+    }
 }

@@ -56,3 +56,8 @@ end
 function OpenVipPanelByLobby()
     NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
 end
+
+-- Recharge: the VIP panel, with its products.
+function OpenVipPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
+end
