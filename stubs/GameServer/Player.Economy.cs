@@ -24,6 +24,11 @@ public partial class Player
     private const int BoughtHearts = 60;
     private int m_heartBought = 0;
     private int m_vipLevel = 0;
+    private bool m_vipDailyAwardTaken = false;
+    // The VIP levels whose gift pack is bought.
+    private readonly HashSet<int> m_vipGiftPacksBought = new HashSet<int>();
+    private Dictionary<int, Dictionary<string, string>> m_vipTable = new Dictionary<int, Dictionary<string, string>>();
+    private Dictionary<int, Dictionary<string, string>> m_vipAwardTable = new Dictionary<int, Dictionary<string, string>>();
     private Dictionary<int, Dictionary<string, string>> m_shopPool = new Dictionary<int, Dictionary<string, string>>();
     private Dictionary<int, Dictionary<string, string>> m_purchaseTable = new Dictionary<int, Dictionary<string, string>>();
     private List<Dictionary<string, string>> m_vipFunctionTable = new List<Dictionary<string, string>>();
@@ -40,6 +45,9 @@ public partial class Player
         m_shopPool = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysShopPool.bytes"));
         m_purchaseTable = ReadTable(Path.Combine(dataDir, "Resources/Text/SysPurchaseConfig.bytes"));
         m_vipFunctionTable = ReadRows(Path.Combine(dataDir, "Resources/Text/NSysVipFunction.bytes"));
+        m_vipTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVip.bytes"));
+        m_vipAwardTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVipAward.bytes"));
+        m_productTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NProductInfoList.bytes"));
     }
 
     /// <summary>
@@ -274,6 +282,242 @@ public partial class Player
             m_heartBought += BoughtHearts - Math.Min(missing, BoughtHearts);
             Console.WriteLine("GameServer: BuyHeart " + cost + " diamonds: heart " + before + " -> " + Heart(now) + " diamonds=" + m_rmb);
             return BuyHeartResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetSyncHeart(SyncHeart()).Build();
+        }
+    }
+
+    private static Dictionary<string, string> RowWhere(Dictionary<int, Dictionary<string, string>> table, string column, int value)
+    {
+        foreach (Dictionary<string, string> row in table.Values)
+        {
+            if (Value(row, column) == value) return row;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Gives one award of the client's form (CommonAwardType RMB 1, GOLD 2, ITEM 10 with the item id);
+    /// the stacks it changed go to stuff.
+    /// </summary>
+    private void GiveAward(int type, int id, int count, List<StuffInfo> stuff)
+    {
+        if (count <= 0) return;
+        if (type == (int)CommonAwardType.RMB) m_rmb += count;
+        else if (type == (int)CommonAwardType.GOLD) m_gold += count;
+        else if (type == (int)CommonAwardType.ITEM) stuff.Add(AddStuff(id, count));
+    }
+
+    /// <summary>
+    /// The VIP award of the day (NSysVipAward's AWARDS of the player's VIP level, "type,id,count;..."),
+    /// once a day; the reply carries the new totals.
+    /// </summary>
+    public GetVipDailyAwardResponse GetVipDailyAward()
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row = RowWhere(m_vipAwardTable, "VIP_RANK", m_vipLevel);
+            if (row == null || m_vipDailyAwardTaken) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            m_vipDailyAwardTaken = true;
+            List<StuffInfo> stuff = new List<StuffInfo>();
+            foreach (string award in row["AWARDS"].Split(';'))
+            {
+                string[] parts = award.Split(',');
+                if (parts.Length == 3) GiveAward(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), stuff);
+            }
+            Console.WriteLine("GameServer: GetVipDailyAward vip=" + m_vipLevel + ": gold=" + m_gold + " diamonds=" + m_rmb + " items=" + stuff.Count);
+            CommonRewardRes rewards = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff)
+                .SetVipInfo(VipInfo()).Build();
+            return GetVipDailyAwardResponse.CreateBuilder().SetRewards(rewards).Build();
+        }
+    }
+
+    public VipInfo VipInfo()
+    {
+        return com.norbelio.common.proto.client.VipInfo.CreateBuilder().SetVipLevel(m_vipLevel).Build();
+    }
+
+    /// <summary>
+    /// The gift packs' state as the client reads it: one digit per VIP level from 1, 1 when bought.
+    /// </summary>
+    private string VipGiftPacks()
+    {
+        string state = string.Empty;
+        foreach (Dictionary<string, string> row in m_vipTable.Values)
+        {
+            int level = Value(row, "VIP_LEVEL");
+            if (level >= 1) state += m_vipGiftPacksBought.Contains(level) ? "1" : "0";
+        }
+        return state;
+    }
+
+    public SyncVipGiftPacksResponse SyncVipGiftPacks()
+    {
+        lock (m_lock)
+        {
+            return SyncVipGiftPacksResponse.CreateBuilder().SetVipGiftPacks(VipGiftPacks()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Buys the gift pack of a VIP level the player has reached, once, for its AWARD_BUY_SOLD_RMB
+    /// diamonds: the pack's AWARD_TYPE/ID/COUNT_1..5.
+    /// </summary>
+    public BuyVipGiftPacksResponse BuyVipGiftPacks(int vipRank)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row = RowWhere(m_vipTable, "VIP_LEVEL", vipRank);
+            if (row == null || vipRank < 1 || vipRank > m_vipLevel || m_vipGiftPacksBought.Contains(vipRank))
+            {
+                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            }
+            int price = Value(row, "AWARD_BUY_SOLD_RMB");
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            m_vipGiftPacksBought.Add(vipRank);
+            List<StuffInfo> stuff = new List<StuffInfo>();
+            for (int i = 1; i <= 5; i++)
+            {
+                GiveAward(Value(row, "AWARD_TYPE_" + i), Value(row, "AWARD_ID_" + i), Value(row, "AWARD_COUNT_" + i), stuff);
+            }
+            Console.WriteLine("GameServer: BuyVipGiftPacks vip=" + vipRank + " for " + price + " diamonds: gold=" + m_gold + " diamonds=" + m_rmb);
+            AcceptMailResponse res = AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff).Build();
+            return BuyVipGiftPacksResponse.CreateBuilder().SetRes(res).SetVipGiftPacks(VipGiftPacks()).Build();
+        }
+    }
+
+    // The gold lotto's prices; the client names its pool GOLD on the lobby's button and LG_GOLD in its
+    // lotto package, so SyncConfig lists it under both.
+    private const int LottoGoldSinglePrice = 1000;
+    private const int LottoGoldTenPrice = 9000;
+    private const int LottoRmbSinglePrice = 280;
+    private const int LottoRmbTenPrice = 2500;
+    // The gold lotto's pool: a hero's card (an owned hero's comes as its soul stones) or an item, by weight.
+    private static readonly (int ActorId, int ItemId, int Count, int Weight)[] s_lottoPool =
+    {
+        (1001, 0, 10, 10), (1002, 0, 10, 10), (0, 30001, 2, 40), (0, 30002, 1, 40),
+    };
+    private readonly Random m_lottoRandom = new Random(16);
+
+    private SyncLottoTimeResponse SyncLottoTime()
+    {
+        SyncLottoTimeResponse.Builder builder = SyncLottoTimeResponse.CreateBuilder();
+        foreach (LottoType type in new[] { LottoType.GOLD, LottoType.LG_GOLD })
+        {
+            builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(type).SetSinglePrice(LottoGoldSinglePrice)
+                .SetTenPrice(LottoGoldTenPrice).Build());
+        }
+        // The diamond lotto's prices, which the lotto's result reads too; the stand-in draws from the gold lotto only.
+        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_RMB).SetSinglePrice(LottoRmbSinglePrice)
+            .SetTenPrice(LottoRmbTenPrice).Build());
+        return builder.Build();
+    }
+
+    /// <summary>
+    /// The player's settings the lotto page asks for: the lotto's prices, the gold exchange's count
+    /// and cost, the VIP level.
+    /// </summary>
+    public SyncConfigResponse SyncConfig()
+    {
+        lock (m_lock)
+        {
+            return SyncConfigResponse.CreateBuilder().SetSyncLottoTime(SyncLottoTime()).SetSyncBuyGold(SyncBuyGold())
+                .SetVipInfo(VipInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// A gold lotto draw, once or ten times (COMMON_TEN_LOTTO) for the pool's price in gold: each draw
+    /// takes a row of the pool by weight.
+    /// </summary>
+    public LottoResponse Lotto(LottoRPCType rpcType)
+    {
+        lock (m_lock)
+        {
+            int times = rpcType == LottoRPCType.COMMON_TEN_LOTTO ? 10 : 1;
+            int price = times == 10 ? LottoGoldTenPrice : LottoGoldSinglePrice;
+            if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+            m_gold -= price;
+            LottoResponse.Builder builder = LottoResponse.CreateBuilder();
+            List<string> drawn = new List<string>();
+            for (int i = 0; i < times; i++)
+            {
+                int total = 0;
+                foreach (var row in s_lottoPool) total += row.Weight;
+                int pick = m_lottoRandom.Next(total);
+                foreach (var row in s_lottoPool)
+                {
+                    if ((pick -= row.Weight) >= 0) continue;
+                    if (row.ActorId != 0)
+                    {
+                        builder.AddShowNewCard(ShowNewCard.CreateBuilder().SetActorId(row.ActorId).SetStoneValue(row.Count).Build());
+                        drawn.Add("card " + row.ActorId);
+                    }
+                    else
+                    {
+                        builder.AddLottoStuff(LottoStuff.CreateBuilder().SetItemId(row.ItemId).SetCount(row.Count).Build());
+                        builder.AddStuffInfo(AddStuff(row.ItemId, row.Count));
+                        drawn.Add("item " + row.ItemId + " x" + row.Count);
+                    }
+                    break;
+                }
+            }
+            Console.WriteLine("GameServer: Lotto " + rpcType + " for " + price + " gold: " + string.Join(", ", drawn) + ": gold=" + m_gold);
+            builder.PlayerInfo = PlayerInfo();
+            return builder.Build();
+        }
+    }
+
+    private Dictionary<int, Dictionary<string, string>> m_productTable = new Dictionary<int, Dictionary<string, string>>();
+    // Purchase orders created and not yet paid: order id -> product id.
+    private readonly Dictionary<string, string> m_openOrders = new Dictionary<string, string>();
+    // The store's receipts already granted.
+    private readonly HashSet<string> m_usedReceipts = new HashSet<string>();
+
+    private Dictionary<string, string> Product(string productId)
+    {
+        foreach (Dictionary<string, string> row in m_productTable.Values)
+        {
+            string id;
+            if (row.TryGetValue("PRODUCT_ID", out id) && id == productId) return row;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Opens an order for a product of the product table before the store is asked.
+    /// </summary>
+    public void CreatePurchaseOrder(string orderUuid, string productId)
+    {
+        lock (m_lock)
+        {
+            if (Product(productId) == null) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            m_openOrders[orderUuid] = productId;
+            Console.WriteLine("GameServer: CreatePurchaseOrder " + orderUuid + " product=" + productId);
+        }
+    }
+
+    /// <summary>
+    /// Checks a store receipt: a receipt not seen before, for a product with an open order, grants the
+    /// product's DIAMOND and closes the order; the client may then consume the purchase.
+    /// </summary>
+    public ProductReceiptResponse ProductReceipt(string productId, string receiptData)
+    {
+        lock (m_lock)
+        {
+            string order = null;
+            foreach (KeyValuePair<string, string> open in m_openOrders)
+            {
+                if (open.Value == productId) order = open.Key;
+            }
+            bool valid = order != null && !string.IsNullOrEmpty(receiptData) && !m_usedReceipts.Contains(receiptData);
+            if (valid)
+            {
+                m_openOrders.Remove(order);
+                m_usedReceipts.Add(receiptData);
+                m_rmb += Value(Product(productId), "DIAMOND");
+            }
+            Console.WriteLine("GameServer: ProductReceipt product=" + productId + (valid ? " granted: diamonds=" + m_rmb : " refused"));
+            return ProductReceiptResponse.CreateBuilder().SetCanConsume(valid).Build();
         }
     }
 }

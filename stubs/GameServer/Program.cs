@@ -330,6 +330,31 @@ static class Program
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;
+            case "GetVipDailyAward":
+                reply = s_player.GetVipDailyAward();
+                break;
+            case "SyncVipGiftPacks":
+                reply = s_player.SyncVipGiftPacks();
+                break;
+            case "BuyVipGiftPacks":
+                reply = s_player.BuyVipGiftPacks(BuyVipGiftPacksRequest.ParseFrom(request).VipRank);
+                break;
+            case "SyncConfig":
+                reply = s_player.SyncConfig();
+                break;
+            case "Lotto":
+                reply = s_player.Lotto(LottoRequest.ParseFrom(request).LottoRPCType);
+                break;
+            case "CreatePurchaseOrder":
+                // Its caller reads no reply.
+                CreatePurchaseOrderRequest order = CreatePurchaseOrderRequest.ParseFrom(request);
+                s_player.CreatePurchaseOrder(order.OrderUuid, order.ProductId);
+                reply = null;
+                break;
+            case "ProductReceipt":
+                ProductReceiptRequest receipt = ProductReceiptRequest.ParseFrom(request);
+                reply = s_player.ProductReceipt(receipt.ProductId, receipt.ReceiptData);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -138,4 +138,131 @@ public class EconomyTests
         Assert.Equal(started.CurrentTime, started.HeartFullTime);
         Assert.Equal((int)ErrorCode.RMB_NOT_ENOUGH, Refused(() => player.BuyHeart()));
     }
+
+    private static string Label(string path)
+    {
+        return UnityEngine.GameObject.Find(Panels + path).GetComponent<UILabel>().text;
+    }
+
+    // The text of the game's short tip.
+    private static string TipText()
+    {
+        FieldInfo tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance);
+        return ((NUITips)tips.GetValue(NViewContainerBase.Instance)).m_adaptive.m_label.text;
+    }
+
+    // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
+    // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed; the gift pack,
+    // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for.
+    [Fact]
+    public void VipPanelListsTheLevelsAndGivesTheDailyAward()
+    {
+        string log = Logged(DataFolder(), "alice", null, 580, "UILobbyMap/OpenVipPrivileges@420",
+            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540");
+        Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
+        Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
+        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);
+        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
+        Assert.Equal("Gift packs open at VIP 1. Top up to raise your VIP level?", MessageBoxText());
+        Assert.DoesNotContain("sendMessage : BuyVipGiftPacks", log);
+    }
+
+    // Sweeping a level is a VIP function (NSysVipFunction type 3) that VIP 1 unlocks: at VIP 0 the level
+    // info's sweep button shows the game's tip with that level.
+    [Fact]
+    public void SweepIsLockedBelowItsVipLevel()
+    {
+        string log = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 600,
+            "UILobbyMap/LevelMapButton@420", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/MopUpOneButton@540");
+        Assert.Equal("Sweeping opens at VIP 1.", TipText());
+        Assert.DoesNotContain("sendMessage : MopUp", log);
+    }
+
+    // The daily award is given once a day; a gift pack only from its VIP level on, once.
+    [Fact]
+    public void VipDailyAwardOnceAndGiftPacksFromTheirLevel()
+    {
+        Player player = NewPlayer();
+        Assert.Equal(1500, player.GetVipDailyAward().Rewards.PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.NOT_BUY_MORE, Refused(() => player.GetVipDailyAward()));
+        Assert.Equal("00", player.SyncVipGiftPacks().VipGiftPacks);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.BuyVipGiftPacks(1)));
+    }
+
+    // The lobby's lotto button opens the gold lotto; a draw for its 1000 gold brings a card of the
+    // server's pool (hero 1001 as 10 soul stones) to the result; the player's gold is then spent,
+    // so the next draw opens the game's "not enough gold" dialog and is not asked for.
+    [Fact]
+    public void GoldLottoDrawsACardAndThenLacksTheGold()
+    {
+        string log = Logged(DataFolder(), "alice", null, 560, "UILobbyMap/OpenLottoGame@420",
+            "UILottoGame/DrawOneButton@460", "UILottoGame/DrawOneButton@520");
+        Assert.Contains("GameServer: Lotto LRPT_NORMAL_ONE for 1000 gold: card 1001: gold=0", log);
+        LottoAwardsListData drawn = Assert.Single(NGlobal.MGame.LottoPackage.GetOneLottoStuffAndCard());
+        Assert.Equal((1001, 10, 1), (drawn._itemId, drawn._count, drawn._type));
+        Assert.Equal(0, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Not enough gold. Exchange diamonds for gold?", MessageBoxText());
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : Lotto"));
+    }
+
+    // A ten-draw costs the ten-draw price (9000 gold, more than the player's 1000) and is refused
+    // whole; a single draw costs 1000 and brings one row of the pool.
+    [Fact]
+    public void LottoDrawsCostTheirPriceInGold()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Refused(() => player.Lotto(LottoRPCType.COMMON_TEN_LOTTO)));
+        LottoResponse one = player.Lotto(LottoRPCType.LRPT_NORMAL_ONE);
+        Assert.Equal(0, one.PlayerInfo.Gold);
+        Assert.Equal(1, one.LottoStuffCount + one.ShowNewCardCount);
+    }
+
+    private static readonly string[] s_rechargeTaps = { "UILobbyMap/OpenRecharge@420", "UILuaVIPPanel/RechargeButton@460",
+        "UIMessageBox/CancelButton@500" };
+
+    // The lobby's recharge button opens the VIP panel; its first product (60 diamonds), past the game's
+    // guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
+    // unpaid path reports the result to the panel and sends no receipt.
+    [Fact]
+    public void PurchaseTheStoreLeavesUnpaidSendsNoReceipt()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+        Assert.Contains("GameServer: CreatePurchaseOrder", log);
+        Assert.Contains("GooglePlayBilling: purchase of diamonds_60 answered unpaid (code 202)", log);
+        Assert.Equal("Purchase not paid (202)", Label("UILuaVIPPanel/PayResult"));
+        Assert.DoesNotContain("sendMessage : ProductReceipt", log);
+    }
+
+    // With the store stand-in set by this test to answer paid, the receipt reaches the server, which
+    // grants the product's 60 diamonds, and the payment is reported paid.
+    [Fact]
+    public void PurchaseThatTheStorePaysIsGrantedByTheServer()
+    {
+        GooglePlayBilling.AnswerPaid(true);
+        string log;
+        try
+        {
+            log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+        }
+        finally
+        {
+            GooglePlayBilling.AnswerPaid(false);
+        }
+        Assert.Contains("GameServer: ProductReceipt product=diamonds_60 granted: diamonds=160", log);
+        Assert.Equal("Purchase paid", Label("UILuaVIPPanel/PayResult"));
+    }
+
+    // A receipt counts once, and only for a product with an open order.
+    [Fact]
+    public void ReceiptIsGrantedOnceForAnOpenOrder()
+    {
+        Player player = NewPlayer();
+        Assert.False(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
+        player.CreatePurchaseOrder("order-1", "diamonds_60");
+        Assert.True(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
+        player.CreatePurchaseOrder("order-2", "diamonds_60");
+        Assert.False(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
+        Assert.Equal(160, player.PlayerInfo().Rmb);
+    }
 }

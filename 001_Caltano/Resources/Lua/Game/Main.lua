@@ -99,3 +99,13 @@ end
 function Call_Growth(actorId, property, star)
     return property * star
 end
+
+-- VIP: the lobby's VIP button opens the VIP panel.
+function OpenVipPanelByLobby()
+    NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
+end
+
+-- Recharge: the VIP panel, with its products.
+function OpenVipPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
+end
