@@ -154,6 +154,33 @@ public partial class Player
         }
     }
 
+    /// <summary>
+    /// Opens the box of the layer the player stands on (NSysDemonTower TYPE 2): its AWARD ("type,id,count;...")
+    /// is given (gold and diamonds) and the player goes one layer higher. Another layer is refused.
+    /// </summary>
+    public DemonTowerBoxRewardResponse DemonTowerBoxReward(int layer)
+    {
+        lock (m_lock)
+        {
+            if (layer != m_towerLayer || Column(m_towerTable, layer, "TYPE") != 2)
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            foreach (string award in m_towerTable[layer]["AWARD"].Split(';'))
+            {
+                string[] parts = award.Split(',');
+                if (parts.Length < 3) continue;
+                int count = int.Parse(parts[2]);
+                if (parts[0] == ((int)CommonAwardType.GOLD).ToString()) m_gold += count;
+                if (parts[0] == ((int)CommonAwardType.RMB).ToString()) m_rmb += count;
+            }
+            m_towerLayer++;
+            Console.WriteLine("GameServer: DemonTowerBoxReward layer=" + layer + " gold=" + m_gold + " now layer=" + m_towerLayer);
+            AcceptMailResponse rewards = AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+            return DemonTowerBoxRewardResponse.CreateBuilder().SetRes(SyncDemonTowerNow()).SetRewards(rewards).Build();
+        }
+    }
+
     // Error codes of the PvE modes (the client shows the code's text).
     private const int ErrorLevelNotCleared = 1101;
     private const int ErrorNotEnough = 1102;

@@ -202,6 +202,9 @@ static class Program
             case "DemonTowerEnd":
                 reply = s_player.DemonTowerEnd(DemonTowerEndRequest.ParseFrom(request));
                 break;
+            case "DemonTowerBoxReward":
+                reply = s_player.DemonTowerBoxReward(DemonTowerBoxRewardRequest.ParseFrom(request).Layer);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using com.norbelio.common.proto.client;
 using Xunit;
 using static PlayerRun;
 
@@ -60,18 +61,33 @@ public class PvEModesTests
         Assert.DoesNotContain("LevelMopUp", output);
     }
 
-    // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
-    // higher, and back in the lobby the tower's panel shows layer 2.
+    // J20: the elite difficulty opens once the story has reached chapter 2; with chapter 1's level the
+    // chapter map's elite tab shows the game's tip and asks for no elite levels.
     [Fact]
-    public void DemonTowerWinPutsThePlayerOneLayerHigher()
+    public void EliteTabBeforeChapterTwoShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", null, 1500, "UILobbyMap/PataButton@420", "UILuaPata/FightButton@480",
-            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1400");
+        string output = Logged(DataFolder(), "alice", TipShown, 560, "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Elite@480");
+        Assert.Equal("Elite levels open after chapter 1.", Tip());
+        Assert.Equal(LevelType.LT_StoryLevel, NGlobal.MGame.SelectLevelType);
+        Assert.DoesNotContain("LevelData", output.Substring(output.IndexOf("clicked " + Panels + "UILevelMap/Tabs/Elite")));
+    }
+
+    // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
+    // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
+    // the layer above.
+    [Fact]
+    public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1560, "UILobbyMap/PataButton@420", "UILuaPata/FightButton@480",
+            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1400",
+            "UILuaPata/BoxButton@1500");
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
-        Assert.Equal(2, NGlobal.MGame.PataPackage.curLayer);
-        Assert.Equal("2", Label("UILuaPata/Layer"));
+        Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1550 now layer=3", output);
+        Assert.Equal(3, NGlobal.MGame.PataPackage.curLayer);
+        Assert.Equal("3", Label("UILuaPata/Layer"));
+        Assert.Equal(1550, NGlobal.MGame.playerInfo.Gold);
     }
 
     // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the

@@ -1,5 +1,5 @@
--- Game.Panel.UILuaPata: the demon tower: the layer the player stands on; the fight button picks the
--- tower team for that layer's level.
+-- Game.Panel.UILuaPata: the demon tower: the layer the player stands on; the fight
+-- button picks the tower team for that layer's level, the box button opens a box layer's box.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaPata = {}
 
@@ -10,7 +10,17 @@ local TowerLevelType = 34
 function UILuaPata:OpenPanel(data)
     OpenLuaPanels.UILuaPata = self
     NToLuaInterface.RequestDemonTowerSync(function()
-        self.script:Push("Layer", NGlobal.MGame.PataPackage.curLayer)
+        self:Show()
+    end)
+end
+
+function UILuaPata:Show()
+    self.script:Push("Layer", NGlobal.MGame.PataPackage.curLayer)
+end
+
+function UILuaPata:OnBox()
+    NToLuaInterface.RequestDemonTowerBoxRewards(NGlobal.MGame.PataPackage.curLayer, function()
+        self:Show()
     end)
 end
 
