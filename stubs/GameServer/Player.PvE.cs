@@ -16,11 +16,18 @@ public partial class Player
     }
 
     /// <summary>
-    /// The PvE parts of the data after login: the player's stuff (its mop-up tickets).
+    /// The PvE parts of the data after login: the player's stuff (its mop-up tickets), the caves' end times.
     /// </summary>
     private void AddPvEUserData(CommonUserDataResponse.Builder builder)
     {
         builder.StuffInfos = StuffInfoListResponse.CreateBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
+        if (m_cavesById != null)
+        {
+            foreach (Cave cave in m_cavesById.Values)
+            {
+                builder.AddJunglingEndTime(cave.EndTime);
+            }
+        }
     }
 
     /// <summary>
@@ -77,6 +84,7 @@ public partial class Player
     private void ReadPvETables(string dataDir)
     {
         m_towerTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysDemonTower.bytes"));
+        m_junglingTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysAutoJunglingConfig.bytes"));
     }
 
     private SyncDemonTowerResponse SyncDemonTowerNow()
@@ -181,8 +189,125 @@ public partial class Player
         }
     }
 
+    // Auto jungling: a cave (NSysAutoJunglingConfig's JUNGLING_ID) holds a team of its own (team ids from
+    // CaveTeamBase up) and, once sent, its start and end; a cave's run lasts JunglingSeconds.
+    private class Cave
+    {
+        public int TeamId;
+        public int StartTime;
+        public int EndTime;
+    }
+
+    private const int CaveTeamBase = 100;
+    private const int JunglingSeconds = 5;
+    private Dictionary<int, Dictionary<string, string>> m_junglingTable;
+    private Dictionary<int, Cave> m_cavesById;
+
+    private Dictionary<int, Cave> m_caves
+    {
+        get
+        {
+            if (m_cavesById == null)
+            {
+                m_cavesById = new Dictionary<int, Cave>();
+                foreach (Dictionary<string, string> row in m_junglingTable.Values)
+                {
+                    int id = int.Parse(row["JUNGLING_ID"]);
+                    if (m_cavesById.ContainsKey(id)) continue;
+                    m_cavesById[id] = new Cave { TeamId = CaveTeamBase + id };
+                    m_teams[CaveTeamBase + id] = new Team();
+                }
+            }
+            return m_cavesById;
+        }
+    }
+
+    private JunglingStatus CaveStatus(Cave cave, int now)
+    {
+        if (cave.EndTime == 0) return JunglingStatus.JunglingStatusFree;
+        return cave.EndTime <= now ? JunglingStatus.JunglingStatusDone : JunglingStatus.JunglingStatusDoing;
+    }
+
+    public SyncJunglingPlayerTeamResponse SyncJunglingPlayerTeam()
+    {
+        lock (m_lock)
+        {
+            int now = NowSeconds();
+            SyncJunglingPlayerTeamResponse.Builder builder = SyncJunglingPlayerTeamResponse.CreateBuilder();
+            foreach (KeyValuePair<int, Cave> cave in m_caves)
+            {
+                PlayerTeamResponse team = PlayerTeamResponse.CreateBuilder().SetTeamId(cave.Value.TeamId)
+                    .SetPlayerCardIds(m_teams[cave.Value.TeamId].CardIds).Build();
+                builder.AddJunglingTeamResponse(JunglingTeamInfo.CreateBuilder().SetJunglingId(cave.Key)
+                    .SetJunglingStartTime(cave.Value.StartTime).SetJunglingEndTime(cave.Value.EndTime)
+                    .SetJunglingStatus(CaveStatus(cave.Value, now)).SetPlayerTeamResponse(team).Build());
+            }
+            return builder.Build();
+        }
+    }
+
+    public void UpdatePlayerTeamList(UpdatePlayerTeamListRequest request)
+    {
+        foreach (UpdatePlayerTeamRequest team in request.PlayerTeamListList)
+        {
+            UpdatePlayerTeam(team);
+        }
+    }
+
+    /// <summary>
+    /// Sends a free cave's team out for JunglingSeconds; a cave out already is refused.
+    /// </summary>
+    public StartJunglingResponse StartJungling(int junglingId)
+    {
+        lock (m_lock)
+        {
+            int now = NowSeconds();
+            Cave cave;
+            if (!m_caves.TryGetValue(junglingId, out cave) || CaveStatus(cave, now) != JunglingStatus.JunglingStatusFree)
+            {
+                throw new RpcRefused(ErrorCaveBusy);
+            }
+            cave.StartTime = now;
+            cave.EndTime = now + JunglingSeconds;
+            Console.WriteLine("GameServer: StartJungling cave=" + junglingId + " team=" + m_teams[cave.TeamId].CardIds + " seconds=" + JunglingSeconds);
+            return StartJunglingResponse.CreateBuilder().SetJunglingStartTime(cave.StartTime).SetJunglingEndTime(cave.EndTime).Build();
+        }
+    }
+
+    /// <summary>
+    /// A finished cave's reward: its row's AWARD gold, and the cave is free again; a cave still out is refused.
+    /// </summary>
+    public RewardJunglingAwardResponse RewardJunglingAward(int junglingId)
+    {
+        lock (m_lock)
+        {
+            int now = NowSeconds();
+            Cave cave;
+            if (!m_caves.TryGetValue(junglingId, out cave) || CaveStatus(cave, now) != JunglingStatus.JunglingStatusDone)
+            {
+                throw new RpcRefused(ErrorCaveBusy);
+            }
+            foreach (Dictionary<string, string> row in m_junglingTable.Values)
+            {
+                if (row["JUNGLING_ID"] != junglingId.ToString()) continue;
+                foreach (string award in row["AWARD"].Split(';'))
+                {
+                    string[] parts = award.Split(',');
+                    if (parts.Length >= 3 && parts[0] == ((int)CommonAwardType.GOLD).ToString()) m_gold += int.Parse(parts[2]);
+                }
+                break;
+            }
+            cave.StartTime = 0;
+            cave.EndTime = 0;
+            Console.WriteLine("GameServer: RewardJunglingAward cave=" + junglingId + " gold=" + m_gold);
+            QuickBuyItemResponse res = QuickBuyItemResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+            return RewardJunglingAwardResponse.CreateBuilder().SetRes(res).Build();
+        }
+    }
+
     // Error codes of the PvE modes (the client shows the code's text).
     private const int ErrorLevelNotCleared = 1101;
     private const int ErrorNotEnough = 1102;
     private const int ErrorWrongLayer = 1103;
+    private const int ErrorCaveBusy = 1104;
 }

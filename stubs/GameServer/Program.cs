@@ -202,6 +202,20 @@ static class Program
             case "DemonTowerEnd":
                 reply = s_player.DemonTowerEnd(DemonTowerEndRequest.ParseFrom(request));
                 break;
+            case "SyncJunglingPlayerTeam":
+                reply = s_player.SyncJunglingPlayerTeam();
+                break;
+            case "UpdatePlayerTeamList":
+                // Its caller reads no reply.
+                s_player.UpdatePlayerTeamList(UpdatePlayerTeamListRequest.ParseFrom(request));
+                reply = null;
+                break;
+            case "StartJungling":
+                reply = s_player.StartJungling(StartJunglingRequest.ParseFrom(request).JunglingId);
+                break;
+            case "RewardJunglingAward":
+                reply = s_player.RewardJunglingAward(RewardJunglingAwardRequest.ParseFrom(request).JunglingId);
+                break;
             case "DemonTowerBoxReward":
                 reply = s_player.DemonTowerBoxReward(DemonTowerBoxRewardRequest.ParseFrom(request).Layer);
                 break;

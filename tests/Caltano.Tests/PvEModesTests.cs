@@ -100,4 +100,30 @@ public class PvEModesTests
         Assert.Equal("The demon tower opens at a higher level.", Tip());
         Assert.DoesNotContain("SyncDemonTower", output);
     }
+
+    private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@420",
+        "UILuaAutoJungling/HeroButton@460", "UILuaAutoJungling/HeroButton@470", "UILuaAutoJungling/HeroButton@480" };
+
+    // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
+    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold.
+    [Fact]
+    public void JunglingTeamSentAndItsRewardCollected()
+    {
+        string output = Logged(DataFolder(), "alice", null, 740, Taps(s_junglingHeroTaps,
+            "UILuaAutoJungling/SendButton@500", "UILuaAutoJungling/RewardButton@700"));
+        Assert.Contains("GameServer: StartJungling cave=1", output);
+        Assert.Contains("GameServer: RewardJunglingAward cave=1 gold=1300", output);
+        Assert.NotEqual("0", Label("UILuaAutoJungling/Power"));
+        Assert.NotEqual("0", Label("UILuaAutoJungling/EndTime"));
+        Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
+    }
+
+    // J24: a cave sent with no hero chosen: the game's tip, and no request.
+    [Fact]
+    public void JunglingWithNoHeroShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(DataFolder(), "alice", TipShown, 560, "UILobbyMap/JunglingButton@420", "UILuaAutoJungling/SendButton@480");
+        Assert.Equal("Choose the heroes to send first.", Tip());
+        Assert.DoesNotContain("StartJungling", output);
+    }
 }
