@@ -355,6 +355,23 @@ static class Program
                 ProductReceiptRequest receipt = ProductReceiptRequest.ParseFrom(request);
                 reply = s_player.ProductReceipt(receipt.ProductId, receipt.ReceiptData);
                 break;
+            case "SyncJunglingPlayerTeam":
+                reply = s_player.SyncJunglingPlayerTeam();
+                break;
+            case "UpdatePlayerTeamList":
+                // Its caller reads no reply.
+                s_player.UpdatePlayerTeamList(UpdatePlayerTeamListRequest.ParseFrom(request));
+                reply = null;
+                break;
+            case "StartJungling":
+                reply = s_player.StartJungling(StartJunglingRequest.ParseFrom(request).JunglingId);
+                break;
+            case "RewardJunglingAward":
+                reply = s_player.RewardJunglingAward(RewardJunglingAwardRequest.ParseFrom(request).JunglingId);
+                break;
+            case "DemonTowerBoxReward":
+                reply = s_player.DemonTowerBoxReward(DemonTowerBoxRewardRequest.ParseFrom(request).Layer);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.
