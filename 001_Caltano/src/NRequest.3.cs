@@ -158,9 +158,9 @@ public partial class NRequest
     {
         NViewContainerBase.Instance.RunWait();
 
-        // The team is only made sure to be cached here; ShowCompetitionRequest reads it
-        // afterwards, so the cache must be filled before that call.
-        PlayerTeamResponse response = NGlobal.MGame.GetPlayerTeam(PlayerTeamIndex.AtoTeam);
+        // The attack team is cached here before the panel opens: the panel's team and its
+        // opponents' fight buttons read it under the same index.
+        PlayerTeamResponse response = NGlobal.MGame.GetPlayerTeam(PlayerTeamIndex.CompetitionTeam2);
 
         // 于本地缓存有人物
         if (response != null)
@@ -172,7 +172,7 @@ public partial class NRequest
         else
         {
             PlayerTeamRequest.Builder request = PlayerTeamRequest.CreateBuilder();
-            request.TeamIndex = PlayerTeamIndex.AtoTeam;
+            request.TeamIndex = PlayerTeamIndex.CompetitionTeam2;
 
             DelegateRPC call = (error, results) =>
             {
@@ -183,7 +183,7 @@ public partial class NRequest
                 }
                 PlayerTeamResponse dataResponse = PlayerTeamResponse.ParseFrom(results[0]);
                 NDebug.LogWarning("<Info> response : {0}", dataResponse);
-                NGlobal.MGame.SetPlayerTeam(PlayerTeamIndex.AtoTeam, dataResponse);
+                NGlobal.MGame.SetPlayerTeam(PlayerTeamIndex.CompetitionTeam2, dataResponse);
 
                 ShowCompetitionRequest(null, isdirect);
             };

@@ -441,17 +441,20 @@ public partial class NRequest
                 var res = com.norbelio.common.proto.client.EndCompetitionResponse.ParseFrom(results[0]);
 
                 LevelEndData levelEndData = new LevelEndData();
+                levelEndData.result = isWin;
 
                 // Drop rewards are filled only on a win, yet player info and cards below are
                 // always replaced from the response.
                 if (isWin)
                 {
-                    levelEndData.awardGold = res.DropGold;
+                    levelEndData.goldAdd = res.DropGold;
                     levelEndData.awardExp = res.DropExp;
                     levelEndData.awardHonor = res.DropHonor;
                     levelEndData.playerinfo = res.PlayerInfo;
                 }
-                levelEndData.OwnedCardInfo = _ownedCardInfo;
+                // The profit panel shows the attack team (as it was, the fight changes no card).
+                levelEndData.ownedCardInfo = new List<com.norbelio.common.proto.client.OwnedCardInfo>(_ownedCardInfo);
+                levelEndData.oldOwnedCardInfo = levelEndData.ownedCardInfo;
                 levelEndData.OpCardInfo = _othersCardInfo;
                 // The award items from the response are always added to the level end data,
                 // whether the match was won or lost.
