@@ -190,6 +190,21 @@ static class Program
             case "LevelEnd":
                 reply = s_player.LevelEnd(LevelEndRequest.ParseFrom(request));
                 break;
+            case "OpenCompetition":
+                reply = s_player.OpenCompetition();
+                break;
+            case "FreshCompetition":
+                reply = s_player.FreshCompetition();
+                break;
+            case "StartCompetition":
+                reply = s_player.StartCompetition(StartCompetitionRequest.ParseFrom(request));
+                break;
+            case "EndCompetition":
+                reply = s_player.EndCompetition(EndCompetitionRequest.ParseFrom(request));
+                break;
+            case "CompetitionHistoryList":
+                reply = s_player.CompetitionHistoryList();
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -1,0 +1,40 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// The PvP jobs from the lobby, played by the host against the server stand-in.
+public class PvPTests
+{
+    private const string Ladder = "UILobbyMap/PVPButton@420";
+    // The third opponent is the weakest rival (rank 15, one hero).
+    private const string FightRank15 = "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@460";
+
+    // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
+    // ranks, and back in the lobby the panel shows the new rank.
+    [Fact]
+    public void LadderFightWinsTheRivalsRank()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1105, Ladder, FightRank15,
+            "UIAnylizeData/BackButton@1040", "UIProfit/CloseButton@1100");
+        Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
+        Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
+        GameObject rank = GameObject.Find(Panels + "UIPVPPanel/Rank");
+        Assert.Equal("c2phb01", rank.transform.Find("Digit0").GetComponent<UISprite>().spriteName);
+        Assert.Equal("c2phb05", rank.transform.Find("Digit1").GetComponent<UISprite>().spriteName);
+    }
+
+    // With no free challenge left and no ticket, the fight button offers to buy one; no fight is asked for.
+    [Fact]
+    public void LadderWithNoChallengesLeftOffersToBuyOne()
+    {
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
+            .Replace("Free_Competition_num:5", "Free_Competition_num:0");
+        string output = Logged(DataFolder(("config", config)), "alice", "NViewContainerBase.Instance._message.gameObject.activeSelf",
+            600, Ladder, FightRank15);
+        Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
+        Assert.DoesNotContain("StartCompetition", output);
+    }
+}
