@@ -1,4 +1,4 @@
-// Stand-in for the game server's activities and rewards: the player's mails.
+// Stand-in for the game server's activities and rewards: the player's mails and month sign-in.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -114,6 +114,88 @@ public partial class Player
             Console.WriteLine("GameServer: AcceptMail " + string.Join(",", ids) + ": gold " + oldGold + " -> " + m_gold
                 + ", diamonds " + oldRmb + " -> " + m_rmb + ", " + m_mails.Count + " mails left");
             return AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private readonly string m_dataDir;
+    private Dictionary<int, Dictionary<string, string>> m_monthRegisterTable;
+    // Sign-in: the days signed this month, the day of the last sign (days since 1970), the days signed in all,
+    // and the cumulative sign-in awards taken (ranking award ids).
+    private int m_signInDays = 0;
+    private int m_lastSignDay = -1;
+    private int m_signInAll = 0;
+    private readonly List<int> m_signInAwardIds = new List<int>();
+
+    private static int Today()
+    {
+        return NowSeconds() / 86400;
+    }
+
+    /// <summary>
+    /// The ranking awards the player has taken, by ranking type (3: the cumulative sign-in awards); none of
+    /// the other rankings has given one yet.
+    /// </summary>
+    public SyncRankingAwardResponse SyncRankingAward(RankingType type)
+    {
+        lock (m_lock)
+        {
+            SyncRankingAwardResponse.Builder builder = SyncRankingAwardResponse.CreateBuilder();
+            if ((int)type == 3)
+            {
+                builder.AddRangeRankingAwardId(m_signInAwardIds);
+            }
+            Console.WriteLine("GameServer: SyncRankingAward type " + (int)type + ": " + builder.RankingAwardIdCount + " awards");
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Signs today in for the month's sign-in row (NSysMonthRegister): the row must be of this month and the
+    /// next day to sign, once a day; its award (gold or diamonds) goes to the player.
+    /// </summary>
+    public GetMonthRegisterRewardResponse GetMonthRegisterReward(int id)
+    {
+        lock (m_lock)
+        {
+            if (m_monthRegisterTable == null)
+            {
+                m_monthRegisterTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysMonthRegister.bytes"));
+            }
+            GetMonthRegisterRewardResponse.Builder builder = GetMonthRegisterRewardResponse.CreateBuilder();
+            DateTime now = DateTimeOffset.FromUnixTimeSeconds(NowSeconds()).UtcDateTime;
+            if (m_lastSignDay == Today())
+            {
+                builder.RegisterErrorCode = RegisterErrorCode.RepeatTimeout;
+            }
+            else if (!m_monthRegisterTable.ContainsKey(id) || Column(m_monthRegisterTable, id, "AWARD_YEAR") != now.Year
+                || Column(m_monthRegisterTable, id, "AWARD_MONTH") != now.Month || Column(m_monthRegisterTable, id, "AWARD_DAY") != m_signInDays + 1)
+            {
+                builder.RegisterErrorCode = RegisterErrorCode.NoRegister;
+            }
+            else
+            {
+                int count = Column(m_monthRegisterTable, id, "AWARD_COUNT");
+                switch ((CommonAwardType)Column(m_monthRegisterTable, id, "AWARD_TYPE"))
+                {
+                    case CommonAwardType.GOLD:
+                        m_gold += count;
+                        break;
+                    case CommonAwardType.RMB:
+                        m_rmb += count;
+                        break;
+                }
+                m_signInDays++;
+                m_signInAll++;
+                m_lastSignDay = Today();
+                builder.RegisterErrorCode = RegisterErrorCode.Success;
+            }
+            builder.PlayerInfo = PlayerInfo();
+            Console.WriteLine("GameServer: GetMonthRegisterReward " + id + ": " + builder.RegisterErrorCode + ", days signed " + m_signInDays
+                + ", gold " + m_gold + ", diamonds " + m_rmb);
+            return builder.Build();
         }
     }
 }

@@ -46,6 +46,7 @@ public partial class Player
     public Player(int gamePort, string dataDir)
     {
         m_gamePort = gamePort;
+        m_dataDir = dataDir;
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
         for (int i = 0; i < s_startActorIds.Length; i++)

@@ -203,6 +203,12 @@ static class Program
                 reply = s_player.AcceptMail(AcceptMailRequest.ParseFrom(request));
                 Push("#SocketSyncPointPush", s_player.MailSyncPoint(), s_player.PlayerInfo().UserId);
                 break;
+            case "SyncRankingAward":
+                reply = s_player.SyncRankingAward(SyncRankingAwardRequest.ParseFrom(request).RankingType);
+                break;
+            case "GetMonthRegisterReward":
+                reply = s_player.GetMonthRegisterReward(GetMonthRegisterRewardRequest.ParseFrom(request).SysMonthRegisterId);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

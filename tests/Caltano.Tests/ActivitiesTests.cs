@@ -41,4 +41,33 @@ public class ActivitiesTests
         // The server's sync point push: a mail is still unread (the lobby map shows it as its dot when it opens).
         Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
     }
+
+    // The month's sign-in rows of this month (the table's days are the player's days signed + 1).
+    static string MonthRegister()
+    {
+        System.DateTime now = System.DateTime.UtcNow;
+        return "ID@AWARD_YEAR@AWARD_MONTH@AWARD_DAY@VIP_LEVEL@AWARD_TYPE@AWARD_ID@AWARD_COUNT@VIP_COUNT\n"
+            + "1@" + now.Year + "@" + now.Month + "@1@0@2@0@100@1\n"
+            + "2@" + now.Year + "@" + now.Month + "@2@0@2@0@150@1\n";
+    }
+
+    // Sign-in: today's cell gives its 100 gold through the reward popup and is marked signed; tapped again it
+    // only shows its tip (no second request).
+    [Fact]
+    public void SignIn()
+    {
+        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 480,
+            "UILobbyMap/OpenSignInPanel@380",
+            "UISignIn/Table/Row/Day1@400", "UILuaCommonReward/OkButton@420",
+            "UISignIn/Table/Row/Day1@440");
+        Assert.Contains("GameServer: SyncRankingAward type 3: 0 awards", log);
+        Assert.Contains("GameServer: GetMonthRegisterReward 1: Success, days signed 1, gold 1100", log);
+        Assert.Equal(1, log.Split("sendMessage : GetMonthRegisterReward").Length - 1);
+        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("1", Label("UISignIn/SignInTimes"));
+        Assert.Equal("complete", Object("UISignIn/Table/Row/Day1/Bg").GetComponent<UISprite>().spriteName);
+        Assert.True(Object("UISignIn/Table/Row/Day1/Sign").activeSelf);
+        Assert.Equal("Gold x100", Label("UILuaCommonDescTips/Text"));
+    }
 }
