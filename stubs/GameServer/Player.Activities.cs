@@ -1,4 +1,4 @@
-// Stand-in for the game server's activities and rewards: the player's mails and month sign-in.
+// Stand-in for the game server's activities and rewards: the player's mails, month sign-in and tasks.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -195,6 +195,142 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             Console.WriteLine("GameServer: GetMonthRegisterReward " + id + ": " + builder.RegisterErrorCode + ", days signed " + m_signInDays
                 + ", gold " + m_gold + ", diamonds " + m_rmb);
+            return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private Dictionary<int, Dictionary<string, string>> m_activityTable;
+    // The tasks whose rewards the player has taken.
+    private readonly List<int> m_rewardedTaskIds = new List<int>();
+
+    private Dictionary<int, Dictionary<string, string>> ActivityTable()
+    {
+        if (m_activityTable == null)
+        {
+            m_activityTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysActivity.bytes"));
+        }
+        return m_activityTable;
+    }
+
+    /// <summary>
+    /// A task's progress by its type: a reach-level task (146) is done once its level (GOAL_ID) has a star;
+    /// an any-level task (130) counts the day's level plays.
+    /// </summary>
+    private int TaskProgress(int id)
+    {
+        int type = Column(ActivityTable(), id, "TYPE");
+        if (type == (int)ActivityType.ACTIVITY_TYPE_REACH_LEVEL)
+        {
+            LevelData level;
+            return m_levels.TryGetValue(Column(ActivityTable(), id, "GOAL_ID"), out level) && level.Star > 0 ? 1 : 0;
+        }
+        if (type == (int)ActivityType.ACTIVITY_TYPE_ANY_LEVEL)
+        {
+            int plays = 0;
+            foreach (LevelData level in m_levels.Values)
+            {
+                plays += level.DailyCount;
+            }
+            return plays;
+        }
+        return 0;
+    }
+
+    private ActivityState TaskState(int type)
+    {
+        ActivityState.Builder state = ActivityState.CreateBuilder().SetActivityType((ActivityType)type);
+        foreach (int id in ActivityTable().Keys)
+        {
+            if (Column(ActivityTable(), id, "TYPE") != type)
+            {
+                continue;
+            }
+            if (m_rewardedTaskIds.Contains(id))
+            {
+                state.AddRewardActivityIds(id);
+            }
+            // Daily tasks (SUB_TYPE 1) count per task, the others per goal.
+            if (Column(ActivityTable(), id, "SUB_TYPE") == 1)
+            {
+                state.AddDayStateItem(ActivityDayStateItem.CreateBuilder().SetActivityId(id).SetCompleteState(TaskProgress(id)).Build());
+            }
+            else
+            {
+                state.AddStateItem(ActivityStateItem.CreateBuilder().SetGoldId(Column(ActivityTable(), id, "GOAL_ID")).SetCompleteState(TaskProgress(id)).Build());
+            }
+        }
+        return state.Build();
+    }
+
+    /// <summary>
+    /// The states of the task types in the task table, as login hands them to the client's task manager.
+    /// </summary>
+    public SyncUserRewardsResponse TaskInfos()
+    {
+        lock (m_lock)
+        {
+            SyncUserRewardsResponse.Builder builder = SyncUserRewardsResponse.CreateBuilder();
+            List<int> types = new List<int>();
+            foreach (int id in ActivityTable().Keys)
+            {
+                int type = Column(ActivityTable(), id, "TYPE");
+                if (!types.Contains(type))
+                {
+                    types.Add(type);
+                    builder.AddActivityStates(TaskState(type));
+                }
+            }
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a finished task's rewards (AWARD_TYPE_1..5: gold, diamonds) once.
+    /// </summary>
+    public ActivityGetRewardResponse ActivityGetReward(int id)
+    {
+        lock (m_lock)
+        {
+            ActivityGetRewardResponse.Builder builder = ActivityGetRewardResponse.CreateBuilder();
+            if (!ActivityTable().ContainsKey(id))
+            {
+                builder.Result = ActivityErrorCode.ActivityNotFound;
+            }
+            else if (m_rewardedTaskIds.Contains(id))
+            {
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_HAVE_GOT_AWARD;
+            }
+            else if (TaskProgress(id) < Column(ActivityTable(), id, "TARGET"))
+            {
+                builder.Result = ActivityErrorCode.ActivityUnfinished;
+            }
+            else
+            {
+                for (int i = 1; i <= 5; i++)
+                {
+                    int count = Column(ActivityTable(), id, "AWARD_COUNT_" + i);
+                    switch ((CommonAwardType)Column(ActivityTable(), id, "AWARD_TYPE_" + i))
+                    {
+                        case CommonAwardType.GOLD:
+                            m_gold += count;
+                            break;
+                        case CommonAwardType.RMB:
+                            m_rmb += count;
+                            break;
+                    }
+                }
+                m_rewardedTaskIds.Add(id);
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
+            }
+            if (ActivityTable().ContainsKey(id))
+            {
+                builder.ActivityState = TaskState(Column(ActivityTable(), id, "TYPE"));
+            }
+            builder.PlayerInfo = PlayerInfo();
+            Console.WriteLine("GameServer: ActivityGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
             return builder.Build();
         }
     }

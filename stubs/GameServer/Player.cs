@@ -214,8 +214,8 @@ public partial class Player
 
     /// <summary>
     /// The player's data after login: its cards, each card's three weapons (not yet raised: star 0,
-    /// rank 1) and its results on the levels of the asked type; everything else (config, stuff,
-    /// tasks...) is left at the defaults of a new player, which the client reads as empty.
+    /// rank 1), its results on the levels of the asked type and its task states; everything else
+    /// (config, stuff...) is left at the defaults of a new player, which the client reads as empty.
     /// </summary>
     public CommonUserDataResponse CommonUserData(LevelType levelType)
     {
@@ -234,6 +234,7 @@ public partial class Player
             builder.CardInfos = cards.Build();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
+            builder.TaskInfos = TaskInfos();
             return builder.Build();
         }
     }

@@ -209,6 +209,9 @@ static class Program
             case "GetMonthRegisterReward":
                 reply = s_player.GetMonthRegisterReward(GetMonthRegisterRewardRequest.ParseFrom(request).SysMonthRegisterId);
                 break;
+            case "ActivityGetReward":
+                reply = s_player.ActivityGetReward(ActivityGetRewardRequest.ParseFrom(request).SysActivityId);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -70,4 +70,25 @@ public class ActivitiesTests
         Assert.True(Object("UISignIn/Table/Row/Day1/Sign").activeSelf);
         Assert.Equal("Gold x100", Label("UILuaCommonDescTips/Text"));
     }
+
+    // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
+    // claimed through the reward popup; the daily "play 3 levels" (0/3) only shows its tip when tapped, and
+    // its go button opens the level map.
+    [Fact]
+    public void Tasks()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMenu/UIMessionTap@380", "UIMession/MainTab@400",
+            "UIMession/Table/Cell@420", "UILuaCommonReward/OkButton@440",
+            "UIMession/DailyTab@460", "UIMession/Table/Cell@480", "UIMession/Table/Cell/GotoButton@500");
+        Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
+        Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
+        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.True(NGlobal.MTask.TaskIsGetAward(1001));
+        Assert.Equal("Daily battles", Label("UIMession/Table/Cell/Name"));
+        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell/Number"));
+        Assert.Equal("This task is not finished yet.", Label("UITips/Bubble/Label"));
+        Assert.True(Object("UILevelMap").activeSelf);
+    }
 }

@@ -28,3 +28,8 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- A reach-level task's go link: the level map.
+function Goto_TaskReachLevel(levelId, levelType)
+    NContainerLobby.Instance:OpenLevelMap()
+end
