@@ -1,4 +1,4 @@
-// Stand-in for the game server's activities and rewards: the player's mails, month sign-in and tasks.
+// Stand-in for the game server's activities and rewards: the player's mails, month sign-in, tasks and rankings.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -332,6 +332,111 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             Console.WriteLine("GameServer: ActivityGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
             return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private class Ranked
+    {
+        public long UserId;
+        public string Name;
+        public int Level;
+        public int FightNum;
+    }
+
+    // The other players of the rankings.
+    private static readonly Ranked[] s_rankedPlayers =
+    {
+        new Ranked { UserId = 20001, Name = "Aria", Level = 30, FightNum = 50000 },
+        new Ranked { UserId = 20002, Name = "Bram", Level = 20, FightNum = 30000 },
+        new Ranked { UserId = 20003, Name = "Cid", Level = 10, FightNum = 10 },
+    };
+    private Dictionary<int, Dictionary<string, string>> m_rankingAwardTable;
+    private readonly List<int> m_rankingAwardsTaken = new List<int>();
+
+    /// <summary>
+    /// A ranking of the stand-in players and the player: type 1 by fight number (the player's: its cards'),
+    /// any other by level; ranks from 1.
+    /// </summary>
+    private List<Competitor> RankingRows(int type)
+    {
+        int fightNum = 0;
+        foreach (OwnedCardInfo card in m_cards)
+        {
+            fightNum += card.FightNum;
+        }
+        List<Ranked> players = new List<Ranked>(s_rankedPlayers);
+        players.Add(new Ranked { UserId = m_userId, Name = m_nickName, Level = m_level, FightNum = fightNum });
+        players.Sort((a, b) => type == 1 ? b.FightNum.CompareTo(a.FightNum) : b.Level.CompareTo(a.Level));
+        List<Competitor> rows = new List<Competitor>();
+        for (int i = 0; i < players.Count; i++)
+        {
+            rows.Add(Competitor.CreateBuilder().SetUserId(players[i].UserId).SetUserName(players[i].Name).SetUserLevel(players[i].Level)
+                .SetFightingNum(players[i].FightNum).SetRanking(i + 1).Build());
+        }
+        return rows;
+    }
+
+    public RankingResponse Ranking(int type)
+    {
+        lock (m_lock)
+        {
+            RankingResponse.Builder builder = RankingResponse.CreateBuilder();
+            foreach (Competitor row in RankingRows(type))
+            {
+                builder.AddCompetitors(row);
+                if (row.UserId == m_userId)
+                {
+                    builder.UserCompetitor = row;
+                }
+            }
+            Console.WriteLine("GameServer: Ranking " + type + ": " + builder.CompetitorsCount + " rows, the player's rank " + builder.UserCompetitor.Ranking);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a ranking award (NSysRankingAward: "type,id,count;" gold and diamonds) once, when the player's
+    /// rank in its ranking lies in the award's ranks; else refuses (error 1).
+    /// </summary>
+    public RewardRankingAwardResponse RewardRankingAward(int awardId, int type)
+    {
+        lock (m_lock)
+        {
+            if (m_rankingAwardTable == null)
+            {
+                m_rankingAwardTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysRankingAward.bytes"));
+            }
+            int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
+            if (!m_rankingAwardTable.ContainsKey(awardId) || m_rankingAwardsTaken.Contains(awardId)
+                || Column(m_rankingAwardTable, awardId, "RANKING_TYPE") != type
+                || rank < Column(m_rankingAwardTable, awardId, "RANK_UP") || rank > Column(m_rankingAwardTable, awardId, "RANK_DOWN"))
+            {
+                throw new RpcRefused(1);
+            }
+            foreach (string entry in m_rankingAwardTable[awardId]["AWARD"].Split(';'))
+            {
+                string[] parts = entry.Split(',');
+                if (parts.Length < 3)
+                {
+                    continue;
+                }
+                int count = int.Parse(parts[2]);
+                switch ((CommonAwardType)int.Parse(parts[0]))
+                {
+                    case CommonAwardType.GOLD:
+                        m_gold += count;
+                        break;
+                    case CommonAwardType.RMB:
+                        m_rmb += count;
+                        break;
+                }
+            }
+            m_rankingAwardsTaken.Add(awardId);
+            Console.WriteLine("GameServer: RewardRankingAward " + awardId + " for rank " + rank + ": gold " + m_gold + ", diamonds " + m_rmb);
+            return RewardRankingAwardResponse.CreateBuilder().SetRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
         }
     }
 }

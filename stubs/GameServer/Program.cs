@@ -212,6 +212,13 @@ static class Program
             case "ActivityGetReward":
                 reply = s_player.ActivityGetReward(ActivityGetRewardRequest.ParseFrom(request).SysActivityId);
                 break;
+            case "Ranking":
+                reply = s_player.Ranking(RankingRequest.ParseFrom(request).Type);
+                break;
+            case "RewardRankingAward":
+                RewardRankingAwardRequest rankingAward = RewardRankingAwardRequest.ParseFrom(request);
+                reply = s_player.RewardRankingAward(rankingAward.RankingAwardId, (int)rankingAward.RankingType);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

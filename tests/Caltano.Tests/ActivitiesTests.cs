@@ -91,4 +91,23 @@ public class ActivitiesTests
         Assert.Equal("This task is not finished yet.", Label("UITips/Bubble/Label"));
         Assert.True(Object("UILevelMap").activeSelf);
     }
+
+    // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
+    // the award for third place (200 gold) is taken once, a second tap only shows the tip.
+    [Fact]
+    public void Rankings()
+    {
+        string log = Logged(DataFolder(), "alice", null, 480,
+            "UILobbyMap/OpenUIRankingList@380", "UILuaRankingList/Tab2@400",
+            "UILuaRankingList/AwardButton@420", "UILuaRankingList/AwardButton@440");
+        Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
+        Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
+        Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
+        Assert.Equal("1. Aria Lv.30", Label("UILuaRankingList/Row0"));
+        Assert.Equal("3. Cid Lv.10", Label("UILuaRankingList/Row2"));
+        Assert.Equal("My rank: 4", Label("UILuaRankingList/MyRank"));
+        Assert.Equal("Gold x200", Label("UILuaRankingList/Award"));
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+    }
 }

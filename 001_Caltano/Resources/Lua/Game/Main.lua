@@ -33,3 +33,10 @@ end
 function Goto_TaskReachLevel(levelId, levelType)
     NContainerLobby.Instance:OpenLevelMap()
 end
+
+-- The rankings open on the given ranking type.
+function OpenRankPanel(rankType)
+    local intent = NIntent.New()
+    intent:Push("_rankType", rankType)
+    NContainerLobby.Instance:ReplaceView("UILuaRankingList", intent)
+end
