@@ -1,4 +1,4 @@
-// Stand-in for the game server's activities and rewards: the player's mails.
+// Stand-in for the game server's activities and rewards: the player's mails, month sign-in, tasks and rankings.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -114,6 +114,329 @@ public partial class Player
             Console.WriteLine("GameServer: AcceptMail " + string.Join(",", ids) + ": gold " + oldGold + " -> " + m_gold
                 + ", diamonds " + oldRmb + " -> " + m_rmb + ", " + m_mails.Count + " mails left");
             return AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private readonly string m_dataDir;
+    private Dictionary<int, Dictionary<string, string>> m_monthRegisterTable;
+    // Sign-in: the days signed this month, the day of the last sign (days since 1970), the days signed in all,
+    // and the cumulative sign-in awards taken (ranking award ids).
+    private int m_signInDays = 0;
+    private int m_lastSignDay = -1;
+    private int m_signInAll = 0;
+    private readonly List<int> m_signInAwardIds = new List<int>();
+
+    private static int Today()
+    {
+        return NowSeconds() / 86400;
+    }
+
+    /// <summary>
+    /// The ranking awards the player has taken, by ranking type (3: the cumulative sign-in awards); none of
+    /// the other rankings has given one yet.
+    /// </summary>
+    public SyncRankingAwardResponse SyncRankingAward(RankingType type)
+    {
+        lock (m_lock)
+        {
+            SyncRankingAwardResponse.Builder builder = SyncRankingAwardResponse.CreateBuilder();
+            if ((int)type == 3)
+            {
+                builder.AddRangeRankingAwardId(m_signInAwardIds);
+            }
+            Console.WriteLine("GameServer: SyncRankingAward type " + (int)type + ": " + builder.RankingAwardIdCount + " awards");
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Signs today in for the month's sign-in row (NSysMonthRegister): the row must be of this month and the
+    /// next day to sign, once a day; its award (gold or diamonds) goes to the player.
+    /// </summary>
+    public GetMonthRegisterRewardResponse GetMonthRegisterReward(int id)
+    {
+        lock (m_lock)
+        {
+            if (m_monthRegisterTable == null)
+            {
+                m_monthRegisterTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysMonthRegister.bytes"));
+            }
+            GetMonthRegisterRewardResponse.Builder builder = GetMonthRegisterRewardResponse.CreateBuilder();
+            DateTime now = DateTimeOffset.FromUnixTimeSeconds(NowSeconds()).UtcDateTime;
+            if (m_lastSignDay == Today())
+            {
+                builder.RegisterErrorCode = RegisterErrorCode.RepeatTimeout;
+            }
+            else if (!m_monthRegisterTable.ContainsKey(id) || Column(m_monthRegisterTable, id, "AWARD_YEAR") != now.Year
+                || Column(m_monthRegisterTable, id, "AWARD_MONTH") != now.Month || Column(m_monthRegisterTable, id, "AWARD_DAY") != m_signInDays + 1)
+            {
+                builder.RegisterErrorCode = RegisterErrorCode.NoRegister;
+            }
+            else
+            {
+                int count = Column(m_monthRegisterTable, id, "AWARD_COUNT");
+                switch ((CommonAwardType)Column(m_monthRegisterTable, id, "AWARD_TYPE"))
+                {
+                    case CommonAwardType.GOLD:
+                        m_gold += count;
+                        break;
+                    case CommonAwardType.RMB:
+                        m_rmb += count;
+                        break;
+                }
+                m_signInDays++;
+                m_signInAll++;
+                m_lastSignDay = Today();
+                builder.RegisterErrorCode = RegisterErrorCode.Success;
+            }
+            builder.PlayerInfo = PlayerInfo();
+            Console.WriteLine("GameServer: GetMonthRegisterReward " + id + ": " + builder.RegisterErrorCode + ", days signed " + m_signInDays
+                + ", gold " + m_gold + ", diamonds " + m_rmb);
+            return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private Dictionary<int, Dictionary<string, string>> m_activityTable;
+    // The tasks whose rewards the player has taken.
+    private readonly List<int> m_rewardedTaskIds = new List<int>();
+
+    private Dictionary<int, Dictionary<string, string>> ActivityTable()
+    {
+        if (m_activityTable == null)
+        {
+            m_activityTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysActivity.bytes"));
+        }
+        return m_activityTable;
+    }
+
+    /// <summary>
+    /// A task's progress by its type: a reach-level task (146) is done once its level (GOAL_ID) has a star;
+    /// an any-level task (130) counts the day's level plays.
+    /// </summary>
+    private int TaskProgress(int id)
+    {
+        int type = Column(ActivityTable(), id, "TYPE");
+        if (type == (int)ActivityType.ACTIVITY_TYPE_REACH_LEVEL)
+        {
+            LevelData level;
+            return m_levels.TryGetValue(Column(ActivityTable(), id, "GOAL_ID"), out level) && level.Star > 0 ? 1 : 0;
+        }
+        if (type == (int)ActivityType.ACTIVITY_TYPE_ANY_LEVEL)
+        {
+            int plays = 0;
+            foreach (LevelData level in m_levels.Values)
+            {
+                plays += level.DailyCount;
+            }
+            return plays;
+        }
+        return 0;
+    }
+
+    private ActivityState TaskState(int type)
+    {
+        ActivityState.Builder state = ActivityState.CreateBuilder().SetActivityType((ActivityType)type);
+        foreach (int id in ActivityTable().Keys)
+        {
+            if (Column(ActivityTable(), id, "TYPE") != type)
+            {
+                continue;
+            }
+            if (m_rewardedTaskIds.Contains(id))
+            {
+                state.AddRewardActivityIds(id);
+            }
+            // Daily tasks (SUB_TYPE 1) count per task, the others per goal.
+            if (Column(ActivityTable(), id, "SUB_TYPE") == 1)
+            {
+                state.AddDayStateItem(ActivityDayStateItem.CreateBuilder().SetActivityId(id).SetCompleteState(TaskProgress(id)).Build());
+            }
+            else
+            {
+                state.AddStateItem(ActivityStateItem.CreateBuilder().SetGoldId(Column(ActivityTable(), id, "GOAL_ID")).SetCompleteState(TaskProgress(id)).Build());
+            }
+        }
+        return state.Build();
+    }
+
+    /// <summary>
+    /// The states of the task types in the task table, as login hands them to the client's task manager.
+    /// </summary>
+    public SyncUserRewardsResponse TaskInfos()
+    {
+        lock (m_lock)
+        {
+            SyncUserRewardsResponse.Builder builder = SyncUserRewardsResponse.CreateBuilder();
+            List<int> types = new List<int>();
+            foreach (int id in ActivityTable().Keys)
+            {
+                int type = Column(ActivityTable(), id, "TYPE");
+                if (!types.Contains(type))
+                {
+                    types.Add(type);
+                    builder.AddActivityStates(TaskState(type));
+                }
+            }
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a finished task's rewards (AWARD_TYPE_1..5: gold, diamonds) once.
+    /// </summary>
+    public ActivityGetRewardResponse ActivityGetReward(int id)
+    {
+        lock (m_lock)
+        {
+            ActivityGetRewardResponse.Builder builder = ActivityGetRewardResponse.CreateBuilder();
+            if (!ActivityTable().ContainsKey(id))
+            {
+                builder.Result = ActivityErrorCode.ActivityNotFound;
+            }
+            else if (m_rewardedTaskIds.Contains(id))
+            {
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_HAVE_GOT_AWARD;
+            }
+            else if (TaskProgress(id) < Column(ActivityTable(), id, "TARGET"))
+            {
+                builder.Result = ActivityErrorCode.ActivityUnfinished;
+            }
+            else
+            {
+                for (int i = 1; i <= 5; i++)
+                {
+                    int count = Column(ActivityTable(), id, "AWARD_COUNT_" + i);
+                    switch ((CommonAwardType)Column(ActivityTable(), id, "AWARD_TYPE_" + i))
+                    {
+                        case CommonAwardType.GOLD:
+                            m_gold += count;
+                            break;
+                        case CommonAwardType.RMB:
+                            m_rmb += count;
+                            break;
+                    }
+                }
+                m_rewardedTaskIds.Add(id);
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
+            }
+            if (ActivityTable().ContainsKey(id))
+            {
+                builder.ActivityState = TaskState(Column(ActivityTable(), id, "TYPE"));
+            }
+            builder.PlayerInfo = PlayerInfo();
+            Console.WriteLine("GameServer: ActivityGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
+            return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private class Ranked
+    {
+        public long UserId;
+        public string Name;
+        public int Level;
+        public int FightNum;
+    }
+
+    // The other players of the rankings.
+    private static readonly Ranked[] s_rankedPlayers =
+    {
+        new Ranked { UserId = 20001, Name = "Aria", Level = 30, FightNum = 50000 },
+        new Ranked { UserId = 20002, Name = "Bram", Level = 20, FightNum = 30000 },
+        new Ranked { UserId = 20003, Name = "Cid", Level = 10, FightNum = 10 },
+    };
+    private Dictionary<int, Dictionary<string, string>> m_rankingAwardTable;
+    private readonly List<int> m_rankingAwardsTaken = new List<int>();
+
+    /// <summary>
+    /// A ranking of the stand-in players and the player: type 1 by fight number (the player's: its cards'),
+    /// any other by level; ranks from 1.
+    /// </summary>
+    private List<Competitor> RankingRows(int type)
+    {
+        int fightNum = 0;
+        foreach (OwnedCardInfo card in m_cards)
+        {
+            fightNum += card.FightNum;
+        }
+        List<Ranked> players = new List<Ranked>(s_rankedPlayers);
+        players.Add(new Ranked { UserId = m_userId, Name = m_nickName, Level = m_level, FightNum = fightNum });
+        players.Sort((a, b) => type == 1 ? b.FightNum.CompareTo(a.FightNum) : b.Level.CompareTo(a.Level));
+        List<Competitor> rows = new List<Competitor>();
+        for (int i = 0; i < players.Count; i++)
+        {
+            rows.Add(Competitor.CreateBuilder().SetUserId(players[i].UserId).SetUserName(players[i].Name).SetUserLevel(players[i].Level)
+                .SetFightingNum(players[i].FightNum).SetRanking(i + 1).Build());
+        }
+        return rows;
+    }
+
+    public RankingResponse Ranking(int type)
+    {
+        lock (m_lock)
+        {
+            RankingResponse.Builder builder = RankingResponse.CreateBuilder();
+            foreach (Competitor row in RankingRows(type))
+            {
+                builder.AddCompetitors(row);
+                if (row.UserId == m_userId)
+                {
+                    builder.UserCompetitor = row;
+                }
+            }
+            Console.WriteLine("GameServer: Ranking " + type + ": " + builder.CompetitorsCount + " rows, the player's rank " + builder.UserCompetitor.Ranking);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a ranking award (NSysRankingAward: "type,id,count;" gold and diamonds) once, when the player's
+    /// rank in its ranking lies in the award's ranks; else refuses (error 1).
+    /// </summary>
+    public RewardRankingAwardResponse RewardRankingAward(int awardId, int type)
+    {
+        lock (m_lock)
+        {
+            if (m_rankingAwardTable == null)
+            {
+                m_rankingAwardTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysRankingAward.bytes"));
+            }
+            int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
+            if (!m_rankingAwardTable.ContainsKey(awardId) || m_rankingAwardsTaken.Contains(awardId)
+                || Column(m_rankingAwardTable, awardId, "RANKING_TYPE") != type
+                || rank < Column(m_rankingAwardTable, awardId, "RANK_UP") || rank > Column(m_rankingAwardTable, awardId, "RANK_DOWN"))
+            {
+                throw new RpcRefused(1);
+            }
+            foreach (string entry in m_rankingAwardTable[awardId]["AWARD"].Split(';'))
+            {
+                string[] parts = entry.Split(',');
+                if (parts.Length < 3)
+                {
+                    continue;
+                }
+                int count = int.Parse(parts[2]);
+                switch ((CommonAwardType)int.Parse(parts[0]))
+                {
+                    case CommonAwardType.GOLD:
+                        m_gold += count;
+                        break;
+                    case CommonAwardType.RMB:
+                        m_rmb += count;
+                        break;
+                }
+            }
+            m_rankingAwardsTaken.Add(awardId);
+            Console.WriteLine("GameServer: RewardRankingAward " + awardId + " for rank " + rank + ": gold " + m_gold + ", diamonds " + m_rmb);
+            return RewardRankingAwardResponse.CreateBuilder().SetRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
         }
     }
 }

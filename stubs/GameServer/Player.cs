@@ -46,6 +46,7 @@ public partial class Player
     public Player(int gamePort, string dataDir)
     {
         m_gamePort = gamePort;
+        m_dataDir = dataDir;
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
         LoadEconomy(dataDir);
@@ -225,8 +226,8 @@ public partial class Player
 
     /// <summary>
     /// The player's data after login: its cards, each card's three weapons (not yet raised: star 0,
-    /// rank 1) and its results on the levels of the asked type; everything else (config, stuff,
-    /// tasks...) is left at the defaults of a new player, which the client reads as empty.
+    /// rank 1), its results on the levels of the asked type and its task states; everything else
+    /// (config, stuff...) is left at the defaults of a new player, which the client reads as empty.
     /// </summary>
     public CommonUserDataResponse CommonUserData(LevelType levelType)
     {
@@ -250,6 +251,7 @@ public partial class Player
             builder.StuffInfos = StuffInfos();
             AddPvEUserData(builder);
             builder.ConfigInfos = SyncConfig();
+            builder.TaskInfos = TaskInfos();
             return builder.Build();
         }
     }

@@ -387,6 +387,22 @@ static class Program
             case "CompetitionHistoryList":
                 reply = s_player.CompetitionHistoryList();
                 break;
+            case "SyncRankingAward":
+                reply = s_player.SyncRankingAward(SyncRankingAwardRequest.ParseFrom(request).RankingType);
+                break;
+            case "GetMonthRegisterReward":
+                reply = s_player.GetMonthRegisterReward(GetMonthRegisterRewardRequest.ParseFrom(request).SysMonthRegisterId);
+                break;
+            case "ActivityGetReward":
+                reply = s_player.ActivityGetReward(ActivityGetRewardRequest.ParseFrom(request).SysActivityId);
+                break;
+            case "Ranking":
+                reply = s_player.Ranking(RankingRequest.ParseFrom(request).Type);
+                break;
+            case "RewardRankingAward":
+                RewardRankingAwardRequest rankingAward = RewardRankingAwardRequest.ParseFrom(request);
+                reply = s_player.RewardRankingAward(rankingAward.RankingAwardId, (int)rankingAward.RankingType);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -41,4 +41,73 @@ public class ActivitiesTests
         // The server's sync point push: a mail is still unread (the lobby map shows it as its dot when it opens).
         Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
     }
+
+    // The month's sign-in rows of this month (the table's days are the player's days signed + 1).
+    static string MonthRegister()
+    {
+        System.DateTime now = System.DateTime.UtcNow;
+        return "ID@AWARD_YEAR@AWARD_MONTH@AWARD_DAY@VIP_LEVEL@AWARD_TYPE@AWARD_ID@AWARD_COUNT@VIP_COUNT\n"
+            + "1@" + now.Year + "@" + now.Month + "@1@0@2@0@100@1\n"
+            + "2@" + now.Year + "@" + now.Month + "@2@0@2@0@150@1\n";
+    }
+
+    // Sign-in: today's cell gives its 100 gold through the reward popup and is marked signed; tapped again it
+    // only shows its tip (no second request).
+    [Fact]
+    public void SignIn()
+    {
+        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 480,
+            "UILobbyMap/OpenSignInPanel@380",
+            "UISignIn/Table/Row/Day1@400", "UILuaCommonReward/OkButton@420",
+            "UISignIn/Table/Row/Day1@440");
+        Assert.Contains("GameServer: SyncRankingAward type 3: 0 awards", log);
+        Assert.Contains("GameServer: GetMonthRegisterReward 1: Success, days signed 1, gold 1100", log);
+        Assert.Equal(1, log.Split("sendMessage : GetMonthRegisterReward").Length - 1);
+        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("1", Label("UISignIn/SignInTimes"));
+        Assert.Equal("complete", Object("UISignIn/Table/Row/Day1/Bg").GetComponent<UISprite>().spriteName);
+        Assert.True(Object("UISignIn/Table/Row/Day1/Sign").activeSelf);
+        Assert.Equal("Gold x100", Label("UILuaCommonDescTips/Text"));
+    }
+
+    // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
+    // claimed through the reward popup; the daily "play 3 levels" (0/3) only shows its tip when tapped, and
+    // its go button opens the level map.
+    [Fact]
+    public void Tasks()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMenu/UIMessionTap@380", "UIMession/MainTab@400",
+            "UIMession/Table/Cell@420", "UILuaCommonReward/OkButton@440",
+            "UIMession/DailyTab@460", "UIMession/Table/Cell@480", "UIMession/Table/Cell/GotoButton@500");
+        Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
+        Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
+        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.True(NGlobal.MTask.TaskIsGetAward(1001));
+        Assert.Equal("Daily battles", Label("UIMession/Table/Cell/Name"));
+        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell/Number"));
+        Assert.Equal("This task is not finished yet.", Label("UITips/Bubble/Label"));
+        Assert.True(Object("UILevelMap").activeSelf);
+    }
+
+    // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
+    // the award for third place (200 gold) is taken once, a second tap only shows the tip.
+    [Fact]
+    public void Rankings()
+    {
+        string log = Logged(DataFolder(), "alice", null, 480,
+            "UILobbyMap/OpenUIRankingList@380", "UILuaRankingList/Tab2@400",
+            "UILuaRankingList/AwardButton@420", "UILuaRankingList/AwardButton@440");
+        Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
+        Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
+        Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
+        Assert.Equal("1. Aria Lv.30", Label("UILuaRankingList/Row0"));
+        Assert.Equal("3. Cid Lv.10", Label("UILuaRankingList/Row2"));
+        Assert.Equal("My rank: 4", Label("UILuaRankingList/MyRank"));
+        Assert.Equal("Gold x200", Label("UILuaRankingList/Award"));
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+    }
 }

@@ -109,3 +109,15 @@ end
 function OpenVipPanel()
     NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
 end
+
+-- A reach-level task's go link: the level map.
+function Goto_TaskReachLevel(levelId, levelType)
+    NContainerLobby.Instance:OpenLevelMap()
+end
+
+-- The rankings open on the given ranking type.
+function OpenRankPanel(rankType)
+    local intent = NIntent.New()
+    intent:Push("_rankType", rankType)
+    NContainerLobby.Instance:ReplaceView("UILuaRankingList", intent)
+end
