@@ -512,4 +512,48 @@ public partial class Player
             return SendMercenaryResponse.CreateBuilder().AddRangeMyMercenaryInfo(m_mercenaries).Build();
         }
     }
+
+    // The chat: open, with one world room (the id the game's editor platform keeps history for); a line
+    // sent costs no safety score.
+    private const string WorldRoomId = "mock_leancloud_world_room";
+    private const int ChatSafeScore = 100;
+    private int m_chatSendCount = 0;
+
+    private GetLeanCloudChatInfoResponse LeanCloudChatInfo()
+    {
+        GetJoinConversationSignatureResponse world = GetJoinConversationSignatureResponse.CreateBuilder()
+            .SetChatType(ChatType.ChatTypePublic).SetRoomType(ChatRoomType.ChatRoomTypeWorld).SetConversationId(WorldRoomId)
+            .SetSignature(Guid.NewGuid().ToString("N")).SetTimestamp(NowSeconds().ToString()).SetNonce(Guid.NewGuid().ToString("N")).Build();
+        return GetLeanCloudChatInfoResponse.CreateBuilder().SetClientId("chat_" + m_userId).SetIsForbid(false)
+            .SetLoginSignature(Guid.NewGuid().ToString("N")).SetLoginTimestamp(NowSeconds().ToString()).SetLoginNonce(Guid.NewGuid().ToString("N"))
+            .SetSafeScore(ChatSafeScore).SetTodaySendCount(m_chatSendCount).AddConversationSignature(world).Build();
+    }
+
+    // Chat is open, with its sign-in, in the player's data after login.
+    private void ChatFields(CommonUserDataResponse.Builder builder)
+    {
+        builder.IsOpenChat = true;
+        builder.LeanCloudInfo = LeanCloudChatInfo();
+    }
+
+    public GetLeanCloudChatInfoResponse GetLeanCloudChatInfo()
+    {
+        lock (m_lock)
+        {
+            return LeanCloudChatInfo();
+        }
+    }
+
+    /// <summary>
+    /// A line the player sent, as the chat's log keeps it.
+    /// </summary>
+    public ChatLogResponse ChatLog(ChatLogRequest request)
+    {
+        lock (m_lock)
+        {
+            m_chatSendCount++;
+            Console.WriteLine("GameServer: ChatLog room=" + request.ConversationId + " " + m_nickName + ": " + request.Text);
+            return ChatLogResponse.CreateBuilder().SetSafeScore(ChatSafeScore).SetTodaySendCount(m_chatSendCount).Build();
+        }
+    }
 }

@@ -235,6 +235,7 @@ public partial class Player
             builder.CardInfos = cards.Build();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
+            ChatFields(builder);
             return builder.Build();
         }
     }

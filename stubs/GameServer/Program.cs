@@ -247,6 +247,12 @@ static class Program
             case "SendMercenary":
                 reply = s_player.SendMercenary(SendMercenaryRequest.ParseFrom(request).OwnedCardId);
                 break;
+            case "GetLeanCloudChatInfo":
+                reply = s_player.GetLeanCloudChatInfo();
+                break;
+            case "ChatLog":
+                reply = s_player.ChatLog(ChatLogRequest.ParseFrom(request));
+                break;
             case "CardInfoList":
                 reply = s_player.CardInfoList();
                 break;

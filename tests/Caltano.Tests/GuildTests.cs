@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -118,5 +119,37 @@ public class GuildTests
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
+    }
+
+    private static bool TipShown()
+    {
+        var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        return tips.gameObject.activeSelf;
+    }
+
+    // J48: with chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
+    // empty line gets the tip and is not sent; a line sent to the world room comes back into the chat list
+    // and the brief chat; another player's line from the chat SDK (OnMessageReceived) follows it.
+    [Fact]
+    public void ChatLineSentToTheWorldRoomShowsInTheChat()
+    {
+        string log = Played(null, 470, "UILuaBriefChat/OpenChatButton@420", "UILuaChat/SendButton@440",
+            "UILuaChat/LineInput=Hello world@450", "UILuaChat/SendButton@460");
+        Assert.Contains("###remove old msg , content = ", log);
+        Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : ChatLog"));
+        Assert.True(TipShown());
+        Assert.Contains("GameServer: ChatLog room=mock_leancloud_world_room alice: Hello world", log);
+        Assert.Equal("alice: Hello world", Label("UILuaChat/LastLine"));
+        Assert.Equal("alice: Hello world", Label("UILuaBriefChat/LastLine"));
+
+        // Runs in one test process share the chat's lines, so the count is compared with itself.
+        int lines = int.Parse(Label("UILuaChat/LineCount"));
+        NGlobal.MGame.ManagerLeanCloud.OnMessageReceived("{\"conversationId\":\"mock_leancloud_world_room\",\"msgId\":\"m7\","
+            + "\"msgType\":1,\"userId\":\"10086\",\"vipLevel\":\"1\",\"nickName\":\"bob\",\"headIcon\":\"c001\","
+            + "\"content\":\"Hi alice\",\"headBorder\":\"b1\",\"level\":\"5\"}");
+        Assert.Equal((lines + 1).ToString(), Label("UILuaChat/LineCount"));
+        Assert.Equal("bob: Hi alice", Label("UILuaBriefChat/LastLine"));
+        Assert.Equal(5, NGlobal.MGame.ManagerLeanCloud.GetAllNewMsgInOneRoom(1).Count);
     }
 }

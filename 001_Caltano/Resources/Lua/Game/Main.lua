@@ -37,3 +37,6 @@ function OpenGuildPanel()
         NContainerLobby.Instance:OverLayerView("UIGuildList", nil)
     end
 end
+
+-- The open Lua panels by name, for the buttons of Game.Widget.PanelButton and the chat's callbacks.
+OpenLuaPanels = OpenLuaPanels or {}
