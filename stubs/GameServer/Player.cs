@@ -252,6 +252,7 @@ public partial class Player
             AddPvEUserData(builder);
             builder.ConfigInfos = SyncConfig();
             builder.TaskInfos = TaskInfos();
+            ChatFields(builder);
             return builder.Build();
         }
     }

@@ -121,3 +121,5 @@ function OpenRankPanel(rankType)
     intent:Push("_rankType", rankType)
     NContainerLobby.Instance:ReplaceView("UILuaRankingList", intent)
 end
+-- The open Lua panels by name, for the buttons of Game.Widget.PanelButton and the chat's callbacks.
+OpenLuaPanels = OpenLuaPanels or {}
