@@ -159,7 +159,7 @@ public partial class Player
             builder.ZoneGamePort = m_gamePort;
             builder.RoleCreateTimestamp = m_roleCreateTimestamp;
             builder.Sign = Guid.NewGuid().ToString("N");
-            builder.OvernightSecs = 0;
+            builder.OvernightSecs = DayEnd();
             builder.IsCompetitionChampion = false;
             builder.ServerTimeZoneSeconds = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
             builder.UserGuide = m_userGuide;

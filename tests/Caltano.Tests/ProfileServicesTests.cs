@@ -10,12 +10,18 @@ using static PlayerRun;
 public class ProfileServicesTests
 {
     // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing,
-    // "--option value" a host option;
+    // "--option value" a host option, "server --option value" a server option;
     // the run's log (the game's and the server stand-in's). The run must succeed.
     private static string Played(string data, int frames, params string[] inputs)
     {
         int port = FreePort(), httpPort = FreePort();
-        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
+        foreach (string input in inputs)
+        {
+            if (input.StartsWith("server "))
+                serverArgs.AddRange(input.Substring(7).Split(' '));
+        }
+        var server = new Thread(() => Run("GameServer", serverArgs.ToArray()));
         server.IsBackground = true;
         server.Start();
         Thread.Sleep(500);
@@ -26,6 +32,8 @@ public class ProfileServicesTests
             "--click", Panels + "UILoginGame/LoginButton@300" };
         foreach (string input in inputs)
         {
+            if (input.StartsWith("server "))
+                continue;
             if (input.StartsWith("--"))
                 args.AddRange(input.Split(' ', 2));
             else
@@ -163,5 +171,18 @@ public class ProfileServicesTests
         Assert.Equal("lobby", NContainerLobby.Instance.musicSource.clip.name);
         Played(DataFolder(), 500, "--until NContainerLobby.Instance.LoadFinish", "--pref set=" + (0xFFFE3 & ~0x8000));
         Assert.Null(NContainerLobby.Instance.musicSource.clip);
+    }
+
+    // The server's day (one second long here) ends while the player is in the lobby: the timer
+    // worker's next pass, a minute on, finds it passed and shows dialog 473, whose button goes back
+    // to SLogin.
+    [Fact]
+    public void TheDaysEndInTheLobbyLeadsBackToTheLogin()
+    {
+        string log = Played(DataFolder(), 2260, "server --day-seconds 1", "UIMessageBox/CenterButton@2200");
+        Assert.Contains("GameServer: the day ends in 1 s", log);
+        Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
+        Assert.DoesNotContain("Player: no object at", log);
+        Assert.NotNull(NContainerLogin.Instance);
     }
 }
