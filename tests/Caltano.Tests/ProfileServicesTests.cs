@@ -185,4 +185,15 @@ public class ProfileServicesTests
         Assert.DoesNotContain("Player: no object at", log);
         Assert.NotNull(NContainerLogin.Instance);
     }
+
+    // The Excel-XML clean-up (a developer tool): numbered tags fold into one name, a line holding an
+    // empty value is blanked, and a "ditto" bolt row joins the bolt before it.
+    [Fact]
+    public void ExcelCleanUpFoldsTagsBlanksEmptiesAndJoinsDittoRows()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "caltano-" + Guid.NewGuid().ToString("N") + ".xml");
+        File.WriteAllText(file, "<Orb2>x</Orb2>\n<Actions/>\n\t</Bolt>\r\n\t<Bolt>\r\n\t\t<BoltName>ditto</BoltName>\n");
+        NManagerExcel.ProcessData(file);
+        Assert.Equal("<Orb>x</Orb>\n\n\n\n", File.ReadAllText(file));
+    }
 }
