@@ -142,8 +142,8 @@ public class ProfileServicesTests
 
     // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
     // account, the level's start and a lobby event with their values; the push tags and the
-    // achievements reach the Android stand-in; the lobby's help button opens the FAQ; the level plays
-    // its map's BGM.
+    // achievements reach the Android stand-in; the lobby's help button opens the FAQ; the hero
+    // selection's start button plays its sound and the level its map's BGM.
     [Fact]
     public void ServicesReportLoginLevelStartFaqAndPlayTheLevelMusic()
     {
@@ -161,6 +161,9 @@ public class ProfileServicesTests
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=10101&Seq_Num=10101", log);
         Assert.Contains("AndroidJava: com.norbelio.game.NAnalytics.Instance.levelStart(\"10101\", \"10101\")", log);
         Assert.Equal("battle", NGlobal.MAudio.m_pBGM.clip.name);
+        // The hero selection's start button played its UI sound last.
+        var sounds = (UnityEngine.AudioSource)typeof(NGUITools).GetField("mSoundSource", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.Equal("gobattle", sounds.clip.name);
     }
 
     // The lobby plays its BGM while the settings' music bit (Jp_Bgm) is on, and sets no clip when off.
