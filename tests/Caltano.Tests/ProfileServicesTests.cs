@@ -10,12 +10,18 @@ using static PlayerRun;
 public class ProfileServicesTests
 {
     // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing,
-    // "--option value" a host option;
+    // "--option value" a host option, "server --option value" a server option;
     // the run's log (the game's and the server stand-in's). The run must succeed.
     private static string Played(string data, int frames, params string[] inputs)
     {
         int port = FreePort(), httpPort = FreePort();
-        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
+        foreach (string input in inputs)
+        {
+            if (input.StartsWith("server "))
+                serverArgs.AddRange(input.Substring(7).Split(' '));
+        }
+        var server = new Thread(() => Run("GameServer", serverArgs.ToArray()));
         server.IsBackground = true;
         server.Start();
         Thread.Sleep(500);
@@ -26,6 +32,8 @@ public class ProfileServicesTests
             "--click", Panels + "UILoginGame/LoginButton@300" };
         foreach (string input in inputs)
         {
+            if (input.StartsWith("server "))
+                continue;
             if (input.StartsWith("--"))
                 args.AddRange(input.Split(' ', 2));
             else
@@ -134,8 +142,8 @@ public class ProfileServicesTests
 
     // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
     // account, the level's start and a lobby event with their values; the push tags and the
-    // achievements reach the Android stand-in; the lobby's help button opens the FAQ; the level plays
-    // its map's BGM.
+    // achievements reach the Android stand-in; the lobby's help button opens the FAQ; the hero
+    // selection's start button plays its sound and the level its map's BGM.
     [Fact]
     public void ServicesReportLoginLevelStartFaqAndPlayTheLevelMusic()
     {
@@ -153,6 +161,9 @@ public class ProfileServicesTests
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=10101&Seq_Num=10101", log);
         Assert.Contains("AndroidJava: com.norbelio.game.NAnalytics.Instance.levelStart(\"10101\", \"10101\")", log);
         Assert.Equal("battle", NGlobal.MAudio.m_pBGM.clip.name);
+        // The hero selection's start button played its UI sound last.
+        var sounds = (UnityEngine.AudioSource)typeof(NGUITools).GetField("mSoundSource", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Assert.Equal("gobattle", sounds.clip.name);
     }
 
     // The lobby plays its BGM while the settings' music bit (Jp_Bgm) is on, and sets no clip when off.
@@ -163,5 +174,29 @@ public class ProfileServicesTests
         Assert.Equal("lobby", NContainerLobby.Instance.musicSource.clip.name);
         Played(DataFolder(), 500, "--until NContainerLobby.Instance.LoadFinish", "--pref set=" + (0xFFFE3 & ~0x8000));
         Assert.Null(NContainerLobby.Instance.musicSource.clip);
+    }
+
+    // The server's day (one second long here) ends while the player is in the lobby: the timer
+    // worker's next pass, a minute on, finds it passed and shows dialog 473, whose button goes back
+    // to SLogin.
+    [Fact]
+    public void TheDaysEndInTheLobbyLeadsBackToTheLogin()
+    {
+        string log = Played(DataFolder(), 2260, "server --day-seconds 1", "UIMessageBox/CenterButton@2200");
+        Assert.Contains("GameServer: the day ends in 1 s", log);
+        Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
+        Assert.DoesNotContain("Player: no object at", log);
+        Assert.NotNull(NContainerLogin.Instance);
+    }
+
+    // The Excel-XML clean-up (a developer tool): numbered tags fold into one name, a line holding an
+    // empty value is blanked, and a "ditto" bolt row joins the bolt before it.
+    [Fact]
+    public void ExcelCleanUpFoldsTagsBlanksEmptiesAndJoinsDittoRows()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "caltano-" + Guid.NewGuid().ToString("N") + ".xml");
+        File.WriteAllText(file, "<Orb2>x</Orb2>\n<Actions/>\n\t</Bolt>\r\n\t<Bolt>\r\n\t\t<BoltName>ditto</BoltName>\n");
+        NManagerExcel.ProcessData(file);
+        Assert.Equal("<Orb>x</Orb>\n\n\n\n", File.ReadAllText(file));
     }
 }
