@@ -35,7 +35,7 @@ public partial class Player
     {
         lock (m_lock)
         {
-            return PickUpMsg.CreateBuilder().SetSyncPoint(SyncPoint.CreateBuilder().SetIsNewMail(m_mails.Exists(m => m.IsRead == 0))).Build();
+            return PickUpMsg.CreateBuilder().SetSyncPoint(SyncPoint()).Build();
         }
     }
 
@@ -373,7 +373,7 @@ public partial class Player
         List<Competitor> rows = new List<Competitor>();
         for (int i = 0; i < players.Count; i++)
         {
-            rows.Add(Competitor.CreateBuilder().SetUserId(players[i].UserId).SetUserName(players[i].Name).SetUserLevel(players[i].Level)
+            rows.Add(com.norbelio.common.proto.client.Competitor.CreateBuilder().SetUserId(players[i].UserId).SetUserName(players[i].Name).SetUserLevel(players[i].Level)
                 .SetFightingNum(players[i].FightNum).SetRanking(i + 1).Build());
         }
         return rows;

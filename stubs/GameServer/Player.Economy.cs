@@ -9,8 +9,6 @@ using com.norbelio.common.proto.client;
 public partial class Player
 {
     // The bag: item id -> the stack of it.
-    private readonly Dictionary<int, StuffInfo> m_stuff = new Dictionary<int, StuffInfo>();
-    private int m_nextStuffId = 1;
     // Shop items bought since the page's last refresh, by shop pool row.
     private readonly HashSet<int> m_shopBought = new HashSet<int>();
     private int m_shopRefreshCount = 0;
@@ -112,27 +110,6 @@ public partial class Player
             }
         }
         return 0;
-    }
-
-    private StuffInfo AddStuff(int itemId, int count)
-    {
-        StuffInfo old;
-        StuffInfo.Builder stuff = m_stuff.TryGetValue(itemId, out old) ? old.ToBuilder()
-            : StuffInfo.CreateBuilder().SetId(m_nextStuffId++).SetItemId(itemId);
-        stuff.Count = stuff.Count + count;
-        m_stuff[itemId] = stuff.Build();
-        return m_stuff[itemId];
-    }
-
-    /// <summary>
-    /// The player's bag, as CommonUserData carries it.
-    /// </summary>
-    public StuffInfoListResponse StuffInfos()
-    {
-        lock (m_lock)
-        {
-            return StuffInfoListResponse.CreateBuilder().AddRangeOwnedStuffInfo(m_stuff.Values).Build();
-        }
     }
 
     private ShopItemsInfo ShopPage(int pageType)
@@ -413,15 +390,15 @@ public partial class Player
     }
 
     /// <summary>
-    /// The player's settings the lotto page asks for: the lotto's prices, the gold exchange's count
-    /// and cost, the VIP level.
+    /// The player's settings, with the login data and as the lotto page asks for them: the lotto's
+    /// prices, the gold exchange's count and cost, the VIP level, the new-mail flag.
     /// </summary>
     public SyncConfigResponse SyncConfig()
     {
         lock (m_lock)
         {
             return SyncConfigResponse.CreateBuilder().SetSyncLottoTime(SyncLottoTime()).SetSyncBuyGold(SyncBuyGold())
-                .SetVipInfo(VipInfo()).Build();
+                .SetVipInfo(VipInfo()).SetSyncPoint(SyncPoint()).Build();
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the game server's session and sync rules of the lobby home: one session per account
 // (a later login takes the account over, so the older session's requests are refused as kicked), and
-// the sync point flags (new mail) the lobby's red dots show.
+// the sync point flags (new mail, from the mailbox) the lobby's red dots show.
 using System;
 using com.norbelio.common.proto.client;
 
@@ -8,7 +8,6 @@ public partial class Player
 {
     // The token of the account's current session, given by the last login.
     private string m_token = string.Empty;
-    private bool m_newMail = false;
 
     private const int ErrorKicked = 99999;
 
@@ -35,32 +34,21 @@ public partial class Player
 
     private SyncPoint SyncPoint()
     {
-        return com.norbelio.common.proto.client.SyncPoint.CreateBuilder().SetIsNewMail(m_newMail).Build();
+        return com.norbelio.common.proto.client.SyncPoint.CreateBuilder().SetIsNewMail(m_mails.Exists(m => m.IsRead == 0)).Build();
     }
 
     /// <summary>
-    /// The sync part of the login data: the new-mail flag.
-    /// </summary>
-    public SyncConfigResponse SyncConfig()
-    {
-        lock (m_lock)
-        {
-            return SyncConfigResponse.CreateBuilder().SetSyncPoint(SyncPoint()).Build();
-        }
-    }
-
-    /// <summary>
-    /// A mail for the player: the new-mail flag is set and pushed to its connections.
+    /// A mail for the player, into the mailbox: the new-mail flag is pushed to its connections.
     /// </summary>
     public string NewMail()
     {
-        PickUpMsg message;
         lock (m_lock)
         {
-            m_newMail = true;
-            message = PickUpMsg.CreateBuilder().SetSyncPoint(SyncPoint()).Build();
+            m_mails.Add(MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1).SetMailId(0)
+                .SetTitle("Mail").SetSenderName("System").SetContent("").SetCreateTimeSecond(NowSeconds()).SetIsRead(0)
+                .SetMailAttachment(MailAttachment.CreateBuilder().SetCurrency("").Build()).Build());
         }
-        Program.Push("#SocketSyncPointPush", message, m_userId);
+        Program.Push("#SocketSyncPointPush", MailSyncPoint(), m_userId);
         return "mail sent";
     }
 }

@@ -122,20 +122,6 @@ public partial class Player
         }
     }
 
-    private List<OwnedCardInfo> TeamCards(PlayerTeamIndex index)
-    {
-        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
-        foreach (string id in m_teams[TeamId(index)].CardIds.Split(';'))
-        {
-            OwnedCardInfo card = m_cards.Find(c => c.Id.ToString() == id);
-            if (card != null)
-            {
-                cards.Add(card);
-            }
-        }
-        return cards;
-    }
-
     /// <summary>
     /// A fight of the attack team against a rival's defence team; refused once the day's free
     /// challenges are spent, or when the rival's rank has changed since the client saw it.

@@ -27,7 +27,6 @@ public static class Program
         public string Path;
         public string Text;
         public Vector2[] Drag;
-    }
         public KeyCode Key;
     }
 

@@ -78,7 +78,7 @@ public class ActivitiesTests
     public void Tasks()
     {
         string log = Logged(DataFolder(), "alice", null, 540,
-            "UILobbyMenu/UIMessionTap@380", "UIMession/MainTab@400",
+            "UILobbyMenu/MessionTab@380", "UIMession/MainTab@400",
             "UIMession/Table/Cell@420", "UILuaCommonReward/OkButton@440",
             "UIMession/DailyTab@460", "UIMession/Table/Cell@480", "UIMession/Table/Cell/GotoButton@500");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);

@@ -24,7 +24,7 @@ public class EconomyTests
     {
         string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMap/OpenUIShop@420",
             "UIShop/Table/Cell0/Item0@480", "UIBuyItemPanel/BuyButton@520",
-            "UILobbyPlayer/OnBuyGold_Btn@560", "UIRMBChangeGold/UseButton@600");
+            "UILobbyPlayer/GoldButton@560", "UIRMBChangeGold/UseButton@600");
         Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
         Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=90", log);
@@ -121,7 +121,7 @@ public class EconomyTests
     public void HeartButtonPastTheDayCountSaysSoWithoutARequest()
     {
         string vip = Table("NSysVipFunction").Replace("0@1@2\n", "");
-        string log = Logged(DataFolder(("NSysVipFunction", vip)), "alice", MessageOpen, 500, "UILobbyPlayer/OnBuyHeart_Btn@420");
+        string log = Logged(DataFolder(("NSysVipFunction", vip)), "alice", MessageOpen, 500, "UILobbyPlayer/HeartButton@420");
         Assert.Equal("No more hearts can be bought today.", MessageBoxText());
         Assert.DoesNotContain("sendMessage : BuyHeart", log);
     }

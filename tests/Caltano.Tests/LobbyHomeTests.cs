@@ -165,7 +165,7 @@ public class LobbyHomeTests
 
         Run(DataFolder(), new string[0], sendMail,
             new List<string>(s_guestLogin) { "--frames", "400", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
-        Assert.True(Child("UILobbyMap/MailPoint/Point").activeSelf);
+        Assert.True(Child("UILobbyMap/OpenUIMail/Point").activeSelf);
         Assert.False(Child("UILobbyMap/CompetitionPoint/Point").activeSelf);
     }
 

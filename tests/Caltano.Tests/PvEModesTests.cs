@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using com.norbelio.common.proto.client;
@@ -29,6 +30,13 @@ public class PvEModesTests
     private static readonly string[] s_levelInfoTaps = { "UILobbyMap/LevelMapButton@420",
         "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480" };
 
+    // The data with sweeps (VIP function 3, and 4 for ten) open at VIP 0, the stand-in player's level.
+    private static string SweepsOpen()
+    {
+        string vip = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysVipFunction.bytes"));
+        return DataFolder(("NSysVipFunction", vip.Replace("0@3@0@0\n", "0@3@0@1\n0@4@0@1\n")));
+    }
+
     private static string[] Taps(string[] first, params string[] more)
     {
         string[] taps = new string[first.Length + more.Length];
@@ -42,7 +50,7 @@ public class PvEModesTests
     [Fact]
     public void MopUpOfAClearedLevelShowsItsRewards()
     {
-        string output = Logged(DataFolder(), "alice", null, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@540"));
+        string output = Logged(SweepsOpen(), "alice", null, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@540"));
         Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=4 dailyCount=1 gold=1100", output);
         Assert.Equal("Sweep 1", Label("UIRaidsPanel/Scroll/Raid0/Title"));
         Assert.Equal("20", Label("UIRaidsPanel/Scroll/Raid0/Exp"));
@@ -56,7 +64,7 @@ public class PvEModesTests
     [Fact]
     public void MopUpWithNoTriesLeftShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpThreeButton@540"));
+        string output = Logged(SweepsOpen(), "alice", TipShown, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpThreeButton@540"));
         Assert.Equal("No tries left today.", Tip());
         Assert.DoesNotContain("LevelMopUp", output);
     }
@@ -97,7 +105,7 @@ public class PvEModesTests
     {
         string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n21@21@10@0\n"));
         string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/PataButton@420");
-        Assert.Equal("The demon tower opens at a higher level.", Tip());
+        Assert.Equal("The demon tower opens at a higher player level.", Tip());
         Assert.DoesNotContain("SyncDemonTower", output);
     }
 
