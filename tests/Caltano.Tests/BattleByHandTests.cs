@@ -16,12 +16,13 @@ public class BattleByHandTests
         return taps.ToArray();
     }
 
-    // The first hero's turn takes a drag (the level's start lock is off by then); its release shoots
-    // the hero and the turn passes to the next hero.
+    // The first hero's turn takes a drag (the level's start lock is off by then; drags before the turn
+    // are refused); its release shoots the hero and the turn passes to the next hero.
     [Fact]
     public void ADragShootsTheHeroAndTheTurnPasses()
     {
-        string output = Logged(DataFolder(), "alice", null, 1150, Taps("--drag 640,200:620,360@840"));
+        string output = Logged(DataFolder(), "alice", null, 1250, Taps("--drag 640,200:620,360@760",
+            "--drag 640,200:620,360@820", "--drag 640,200:620,360@880", "--drag 640,200:620,360@940"));
         Assert.Contains("Turn 1 of phase 1: hero 0 attacks", output);
         Assert.Contains("Hand shot: dragged (-20, 160)", output);
         Assert.Contains("Turn 2 of phase 1: hero 1 attacks", output);
