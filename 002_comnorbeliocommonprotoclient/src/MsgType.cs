@@ -559,10 +559,12 @@ namespace com.norbelio.common.proto.client
         TALENT_NONE = 0,
         TALENT_ATTACK = 1,
         TALENT_DEFEND = 2,
-        ETST_Attack = 3,
-        ETST_Defence = 4,
-        ATTACK = 5,
-        DEFENCE = 6,
+        // The game's other names of the two talent kinds: the static table's sub type (ATTACK, DEFENCE)
+        // and a player talent's (ETST_*) are compared as one kind.
+        ETST_Attack = TALENT_ATTACK,
+        ETST_Defence = TALENT_DEFEND,
+        ATTACK = TALENT_ATTACK,
+        DEFENCE = TALENT_DEFEND,
     }
 
     /// <summary>
