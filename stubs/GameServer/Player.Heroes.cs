@@ -28,6 +28,11 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_itemTable;
     private Dictionary<int, Dictionary<string, string>> m_rankTable;
     private Dictionary<int, Dictionary<string, string>> m_skillRankTable;
+    private Dictionary<int, Dictionary<string, string>> m_talentTable;
+    private Dictionary<int, Dictionary<string, string>> m_talentAttrTable;
+    // The player's talents by their sys talent id: one of each talent of the table, quality 1, rank 0.
+    private readonly Dictionary<int, PlayerTalentInfo0> m_talents = new Dictionary<int, PlayerTalentInfo0>();
+    private const int ConsumeTypeTalentAttack = 7;
 
     /// <summary>
     /// The items a new player starts with: stones of the first hero and of the hero to summon, equipment,
@@ -57,6 +62,20 @@ public partial class Player
             {
                 AddStuff(itemId, 5);
             }
+            if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack)
+            {
+                AddStuff(itemId, 2);
+            }
+        }
+        m_talentTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentInfos.bytes"));
+        m_talentAttrTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentAttrInfos.bytes"));
+        int talentNumber = 1;
+        foreach (var talent in m_talentTable)
+        {
+            // The sub type the client compares is the talent kind's number (ATTACK 1, DEFENCE 2).
+            int subType = talent.Value["SUB_TYPE"] == "DEFENCE" ? 2 : 1;
+            m_talents[talent.Key] = PlayerTalentInfo0.CreateBuilder().SetId(talentNumber++).SetSysTalentId(talent.Key)
+                .SetSeq(Column(m_talentTable, talent.Key, "Seq")).SetQuality(1).SetRank(0).SetSubType(subType).AddValue(0).Build();
         }
     }
 
@@ -227,6 +246,55 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             builder.Result = 0;
             return builder.Build();
+        }
+    }
+
+    public SyncPlayerTalentInfoResponse TalentInfo()
+    {
+        lock (m_lock)
+        {
+            PlayerTalentInfo.Builder info = PlayerTalentInfo.CreateBuilder().AddRangeInfo(m_talents.Values);
+            return SyncPlayerTalentInfoResponse.CreateBuilder().SetTalentInfo(info.Build()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The talent's attribute row at its quality: the row of the talent's ATTRIBUTE_TYPE and that QUALITY.
+    /// </summary>
+    private Dictionary<string, string> TalentAttr(PlayerTalentInfo0 talent)
+    {
+        string type = m_talentTable[talent.SysTalentId]["ATTRIBUTE_TYPE"];
+        foreach (var row in m_talentAttrTable.Values)
+        {
+            if (row["TYPE"] == type && row["QUALITY"] == talent.Quality.ToString()) return row;
+        }
+        throw new RpcRefused(ErrorNoItems);
+    }
+
+    /// <summary>
+    /// One point more in a talent, up to its quality's RANK: the STRENGTH costs ("kind,item,count;...",
+    /// item 0 is gold) are taken.
+    /// </summary>
+    public TalentAddPointResponse TalentAddPoint(int sysTalentId)
+    {
+        lock (m_lock)
+        {
+            PlayerTalentInfo0 talent;
+            if (!m_talents.TryGetValue(sysTalentId, out talent)) throw new RpcRefused(ErrorNoItems);
+            Dictionary<string, string> attr = TalentAttr(talent);
+            if (talent.Rank >= int.Parse(attr["RANK"])) throw new RpcRefused(ErrorNoItems);
+            TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
+            foreach (string cost in attr["STRENGTH"].Split(';'))
+            {
+                string[] parts = cost.Split(',');
+                int itemId = int.Parse(parts[1]), count = int.Parse(parts[2]);
+                if (itemId == 0) TakeGold(count);
+                else builder.AddStuffInfo(TakeStuff(itemId, count));
+            }
+            talent = talent.ToBuilder().SetRank(talent.Rank + 1).Build();
+            m_talents[sysTalentId] = talent;
+            Console.WriteLine("GameServer: TalentAddPoint talent=" + sysTalentId + " rank=" + talent.Rank + " gold=" + m_gold);
+            return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 

@@ -235,6 +235,7 @@ public partial class Player
             CommonUserDataResponse.Builder builder = CommonUserDataResponse.CreateBuilder();
             builder.CardInfos = cards.Build();
             builder.StuffInfos = StuffInfos();
+            builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
             return builder.Build();

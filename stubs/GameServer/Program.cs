@@ -203,6 +203,9 @@ static class Program
             case "SellPlayerItem":
                 reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
                 break;
+            case "TalentAddPoint":
+                reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId);
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

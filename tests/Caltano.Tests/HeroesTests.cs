@@ -80,4 +80,19 @@ public class HeroesTests
         Assert.DoesNotContain("ComposeChipItem", log);
         Assert.Contains("Not enough gold.", MessageText());
     }
+
+    // J33: the talent tab, two points added to the first attack talent (each takes 100 gold and one of
+    // the player's two talent items); a third finds no item: the tip shows and nothing is sent.
+    [Fact]
+    public void TalentPointsAreAddedWhileTheirItemsLast()
+    {
+        string log = Logged(DataFolder(), "alice", null, 500, "UILobbyMenu/TalentTab@420",
+            "UILuaTalent/AddPointButton@440", "UILuaTalent/AddPointButton@460", "UILuaTalent/AddPointButton@480");
+
+        Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=2 gold=800", log);
+        Assert.Equal(2, Count(log, "GameServer: TalentAddPoint talent="));
+        Assert.Equal(2, NGlobal.MGame.TalentPackage.GetPlayerTalentInfoBySysTalentID(890001).Rank);
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaTalent/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
 }
