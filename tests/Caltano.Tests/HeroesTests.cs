@@ -63,6 +63,20 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
+    // J29: the card package's first card is hero 1004, whose stones are enough to summon it: the
+    // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model.
+    [Fact]
+    public void HeroIsSummonedFromItsStones()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card0@440", "UIMessageBox/EnterButton@460");
+
+        Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
+        Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
+        Assert.Null(NGlobal.MActor.CardInfoPackage.GetWantedCardInfo(1004));
+        Assert.True(UnityEngine.GameObject.Find(Panels + "UIGetNewActor/CloseButton").activeSelf);
+    }
+
     // J30: the stuff tab, the first item (three swords): its sell panel, one more, sell, which leaves one;
     // then the chip tab, the chips and their compose panel, whose compose costs more gold than the player
     // has: the game's gold dialog shows and no compose is sent.
