@@ -48,6 +48,7 @@ public partial class Player
         m_vipTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVip.bytes"));
         m_vipAwardTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysVipAward.bytes"));
         m_productTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NProductInfoList.bytes"));
+        m_wishingWellTable = ReadRows(Path.Combine(dataDir, "Resources/Text/NSysWishingWell.bytes"));
     }
 
     /// <summary>
@@ -518,6 +519,40 @@ public partial class Player
             }
             Console.WriteLine("GameServer: ProductReceipt product=" + productId + (valid ? " granted: diamonds=" + m_rmb : " refused"));
             return ProductReceiptResponse.CreateBuilder().SetCanConsume(valid).Build();
+        }
+    }
+
+    private List<Dictionary<string, string>> m_wishingWellTable = new List<Dictionary<string, string>>();
+    // Today's wishing-well exchanges by currency type.
+    private readonly Dictionary<int, int> m_wishingWellUses = new Dictionary<int, int>();
+    // The arena stones (CommonAwardType CAT_CONTESTSTONE) the player holds, and a wish's yield of them.
+    private int m_competitionGold = 0;
+    private const int WishedCurrency = 100;
+
+    /// <summary>
+    /// A wish at the well of a currency: the day's next exchange costs NSysWishingWell's COST_DIAMOND of
+    /// that COUNT and gives 100 of the currency (the arena stones).
+    /// </summary>
+    public UseWishingWellResponse UseWishingWell(CommonAwardType type)
+    {
+        lock (m_lock)
+        {
+            int uses;
+            m_wishingWellUses.TryGetValue((int)type, out uses);
+            Dictionary<string, string> row = null;
+            foreach (Dictionary<string, string> candidate in m_wishingWellTable)
+            {
+                if (Value(candidate, "TYPE") == (int)type && Value(candidate, "COUNT") == uses + 1) row = candidate;
+            }
+            if (row == null || type != CommonAwardType.CAT_CONTESTSTONE) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            int cost = Value(row, "COST_DIAMOND");
+            if (m_rmb < cost) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= cost;
+            m_competitionGold += WishedCurrency;
+            m_wishingWellUses[(int)type] = uses + 1;
+            Console.WriteLine("GameServer: UseWishingWell " + type + " wish " + (uses + 1) + " for " + cost + " diamonds: arena stones=" + m_competitionGold + " diamonds=" + m_rmb);
+            CommonItem reward = CommonItem.CreateBuilder().SetAwardType(type).SetStuffItemCount(WishedCurrency).Build();
+            return UseWishingWellResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddReward(reward).Build();
         }
     }
 }

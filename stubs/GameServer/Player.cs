@@ -179,6 +179,7 @@ public partial class Player
             builder.Exp = m_exp;
             builder.Rmb = m_rmb;
             builder.Gold = m_gold;
+            builder.CompetitionGold = m_competitionGold;
             return builder.Build();
         }
     }

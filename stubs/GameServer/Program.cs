@@ -230,6 +230,9 @@ static class Program
                 ProductReceiptRequest receipt = ProductReceiptRequest.ParseFrom(request);
                 reply = s_player.ProductReceipt(receipt.ProductId, receipt.ReceiptData);
                 break;
+            case "UseWishingWell":
+                reply = s_player.UseWishingWell(UseWishingWellRequest.ParseFrom(request).Type);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -265,4 +265,19 @@ public class EconomyTests
         Assert.False(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
         Assert.Equal(160, player.PlayerInfo().Rmb);
     }
+
+    // The lobby's wishing well exchanges diamonds (10, then 20) for 100 arena stones each; the day's
+    // third wish needs VIP 1 (the VIP table's count of the well's function), so at VIP 0 it opens the
+    // game's VIP-lack dialog and is not asked for.
+    [Fact]
+    public void WishingWellGivesArenaStonesUpToTheVipCount()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenWishingWellPanel@420",
+            "UILuaWishingWell/ExchangeButton@450", "UILuaWishingWell/ExchangeButton@480", "UILuaWishingWell/ExchangeButton@510");
+        Assert.Contains("GameServer: UseWishingWell CAT_CONTESTSTONE wish 2 for 20 diamonds: arena stones=200 diamonds=70", log);
+        Assert.Equal(200, NGlobal.MGame.playerInfo.CompetitionGold);
+        Assert.Equal("Exchanges today: 2, next for 40 diamonds", Label("UILuaWishingWell/Info"));
+        Assert.Equal("A higher VIP level gives more wishes today. Top up to raise it?", MessageBoxText());
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : UseWishingWell").Count);
+    }
 }

@@ -61,3 +61,8 @@ end
 function OpenVipPanel()
     NContainerLobby.Instance:OverLayerView("UILuaVIPPanel", nil)
 end
+
+-- The wishing well.
+function OpenWishingWellPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaWishingWell", nil)
+end
