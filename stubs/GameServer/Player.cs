@@ -189,6 +189,7 @@ public partial class Player
             builder.Icon = m_icon;
             builder.Iconkuang = m_iconKuang;
             builder.NickNameCount = m_nickNameCount;
+            builder.CompetitionGold = m_competitionGold;
             return builder.Build();
         }
     }

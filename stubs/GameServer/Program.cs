@@ -415,6 +415,9 @@ static class Program
                 RewardRankingAwardRequest rankingAward = RewardRankingAwardRequest.ParseFrom(request);
                 reply = s_player.RewardRankingAward(rankingAward.RankingAwardId, (int)rankingAward.RankingType);
                 break;
+            case "UseWishingWell":
+                reply = s_player.UseWishingWell(UseWishingWellRequest.ParseFrom(request).Type);
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

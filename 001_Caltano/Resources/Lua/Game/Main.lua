@@ -123,3 +123,7 @@ function OpenRankPanel(rankType)
 end
 -- The open Lua panels by name, for the buttons of Game.Widget.PanelButton and the chat's callbacks.
 OpenLuaPanels = OpenLuaPanels or {}
+-- The wishing well.
+function OpenWishingWellPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaWishingWell", nil)
+end
