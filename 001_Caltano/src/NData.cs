@@ -135,9 +135,20 @@ public class NData<T> where T : NDataElement, new()
         }
     }
 
-    // Writes the rows in the format Load reads: a header of every column SaveData gives, then one
-    // line per row.
+    // Writes the rows to a file in the format Load reads (ToString).
     public void Save(string sPath)
+    {
+        string sDir = Path.GetDirectoryName(sPath);
+        if (false == string.IsNullOrEmpty(sDir))
+        {
+            Directory.CreateDirectory(sDir);
+        }
+        File.WriteAllText(sPath, ToString());
+    }
+
+    // The rows in the format Load reads: a header of every column SaveData gives, then one line per
+    // row (a battle video is sent as this text).
+    public override string ToString()
     {
         List<NCSVElement> pRows = new List<NCSVElement>();
         List<string> pKeys = new List<string>();
@@ -160,13 +171,7 @@ public class NData<T> where T : NDataElement, new()
         {
             pText.Append(string.Join("@", pKeys.Select(sKey => pRows[i].Value(sKey)).ToArray())).Append('\n');
         }
-
-        string sDir = Path.GetDirectoryName(sPath);
-        if (false == string.IsNullOrEmpty(sDir))
-        {
-            Directory.CreateDirectory(sDir);
-        }
-        File.WriteAllText(sPath, pText.ToString());
+        return pText.ToString();
     }
 
     private void AddIndex(T pElement)
