@@ -1,5 +1,4 @@
 using System.IO;
-using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
@@ -11,19 +10,24 @@ public class PvPTests
     private const string FightRank15 = "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@460";
 
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
-    // ranks, and back in the lobby the panel shows the new rank.
+    // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
+    // fight; its replay plays the recorded fight to the same end and sends no end of its own.
     [Fact]
-    public void LadderFightWinsTheRivalsRank()
+    public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1105, Ladder, FightRank15,
-            "UIAnylizeData/BackButton@1040", "UIProfit/CloseButton@1100");
+        string output = Logged(DataFolder(), "alice", null, 1535, Ladder, FightRank15,
+            "UIAnylizeData/BackButton@1040", "UIProfit/CloseButton@1100", "UIPVPPanel/Tabs/HistoryTab@1110",
+            "UIPVPPanel/Content2/History/Cell0/ReplayButton@1130");
         Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
-        Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
-        GameObject rank = GameObject.Find(Panels + "UIPVPPanel/Rank");
-        Assert.Equal("c2phb01", rank.transform.Find("Digit0").GetComponent<UISprite>().spriteName);
-        Assert.Equal("c2phb05", rank.transform.Find("Digit1").GetComponent<UISprite>().spriteName);
+        Assert.Equal(15, NGlobal.MGame.CompetionPackage.CurRank);
+        Assert.Contains("GameServer: CompetitionHistoryList 1 fights", output);
+        string replay = output.Substring(output.IndexOf("Cell0/ReplayButton"));
+        Assert.Contains("Level end: EBR_Win", replay);
+        Assert.Contains(":UIVideoResult", replay);
+        Assert.DoesNotContain("EndCompetition", replay);
+        Assert.DoesNotContain("LevelEnd", replay);
     }
 
     // With no free challenge left and no ticket, the fight button offers to buy one; no fight is asked for.
