@@ -1,4 +1,4 @@
-// Stand-in for the game server's activities and rewards: the player's mails, month sign-in, tasks and rankings.
+// Stand-in for the game server's activities and rewards: the player's mails, month sign-in, tasks, rankings and events.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -437,6 +437,100 @@ public partial class Player
             m_rankingAwardsTaken.Add(awardId);
             Console.WriteLine("GameServer: RewardRankingAward " + awardId + " for rank " + rank + ": gold " + m_gold + ", diamonds " + m_rmb);
             return RewardRankingAwardResponse.CreateBuilder().SetRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private Dictionary<int, Dictionary<string, string>> m_eventTable;
+    // The player's events (id -> the NSysEvent row) and those whose reward it has taken.
+    private static readonly int[][] s_playerEvents = { new[] { 1, 501 }, new[] { 2, 502 } };
+    private readonly List<int> m_eventsTaken = new List<int>();
+
+    private Dictionary<int, Dictionary<string, string>> EventTable()
+    {
+        if (m_eventTable == null)
+        {
+            m_eventTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysEvent.bytes"));
+        }
+        return m_eventTable;
+    }
+
+    /// <summary>
+    /// One event: its target is the player's progress (its level; the welcome event's login counts as 1);
+    /// a taken event is no longer visible.
+    /// </summary>
+    private PlayerEvent Event(int id, int eventId)
+    {
+        return PlayerEvent.CreateBuilder().SetId(id).SetEventId(eventId).SetType(Column(EventTable(), eventId, "TYPE"))
+            .SetSubType(Column(EventTable(), eventId, "SUB_TYPE")).SetTarget(eventId == 501 ? 1 : m_level)
+            .SetIsAccept(m_eventsTaken.Contains(id)).SetIsVisible(!m_eventsTaken.Contains(id))
+            .SetSortedLine(Column(EventTable(), eventId, "SORT_LINE")).Build();
+    }
+
+    public GetPlayerEventResponse GetPlayerEvent()
+    {
+        lock (m_lock)
+        {
+            GetPlayerEventResponse.Builder builder = GetPlayerEventResponse.CreateBuilder();
+            foreach (int[] e in s_playerEvents)
+            {
+                if (EventTable().ContainsKey(e[1]) && !m_eventsTaken.Contains(e[0]))
+                {
+                    builder.AddPlayerEvent(Event(e[0], e[1]));
+                }
+            }
+            builder.TodayFinished = false;
+            Console.WriteLine("GameServer: GetPlayerEvent " + builder.PlayerEventCount + " events");
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a finished event's REWARD ("type,id,count;": gold, diamonds) once.
+    /// </summary>
+    public GetPlayerEventRewardResponse GetPlayerEventReward(int id)
+    {
+        lock (m_lock)
+        {
+            GetPlayerEventRewardResponse.Builder builder = GetPlayerEventRewardResponse.CreateBuilder();
+            int[] found = Array.Find(s_playerEvents, e => e[0] == id);
+            if (found == null || !EventTable().ContainsKey(found[1]))
+            {
+                builder.Result = ActivityErrorCode.ActivityNotFound;
+            }
+            else if (m_eventsTaken.Contains(id) || Event(id, found[1]).Target < Column(EventTable(), found[1], "TARGET"))
+            {
+                builder.Result = ActivityErrorCode.ActivityUnfinished;
+            }
+            else
+            {
+                foreach (string entry in EventTable()[found[1]]["REWARD"].Split(';'))
+                {
+                    string[] parts = entry.Split(',');
+                    if (parts.Length < 3)
+                    {
+                        continue;
+                    }
+                    int count = int.Parse(parts[2]);
+                    switch ((CommonAwardType)int.Parse(parts[0]))
+                    {
+                        case CommonAwardType.GOLD:
+                            m_gold += count;
+                            break;
+                        case CommonAwardType.RMB:
+                            m_rmb += count;
+                            break;
+                    }
+                }
+                m_eventsTaken.Add(id);
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
+                builder.PlayerEvent = Event(id, found[1]);
+            }
+            builder.PlayerInfo = PlayerInfo();
+            Console.WriteLine("GameServer: GetPlayerEventReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
+            return builder.Build();
         }
     }
 }

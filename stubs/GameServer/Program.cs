@@ -219,9 +219,15 @@ static class Program
                 RewardRankingAwardRequest rankingAward = RewardRankingAwardRequest.ParseFrom(request);
                 reply = s_player.RewardRankingAward(rankingAward.RankingAwardId, (int)rankingAward.RankingType);
                 break;
+            case "GetPlayerEvent":
+                reply = s_player.GetPlayerEvent();
+                break;
+            case "GetPlayerEventReward":
+                reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
+                break;
             default:
-                // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
-                // a new player has no awards, events or packages.
+                // SyncEvent, ShowPackagePush, ShowHeroPackage...: a new player has no synced events or
+                // packages.
                 reply = EmptyReply(name);
                 break;
         }

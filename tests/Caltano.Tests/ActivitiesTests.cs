@@ -110,4 +110,20 @@ public class ActivitiesTests
         Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
     }
+
+    // Events: "Reach level 5" (1/5) only shows its tip when tapped; "Welcome back" (1/1) gives its 300 gold
+    // and leaves the list.
+    [Fact]
+    public void Events()
+    {
+        string log = Logged(DataFolder(), "alice", null, 460,
+            "UILobbyMap/OpenMainActivityPanel@380", "UIAllActivityPanel/Event1@400", "UIAllActivityPanel/Event0@420");
+        Assert.Contains("GameServer: GetPlayerEventReward 1: ACTIVITY_ERROR_OK, gold 1300", log);
+        Assert.Equal(1, log.Split("sendMessage : GetPlayerEventReward").Length - 1);
+        Assert.Equal("Gold x300", Label("UIAllActivityPanel/Reward"));
+        Assert.Equal("Reach level 5 1/5", Label("UIAllActivityPanel/Event0"));
+        Assert.Equal("", Label("UIAllActivityPanel/Event1"));
+        Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("This event is not finished yet.", Label("UITips/Bubble/Label"));
+    }
 }

@@ -40,3 +40,8 @@ function OpenRankPanel(rankType)
     intent:Push("_rankType", rankType)
     NContainerLobby.Instance:ReplaceView("UILuaRankingList", intent)
 end
+
+-- The events and activities panel.
+function OpenMainActivityPanel()
+    NContainerLobby.Instance:ReplaceView("UIAllActivityPanel", nil)
+end
