@@ -418,9 +418,15 @@ static class Program
             case "UseWishingWell":
                 reply = s_player.UseWishingWell(UseWishingWellRequest.ParseFrom(request).Type);
                 break;
+            case "GetPlayerEvent":
+                reply = s_player.GetPlayerEvent();
+                break;
+            case "GetPlayerEventReward":
+                reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
+                break;
             default:
-                // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
-                // a new player has no awards, events or packages.
+                // SyncEvent, ShowPackagePush, ShowHeroPackage...: a new player has no synced events or
+                // packages.
                 reply = EmptyReply(name);
                 break;
         }

@@ -127,3 +127,9 @@ OpenLuaPanels = OpenLuaPanels or {}
 function OpenWishingWellPanel()
     NContainerLobby.Instance:OverLayerView("UILuaWishingWell", nil)
 end
+
+
+-- The events and activities panel.
+function OpenMainActivityPanel()
+    NContainerLobby.Instance:ReplaceView("UIAllActivityPanel", nil)
+end
