@@ -189,7 +189,11 @@ public partial class NRequest
 
 								StartGame (new LevelSceneData () {
 									playerCardInfo = playerCardInfo,
-									gameType = EGameType.EGT_GuildPVE
+									gameType = EGameType.EGT_GuildPVE,
+									allBossHp = guildStartResponse.BossHp.ToString (),
+									dict = new Dictionary<string, object> () {
+										{"playerDamageList", guildStartResponse.PlayerDamgeList.ToList ()}
+									}
 								});
 							}
 						}), guildStart.Build());
