@@ -23,17 +23,20 @@ static class Program
     static int Main(string[] args)
     {
         int daySeconds = 24 * 60 * 60;
+        string userGuide = null;
         for (int i = 0; i + 1 < args.Length; i++)
         {
             if (args[i] == "--port") s_port = int.Parse(args[i + 1]);
             if (args[i] == "--http-port") s_httpPort = int.Parse(args[i + 1]);
             if (args[i] == "--data") s_data = args[i + 1];
             if (args[i] == "--day-seconds") daySeconds = int.Parse(args[i + 1]);
+            if (args[i] == "--user-guide") userGuide = args[i + 1];
         }
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
         // The player's levels and cards follow the client's own tables in the data folder.
         s_player = new Player(s_port, s_data);
         s_player.DaySeconds = daySeconds;
+        if (userGuide != null) s_player.UserGuide(userGuide);
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");

@@ -199,4 +199,22 @@ public class ProfileServicesTests
         NManagerExcel.ProcessData(file);
         Assert.Equal("<Orb>x</Orb>\n\n\n\n", File.ReadAllText(file));
     }
+
+    // A new player (no intro data at login) is sent into the dream battle before the lobby: level
+    // 300000 as a guide game with the four preset heroes, waiting for the first hero's shot. A
+    // returning player whose intro data holds the dream step (50) goes to the lobby.
+    [Fact]
+    public void ANewPlayerStartsWithTheDreamBattleAndAReturningOneSkipsIt()
+    {
+        string log = Played(DataFolder(), 520, "server --user-guide ");
+        Assert.Contains("AnySDKAnalytics.startLevel Level_Id=300000", log);
+        Assert.Contains("Turn 1 of phase 1: hero 0 attacks", log);
+        Assert.Equal(300000, NGlobal.MGame.SelectLevelID);
+        Assert.IsType<NGuideState>(NGlobal.MBattleField.BattleFieldState);
+        Assert.Equal(new[] { 110001, 110002, 110003, 110004 },
+            NGlobal.MBattleField.LevelSceneData.playerCardInfo.ConvertAll(card => card.ActorId));
+
+        log = Played(DataFolder(), 500, "server --user-guide 50,", "--until NContainerLobby.Instance.LoadFinish");
+        Assert.DoesNotContain("Level_Id=300000", log);
+    }
 }
