@@ -85,13 +85,13 @@ public class ProfileServicesTests
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
     {
-        string log = Played(DataFolder(), 620,
-            "UILobbyPlayer/OpenPlayerInfoPanel@400", "UIPlayerInfoPanel/ChangeNameButton@410",
-            Name + "EnterButton@420",
-            Name + "NameInput=damnfool@430", Name + "EnterButton@440", "UIMessageBox/EnterButton@450",
-            Name + "RandomButton@480", Name + "EnterButton@490", "UIMessageBox/EnterButton@500",
-            "UIPlayerInfoPanel/ChangeKuangButton@540", "UIChangeIconBg/DefaultButton@550",
-            "UIPlayerInfoPanel/ChangeKuangButton@580", "UIChangeIconBg/VipButton@600");
+        string log = Played(DataFolder(), 640,
+            "UILobbyPlayer/OpenPlayerInfoPanel@420", "UIPlayerInfoPanel/ChangeNameButton@430",
+            Name + "EnterButton@440",
+            Name + "NameInput=damnfool@450", Name + "EnterButton@460", "UIMessageBox/EnterButton@470",
+            Name + "RandomButton@500", Name + "EnterButton@510", "UIMessageBox/EnterButton@520",
+            "UIPlayerInfoPanel/ChangeKuangButton@560", "UIChangeIconBg/DefaultButton@570",
+            "UIPlayerInfoPanel/ChangeKuangButton@600", "UIChangeIconBg/VipButton@620");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
         string name = NGlobal.MGame.NickName;
@@ -114,14 +114,14 @@ public class ProfileServicesTests
         const string Code = "UIPlayerSetting/InputPanel/";
         try
         {
-            string log = Played(data, 560,
-                "UILobbyPlayer/OpenPlayerInfoPanel@400", "UIPlayerInfoPanel/SettingButton@410",
-                "UIPlayerSetting/MusicButton@420", "UIPlayerSetting/RewardButton@430",
-                Code + "CodeInput=ABC@440", Code + "EnterButton@445",
-                Code + "CodeInput=WRONGCODE1@450", Code + "EnterButton@455",
-                Code + "CodeInput=WELCOME001@480", Code + "EnterButton@485",
-                "UIPlayerInfoPanel/SettingButton@510", "UIPlayerSetting/LanguageButton@520",
-                "UILuaChangeLanguage/German@530");
+            string log = Played(data, 580,
+                "UILobbyPlayer/OpenPlayerInfoPanel@420", "UIPlayerInfoPanel/SettingButton@430",
+                "UIPlayerSetting/MusicButton@440", "UIPlayerSetting/RewardButton@450",
+                Code + "CodeInput=ABC@460", Code + "EnterButton@465",
+                Code + "CodeInput=WRONGCODE1@470", Code + "EnterButton@475",
+                Code + "CodeInput=WELCOME001@500", Code + "EnterButton@505",
+                "UIPlayerInfoPanel/SettingButton@530", "UIPlayerSetting/LanguageButton@540",
+                "UILuaChangeLanguage/German@550");
             string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
             // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4) and music (bit 15).
             Assert.Contains("i\tset\t" + 0xF7FE3, prefs);
@@ -148,7 +148,7 @@ public class ProfileServicesTests
     public void ServicesReportLoginLevelStartFaqAndPlayTheLevelMusic()
     {
         string log = Played(DataFolder(), 720,
-            "UILobbyMap/OpenHelpAndSupport@400", "UILobbyMap/LevelMapButton@420",
+            "UILobbyMap/OpenHelpAndSupport@410", "UILobbyMap/LevelMapButton@430",
             "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
             "UISelectActor/GotoButton@620");
         Assert.Contains("BuglyAgent.InitWithAppId", log);
@@ -182,7 +182,7 @@ public class ProfileServicesTests
     [Fact]
     public void TheDaysEndInTheLobbyLeadsBackToTheLogin()
     {
-        string log = Played(DataFolder(), 2260, "server --day-seconds 1", "UIMessageBox/CenterButton@2200");
+        string log = Played(DataFolder(), 2320, "server --day-seconds 1", "UIMessageBox/CenterButton@2260");
         Assert.Contains("GameServer: the day ends in 1 s", log);
         Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
         Assert.DoesNotContain("Player: no object at", log);
@@ -206,7 +206,7 @@ public class ProfileServicesTests
     [Fact]
     public void ANewPlayerStartsWithTheDreamBattleAndAReturningOneSkipsIt()
     {
-        string log = Played(DataFolder(), 520, "server --user-guide ");
+        string log = Played(DataFolder(), 560, "server --user-guide ");
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=300000", log);
         Assert.Contains("Turn 1 of phase 1: hero 0 attacks", log);
         Assert.Equal(300000, NGlobal.MGame.SelectLevelID);
