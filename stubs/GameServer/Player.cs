@@ -161,7 +161,6 @@ public partial class Player
             builder.SyncCouragePoint = SyncCouragePoint();
             builder.Token = m_token = Guid.NewGuid().ToString("N");
             builder.SyncSkillPoint = SyncSkillPoint();
-            builder.Token = Guid.NewGuid().ToString("N");
             builder.ZoneGameAddr = "127.0.0.1";
             builder.ZoneGamePort = m_gamePort;
             builder.RoleCreateTimestamp = m_roleCreateTimestamp;
@@ -250,7 +249,6 @@ public partial class Player
             builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
-            builder.StuffInfos = StuffInfos();
             AddPvEUserData(builder);
             builder.ConfigInfos = SyncConfig();
             builder.TaskInfos = TaskInfos();
