@@ -159,6 +159,8 @@ public class LobbyHomeTests
             using (var http = new HttpClient())
                 http.GetStringAsync("http://127.0.0.1:" + httpPort + "/mail").Wait();
         };
+        // The flag outlives a run (the game's packages are static), so an earlier run's must not count.
+        if (NGlobal.MGame != null) NGlobal.MGame.MailPackage.sync_isNewMail = false;
         string log = Lobby(DataFolder(), OnceInLobby(sendMail), "--frames", "600",
             "--until", "NGlobal.MGame.MailPackage.sync_isNewMail");
         Assert.Contains("GameServer: push #SocketSyncPointPush", log);
