@@ -67,6 +67,8 @@ public partial class Player
                 AddStuff(itemId, 2);
             }
         }
+        // The second hero wears the six items of its quality (NActorItemConfig), so its quality can rise.
+        m_cards[1] = m_cards[1].ToBuilder().SetEquipedItemSeq(EquipedItemSeq.CreateBuilder().AddRangeSeq(new[] { 1, 2, 3, 4, 5, 6 })).Build();
         m_talentTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentInfos.bytes"));
         m_talentAttrTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentAttrInfos.bytes"));
         int talentNumber = 1;
@@ -378,6 +380,22 @@ public partial class Player
             // No universal stone is spent: the master stone the client stores is the hero's own, as it is now.
             return StarUpResponse.CreateBuilder().SetOwnedCardInfo(card.Build()).SetOwnedStuffInfo(stuff)
                 .SetMasterGhostStone(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The next quality (10, 20, ... 50) for a card that wears all six items; they are used up.
+    /// </summary>
+    public QualityUpResponse QualityUp(int cardId)
+    {
+        lock (m_lock)
+        {
+            OwnedCardInfo card = CardById(cardId);
+            if (card.EquipedItemSeq.SeqCount < 6 || card.Quality >= 50) throw new RpcRefused(ErrorNoItems);
+            card = card.ToBuilder().SetQuality(card.Quality + 10).SetEquipedItemSeq(EquipedItemSeq.DefaultInstance).Build();
+            ReplaceCard(card);
+            Console.WriteLine("GameServer: QualityUp card=" + card.Id + " quality=" + card.Quality);
+            return QualityUpResponse.CreateBuilder().SetOwnedCardInfo(card).Build();
         }
     }
 

@@ -206,6 +206,9 @@ static class Program
             case "TalentAddPoint":
                 reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId);
                 break;
+            case "QualityUp":
+                reply = s_player.QualityUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

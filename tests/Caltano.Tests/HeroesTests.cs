@@ -77,17 +77,41 @@ public class HeroesTests
         Assert.True(UnityEngine.GameObject.Find(Panels + "UIGetNewActor/CloseButton").activeSelf);
     }
 
-    // J30: the stuff tab, the first item (three swords): its sell panel, one more, sell, which leaves one;
-    // then the chip tab, the chips and their compose panel, whose compose costs more gold than the player
-    // has: the game's gold dialog shows and no compose is sent.
+    // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
+    // wears its six items: QualityUp, the items fly to the card (UICardQualityUp), then the result panel.
     [Fact]
-    public void ItemsAreSoldAndChipsNeedGoldToCompose()
+    public void QualityRisesOnceAllSixItemsAreWorn()
     {
-        string log = Logged(DataFolder(), "alice", null, 600,
-            "UILobbyMenu/StuffTab@420", "UIStuffPackage/Info/Stuff/SellButton@440", "UISoldPanel/AddButton@460",
-            "UISoldPanel/SellButton@480", "UIStuffPackage/Tabs/ChipTab@500", "UIStuffPackage/Stuffs/Table/Cell0/Stuff0@520",
-            "UIStuffPackage/Info/Stuff/ComposeButton@540", "UIComposePanel/ComposeButton@560");
+        string log = Logged(DataFolder(), "alice", null, 590,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "QualityUpButton@460",
+            CardInfo + "ReturnButton@470", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@490",
+            CardInfo + "QualityUpButton@510", "UIQualityUp/NextButton@570");
 
+        Assert.Equal(1, Count(log, "GameServer: QualityUp card="));
+        Assert.Contains("GameServer: QualityUp card=2 quality=20", log);
+        Assert.Equal(20, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1002).Quality);
+        Assert.Equal(10, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Quality);
+        Assert.True(UnityEngine.GameObject.Find(Panels + "UIQualityUp/Second").activeSelf);
+        Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J30: the consume tab, the second consumable (a talent item) used once (the tip names what is left);
+    // the stuff tab, the first item (three swords): its sell panel, one more, sell, which leaves one; then
+    // the chip tab, the chips and their compose panel, whose compose costs more gold than the player has:
+    // the game's gold dialog shows and no compose is sent.
+    [Fact]
+    public void ItemsAreUsedAndSoldAndChipsNeedGoldToCompose()
+    {
+        string log = Logged(DataFolder(), "alice", null, 660,
+            "UILobbyMenu/ConsumeTab@420", "UIConsumePackage/Stuffs/Table/Cell0/Stuff1@440",
+            "UIConsumePackage/Info/Stuff/UseButton@460", "UILobbyMenu/StuffTab@480",
+            "UIStuffPackage/Info/Stuff/SellButton@500", "UISoldPanel/AddButton@520", "UISoldPanel/SellButton@540",
+            "UIStuffPackage/Tabs/ChipTab@560", "UIStuffPackage/Stuffs/Table/Cell0/Stuff0@580",
+            "UIStuffPackage/Info/Stuff/ComposeButton@600", "UIComposePanel/ComposeButton@620");
+
+        Assert.Contains("GameServer: UseConsumeItem item=880071 count=1 card=0 left=1", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
+        Assert.Equal("Attack talent stone x1", TipText());
         Assert.Contains("GameServer: SellPlayerItem item=10001 count=2 left=1 gold=1100", log);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);

@@ -16,6 +16,7 @@ function UICardInfo:OpenPanel(intent)
         end
         NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function() self:StarUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function() NViewContainerBase.Instance:BackView() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[8], function() self:QualityUp() end)
     end
     self:Show()
 end
@@ -92,6 +93,20 @@ function UICardInfo:StarUp()
         local intent = NIntent.Create()
         intent:Push("_cardId", self.actorId)
         NViewContainerBase.Instance:OverLayerView("UIStarUp", intent)
+    end)
+end
+
+-- The next quality, once the card wears all six items of its quality; the items fly to the card.
+function UICardInfo:QualityUp()
+    if not NGlobal.MGame.CardInfoPackage:CardCanQualityUp(self.actorId) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+        return
+    end
+    NToLuaInterface.RequestQualityUp(self.actorId, function(info)
+        self:Show()
+        local intent = NIntent.Create()
+        intent:Push("_cardId", self.actorId)
+        NViewContainerBase.Instance:OverLayerView("UICardQualityUp", intent)
     end)
 end
 
