@@ -64,7 +64,7 @@ public partial class Player
             }
             if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack)
             {
-                AddStuff(itemId, 2);
+                AddStuff(itemId, 10);
             }
         }
         // The second hero wears the six items of its quality (NActorItemConfig), so its quality can rise.
@@ -274,28 +274,80 @@ public partial class Player
     }
 
     /// <summary>
-    /// One point more in a talent, up to its quality's RANK: the STRENGTH costs ("kind,item,count;...",
-    /// item 0 is gold) are taken.
+    /// The costs of one talent step ("kind,item,count;...", item 0 is gold), or null when the player
+    /// cannot pay them.
     /// </summary>
-    public TalentAddPointResponse TalentAddPoint(int sysTalentId)
+    private List<int[]> TalentCosts(string costs)
+    {
+        List<int[]> list = new List<int[]>();
+        foreach (string cost in costs.Split(';'))
+        {
+            string[] parts = cost.Split(',');
+            int itemId = int.Parse(parts[1]), count = int.Parse(parts[2]);
+            if ((itemId == 0 ? m_gold : StuffByItemId(itemId).Count) < count) return null;
+            list.Add(new[] { itemId, count });
+        }
+        return list;
+    }
+
+    private void PayTalentCosts(List<int[]> costs, TalentAddPointResponse.Builder builder)
+    {
+        foreach (int[] cost in costs)
+        {
+            if (cost[0] == 0) TakeGold(cost[1]);
+            else builder.AddStuffInfo(TakeStuff(cost[0], cost[1]));
+        }
+    }
+
+    private PlayerTalentInfo0 Talent(int sysTalentId)
+    {
+        PlayerTalentInfo0 talent;
+        if (!m_talents.TryGetValue(sysTalentId, out talent)) throw new RpcRefused(ErrorNoItems);
+        return talent;
+    }
+
+    /// <summary>
+    /// Points in a talent, up to its quality's RANK: one, or with all as many as the player can pay; each
+    /// takes the STRENGTH costs.
+    /// </summary>
+    public TalentAddPointResponse TalentAddPoint(int sysTalentId, bool all)
     {
         lock (m_lock)
         {
-            PlayerTalentInfo0 talent;
-            if (!m_talents.TryGetValue(sysTalentId, out talent)) throw new RpcRefused(ErrorNoItems);
+            PlayerTalentInfo0 talent = Talent(sysTalentId);
             Dictionary<string, string> attr = TalentAttr(talent);
-            if (talent.Rank >= int.Parse(attr["RANK"])) throw new RpcRefused(ErrorNoItems);
             TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
-            foreach (string cost in attr["STRENGTH"].Split(';'))
+            int added = 0;
+            List<int[]> costs;
+            while (talent.Rank < int.Parse(attr["RANK"]) && (costs = TalentCosts(attr["STRENGTH"])) != null && (all || added == 0))
             {
-                string[] parts = cost.Split(',');
-                int itemId = int.Parse(parts[1]), count = int.Parse(parts[2]);
-                if (itemId == 0) TakeGold(count);
-                else builder.AddStuffInfo(TakeStuff(itemId, count));
+                PayTalentCosts(costs, builder);
+                talent = talent.ToBuilder().SetRank(talent.Rank + 1).Build();
+                added++;
             }
-            talent = talent.ToBuilder().SetRank(talent.Rank + 1).Build();
+            if (added == 0) throw new RpcRefused(ErrorNoItems);
             m_talents[sysTalentId] = talent;
-            Console.WriteLine("GameServer: TalentAddPoint talent=" + sysTalentId + " rank=" + talent.Rank + " gold=" + m_gold);
+            Console.WriteLine("GameServer: " + (all ? "TalentAddAllPoint" : "TalentAddPoint") + " talent=" + sysTalentId + " rank=" + talent.Rank + " gold=" + m_gold);
+            return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The talent's next quality, rank 0 again, once it stands at its quality's RANK: the ADVANCED costs.
+    /// </summary>
+    public TalentAddPointResponse TalentAdvanced(int sysTalentId)
+    {
+        lock (m_lock)
+        {
+            PlayerTalentInfo0 talent = Talent(sysTalentId);
+            Dictionary<string, string> attr = TalentAttr(talent);
+            List<int[]> costs = TalentCosts(attr["ADVANCED"]);
+            if (talent.Rank < int.Parse(attr["RANK"]) || costs == null) throw new RpcRefused(ErrorNoItems);
+            TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
+            PayTalentCosts(costs, builder);
+            talent = talent.ToBuilder().SetQuality(talent.Quality + 1).SetRank(0).Build();
+            m_talents[sysTalentId] = talent;
+            Console.WriteLine("GameServer: TalentAdvanced talent=" + sysTalentId + " quality=" + talent.Quality + " gold=" + m_gold);
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
         }
     }

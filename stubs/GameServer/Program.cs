@@ -204,7 +204,14 @@ static class Program
                 reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
                 break;
             case "TalentAddPoint":
-                reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId);
+                reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId, false);
+                break;
+            case "TalentAddAllPoint":
+                // The three talent replies have the same fields; each goes out as its own type.
+                reply = TalentAddAllPointResponse.ParseFrom(s_player.TalentAddPoint(TalentAddAllPointRequest.ParseFrom(request).TalentId, true).ToByteArray());
+                break;
+            case "TalentAdvanced":
+                reply = TalentAdvancedResponse.ParseFrom(s_player.TalentAdvanced(TalentAdvancedRequest.ParseFrom(request).TalentId).ToByteArray());
                 break;
             case "QualityUp":
                 reply = s_player.QualityUp(QualityUpRequest.ParseFrom(request).PlayerActorId);

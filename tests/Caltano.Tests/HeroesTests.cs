@@ -95,7 +95,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J30: the consume tab, the second consumable (a talent item) used once (the tip names what is left);
+    // J30: the consume tab, the first consumable (ten talent items) used once (the tip names what is left);
     // the stuff tab, the first item (three swords): its sell panel, one more, sell, which leaves one; then
     // the chip tab, the chips and their compose panel, whose compose costs more gold than the player has:
     // the game's gold dialog shows and no compose is sent.
@@ -103,15 +103,15 @@ public class HeroesTests
     public void ItemsAreUsedAndSoldAndChipsNeedGoldToCompose()
     {
         string log = Logged(DataFolder(), "alice", null, 660,
-            "UILobbyMenu/ConsumeTab@420", "UIConsumePackage/Stuffs/Table/Cell0/Stuff1@440",
+            "UILobbyMenu/ConsumeTab@420", "UIConsumePackage/Stuffs/Table/Cell0/Stuff0@440",
             "UIConsumePackage/Info/Stuff/UseButton@460", "UILobbyMenu/StuffTab@480",
             "UIStuffPackage/Info/Stuff/SellButton@500", "UISoldPanel/AddButton@520", "UISoldPanel/SellButton@540",
             "UIStuffPackage/Tabs/ChipTab@560", "UIStuffPackage/Stuffs/Table/Cell0/Stuff0@580",
             "UIStuffPackage/Info/Stuff/ComposeButton@600", "UIComposePanel/ComposeButton@620");
 
-        Assert.Contains("GameServer: UseConsumeItem item=880071 count=1 card=0 left=1", log);
-        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
-        Assert.Equal("Attack talent stone x1", TipText());
+        Assert.Contains("GameServer: UseConsumeItem item=880071 count=1 card=0 left=9", log);
+        Assert.Equal(9, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
+        Assert.Equal("Attack talent stone x9", TipText());
         Assert.Contains("GameServer: SellPlayerItem item=10001 count=2 left=1 gold=1100", log);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
@@ -119,18 +119,25 @@ public class HeroesTests
         Assert.Contains("Not enough gold.", MessageText());
     }
 
-    // J33: the talent tab, two points added to the first attack talent (each takes 100 gold and one of
-    // the player's two talent items); a third finds no item: the tip shows and nothing is sent.
+    // J33: the talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
+    // of three (two more), one more at the cap, which shows the tip and sends nothing, and the advance to
+    // quality 2 (500 gold, five items), back to rank 0.
     [Fact]
-    public void TalentPointsAreAddedWhileTheirItemsLast()
+    public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
-        string log = Logged(DataFolder(), "alice", null, 500, "UILobbyMenu/TalentTab@420",
-            "UILuaTalent/AddPointButton@440", "UILuaTalent/AddPointButton@460", "UILuaTalent/AddPointButton@480");
+        string log = Logged(DataFolder(), "alice", null, 520, "UILobbyMenu/TalentTab@420",
+            "UILuaTalent/AddPointButton@440", "UILuaTalent/AddAllButton@460", "UILuaTalent/AddPointButton@480",
+            "UILuaTalent/AdvanceButton@500");
 
-        Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=2 gold=800", log);
-        Assert.Equal(2, Count(log, "GameServer: TalentAddPoint talent="));
-        Assert.Equal(2, NGlobal.MGame.TalentPackage.GetPlayerTalentInfoBySysTalentID(890001).Rank);
-        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaTalent/Rank").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=1 gold=900", log);
+        Assert.Contains("GameServer: TalentAddAllPoint talent=890001 rank=3 gold=700", log);
+        Assert.Equal(1, Count(log, "GameServer: TalentAddPoint talent="));
+        Assert.Contains("GameServer: TalentAdvanced talent=890001 quality=2 gold=200", log);
+        PlayerTalentInfo0 talent = NGlobal.MGame.TalentPackage.GetPlayerTalentInfoBySysTalentID(890001);
+        Assert.Equal(2, talent.Quality);
+        Assert.Equal(0, talent.Rank);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
+        Assert.Equal("Quality 2", UnityEngine.GameObject.Find(Panels + "UILuaTalent/Quality").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
 }

@@ -1,5 +1,6 @@
--- Game.Panel.UILuaTalent: the first attack talent; a point is added when the talent package says it
--- can rise (its rank below the quality's cap, its items and gold held), else the tip shows.
+-- Game.Panel.UILuaTalent: the first attack talent; a point is added (or all) when the talent package
+-- says it can rise (its rank below the quality's cap, its items and gold held), and it advances when the
+-- package says so (at the cap, the advance costs held); else the tip shows.
 local UILuaTalent = {}
 
 -- ETalentSubType.ETST_Attack
@@ -10,7 +11,10 @@ function UILuaTalent:OpenPanel(intent)
     self.talentId = package:GetSysTalentInfoByIndexAndType(0, AttackType).SysTalentID
     if not self.bound then
         self.bound = true
-        NLuaToUnity.AddUiButtonClickEventHandler(self.script.GameObjects[1], function() self:AddPoint() end)
+        local objects = self.script.GameObjects
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function() self:AddPoint(false) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function() self:AddPoint(true) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() self:Advance() end)
     end
     self:Show()
 end
@@ -21,12 +25,26 @@ function UILuaTalent:Show()
     self.script:Push("_talentQuality", "Quality " .. info.Quality)
 end
 
-function UILuaTalent:AddPoint()
+-- One point, or all the points the player can pay (the server counts them).
+function UILuaTalent:AddPoint(all)
     if not NGlobal.MGame.TalentPackage:IsDirtyToLevelUp(self.talentId) then
         NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
         return
     end
-    NToLuaInterface.RequestTalentAddPoint(self.talentId, function() self:Show() end)
+    if all then
+        NToLuaInterface.RequestTalentAddAllPoints(self.talentId, function() self:Show() end)
+    else
+        NToLuaInterface.RequestTalentAddPoint(self.talentId, function() self:Show() end)
+    end
+end
+
+-- The next quality, when the package says the talent is at its cap and its costs are held.
+function UILuaTalent:Advance()
+    if not NGlobal.MGame.TalentPackage:IsDirtyToQualityUp(self.talentId) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+        return
+    end
+    NToLuaInterface.RequestTalentAdvanced(self.talentId, function() self:Show() end)
 end
 
 return UILuaTalent
