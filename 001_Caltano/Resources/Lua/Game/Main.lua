@@ -66,3 +66,15 @@ end
 function OpenWishingWellPanel()
     NContainerLobby.Instance:OverLayerView("UILuaWishingWell", nil)
 end
+
+-- Currencies by CommonAwardType: RMB 1, GOLD 2, CAT_GOLD 123, CAT_RMB 124, CAT_CONTESTSTONE 125.
+local currencyNames = { [1] = "Diamonds", [2] = "Gold", [123] = "Gold", [124] = "Diamonds", [125] = "Arena Stones" }
+
+function GetCurrencyNameByType(awardType)
+    return currencyNames[awardType] or ""
+end
+
+-- The currencies' icons are sprites of the atlas (NManagerGame.SetAwardIcon); there is no texture.
+function GetCurrencyIconByType(awardType)
+    return nil
+end
