@@ -234,8 +234,9 @@ public class EconomyTests
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
     }
 
-    // With the store stand-in set by this test to answer paid, the receipt reaches the server, which
-    // grants the product's 60 diamonds, and the payment is reported paid.
+    // With the store stand-in set by this test to answer paid, the purchase from the player bar's
+    // diamond button sends its receipt to the server, which grants the product's 60 diamonds, and the
+    // payment is reported paid.
     [Fact]
     public void PurchaseThatTheStorePaysIsGrantedByTheServer()
     {
@@ -243,7 +244,7 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+            log = Logged(DataFolder(), "alice", null, 540, "UILobbyPlayer/OnBuyRmb_Btn@420", s_rechargeTaps[1], s_rechargeTaps[2]);
         }
         finally
         {
