@@ -17,20 +17,23 @@ public class EconomyTests
 
     private const string MessageOpen = "NViewContainerBase.Instance._message.gameObject.activeSelf";
 
-    // The shop's first item (5 potions for 300 gold) goes to the bag, then the player bar's gold
-    // button exchanges 10 diamonds for the formula's gold.
+    // The shop's first item (5 potions for 300 gold) goes to the bag; with no refresh token the refresh
+    // button asks, and refreshes the page for 20 diamonds; then the player bar's gold button exchanges
+    // 10 diamonds for the formula's gold.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
-        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMap/OpenUIShop@420",
+        string log = Logged(DataFolder(), "alice", null, 700, "UILobbyMap/OpenUIShop@420",
             "UIShop/Table/Cell0/Item0@480", "UIBuyItemPanel/BuyButton@520",
-            "UILobbyPlayer/OnBuyGold_Btn@560", "UIRMBChangeGold/UseButton@600");
+            "UIShop/RefreshButton@550", "UIMessageBox/EnterButton@580",
+            "UILobbyPlayer/OnBuyGold_Btn@620", "UIRMBChangeGold/UseButton@660");
         Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
-        Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=90", log);
+        Assert.Contains("GameServer: BuyToRefreshShopItems page=28 diamonds=80", log);
+        Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=70", log);
         Assert.Equal(5, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
         Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(90, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal(70, NGlobal.MGame.playerInfo.Rmb);
     }
 
     // An item dearer than the player's 100 diamonds opens the top-up dialog and is not asked for.
