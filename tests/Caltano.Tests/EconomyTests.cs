@@ -156,12 +156,15 @@ public class EconomyTests
 
     // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
     // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed; the gift pack,
-    // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for.
+    // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for; the lobby's VIP
+    // welfare lists the gift packs.
     [Fact]
     public void VipPanelListsTheLevelsAndGivesTheDailyAward()
     {
-        string log = Logged(DataFolder(), "alice", null, 580, "UILobbyMap/OpenVipPrivileges@420",
-            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540");
+        string log = Logged(DataFolder(), "alice", null, 600, "UILobbyMap/OpenVipPrivileges@420",
+            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540",
+            "UILobbyMap/OpenVipWelfarePanel@560");
+        Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
         Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);

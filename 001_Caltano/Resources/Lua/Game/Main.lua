@@ -78,3 +78,8 @@ end
 function GetCurrencyIconByType(awardType)
     return nil
 end
+
+-- The VIP welfare, once the gift packs' state is synced.
+function OpenVipWelfarePanel(isRefresh)
+    NContainerLobby.Instance:OverLayerView("UILuaVipWelfare", nil)
+end
