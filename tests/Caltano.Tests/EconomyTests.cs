@@ -17,20 +17,23 @@ public class EconomyTests
 
     private const string MessageOpen = "NViewContainerBase.Instance._message.gameObject.activeSelf";
 
-    // The shop's first item (5 potions for 300 gold) goes to the bag, then the player bar's gold
-    // button exchanges 10 diamonds for the formula's gold.
+    // The shop's first item (5 potions for 300 gold) goes to the bag; with no refresh token the refresh
+    // button asks, and refreshes the page for 20 diamonds; then the player bar's gold button exchanges
+    // 10 diamonds for the formula's gold.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
-        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMap/OpenUIShop@420",
+        string log = Logged(DataFolder(), "alice", null, 700, "UILobbyMap/OpenUIShop@420",
             "UIShop/Table/Cell0/Item0@480", "UIBuyItemPanel/BuyButton@520",
-            "UILobbyPlayer/GoldButton@560", "UIRMBChangeGold/UseButton@600");
+            "UIShop/RefreshButton@550", "UIMessageBox/EnterButton@580",
+            "UILobbyPlayer/GoldButton@620", "UIRMBChangeGold/UseButton@660");
         Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
-        Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=90", log);
+        Assert.Contains("GameServer: BuyToRefreshShopItems page=28 diamonds=80", log);
+        Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=70", log);
         Assert.Equal(5, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
         Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(90, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal(70, NGlobal.MGame.playerInfo.Rmb);
     }
 
     // An item dearer than the player's 100 diamonds opens the top-up dialog and is not asked for.
@@ -153,12 +156,15 @@ public class EconomyTests
 
     // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
     // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed; the gift pack,
-    // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for.
+    // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for; the lobby's VIP
+    // welfare lists the gift packs.
     [Fact]
     public void VipPanelListsTheLevelsAndGivesTheDailyAward()
     {
-        string log = Logged(DataFolder(), "alice", null, 580, "UILobbyMap/OpenVipPrivileges@420",
-            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540");
+        string log = Logged(DataFolder(), "alice", null, 600, "UILobbyMap/OpenVipPrivileges@420",
+            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540",
+            "UILobbyMap/OpenVipWelfarePanel@560");
+        Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
         Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);
@@ -234,8 +240,9 @@ public class EconomyTests
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
     }
 
-    // With the store stand-in set by this test to answer paid, the receipt reaches the server, which
-    // grants the product's 60 diamonds, and the payment is reported paid.
+    // With the store stand-in set by this test to answer paid, the purchase from the player bar's
+    // diamond button sends its receipt to the server, which grants the product's 60 diamonds, and the
+    // payment is reported paid.
     [Fact]
     public void PurchaseThatTheStorePaysIsGrantedByTheServer()
     {
@@ -243,7 +250,7 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+            log = Logged(DataFolder(), "alice", null, 540, "UILobbyPlayer/RmbButton@420", s_rechargeTaps[1], s_rechargeTaps[2]);
         }
         finally
         {

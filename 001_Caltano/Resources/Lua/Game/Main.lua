@@ -133,3 +133,20 @@ end
 function OpenMainActivityPanel()
     NContainerLobby.Instance:ReplaceView("UIAllActivityPanel", nil)
 end
+
+-- Currencies by CommonAwardType: RMB 1, GOLD 2, CAT_GOLD 123, CAT_RMB 124, CAT_CONTESTSTONE 125.
+local currencyNames = { [1] = "Diamonds", [2] = "Gold", [123] = "Gold", [124] = "Diamonds", [125] = "Arena Stones" }
+
+function GetCurrencyNameByType(awardType)
+    return currencyNames[awardType] or ""
+end
+
+-- The currencies' icons are sprites of the atlas (NManagerGame.SetAwardIcon); there is no texture.
+function GetCurrencyIconByType(awardType)
+    return nil
+end
+
+-- The VIP welfare, once the gift packs' state is synced.
+function OpenVipWelfarePanel(isRefresh)
+    NContainerLobby.Instance:OverLayerView("UILuaVipWelfare", nil)
+end
