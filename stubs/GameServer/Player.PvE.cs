@@ -16,11 +16,14 @@ public partial class Player
     }
 
     /// <summary>
-    /// The PvE parts of the data after login: the player's stuff (its mop-up tickets), the caves' end times.
+    /// The PvE parts of the data after login: the player's stuff (its mop-up tickets), the practice counts,
+    /// the caves' end times.
     /// </summary>
     private void AddPvEUserData(CommonUserDataResponse.Builder builder)
     {
         builder.StuffInfos = StuffInfoListResponse.CreateBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
+        SyncConfigResponse.Builder config = builder.HasConfigInfos ? builder.ConfigInfos.ToBuilder() : SyncConfigResponse.CreateBuilder();
+        builder.ConfigInfos = config.SetPracticeParameter(PracticeNow()).Build();
         if (m_cavesById != null)
         {
             foreach (Cave cave in m_cavesById.Values)
@@ -302,6 +305,87 @@ public partial class Player
             Console.WriteLine("GameServer: RewardJunglingAward cave=" + junglingId + " gold=" + m_gold);
             QuickBuyItemResponse res = QuickBuyItemResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
             return RewardJunglingAwardResponse.CreateBuilder().SetRes(res).Build();
+        }
+    }
+
+    // Practice levels (TYPE 6; chapters 1-4: physic, magic, gold, exp): the tries of the day per chapter.
+    // Gold and exp practice are open, PracticeTries a day; physic and magic are closed.
+    private const int PracticeTries = 3;
+    private readonly int[] m_practiceCounts = new int[5];
+    private int m_practiceLevelId = -1;
+
+    private PracticeParameter PracticeNow()
+    {
+        return PracticeParameter.CreateBuilder()
+            .SetPhysicOpen(false).SetPhysicCount(m_practiceCounts[1]).SetPhysicMaxCount(PracticeTries)
+            .SetMagicOpen(false).SetMagicCount(m_practiceCounts[2]).SetMagicMaxCount(PracticeTries)
+            .SetGoldOpen(true).SetGoldCount(m_practiceCounts[3]).SetGoldMaxCount(PracticeTries)
+            .SetExpOpen(true).SetExpCount(m_practiceCounts[4]).SetExpMaxCount(PracticeTries).Build();
+    }
+
+    private static bool PracticeOpen(int chapter)
+    {
+        return chapter == 3 || chapter == 4;
+    }
+
+    /// <summary>
+    /// Starts a practice level with its chapter's practice team (PTIndex_PracticeSkill is chapter 1's);
+    /// a closed chapter, or one with no tries left, is refused.
+    /// </summary>
+    public PracticeLevelStartResponse PracticeLevelStart(int levelId)
+    {
+        lock (m_lock)
+        {
+            int chapter = Column(m_mapTable, levelId, "CHARPTER");
+            if (Column(m_mapTable, levelId, "TYPE") != (int)LevelType.LT_PRACTICE || !PracticeOpen(chapter)
+                || m_practiceCounts[chapter] >= PracticeTries)
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            m_practiceLevelId = levelId;
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_PracticeSkill + chapter - 1);
+            Console.WriteLine("GameServer: PracticeLevelStart level=" + levelId + " chapter=" + chapter + " cards=" + cards.Count
+                + " left=" + (PracticeTries - m_practiceCounts[chapter]));
+            LevelStartResponse start = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+            return PracticeLevelStartResponse.CreateBuilder().SetLevelStartResponse(start).Build();
+        }
+    }
+
+    /// <summary>
+    /// A practice level's end: a clear uses one of the chapter's tries and gives the level's EXP and GOLD.
+    /// </summary>
+    public PracticeLevelEndResponse PracticeLevelEnd(PracticeLevelEndRequest request)
+    {
+        lock (m_lock)
+        {
+            int levelId = request.SysLevelId;
+            int chapter = Column(m_mapTable, levelId, "CHARPTER");
+            bool clear = request.LevelClear && levelId == m_practiceLevelId;
+            m_practiceLevelId = -1;
+            int exp = 0;
+            int gold = 0;
+            if (clear)
+            {
+                m_practiceCounts[chapter]++;
+                exp = Column(m_mapTable, levelId, "EXP");
+                gold = Column(m_mapTable, levelId, "GOLD");
+                m_exp += exp;
+                m_gold += gold;
+            }
+            Console.WriteLine("GameServer: PracticeLevelEnd level=" + levelId + " clear=" + (clear ? "true" : "false")
+                + " left=" + (PracticeTries - m_practiceCounts[chapter]) + " gold=" + m_gold);
+            LevelEndResponse.Builder end = LevelEndResponse.CreateBuilder();
+            end.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTIndex_PracticeSkill + chapter - 1));
+            end.Result = clear;
+            end.ResultStar = clear ? 3 : 0;
+            end.AccountExpAdd = exp;
+            end.ActorExpAdd = exp;
+            end.GoldAdd = gold;
+            end.MapData = com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(levelId).SetStar(end.ResultStar).Build();
+            end.PlayerInfo = PlayerInfo();
+            end.SyncHeart = SyncHeart();
+            end.SyncCouragePoint = SyncCouragePoint();
+            return PracticeLevelEndResponse.CreateBuilder().SetLevelEndResponse(end.Build()).Build();
         }
     }
 

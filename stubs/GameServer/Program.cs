@@ -202,6 +202,12 @@ static class Program
             case "DemonTowerEnd":
                 reply = s_player.DemonTowerEnd(DemonTowerEndRequest.ParseFrom(request));
                 break;
+            case "PracticeLevelStart":
+                reply = s_player.PracticeLevelStart(PracticeLevelStartRequest.ParseFrom(request).SysLevelId);
+                break;
+            case "PracticeLevelEnd":
+                reply = s_player.PracticeLevelEnd(PracticeLevelEndRequest.ParseFrom(request));
+                break;
             case "SyncJunglingPlayerTeam":
                 reply = s_player.SyncJunglingPlayerTeam();
                 break;

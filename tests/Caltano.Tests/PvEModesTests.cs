@@ -101,6 +101,34 @@ public class PvEModesTests
         Assert.DoesNotContain("SyncDemonTower", output);
     }
 
+    // J21: the gold practice (its card is second once the exp card, also open, sorts first), its one level
+    // played by the auto button and won: the server counts the try, and the client's tries left for gold
+    // practice go from 3 to 2.
+    [Fact]
+    public void GoldPracticeWinUsesOneTry()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1110, "UILobbyMap/TrialButton@420", "UITrial/Grid/1@480",
+            "UIDifficultySelect/Table/Cell0@540", "UILevelInfo/StartButton@600", "UISelectActor/GotoButton@660",
+            "UIPlayerControl/AutoAttack@740");
+        Assert.Contains("GameServer: PracticeLevelStart level=60301 chapter=3 cards=3 left=3", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: PracticeLevelEnd level=60301 clear=true left=2 gold=1080", output);
+        Assert.Equal(2, NGlobal.MGame.GetPracticeLeftCount(3));
+    }
+
+    // J21: the physic practice is closed today: its card opens the game's "not open" box, and no team or
+    // level is asked for.
+    [Fact]
+    public void ClosedPracticeShowsItsBoxAndSendsNothing()
+    {
+        string output = Logged(DataFolder(), "alice", null, 520, "UILobbyMap/TrialButton@420", "UITrial/Grid/2@480");
+        Assert.True(GameObject.Find(Panels + "UITrial/NotOpen").activeSelf);
+        Assert.Equal("Physical Practice", Label("UITrial/NotOpen/Title"));
+        Assert.Equal("Physical practice is closed today.", Label("UITrial/NotOpen/Date"));
+        Assert.DoesNotContain("PlayerTeam", output);
+        Assert.DoesNotContain("PracticeLevelStart", output);
+    }
+
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@420",
         "UILuaAutoJungling/HeroButton@460", "UILuaAutoJungling/HeroButton@470", "UILuaAutoJungling/HeroButton@480" };
 
