@@ -380,6 +380,12 @@ static class Program
                 ProductReceiptRequest receipt = ProductReceiptRequest.ParseFrom(request);
                 reply = s_player.ProductReceipt(receipt.ProductId, receipt.ReceiptData);
                 break;
+            case "PracticeLevelStart":
+                reply = s_player.PracticeLevelStart(PracticeLevelStartRequest.ParseFrom(request).SysLevelId);
+                break;
+            case "PracticeLevelEnd":
+                reply = s_player.PracticeLevelEnd(PracticeLevelEndRequest.ParseFrom(request));
+                break;
             case "SyncJunglingPlayerTeam":
                 reply = s_player.SyncJunglingPlayerTeam();
                 break;
