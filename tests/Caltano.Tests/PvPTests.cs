@@ -30,15 +30,17 @@ public class PvPTests
         Assert.DoesNotContain("LevelEnd", replay);
     }
 
-    // With no free challenge left and no ticket, the fight button offers to buy one; no fight is asked for.
+    // The refresh button asks for new opponents (FreshCompetition); with no free challenge left and no
+    // ticket, a fight button then offers to buy one, and no fight is asked for.
     [Fact]
-    public void LadderWithNoChallengesLeftOffersToBuyOne()
+    public void LadderRefreshesOpponentsAndWithNoChallengesLeftOffersToBuyOne()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
         string output = Logged(DataFolder(("config", config)), "alice", "NViewContainerBase.Instance._message.gameObject.activeSelf",
-            600, Ladder, FightRank15);
+            600, Ladder, "UIPVPPanel/Content1/RefreshButton@440", FightRank15);
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
+        Assert.Contains("GameServer: FreshCompetition count=1", output);
         Assert.DoesNotContain("StartCompetition", output);
     }
 }
