@@ -1,6 +1,7 @@
-// Stand-in for the game server's competition ladder: the player's rank among a few small stand-in
-// players (its rivals, each with a defence team of the hero table's heroes), the day's challenges and
-// refreshes, fights against a rival's defence team and the history of them with their videos.
+// Stand-in for the game server's competition ladder and arena: the player's rank among a few small
+// stand-in players (its rivals, each with a defence team of the hero table's heroes), the day's
+// challenges and refreshes, fights against a rival's defence team and the history of them with their
+// videos; in the arena, best-of-three fights of three teams against a rival's three teams.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -218,6 +219,157 @@ public partial class Player
         {
             Console.WriteLine("GameServer: CompetitionHistoryList " + m_competitionHistory.Count + " fights");
             return CompetitionHistoryListResponse.CreateBuilder().AddRangeCompetitionHistorys(m_competitionHistory).Build();
+        }
+    }
+
+    // The arena: its own rank, the day's fights and refreshes; after a fight the next waits
+    // APVPWaitSeconds. A rival's arena teams are its heroes in turn, one each.
+    private const int APVPWaitSeconds = 600;
+    private int m_apvpRanking = 40;
+    private int m_apvpWaitEnd = 0;
+    private int m_apvpNum = 0;
+    private int m_apvpFreshCount = 0;
+    private Rival m_apvpCompeting;
+    private string m_apvpSign;
+
+    private APVPCompetitor APVPCompetitor(Rival rival)
+    {
+        APVPCompetitor.Builder builder = com.norbelio.common.proto.client.APVPCompetitor.CreateBuilder();
+        builder.UserId = rival.UserId;
+        builder.UserName = rival.Name;
+        builder.UserLevel = rival.Level;
+        builder.CurrentRank = rival.Ranking + 20;
+        builder.BestRank = builder.CurrentRank;
+        for (int i = 0; i < 3; i++)
+        {
+            OwnedCardInfo card = rival.Cards[i % rival.Cards.Count];
+            CompetitorActor actor = CompetitorActor.CreateBuilder().SetActorId(card.ActorId).SetLevel(card.Level)
+                .SetQuality(card.Quality).SetStar(card.Star).Build();
+            if (i == 0) builder.AddTeam1Actors(actor);
+            if (i == 1) builder.AddTeam2Actors(actor);
+            if (i == 2) builder.AddTeam3Actors(actor);
+        }
+        return builder.Build();
+    }
+
+    /// <summary>
+    /// The rivals ranked above the player in the arena (a rival's arena rank is its ladder rank + 20).
+    /// </summary>
+    private List<APVPCompetitor> APVPCompetitors()
+    {
+        List<APVPCompetitor> list = Rivals().ConvertAll(APVPCompetitor).FindAll(c => c.CurrentRank < m_apvpRanking);
+        list.Sort((a, b) => a.CurrentRank.CompareTo(b.CurrentRank));
+        return list;
+    }
+
+    // The player's three arena teams: its cards one by one.
+    private APVPTeamActors APVPTeams()
+    {
+        APVPTeamActors.Builder builder = APVPTeamActors.CreateBuilder();
+        builder.Team1PlayerCardIds = m_cards[0].Id + ";";
+        builder.Team2PlayerCardIds = m_cards[1 % m_cards.Count].Id + ";";
+        builder.Team3PlayerCardIds = m_cards[2 % m_cards.Count].Id + ";";
+        builder.PositionInfo1 = string.Empty;
+        builder.PositionInfo2 = string.Empty;
+        builder.PositionInfo3 = string.Empty;
+        return builder.Build();
+    }
+
+    public OpenAPVPPageResponse OpenAPVPPage()
+    {
+        lock (m_lock)
+        {
+            Console.WriteLine("GameServer: OpenAPVPPage rank=" + m_apvpRanking + " fights=" + m_apvpNum);
+            OpenAPVPPageResponse.Builder builder = OpenAPVPPageResponse.CreateBuilder();
+            builder.AddRangeApvpCompetitors(APVPCompetitors());
+            builder.CurrentRank = m_apvpRanking;
+            builder.LeftCDSec = Math.Max(0, m_apvpWaitEnd - NowSeconds());
+            builder.MyActackTeamActors = APVPTeams();
+            builder.MyDefendTeamActors = APVPTeams();
+            builder.SyncRankingAwardResponse = SyncRankingAwardResponse.DefaultInstance;
+            builder.TodayBuyCount = 0;
+            builder.TodayFreshCount = m_apvpFreshCount;
+            builder.TodaycompetitionedNum = m_apvpNum;
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// New opponents: the rivals are shown again, in reverse order.
+    /// </summary>
+    public ChangeAPvpCompetitiorsResponse ChangeAPvpCompetitiors()
+    {
+        lock (m_lock)
+        {
+            m_apvpFreshCount++;
+            List<APVPCompetitor> list = APVPCompetitors();
+            list.Reverse();
+            Console.WriteLine("GameServer: ChangeAPvpCompetitiors count=" + m_apvpFreshCount + " first=" + (list.Count > 0 ? list[0].UserName : "-"));
+            ChangeAPvpCompetitiorsResponse.Builder builder = ChangeAPvpCompetitiorsResponse.CreateBuilder();
+            builder.AddRangeApvpCompetitors(list);
+            builder.PlayerInfo = PlayerInfo();
+            builder.TodayFreshCount = m_apvpFreshCount;
+            return builder.Build();
+        }
+    }
+
+    public StartAPVPResponse StartAPVP(StartAPVPRequest request)
+    {
+        lock (m_lock)
+        {
+            Rival rival = Rivals().Find(r => r.UserId == request.CompetitorUserId);
+            if (rival == null || rival.Ranking + 20 != request.CompetitorRank)
+            {
+                throw new RpcRefused((int)ErrorCode.COMPETITION_NOT_COOL_DOWN);
+            }
+            m_apvpCompeting = rival;
+            m_apvpSign = Guid.NewGuid().ToString("N");
+            Console.WriteLine("GameServer: StartAPVP against " + rival.Name + " (rank " + request.CompetitorRank + ")");
+            StartAPVPResponse.Builder builder = StartAPVPResponse.CreateBuilder();
+            builder.CompetitionSign = m_apvpSign;
+            builder.AddOwnerTeam1CardInfos(m_cards[0]);
+            builder.AddOwnerTeam2CardInfos(m_cards[1 % m_cards.Count]);
+            builder.AddOwnerTeam3CardInfos(m_cards[2 % m_cards.Count]);
+            builder.AddCompetitorTeam1CardInfos(rival.Cards[0]);
+            builder.AddCompetitorTeam2CardInfos(rival.Cards[1 % rival.Cards.Count]);
+            builder.AddCompetitorTeam3CardInfos(rival.Cards[2 % rival.Cards.Count]);
+            builder.OwnerTeamPositionInfo1 = string.Empty;
+            builder.OwnerTeamPositionInfo2 = string.Empty;
+            builder.OwnerTeamPositionInfo3 = string.Empty;
+            builder.CompetitorPositionInfo1 = string.Empty;
+            builder.CompetitorPositionInfo2 = string.Empty;
+            builder.CompetitorPositionInfo3 = string.Empty;
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// An arena fight's end: a win takes the rival's arena rank when it is better.
+    /// </summary>
+    public EndAPVPResponse EndAPVP(EndAPVPRequest request)
+    {
+        lock (m_lock)
+        {
+            Rival rival = m_apvpCompeting;
+            if (rival == null || request.CompetitionSign != m_apvpSign)
+            {
+                throw new RpcRefused(CompetitionOverFreeTime);
+            }
+            m_apvpCompeting = null;
+            m_apvpNum++;
+            m_apvpWaitEnd = NowSeconds() + APVPWaitSeconds;
+            int old = m_apvpRanking;
+            if (request.Result && rival.Ranking + 20 < m_apvpRanking)
+            {
+                m_apvpRanking = rival.Ranking + 20;
+            }
+            Console.WriteLine("GameServer: EndAPVP against " + rival.Name + " win=" + (request.Result ? "true" : "false")
+                + " rank " + old + " -> " + m_apvpRanking);
+            EndAPVPResponse.Builder builder = EndAPVPResponse.CreateBuilder();
+            builder.APVPNum = m_apvpNum;
+            builder.PlayerInfo = PlayerInfo();
+            builder.Ranking = m_apvpRanking;
+            return builder.Build();
         }
     }
 }

@@ -205,6 +205,18 @@ static class Program
             case "CompetitionHistoryList":
                 reply = s_player.CompetitionHistoryList();
                 break;
+            case "OpenAPVPPage":
+                reply = s_player.OpenAPVPPage();
+                break;
+            case "ChangeAPvpCompetitiors":
+                reply = s_player.ChangeAPvpCompetitiors();
+                break;
+            case "StartAPVP":
+                reply = s_player.StartAPVP(StartAPVPRequest.ParseFrom(request));
+                break;
+            case "EndAPVP":
+                reply = s_player.EndAPVP(EndAPVPRequest.ParseFrom(request));
+                break;
             default:
                 // SyncRankingAward, SyncEvent, GetPlayerEvent, ShowPackagePush, ShowHeroPackage...:
                 // a new player has no awards, events or packages.

@@ -28,3 +28,17 @@ end
 
 function CheckBriefChat(topViewName, introOpen)
 end
+
+-- The arena: its page is asked for, then its panel opens.
+function OpenAPvpPanel()
+    NToLuaInterface.RequestOpenAPvpPanel(function()
+        NContainerLobby.Instance:ReplaceView("UILuaAPVPPanel", nil)
+    end)
+end
+
+-- Back in the lobby after an arena fight: the arena panel opens again and shows the fight's profit
+-- (the result and the rank before and after).
+function OpenAPVPProfit(data)
+    APVPProfit = data
+    OpenAPvpPanel()
+end

@@ -1,0 +1,20 @@
+-- Game.Widget.UILuaAPVPButton: the arena panel's buttons (NLuaEventButton, EventName the function).
+local UILuaAPVPButton = {}
+
+function UILuaAPVPButton:Change()
+    APVPPanelChange()
+end
+
+function UILuaAPVPButton:Fight0()
+    APVPPanelFight(0)
+end
+
+function UILuaAPVPButton:Fight1()
+    APVPPanelFight(1)
+end
+
+function UILuaAPVPButton:Fight2()
+    APVPPanelFight(2)
+end
+
+return UILuaAPVPButton
