@@ -48,21 +48,24 @@ public class PvPTests
     private const string ArenaFight0 = "UILuaAPVPPanel/Opponent0/FightButton";
 
     // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
-    // in two phases on the Level scene; back in the lobby OpenAPVPProfit shows the profit on the arena
-    // panel, and a second fight before the wait after the first is over shows the tip and sends nothing.
+    // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
+    // whose close button leads back to the arena, where a second fight before the wait after the first
+    // is over shows the tip and sends nothing.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1460,
+        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1480,
             "UILobbyMap/APVPButton@420", "UILuaAPVPPanel/ChangeButton@450", ArenaFight0 + "@480",
-            "UIAnylizeData/BackButton@1390", ArenaFight0 + "@1450");
+            "UIAnylizeData/BackButton@1390", "UILuaAPVPProfit/CloseButton@1450", ArenaFight0 + "@1470");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
         Assert.Contains("Turn 2 of phase 1", output);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
-        Assert.Equal("win: rank 40 -> 35", GameObject.Find(Panels + "UILuaAPVPPanel/Profit").GetComponent<UILabel>().text);
+        Assert.Contains(":UILuaAPVPProfit", output);
+        Transform profit = GameObject.Find(Panels).transform.Find("UILuaAPVPProfit/Profit");
+        Assert.Equal("win: rank 40 -> 35", profit.GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
     }

@@ -36,9 +36,7 @@ function OpenAPvpPanel()
     end)
 end
 
--- Back in the lobby after an arena fight: the arena panel opens again and shows the fight's profit
--- (the result and the rank before and after).
+-- Back in the lobby after an arena fight: the arena's profit panel (the result, the rank before and after).
 function OpenAPVPProfit(data)
-    APVPProfit = data
-    OpenAPvpPanel()
+    NContainerLobby.Instance:ReplaceView("UILuaAPVPProfit", data)
 end

@@ -1,5 +1,5 @@
 -- Game.Panel.UILuaAPVPPanel: the arena; the player's rank, three opponents with their fight buttons,
--- the button that swaps the opponents, and the last fight's profit (APVPProfit, set by OpenAPVPProfit).
+-- and the button that swaps the opponents.
 local UILuaAPVPPanel = {}
 local current = nil
 
@@ -13,14 +13,6 @@ local function Show(self)
             name = list[i].UserName .. " " .. list[i].CurrentRank
         end
         self.script:Push("_apvpName" .. i, name)
-    end
-    if APVPProfit ~= nil then
-        local result = "lose"
-        if APVPProfit:Value("Result") then
-            result = "win"
-        end
-        self.script:Push("_apvpProfit", result .. ": rank " .. APVPProfit:Value("LastRank") .. " -> " .. APVPProfit:Value("CurrentRank"))
-        APVPProfit = nil
     end
 end
 

@@ -1,4 +1,4 @@
--- Game.Widget.UILuaAPVPButton: the arena panel's buttons (NLuaEventButton, EventName the function).
+-- Game.Widget.UILuaAPVPButton: the arena panels' buttons (NLuaEventButton, EventName the function).
 local UILuaAPVPButton = {}
 
 function UILuaAPVPButton:Change()
@@ -15,6 +15,10 @@ end
 
 function UILuaAPVPButton:Fight2()
     APVPPanelFight(2)
+end
+
+function UILuaAPVPButton:CloseProfit()
+    OpenAPvpPanel()
 end
 
 return UILuaAPVPButton
