@@ -129,9 +129,11 @@ public static class EPlayerSide
     public const EActorSide EPS_Self = EActorSide.EAS_Attack;
 }
 
+// SysPurchaseConfig TYPEs of the ladder's purchases; apart from the TYPEs the code passes as numbers
+// (1 hearts, 2 skill points, 3, 8, 10, 20).
 public enum EPurchaseTimesType
 {
-    PTT_RankChallengeMax = 1,
+    PTT_RankChallengeMax = 11,
     PTT_RankFreshMax,
 }
 

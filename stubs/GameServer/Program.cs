@@ -443,6 +443,18 @@ static class Program
             case "GetPlayerEventReward":
                 reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
                 break;
+            case "OpenAPVPPage":
+                reply = s_player.OpenAPVPPage();
+                break;
+            case "ChangeAPvpCompetitiors":
+                reply = s_player.ChangeAPvpCompetitiors();
+                break;
+            case "StartAPVP":
+                reply = s_player.StartAPVP(StartAPVPRequest.ParseFrom(request));
+                break;
+            case "EndAPVP":
+                reply = s_player.EndAPVP(EndAPVPRequest.ParseFrom(request));
+                break;
             default:
                 // SyncEvent, ShowPackagePush, ShowHeroPackage...: a new player has no synced events or
                 // packages.

@@ -150,3 +150,15 @@ end
 function OpenVipWelfarePanel(isRefresh)
     NContainerLobby.Instance:OverLayerView("UILuaVipWelfare", nil)
 end
+
+-- The arena: its page is asked for, then its panel opens.
+function OpenAPvpPanel()
+    NToLuaInterface.RequestOpenAPvpPanel(function()
+        NContainerLobby.Instance:ReplaceView("UILuaAPVPPanel", nil)
+    end)
+end
+
+-- Back in the lobby after an arena fight: the arena's profit panel (the result, the rank before and after).
+function OpenAPVPProfit(data)
+    NContainerLobby.Instance:ReplaceView("UILuaAPVPProfit", data)
+end
