@@ -534,3 +534,33 @@ public partial class Player
         }
     }
 }
+
+public partial class Player
+{
+    // A limited-time activity (the hero activity with step rewards) that ends shortly after the player first
+    // syncs its events, so its end shows: set at the first SyncEvent.
+    private const int LimitedActivitySeconds = 8;
+    private int m_limitedActivityEnd = 0;
+
+    public SyncEventResponse SyncEvent()
+    {
+        lock (m_lock)
+        {
+            int now = NowSeconds();
+            if (m_limitedActivityEnd == 0)
+            {
+                m_limitedActivityEnd = now + LimitedActivitySeconds;
+            }
+            SyncEventResponse.Builder builder = SyncEventResponse.CreateBuilder();
+            if (now < m_limitedActivityEnd)
+            {
+                // Client use 1: the step-reward activity the lobby's hero button stands for.
+                OperLimitTimeActivityInfo activity = OperLimitTimeActivityInfo.CreateBuilder().SetId(1).SetActorId(s_startActorIds[0])
+                    .SetClientUseParam(1).SetStartTime(now).SetEndTime(m_limitedActivityEnd).Build();
+                builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder().AddInfo(activity).Build();
+            }
+            Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
+            return builder.Build();
+        }
+    }
+}

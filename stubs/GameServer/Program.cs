@@ -225,9 +225,11 @@ static class Program
             case "GetPlayerEventReward":
                 reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
                 break;
+            case "SyncEvent":
+                reply = s_player.SyncEvent();
+                break;
             default:
-                // SyncEvent, ShowPackagePush, ShowHeroPackage...: a new player has no synced events or
-                // packages.
+                // ShowPackagePush, ShowHeroPackage...: a new player has no packages.
                 reply = EmptyReply(name);
                 break;
         }

@@ -126,4 +126,16 @@ public class ActivitiesTests
         Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("This event is not finished yet.", Label("UITips/Bubble/Label"));
     }
+
+    // The limited-time activity (synced at login, ending 8 s later) shows the lobby's hero button; its
+    // countdown ends and the broadcast hides the button, while the synced activity is still held.
+    [Fact]
+    public void LimitedActivityCountdown()
+    {
+        string log = Logged(DataFolder(), "alice", null, 600);
+        Assert.Contains("GameServer: SyncEvent, the limited-time activity ends in 8 s", log);
+        Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
+        Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
+        Assert.False(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
+    }
 }
