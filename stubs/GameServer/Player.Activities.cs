@@ -1,4 +1,5 @@
-// Stand-in for the game server's activities and rewards: the player's mails, month sign-in, tasks, rankings and events.
+// Stand-in for the game server's activities and rewards: the player's mails, month sign-in, growth plan, tasks,
+// rankings and events.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -561,6 +562,67 @@ public partial class Player
             }
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
             return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private Dictionary<int, Dictionary<string, string>> m_growthPlanTable;
+    // The growth plan: the days the player has logged in (the stand-in's player: this one) and the plans taken.
+    private const int LoginDays = 1;
+    private readonly List<int> m_growthPlansTaken = new List<int>();
+
+    public GrowthPlanData GrowthPlanData()
+    {
+        lock (m_lock)
+        {
+            return com.norbelio.common.proto.client.GrowthPlanData.CreateBuilder().AddRangeCompletedIds(m_growthPlansTaken).SetTotalLoginDays(LoginDays).Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a growth plan's AWARD_1..5 ("type,id,count": gold, diamonds) once its TARGET login days are
+    /// reached; else refuses (error 1).
+    /// </summary>
+    public GetGrowthPlanResponse GetGrowthPlan(int id)
+    {
+        lock (m_lock)
+        {
+            if (m_growthPlanTable == null)
+            {
+                m_growthPlanTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysGrowthPlan.bytes"));
+            }
+            if (!m_growthPlanTable.ContainsKey(id) || m_growthPlansTaken.Contains(id) || Column(m_growthPlanTable, id, "TARGET") > LoginDays)
+            {
+                throw new RpcRefused(1);
+            }
+            for (int i = 1; i <= 5; i++)
+            {
+                string award;
+                if (!m_growthPlanTable[id].TryGetValue("AWARD_" + i, out award))
+                {
+                    continue;
+                }
+                string[] parts = award.Split(',');
+                if (parts.Length < 3)
+                {
+                    continue;
+                }
+                int count = int.Parse(parts[2]);
+                switch ((CommonAwardType)int.Parse(parts[0]))
+                {
+                    case CommonAwardType.GOLD:
+                        m_gold += count;
+                        break;
+                    case CommonAwardType.RMB:
+                        m_rmb += count;
+                        break;
+                }
+            }
+            m_growthPlansTaken.Add(id);
+            Console.WriteLine("GameServer: GetGrowthPlan " + id + ": gold " + m_gold + ", diamonds " + m_rmb);
+            return GetGrowthPlanResponse.CreateBuilder().SetCommonRes(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
         }
     }
 }

@@ -214,8 +214,8 @@ public partial class Player
 
     /// <summary>
     /// The player's data after login: its cards, each card's three weapons (not yet raised: star 0,
-    /// rank 1), its results on the levels of the asked type and its task states; everything else
-    /// (config, stuff...) is left at the defaults of a new player, which the client reads as empty.
+    /// rank 1), its results on the levels of the asked type, its task states and growth plan; everything
+    /// else (config, stuff...) is left at the defaults of a new player, which the client reads as empty.
     /// </summary>
     public CommonUserDataResponse CommonUserData(LevelType levelType)
     {
@@ -235,6 +235,7 @@ public partial class Player
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
             builder.TaskInfos = TaskInfos();
+            builder.GrowthPlanData = GrowthPlanData();
             return builder.Build();
         }
     }

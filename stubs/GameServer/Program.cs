@@ -228,6 +228,9 @@ static class Program
             case "SyncEvent":
                 reply = s_player.SyncEvent();
                 break;
+            case "GetGrowthPlan":
+                reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
+                break;
             default:
                 // ShowPackagePush, ShowHeroPackage...: a new player has no packages.
                 reply = EmptyReply(name);

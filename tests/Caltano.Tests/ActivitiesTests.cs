@@ -138,4 +138,21 @@ public class ActivitiesTests
         Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
         Assert.False(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
     }
+
+    // Growth plan: the day-3 plan is refused by the package itself (the player has logged in 1 day: the tip,
+    // no request); the day-1 plan gives its 100 gold once, a second tap is refused the same way.
+    [Fact]
+    public void GrowthPlan()
+    {
+        string log = Logged(DataFolder(), "alice", null, 460,
+            "UILobbyMap/OpenUIGrowingFundsPanel@380", "UIGrowingFundsPanel/Plan1@400",
+            "UIGrowingFundsPanel/Plan0@420", "UIGrowingFundsPanel/Plan0@440");
+        Assert.Contains("GameServer: GetGrowthPlan 1: gold 1100", log);
+        Assert.Equal(1, log.Split("sendMessage : GetGrowthPlan").Length - 1);
+        Assert.Equal("Day 1: Gold x100", Label("UIGrowingFundsPanel/Plan0"));
+        Assert.Equal("Gold x100", Label("UIGrowingFundsPanel/Reward"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.True(NGlobal.MGame.ActivityPackage.IsGrowthPlanGeted(1));
+        Assert.Equal("This reward cannot be taken now.", Label("UITips/Bubble/Label"));
+    }
 }

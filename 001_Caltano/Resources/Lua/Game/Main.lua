@@ -45,3 +45,8 @@ end
 function OpenMainActivityPanel()
     NContainerLobby.Instance:ReplaceView("UIAllActivityPanel", nil)
 end
+
+-- The growth plan.
+function OpenUIGrowingFundsPanel()
+    NContainerLobby.Instance:ReplaceView("UIGrowingFundsPanel", nil)
+end
