@@ -626,3 +626,22 @@ public partial class Player
         }
     }
 }
+
+public partial class Player
+{
+    /// <summary>
+    /// The login's sync of the activities: the new-mail flag (some mail unread) and the month's sign-in
+    /// days (today's sign counted once).
+    /// </summary>
+    public SyncConfigResponse ActivityConfig()
+    {
+        lock (m_lock)
+        {
+            SyncConfigResponse.Builder builder = SyncConfigResponse.CreateBuilder();
+            builder.SyncPoint = SyncPoint.CreateBuilder().SetIsNewMail(m_mails.Exists(m => m.IsRead == 0)).Build();
+            builder.RegisterDays = RegisterDaysInfo.CreateBuilder().SetRegisterDays(m_signInDays).SetRegisterCount(m_signInAll)
+                .SetTodayRegisterNum(m_lastSignDay == Today() ? 1 : 0).Build();
+            return builder.Build();
+        }
+    }
+}

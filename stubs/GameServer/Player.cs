@@ -214,8 +214,9 @@ public partial class Player
 
     /// <summary>
     /// The player's data after login: its cards, each card's three weapons (not yet raised: star 0,
-    /// rank 1), its results on the levels of the asked type, its task states and growth plan; everything
-    /// else (config, stuff...) is left at the defaults of a new player, which the client reads as empty.
+    /// rank 1), its results on the levels of the asked type, its task states, growth plan, sign-in days
+    /// and new-mail flag; everything else (config, stuff...) is left at the defaults of a new player,
+    /// which the client reads as empty.
     /// </summary>
     public CommonUserDataResponse CommonUserData(LevelType levelType)
     {
@@ -236,6 +237,7 @@ public partial class Player
             builder.LevelInfos = LevelData(levelType);
             builder.TaskInfos = TaskInfos();
             builder.GrowthPlanData = GrowthPlanData();
+            builder.ConfigInfos = ActivityConfig();
             return builder.Build();
         }
     }

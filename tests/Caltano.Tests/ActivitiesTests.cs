@@ -40,6 +40,8 @@ public class ActivitiesTests
         Assert.Equal("No mail holds anything to accept.", Label("UITips/Bubble/Label"));
         // The server's sync point push: a mail is still unread (the lobby map shows it as its dot when it opens).
         Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
+        // The login's sync point had it on too, so the lobby map showed its dot from the start.
+        Assert.True(Object("UILobbyMap/OpenUIMail/Point").activeSelf);
     }
 
     // The month's sign-in rows of this month (the table's days are the player's days signed + 1).
