@@ -455,9 +455,14 @@ static class Program
             case "EndAPVP":
                 reply = s_player.EndAPVP(EndAPVPRequest.ParseFrom(request));
                 break;
+            case "SyncEvent":
+                reply = s_player.SyncEvent();
+                break;
+            case "GetGrowthPlan":
+                reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
+                break;
             default:
-                // SyncEvent, ShowPackagePush, ShowHeroPackage...: a new player has no synced events or
-                // packages.
+                // ShowPackagePush, ShowHeroPackage...: a new player has no packages.
                 reply = EmptyReply(name);
                 break;
         }

@@ -40,6 +40,8 @@ public class ActivitiesTests
         Assert.Equal("No mail holds anything to accept.", Label("UITips/Bubble/Label"));
         // The server's sync point push: a mail is still unread (the lobby map shows it as its dot when it opens).
         Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
+        // The login's sync point had it on too, so the lobby map showed its dot from the start.
+        Assert.True(Object("UILobbyMap/OpenUIMail/Point").activeSelf);
     }
 
     // The month's sign-in rows of this month (the table's days are the player's days signed + 1).
@@ -125,5 +127,34 @@ public class ActivitiesTests
         Assert.Equal("", Label("UIAllActivityPanel/Event1"));
         Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("This event is not finished yet.", Label("UITips/Bubble/Label"));
+    }
+
+    // The limited-time activity (synced at login, ending 8 s later) shows the lobby's hero button; its
+    // countdown ends and the broadcast hides the button, while the synced activity is still held.
+    [Fact]
+    public void LimitedActivityCountdown()
+    {
+        string log = Logged(DataFolder(), "alice", null, 600);
+        Assert.Contains("GameServer: SyncEvent, the limited-time activity ends in 8 s", log);
+        Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
+        Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
+        Assert.False(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
+    }
+
+    // Growth plan: the day-3 plan is refused by the package itself (the player has logged in 1 day: the tip,
+    // no request); the day-1 plan gives its 100 gold once, a second tap is refused the same way.
+    [Fact]
+    public void GrowthPlan()
+    {
+        string log = Logged(DataFolder(), "alice", null, 460,
+            "UILobbyMap/OpenUIGrowingFundsPanel@380", "UIGrowingFundsPanel/Plan1@400",
+            "UIGrowingFundsPanel/Plan0@420", "UIGrowingFundsPanel/Plan0@440");
+        Assert.Contains("GameServer: GetGrowthPlan 1: gold 1100", log);
+        Assert.Equal(1, log.Split("sendMessage : GetGrowthPlan").Length - 1);
+        Assert.Equal("Day 1: Gold x100", Label("UIGrowingFundsPanel/Plan0"));
+        Assert.Equal("Gold x100", Label("UIGrowingFundsPanel/Reward"));
+        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.True(NGlobal.MGame.ActivityPackage.IsGrowthPlanGeted(1));
+        Assert.Equal("This reward cannot be taken now.", Label("UITips/Bubble/Label"));
     }
 }

@@ -162,3 +162,8 @@ end
 function OpenAPVPProfit(data)
     NContainerLobby.Instance:ReplaceView("UILuaAPVPProfit", data)
 end
+
+-- The growth plan.
+function OpenUIGrowingFundsPanel()
+    NContainerLobby.Instance:ReplaceView("UIGrowingFundsPanel", nil)
+end
