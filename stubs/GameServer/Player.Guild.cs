@@ -26,6 +26,10 @@ public partial class Player
         public int BuffStep = 0;
         public int BuffExp = 0;
         public readonly List<RedPacket> RedPackets = new List<RedPacket>();
+        // The guild's boss: its level, HP left (of its monster's DEFAULT_BLOOD), each member's damage.
+        public int BossLevelId = GuildBossLevelId;
+        public int BossHp = -1;
+        public readonly Dictionary<long, GuildPvePlayerDamage> BossDamages = new Dictionary<long, GuildPvePlayerDamage>();
     }
 
     private class RedPacket
@@ -55,12 +59,15 @@ public partial class Player
     private readonly List<int> m_welfareSteps = new List<int>();
     private readonly List<MyMercenaryInfo> m_mercenaries = new List<MyMercenaryInfo>();
     private int m_nextRedPacketId = 1;
+    private const int GuildBossLevelId = 90101;
+    private Dictionary<int, Dictionary<string, string>> m_monsterTable;
 
     private void ReadGuildTables(string dataDir)
     {
         m_guildDonateTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildDonate.bytes"));
         m_guildDonateBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildDonateBuff.bytes"));
         m_redPacketTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysRedPacket.bytes"));
+        m_monsterTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysMonsterInfos.bytes"));
         m_donateBuffMaxExp = 0;
         string config = Path.Combine(dataDir, "Resources/Text/config.bytes");
         foreach (string line in File.Exists(config) ? File.ReadAllLines(config) : new string[0])
@@ -126,6 +133,15 @@ public partial class Player
         guild.Logs.Add(GuildLog.CreateBuilder().SetLogTime(NowSeconds()).SetLogType(GuildLogJoin).SetParam1(m_level).Build());
         guild.Applicants.Remove(m_userId);
         m_guildId = guild.Id;
+        CardsJoinGuildBoss(true);
+    }
+
+    private void CardsJoinGuildBoss(bool can)
+    {
+        for (int i = 0; i < m_cards.Count; i++)
+        {
+            m_cards[i] = m_cards[i].ToBuilder().SetCanJoinGuildBoss(can).Build();
+        }
     }
 
     /// <summary>
@@ -300,6 +316,7 @@ public partial class Player
                 guild.Members[0] = guild.Members[0].ToBuilder().SetGuildRole(GuildRole.GuildRoleArchduke).Build();
             }
             m_guildId = 0;
+            CardsJoinGuildBoss(false);
             Console.WriteLine("GameServer: QuitGuild guild=" + guild.Id + " members left=" + guild.Members.Count);
             return QuitGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
         }
@@ -554,6 +571,116 @@ public partial class Player
             m_chatSendCount++;
             Console.WriteLine("GameServer: ChatLog room=" + request.ConversationId + " " + m_nickName + ": " + request.Text);
             return ChatLogResponse.CreateBuilder().SetSafeScore(ChatSafeScore).SetTodaySendCount(m_chatSendCount).Build();
+        }
+    }
+
+    // The boss's full HP: its monster's (the map's first MONSTER_INFO) DEFAULT_BLOOD.
+    private int GuildBossMaxHp(Guild guild)
+    {
+        Dictionary<string, string> row;
+        string monsters;
+        int monsterId;
+        if (m_mapTable.TryGetValue(guild.BossLevelId, out row) && row.TryGetValue("MONSTER_INFO", out monsters)
+            && int.TryParse(monsters.Split(';')[0], out monsterId))
+        {
+            return Column(m_monsterTable, monsterId, "DEFAULT_BLOOD");
+        }
+        return 0;
+    }
+
+    private Guild GuildWithBoss()
+    {
+        Guild guild = MyGuildOrRefuse();
+        if (guild.BossHp < 0)
+        {
+            guild.BossHp = GuildBossMaxHp(guild);
+            // The stand-in guild's leader has fought its boss once already.
+            GuildMember leader = guild.Members.FirstOrDefault(m => m.GuildRole == GuildRole.GuildRoleArchduke && m.UserId != m_userId);
+            if (leader != null)
+            {
+                AddBossDamage(guild, leader.UserId, leader.Name, guild.BossHp / 5);
+            }
+        }
+        return guild;
+    }
+
+    private void AddBossDamage(Guild guild, long userId, string name, int damage)
+    {
+        damage = Math.Min(damage, guild.BossHp);
+        GuildPvePlayerDamage old;
+        int total = guild.BossDamages.TryGetValue(userId, out old) ? old.Playerdamage + damage : damage;
+        guild.BossDamages[userId] = GuildPvePlayerDamage.CreateBuilder().SetUserid((int)userId).SetPlayername(name).SetPlayerdamage(total).Build();
+        guild.BossHp -= damage;
+    }
+
+    private List<GuildPvePlayerDamage> BossRank(Guild guild)
+    {
+        return guild.BossDamages.Values.OrderByDescending(d => d.Playerdamage).ToList();
+    }
+
+    /// <summary>
+    /// The guild boss's level with the guild-boss team: its cards, and the boss's HP left as a ratio of its full HP.
+    /// </summary>
+    public GuildPveStartResponse GuildPveStart()
+    {
+        lock (m_lock)
+        {
+            Guild guild = GuildWithBoss();
+            int maxHp = GuildBossMaxHp(guild);
+            if (guild.BossHp <= 0 || maxHp <= 0)
+            {
+                throw new RpcRefused(1);
+            }
+            List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
+            foreach (string id in m_teams[TeamId(PlayerTeamIndex.PTIndex_GuildPve)].CardIds.Split(';'))
+            {
+                cards.AddRange(m_cards.Where(c => c.Id.ToString() == id));
+            }
+            m_playingLevelId = guild.BossLevelId;
+            Console.WriteLine("GameServer: GuildPveStart level=" + guild.BossLevelId + " cards=" + cards.Count + " bossHp=" + guild.BossHp + "/" + maxHp);
+            LevelStartResponse level = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+            return GuildPveStartResponse.CreateBuilder().SetBossHp((float)guild.BossHp / maxHp).SetLevelStart(level)
+                .SetLevelStartResponse(level).AddRangePlayerDamge(BossRank(guild)).Build();
+        }
+    }
+
+    /// <summary>
+    /// The damage the player dealt the boss since the last sync: the boss's HP left (absolute) and the damage rank.
+    /// </summary>
+    public SyncGuildPveBloodResponse SyncGuildPveBlood(int damage)
+    {
+        lock (m_lock)
+        {
+            Guild guild = GuildWithBoss();
+            AddBossDamage(guild, m_userId, m_nickName, Math.Max(0, damage));
+            Console.WriteLine("GameServer: SyncGuildPveBlood damage=" + damage + " bossHp=" + guild.BossHp + "/" + GuildBossMaxHp(guild));
+            return SyncGuildPveBloodResponse.CreateBuilder().SetBossHp(guild.BossHp).AddRangePlayerDamge(BossRank(guild)).Build();
+        }
+    }
+
+    /// <summary>
+    /// The boss's level won: the player's last blow took the HP it had left; the level counts as played once
+    /// today; the guild's next boss comes at full HP.
+    /// </summary>
+    public SyncGuildPveBloodResponse GuildPveLevelClear()
+    {
+        lock (m_lock)
+        {
+            Guild guild = GuildWithBoss();
+            AddBossDamage(guild, m_userId, m_nickName, guild.BossHp);
+            LevelData old;
+            LevelData.Builder data = m_levels.TryGetValue(guild.BossLevelId, out old) ? old.ToBuilder()
+                : com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(guild.BossLevelId);
+            data.Star = Math.Max(data.Star, 1);
+            data.DailyCount = data.DailyCount + 1;
+            m_levels[guild.BossLevelId] = data.Build();
+            m_playingLevelId = -1;
+            Console.WriteLine("GameServer: GuildPveLevelClear level=" + guild.BossLevelId + " bossHp=" + guild.BossHp + " plays=" + data.DailyCount);
+            SyncGuildPveBloodResponse response = SyncGuildPveBloodResponse.CreateBuilder().SetBossHp(guild.BossHp)
+                .SetLevelData(m_levels[guild.BossLevelId]).AddRangePlayerDamge(BossRank(guild)).Build();
+            guild.BossHp = GuildBossMaxHp(guild);
+            guild.BossDamages.Clear();
+            return response;
         }
     }
 }

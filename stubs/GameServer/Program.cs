@@ -253,6 +253,15 @@ static class Program
             case "ChatLog":
                 reply = s_player.ChatLog(ChatLogRequest.ParseFrom(request));
                 break;
+            case "GuildPveStart":
+                reply = s_player.GuildPveStart();
+                break;
+            case "SyncGuildPveBlood":
+                reply = s_player.SyncGuildPveBlood(SyncGuildPveBloodRequest.ParseFrom(request).Bossdamage);
+                break;
+            case "GuildPveLevelClear":
+                reply = s_player.GuildPveLevelClear();
+                break;
             case "CardInfoList":
                 reply = s_player.CardInfoList();
                 break;

@@ -40,3 +40,8 @@ end
 
 -- The open Lua panels by name, for the buttons of Game.Widget.PanelButton and the chat's callbacks.
 OpenLuaPanels = OpenLuaPanels or {}
+
+-- Back in the lobby from the guild boss's level: the guild's page.
+function OpenGuildPVEPanelByGuildPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaMainGuildMember", nil)
+end

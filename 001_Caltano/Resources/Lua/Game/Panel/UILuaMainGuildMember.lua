@@ -1,8 +1,11 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
--- gained, a card lent as a mercenary.
+-- gained, a card lent as a mercenary. The boss button fights the guild's boss.
 local UILuaMainGuildMember = {}
+
+-- The guild boss's level in the map table (TYPE 36, LevelType.LT_GuildPVE).
+GUILD_BOSS_LEVEL = 90101
 
 function UILuaMainGuildMember:OpenPanel(data)
     OpenLuaPanels.UILuaMainGuildMember = self
@@ -12,6 +15,10 @@ function UILuaMainGuildMember:OpenPanel(data)
         self.script:Push("GuildId", guild.Id)
         self.script:Push("GuildNote", guild.Note)
         self.script:Push("MemberCount", NGlobal.MGame.GuildPackage:GuildMemberCount())
+        local boss = NGlobal.MGame.GuildPackage.GuildLevelPackage:GetLevelData(GUILD_BOSS_LEVEL)
+        if boss ~= nil then
+            self.script:Push("BossPlays", boss.DailyCount)
+        end
     end)
 end
 
@@ -89,6 +96,13 @@ function UILuaMainGuildMember:OnMercenary()
     NToLuaInterface.RequestSendMercenary(cards:GetOwnedCardInfo(cards:GetFirstCardId()).Id, function()
         self.script:Push("Mercenaries", NGlobal.MGame.GuildPackage.MyMercenary.Count)
     end)
+end
+
+-- The boss's level with the guild-boss team (PlayerTeamIndex.PTIndex_GuildPve): the hero selection opens.
+function UILuaMainGuildMember:OnBoss()
+    NGlobal.MGame.SelectLevelType = 36
+    NGlobal.MGame.SelectLevelID = GUILD_BOSS_LEVEL
+    NToLuaInterface.RequestPlayerTeam(9, false)
 end
 
 return UILuaMainGuildMember
