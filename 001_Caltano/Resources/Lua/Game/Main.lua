@@ -167,3 +167,9 @@ end
 function OpenUIGrowingFundsPanel()
     NContainerLobby.Instance:ReplaceView("UIGrowingFundsPanel", nil)
 end
+
+
+-- Back in the lobby from the guild boss's level: the guild's page.
+function OpenGuildPVEPanelByGuildPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaMainGuildMember", nil)
+end
