@@ -16,12 +16,12 @@ public partial class Player
     }
 
     /// <summary>
-    /// The PvE parts of the data after login: the player's stuff (its mop-up tickets), the practice counts,
+    /// The PvE parts of the data after login: the mop-up tickets beside the bag, the practice counts,
     /// the caves' end times.
     /// </summary>
     private void AddPvEUserData(CommonUserDataResponse.Builder builder)
     {
-        builder.StuffInfos = StuffInfoListResponse.CreateBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
+        builder.StuffInfos = builder.StuffInfos.ToBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
         SyncConfigResponse.Builder config = builder.HasConfigInfos ? builder.ConfigInfos.ToBuilder() : SyncConfigResponse.CreateBuilder();
         builder.ConfigInfos = config.SetPracticeParameter(PracticeNow()).Build();
         if (m_cavesById != null)

@@ -250,8 +250,8 @@ public partial class Player
             builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = weapons.Build();
             builder.LevelInfos = LevelData(levelType);
-            AddPvEUserData(builder);
             builder.ConfigInfos = ActivityConfig();
+            AddPvEUserData(builder);
             builder.TaskInfos = TaskInfos();
             ChatFields(builder);
             builder.GrowthPlanData = GrowthPlanData();
