@@ -161,7 +161,13 @@ public class LobbyHomeTests
         };
         // The flag outlives a run (the game's packages are static), so an earlier run's must not count.
         if (NGlobal.MGame != null) NGlobal.MGame.MailPackage.sync_isNewMail = false;
-        string log = Lobby(DataFolder(), OnceInLobby(sendMail), "--frames", "600",
+        // The stand-in's mailbox holds unread mails, so the login already sets the flag: it is cleared
+        // in the lobby just before the new mail is sent.
+        string log = Lobby(DataFolder(), OnceInLobby((port, httpPort) =>
+        {
+            NGlobal.MGame.MailPackage.sync_isNewMail = false;
+            sendMail(port, httpPort);
+        }), "--frames", "600",
             "--until", "NGlobal.MGame.MailPackage.sync_isNewMail");
         Assert.Contains("GameServer: push #SocketSyncPointPush", log);
 
