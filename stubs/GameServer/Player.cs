@@ -161,7 +161,6 @@ public partial class Player
             builder.SyncCouragePoint = SyncCouragePoint();
             builder.Token = m_token = Guid.NewGuid().ToString("N");
             builder.SyncSkillPoint = SyncSkillPoint();
-            builder.Token = Guid.NewGuid().ToString("N");
             builder.ZoneGameAddr = "127.0.0.1";
             builder.ZoneGamePort = m_gamePort;
             builder.RoleCreateTimestamp = m_roleCreateTimestamp;
