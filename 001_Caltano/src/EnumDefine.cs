@@ -583,9 +583,9 @@ public enum EControlState
     ECS_GAMEGUIDE = 0x10,
     ECST_None = 0,
     ECST_AutoBattle = ECS_GAMEAUTO,
-    // The level's start lock: the flags its start clears again (the HUD's auto state, the first
-    // manual turn's game lock); the menu, end and guide flags have their own setters and clearers.
-    ECST_All = ECS_GAME | ECS_GAMEAUTO,
+    // The level's start lock: the game lock the first manual turn clears; the auto flag is the
+    // HUD's to set (the guide game has no auto), the menu, end and guide flags have their own.
+    ECST_All = ECS_GAME,
 };
 
 /// <summary>
