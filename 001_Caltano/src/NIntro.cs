@@ -171,6 +171,9 @@ public abstract class NIntro
 				else{ NDebug.LogError("introId {0} has exist!", introId); }
 			}
 		}
+		// The saved-data buffer starts now, before any chain finishes, so each chain that finishes
+		// is appended once (built later, it held the chain just finished and got it again).
+		InitCompleteBuffer();
 
 		// The static page-name table is shared by all NIntro instances and built by the first
 		// Init.
