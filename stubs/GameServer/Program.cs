@@ -168,6 +168,8 @@ static class Program
     {
         byte[] request = parts.Count > 1 ? parts[1] : new byte[0];
         if (s_maintenance) throw new RpcRefused(100000);
+        // A lobby request may carry the player's user data after its message (NManagerNet.UpdateGuidData).
+        if (parts.Count > 2) s_player.UserData(name, MessageUserData.ParseFrom(parts[parts.Count - 1]));
         IMessageLite reply;
         switch (name)
         {
@@ -426,6 +428,11 @@ static class Program
                 break;
             case "GetPlayerEventReward":
                 reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
+                break;
+            case "UpdateUserGuide":
+                // Its caller reads no reply.
+                s_player.UpdateUserGuide(UpdateUserGuideRequest.ParseFrom(request).UserGuide);
+                reply = null;
                 break;
             default:
                 // SyncEvent, ShowPackagePush, ShowHeroPackage...: a new player has no synced events or

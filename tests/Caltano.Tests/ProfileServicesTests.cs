@@ -201,20 +201,28 @@ public class ProfileServicesTests
     }
 
     // A new player (no intro data at login) is sent into the dream battle before the lobby: level
-    // 300000 as a guide game with the four preset heroes, waiting for the first hero's shot. A
-    // returning player whose intro data holds the dream step (50) goes to the lobby.
+    // 300000 as a guide game with the four preset heroes, waiting for the first hero's shot (a drag,
+    // offered a few times around the turn's start). Its end completes the dream step (50), sent with
+    // the next request, and goes on to the lobby, where the level map's first visit completes intro
+    // 3 (NIntroInfos) and sends UpdateUserGuide. A returning player whose intro data holds both goes
+    // to the lobby and sends nothing.
     [Fact]
-    public void ANewPlayerStartsWithTheDreamBattleAndAReturningOneSkipsIt()
+    public void ANewPlayerPlaysTheDreamBattleAndAReturningOneSkipsWhatIsDone()
     {
-        string log = Played(DataFolder(), 560, "server --user-guide ");
+        string log = Played(DataFolder(), 1040, "server --user-guide ",
+            "--drag 640,200:620,360@540", "--drag 640,200:620,360@600", "--drag 640,200:620,360@660",
+            "UILobbyMap/LevelMapButton@1000");
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=300000", log);
         Assert.Contains("Turn 1 of phase 1: hero 0 attacks", log);
-        Assert.Equal(300000, NGlobal.MGame.SelectLevelID);
-        Assert.IsType<NGuideState>(NGlobal.MBattleField.BattleFieldState);
-        Assert.Equal(new[] { 110001, 110002, 110003, 110004 },
-            NGlobal.MBattleField.LevelSceneData.playerCardInfo.ConvertAll(card => card.ActorId));
+        Assert.Contains("Hand shot: dragged (-20, 160)", log);
+        Assert.Contains("Level end: EBR_Win", log);
+        Assert.Contains("GameServer: user guide '50,,' with ", log);
+        Assert.Contains("GameServer: UpdateUserGuide '3,,50,,'", log);
+        Assert.NotNull(NContainerLobby.Instance);
 
-        log = Played(DataFolder(), 500, "server --user-guide 50,", "--until NContainerLobby.Instance.LoadFinish");
+        log = Played(DataFolder(), 460, "server --user-guide 50,3,", "UILobbyMap/LevelMapButton@420");
+        Assert.Contains("Player: clicked " + Panels + "UILobbyMap/LevelMapButton", log);
         Assert.DoesNotContain("Level_Id=300000", log);
+        Assert.DoesNotContain("UpdateUserGuide", log);
     }
 }
