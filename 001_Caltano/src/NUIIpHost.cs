@@ -200,8 +200,9 @@ public class NUIIpHost : MonoBehaviour
 		this.SetPort();
 		this.SetZoneId();
 		
-		// Stored as "ip:port", the form IsSameAddress and UpdateUI split.
-		NPersistence.HostAndPort = ipInput.value + ":" + portInput.value;
+		// Stored as "ip:port", the form IsSameAddress and UpdateUI split, and set where the network
+		// reads it (NManagerNet.InitNetLobby).
+		NGameConfig.HostAndPort = NPersistence.HostAndPort = ipInput.value + ":" + portInput.value;
 		
 		// Init the net.
 		NManagerNet.Instance.Init();
