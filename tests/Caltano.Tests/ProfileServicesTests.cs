@@ -225,4 +225,31 @@ public class ProfileServicesTests
         Assert.DoesNotContain("Level_Id=300000", log);
         Assert.DoesNotContain("UpdateUserGuide", log);
     }
+
+    // NDebugTest's "Lua" menu (a developer tool) runs Game.TestModel again and then TestModel with
+    // the function name of its inspector: a global function runs, an unknown name is a Lua error.
+    [Fact]
+    public void TheLuaTestMenuRunsTheNamedFunction()
+    {
+        Played(DataFolder(), 120);
+        MethodInfo menu = typeof(NDebugTest).GetMethod("Lua", BindingFlags.NonPublic | BindingFlags.Instance);
+        var test = new UnityEngine.GameObject("DebugTest").AddComponent<NDebugTest>();
+        // Lua errors are logged on the error stream.
+        TextWriter errors = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            test.LuaFunctionName = "GameInit";
+            menu.Invoke(test, null);
+            test.LuaFunctionName = "NoSuchTest";
+            menu.Invoke(test, null);
+        }
+        finally
+        {
+            Console.SetError(errors);
+        }
+        Assert.Equal(1, Count(log.ToString(), "TestModel: no function"));
+        Assert.Contains("TestModel: no function NoSuchTest", log.ToString());
+    }
 }
