@@ -252,4 +252,35 @@ public class ProfileServicesTests
         Assert.Equal(1, Count(log.ToString(), "TestModel: no function"));
         Assert.Contains("TestModel: no function NoSuchTest", log.ToString());
     }
+
+    // The guild map's CSV export (a developer tool, NUIFortRoot's "GuildMapExportToCSV" menu): one
+    // line per road under the road list, its forts by their names and its length, into GuildMap.csv
+    // of the data folder; a file already there is left as it is.
+    [Fact]
+    public void TheGuildMapExportsItsRoadsOnceAsCsv()
+    {
+        string data = DataFolder();
+        UnityEngine.PlayerLoop.Init(data);
+        var root = new UnityEngine.GameObject("FortRoot").AddComponent<NUIFortRoot>();
+        root.fortList = new UnityEngine.GameObject("Forts");
+        root.roadList = new UnityEngine.GameObject("Roads");
+        var forts = new UnityEngine.Transform[2];
+        for (int i = 0; i < 2; i++)
+        {
+            var fort = new UnityEngine.GameObject(i == 0 ? "3" : "7");
+            fort.AddComponent<NUIFortItem>();
+            fort.transform.parent = root.fortList.transform;
+            forts[i] = fort.transform;
+        }
+        var road = new UnityEngine.GameObject("Road-3-7").AddComponent<NUIFortRoad>();
+        road.transform.parent = root.roadList.transform;
+        road.Length = 12.5f;
+        road.DrawRoad(forts[0], forts[1]);
+        MethodInfo export = typeof(NUIFortRoot).GetMethod("ExportToCSV", BindingFlags.NonPublic | BindingFlags.Instance);
+        export.Invoke(root, null);
+        road.Length = 20f;
+        export.Invoke(root, null);
+        Assert.Equal("ROAD_ID, POINT_ID_1, POINT_ID_2, DISTANCE\n1, 3, 7, 12.5\n",
+            File.ReadAllText(Path.Combine(data, "GuildMap.csv")).Replace("\r\n", "\n"));
+    }
 }
