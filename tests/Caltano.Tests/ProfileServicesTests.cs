@@ -283,4 +283,40 @@ public class ProfileServicesTests
         Assert.Equal("ROAD_ID, POINT_ID_1, POINT_ID_2, DISTANCE\n1, 3, 7, 12.5\n",
             File.ReadAllText(Path.Combine(data, "GuildMap.csv")).Replace("\r\n", "\n"));
     }
+
+    // The client overrides of a developer's NModClient ("Change" menu): version, server list address,
+    // channel, zone, language and device type, each where the game reads it. Its values are put back
+    // through the same menu.
+    [Fact]
+    public void TheModClientOverridesServerChannelZoneLanguageAndDevice()
+    {
+        UnityEngine.PlayerLoop.Init(DataFolder());
+        MethodInfo change = typeof(NModClient).GetMethod("Change", BindingFlags.NonPublic | BindingFlags.Instance);
+        var mod = new UnityEngine.GameObject("ModClient").AddComponent<NModClient>();
+        var game = new NManagerGame();
+        var package = new NDataGamePackage();
+        var saved = (NGameConfig.Version, (string)typeof(NGameConfig).GetField("m_serverIpConfig", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null),
+            NManagerPlatform.PlatformImpl.ChannelId(), package.ZoneID, NGameConfig.Language, game.DeviceType);
+        mod.Version = "9.9.9";
+        mod.ServerUrl = "http://127.0.0.1:1";
+        mod.ChannelId = "500034";
+        mod.ServerId = 7;
+        mod.Language = ESystemLanguage.German;
+        mod.DeviceType = com.norbelio.common.proto.client.EDeviceType.iOS;
+        change.Invoke(mod, null);
+        try
+        {
+            Assert.Equal("9.9.9", NGameConfig.Version);
+            Assert.Equal("http://127.0.0.1:1/serverlist/api/queryList", NGameConfig.ServerInfoUrl);
+            Assert.Equal("500034", NManagerPlatform.PlatformImpl.ChannelId());
+            Assert.Equal(7, package.ZoneID);
+            Assert.Equal(ESystemLanguage.German, NGameConfig.Language);
+            Assert.Equal(com.norbelio.common.proto.client.EDeviceType.iOS, game.DeviceType);
+        }
+        finally
+        {
+            (mod.Version, mod.ServerUrl, mod.ChannelId, mod.ServerId, mod.Language, mod.DeviceType) = saved;
+            change.Invoke(mod, null);
+        }
+    }
 }
