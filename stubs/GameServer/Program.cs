@@ -168,6 +168,8 @@ static class Program
     {
         byte[] request = parts.Count > 1 ? parts[1] : new byte[0];
         if (s_maintenance) throw new RpcRefused(100000);
+        // A lobby request may carry the player's user data after its message (NManagerNet.UpdateGuidData).
+        if (parts.Count > 2) s_player.UserData(name, MessageUserData.ParseFrom(parts[parts.Count - 1]));
         IMessageLite reply;
         switch (name)
         {
@@ -469,6 +471,11 @@ static class Program
                 break;
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
+                break;
+            case "UpdateUserGuide":
+                // Its caller reads no reply.
+                s_player.UpdateUserGuide(UpdateUserGuideRequest.ParseFrom(request).UserGuide);
+                reply = null;
                 break;
             default:
                 // ShowPackagePush, ShowHeroPackage...: a new player has no packages.

@@ -201,20 +201,122 @@ public class ProfileServicesTests
     }
 
     // A new player (no intro data at login) is sent into the dream battle before the lobby: level
-    // 300000 as a guide game with the four preset heroes, waiting for the first hero's shot. A
-    // returning player whose intro data holds the dream step (50) goes to the lobby.
+    // 300000 as a guide game with the four preset heroes, waiting for the first hero's shot (a drag,
+    // offered a few times around the turn's start). Its end completes the dream step (50), sent with
+    // the next request, and goes on to the lobby, where the level map's first visit completes intro
+    // 3 (NIntroInfos) and sends UpdateUserGuide. A returning player whose intro data holds both goes
+    // to the lobby and sends nothing.
     [Fact]
-    public void ANewPlayerStartsWithTheDreamBattleAndAReturningOneSkipsIt()
+    public void ANewPlayerPlaysTheDreamBattleAndAReturningOneSkipsWhatIsDone()
     {
-        string log = Played(DataFolder(), 560, "server --user-guide ");
+        string log = Played(DataFolder(), 1040, "server --user-guide ",
+            "--drag 640,200:620,360@540", "--drag 640,200:620,360@600", "--drag 640,200:620,360@660",
+            "UILobbyMap/LevelMapButton@1000");
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=300000", log);
         Assert.Contains("Turn 1 of phase 1: hero 0 attacks", log);
-        Assert.Equal(300000, NGlobal.MGame.SelectLevelID);
-        Assert.IsType<NGuideState>(NGlobal.MBattleField.BattleFieldState);
-        Assert.Equal(new[] { 110001, 110002, 110003, 110004 },
-            NGlobal.MBattleField.LevelSceneData.playerCardInfo.ConvertAll(card => card.ActorId));
+        Assert.Contains("Hand shot: dragged (-20, 160)", log);
+        Assert.Contains("Level end: EBR_Win", log);
+        Assert.Contains("GameServer: user guide '50,,' with ", log);
+        Assert.Contains("GameServer: UpdateUserGuide '3,,50,,'", log);
+        Assert.NotNull(NContainerLobby.Instance);
 
-        log = Played(DataFolder(), 500, "server --user-guide 50,", "--until NContainerLobby.Instance.LoadFinish");
+        log = Played(DataFolder(), 460, "server --user-guide 50,3,", "UILobbyMap/LevelMapButton@420");
+        Assert.Contains("Player: clicked " + Panels + "UILobbyMap/LevelMapButton", log);
         Assert.DoesNotContain("Level_Id=300000", log);
+        Assert.DoesNotContain("UpdateUserGuide", log);
+    }
+
+    // NDebugTest's "Lua" menu (a developer tool) runs Game.TestModel again and then TestModel with
+    // the function name of its inspector: a global function runs, an unknown name is a Lua error.
+    [Fact]
+    public void TheLuaTestMenuRunsTheNamedFunction()
+    {
+        Played(DataFolder(), 120);
+        MethodInfo menu = typeof(NDebugTest).GetMethod("Lua", BindingFlags.NonPublic | BindingFlags.Instance);
+        var test = new UnityEngine.GameObject("DebugTest").AddComponent<NDebugTest>();
+        // Lua errors are logged on the error stream.
+        TextWriter errors = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            test.LuaFunctionName = "GameInit";
+            menu.Invoke(test, null);
+            test.LuaFunctionName = "NoSuchTest";
+            menu.Invoke(test, null);
+        }
+        finally
+        {
+            Console.SetError(errors);
+        }
+        Assert.Equal(1, Count(log.ToString(), "TestModel: no function"));
+        Assert.Contains("TestModel: no function NoSuchTest", log.ToString());
+    }
+
+    // The guild map's CSV export (a developer tool, NUIFortRoot's "GuildMapExportToCSV" menu): one
+    // line per road under the road list, its forts by their names and its length, into GuildMap.csv
+    // of the data folder; a file already there is left as it is.
+    [Fact]
+    public void TheGuildMapExportsItsRoadsOnceAsCsv()
+    {
+        string data = DataFolder();
+        UnityEngine.PlayerLoop.Init(data);
+        var root = new UnityEngine.GameObject("FortRoot").AddComponent<NUIFortRoot>();
+        root.fortList = new UnityEngine.GameObject("Forts");
+        root.roadList = new UnityEngine.GameObject("Roads");
+        var forts = new UnityEngine.Transform[2];
+        for (int i = 0; i < 2; i++)
+        {
+            var fort = new UnityEngine.GameObject(i == 0 ? "3" : "7");
+            fort.AddComponent<NUIFortItem>();
+            fort.transform.parent = root.fortList.transform;
+            forts[i] = fort.transform;
+        }
+        var road = new UnityEngine.GameObject("Road-3-7").AddComponent<NUIFortRoad>();
+        road.transform.parent = root.roadList.transform;
+        road.Length = 12.5f;
+        road.DrawRoad(forts[0], forts[1]);
+        MethodInfo export = typeof(NUIFortRoot).GetMethod("ExportToCSV", BindingFlags.NonPublic | BindingFlags.Instance);
+        export.Invoke(root, null);
+        road.Length = 20f;
+        export.Invoke(root, null);
+        Assert.Equal("ROAD_ID, POINT_ID_1, POINT_ID_2, DISTANCE\n1, 3, 7, 12.5\n",
+            File.ReadAllText(Path.Combine(data, "GuildMap.csv")).Replace("\r\n", "\n"));
+    }
+
+    // The client overrides of a developer's NModClient ("Change" menu): version, server list address,
+    // channel, zone, language and device type, each where the game reads it. Its values are put back
+    // through the same menu.
+    [Fact]
+    public void TheModClientOverridesServerChannelZoneLanguageAndDevice()
+    {
+        UnityEngine.PlayerLoop.Init(DataFolder());
+        MethodInfo change = typeof(NModClient).GetMethod("Change", BindingFlags.NonPublic | BindingFlags.Instance);
+        var mod = new UnityEngine.GameObject("ModClient").AddComponent<NModClient>();
+        var game = new NManagerGame();
+        var package = new NDataGamePackage();
+        var saved = (NGameConfig.Version, (string)typeof(NGameConfig).GetField("m_serverIpConfig", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null),
+            NManagerPlatform.PlatformImpl.ChannelId(), package.ZoneID, NGameConfig.Language, game.DeviceType);
+        mod.Version = "9.9.9";
+        mod.ServerUrl = "http://127.0.0.1:1";
+        mod.ChannelId = "500034";
+        mod.ServerId = 7;
+        mod.Language = ESystemLanguage.German;
+        mod.DeviceType = com.norbelio.common.proto.client.EDeviceType.iOS;
+        change.Invoke(mod, null);
+        try
+        {
+            Assert.Equal("9.9.9", NGameConfig.Version);
+            Assert.Equal("http://127.0.0.1:1/serverlist/api/queryList", NGameConfig.ServerInfoUrl);
+            Assert.Equal("500034", NManagerPlatform.PlatformImpl.ChannelId());
+            Assert.Equal(7, package.ZoneID);
+            Assert.Equal(ESystemLanguage.German, NGameConfig.Language);
+            Assert.Equal(com.norbelio.common.proto.client.EDeviceType.iOS, game.DeviceType);
+        }
+        finally
+        {
+            (mod.Version, mod.ServerUrl, mod.ChannelId, mod.ServerId, mod.Language, mod.DeviceType) = saved;
+            change.Invoke(mod, null);
+        }
     }
 }
