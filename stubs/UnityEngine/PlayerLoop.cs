@@ -44,6 +44,8 @@ namespace UnityEngine
         public static void Init(string dataFolder)
         {
             DataFolder = Path.GetFullPath(dataFolder);
+            // A new player run: an earlier run's escaped exceptions (in the same process) are not its own.
+            Exceptions.Clear();
             Directory.CreateDirectory(DataFolder);
             Directory.CreateDirectory(Application.persistentDataPath);
             PlayerPrefs.Load();
