@@ -105,25 +105,6 @@ public partial class Player
     }
 
     /// <summary>
-    /// The cards of a saved team, by the team's index.
-    /// </summary>
-    private List<OwnedCardInfo> TeamCards(PlayerTeamIndex index)
-    {
-        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
-        foreach (string id in m_teams[TeamId(index)].CardIds.Split(';'))
-        {
-            foreach (OwnedCardInfo card in m_cards)
-            {
-                if (card.Id.ToString() == id)
-                {
-                    cards.Add(card);
-                }
-            }
-        }
-        return cards;
-    }
-
-    /// <summary>
     /// Starts the fight of the layer the player stands on with the tower team; another layer's level is refused.
     /// </summary>
     public DemonTowerStartResponse DemonTowerStart(int levelId)

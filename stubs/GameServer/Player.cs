@@ -329,12 +329,12 @@ public partial class Player
     }
 
     /// <summary>
-    /// The cards of the story team (the one the level info opens the hero selection with).
+    /// The cards of a saved team, by the team's index.
     /// </summary>
-    private List<OwnedCardInfo> LevelTeamCards()
+    private List<OwnedCardInfo> TeamCards(PlayerTeamIndex index)
     {
         List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
-        foreach (string id in m_teams[TeamId(PlayerTeamIndex.PTIndex_Level)].CardIds.Split(';'))
+        foreach (string id in m_teams[TeamId(index)].CardIds.Split(';'))
         {
             foreach (OwnedCardInfo card in m_cards)
             {
@@ -361,7 +361,7 @@ public partial class Player
             m_heartBought -= bought;
             m_heartFullTime = Math.Max(m_heartFullTime, now) + (cost - bought) * HeartCdSeconds;
             m_playingLevelId = levelId;
-            List<OwnedCardInfo> cards = LevelTeamCards();
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_Level);
             Console.WriteLine("GameServer: LevelStart level=" + levelId + " cards=" + cards.Count + " heart=" + Heart(now));
             LevelStartResponse.Builder builder = LevelStartResponse.CreateBuilder();
             builder.AddRangeOwnedCardInfo(cards);
@@ -409,7 +409,7 @@ public partial class Player
             }
 
             LevelEndResponse.Builder builder = LevelEndResponse.CreateBuilder();
-            foreach (OwnedCardInfo card in LevelTeamCards())
+            foreach (OwnedCardInfo card in TeamCards(PlayerTeamIndex.PTIndex_Level))
             {
                 OwnedCardInfo played = card.ToBuilder().SetExp(card.Exp + exp).Build();
                 m_cards[m_cards.IndexOf(card)] = played;
