@@ -134,7 +134,7 @@ namespace com.norbelio.common.proto.client
         AT_BuyDiamond = 164,
         AT_ConsumeRMB = 165,
         AT_BuyHeart = 166,
-        AT_Level = 167,
+        AT_Level = 154,
         AT_TeamLevel = 168,
         AT_NormalLevelCount = 169,
         AT_EliteLevelCount = 170,
