@@ -218,7 +218,7 @@ public partial class Player
 
     /// <summary>
     /// A task's progress by its type: a reach-level task (146) is done once its level (GOAL_ID) has a star;
-    /// an any-level task (130) counts the day's level plays.
+    /// an any-level task (130) counts the day's level plays, a level task (154) the day's plays of its level.
     /// </summary>
     private int TaskProgress(int id)
     {
@@ -227,6 +227,11 @@ public partial class Player
         {
             LevelData level;
             return m_levels.TryGetValue(Column(ActivityTable(), id, "GOAL_ID"), out level) && level.Star > 0 ? 1 : 0;
+        }
+        if (type == (int)ActivityType.ACTIVITY_TYPE_LEVEL)
+        {
+            LevelData level;
+            return m_levels.TryGetValue(Column(ActivityTable(), id, "GOAL_ID"), out level) ? level.DailyCount : 0;
         }
         if (type == (int)ActivityType.ACTIVITY_TYPE_ANY_LEVEL)
         {
@@ -253,14 +258,19 @@ public partial class Player
             {
                 state.AddRewardActivityIds(id);
             }
-            // Daily tasks (SUB_TYPE 1) count per task, the others per goal.
-            if (Column(ActivityTable(), id, "SUB_TYPE") == 1)
+            // As the client's NTask reads them: types above 100 count per task, SUB_TYPE 2 per goal, daily
+            // tasks (SUB_TYPE 1) per task in the day items.
+            if (type > 100)
             {
-                state.AddDayStateItem(ActivityDayStateItem.CreateBuilder().SetActivityId(id).SetCompleteState(TaskProgress(id)).Build());
+                state.AddStateItem(ActivityStateItem.CreateBuilder().SetActivityId(id).SetCompleteState(TaskProgress(id)).Build());
+            }
+            else if (Column(ActivityTable(), id, "SUB_TYPE") == 2)
+            {
+                state.AddStateItem(ActivityStateItem.CreateBuilder().SetGoldId(Column(ActivityTable(), id, "GOAL_ID")).SetCompleteState(TaskProgress(id)).Build());
             }
             else
             {
-                state.AddStateItem(ActivityStateItem.CreateBuilder().SetGoldId(Column(ActivityTable(), id, "GOAL_ID")).SetCompleteState(TaskProgress(id)).Build());
+                state.AddDayStateItem(ActivityDayStateItem.CreateBuilder().SetActivityId(id).SetCompleteState(TaskProgress(id)).Build());
             }
         }
         return state.Build();

@@ -74,22 +74,22 @@ public class ActivitiesTests
     }
 
     // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
-    // claimed through the reward popup; the daily "play 3 levels" (0/3) only shows its tip when tapped, and
-    // its go button opens the level map.
+    // claimed through the reward popup; the daily "play 3 levels" (0/3, the row the table's clone shows after
+    // the tab change) only shows its tip when tapped, and its go button opens the level map.
     [Fact]
     public void Tasks()
     {
         string log = Logged(DataFolder(), "alice", null, 540,
             "UILobbyMenu/MessionTab@380", "UIMession/MainTab@400",
             "UIMession/Table/Cell@420", "UILuaCommonReward/OkButton@440",
-            "UIMession/DailyTab@460", "UIMession/Table/Cell@480", "UIMession/Table/Cell/GotoButton@500");
+            "UIMession/DailyTab@460", "UIMession/Table/Cell(Clone)@480", "UIMession/Table/Cell(Clone)/GotoButton@500");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
         Assert.True(NGlobal.MTask.TaskIsGetAward(1001));
-        Assert.Equal("Daily battles", Label("UIMession/Table/Cell/Name"));
-        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell/Number"));
+        Assert.Equal("Daily battles", Label("UIMession/Table/Cell(Clone)/Name"));
+        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell(Clone)/Number"));
         Assert.Equal("This task is not finished yet.", Label("UITips/Bubble/Label"));
         Assert.True(Object("UILevelMap").activeSelf);
     }
@@ -156,5 +156,22 @@ public class ActivitiesTests
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
         Assert.True(NGlobal.MGame.ActivityPackage.IsGrowthPlanGeted(1));
         Assert.Equal("This reward cannot be taken now.", Label("UITips/Bubble/Label"));
+    }
+
+    // A task completed by play: level 10101 won by the auto button counts toward the daily "Level 1-1 today"
+    // (0/1 -> 1/1 in the client's own count, which lets the claim through); back in the lobby the task, now
+    // first, is claimed (80 gold).
+    [Fact]
+    public void LevelClearCompletesTheDailyLevelTask()
+    {
+        string log = Logged(DataFolder(), "alice", null, 2880,
+            "UILobbyMap/LevelMapButton@420", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
+            "UISelectActor/GotoButton@620", "UIPlayerControl/AutoAttack@700", "UIAnylizeData/BackButton@2700",
+            "UILobbyMenu/MessionTab@2800", "UIMession/Table/Cell@2830", "UILuaCommonReward/OkButton@2850");
+        Assert.Contains("GameServer: LevelEnd level=10101 clear=true", log);
+        Assert.Contains("GameServer: ActivityGetReward 1003: ACTIVITY_ERROR_OK", log);
+        Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1003));
+        Assert.True(NGlobal.MTask.TaskIsGetAward(1003));
+        Assert.Equal("Gold x80", Label("UILuaCommonReward/Text"));
     }
 }
