@@ -22,13 +22,13 @@ public class ActivitiesTests
     [Fact]
     public void Mail()
     {
-        string log = Logged(DataFolder(), "alice", null, 640,
-            "UILobbyMap/OpenUIMail@380",
-            "UILuaMail/Mail3@400", "UIMailReceive/CloseBtn@420",
-            "UILuaMail/Mail0@440", "UIMailReceive/GetGiftBtn@460", "UILuaCommonReward/OkButton@480", "UIMailReceive/BackBtn@500",
-            "UILuaMail/AcceptAllButton@520",
+        string log = Logged(DataFolder(), "alice", null, 680,
+            "UILobbyMap/OpenUIMail@420",
+            "UILuaMail/Mail3@440", "UIMailReceive/CloseBtn@460",
+            "UILuaMail/Mail0@480", "UIMailReceive/GetGiftBtn@500", "UILuaCommonReward/OkButton@520", "UIMailReceive/BackBtn@540",
             "UILuaMail/AcceptAllButton@560",
-            "UILuaMail/CloseButton@600");
+            "UILuaMail/AcceptAllButton@600",
+            "UILuaMail/CloseButton@640");
         Assert.Contains("GameServer: ShowMail 4 mails", log);
         Assert.Contains("GameServer: LookMail 4, 3 mails left", log);
         Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 2 mails left", log);
@@ -58,10 +58,10 @@ public class ActivitiesTests
     [Fact]
     public void SignIn()
     {
-        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 480,
-            "UILobbyMap/OpenSignInPanel@380",
-            "UISignIn/Table/Row/Day1@400", "UILuaCommonReward/OkButton@420",
-            "UISignIn/Table/Row/Day1@440");
+        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 520,
+            "UILobbyMap/OpenSignInPanel@420",
+            "UISignIn/Table/Row/Day1@440", "UILuaCommonReward/OkButton@460",
+            "UISignIn/Table/Row/Day1@480");
         Assert.Contains("GameServer: SyncRankingAward type 3: 0 awards", log);
         Assert.Contains("GameServer: GetMonthRegisterReward 1: Success, days signed 1, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : GetMonthRegisterReward").Length - 1);
@@ -79,10 +79,10 @@ public class ActivitiesTests
     [Fact]
     public void Tasks()
     {
-        string log = Logged(DataFolder(), "alice", null, 540,
-            "UILobbyMenu/MessionTab@380", "UIMession/MainTab@400",
-            "UIMession/Table/Cell@420", "UILuaCommonReward/OkButton@440",
-            "UIMession/DailyTab@460", "UIMession/Table/Cell(Clone)@480", "UIMession/Table/Cell(Clone)/GotoButton@500");
+        string log = Logged(DataFolder(), "alice", null, 580,
+            "UILobbyMenu/MessionTab@420", "UIMession/MainTab@440",
+            "UIMession/Table/Cell@460", "UILuaCommonReward/OkButton@480",
+            "UIMession/DailyTab@500", "UIMession/Table/Cell(Clone)@520", "UIMession/Table/Cell(Clone)/GotoButton@540");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
@@ -99,9 +99,9 @@ public class ActivitiesTests
     [Fact]
     public void Rankings()
     {
-        string log = Logged(DataFolder(), "alice", null, 480,
-            "UILobbyMap/OpenUIRankingList@380", "UILuaRankingList/Tab2@400",
-            "UILuaRankingList/AwardButton@420", "UILuaRankingList/AwardButton@440");
+        string log = Logged(DataFolder(), "alice", null, 520,
+            "UILobbyMap/OpenUIRankingList@420", "UILuaRankingList/Tab2@440",
+            "UILuaRankingList/AwardButton@460", "UILuaRankingList/AwardButton@480");
         Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
         Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
         Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
@@ -118,8 +118,8 @@ public class ActivitiesTests
     [Fact]
     public void Events()
     {
-        string log = Logged(DataFolder(), "alice", null, 460,
-            "UILobbyMap/OpenMainActivityPanel@380", "UIAllActivityPanel/Event1@400", "UIAllActivityPanel/Event0@420");
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/OpenMainActivityPanel@420", "UIAllActivityPanel/Event1@440", "UIAllActivityPanel/Event0@460");
         Assert.Contains("GameServer: GetPlayerEventReward 1: ACTIVITY_ERROR_OK, gold 1300", log);
         Assert.Equal(1, log.Split("sendMessage : GetPlayerEventReward").Length - 1);
         Assert.Equal("Gold x300", Label("UIAllActivityPanel/Reward"));
@@ -146,9 +146,9 @@ public class ActivitiesTests
     [Fact]
     public void GrowthPlan()
     {
-        string log = Logged(DataFolder(), "alice", null, 460,
-            "UILobbyMap/OpenUIGrowingFundsPanel@380", "UIGrowingFundsPanel/Plan1@400",
-            "UIGrowingFundsPanel/Plan0@420", "UIGrowingFundsPanel/Plan0@440");
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/OpenUIGrowingFundsPanel@420", "UIGrowingFundsPanel/Plan1@440",
+            "UIGrowingFundsPanel/Plan0@460", "UIGrowingFundsPanel/Plan0@480");
         Assert.Contains("GameServer: GetGrowthPlan 1: gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : GetGrowthPlan").Length - 1);
         Assert.Equal("Day 1: Gold x100", Label("UIGrowingFundsPanel/Plan0"));
