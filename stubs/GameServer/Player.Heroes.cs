@@ -71,6 +71,7 @@ public partial class Player
         m_cards[1] = m_cards[1].ToBuilder().SetEquipedItemSeq(EquipedItemSeq.CreateBuilder().AddRangeSeq(new[] { 1, 2, 3, 4, 5, 6 })).Build();
         m_talentTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentInfos.bytes"));
         m_talentAttrTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentAttrInfos.bytes"));
+        InitWeapons(dataDir);
         int talentNumber = 1;
         foreach (var talent in m_talentTable)
         {

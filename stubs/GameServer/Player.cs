@@ -225,8 +225,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// The player's data after login: its cards, each card's three weapons (not yet raised: star 0,
-    /// rank 1), its results on the levels of the asked type, its task states, growth plan, sign-in days
+    /// The player's data after login: its cards, each card's three weapons (Player.Weapons.cs),
+    /// its results on the levels of the asked type, its task states, growth plan, sign-in days
     /// and new-mail flag; everything else (config, stuff...) is left at the defaults of a new player,
     /// which the client reads as empty.
     /// </summary>
@@ -237,18 +237,11 @@ public partial class Player
             CardInfoListResponse.Builder cards = CardInfoListResponse.CreateBuilder();
             cards.AddRangeOwnedCardInfo(m_cards);
             cards.AddRangeWantedCardInfo(WantedCards());
-            ActorWeaponResponse.Builder weapons = ActorWeaponResponse.CreateBuilder();
-            foreach (OwnedCardInfo card in m_cards)
-            {
-                WeaponItem weapon = WeaponItem.CreateBuilder().SetStar(0).SetRank(1).SetQuality(1).SetExp(0).Build();
-                weapons.AddInfos(ActorWeaponInfo.CreateBuilder().SetActorId(card.ActorId)
-                    .SetSepcialWeapon(weapon).SetHolyStone(weapon).SetHolyRing(weapon).Build());
-            }
             CommonUserDataResponse.Builder builder = CommonUserDataResponse.CreateBuilder();
             builder.CardInfos = cards.Build();
             builder.StuffInfos = StuffInfos();
             builder.TalentInfo = TalentInfo();
-            builder.ActorWeaponInfo = weapons.Build();
+            builder.ActorWeaponInfo = ActorWeapons();
             builder.LevelInfos = LevelData(levelType);
             builder.ConfigInfos = ActivityConfig();
             AddPvEUserData(builder);

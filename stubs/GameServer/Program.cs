@@ -361,6 +361,10 @@ static class Program
             case "QualityUp":
                 reply = s_player.QualityUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
                 break;
+            case "WeaponQualityUp":
+                WeaponQualityUpRequest weaponUp = WeaponQualityUpRequest.ParseFrom(request);
+                reply = s_player.WeaponQualityUp(weaponUp.ActorId, weaponUp.ItemId);
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

@@ -140,4 +140,24 @@ public class HeroesTests
         Assert.Equal("Quality 2", UnityEngine.GameObject.Find(Panels + "UILuaTalent/Quality").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
+
+    // J31: hero 1001's card, its weapon (UIMainWeapon); a quality up takes two of the three swords and
+    // 100 gold and raises the special weapon from quality 10 to 20; the next one asks for two swords
+    // again, the weapon package finds one (Lua GetRewardItemCurrentCount): the tip, nothing sent.
+    [Fact]
+    public void WeaponQualityRisesWhileItsMaterialsAreHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 520,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/QualityUpButton@480", "UIMainWeapon/QualityUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: WeaponQualityUp actor="));
+        Assert.DoesNotContain("WeaponQualityUp refused", log);
+        Assert.Contains("GameServer: WeaponQualityUp actor=1001 item=40001 quality=10 -> 20 gold=900", log);
+        Assert.Equal(20, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1001, WeaponType.SpecialWeapon).Quality);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal(900, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Quality 20", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
 }

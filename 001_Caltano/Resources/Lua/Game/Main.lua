@@ -173,3 +173,12 @@ end
 function OpenGuildPVEPanelByGuildPanel()
     NContainerLobby.Instance:OverLayerView("UILuaMainGuildMember", nil)
 end
+
+-- How many of a reward or cost the player holds: gold (CommonAwardType GOLD 2, CAT_GOLD 123), or an
+-- item's count.
+function GetRewardItemCurrentCount(info)
+    if info.AwardType == 2 or info.AwardType == 123 then
+        return NGlobal.MGame.playerInfo.Gold
+    end
+    return NGlobal.MGame.StuffInfoPackage:ItemCount(info.AwardId)
+end

@@ -17,6 +17,7 @@ function UICardInfo:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function() self:StarUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function() NViewContainerBase.Instance:BackView() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[8], function() self:QualityUp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[9], function() self:Weapon() end)
     end
     self:Show()
 end
@@ -108,6 +109,13 @@ function UICardInfo:QualityUp()
         intent:Push("_cardId", self.actorId)
         NViewContainerBase.Instance:OverLayerView("UICardQualityUp", intent)
     end)
+end
+
+-- The card's weapons.
+function UICardInfo:Weapon()
+    local intent = NIntent.Create()
+    intent:Push("CardInfoData", self.actorId)
+    NViewContainerBase.Instance:OverLayerView("UIMainWeapon", intent)
 end
 
 return UICardInfo
