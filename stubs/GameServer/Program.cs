@@ -365,6 +365,9 @@ static class Program
                 WeaponQualityUpRequest weaponUp = WeaponQualityUpRequest.ParseFrom(request);
                 reply = s_player.WeaponQualityUp(weaponUp.ActorId, weaponUp.ItemId);
                 break;
+            case "RunePutActor":
+                reply = s_player.RunePutActor(RunePutActorRequest.ParseFrom(request));
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

@@ -160,4 +160,20 @@ public class HeroesTests
         Assert.Equal("Quality 20", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
+
+    // J32: the lobby map's rune button (Lua OpenMainRunePanel); the player's one rune goes into the first
+    // hero's first slot (RunePutActor); a second put finds no slot that can take a rune: the tip, nothing sent.
+    [Fact]
+    public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
+    {
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/PutButton@480");
+
+        Assert.Equal(1, Count(log, "GameServer: RunePutActor actor="));
+        Assert.DoesNotContain("RunePutActor refused", log);
+        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=0", log);
+        Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
+        Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
 }

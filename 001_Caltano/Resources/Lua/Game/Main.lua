@@ -182,3 +182,8 @@ function GetRewardItemCurrentCount(info)
     end
     return NGlobal.MGame.StuffInfoPackage:ItemCount(info.AwardId)
 end
+
+-- The runes of the heroes.
+function OpenMainRunePanel()
+    NContainerLobby.Instance:ReplaceView("UILuaMainRune", nil)
+end
