@@ -159,17 +159,15 @@ public class LobbyHomeTests
             using (var http = new HttpClient())
                 http.GetStringAsync("http://127.0.0.1:" + httpPort + "/mail").Wait();
         };
-        // The flag outlives a run (the game's packages are static), so an earlier run's must not count.
-        if (NGlobal.MGame != null) NGlobal.MGame.MailPackage.sync_isNewMail = false;
         // The stand-in's mailbox holds unread mails, so the login already sets the flag: it is cleared
-        // in the lobby just before the new mail is sent.
+        // in the lobby just before the new mail is sent, and the push sets it again.
         string log = Lobby(DataFolder(), OnceInLobby((port, httpPort) =>
         {
             NGlobal.MGame.MailPackage.sync_isNewMail = false;
             sendMail(port, httpPort);
-        }), "--frames", "600",
-            "--until", "NGlobal.MGame.MailPackage.sync_isNewMail");
+        }), "--frames", "500");
         Assert.Contains("GameServer: push #SocketSyncPointPush", log);
+        Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
 
         Run(DataFolder(), new string[0], sendMail,
             new List<string>(s_guestLogin) { "--frames", "400", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
