@@ -17,13 +17,20 @@ public class EconomyTests
 
     private const string MessageOpen = "NViewContainerBase.Instance._message.gameObject.activeSelf";
 
+    // The data with the shop open (the function table's shop row, level 5, left out).
+    private static string ShopOpen()
+    {
+        string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes"));
+        return DataFolder(("NFunctionList", table.Replace("3@6@5@0\n", "")));
+    }
+
     // The shop's first item (5 potions for 300 gold) goes to the bag; with no refresh token the refresh
     // button asks, and refreshes the page for 20 diamonds; then the player bar's gold button exchanges
     // 10 diamonds for the formula's gold.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
-        string log = Logged(DataFolder(), "alice", null, 700, "UILobbyMap/OpenUIShop@420",
+        string log = Logged(ShopOpen(), "alice", null, 700, "UILobbyMap/OpenUIShop@420",
             "UIShop/Table/Cell0/Item0@480", "UIBuyItemPanel/BuyButton@520",
             "UIShop/RefreshButton@550", "UIMessageBox/EnterButton@580",
             "UILobbyPlayer/GoldButton@620", "UIRMBChangeGold/UseButton@660");
@@ -40,7 +47,7 @@ public class EconomyTests
     [Fact]
     public void ShopItemDearerThanTheDiamondsOpensTheTopUpDialog()
     {
-        string log = Logged(DataFolder(), "alice", MessageOpen, 600, "UILobbyMap/OpenUIShop@420",
+        string log = Logged(ShopOpen(), "alice", MessageOpen, 600, "UILobbyMap/OpenUIShop@420",
             "UIShop/Table/Cell0/Item2@480", "UIBuyItemPanel/BuyButton@520");
         Assert.Equal("Not enough diamonds. Top up now?", MessageBoxText());
         Assert.DoesNotContain("sendMessage : BuyShopItem", log);
