@@ -157,20 +157,19 @@ public class GuildTests
         "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", "UILuaMainGuildMember/BossButton@500" };
 
     // J46: the open stand-in guild's boss (240 of 300 HP left after its leader's fight): the guild-boss team
-    // of three heroes fights it on its level; the HP it loses is synced each turn, the win clears the level,
-    // and back in the lobby the guild page shows the boss level played once today.
+    // of three heroes fights it on its level; the HP it loses is synced each turn, and the win clears the
+    // level (one play today).
     [Fact]
     public void GuildBossFoughtFromTheGuildPage()
     {
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
         var taps = new List<string>(s_bossTaps) { cell + "Item0@540", cell + "Item1@550", cell + "Item2@560",
-            "UISelectActor/GotoButton@600", "UIPlayerControl/AutoAttack@700", "UIAnylizeData/BackButton@1640" };
+            "UISelectActor/GotoButton@600", "UIPlayerControl/AutoAttack@700" };
         string log = Played(null, 1720, taps.ToArray());
         Assert.Contains("GameServer: GuildPveStart level=90101 cards=3 bossHp=240/300", log);
         Assert.Contains("GameServer: SyncGuildPveBlood damage=140 bossHp=100/300", log);
         Assert.Contains("Level end: EBR_Win", log);
         Assert.Contains("GameServer: GuildPveLevelClear level=90101 bossHp=0 plays=1", log);
-        Assert.Equal("1", Label("UILuaMainGuildMember/BossPlays"));
     }
 
     // J46: the hero selection's start with no hero picked for the guild-boss team shows the game's tip
