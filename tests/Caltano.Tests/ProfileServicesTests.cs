@@ -114,14 +114,14 @@ public class ProfileServicesTests
         const string Code = "UIPlayerSetting/InputPanel/";
         try
         {
-            string log = Played(data, 580,
-                "UILobbyPlayer/OpenPlayerInfoPanel@420", "UIPlayerInfoPanel/SettingButton@430",
-                "UIPlayerSetting/MusicButton@440", "UIPlayerSetting/RewardButton@450",
-                Code + "CodeInput=ABC@460", Code + "EnterButton@465",
-                Code + "CodeInput=WRONGCODE1@470", Code + "EnterButton@475",
-                Code + "CodeInput=WELCOME001@500", Code + "EnterButton@505",
-                "UIPlayerInfoPanel/SettingButton@530", "UIPlayerSetting/LanguageButton@540",
-                "UILuaChangeLanguage/German@550");
+            string log = Played(data, 620,
+                "UILobbyPlayer/OpenPlayerInfoPanel@460", "UIPlayerInfoPanel/SettingButton@470",
+                "UIPlayerSetting/MusicButton@480", "UIPlayerSetting/RewardButton@490",
+                Code + "CodeInput=ABC@500", Code + "EnterButton@505",
+                Code + "CodeInput=WRONGCODE1@510", Code + "EnterButton@515",
+                Code + "CodeInput=WELCOME001@540", Code + "EnterButton@545",
+                "UIPlayerInfoPanel/SettingButton@570", "UIPlayerSetting/LanguageButton@580",
+                "UILuaChangeLanguage/German@590");
             string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
             // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4) and music (bit 15).
             Assert.Contains("i\tset\t" + 0xF7FE3, prefs);
