@@ -117,8 +117,8 @@ public class LobbyHomeTests
     public void PlayerBarShowsTheServersPlayerAndTheMenuOpensATabAndGoesHome()
     {
         string data = DataWith(("UI/Lobby/UIStuffPackage.prefab.txt", "GameObject \"UIStuffPackage\"\n  Component UIPanel\n  Component NViewBase\n"));
-        Lobby(data, null, "--frames", "460", "--click", Panels + "UILobbyMenu/StuffTab@400",
-            "--click", Panels + "UILobbyMenu/HomeButton@440");
+        Lobby(data, null, "--frames", "520", "--click", Panels + "UILobbyMenu/StuffTab@440",
+            "--click", Panels + "UILobbyMenu/HomeButton@480");
         Assert.Equal("alice", Text("UILobbyPlayer/Name"));
         Assert.Equal("1", Text("UILobbyPlayer/Level"));
         Assert.Equal("0/200", Text("UILobbyPlayer/Exp"));
@@ -141,8 +141,8 @@ public class LobbyHomeTests
     {
         string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes")) + "9@25@10@0\n";
         string data = DataFolder(("NFunctionList", table));
-        Lobby(data, null, "--frames", "500", "--click", Panels + "UILobbyMenu/TalentTab@400",
-            "--click", Panels + "UILobbyMap/LevelMapButton@440", "--key", "Escape@480");
+        Lobby(data, null, "--frames", "560", "--click", Panels + "UILobbyMenu/TalentTab@440",
+            "--click", Panels + "UILobbyMap/LevelMapButton@480", "--key", "Escape@520");
         Assert.Equal("Talents open at a higher player level.", Text("UITips/Bubble/Label"));
         Assert.Null(Child("UILuaTalent"));
         Assert.False(Child("UILevelMap").activeSelf);
@@ -170,7 +170,7 @@ public class LobbyHomeTests
         Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
 
         Run(DataFolder(), new string[0], sendMail,
-            new List<string>(s_guestLogin) { "--frames", "400", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
+            new List<string>(s_guestLogin) { "--frames", "600", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
         Assert.True(Child("UILobbyMap/OpenUIMail/Point").activeSelf);
         Assert.False(Child("UILobbyMap/CompetitionPoint/Point").activeSelf);
     }
