@@ -54,7 +54,7 @@ public class PvPTests
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1480,
+        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1700,
             "UILobbyMap/APVPButton@420", "UILuaAPVPPanel/ChangeButton@450", ArenaFight0 + "@480",
             "UIAnylizeData/BackButton@1390", "UILuaAPVPProfit/CloseButton@1450", ArenaFight0 + "@1470");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
