@@ -7,6 +7,8 @@
 //   --pref Key=Value      a PlayerPrefs entry set before the first scene (an int where it parses)
 //   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
 //   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
+//                         (inputs are replayed in frame order; one whose object is not shown yet waits for it,
+//                         and the inputs after it move by as many frames)
 //   --drag X1,Y1:X2,Y2@F  at frame F, a finger (and the left mouse button) presses at screen point X1,Y1,
 //                         moves to X2,Y2 over the next DragFrames frames and is lifted there
 //   --key KEY@F           at frame F, presses the key (a KeyCode name, e.g. Escape); it is released at F+1
@@ -28,6 +30,7 @@ public static class Program
         public string Text;
         public Vector2[] Drag;
         public KeyCode Key;
+        public bool Replayed;
     }
 
     private const int DragFrames = 5;
@@ -110,6 +113,8 @@ public static class Program
             else
                 PlayerPrefs.SetString(key, value);
         }
+        inputs.Sort((a, b) => a.Frame.CompareTo(b.Frame));
+        int next = 0, delay = 0, waiting = -1;
         PlayerLoop.LoadScene(scene);
         var clock = System.Diagnostics.Stopwatch.StartNew();
         for (int frame = 1; frame <= frames; frame++)
@@ -117,11 +122,23 @@ public static class Program
             // Frames run at the player's pace, so game time and the network's time agree.
             int ahead = (int)(frame * PlayerLoop.FrameStep * 1000 - clock.ElapsedMilliseconds);
             if (ahead > 0) System.Threading.Thread.Sleep(ahead);
-            foreach (Input input in inputs)
+            while (next < inputs.Count && inputs[next].Frame + delay <= frame)
             {
-                if (input.Drag != null) Touch(input, frame);
-                else if (input.Frame == frame) Replay(input, game);
+                Input input = inputs[next];
+                if (input.Path != null && GameObject.Find(input.Path) == null)
+                {
+                    if (waiting != next) Console.WriteLine("Player: waiting for " + input.Path);
+                    waiting = next;
+                    delay++;
+                    break;
+                }
+                input.Frame = frame;
+                input.Replayed = true;
+                next++;
+                if (input.Drag == null) Replay(input, game);
             }
+            foreach (Input input in inputs)
+                if (input.Drag != null && input.Replayed) Touch(input, frame);
             PlayerLoop.RunFrame();
             UnityEngine.Input.Touches.Clear();
             UnityEngine.Input.MouseButtonsDown.Clear();
