@@ -379,11 +379,8 @@ public partial class Player
     private SyncLottoTimeResponse SyncLottoTime()
     {
         SyncLottoTimeResponse.Builder builder = SyncLottoTimeResponse.CreateBuilder();
-        foreach (LottoType type in new[] { LottoType.GOLD, LottoType.LG_GOLD })
-        {
-            builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(type).SetSinglePrice(LottoGoldSinglePrice)
-                .SetTenPrice(LottoGoldTenPrice).Build());
-        }
+        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_GOLD).SetSinglePrice(LottoGoldSinglePrice)
+            .SetTenPrice(LottoGoldTenPrice).Build());
         // The diamond lotto's prices, which the lotto's result reads too; the stand-in draws from the gold lotto only.
         builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_RMB).SetSinglePrice(LottoRmbSinglePrice)
             .SetTenPrice(LottoRmbTenPrice).Build());

@@ -205,12 +205,12 @@ public class EconomyTests
 
     // The lobby's lotto button opens the gold lotto; a draw for its 1000 gold brings a card of the
     // server's pool (hero 1001 as 10 soul stones) to the result; the player's gold is then spent,
-    // so the next draw opens the game's "not enough gold" dialog and is not asked for.
+    // so the result's "again" opens the game's "not enough gold" dialog and is not asked for.
     [Fact]
     public void GoldLottoDrawsACardAndThenLacksTheGold()
     {
         string log = Logged(DataFolder(), "alice", null, 560, "UILobbyMap/OpenLottoGame@420",
-            "UILottoGame/DrawOneButton@460", "UILottoGame/DrawOneButton@520");
+            "UILottoGame/DrawOneButton@460", "UIGetLottoAwards/Over/AgainButton@520");
         Assert.Contains("GameServer: Lotto LRPT_NORMAL_ONE for 1000 gold: card 1001: gold=0", log);
         LottoAwardsListData drawn = Assert.Single(NGlobal.MGame.LottoPackage.GetOneLottoStuffAndCard());
         Assert.Equal((1001, 10, 1), (drawn._itemId, drawn._count, drawn._type));
