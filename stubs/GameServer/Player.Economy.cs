@@ -49,32 +49,6 @@ public partial class Player
         m_wishingWellTable = ReadRows(Path.Combine(dataDir, "Resources/Text/NSysWishingWell.bytes"));
     }
 
-    /// <summary>
-    /// The rows of a table that has no ID column; a missing table has none.
-    /// </summary>
-    private static List<Dictionary<string, string>> ReadRows(string path)
-    {
-        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
-        if (!File.Exists(path))
-        {
-            return rows;
-        }
-        string[] lines = File.ReadAllText(path).Replace("\r", "").Split('\n');
-        string[] columns = lines[0].Split('@');
-        for (int i = 1; i < lines.Length; i++)
-        {
-            if (lines[i].Length == 0) continue;
-            string[] values = lines[i].Split('@');
-            Dictionary<string, string> row = new Dictionary<string, string>();
-            for (int c = 0; c < columns.Length && c < values.Length; c++)
-            {
-                row[columns[c]] = values[c];
-            }
-            rows.Add(row);
-        }
-        return rows;
-    }
-
     private static int Value(Dictionary<string, string> row, string column)
     {
         string text;

@@ -77,6 +77,26 @@ public partial class Player
         if (!File.Exists(path))
         {
             Console.WriteLine("GameServer: no table " + path);
+        }
+        foreach (Dictionary<string, string> row in ReadRows(path))
+        {
+            int id;
+            if (row.ContainsKey("ID") && int.TryParse(row["ID"], out id))
+            {
+                rows[id] = row;
+            }
+        }
+        return rows;
+    }
+
+    /// <summary>
+    /// The rows of a table, by its header's column names; a missing table has none.
+    /// </summary>
+    private static List<Dictionary<string, string>> ReadRows(string path)
+    {
+        List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+        if (!File.Exists(path))
+        {
             return rows;
         }
         string[] lines = File.ReadAllText(path).Replace("\r", "").Split('\n');
@@ -85,16 +105,12 @@ public partial class Player
         {
             if (lines[i].Length == 0) continue;
             string[] values = lines[i].Split('@');
-            var row = new Dictionary<string, string>();
+            Dictionary<string, string> row = new Dictionary<string, string>();
             for (int c = 0; c < columns.Length && c < values.Length; c++)
             {
                 row[columns[c]] = values[c];
             }
-            int id;
-            if (row.ContainsKey("ID") && int.TryParse(row["ID"], out id))
-            {
-                rows[id] = row;
-            }
+            rows.Add(row);
         }
         return rows;
     }
