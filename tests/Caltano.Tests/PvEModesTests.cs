@@ -115,7 +115,7 @@ public class PvEModesTests
     [Fact]
     public void GoldPracticeWinUsesOneTry()
     {
-        string output = Logged(DataFolder(), "alice", null, 1110, "UILobbyMap/TrialButton@420", "UITrial/Grid/1@480",
+        string output = Logged(DataFolder(), "alice", null, 1250, "UILobbyMap/TrialButton@420", "UITrial/Grid/1@480",
             "UIDifficultySelect/Table/Cell0@540", "UILevelInfo/StartButton@600", "UISelectActor/GotoButton@660",
             "UIPlayerControl/AutoAttack@740");
         Assert.Contains("GameServer: PracticeLevelStart level=60301 chapter=3 cards=3 left=3", output);
