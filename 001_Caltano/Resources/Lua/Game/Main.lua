@@ -146,6 +146,19 @@ function GetCurrencyIconByType(awardType)
     return nil
 end
 
+-- A list of awards (AwardType, AwardCount) as one line of text, for the panels that show rewards.
+function AwardListText(items)
+    local text = ""
+    for i = 0, items.Count - 1 do
+        local item = items[i]
+        if text ~= "" then
+            text = text .. ", "
+        end
+        text = text .. NManagerLanguage.TextByKeyAndValue("award_type_" .. item.AwardType) .. " x" .. item.AwardCount
+    end
+    return text
+end
+
 -- The VIP welfare, once the gift packs' state is synced.
 function OpenVipWelfarePanel(isRefresh)
     NContainerLobby.Instance:OverLayerView("UILuaVipWelfare", nil)

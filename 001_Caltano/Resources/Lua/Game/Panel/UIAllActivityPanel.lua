@@ -5,18 +5,6 @@ local UIAllActivityPanel = {}
 
 local EventType = 20
 
-local function AwardText(awards)
-    local text = ""
-    for i = 0, awards.Count - 1 do
-        local item = awards[i]
-        if text ~= "" then
-            text = text .. ", "
-        end
-        text = text .. NManagerLanguage.TextByKeyAndValue("award_type_" .. item.AwardType) .. " x" .. item.AwardCount
-    end
-    return text
-end
-
 function UIAllActivityPanel:OpenPanel(data)
     if not self.bound then
         self.bound = true
@@ -59,7 +47,7 @@ function UIAllActivityPanel:TakeReward(index)
         return
     end
     NToLuaInterface.RequestGetEventRewards(event.Id, function()
-        self.script:Push("_reward", AwardText(sysEvent.AwardList))
+        self.script:Push("_reward", AwardListText(sysEvent.AwardList))
         self:Refresh()
     end)
 end

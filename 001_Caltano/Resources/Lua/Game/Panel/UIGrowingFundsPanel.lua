@@ -2,18 +2,6 @@
 -- its reward through the activity package, which refuses a plan not reached or taken.
 local UIGrowingFundsPanel = {}
 
-local function AwardText(awards)
-    local text = ""
-    for i = 0, awards.Count - 1 do
-        local item = awards[i]
-        if text ~= "" then
-            text = text .. ", "
-        end
-        text = text .. NManagerLanguage.TextByKeyAndValue("award_type_" .. item.AwardType) .. " x" .. item.AwardCount
-    end
-    return text
-end
-
 function UIGrowingFundsPanel:OpenPanel(data)
     if not self.bound then
         self.bound = true
@@ -32,7 +20,7 @@ function UIGrowingFundsPanel:OpenPanel(data)
         local text = ""
         if i < self.plans.Count then
             local plan = self.plans[i]
-            text = NManagerLanguage.TextByKeyAndValue("growth_plan_day", plan.Target, AwardText(plan.Awards))
+            text = NManagerLanguage.TextByKeyAndValue("growth_plan_day", plan.Target, AwardListText(plan.Awards))
         end
         self.script:Push("_plan" .. i, text)
     end
@@ -45,7 +33,7 @@ function UIGrowingFundsPanel:TakePlan(index)
     local plan = self.plans[index]
     NGlobal.MGame.ActivityPackage:RequestGetGrowthPlan(plan.ID, function(taken)
         if taken then
-            self.script:Push("_reward", AwardText(plan.Awards))
+            self.script:Push("_reward", AwardListText(plan.Awards))
         else
             NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("growth_plan_not_ready"))
         end

@@ -5,15 +5,7 @@ local UILuaCommonReward = {}
 function UILuaCommonReward:OpenPanel(data)
     self.callback = data:Value("_commonRewardCallback")
     local rewards = data:Value("_commonRewardValue")
-    local text = ""
-    for i = 0, rewards.Count - 1 do
-        local item = rewards[i]
-        if text ~= "" then
-            text = text .. ", "
-        end
-        text = text .. NManagerLanguage.TextByKeyAndValue("award_type_" .. item.AwardType) .. " x" .. item.AwardCount
-    end
-    self.script:Push("_rewardText", text)
+    self.script:Push("_rewardText", AwardListText(rewards))
     if not self.bound then
         self.bound = true
         NLuaToUnity.AddUiButtonClickEventHandler(self.script.GameObjects[1], function()

@@ -2,19 +2,6 @@
 -- award button takes the award my rank in ranking 1 gives (NSysRankingAward), once.
 local UILuaRankingList = {}
 
-local function AwardText(award)
-    local text = ""
-    local items = award.AwardList
-    for i = 0, items.Count - 1 do
-        local item = items[i]
-        if text ~= "" then
-            text = text .. ", "
-        end
-        text = text .. NManagerLanguage.TextByKeyAndValue("award_type_" .. item.AwardType) .. " x" .. item.AwardCount
-    end
-    return text
-end
-
 function UILuaRankingList:OpenPanel(data)
     if not self.bound then
         self.bound = true
@@ -67,7 +54,7 @@ function UILuaRankingList:TakeAward()
     end
     NToLuaInterface.RequestGetRankAwards(award.ID, 1, function()
         self.claimed[award.ID] = true
-        self.script:Push("_award", AwardText(award))
+        self.script:Push("_award", AwardListText(award.AwardList))
     end)
 end
 
