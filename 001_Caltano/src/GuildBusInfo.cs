@@ -48,7 +48,7 @@ public class GuildBusInfo
             return;
 
         var serverTime = NGlobal.MGame.ServerTime();
-        long timenow = serverTime * 1000;
+        long timenow = serverTime * 1000L;
         // Times are in milliseconds and ServerTime is scaled from seconds. If the speed-up reaches
         // past the arrival time, the marker arrives at once; otherwise only the end time moves
         // earlier.
@@ -206,7 +206,7 @@ public class GuildBusInfo
         float ret = 0.0f;
 
         var serverTime = NGlobal.MGame.ServerTime();
-        long timenow = serverTime * 1000;
+        long timenow = serverTime * 1000L;
 
         NDebug.Log(string.Format("GetMovePercent {0} {1} {2}", timenow, moveInfo.MoveInfo.StartTimeStamp, moveInfo.MoveInfo.EndTimeStamp));
         
