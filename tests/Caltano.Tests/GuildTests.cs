@@ -10,38 +10,14 @@ using static PlayerRun;
 // The guild and chat jobs from the lobby, played as a person taps and types them.
 public class GuildTests
 {
-    // A guest login to the lobby, then the given inputs ("Panel/Path@F" a tap, "Panel/Path=Text@F" typed text,
-    // paths under UI Root/Camera/Panels); the run's log (the game's and the server stand-in's). The run must succeed.
+    // A guest login as alice to the lobby, then the given inputs ("Panel/Path@F" a tap, "Panel/Path=Text@F" typed
+    // text, paths under UI Root/Camera/Panels); the run's log (the game's and the server stand-in's).
     private static string Played(string until, int frames, params string[] inputs)
     {
-        string data = DataFolder();
-        int port = FreePort(), httpPort = FreePort();
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
-            server.IsBackground = true;
-            server.Start();
-            Thread.Sleep(500);
-            var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-                "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
-                "--click", Panels + "UILoginUI/GuestButton@150",
-                "--type", Panels + "UILoginGame/NameInput=alice@250",
-                "--click", Panels + "UILoginGame/LoginButton@300" };
-            foreach (string input in inputs)
-                args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
-            if (until != null)
-                args.AddRange(new[] { "--until", until });
-            int code = Run("Player", args.ToArray());
-            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
+        var taps = new List<string>();
+        foreach (string input in inputs)
+            taps.Add(input.Contains("=") ? "--type " + Panels + input : input);
+        return Logged(DataFolder(), "alice", until, frames, taps.ToArray());
     }
 
     private static string Label(string path)
