@@ -319,6 +319,24 @@ static class Program
             case "GuildPveLevelClear":
                 reply = s_player.GuildPveLevelClear();
                 break;
+            case "GuildBattlePage":
+                reply = s_player.GuildBattlePage();
+                break;
+            case "GuildBattleSignUp":
+                reply = s_player.GuildBattleSignUp(GuildBattleSignUpRequest.ParseFrom(request).TimeId);
+                break;
+            case "GuildBattleEnterGame":
+                reply = s_player.GuildBattleEnterGame();
+                break;
+            case "GuildBattleMoveArmy":
+                reply = s_player.GuildBattleMoveArmy(GuildBattleMoveArmyRequest.ParseFrom(request));
+                break;
+            case "GetGuildBattleCurrentEvent":
+                reply = s_player.GetGuildBattleCurrentEvent(GetGuildBattleCurrentEventRequest.ParseFrom(request).ReceivedEventId);
+                break;
+            case "GuildBattleScoreRanking":
+                reply = s_player.GuildBattleScoreRanking(GuildBattleScoreRankingRequest.ParseFrom(request).GuildId);
+                break;
             case "CardInfoList":
                 reply = s_player.CardInfoList();
                 break;

@@ -158,4 +158,78 @@ public class GuildTests
         Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", log);
         Assert.DoesNotContain("sendMessage : GuildPveStart", log);
     }
+
+    private static readonly string[] s_warTaps = { "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
+        "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", "UILuaMainGuildMember/WarButton@500",
+        "UIGuildWarPanel/SignUpButton@520", "UIGuildWarPanel/EnterButton@540" };
+
+    private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
+
+    // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
+    // its three forts by the map table's names, each guild's army at its born fort. The player's army marches
+    // along the road to the middle fort (the move's reply is event 3); when it arrives, the other guild's
+    // army marches there too (event 4, pushed); both arrive, the player's army staying at its fort. The ranking puts the other guild first. An event
+    // id that skips one is not applied and the events after the last applied are fetched again.
+    [Fact]
+    public void GuildWarArmyMovesFortToFort()
+    {
+        var taps = new List<string>(s_warTaps) { Forts + "2@570", "UIGuildMapPanel/RankingButton@720" };
+        string log = Played(null, 760, taps.ToArray());
+        Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
+        Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
+        Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
+        Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
+        Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
+        Assert.Equal("1", Label("UIGuildMapPanel/MyFort"));
+        Assert.Contains("GameServer: GuildBattleMoveArmy 1->2 event=3 arrives in 2 s", log);
+        Assert.Contains("recive eventId :3 m_eventid:2", log);
+        Assert.Contains("GameServer: guild war event 4: Elmwood moves 3->2", log);
+        Assert.Contains("recive eventId :4 m_eventid:3", log);
+        Assert.Equal("Elmwood 3>2", Label("UIGuildMapPanel/LastMove"));
+        // On event 4 the markers are set again: the player's army, there already, is placed at its march's end.
+        Assert.Contains("NEED TIME 2  1", log);
+
+        NUIFortRoot map = GameObject.Find(Panels + "UIGuildMapPanel/Map/FortRoot").GetComponent<NUIFortRoot>();
+        Vector3 middle = map.GetFortItemById(2).transform.position;
+        foreach (NUIGuildBus army in new[] { map.GetMyBus(), map.GetBusById(20003, 2) })
+        {
+            Assert.Equal(2, army.GetBusInfo().GetFortId());
+            Assert.False(army.GetBusInfo().IsMoving());
+            Assert.Equal(middle, army.transform.position);
+        }
+
+        Assert.Contains("GameServer: GuildBattleScoreRanking guild=101 first=Silver Oaks rank=2", log);
+        Assert.Equal("Silver Oaks", Label("UIGuildFightScorePanel/FirstGuild"));
+        Assert.Equal("2", Label("UIGuildFightScorePanel/MyRanking"));
+        Assert.Equal("200", Label("UIGuildFightScorePanel/MyScore"));
+
+        TextWriter console = Console.Out;
+        var refetch = new StringWriter();
+        Console.SetOut(refetch);
+        try
+        {
+            Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(6));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Contains("sendGameMessage : GetGuildBattleCurrentEvent", refetch.ToString());
+        Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(4));
+        Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(5));
+    }
+
+    // J47: a tap on a fort no road joins to the army's fort shows the game's tip and sends no move.
+    [Fact]
+    public void GuildWarMoveWithoutARoadShowsATip()
+    {
+        var taps = new List<string>(s_warTaps) { Forts + "3@560" };
+        string log = Played(null, 580, taps.ToArray());
+        Assert.Contains("GameServer: GuildBattleEnterGame", log);
+        Assert.True(TipShown());
+        var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        Assert.Equal("No road leads there from your army's fort.", tips.GetComponentInChildren<UILabel>().text);
+        Assert.DoesNotContain("sendGameMessage : GuildBattleMoveArmy", log);
+    }
 }

@@ -1,7 +1,7 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
--- gained, a card lent as a mercenary. The boss button fights the guild's boss.
+-- gained, a card lent as a mercenary. The boss button fights the guild's boss; the war button opens the guild war.
 local UILuaMainGuildMember = {}
 
 -- The guild boss's level in the map table (TYPE 36, LevelType.LT_GuildPVE).
@@ -103,6 +103,10 @@ function UILuaMainGuildMember:OnBoss()
     NGlobal.MGame.SelectLevelType = 36
     NGlobal.MGame.SelectLevelID = GUILD_BOSS_LEVEL
     NToLuaInterface.RequestPlayerTeam(9, false)
+end
+
+function UILuaMainGuildMember:OnWar()
+    NContainerLobby.Instance:OverLayerView("UIGuildWarPanel", nil)
 end
 
 return UILuaMainGuildMember

@@ -1,0 +1,281 @@
+// Stand-in for the game server's guild war: the player's guild signs up, enters a war with another guild on
+// the map of the guild-battle tables (forts and roads), moves its army along the roads; the war's events are
+// numbered in order and pushed; the guilds are ranked by their war scores.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using com.norbelio.common.proto.client;
+
+public partial class Player
+{
+    private const int GuildWarMapId = 1;
+    private const int GuildWarSignUpSuccess = 1;
+    private const int GuildWarAlreadySignedUp = 3;
+    // The page's states: the guild may sign up, or it has and may enter.
+    private const int GuildWarStateOpen = 1;
+    private const int GuildWarStateSignedUp = 2;
+    private const int GuildWarSeconds = 3600;
+    // The player's zone (the server list's), and the other guild's.
+    private const int OwnZoneId = 1;
+    private const int EnemyZoneId = 2;
+
+    private readonly List<int> m_warGuilds = new List<int>();
+    // Each guild's war score; the stand-in guilds have played before.
+    private readonly Dictionary<int, int> m_warScores = new Dictionary<int, int> { { 101, 200 }, { 102, 300 } };
+    private readonly List<GuildBattleOneEventMsg> m_warEvents = new List<GuildBattleOneEventMsg>();
+    private readonly Dictionary<long, GuildBattlePlayerPosition> m_warPositions = new Dictionary<long, GuildBattlePlayerPosition>();
+    private Dictionary<int, Dictionary<string, string>> m_warPoints;
+    private Dictionary<int, Dictionary<string, string>> m_warRoads;
+
+    private void ReadGuildWarTables(string dataDir)
+    {
+        m_warPoints = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBattleMapPoint.bytes"));
+        m_warRoads = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBattleMapRoad.bytes"));
+    }
+
+    private List<int> WarPointIds()
+    {
+        if (m_warPoints == null) ReadGuildWarTables(m_dataDir);
+        return m_warPoints.Keys.Where(id => Column(m_warPoints, id, "MAP_ID") == GuildWarMapId)
+            .Select(id => Column(m_warPoints, id, "POINT_ID")).OrderBy(id => id).ToList();
+    }
+
+    // The road's distance between two forts, 0 when no road joins them.
+    private int RoadDistance(int from, int to)
+    {
+        if (m_warRoads == null) ReadGuildWarTables(m_dataDir);
+        foreach (int id in m_warRoads.Keys)
+        {
+            int a = Column(m_warRoads, id, "POINT_ID_1"), b = Column(m_warRoads, id, "POINT_ID_2");
+            if (Column(m_warRoads, id, "MAP_ID") == GuildWarMapId && ((a == from && b == to) || (a == to && b == from)))
+            {
+                return Column(m_warRoads, id, "DISTANCE");
+            }
+        }
+        return 0;
+    }
+
+    // The other guild of the war: the first stand-in guild that is not the player's.
+    private Guild EnemyGuild()
+    {
+        return m_guilds.Values.First(g => g.Id != m_guildId);
+    }
+
+    private UniqueUserInfo WarUser(Guild guild, GuildMember member, int zoneId)
+    {
+        return UniqueUserInfo.CreateBuilder().SetZoneId(zoneId).SetUserId(member.UserId).SetNickName(member.Name)
+            .SetGuildId(guild.Id).SetVipLevel(0).SetUserRank(member.Rank).Build();
+    }
+
+    private UniqueUserInfo MyWarUser()
+    {
+        return WarUser(MyGuildOrRefuse(), Member(MyGuildOrRefuse(), m_userId), OwnZoneId);
+    }
+
+    private com.norbelio.common.proto.client.GuildBattlePage WarPage()
+    {
+        Guild guild = MyGuild();
+        int score = guild != null && m_warScores.ContainsKey(guild.Id) ? m_warScores[guild.Id] : 0;
+        return com.norbelio.common.proto.client.GuildBattlePage.CreateBuilder().SetGuildBattleState(guild != null && m_warGuilds.Contains(guild.Id) ? GuildWarStateSignedUp : GuildWarStateOpen)
+            .SetMapId(GuildWarMapId).SetGuildScore(score).SetLastScore(score).SetSeasonTotalNum(m_warGuilds.Count)
+            .SetNextActiveTime(NowSeconds()).Build();
+    }
+
+    public GuildBattlePageResponse GuildBattlePage()
+    {
+        lock (m_lock)
+        {
+            MyGuildOrRefuse();
+            return GuildBattlePageResponse.CreateBuilder().SetPageInfo(WarPage()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The player's guild signs up for the war once.
+    /// </summary>
+    public GuildBattleSignUpResponse GuildBattleSignUp(int timeId)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            int state = m_warGuilds.Contains(guild.Id) ? GuildWarAlreadySignedUp : GuildWarSignUpSuccess;
+            if (state == GuildWarSignUpSuccess) m_warGuilds.Add(guild.Id);
+            Console.WriteLine("GameServer: GuildBattleSignUp guild=" + guild.Id + " time=" + timeId + " state=" + state);
+            return GuildBattleSignUpResponse.CreateBuilder().SetSignUpState(state).SetPageInfo(WarPage()).Build();
+        }
+    }
+
+    private int AddWarEvent(GuildBattleOneEventMsg.Builder msg)
+    {
+        msg.EventId = m_warEvents.Count + 1;
+        m_warEvents.Add(msg.Build());
+        return msg.EventId;
+    }
+
+    private GuildBattleOneArmyInfo WarArmy()
+    {
+        GuildBattleOneArmyAllHeroInfo.Builder heroes = GuildBattleOneArmyAllHeroInfo.CreateBuilder();
+        int fight = 0;
+        foreach (OwnedCardInfo card in m_cards.Take(3))
+        {
+            int fightNum = Column(m_actorTable, card.ActorId, "FIGHT_NUM") > 0 ? Column(m_actorTable, card.ActorId, "FIGHT_NUM") : 100;
+            heroes.AddHeroInfo(GuildBattleOneArmyHeroInfo.CreateBuilder().SetHeroId(card.Id).SetFightNum(fightNum).SetStar(1).SetQuality(1).SetRank(1));
+            fight += fightNum;
+        }
+        return GuildBattleOneArmyInfo.CreateBuilder().SetNumber(1).SetAllHeroInfo(heroes).SetCurrentFightNum(fight)
+            .SetState(GuildBattleArmyState.EGBAS_FIGHT).SetPointId(0).Build();
+    }
+
+    /// <summary>
+    /// Entering the war of a signed-up guild: on the first entry the other guild's leader and the player
+    /// come onto the map at their born forts (the first and last of the map), each an event.
+    /// </summary>
+    public GuildBattleEnterGameResponse GuildBattleEnterGame()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            if (!m_warGuilds.Contains(guild.Id))
+            {
+                throw new RpcRefused(1);
+            }
+            Guild enemy = EnemyGuild();
+            List<int> points = WarPointIds();
+            int bornPoint = points.First(), enemyBornPoint = points.Last();
+            if (!m_warPositions.ContainsKey(m_userId))
+            {
+                foreach (var entry in new[] { (enemy, enemy.Members[0], EnemyZoneId, enemyBornPoint), (guild, Member(guild, m_userId), OwnZoneId, bornPoint) })
+                {
+                    UniqueUserInfo user = WarUser(entry.Item1, entry.Item2, entry.Item3);
+                    if (m_warPositions.ContainsKey(user.UserId)) continue;
+                    m_warPositions[user.UserId] = GuildBattlePlayerPosition.CreateBuilder().SetUserInfo(user)
+                        .SetState(1).SetPointId(entry.Item4).Build();
+                    AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_New_Player_Enter)
+                        .SetPlayerEnterParam(GuildBattleEventNewPlayerEnter.CreateBuilder().SetUserInfo(user)));
+                }
+            }
+            GuildBattleAllPointInfo.Builder allPoints = GuildBattleAllPointInfo.CreateBuilder();
+            foreach (int point in points)
+            {
+                GuildBattleOnePointInfo.Builder info = GuildBattleOnePointInfo.CreateBuilder().SetPointId(point)
+                    .SetGarrisonInfo(GuildBattleGarrisonInfo.CreateBuilder());
+                if (point == bornPoint) info.SetOccupyGuildId(guild.Id).SetOccupyZoneId(OwnZoneId).SetOccupyUserName(m_nickName);
+                if (point == enemyBornPoint) info.SetOccupyGuildId(enemy.Id).SetOccupyZoneId(EnemyZoneId).SetOccupyUserName(enemy.Members[0].Name);
+                allPoints.AddOnePointInfo(info);
+            }
+            GuildBattleAllPlayerPositionInfo.Builder positions = GuildBattleAllPlayerPositionInfo.CreateBuilder();
+            positions.AddRangeOnePlayerPosition(m_warPositions.Values);
+            Console.WriteLine("GameServer: GuildBattleEnterGame guild=" + guild.Id + " enemy=" + enemy.Id + " points=" + points.Count
+                + " players=" + m_warPositions.Count + " lastEvent=" + m_warEvents.Count);
+            return GuildBattleEnterGameResponse.CreateBuilder()
+                .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(WarArmy()))
+                .SetAllPlayerPositionInfo(positions).SetAllPointInfo(allPoints)
+                .SetBornPoint(bornPoint).SetEnemyBornPoint(enemyBornPoint)
+                .SetCurrentScoreInfo(WarScore())
+                .SetEndTimeStemp(GuildWarSeconds * 1000L)
+                .SetEnemyGuildId(enemy.Id).SetEnemyGuildName(enemy.Name).SetEnemyZoneId(EnemyZoneId)
+                .SetEnemyGuildIcon(enemy.Icon).SetEnemyGuildIconBorder(enemy.IconKuang)
+                .SetMyGuildIcon(guild.Icon).SetMyGuildIconBorder(guild.IconKuang)
+                .SetLastEventId(m_warEvents.Count)
+                .SetSelfState(2)
+                .SetUserInfo(MyWarUser()).Build();
+        }
+    }
+
+    private GuildBattleCurrentScore WarScore()
+    {
+        int mine = m_warScores.ContainsKey(m_guildId) ? m_warScores[m_guildId] : 0;
+        int theirs = m_warScores.ContainsKey(EnemyGuild().Id) ? m_warScores[EnemyGuild().Id] : 0;
+        return GuildBattleCurrentScore.CreateBuilder().SetMyGuildScore(mine).SetEnemyGuildScore(theirs).SetMyScore(0).Build();
+    }
+
+    // A move along a road, from now to its distance in seconds later (milliseconds, as the client counts).
+    private GuildBattleEventMove WarMove(long userId, int from, int to)
+    {
+        long start = NowSeconds() * 1000L;
+        var move = GuildBattleEventMove.CreateBuilder().SetUserInfo(m_warPositions[userId].UserInfo).SetFromPointId(from)
+            .SetEndPointId(to).SetStartTimeStamp(start).SetEndTimeStamp(start + RoadDistance(from, to) * 1000L).Build();
+        m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(2).SetMoveInfo(move).SetPointId(to).Build();
+        return move;
+    }
+
+    /// <summary>
+    /// The player's army marches from its fort to a fort a road joins it to. When it arrives, the other guild's
+    /// leader marches from its fort toward it, an event pushed to the player.
+    /// </summary>
+    public GuildBattleMoveArmyResponse GuildBattleMoveArmy(GuildBattleMoveArmyRequest request)
+    {
+        lock (m_lock)
+        {
+            GuildBattlePlayerPosition me;
+            if (!m_warPositions.TryGetValue(m_userId, out me) || me.PointId != request.FromPointId || RoadDistance(request.FromPointId, request.ToPointId) == 0)
+            {
+                throw new RpcRefused(1);
+            }
+            GuildBattleEventMove move = WarMove(m_userId, request.FromPointId, request.ToPointId);
+            int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Move).SetMoveParam(move));
+            Console.WriteLine("GameServer: GuildBattleMoveArmy " + request.FromPointId + "->" + request.ToPointId + " event=" + eventId
+                + " arrives in " + (move.EndTimeStamp - move.StartTimeStamp) / 1000 + " s");
+            long userId = m_userId;
+            Task.Delay((int)(move.EndTimeStamp - move.StartTimeStamp)).ContinueWith(_ => EnemyAnswers(userId, request.ToPointId));
+            return GuildBattleMoveArmyResponse.CreateBuilder().SetEventId(eventId).SetMoveInfo(move).Build();
+        }
+    }
+
+    // The other guild's leader marches from its fort toward the fort the player reached, if a road joins them.
+    private void EnemyAnswers(long userId, int point)
+    {
+        GuildBattleOneEventMsg msg;
+        lock (m_lock)
+        {
+            m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(1).Build();
+            GuildBattlePlayerPosition enemy = m_warPositions.Values.FirstOrDefault(p => p.UserInfo.ZoneId == EnemyZoneId);
+            if (enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
+            GuildBattleEventMove move = WarMove(enemy.UserInfo.UserId, enemy.PointId, point);
+            AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Move).SetMoveParam(move));
+            msg = m_warEvents.Last();
+            Console.WriteLine("GameServer: guild war event " + msg.EventId + ": " + enemy.UserInfo.NickName + " moves " + move.FromPointId + "->" + move.EndPointId);
+        }
+        Program.Push("#GuildBattleNewEventPushResponse", GuildBattleNewEventPushResponse.CreateBuilder().SetOneEventMsg(msg).Build(), userId);
+    }
+
+    /// <summary>
+    /// The war's events after the last one the client has, in order, with the scores.
+    /// </summary>
+    public GetGuildBattleCurrentEventResponse GetGuildBattleCurrentEvent(int receivedEventId)
+    {
+        lock (m_lock)
+        {
+            var events = m_warEvents.Where(e => e.EventId > receivedEventId).ToList();
+            Console.WriteLine("GameServer: GetGuildBattleCurrentEvent after=" + receivedEventId + " events=" + events.Count);
+            return GetGuildBattleCurrentEventResponse.CreateBuilder().AddRangeAllEventMsg(events).SetCurrentScoreInfo(WarScore()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The guilds ranked by their war scores, and the asked guild's place.
+    /// </summary>
+    public GuildBattleScoreRankingResponse GuildBattleScoreRanking(int guildId)
+    {
+        lock (m_lock)
+        {
+            GuildBattleScoreRankingResponse.Builder builder = GuildBattleScoreRankingResponse.CreateBuilder();
+            var ranked = m_guilds.Values.OrderByDescending(g => m_warScores.ContainsKey(g.Id) ? m_warScores[g.Id] : 0).ThenBy(g => g.Id).ToList();
+            for (int i = 0; i < ranked.Count; i++)
+            {
+                Guild guild = ranked[i];
+                ScoreRankingInfo info = ScoreRankingInfo.CreateBuilder().SetGuildId(guild.Id).SetGuildName(guild.Name).SetGuildLevel(guild.Level)
+                    .SetLeaderName(guild.Members.Count > 0 ? guild.Members[0].Name : string.Empty).SetRanking(i + 1)
+                    .SetScore(m_warScores.ContainsKey(guild.Id) ? m_warScores[guild.Id] : 0).SetGuildMemberCount(guild.Members.Count)
+                    .SetZoneId(guild.Id == m_guildId ? OwnZoneId : EnemyZoneId).SetGuildNotice(guild.Note).Build();
+                builder.AddGuildRankingInfos(info);
+                if (guild.Id == guildId) builder.MyInfo = info;
+            }
+            Console.WriteLine("GameServer: GuildBattleScoreRanking guild=" + guildId + " first=" + ranked[0].Name
+                + " rank=" + (builder.HasMyInfo ? builder.MyInfo.Ranking : 0));
+            return builder.Build();
+        }
+    }
+}
