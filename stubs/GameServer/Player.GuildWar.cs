@@ -202,7 +202,7 @@ public partial class Player
     }
 
     /// <summary>
-    /// The player's army marches from its fort to a fort a road joins it to. When it arrives, the other guild's
+    /// The player's army marches from its fort to a fort a road joins it to. A second after it arrives, the other guild's
     /// leader marches from its fort toward it, an event pushed to the player.
     /// </summary>
     public GuildBattleMoveArmyResponse GuildBattleMoveArmy(GuildBattleMoveArmyRequest request)
@@ -219,7 +219,7 @@ public partial class Player
             Console.WriteLine("GameServer: GuildBattleMoveArmy " + request.FromPointId + "->" + request.ToPointId + " event=" + eventId
                 + " arrives in " + (move.EndTimeStamp - move.StartTimeStamp) / 1000 + " s");
             long userId = m_userId;
-            Task.Delay((int)(move.EndTimeStamp - move.StartTimeStamp)).ContinueWith(_ => EnemyAnswers(userId, request.ToPointId));
+            Task.Delay((int)(move.EndTimeStamp - move.StartTimeStamp) + 1000).ContinueWith(_ => EnemyAnswers(userId, request.ToPointId));
             return GuildBattleMoveArmyResponse.CreateBuilder().SetEventId(eventId).SetMoveInfo(move).Build();
         }
     }

@@ -168,13 +168,13 @@ public class GuildTests
     // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
     // its three forts by the map table's names, each guild's army at its born fort. The player's army marches
     // along the road to the middle fort (the move's reply is event 3); when it arrives, the other guild's
-    // army marches there too (event 4, pushed); both arrive, the player's army staying at its fort. The ranking puts the other guild first. An event
+    // army marches there a second later (event 4, pushed); both arrive, the player's army staying at its fort. The ranking puts the other guild first. An event
     // id that skips one is not applied and the events after the last applied are fetched again.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
-        var taps = new List<string>(s_warTaps) { Forts + "2@570", "UIGuildMapPanel/RankingButton@720" };
-        string log = Played(null, 760, taps.ToArray());
+        var taps = new List<string>(s_warTaps) { Forts + "2@570", "UIGuildMapPanel/RankingButton@740" };
+        string log = Played(null, 780, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
