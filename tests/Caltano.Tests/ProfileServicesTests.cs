@@ -189,6 +189,20 @@ public class ProfileServicesTests
         Assert.NotNull(NContainerLogin.Instance);
     }
 
+    // The lobby's limited-time activity button (synced at login, ending 8 s later) shows its countdown
+    // label (NUICommonCountdown, the end time from Lua GetCountdownTime): a while after the lobby opens
+    // it shows the seconds still left at the server's clock, not those of its start.
+    [Fact]
+    public void TheLimitedActivityButtonCountsDownToItsEnd()
+    {
+        Played(DataFolder(), 470);
+        string label = UnityEngine.GameObject.Find(Panels + "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown").GetComponent<UILabel>().text;
+        int end = ((com.norbelio.common.proto.client.OperLimitTimeActivityInfo)NGlobal.MGame.ActivityPackage.GetOperLimitTimeActivityInfo()[0]).EndTime;
+        int left = end - NGlobal.MGame.ServerTime();
+        Assert.Matches("^Ends in 00:0[1-7]$", label);
+        Assert.InRange(int.Parse(label.Substring(label.Length - 2)), left - 1, left + 1);
+    }
+
     // The Excel-XML clean-up (a developer tool): numbered tags fold into one name, a line holding an
     // empty value is blanked, and a "ditto" bolt row joins the bolt before it.
     [Fact]

@@ -187,3 +187,15 @@ end
 function OpenMainRunePanel()
     NContainerLobby.Instance:ReplaceView("UILuaMainRune", nil)
 end
+
+-- The time a countdown label (NUICommonCountdown) counts to, by its system name: the limited-time
+-- activity's end (server seconds).
+function GetCountdownTime(systemName, params)
+    if systemName == "LimitActivity" then
+        local infos = NGlobal.MGame.ActivityPackage:GetOperLimitTimeActivityInfo()
+        if infos.Count > 0 then
+            return infos[0].EndTime
+        end
+    end
+    return 0
+end
