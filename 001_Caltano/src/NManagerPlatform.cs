@@ -132,7 +132,7 @@ public class NManagerPlatform : MonoBehaviour
     //获取手机推送状态
     public bool GetPushStatus()
     {
-        return true;
+        return PlatformImpl.GetPushStatus();
     }
 
     //设置手机推送状态
