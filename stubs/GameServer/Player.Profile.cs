@@ -1,5 +1,5 @@
 // Stand-in for the game server's profile and settings rules: nickname, avatar and frame, the settings
-// mask and gift codes of the one in-memory player.
+// mask, gift codes and the first-use push prompts seen, of the one in-memory player.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -106,6 +106,19 @@ public partial class Player
             }
             Console.WriteLine("GameServer: ActivationCode '" + code + "' -> " + (ok ? "redeemed" : "refused"));
             return ActivationCodeResponse.CreateBuilder().SetResult(ok).Build();
+        }
+    }
+
+    // The first-use push prompts the player has been shown (bit i: EFirstPushState i), as SetPushState
+    // last sent them; the login data gives them back.
+    private string m_pushTags = string.Empty;
+
+    public void SetPushState(string tags)
+    {
+        lock (m_lock)
+        {
+            m_pushTags = tags;
+            Console.WriteLine("GameServer: SetPushState '" + tags + "'");
         }
     }
 }

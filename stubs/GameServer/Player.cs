@@ -248,6 +248,7 @@ public partial class Player
             builder.TaskInfos = TaskInfos();
             ChatFields(builder);
             builder.GrowthPlanData = GrowthPlanData();
+            builder.IsFirstPushStr = m_pushTags;
             return builder.Build();
         }
     }

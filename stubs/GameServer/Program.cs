@@ -333,6 +333,11 @@ static class Program
                 s_player.Setting(SettingRequest.ParseFrom(request).SettingValue);
                 reply = null;
                 break;
+            case "SetPushState":
+                // Its caller reads no reply.
+                s_player.SetPushState(SetPushStateRequest.ParseFrom(request).IsFirstPushStr);
+                reply = null;
+                break;
             case "ActivationCode":
                 ActivationCodeRequest code = ActivationCodeRequest.ParseFrom(request);
                 reply = s_player.ActivationCode(code.HasActivationCode ? code.ActivationCode : code.Code);

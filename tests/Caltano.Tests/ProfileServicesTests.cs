@@ -203,6 +203,33 @@ public class ProfileServicesTests
         Assert.InRange(int.Parse(label.Substring(label.Length - 2)), left - 1, left + 1);
     }
 
+    // The first ladder fight, back in the lobby, asks once for the push opt-in (OpenPush): its
+    // confirm sets the push tags again, and the prompt seen goes to the server (SetPushState, bit 3:
+    // FirstPlayPvp). Asked again, the prompt already seen opens nothing and sends nothing.
+    [Fact]
+    public void TheFirstLadderFightAsksOnceForPushNotifications()
+    {
+        string log = Played(DataFolder(), 1150, "UILobbyMap/PVPButton@420",
+            "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@460", "UIAnylizeData/BackButton@1040",
+            "UIProfit/CloseButton@1100", "UIMessageBox/EnterButton@1110");
+        Assert.Contains("GameServer: SetPushState '8'", log);
+        Assert.Contains("Player: clicked " + Panels + "UIMessageBox/EnterButton", log);
+        Assert.Equal(2, Count(log, "setTagsAndAlias(\"t_10_1,"));
+
+        TextWriter console = Console.Out;
+        var again = new StringWriter();
+        Console.SetOut(again);
+        try
+        {
+            NToLuaInterface.OpenManagerPush(EFirstPushState.FirstPlayPvp);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.DoesNotContain("SetPushState", again.ToString());
+    }
+
     // The Excel-XML clean-up (a developer tool): numbered tags fold into one name, a line holding an
     // empty value is blanked, and a "ditto" bolt row joins the bolt before it.
     [Fact]
