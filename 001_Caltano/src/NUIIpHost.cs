@@ -99,6 +99,8 @@ public class NUIIpHost : MonoBehaviour
 		this.ipInput.value = GetHost();
 		this.portInput.value = GetPort();
 		this.nameInput.value = GetName();
+		InitServerConfig();
+		UpdateUI();
 	}
 	#endregion
 	
@@ -205,7 +207,7 @@ public class NUIIpHost : MonoBehaviour
 		NGameConfig.HostAndPort = NPersistence.HostAndPort = ipInput.value + ":" + portInput.value;
 		
 		// Init the net.
-		NManagerNet.Instance.Init();
+		NManagerNet.Instance.InitNetLobby();
 		// Networking is set up before the login request is sent.
 		this.NetUserLogin();
 	}
