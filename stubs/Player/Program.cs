@@ -12,6 +12,8 @@
 //   --drag X1,Y1:X2,Y2@F  at frame F, a finger (and the left mouse button) presses at screen point X1,Y1,
 //                         moves to X2,Y2 over the next DragFrames frames and is lifted there
 //   --key KEY@F           at frame F, presses the key (a KeyCode name, e.g. Escape); it is released at F+1
+//   --open SCENE@F        at frame F, loads the scene over the running game, as a developer loads one in the
+//                         editor (e.g. the dev scene SIpHost, which needs the managers SMain's start makes)
 //   --until EXPR          stops with success once a static member chain holds, e.g.
 //                         NContainerLobby.Instance.LoadFinish; running out of frames is then a failure
 using System;
@@ -30,6 +32,7 @@ public static class Program
         public string Text;
         public Vector2[] Drag;
         public KeyCode Key;
+        public string Scene;
         public bool Replayed;
     }
 
@@ -64,6 +67,10 @@ public static class Program
                     int keyFrame = int.Parse(value.Substring(keyAt + 1));
                     inputs.Add(new Input { Frame = keyFrame, Key = key, Text = "down" });
                     inputs.Add(new Input { Frame = keyFrame + 1, Key = key, Text = "up" });
+                    break;
+                case "--open":
+                    int openAt = value.LastIndexOf('@');
+                    inputs.Add(new Input { Frame = int.Parse(value.Substring(openAt + 1)), Scene = value.Substring(0, openAt) });
                     break;
                 case "--type":
                 case "--click":
@@ -227,6 +234,12 @@ public static class Program
 
     private static void Replay(Input input, Assembly game)
     {
+        if (input.Scene != null)
+        {
+            Application.LoadLevel(input.Scene);
+            Console.WriteLine("Player: opened scene " + input.Scene);
+            return;
+        }
         if (input.Key != KeyCode.None)
         {
             (input.Text == "down" ? UnityEngine.Input.KeysDown : UnityEngine.Input.KeysUp).Add(input.Key);
