@@ -230,6 +230,69 @@ public class ProfileServicesTests
         Assert.DoesNotContain("SetPushState", again.ToString());
     }
 
+    // The developers' login (NContainerIpHost / NUIIpHost), loaded over the started game as in the
+    // editor: the server list of Config/EditorLoginConfig.txt (beside the data folder) shows the
+    // entry of PlayerPrefs HostAndPort, the stand-in, and fills address, port and zone from it. A zone
+    // that is not a number stops the login before anything is sent; a name and enter log in to the lobby.
+    [Fact]
+    public void TheIpHostSceneLogsInToAServerOfItsList()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "caltano-iphost-" + Guid.NewGuid().ToString("N"));
+        string data = Path.Combine(root, "data");
+        Directory.CreateDirectory(data);
+        Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
+        int port = FreePort(), httpPort = FreePort();
+        Directory.CreateDirectory(Path.Combine(root, "Config"));
+        File.WriteAllText(Path.Combine(root, "Config", "EditorLoginConfig.txt"), "Local@127.0.0.1@" + port + "@7\n");
+        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        // Read once per process by the game: this run's address.
+        typeof(NPersistence).GetField("_hostandprot", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "127.0.0.1:" + port);
+        const string Host = "UI Root/Camera/IpHost/";
+        string Opened(int frames, params string[] inputs)
+        {
+            var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+                "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "HostAndPort=127.0.0.1:" + port,
+                "--open", "SIpHost@150" };
+            args.AddRange(inputs);
+            TextWriter console = Console.Out, errors = Console.Error;
+            var log = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(log));
+            Console.SetError(TextWriter.Synchronized(log));
+            try
+            {
+                int code = Run("Player", args.ToArray());
+                Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                Console.SetError(errors);
+            }
+            return log.ToString();
+        }
+        string Field(string name) => UnityEngine.GameObject.Find(Host + name).GetComponent<UIInput>().value;
+
+        Opened(160);
+        Assert.Equal("Local", UnityEngine.GameObject.Find(Host + "ServerList/Label").GetComponent<UILabel>().text);
+        Assert.Equal("127.0.0.1", Field("IpInput"));
+        Assert.Equal(port.ToString(), Field("PortInput"));
+        Assert.Equal("7", Field("ZoneIdInput"));
+
+        string text = Opened(400, "--type", Host + "ZoneIdInput=x7@200", "--click", Host + "EnterButton@205",
+            "--type", Host + "ZoneIdInput=7@210", "--type", Host + "NameInput=bob@210", "--click", Host + "EnterButton@215",
+            "--until", "NContainerLobby.Instance.LoadFinish");
+        string refused = text.Substring(0, text.IndexOf("Player: typed '7'"));
+        Assert.Contains("Player: clicked " + Host + "EnterButton", refused);
+        Assert.DoesNotContain("sendMessage : Login", refused);
+        Assert.Equal(1, Count(text, "GameServer: Login from"));
+        Assert.Contains("host : 127.0.0.1, port : " + port, text);
+        Assert.Equal("bob", NGlobal.MGame.NickName);
+        Assert.Equal(7, NGlobal.MGame.GamePackage.ZoneID);
+    }
+
     // The Excel-XML clean-up (a developer tool): numbered tags fold into one name, a line holding an
     // empty value is blanked, and a "ditto" bolt row joins the bolt before it.
     [Fact]
