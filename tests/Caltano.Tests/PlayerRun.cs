@@ -60,7 +60,13 @@ public static class PlayerRun
     public static int GuestLogin(string data, string name, string until, int frames, params string[] taps)
     {
         int port = FreePort(), httpPort = FreePort();
-        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
+        // "server --option value" is given to the server stand-in.
+        foreach (string tap in taps)
+        {
+            if (tap.StartsWith("server ")) serverArgs.AddRange(tap.Substring(7).Split(' '));
+        }
+        var server = new Thread(() => Run("GameServer", serverArgs.ToArray()));
         server.IsBackground = true;
         server.Start();
         Thread.Sleep(500);
@@ -71,9 +77,11 @@ public static class PlayerRun
             "--click", Panels + "UILoginGame/LoginButton@300" };
         foreach (string tap in taps)
         {
-            // "--option value" is given to the host as it is; anything else is a click on a panel's path.
+            // "--option value" is given to the host as it is; "Path=text@frame" types into a panel's
+            // input; anything else is a click on a panel's path.
+            if (tap.StartsWith("server ")) continue;
             if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
-            else args.AddRange(new[] { "--click", Panels + tap });
+            else args.AddRange(new[] { tap.Contains("=") ? "--type" : "--click", Panels + tap });
         }
         if (until != null)
             args.AddRange(new[] { "--until", until });

@@ -9,51 +9,12 @@ using static PlayerRun;
 // The player's profile and settings, and the game's services (analytics, push, platform), from the lobby.
 public class ProfileServicesTests
 {
-    // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing,
-    // "--option value" a host option, "server --option value" a server option;
-    // the run's log (the game's and the server stand-in's). The run must succeed.
+    // A guest login as "alice" with the inputs (PlayerRun.GuestLogin's taps); the run's log. The game's
+    // managers outlive a run in this process: each run reads its own settings mask.
     private static string Played(string data, int frames, params string[] inputs)
     {
-        int port = FreePort(), httpPort = FreePort();
-        var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
-        foreach (string input in inputs)
-        {
-            if (input.StartsWith("server "))
-                serverArgs.AddRange(input.Substring(7).Split(' '));
-        }
-        var server = new Thread(() => Run("GameServer", serverArgs.ToArray()));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
-        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
-            "--click", Panels + "UILoginUI/GuestButton@150",
-            "--type", Panels + "UILoginGame/NameInput=alice@250",
-            "--click", Panels + "UILoginGame/LoginButton@300" };
-        foreach (string input in inputs)
-        {
-            if (input.StartsWith("server "))
-                continue;
-            if (input.StartsWith("--"))
-                args.AddRange(input.Split(' ', 2));
-            else
-                args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
-        }
-        // The game's managers outlive a run in this process: each run reads its own settings mask.
         ForgetSettings();
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            int code = Run("Player", args.ToArray());
-            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
+        return Logged(data, "alice", null, frames, inputs);
     }
 
     private static void ForgetSettings()
