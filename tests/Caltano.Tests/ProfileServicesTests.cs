@@ -9,51 +9,12 @@ using static PlayerRun;
 // The player's profile and settings, and the game's services (analytics, push, platform), from the lobby.
 public class ProfileServicesTests
 {
-    // A guest login as "alice", then the inputs: "Panel/Path@frame" a tap, "Panel/Path=text@frame" typing,
-    // "--option value" a host option, "server --option value" a server option;
-    // the run's log (the game's and the server stand-in's). The run must succeed.
+    // A guest login as "alice" with the inputs (PlayerRun.GuestLogin's taps); the run's log. The game's
+    // managers outlive a run in this process: each run reads its own settings mask.
     private static string Played(string data, int frames, params string[] inputs)
     {
-        int port = FreePort(), httpPort = FreePort();
-        var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
-        foreach (string input in inputs)
-        {
-            if (input.StartsWith("server "))
-                serverArgs.AddRange(input.Substring(7).Split(' '));
-        }
-        var server = new Thread(() => Run("GameServer", serverArgs.ToArray()));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
-        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
-            "--click", Panels + "UILoginUI/GuestButton@150",
-            "--type", Panels + "UILoginGame/NameInput=alice@250",
-            "--click", Panels + "UILoginGame/LoginButton@300" };
-        foreach (string input in inputs)
-        {
-            if (input.StartsWith("server "))
-                continue;
-            if (input.StartsWith("--"))
-                args.AddRange(input.Split(' ', 2));
-            else
-                args.AddRange(new[] { input.Contains("=") ? "--type" : "--click", Panels + input });
-        }
-        // The game's managers outlive a run in this process: each run reads its own settings mask.
         ForgetSettings();
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            int code = Run("Player", args.ToArray());
-            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
+        return Logged(data, "alice", null, frames, inputs);
     }
 
     private static void ForgetSettings()
@@ -187,6 +148,110 @@ public class ProfileServicesTests
         Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
         Assert.DoesNotContain("Player: no object at", log);
         Assert.NotNull(NContainerLogin.Instance);
+    }
+
+    // The lobby's limited-time activity button (synced at login, ending 8 s later) shows its countdown
+    // label (NUICommonCountdown, the end time from Lua GetCountdownTime): a while after the lobby opens
+    // it shows the seconds still left at the server's clock, not those of its start.
+    [Fact]
+    public void TheLimitedActivityButtonCountsDownToItsEnd()
+    {
+        Played(DataFolder(), 470);
+        string label = UnityEngine.GameObject.Find(Panels + "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown").GetComponent<UILabel>().text;
+        int end = ((com.norbelio.common.proto.client.OperLimitTimeActivityInfo)NGlobal.MGame.ActivityPackage.GetOperLimitTimeActivityInfo()[0]).EndTime;
+        int left = end - NGlobal.MGame.ServerTime();
+        Assert.Matches("^Ends in 00:0[1-7]$", label);
+        Assert.InRange(int.Parse(label.Substring(label.Length - 2)), left - 1, left + 1);
+    }
+
+    // The first ladder fight, back in the lobby, asks once for the push opt-in (OpenPush): its
+    // confirm sets the push tags again, and the prompt seen goes to the server (SetPushState, bit 3:
+    // FirstPlayPvp). Asked again, the prompt already seen opens nothing and sends nothing.
+    [Fact]
+    public void TheFirstLadderFightAsksOnceForPushNotifications()
+    {
+        string log = Played(DataFolder(), 1150, "UILobbyMap/PVPButton@420",
+            "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@460", "UIAnylizeData/BackButton@1040",
+            "UIProfit/CloseButton@1100", "UIMessageBox/EnterButton@1110");
+        Assert.Contains("GameServer: SetPushState '8'", log);
+        Assert.Contains("Player: clicked " + Panels + "UIMessageBox/EnterButton", log);
+        Assert.Equal(2, Count(log, "setTagsAndAlias(\"t_10_1,"));
+
+        TextWriter console = Console.Out;
+        var again = new StringWriter();
+        Console.SetOut(again);
+        try
+        {
+            NToLuaInterface.OpenManagerPush(EFirstPushState.FirstPlayPvp);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.DoesNotContain("SetPushState", again.ToString());
+    }
+
+    // The developers' login (NContainerIpHost / NUIIpHost), loaded over the started game as in the
+    // editor: the server list of Config/EditorLoginConfig.txt (beside the data folder) shows the
+    // entry of PlayerPrefs HostAndPort, the stand-in, and fills address, port and zone from it. A zone
+    // that is not a number stops the login before anything is sent; a name and enter log in to the lobby.
+    [Fact]
+    public void TheIpHostSceneLogsInToAServerOfItsList()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "caltano-iphost-" + Guid.NewGuid().ToString("N"));
+        string data = Path.Combine(root, "data");
+        Directory.CreateDirectory(data);
+        Directory.CreateSymbolicLink(Path.Combine(data, "Resources"), ResourcesFolder());
+        int port = FreePort(), httpPort = FreePort();
+        Directory.CreateDirectory(Path.Combine(root, "Config"));
+        File.WriteAllText(Path.Combine(root, "Config", "EditorLoginConfig.txt"), "Local@127.0.0.1@" + port + "@7\n");
+        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        // Read once per process by the game: this run's address.
+        typeof(NPersistence).GetField("_hostandprot", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "127.0.0.1:" + port);
+        const string Host = "UI Root/Camera/IpHost/";
+        string Opened(int frames, params string[] inputs)
+        {
+            var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+                "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "HostAndPort=127.0.0.1:" + port,
+                "--open", "SIpHost@150" };
+            args.AddRange(inputs);
+            TextWriter console = Console.Out, errors = Console.Error;
+            var log = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(log));
+            Console.SetError(TextWriter.Synchronized(log));
+            try
+            {
+                int code = Run("Player", args.ToArray());
+                Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                Console.SetError(errors);
+            }
+            return log.ToString();
+        }
+        string Field(string name) => UnityEngine.GameObject.Find(Host + name).GetComponent<UIInput>().value;
+
+        Opened(160);
+        Assert.Equal("Local", UnityEngine.GameObject.Find(Host + "ServerList/Label").GetComponent<UILabel>().text);
+        Assert.Equal("127.0.0.1", Field("IpInput"));
+        Assert.Equal(port.ToString(), Field("PortInput"));
+        Assert.Equal("7", Field("ZoneIdInput"));
+
+        string text = Opened(400, "--type", Host + "ZoneIdInput=x7@200", "--click", Host + "EnterButton@205",
+            "--type", Host + "ZoneIdInput=7@210", "--type", Host + "NameInput=bob@210", "--click", Host + "EnterButton@215",
+            "--until", "NContainerLobby.Instance.LoadFinish");
+        string refused = text.Substring(0, text.IndexOf("Player: typed '7'"));
+        Assert.Contains("Player: clicked " + Host + "EnterButton", refused);
+        Assert.DoesNotContain("sendMessage : Login", refused);
+        Assert.Equal(1, Count(text, "GameServer: Login from"));
+        Assert.Contains("host : 127.0.0.1, port : " + port, text);
+        Assert.Equal("bob", NGlobal.MGame.NickName);
+        Assert.Equal(7, NGlobal.MGame.GamePackage.ZoneID);
     }
 
     // The Excel-XML clean-up (a developer tool): numbered tags fold into one name, a line holding an
