@@ -29,7 +29,7 @@ public class LobbyHomeTests
         server.Start();
         Thread.Sleep(500);
         var args = new List<string> { "--scene", "SMain", "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/" };
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip" };
         foreach (string option in playerOptions)
             args.Add(option.Replace("HTTP_PORT", httpPort.ToString()));
         TextWriter console = Console.Out;

@@ -71,7 +71,7 @@ public static class PlayerRun
         server.Start();
         Thread.Sleep(500);
         var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/",
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
             "--click", Panels + "UILoginUI/GuestButton@150",
             "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
             "--click", Panels + "UILoginGame/LoginButton@300" };
