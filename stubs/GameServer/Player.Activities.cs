@@ -654,3 +654,36 @@ public partial class Player
         }
     }
 }
+
+public partial class Player
+{
+    // The hero ribbon packs on sale for a day from the role's creation: id, product, packs that may be
+    // bought, the value shown (percent) and the gold each holds. The player bought pack 3 once before.
+    private static readonly object[][] s_heroPacks =
+    {
+        new object[] { 1, "hero_pack_1", 2, 300, 500 },
+        new object[] { 2, "hero_pack_2", 1, 500, 1500 },
+        new object[] { 3, "hero_pack_3", 1, 800, 3000 },
+    };
+    private readonly Dictionary<int, int> m_heroPacksBought = new Dictionary<int, int> { { 3, 1 } };
+
+    public ShowHeroPackageResponse ShowHeroPackage()
+    {
+        lock (m_lock)
+        {
+            ShowHeroPackageResponse.Builder builder = ShowHeroPackageResponse.CreateBuilder().SetId(1)
+                .SetEndTime(m_roleCreateTimestamp + 86400).SetTitleKey("hero_ribbon_title").SetRes("xms").SetDescriptionKey("hero_ribbon_desc");
+            foreach (object[] pack in s_heroPacks)
+            {
+                int bought;
+                m_heroPacksBought.TryGetValue((int)pack[0], out bought);
+                builder.AddHeroPackages(HeroPackageItem.CreateBuilder().SetId((int)pack[0]).SetProductId((string)pack[1])
+                    .SetCanBuyCount((int)pack[2]).SetBoughtCount(bought).SetSuperValuePercent((int)pack[3]).SetIsPaying(false)
+                    .AddExtraItems(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.GOLD).SetStuffItemId(0).SetStuffItemCount((int)pack[4])).Build());
+            }
+            Console.WriteLine("GameServer: ShowHeroPackage " + builder.HeroPackagesCount + " packs, on sale until " + builder.EndTime);
+            return builder.Build();
+        }
+    }
+}
+

@@ -479,6 +479,9 @@ static class Program
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
                 break;
+            case "ShowHeroPackage":
+                reply = s_player.ShowHeroPackage();
+                break;
             case "UpdateUserGuide":
                 // Its caller reads no reply.
                 s_player.UpdateUserGuide(UpdateUserGuideRequest.ParseFrom(request).UserGuide);

@@ -174,4 +174,25 @@ public class ActivitiesTests
         Assert.True(NGlobal.MTask.TaskIsGetAward(1003));
         Assert.Equal("Gold x80", Label("UILuaCommonReward/Text"));
     }
+
+    // Hero ribbon packs: the lobby map's button shows once ShowHeroPackage tells the packs are on sale; the
+    // panel lists them from the ribbon package; the pack bought out is refused by the panel (the tip, no
+    // purchase); another goes to the store stand-in, which answers unpaid.
+    [Fact]
+    public void HeroRibbon()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMap/HeroRibbon/OpenHeroRibbonPanel@420", "UIHeroRibbonPanel/Pack2@440",
+            "UIHeroRibbonPanel/Pack0@460", "UIMessageBox/CancelButton@500");
+        Assert.Contains("GameServer: ShowHeroPackage 3 packs", log);
+        Assert.Equal("Gold x500 (2/2 left)", Label("UIHeroRibbonPanel/Pack0"));
+        Assert.Equal("Gold x3000 (0/1 left)", Label("UIHeroRibbonPanel/Pack2"));
+        Assert.Equal(3, NGlobal.MGame.RibbonPackage.HeroItemList.Count);
+        Assert.Equal("This pack is sold out.", Label("UITips/Bubble/Label"));
+        // One order, for the pack on sale.
+        Assert.Equal(1, log.Split(" product=hero_pack_").Length - 1);
+        Assert.Contains(" product=hero_pack_1", log);
+        Assert.Contains("GooglePlayBilling: purchase of hero_pack_1 answered unpaid", log);
+        Assert.Equal("Purchase not paid (202)", Label("UIHeroRibbonPanel/PayResult"));
+    }
 }

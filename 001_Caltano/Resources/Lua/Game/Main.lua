@@ -187,3 +187,8 @@ end
 function OpenMainRunePanel()
     NContainerLobby.Instance:ReplaceView("UILuaMainRune", nil)
 end
+
+-- The lobby map's hero ribbon packs.
+function OpenHeroRibbon()
+    NContainerLobby.Instance:OverLayerView("UIHeroRibbonPanel", nil)
+end
