@@ -687,3 +687,135 @@ public partial class Player
     }
 }
 
+public partial class Player
+{
+    private Dictionary<int, Dictionary<string, string>> m_ceremonyTable;
+    // The ceremony: eight days from the role's creation; the goals whose rewards the player has taken.
+    private const int CeremonyDays = 8;
+    private readonly List<int> m_ceremoniesTaken = new List<int>();
+
+    private Dictionary<int, Dictionary<string, string>> CeremonyTable()
+    {
+        if (m_ceremonyTable == null)
+        {
+            m_ceremonyTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysCeremony.bytes"));
+        }
+        return m_ceremonyTable;
+    }
+
+    // The ceremony's day today, 1 on the role's first day.
+    private int CeremonyDay()
+    {
+        return (NowSeconds() - m_roleCreateTimestamp) / 86400 + 1;
+    }
+
+    // A goal type's progress: the login days (LOGIN_COUNT), the player's level (AT_PlayerLevel).
+    private int CeremonyProgress(int type)
+    {
+        if (type == (int)ActivityType.LOGIN_COUNT)
+        {
+            return LoginDays;
+        }
+        if (type == (int)ActivityType.AT_PlayerLevel)
+        {
+            return m_level;
+        }
+        return 0;
+    }
+
+    private CeremonyState CeremonyStateOf(int type)
+    {
+        CeremonyState.Builder state = CeremonyState.CreateBuilder().SetActivityType(type).SetState(CeremonyProgress(type));
+        foreach (int id in m_ceremoniesTaken)
+        {
+            if (Column(CeremonyTable(), id, "TYPE") == type)
+            {
+                state.AddRewardCeremonyIds(id);
+            }
+        }
+        return state.Build();
+    }
+
+    /// <summary>
+    /// The login's ceremony: its end and the state of each goal type in the table.
+    /// </summary>
+    public void CeremonyFields(CommonUserDataResponse.Builder builder)
+    {
+        SyncCeremony.Builder sync = SyncCeremony.CreateBuilder();
+        List<int> types = new List<int>();
+        foreach (int id in CeremonyTable().Keys)
+        {
+            int type = Column(CeremonyTable(), id, "TYPE");
+            if (!types.Contains(type))
+            {
+                types.Add(type);
+                sync.AddCeremonyStates(CeremonyStateOf(type));
+            }
+        }
+        builder.CeremonyLastTime = m_roleCreateTimestamp + CeremonyDays * 86400;
+        builder.SyncCeremony = sync.Build();
+    }
+
+    /// <summary>
+    /// Gives a ceremony goal's AWARD once, on or after its day (DAY_OPEN) with its TARGET reached.
+    /// </summary>
+    public CeremonyGetRewardResponse CeremonyGetReward(int id)
+    {
+        lock (m_lock)
+        {
+            CeremonyGetRewardResponse.Builder builder = CeremonyGetRewardResponse.CreateBuilder();
+            int type = Column(CeremonyTable(), id, "TYPE");
+            if (!CeremonyTable().ContainsKey(id))
+            {
+                builder.Result = ActivityErrorCode.ActivityNotFound;
+            }
+            else if (m_ceremoniesTaken.Contains(id))
+            {
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_HAVE_GOT_AWARD;
+            }
+            else if (Column(CeremonyTable(), id, "DAY_OPEN") > CeremonyDay() || CeremonyProgress(type) < Column(CeremonyTable(), id, "TARGET"))
+            {
+                builder.Result = ActivityErrorCode.ActivityUnfinished;
+            }
+            else
+            {
+                GiveAwards(CeremonyTable()[id]["AWARD"]);
+                m_ceremoniesTaken.Add(id);
+                builder.Result = ActivityErrorCode.AEC_OK;
+                builder.CeremonyState = CeremonyStateOf(type);
+            }
+            builder.CommonRes = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+            Console.WriteLine("GameServer: CeremonyGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives the gold and diamonds of awards written "type,id,count;..." (other award types are not kept).
+    /// </summary>
+    private void GiveAwards(string awards)
+    {
+        foreach (string entry in awards.Split(';'))
+        {
+            string[] parts = entry.Split(',');
+            if (parts.Length < 3)
+            {
+                continue;
+            }
+            GiveAward((CommonAwardType)int.Parse(parts[0]), int.Parse(parts[2]));
+        }
+    }
+
+    private void GiveAward(CommonAwardType type, int count)
+    {
+        switch (type)
+        {
+            case CommonAwardType.GOLD:
+                m_gold += count;
+                break;
+            case CommonAwardType.RMB:
+                m_rmb += count;
+                break;
+        }
+    }
+}

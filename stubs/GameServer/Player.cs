@@ -248,6 +248,7 @@ public partial class Player
             builder.TaskInfos = TaskInfos();
             ChatFields(builder);
             builder.GrowthPlanData = GrowthPlanData();
+            CeremonyFields(builder);
             return builder.Build();
         }
     }

@@ -482,6 +482,9 @@ static class Program
             case "ShowHeroPackage":
                 reply = s_player.ShowHeroPackage();
                 break;
+            case "CeremonyGetReward":
+                reply = s_player.CeremonyGetReward(CeremonyGetRewardRequest.ParseFrom(request).SysCeremonyId);
+                break;
             case "UpdateUserGuide":
                 // Its caller reads no reply.
                 s_player.UpdateUserGuide(UpdateUserGuideRequest.ParseFrom(request).UserGuide);

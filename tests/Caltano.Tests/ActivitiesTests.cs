@@ -195,4 +195,22 @@ public class ActivitiesTests
         Assert.Contains("GooglePlayBilling: purchase of hero_pack_1 answered unpaid", log);
         Assert.Equal("Purchase not paid (202)", Label("UIHeroRibbonPanel/PayResult"));
     }
+
+    // Ceremony: day 1's login goal gives its 200 gold once (a second tap: the tip, no request); day 2's goal
+    // is refused by the panel before its day comes (the tip, no request).
+    [Fact]
+    public void Ceremony()
+    {
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/OpenCeremony@420", "UICeremony/Row0@440", "UICeremony/Row0@460",
+            "UICeremony/Day2Tab@470", "UICeremony/Row0@480");
+        Assert.Contains("GameServer: CeremonyGetReward 1: AEC_OK, gold 1200", log);
+        Assert.Equal(1, log.Split("sendMessage : CeremonyGetReward").Length - 1);
+        Assert.True(NGlobal.MGame.CeremonyPackage.GetCeremonyAward(1));
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Gold x200", Label("UICeremony/Reward"));
+        Assert.Equal("Day 2 (today: day 1)", Label("UICeremony/Day"));
+        Assert.Equal("Gold x300 1/2", Label("UICeremony/Row0"));
+        Assert.Equal("This day has not come yet.", Label("UITips/Bubble/Label"));
+    }
 }

@@ -192,3 +192,8 @@ end
 function OpenHeroRibbon()
     NContainerLobby.Instance:OverLayerView("UIHeroRibbonPanel", nil)
 end
+
+-- The day of a period that started at startTime (server seconds): 1 on its first day.
+function GetTodayIsFirstFewDays(startTime)
+    return math.floor((NGlobal.MGame:ServerTime() - startTime) / 86400) + 1
+end
