@@ -692,6 +692,7 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_ceremonyTable;
     // The ceremony: eight days from the role's creation; the goals whose rewards the player has taken.
     private const int CeremonyDays = 8;
+    private const int CeremonyEndRewardType = 99;
     private readonly List<int> m_ceremoniesTaken = new List<int>();
 
     private Dictionary<int, Dictionary<string, string>> CeremonyTable()
@@ -709,9 +710,14 @@ public partial class Player
         return (NowSeconds() - m_roleCreateTimestamp) / 86400 + 1;
     }
 
-    // A goal type's progress: the login days (LOGIN_COUNT), the player's level (AT_PlayerLevel).
+    // A goal type's progress: the login days (LOGIN_COUNT), the player's level (AT_PlayerLevel), the goals
+    // taken for the end rewards (type 99).
     private int CeremonyProgress(int type)
     {
+        if (type == CeremonyEndRewardType)
+        {
+            return m_ceremoniesTaken.FindAll(id => Column(CeremonyTable(), id, "TYPE") != CeremonyEndRewardType).Count;
+        }
         if (type == (int)ActivityType.LOGIN_COUNT)
         {
             return LoginDays;

@@ -213,4 +213,24 @@ public class ActivitiesTests
         Assert.Equal("Gold x300 1/2", Label("UICeremony/Row0"));
         Assert.Equal("This day has not come yet.", Label("UITips/Bubble/Label"));
     }
+
+    // The ceremony's eight days: the end reward (one goal taken) and day 2 (not reached) are refused by the
+    // panel (the tips, no request); day 1 opens its goals, one is taken, and back on the eight days the end
+    // reward gives its 500 gold.
+    [Fact]
+    public void EightDays()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMap/OpenFirstEnterEightDays@420", "UIFirstEnterEightDays/EndReward@440", "UIFirstEnterEightDays/Day2@450",
+            "UIFirstEnterEightDays/Day1@460", "UICeremony/Row0@480", "UICeremony/CloseButton@500",
+            "UIFirstEnterEightDays/EndReward@520");
+        Assert.Contains("GameServer: CeremonyGetReward 1: AEC_OK, gold 1200", log);
+        Assert.Contains("GameServer: CeremonyGetReward 4: AEC_OK, gold 1700", log);
+        Assert.Equal(2, log.Split("sendMessage : CeremonyGetReward").Length - 1);
+        Assert.Equal("Today: day 1 of 8", Label("UIFirstEnterEightDays/Today"));
+        Assert.Equal("Day 1: 1/2 taken", Label("UIFirstEnterEightDays/Day1"));
+        Assert.Equal("Gold x500", Label("UIFirstEnterEightDays/Reward"));
+        Assert.Equal(1700, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("This day has not come yet.", Label("UITips/Bubble/Label"));
+    }
 }

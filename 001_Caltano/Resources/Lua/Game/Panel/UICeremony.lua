@@ -1,6 +1,7 @@
 -- Game.Panel.UICeremony: the ceremony's goals of a day (NSysCeremony, DAY_OPEN), each as its award and the
 -- player's progress (the ceremony package's state of its type against TARGET); a row takes its award
--- (CeremonyGetReward) once its day has come and its target is reached, and only once.
+-- (CeremonyGetReward) once its day has come and its target is reached, and only once. It opens on day 1, or
+-- on the day the eight days' panel names.
 local UICeremony = {}
 
 -- The ceremony lasts eight days and ends at the package's CeremonyLastTime.
@@ -38,7 +39,12 @@ function UICeremony:OpenPanel(data)
     end
     local package = NGlobal.MGame.CeremonyPackage
     self.today = GetTodayIsFirstFewDays(package.CeremonyLastTime - CeremonyDays * 86400)
-    self:ShowDay(1)
+    -- The eight days' panel opens it on a day.
+    if data ~= nil and data:Value("_day") ~= nil then
+        self:ShowDay(data:Value("_day"))
+    else
+        self:ShowDay(1)
+    end
 end
 
 function UICeremony:ShowDay(day)
