@@ -30,6 +30,36 @@ public partial class Player
     }
 
     /// <summary>
+    /// Gives the gold and diamonds of awards written "type,...,count;" with the count at countAt ("type,count;"
+    /// 1, "type,id,count;" 2); other award types are not kept.
+    /// </summary>
+    private void GiveAwards(string awards, int countAt)
+    {
+        foreach (string entry in awards.Split(';'))
+        {
+            string[] parts = entry.Split(',');
+            if (parts.Length <= countAt)
+            {
+                continue;
+            }
+            GiveAward((CommonAwardType)int.Parse(parts[0]), int.Parse(parts[countAt]));
+        }
+    }
+
+    private void GiveAward(CommonAwardType type, int count)
+    {
+        switch (type)
+        {
+            case CommonAwardType.GOLD:
+                m_gold += count;
+                break;
+            case CommonAwardType.RMB:
+                m_rmb += count;
+                break;
+        }
+    }
+
+    /// <summary>
     /// The new-mail flag of the lobby's sync point: some mail is still unread.
     /// </summary>
     public PickUpMsg MailSyncPoint()
@@ -92,24 +122,7 @@ public partial class Player
                 {
                     continue;
                 }
-                foreach (string entry in mail.MailAttachment.Currency.Split(';'))
-                {
-                    string[] parts = entry.Split(',');
-                    if (parts.Length < 2)
-                    {
-                        continue;
-                    }
-                    int count = int.Parse(parts[1]);
-                    switch ((CommonAwardType)int.Parse(parts[0]))
-                    {
-                        case CommonAwardType.GOLD:
-                            m_gold += count;
-                            break;
-                        case CommonAwardType.RMB:
-                            m_rmb += count;
-                            break;
-                    }
-                }
+                GiveAwards(mail.MailAttachment.Currency, 1);
                 m_mails.Remove(mail);
             }
             Console.WriteLine("GameServer: AcceptMail " + string.Join(",", ids) + ": gold " + oldGold + " -> " + m_gold
@@ -178,16 +191,7 @@ public partial class Player
             }
             else
             {
-                int count = Column(m_monthRegisterTable, id, "AWARD_COUNT");
-                switch ((CommonAwardType)Column(m_monthRegisterTable, id, "AWARD_TYPE"))
-                {
-                    case CommonAwardType.GOLD:
-                        m_gold += count;
-                        break;
-                    case CommonAwardType.RMB:
-                        m_rmb += count;
-                        break;
-                }
+                GiveAward((CommonAwardType)Column(m_monthRegisterTable, id, "AWARD_TYPE"), Column(m_monthRegisterTable, id, "AWARD_COUNT"));
                 m_signInDays++;
                 m_signInAll++;
                 m_lastSignDay = Today();
@@ -322,16 +326,7 @@ public partial class Player
             {
                 for (int i = 1; i <= 5; i++)
                 {
-                    int count = Column(ActivityTable(), id, "AWARD_COUNT_" + i);
-                    switch ((CommonAwardType)Column(ActivityTable(), id, "AWARD_TYPE_" + i))
-                    {
-                        case CommonAwardType.GOLD:
-                            m_gold += count;
-                            break;
-                        case CommonAwardType.RMB:
-                            m_rmb += count;
-                            break;
-                    }
+                    GiveAward((CommonAwardType)Column(ActivityTable(), id, "AWARD_TYPE_" + i), Column(ActivityTable(), id, "AWARD_COUNT_" + i));
                 }
                 m_rewardedTaskIds.Add(id);
                 builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
@@ -427,24 +422,7 @@ public partial class Player
             {
                 throw new RpcRefused(1);
             }
-            foreach (string entry in m_rankingAwardTable[awardId]["AWARD"].Split(';'))
-            {
-                string[] parts = entry.Split(',');
-                if (parts.Length < 3)
-                {
-                    continue;
-                }
-                int count = int.Parse(parts[2]);
-                switch ((CommonAwardType)int.Parse(parts[0]))
-                {
-                    case CommonAwardType.GOLD:
-                        m_gold += count;
-                        break;
-                    case CommonAwardType.RMB:
-                        m_rmb += count;
-                        break;
-                }
-            }
+            GiveAwards(m_rankingAwardTable[awardId]["AWARD"], 2);
             m_rankingAwardsTaken.Add(awardId);
             Console.WriteLine("GameServer: RewardRankingAward " + awardId + " for rank " + rank + ": gold " + m_gold + ", diamonds " + m_rmb);
             return RewardRankingAwardResponse.CreateBuilder().SetRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
@@ -517,24 +495,7 @@ public partial class Player
             }
             else
             {
-                foreach (string entry in EventTable()[found[1]]["REWARD"].Split(';'))
-                {
-                    string[] parts = entry.Split(',');
-                    if (parts.Length < 3)
-                    {
-                        continue;
-                    }
-                    int count = int.Parse(parts[2]);
-                    switch ((CommonAwardType)int.Parse(parts[0]))
-                    {
-                        case CommonAwardType.GOLD:
-                            m_gold += count;
-                            break;
-                        case CommonAwardType.RMB:
-                            m_rmb += count;
-                            break;
-                    }
-                }
+                GiveAwards(EventTable()[found[1]]["REWARD"], 2);
                 m_eventsTaken.Add(id);
                 builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
                 builder.PlayerEvent = Event(id, found[1]);
@@ -614,21 +575,7 @@ public partial class Player
                 {
                     continue;
                 }
-                string[] parts = award.Split(',');
-                if (parts.Length < 3)
-                {
-                    continue;
-                }
-                int count = int.Parse(parts[2]);
-                switch ((CommonAwardType)int.Parse(parts[0]))
-                {
-                    case CommonAwardType.GOLD:
-                        m_gold += count;
-                        break;
-                    case CommonAwardType.RMB:
-                        m_rmb += count;
-                        break;
-                }
+                GiveAwards(award, 2);
             }
             m_growthPlansTaken.Add(id);
             Console.WriteLine("GameServer: GetGrowthPlan " + id + ": gold " + m_gold + ", diamonds " + m_rmb);
@@ -785,7 +732,7 @@ public partial class Player
             }
             else
             {
-                GiveAwards(CeremonyTable()[id]["AWARD"]);
+                GiveAwards(CeremonyTable()[id]["AWARD"], 2);
                 m_ceremoniesTaken.Add(id);
                 builder.Result = ActivityErrorCode.AEC_OK;
                 builder.CeremonyState = CeremonyStateOf(type);
@@ -793,35 +740,6 @@ public partial class Player
             builder.CommonRes = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
             Console.WriteLine("GameServer: CeremonyGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
             return builder.Build();
-        }
-    }
-
-    /// <summary>
-    /// Gives the gold and diamonds of awards written "type,id,count;..." (other award types are not kept).
-    /// </summary>
-    private void GiveAwards(string awards)
-    {
-        foreach (string entry in awards.Split(';'))
-        {
-            string[] parts = entry.Split(',');
-            if (parts.Length < 3)
-            {
-                continue;
-            }
-            GiveAward((CommonAwardType)int.Parse(parts[0]), int.Parse(parts[2]));
-        }
-    }
-
-    private void GiveAward(CommonAwardType type, int count)
-    {
-        switch (type)
-        {
-            case CommonAwardType.GOLD:
-                m_gold += count;
-                break;
-            case CommonAwardType.RMB:
-                m_rmb += count;
-                break;
         }
     }
 }
