@@ -491,7 +491,7 @@ static class Program
                 reply = null;
                 break;
             default:
-                // ShowPackagePush, ShowHeroPackage...: a new player has no packages.
+                // ShowPackagePush...: a new player has no packages.
                 reply = EmptyReply(name);
                 break;
         }
