@@ -228,6 +228,8 @@ public class ActivitiesTests
         Assert.Contains("GameServer: CeremonyGetReward 4: AEC_OK, gold 1700", log);
         Assert.Equal(2, log.Split("sendMessage : CeremonyGetReward").Length - 1);
         Assert.Equal("Today: day 1 of 8", Label("UIFirstEnterEightDays/Today"));
+        // The countdown to the ceremony's end, eight days from the role's creation.
+        Assert.StartsWith("7d 23h ", Label("UIFirstEnterEightDays/Countdown"));
         Assert.Equal("Day 1: 1/2 taken", Label("UIFirstEnterEightDays/Day1"));
         Assert.Equal("Gold x500", Label("UIFirstEnterEightDays/Reward"));
         Assert.Equal(1700, NGlobal.MGame.playerInfo.Gold);

@@ -197,3 +197,11 @@ end
 function GetTodayIsFirstFewDays(startTime)
     return math.floor((NGlobal.MGame:ServerTime() - startTime) / 86400) + 1
 end
+
+-- A countdown's time by its system: the ceremony's end (server seconds).
+function GetCountdownTime(systemName, params)
+    if systemName == "Ceremony" then
+        return NGlobal.MGame.CeremonyPackage.CeremonyLastTime
+    end
+    return 0
+end
