@@ -30,6 +30,36 @@ public partial class Player
     }
 
     /// <summary>
+    /// Gives the gold and diamonds of awards written "type,...,count;" with the count at countAt ("type,count;"
+    /// 1, "type,id,count;" 2); other award types are not kept.
+    /// </summary>
+    private void GiveAwards(string awards, int countAt)
+    {
+        foreach (string entry in awards.Split(';'))
+        {
+            string[] parts = entry.Split(',');
+            if (parts.Length <= countAt)
+            {
+                continue;
+            }
+            GiveAward((CommonAwardType)int.Parse(parts[0]), int.Parse(parts[countAt]));
+        }
+    }
+
+    private void GiveAward(CommonAwardType type, int count)
+    {
+        switch (type)
+        {
+            case CommonAwardType.GOLD:
+                m_gold += count;
+                break;
+            case CommonAwardType.RMB:
+                m_rmb += count;
+                break;
+        }
+    }
+
+    /// <summary>
     /// The new-mail flag of the lobby's sync point: some mail is still unread.
     /// </summary>
     public PickUpMsg MailSyncPoint()
@@ -92,24 +122,7 @@ public partial class Player
                 {
                     continue;
                 }
-                foreach (string entry in mail.MailAttachment.Currency.Split(';'))
-                {
-                    string[] parts = entry.Split(',');
-                    if (parts.Length < 2)
-                    {
-                        continue;
-                    }
-                    int count = int.Parse(parts[1]);
-                    switch ((CommonAwardType)int.Parse(parts[0]))
-                    {
-                        case CommonAwardType.GOLD:
-                            m_gold += count;
-                            break;
-                        case CommonAwardType.RMB:
-                            m_rmb += count;
-                            break;
-                    }
-                }
+                GiveAwards(mail.MailAttachment.Currency, 1);
                 m_mails.Remove(mail);
             }
             Console.WriteLine("GameServer: AcceptMail " + string.Join(",", ids) + ": gold " + oldGold + " -> " + m_gold
@@ -178,16 +191,7 @@ public partial class Player
             }
             else
             {
-                int count = Column(m_monthRegisterTable, id, "AWARD_COUNT");
-                switch ((CommonAwardType)Column(m_monthRegisterTable, id, "AWARD_TYPE"))
-                {
-                    case CommonAwardType.GOLD:
-                        m_gold += count;
-                        break;
-                    case CommonAwardType.RMB:
-                        m_rmb += count;
-                        break;
-                }
+                GiveAward((CommonAwardType)Column(m_monthRegisterTable, id, "AWARD_TYPE"), Column(m_monthRegisterTable, id, "AWARD_COUNT"));
                 m_signInDays++;
                 m_signInAll++;
                 m_lastSignDay = Today();
@@ -322,16 +326,7 @@ public partial class Player
             {
                 for (int i = 1; i <= 5; i++)
                 {
-                    int count = Column(ActivityTable(), id, "AWARD_COUNT_" + i);
-                    switch ((CommonAwardType)Column(ActivityTable(), id, "AWARD_TYPE_" + i))
-                    {
-                        case CommonAwardType.GOLD:
-                            m_gold += count;
-                            break;
-                        case CommonAwardType.RMB:
-                            m_rmb += count;
-                            break;
-                    }
+                    GiveAward((CommonAwardType)Column(ActivityTable(), id, "AWARD_TYPE_" + i), Column(ActivityTable(), id, "AWARD_COUNT_" + i));
                 }
                 m_rewardedTaskIds.Add(id);
                 builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
@@ -427,24 +422,7 @@ public partial class Player
             {
                 throw new RpcRefused(1);
             }
-            foreach (string entry in m_rankingAwardTable[awardId]["AWARD"].Split(';'))
-            {
-                string[] parts = entry.Split(',');
-                if (parts.Length < 3)
-                {
-                    continue;
-                }
-                int count = int.Parse(parts[2]);
-                switch ((CommonAwardType)int.Parse(parts[0]))
-                {
-                    case CommonAwardType.GOLD:
-                        m_gold += count;
-                        break;
-                    case CommonAwardType.RMB:
-                        m_rmb += count;
-                        break;
-                }
-            }
+            GiveAwards(m_rankingAwardTable[awardId]["AWARD"], 2);
             m_rankingAwardsTaken.Add(awardId);
             Console.WriteLine("GameServer: RewardRankingAward " + awardId + " for rank " + rank + ": gold " + m_gold + ", diamonds " + m_rmb);
             return RewardRankingAwardResponse.CreateBuilder().SetRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
@@ -517,24 +495,7 @@ public partial class Player
             }
             else
             {
-                foreach (string entry in EventTable()[found[1]]["REWARD"].Split(';'))
-                {
-                    string[] parts = entry.Split(',');
-                    if (parts.Length < 3)
-                    {
-                        continue;
-                    }
-                    int count = int.Parse(parts[2]);
-                    switch ((CommonAwardType)int.Parse(parts[0]))
-                    {
-                        case CommonAwardType.GOLD:
-                            m_gold += count;
-                            break;
-                        case CommonAwardType.RMB:
-                            m_rmb += count;
-                            break;
-                    }
-                }
+                GiveAwards(EventTable()[found[1]]["REWARD"], 2);
                 m_eventsTaken.Add(id);
                 builder.Result = ActivityErrorCode.ACTIVITY_ERROR_OK;
                 builder.PlayerEvent = Event(id, found[1]);
@@ -614,21 +575,7 @@ public partial class Player
                 {
                     continue;
                 }
-                string[] parts = award.Split(',');
-                if (parts.Length < 3)
-                {
-                    continue;
-                }
-                int count = int.Parse(parts[2]);
-                switch ((CommonAwardType)int.Parse(parts[0]))
-                {
-                    case CommonAwardType.GOLD:
-                        m_gold += count;
-                        break;
-                    case CommonAwardType.RMB:
-                        m_rmb += count;
-                        break;
-                }
+                GiveAwards(award, 2);
             }
             m_growthPlansTaken.Add(id);
             Console.WriteLine("GameServer: GetGrowthPlan " + id + ": gold " + m_gold + ", diamonds " + m_rmb);
@@ -650,6 +597,148 @@ public partial class Player
             SyncConfigResponse.Builder builder = SyncConfig().ToBuilder();
             builder.RegisterDays = RegisterDaysInfo.CreateBuilder().SetRegisterDays(m_signInDays).SetRegisterCount(m_signInAll)
                 .SetTodayRegisterNum(m_lastSignDay == Today() ? 1 : 0).Build();
+            return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    // The hero ribbon packs on sale for a day from the role's creation: id, product, packs that may be
+    // bought, the value shown (percent) and the gold each holds. The player bought pack 3 once before.
+    private static readonly object[][] s_heroPacks =
+    {
+        new object[] { 1, "hero_pack_1", 2, 300, 500 },
+        new object[] { 2, "hero_pack_2", 1, 500, 1500 },
+        new object[] { 3, "hero_pack_3", 1, 800, 3000 },
+    };
+    private readonly Dictionary<int, int> m_heroPacksBought = new Dictionary<int, int> { { 3, 1 } };
+
+    public ShowHeroPackageResponse ShowHeroPackage()
+    {
+        lock (m_lock)
+        {
+            ShowHeroPackageResponse.Builder builder = ShowHeroPackageResponse.CreateBuilder().SetId(1)
+                .SetEndTime(m_roleCreateTimestamp + 86400).SetTitleKey("hero_ribbon_title").SetRes("xms").SetDescriptionKey("hero_ribbon_desc");
+            foreach (object[] pack in s_heroPacks)
+            {
+                int bought;
+                m_heroPacksBought.TryGetValue((int)pack[0], out bought);
+                builder.AddHeroPackages(HeroPackageItem.CreateBuilder().SetId((int)pack[0]).SetProductId((string)pack[1])
+                    .SetCanBuyCount((int)pack[2]).SetBoughtCount(bought).SetSuperValuePercent((int)pack[3]).SetIsPaying(false)
+                    .AddExtraItems(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.GOLD).SetStuffItemId(0).SetStuffItemCount((int)pack[4])).Build());
+            }
+            Console.WriteLine("GameServer: ShowHeroPackage " + builder.HeroPackagesCount + " packs, on sale until " + builder.EndTime);
+            return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    private Dictionary<int, Dictionary<string, string>> m_ceremonyTable;
+    // The ceremony: eight days from the role's creation; the goals whose rewards the player has taken.
+    private const int CeremonyDays = 8;
+    private const int CeremonyEndRewardType = 99;
+    private readonly List<int> m_ceremoniesTaken = new List<int>();
+
+    private Dictionary<int, Dictionary<string, string>> CeremonyTable()
+    {
+        if (m_ceremonyTable == null)
+        {
+            m_ceremonyTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysCeremony.bytes"));
+        }
+        return m_ceremonyTable;
+    }
+
+    // The ceremony's day today, 1 on the role's first day.
+    private int CeremonyDay()
+    {
+        return (NowSeconds() - m_roleCreateTimestamp) / 86400 + 1;
+    }
+
+    // A goal type's progress: the login days (LOGIN_COUNT), the player's level (AT_PlayerLevel), the goals
+    // taken for the end rewards (type 99).
+    private int CeremonyProgress(int type)
+    {
+        if (type == CeremonyEndRewardType)
+        {
+            return m_ceremoniesTaken.FindAll(id => Column(CeremonyTable(), id, "TYPE") != CeremonyEndRewardType).Count;
+        }
+        if (type == (int)ActivityType.LOGIN_COUNT)
+        {
+            return LoginDays;
+        }
+        if (type == (int)ActivityType.AT_PlayerLevel)
+        {
+            return m_level;
+        }
+        return 0;
+    }
+
+    private CeremonyState CeremonyStateOf(int type)
+    {
+        CeremonyState.Builder state = CeremonyState.CreateBuilder().SetActivityType(type).SetState(CeremonyProgress(type));
+        foreach (int id in m_ceremoniesTaken)
+        {
+            if (Column(CeremonyTable(), id, "TYPE") == type)
+            {
+                state.AddRewardCeremonyIds(id);
+            }
+        }
+        return state.Build();
+    }
+
+    /// <summary>
+    /// The login's ceremony: its end and the state of each goal type in the table.
+    /// </summary>
+    public void CeremonyFields(CommonUserDataResponse.Builder builder)
+    {
+        SyncCeremony.Builder sync = SyncCeremony.CreateBuilder();
+        List<int> types = new List<int>();
+        foreach (int id in CeremonyTable().Keys)
+        {
+            int type = Column(CeremonyTable(), id, "TYPE");
+            if (!types.Contains(type))
+            {
+                types.Add(type);
+                sync.AddCeremonyStates(CeremonyStateOf(type));
+            }
+        }
+        builder.CeremonyLastTime = m_roleCreateTimestamp + CeremonyDays * 86400;
+        builder.SyncCeremony = sync.Build();
+    }
+
+    /// <summary>
+    /// Gives a ceremony goal's AWARD once, on or after its day (DAY_OPEN) with its TARGET reached.
+    /// </summary>
+    public CeremonyGetRewardResponse CeremonyGetReward(int id)
+    {
+        lock (m_lock)
+        {
+            CeremonyGetRewardResponse.Builder builder = CeremonyGetRewardResponse.CreateBuilder();
+            int type = Column(CeremonyTable(), id, "TYPE");
+            if (!CeremonyTable().ContainsKey(id))
+            {
+                builder.Result = ActivityErrorCode.ActivityNotFound;
+            }
+            else if (m_ceremoniesTaken.Contains(id))
+            {
+                builder.Result = ActivityErrorCode.ACTIVITY_ERROR_HAVE_GOT_AWARD;
+            }
+            else if (Column(CeremonyTable(), id, "DAY_OPEN") > CeremonyDay() || CeremonyProgress(type) < Column(CeremonyTable(), id, "TARGET"))
+            {
+                builder.Result = ActivityErrorCode.ActivityUnfinished;
+            }
+            else
+            {
+                GiveAwards(CeremonyTable()[id]["AWARD"], 2);
+                m_ceremoniesTaken.Add(id);
+                builder.Result = ActivityErrorCode.AEC_OK;
+                builder.CeremonyState = CeremonyStateOf(type);
+            }
+            builder.CommonRes = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+            Console.WriteLine("GameServer: CeremonyGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
             return builder.Build();
         }
     }

@@ -265,6 +265,7 @@ public partial class Player
             ChatFields(builder);
             builder.GrowthPlanData = GrowthPlanData();
             builder.IsFirstPushStr = m_pushTags;
+            CeremonyFields(builder);
             return builder.Build();
         }
     }

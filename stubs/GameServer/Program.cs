@@ -502,13 +502,19 @@ static class Program
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
                 break;
+            case "ShowHeroPackage":
+                reply = s_player.ShowHeroPackage();
+                break;
+            case "CeremonyGetReward":
+                reply = s_player.CeremonyGetReward(CeremonyGetRewardRequest.ParseFrom(request).SysCeremonyId);
+                break;
             case "UpdateUserGuide":
                 // Its caller reads no reply.
                 s_player.UpdateUserGuide(UpdateUserGuideRequest.ParseFrom(request).UserGuide);
                 reply = null;
                 break;
             default:
-                // ShowPackagePush, ShowHeroPackage...: a new player has no packages.
+                // ShowPackagePush...: a new player has no packages.
                 reply = EmptyReply(name);
                 break;
         }

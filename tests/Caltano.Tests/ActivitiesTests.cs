@@ -174,4 +174,65 @@ public class ActivitiesTests
         Assert.True(NGlobal.MTask.TaskIsGetAward(1003));
         Assert.Equal("Gold x80", Label("UILuaCommonReward/Text"));
     }
+
+    // Hero ribbon packs: the lobby map's button shows once ShowHeroPackage tells the packs are on sale; the
+    // panel lists them from the ribbon package; the pack bought out is refused by the panel (the tip, no
+    // purchase); another goes to the store stand-in, which answers unpaid.
+    [Fact]
+    public void HeroRibbon()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMap/HeroRibbon/OpenHeroRibbonPanel@420", "UIHeroRibbonPanel/Pack2@440",
+            "UIHeroRibbonPanel/Pack0@460", "UIMessageBox/CancelButton@500");
+        Assert.Contains("GameServer: ShowHeroPackage 3 packs", log);
+        Assert.Equal("Gold x500 (2/2 left)", Label("UIHeroRibbonPanel/Pack0"));
+        Assert.Equal("Gold x3000 (0/1 left)", Label("UIHeroRibbonPanel/Pack2"));
+        Assert.Equal(3, NGlobal.MGame.RibbonPackage.HeroItemList.Count);
+        Assert.Equal("This pack is sold out.", Label("UITips/Bubble/Label"));
+        // One order, for the pack on sale.
+        Assert.Equal(1, log.Split(" product=hero_pack_").Length - 1);
+        Assert.Contains(" product=hero_pack_1", log);
+        Assert.Contains("GooglePlayBilling: purchase of hero_pack_1 answered unpaid", log);
+        Assert.Equal("Purchase not paid (202)", Label("UIHeroRibbonPanel/PayResult"));
+    }
+
+    // Ceremony: day 1's login goal gives its 200 gold once (a second tap: the tip, no request); day 2's goal
+    // is refused by the panel before its day comes (the tip, no request).
+    [Fact]
+    public void Ceremony()
+    {
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/OpenCeremony@420", "UICeremony/Row0@440", "UICeremony/Row0@460",
+            "UICeremony/Day2Tab@470", "UICeremony/Row0@480");
+        Assert.Contains("GameServer: CeremonyGetReward 1: AEC_OK, gold 1200", log);
+        Assert.Equal(1, log.Split("sendMessage : CeremonyGetReward").Length - 1);
+        Assert.True(NGlobal.MGame.CeremonyPackage.GetCeremonyAward(1));
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Gold x200", Label("UICeremony/Reward"));
+        Assert.Equal("Day 2 (today: day 1)", Label("UICeremony/Day"));
+        Assert.Equal("Gold x300 1/2", Label("UICeremony/Row0"));
+        Assert.Equal("This day has not come yet.", Label("UITips/Bubble/Label"));
+    }
+
+    // The ceremony's eight days: the end reward (one goal taken) and day 2 (not reached) are refused by the
+    // panel (the tips, no request); day 1 opens its goals, one is taken, and back on the eight days the end
+    // reward gives its 500 gold.
+    [Fact]
+    public void EightDays()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMap/OpenFirstEnterEightDays@420", "UIFirstEnterEightDays/EndReward@440", "UIFirstEnterEightDays/Day2@450",
+            "UIFirstEnterEightDays/Day1@460", "UICeremony/Row0@480", "UICeremony/CloseButton@500",
+            "UIFirstEnterEightDays/EndReward@520");
+        Assert.Contains("GameServer: CeremonyGetReward 1: AEC_OK, gold 1200", log);
+        Assert.Contains("GameServer: CeremonyGetReward 4: AEC_OK, gold 1700", log);
+        Assert.Equal(2, log.Split("sendMessage : CeremonyGetReward").Length - 1);
+        Assert.Equal("Today: day 1 of 8", Label("UIFirstEnterEightDays/Today"));
+        // The countdown to the ceremony's end, eight days from the role's creation.
+        Assert.StartsWith("7d 23h ", Label("UIFirstEnterEightDays/Countdown"));
+        Assert.Equal("Day 1: 1/2 taken", Label("UIFirstEnterEightDays/Day1"));
+        Assert.Equal("Gold x500", Label("UIFirstEnterEightDays/Reward"));
+        Assert.Equal(1700, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("This day has not come yet.", Label("UITips/Bubble/Label"));
+    }
 }

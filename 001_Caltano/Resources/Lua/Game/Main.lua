@@ -201,14 +201,26 @@ function OpenMainRunePanel()
     NContainerLobby.Instance:ReplaceView("UILuaMainRune", nil)
 end
 
--- The time a countdown label (NUICommonCountdown) counts to, by its system name: the limited-time
--- activity's end (server seconds).
+-- The lobby map's hero ribbon packs.
+function OpenHeroRibbon()
+    NContainerLobby.Instance:OverLayerView("UIHeroRibbonPanel", nil)
+end
+
+-- The day of a period that started at startTime (server seconds): 1 on its first day.
+function GetTodayIsFirstFewDays(startTime)
+    return math.floor((NGlobal.MGame:ServerTime() - startTime) / 86400) + 1
+end
+
+-- The time a countdown label (NUICommonCountdown) counts to, by its system name (server seconds):
+-- the limited-time activity's end, the ceremony's end.
 function GetCountdownTime(systemName, params)
     if systemName == "LimitActivity" then
         local infos = NGlobal.MGame.ActivityPackage:GetOperLimitTimeActivityInfo()
         if infos.Count > 0 then
             return infos[0].EndTime
         end
+    elseif systemName == "Ceremony" then
+        return NGlobal.MGame.CeremonyPackage.CeremonyLastTime
     end
     return 0
 end
