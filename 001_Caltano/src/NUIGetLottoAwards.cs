@@ -228,7 +228,7 @@ public class NUIGetLottoAwards : NViewBase
 
 	public void RefrenceLottoGame()
 	{
-		var type = NGlobal.MGame.LottoPackage.GetLottoType();
+		var type = NGlobal.MGame.LottoPackage.GetLottoRpcType();
 		if (type.Equals(LottoRPCType.LRPT_NORMAL_DAY_FREE))
 		{
 			NManagerPlatform.Instance.RatedGame(LottoRPCType.LRPT_NORMAL_DAY_FREE.ToString(), 0);

@@ -349,12 +349,15 @@ public partial class Player
         (1001, 0, 10, 10), (1002, 0, 10, 10), (0, 30001, 2, 40), (0, 30002, 1, 40),
     };
     private readonly Random m_lottoRandom = new Random(16);
+    // The gold lotto's free draws a day, and those taken today.
+    private const int LottoGoldFreeDraws = 1;
+    private int m_lottoFreeTaken;
 
     private SyncLottoTimeResponse SyncLottoTime()
     {
         SyncLottoTimeResponse.Builder builder = SyncLottoTimeResponse.CreateBuilder();
         builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_GOLD).SetSinglePrice(LottoGoldSinglePrice)
-            .SetTenPrice(LottoGoldTenPrice).Build());
+            .SetTenPrice(LottoGoldTenPrice).SetMaxFreeCount(LottoGoldFreeDraws).SetDailyCount(m_lottoFreeTaken).Build());
         // The diamond lotto's prices, which the lotto's result reads too; the stand-in draws from the gold lotto only.
         builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_RMB).SetSinglePrice(LottoRmbSinglePrice)
             .SetTenPrice(LottoRmbTenPrice).Build());
@@ -375,8 +378,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// A gold lotto draw, once or ten times (COMMON_TEN_LOTTO) for the pool's price in gold: each draw
-    /// takes a row of the pool by weight.
+    /// A gold lotto draw, once or ten times (COMMON_TEN_LOTTO) for the pool's price in gold, or the day's
+    /// free one (COMMON_LOTTO) while one is left: each draw takes a row of the pool by weight.
     /// </summary>
     public LottoResponse Lotto(LottoRPCType rpcType)
     {
@@ -384,6 +387,12 @@ public partial class Player
         {
             int times = rpcType == LottoRPCType.COMMON_TEN_LOTTO ? 10 : 1;
             int price = times == 10 ? LottoGoldTenPrice : LottoGoldSinglePrice;
+            if (rpcType == LottoRPCType.COMMON_LOTTO)
+            {
+                if (m_lottoFreeTaken >= LottoGoldFreeDraws) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+                m_lottoFreeTaken++;
+                price = 0;
+            }
             if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
             m_gold -= price;
             LottoResponse.Builder builder = LottoResponse.CreateBuilder();

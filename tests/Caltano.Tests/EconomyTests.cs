@@ -203,28 +203,34 @@ public class EconomyTests
         Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.BuyVipGiftPacks(1)));
     }
 
-    // The lobby's lotto button opens the gold lotto; a draw for its 1000 gold brings a card of the
-    // server's pool (hero 1001 as 10 soul stones) to the result; the player's gold is then spent,
-    // so the result's "again" opens the game's "not enough gold" dialog and is not asked for.
+    // The lobby's lotto button opens the gold lotto; the day's free draw brings a card of the server's
+    // pool (hero 1001 as 10 soul stones), and closing its result asks once for a rating (the config's
+    // first switch); the next draw costs the 1000 gold, so the result's "again" opens the game's "not
+    // enough gold" dialog and is not asked for.
     [Fact]
-    public void GoldLottoDrawsACardAndThenLacksTheGold()
+    public void GoldLottoFreeDrawAsksForARatingThenTheGoldRunsOut()
     {
-        string log = Logged(DataFolder(), "alice", null, 560, "UILobbyMap/OpenLottoGame@420",
-            "UILottoGame/DrawOneButton@460", "UIGetLottoAwards/Over/AgainButton@520");
-        Assert.Contains("GameServer: Lotto LRPT_NORMAL_ONE for 1000 gold: card 1001: gold=0", log);
-        LottoAwardsListData drawn = Assert.Single(NGlobal.MGame.LottoPackage.GetOneLottoStuffAndCard());
-        Assert.Equal((1001, 10, 1), (drawn._itemId, drawn._count, drawn._type));
+        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMap/OpenLottoGame@420",
+            "UILottoGame/DrawOneButton@460", "UIGetLottoAwards/Over/CloseButton@500",
+            "UILottoGame/DrawOneButton@540", "UIGetLottoAwards/Over/AgainButton@600");
+        Assert.Contains("GameServer: Lotto COMMON_LOTTO for 0 gold: card 1001: gold=1000", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "RatedGame:"));
+        Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt(LottoRPCType.LRPT_NORMAL_DAY_FREE + "GameStatus", -1));
+        Assert.Matches("GameServer: Lotto LRPT_NORMAL_ONE for 1000 gold: .*: gold=0", log);
         Assert.Equal(0, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("Not enough gold. Exchange diamonds for gold?", MessageBoxText());
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : Lotto"));
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : Lotto").Count);
     }
 
     // A ten-draw costs the ten-draw price (9000 gold, more than the player's 1000) and is refused
-    // whole; a single draw costs 1000 and brings one row of the pool.
+    // whole; the day's one free draw costs nothing and a second is refused; a single draw costs 1000
+    // and brings one row of the pool.
     [Fact]
     public void LottoDrawsCostTheirPriceInGold()
     {
         Player player = NewPlayer();
+        Assert.Equal(1000, player.Lotto(LottoRPCType.COMMON_LOTTO).PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.Lotto(LottoRPCType.COMMON_LOTTO)));
         Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Refused(() => player.Lotto(LottoRPCType.COMMON_TEN_LOTTO)));
         LottoResponse one = player.Lotto(LottoRPCType.LRPT_NORMAL_ONE);
         Assert.Equal(0, one.PlayerInfo.Gold);
