@@ -356,11 +356,11 @@ public class NDataActivityPackage : NDataPackage
    
 
     /// <summary>
-    /// Old FirstPurchaseButton
+    /// Old FirstPurchaseButton: the first-purchase event, the player's event of type 7.
     /// </summary>
     public bool GetLocalEventPointForType7()
     {
-        List<com.norbelio.common.proto.client.PlayerEvent> eventIds = GetPlayerEventListByType((int)EInnerEventType.EIET_ActivityPages);
+        List<com.norbelio.common.proto.client.PlayerEvent> eventIds = GetPlayerEventListByType(7);
         for (int i = 0; i < eventIds.Count; ++i)
         {
             if (!eventIds[i].IsAccept && eventIds[i].IsVisible)
