@@ -456,7 +456,7 @@ public partial class Player
 {
     private Dictionary<int, Dictionary<string, string>> m_eventTable;
     // The player's events (id -> the NSysEvent row) and those whose reward it has taken.
-    private static readonly int[][] s_playerEvents = { new[] { 1, 501 }, new[] { 2, 502 } };
+    private static readonly int[][] s_playerEvents = { new[] { 1, 501 }, new[] { 2, 502 }, new[] { 3, 701 } };
     private readonly List<int> m_eventsTaken = new List<int>();
 
     private Dictionary<int, Dictionary<string, string>> EventTable()
@@ -469,13 +469,14 @@ public partial class Player
     }
 
     /// <summary>
-    /// One event: its target is the player's progress (its level; the welcome event's login counts as 1);
+    /// One event: its target is the player's progress (its level; the welcome event's login counts as 1; the
+    /// first-purchase event's, the diamonds topped up);
     /// a taken event is no longer visible.
     /// </summary>
     private PlayerEvent Event(int id, int eventId)
     {
         return PlayerEvent.CreateBuilder().SetId(id).SetEventId(eventId).SetType(Column(EventTable(), eventId, "TYPE"))
-            .SetSubType(Column(EventTable(), eventId, "SUB_TYPE")).SetTarget(eventId == 501 ? 1 : m_level)
+            .SetSubType(Column(EventTable(), eventId, "SUB_TYPE")).SetTarget(eventId == 501 ? 1 : Column(EventTable(), eventId, "TYPE") == FirstPurchaseEventType ? m_rechargedDiamonds : m_level)
             .SetIsAccept(m_eventsTaken.Contains(id)).SetIsVisible(!m_eventsTaken.Contains(id))
             .SetSortedLine(Column(EventTable(), eventId, "SORT_LINE")).Build();
     }

@@ -421,6 +421,9 @@ public partial class Player
     private readonly Dictionary<string, string> m_openOrders = new Dictionary<string, string>();
     // The store's receipts already granted.
     private readonly HashSet<string> m_usedReceipts = new HashSet<string>();
+    // The diamonds the granted receipts gave: the progress of the first-purchase event (NSysEvent TYPE 7).
+    private int m_rechargedDiamonds = 0;
+    private const int FirstPurchaseEventType = 7;
 
     private Dictionary<string, string> Product(string productId)
     {
@@ -464,6 +467,7 @@ public partial class Player
                 m_openOrders.Remove(order);
                 m_usedReceipts.Add(receiptData);
                 m_rmb += Value(Product(productId), "DIAMOND");
+                m_rechargedDiamonds += Value(Product(productId), "DIAMOND");
             }
             Console.WriteLine("GameServer: ProductReceipt product=" + productId + (valid ? " granted: diamonds=" + m_rmb : " refused"));
             return ProductReceiptResponse.CreateBuilder().SetCanConsume(valid).Build();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using com.norbelio.common.proto.client;
 using Xunit;
@@ -293,5 +294,57 @@ public class EconomyTests
         Assert.Equal("Exchanges today: 2, next for 40 diamonds", Label("UILuaWishingWell/Info"));
         Assert.Equal("A higher VIP level gives more wishes today. Top up to raise it?", MessageBoxText());
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : UseWishingWell").Count);
+    }
+    private const string FirstPurchaseButton = "UILobbyMap/FirstPurchase/OpenFirstPurchasesPanel";
+
+    // The lobby's first-purchase button (shown while the player's event of type 7 is open) opens the
+    // offer with its reward from the event table; before any top-up its take button shows the game's tip
+    // and asks for nothing, and its recharge button opens the recharge panel.
+    [Fact]
+    public void FirstPurchaseOfferWantsATopUpBeforeItsReward()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540, FirstPurchaseButton + "@420",
+            "UIFirstPurchases/TakeButton@460", "UIFirstPurchases/RechargeButton@490");
+        Assert.Equal("Gold x2000, Diamonds x50", Label("UIFirstPurchases/Reward"));
+        Assert.Equal("Top up any amount to earn it", Label("UIFirstPurchases/State"));
+        Assert.Equal("Top up once to take the first top-up reward.", TipText());
+        Assert.DoesNotContain("sendMessage : GetPlayerEventReward", log);
+        Assert.True(UnityEngine.GameObject.Find(Panels + "UILuaVIPPanel").activeInHierarchy);
+    }
+
+    // With the store stand-in set by this test to answer paid, a top-up makes the offer's reward
+    // takeable: the server gives it, and the lobby's first-purchase button goes.
+    [Fact]
+    public void FirstPurchaseRewardIsTakenAfterAPaidTopUp()
+    {
+        GooglePlayBilling.AnswerPaid(true);
+        string log;
+        try
+        {
+            log = Logged(DataFolder(), "alice", null, 640, s_rechargeTaps[0], s_rechargeTaps[1], s_rechargeTaps[2],
+                FirstPurchaseButton + "@540", "UIFirstPurchases/TakeButton@580");
+        }
+        finally
+        {
+            GooglePlayBilling.AnswerPaid(false);
+        }
+        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 210", log);
+        Assert.Equal("Reward taken: Gold x2000, Diamonds x50", Label("UIFirstPurchases/State"));
+        Assert.False(NGlobal.MGame.ActivityPackage.IsFirstPurchaseIsShow);
+        Assert.Null(UnityEngine.GameObject.Find(Panels + FirstPurchaseButton));
+    }
+
+    // The first-purchase event's progress is the diamonds topped up: its reward is refused before a
+    // granted receipt, given once after it.
+    [Fact]
+    public void FirstPurchaseRewardOnlyAfterATopUp()
+    {
+        Player player = NewPlayer();
+        Assert.Equal(ActivityErrorCode.ActivityUnfinished, player.GetPlayerEventReward(3).Result);
+        player.CreatePurchaseOrder("order-1", "diamonds_60");
+        player.ProductReceipt("diamonds_60", "token-1");
+        Assert.Equal(60, player.GetPlayerEvent().PlayerEventList.First(e => e.Type == 7).Target);
+        Assert.Equal(3000, player.GetPlayerEventReward(3).PlayerInfo.Gold);
+        Assert.Equal(ActivityErrorCode.ActivityUnfinished, player.GetPlayerEventReward(3).Result);
     }
 }

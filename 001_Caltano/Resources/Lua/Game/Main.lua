@@ -200,3 +200,8 @@ end
 function OpenMainRunePanel()
     NContainerLobby.Instance:ReplaceView("UILuaMainRune", nil)
 end
+
+-- The first-purchase offer.
+function OpenFirstPurchases()
+    NContainerLobby.Instance:OverLayerView("UIFirstPurchases", nil)
+end
