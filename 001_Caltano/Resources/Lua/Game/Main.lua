@@ -224,3 +224,8 @@ function GetCountdownTime(systemName, params)
     end
     return 0
 end
+
+-- The first-purchase offer.
+function OpenFirstPurchases()
+    NContainerLobby.Instance:OverLayerView("UIFirstPurchases", nil)
+end
