@@ -32,8 +32,8 @@ public class BattleByHandTests
     [Fact]
     public void GivingUpFromThePauseMenuLosesTheLevel()
     {
-        string output = Logged(DataFolder(), "alice", null, 950, Taps("UIPlayerControl/PauseButton@820",
-            "UIGameMenu/Continue@850", "UIPlayerControl/PauseButton@880", "UIGameMenu/GiveUp@910"));
+        string output = Logged(DataFolder(), "alice", null, 1050, Taps("UIPlayerControl/PauseButton@900",
+            "UIGameMenu/Continue@930", "UIPlayerControl/PauseButton@960", "UIGameMenu/GiveUp@990"));
         Assert.Contains("Level end: EBR_Lose", output);
         Assert.Contains("GameServer: LevelEnd level=10101 clear=false", output);
     }
