@@ -17,13 +17,13 @@ public partial class Player
 
     /// <summary>
     /// The PvE parts of the data after login: the mop-up tickets beside the bag, the practice counts,
-    /// the caves' end times.
+    /// the chapter star boxes opened, the caves' end times.
     /// </summary>
     private void AddPvEUserData(CommonUserDataResponse.Builder builder)
     {
         builder.StuffInfos = builder.StuffInfos.ToBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
         SyncConfigResponse.Builder config = builder.HasConfigInfos ? builder.ConfigInfos.ToBuilder() : SyncConfigResponse.CreateBuilder();
-        builder.ConfigInfos = config.SetPracticeParameter(PracticeNow()).Build();
+        builder.ConfigInfos = config.SetPracticeParameter(PracticeNow()).SetChapterStarAwardData(StarAwardData()).Build();
         if (m_cavesById != null)
         {
             foreach (Cave cave in m_cavesById.Values)
@@ -88,6 +88,7 @@ public partial class Player
     {
         m_towerTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysDemonTower.bytes"));
         m_junglingTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysAutoJunglingConfig.bytes"));
+        m_starBoxTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysChapterStarAward.bytes"));
     }
 
     private SyncDemonTowerResponse SyncDemonTowerNow()
@@ -367,6 +368,113 @@ public partial class Player
             end.SyncHeart = SyncHeart();
             end.SyncCouragePoint = SyncCouragePoint();
             return PracticeLevelEndResponse.CreateBuilder().SetLevelEndResponse(end.Build()).Build();
+        }
+    }
+
+    // Buying more tries of a level (SysPurchaseConfig TYPE 3) and the daily buys the VIP level allows
+    // (NSysVipFunction TYPE 2, VipFunctionType.VFT_CountChallenge).
+    private const int PurchaseLevelTries = 3;
+    private const int VipLevelTries = 2;
+
+    /// <summary>
+    /// Buys another round of an elite level's daily tries (DAILY_FREE_COUNT): the day's plays start again
+    /// and the buy is counted. A level with tries left, past the VIP level's buys, or too few diamonds
+    /// is refused.
+    /// </summary>
+    public BuyLevelPlayNumResponse BuyLevelPlayNum(int levelId)
+    {
+        lock (m_lock)
+        {
+            LevelData old;
+            if (!m_levels.TryGetValue(levelId, out old) || Column(m_mapTable, levelId, "TYPE") != (int)LevelType.ELITE
+                || old.DailyCount < Column(m_mapTable, levelId, "DAILY_FREE_COUNT"))
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            int cost = PurchaseCost(PurchaseLevelTries, old.DailyBuyCount);
+            if (old.DailyBuyCount >= VipCount(VipLevelTries) || m_rmb < cost)
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            m_rmb -= cost;
+            LevelData data = old.ToBuilder().SetDailyCount(0).SetDailyBuyCount(old.DailyBuyCount + 1).Build();
+            m_levels[levelId] = data;
+            Console.WriteLine("GameServer: BuyLevelPlayNum level=" + levelId + " bought=" + data.DailyBuyCount + " cost=" + cost + " rmb=" + m_rmb);
+            return BuyLevelPlayNumResponse.CreateBuilder().SetMapData(data).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    // The chapter star boxes opened: chapter, level type and grade (NSysChapterStarAward's CHAPTER, TYPE, GRADE).
+    private readonly HashSet<Tuple<int, int, int>> m_starBoxes = new HashSet<Tuple<int, int, int>>();
+    private Dictionary<int, Dictionary<string, string>> m_starBoxTable;
+
+    private ChapterStarAwardData StarAwardData()
+    {
+        ChapterStarAwardData.Builder all = ChapterStarAwardData.CreateBuilder();
+        foreach (Dictionary<string, string> row in m_starBoxTable.Values)
+        {
+            if (row["GRADE"] != "1") continue;
+            int chapter = int.Parse(row["CHAPTER"]);
+            int type = int.Parse(row["TYPE"]);
+            ChapterStarAwardData.Builder data = ChapterStarAwardData.CreateBuilder().SetChapter(chapter).SetLevelType((LevelType)type);
+            for (int grade = 1; grade <= 3; grade++)
+            {
+                data.AddStatus(ChapterStarAwardStatus.CreateBuilder().SetType((ChapterStarAwardType)grade)
+                    .SetIsGet(m_starBoxes.Contains(Tuple.Create(chapter, type, grade))).Build());
+            }
+            all.AddDatas(data.Build());
+        }
+        return all.Build();
+    }
+
+    /// <summary>
+    /// The stars of a chapter's levels of one type, as the client counts them: levels of BOSS_TYPE 0 only.
+    /// </summary>
+    private int ChapterStars(int chapter, int type)
+    {
+        int stars = 0;
+        foreach (LevelData data in m_levels.Values)
+        {
+            if (Column(m_mapTable, data.LevelId, "TYPE") == type && Column(m_mapTable, data.LevelId, "CHARPTER") == chapter
+                && Column(m_mapTable, data.LevelId, "BOSS_TYPE") == 0)
+            {
+                stars += data.Star;
+            }
+        }
+        return stars;
+    }
+
+    /// <summary>
+    /// Opens a chapter's star box of one grade once the chapter has its STAR_REQ stars: its diamonds or gold
+    /// (AWARD_TYPE_1, AWARD_COUNT_1). A box opened before, or short of stars, answers no result with the
+    /// boxes as they are.
+    /// </summary>
+    public GetChapterStarAwardResponse GetChapterStarAward(GetChapterStarAwardRequest request)
+    {
+        lock (m_lock)
+        {
+            int chapter = request.Chapter;
+            int type = request.HasLevelType ? (int)request.LevelType : request.EliteOrCommon;
+            int grade = request.HasType ? (int)request.Type : (int)request.StarAwardType;
+            Dictionary<string, string> box = null;
+            foreach (Dictionary<string, string> row in m_starBoxTable.Values)
+            {
+                if (row["CHAPTER"] == chapter.ToString() && row["TYPE"] == type.ToString() && row["GRADE"] == grade.ToString()) box = row;
+            }
+            int stars = ChapterStars(chapter, type);
+            Tuple<int, int, int> key = Tuple.Create(chapter, type, grade);
+            bool result = box != null && stars >= int.Parse(box["STAR_REQ"]) && !m_starBoxes.Contains(key);
+            if (result)
+            {
+                m_starBoxes.Add(key);
+                int count = int.Parse(box["AWARD_COUNT_1"]);
+                if (box["AWARD_TYPE_1"] == ((int)CommonAwardType.RMB).ToString()) m_rmb += count;
+                if (box["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString()) m_gold += count;
+            }
+            Console.WriteLine("GameServer: GetChapterStarAward chapter=" + chapter + " type=" + type + " grade=" + grade
+                + " stars=" + stars + " result=" + (result ? "true" : "false") + " rmb=" + m_rmb);
+            CreateGuildResponse res = CreateGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+            return GetChapterStarAwardResponse.CreateBuilder().SetRes(res).SetResult(result).SetSyncData(StarAwardData()).Build();
         }
     }
 

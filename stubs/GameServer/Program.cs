@@ -225,6 +225,12 @@ static class Program
             case "LevelMopUp":
                 reply = s_player.LevelMopUp(LevelMopUpRequest.ParseFrom(request));
                 break;
+            case "BuyLevelPlayNum":
+                reply = s_player.BuyLevelPlayNum(BuyLevelPlayNumRequest.ParseFrom(request).LevelId);
+                break;
+            case "GetChapterStarAward":
+                reply = s_player.GetChapterStarAward(GetChapterStarAwardRequest.ParseFrom(request));
+                break;
             case "SyncDemonTower":
                 reply = s_player.SyncDemonTower();
                 break;

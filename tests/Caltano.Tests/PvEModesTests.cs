@@ -80,6 +80,55 @@ public class PvEModesTests
         Assert.DoesNotContain("LevelData", output.Substring(output.IndexOf("clicked " + Panels + "UILevelMap/Tabs/Elite")));
     }
 
+    // The data with a story level in chapter 2 (10201, above the player's level, so the story map stays
+    // on chapter 1): the cleared 10101 puts the story past chapter 1, which opens the elite levels.
+    // The elite level 20101 has the given daily tries.
+    private static string EliteOpen(int dailyTries)
+    {
+        string[] map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes")).Split('\n');
+        var lines = new System.Collections.Generic.List<string>(map);
+        lines[0] += "@RANK_LIMIT";
+        lines.Insert(lines.FindIndex(l => l.StartsWith("10101@")) + 1, "10201@1@2@1@1@1010101@2001;2002@1@1@1@1@6@20@100@battle@boss@@10");
+        int elite = lines.FindIndex(l => l.StartsWith("20101@"));
+        lines[elite] = lines[elite].Substring(0, lines[elite].LastIndexOf('@') + 1) + dailyTries;
+        return DataFolder(("NMapInfos", string.Join("\n", lines)));
+    }
+
+    private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Elite@480",
+        "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@540" };
+
+    // J20: the elite level (one try a day) played by the auto button and won with 3 stars; back on the
+    // elite map the chapter's star box opens its first grade (3 stars), and the level, its try used,
+    // gets another round of tries bought for diamonds.
+    [Fact]
+    public void EliteLevelWinOpensTheStarBoxAndBuysMoreTries()
+    {
+        string output = Logged(EliteOpen(1), "alice", null, 1900, Taps(s_eliteTaps, "UILevelInfo/StartButton@600",
+            "UISelectActor/GotoButton@660", "UIPlayerControl/AutoAttack@740", "UIAnylizeData/BackButton@1480",
+            "UIProfit/CloseButton@1560", "UILevelMap/StarBox/Box@1600", "UIStarBoxPanel/Cell0/GetButton@1640",
+            "UIStarBoxPanel/CloseButton@1680", "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@1720",
+            "UILevelInfo/BuyButton@1760", "UIMessageBox/EnterButton@1800"));
+        Assert.Contains("GameServer: LevelEnd level=20101 clear=true", output);
+        Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=2 grade=1 stars=3 result=true rmb=120", output);
+        Assert.Contains("GameServer: BuyLevelPlayNum level=20101 bought=1 cost=20 rmb=100", output);
+        Assert.Equal(EAwardStatus.IsGet, NGlobal.MGame.StarAwardPackage.SetBtnState(1, LevelType.ELITE, ChapterStarAwardType.FIRST_GRADE, 3));
+        var elite = NGlobal.MGame.LevelElitePackage.GetLevelData(20101);
+        Assert.Equal(3, elite.Star);
+        Assert.Equal(0, elite.DailyCount);
+        Assert.Equal(1, elite.DailyBuyCount);
+        Assert.Equal(100, NGlobal.MGame.playerInfo.Rmb);
+    }
+
+    // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
+    [Fact]
+    public void EliteLevelWithNoTriesLeftShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(EliteOpen(0), "alice", TipShown, 660, Taps(s_eliteTaps, "UILevelInfo/StartButton@600"));
+        Assert.Equal("No tries left today.", Tip());
+        Assert.Equal(LevelType.ELITE, NGlobal.MGame.SelectLevelType);
+        Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILevelInfo/StartButton")));
+    }
+
     // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
     // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
     // the layer above.
