@@ -1,5 +1,6 @@
 // Stand-in for the game server's PvE modes beside the story levels: mop-up and bought tries of a
-// level, the demon tower, practice and become levels, god road, cloister and auto jungling.
+// level, the chapter star boxes, the demon tower, practice and become levels, god road, cloister
+// and auto jungling.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -89,6 +90,7 @@ public partial class Player
         m_towerTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysDemonTower.bytes"));
         m_junglingTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysAutoJunglingConfig.bytes"));
         m_starBoxTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysChapterStarAward.bytes"));
+        m_cloisterDropTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysCloisterDropItem.bytes"));
     }
 
     private SyncDemonTowerResponse SyncDemonTowerNow()
@@ -475,6 +477,96 @@ public partial class Player
                 + " stars=" + stars + " result=" + (result ? "true" : "false") + " rmb=" + m_rmb);
             CreateGuildResponse res = CreateGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
             return GetChapterStarAwardResponse.CreateBuilder().SetRes(res).SetResult(result).SetSyncData(StarAwardData()).Build();
+        }
+    }
+
+    // The cloister: its ranks, each a recorded team (CloisterRanks of them, one hero with a fifth of its
+    // health); the ranks passed, the cards frozen by their fight, and the rank being fought.
+    private const int CloisterRanks = 2;
+    private readonly List<int> m_cloisterPassed = new List<int>();
+    private readonly List<int> m_cloisterFrozen = new List<int>();
+    private int m_cloisterRank = -1;
+    private Dictionary<int, Dictionary<string, string>> m_cloisterDropTable;
+
+    private CloisterItemMessage CloisterItem(int rank)
+    {
+        long userId = 30000 + rank;
+        OwnedCardInfo card = NewCard(200 + rank, s_startActorIds[(rank - 1) % s_startActorIds.Length]).ToBuilder().SetUserId(userId)
+            .AddOwnedCardInfoHpMp(OwnedCardInfoHpMp.CreateBuilder().SetHp(0.2f).SetMp(0f).Build()).Build();
+        PlayerInfo player = com.norbelio.common.proto.client.PlayerInfo.CreateBuilder().SetUserId(userId).SetNickName("Keeper" + rank).SetLevel(rank).Build();
+        RuneItemState state = m_cloisterPassed.Contains(rank) ? RuneItemState.RuneIsPass
+            : rank == 1 || m_cloisterPassed.Contains(rank - 1) ? RuneItemState.RuneIsCanPass : RuneItemState.RuneIsUnlock;
+        return CloisterItemMessage.CreateBuilder().SetPlayerInfo(player).AddOwnedCardInfos(card).SetState(state).SetResetTime(0).Build();
+    }
+
+    public SyncCloisterResponse SyncCloister()
+    {
+        lock (m_lock)
+        {
+            SyncCloisterResponse.Builder builder = SyncCloisterResponse.CreateBuilder().SetActorResetTime(0).SetFreezeActorBuyTime(0);
+            builder.AddRangeCloisterLevelPassed(m_cloisterPassed);
+            builder.AddRangeFreezePlayerCardIds(m_cloisterFrozen);
+            for (int rank = 1; rank <= CloisterRanks; rank++)
+            {
+                builder.AddItems(CloisterItem(rank));
+            }
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Starts the fight of a rank that can be passed with the cloister team; a rank passed or locked, or a
+    /// team with a frozen card, is refused.
+    /// </summary>
+    public CloisterStartResponse CloisterStart(int ranking)
+    {
+        lock (m_lock)
+        {
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTI_Cloister);
+            if (ranking < 1 || ranking > CloisterRanks || CloisterItem(ranking).State != RuneItemState.RuneIsCanPass
+                || cards.Exists(card => m_cloisterFrozen.Contains(card.Id)))
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            m_cloisterRank = ranking;
+            Console.WriteLine("GameServer: CloisterStart rank=" + ranking + " cards=" + cards.Count);
+            LevelStartResponse start = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+            return CloisterStartResponse.CreateBuilder().SetLevelStart(start).Build();
+        }
+    }
+
+    /// <summary>
+    /// A cloister fight's end: its team's cards are frozen; a win passes the rank and gives its drop
+    /// (NSysCloisterDropItem of the rank and its resets: gold).
+    /// </summary>
+    public CloisterClearResponse CloisterClear(CloisterClearRequest request)
+    {
+        lock (m_lock)
+        {
+            int rank = m_cloisterRank;
+            m_cloisterRank = -1;
+            if (rank < 1)
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            foreach (OwnedCardInfo card in TeamCards(PlayerTeamIndex.PTI_Cloister))
+            {
+                if (!m_cloisterFrozen.Contains(card.Id)) m_cloisterFrozen.Add(card.Id);
+            }
+            if (request.Result && !m_cloisterPassed.Contains(rank))
+            {
+                m_cloisterPassed.Add(rank);
+                foreach (Dictionary<string, string> row in m_cloisterDropTable.Values)
+                {
+                    if (row["CHAPTER"] == rank.ToString() && row["LEVEL"] == "0" && row["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString())
+                    {
+                        m_gold += int.Parse(row["AWARD_COUNT_1"]);
+                    }
+                }
+            }
+            Console.WriteLine("GameServer: CloisterClear rank=" + rank + " win=" + (request.Result ? "true" : "false")
+                + " passed=" + m_cloisterPassed.Count + " frozen=" + m_cloisterFrozen.Count + " gold=" + m_gold);
+            return CloisterClearResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetResult(true).SetRuneItem(CloisterItem(rank)).Build();
         }
     }
 

@@ -231,6 +231,15 @@ static class Program
             case "GetChapterStarAward":
                 reply = s_player.GetChapterStarAward(GetChapterStarAwardRequest.ParseFrom(request));
                 break;
+            case "SyncCloister":
+                reply = s_player.SyncCloister();
+                break;
+            case "CloisterStart":
+                reply = s_player.CloisterStart(CloisterStartRequest.ParseFrom(request).Ranking);
+                break;
+            case "CloisterClear":
+                reply = s_player.CloisterClear(CloisterClearRequest.ParseFrom(request));
+                break;
             case "SyncDemonTower":
                 reply = s_player.SyncDemonTower();
                 break;

@@ -186,6 +186,36 @@ public class PvEModesTests
         Assert.DoesNotContain("PracticeLevelStart", output);
     }
 
+    // J23: the cloister's first rank fought by the player's three heroes (the cloister team starts empty)
+    // against its recorded team, and won: the server passes the rank and freezes the heroes; back in the
+    // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo).
+    [Fact]
+    public void CloisterWinShowsItsReward()
+    {
+        const string cell = "UISelectActor/ActorList/Table/Cell0/";
+        string output = Logged(DataFolder(), "alice", null, 1080, "UILobbyMap/CloisterButton@420", "UILuaCloister/FightButton@480",
+            cell + "Item0@540", cell + "Item1@550", cell + "Item2@560", "UISelectActor/GotoButton@600",
+            "UIPlayerControl/AutoAttack@700", "UIAnylizeData/BackButton@1000");
+        Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
+        Assert.Equal("Gold x300", Label("UILuaCommonReward/Text"));
+        Assert.Equal("1", Label("UILuaCloister/Passed"));
+        Assert.Subset(new System.Collections.Generic.HashSet<int>(NGlobal.MGame.CloisterPackage.GetFreezeIdList()),
+            new System.Collections.Generic.HashSet<int> { 1, 2, 3 });
+    }
+
+    // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
+    [Fact]
+    public void CloisterWithoutHeroesShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(DataFolder(), "alice", TipShown, 600, "UILobbyMap/CloisterButton@420", "UILuaCloister/FightButton@480",
+            "UISelectActor/GotoButton@540");
+        Assert.Equal("Pick 3 heroes for the team.", Tip());
+        Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", output);
+        Assert.DoesNotContain("sendMessage : CloisterStart", output);
+    }
+
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@420",
         "UILuaAutoJungling/HeroButton@460", "UILuaAutoJungling/HeroButton@470", "UILuaAutoJungling/HeroButton@480" };
 

@@ -1,0 +1,25 @@
+-- Game.Panel.UILuaCloister: the cloister: the highest rank passed; the fight button picks the cloister
+-- team for the rank above it (whose recorded team is the enemy).
+OpenLuaPanels = OpenLuaPanels or {}
+local UILuaCloister = {}
+
+-- The cloister's level type (LevelType.CLOISTER), its versus level (NMapInfos TYPE 15) and team
+-- (PlayerTeamIndex.PTIndex_Cloister).
+local CloisterLevelType = 15
+local CloisterLevelId = 150001
+local CloisterTeam = 1
+
+function UILuaCloister:OpenPanel(data)
+    OpenLuaPanels.UILuaCloister = self
+    self.script:Push("Passed", NGlobal.MGame.CloisterPackage:GetMaxPassIndex())
+end
+
+function UILuaCloister:OnFight()
+    -- The level type first: setting any other type clears the rank.
+    NGlobal.MGame.SelectLevelType = CloisterLevelType
+    NGlobal.MGame.SelectCloisterRank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
+    NGlobal.MGame.SelectLevelID = CloisterLevelId
+    NToLuaInterface.RequestPlayerTeam(CloisterTeam, false)
+end
+
+return UILuaCloister
