@@ -18,13 +18,18 @@ public partial class Player
 
     /// <summary>
     /// The PvE parts of the data after login: the mop-up tickets beside the bag, the practice counts,
-    /// the chapter star boxes opened, the caves' end times.
+    /// the chapter star boxes opened, the becomes' plays of the day, the caves' end times.
     /// </summary>
     private void AddPvEUserData(CommonUserDataResponse.Builder builder)
     {
         builder.StuffInfos = builder.StuffInfos.ToBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
         SyncConfigResponse.Builder config = builder.HasConfigInfos ? builder.ConfigInfos.ToBuilder() : SyncConfigResponse.CreateBuilder();
-        builder.ConfigInfos = config.SetPracticeParameter(PracticeNow()).SetChapterStarAwardData(StarAwardData()).Build();
+        config.SetPracticeParameter(PracticeNow()).SetChapterStarAwardData(StarAwardData());
+        foreach (int becomeId in m_becomeTable.Keys)
+        {
+            config.AddBecomeDailyCount(BecomeCount(becomeId));
+        }
+        builder.ConfigInfos = config.Build();
         if (m_cavesById != null)
         {
             foreach (Cave cave in m_cavesById.Values)
@@ -91,6 +96,7 @@ public partial class Player
         m_junglingTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysAutoJunglingConfig.bytes"));
         m_starBoxTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysChapterStarAward.bytes"));
         m_cloisterDropTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysCloisterDropItem.bytes"));
+        m_becomeTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/SysBecomeConfig.bytes"));
     }
 
     private SyncDemonTowerResponse SyncDemonTowerNow()
@@ -567,6 +573,82 @@ public partial class Player
             Console.WriteLine("GameServer: CloisterClear rank=" + rank + " win=" + (request.Result ? "true" : "false")
                 + " passed=" + m_cloisterPassed.Count + " frozen=" + m_cloisterFrozen.Count + " gold=" + m_gold);
             return CloisterClearResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetResult(true).SetRuneItem(CloisterItem(rank)).Build();
+        }
+    }
+
+    // Become levels: the becomes (SysBecomeConfig: SYS_LEVEL_ID, DAILY_COUNT) and the day's plays of each.
+    private Dictionary<int, Dictionary<string, string>> m_becomeTable;
+    private readonly Dictionary<int, int> m_becomePlays = new Dictionary<int, int>();
+    private int m_becomeLevelId = -1;
+
+    private BecomeDailyCount BecomeCount(int becomeId)
+    {
+        int plays;
+        m_becomePlays.TryGetValue(becomeId, out plays);
+        return BecomeDailyCount.CreateBuilder().SetBecomeId(becomeId).SetBecomeDailyCount_(plays).SetBecomeBuyDailyCount(0).Build();
+    }
+
+    /// <summary>
+    /// Starts a become's level with the become team; a level not of the become, or a become with no tries
+    /// left today, is refused.
+    /// </summary>
+    public BecomeStartResponse BecomeStart(BecomeStartRequest request)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> become;
+            int plays;
+            m_becomePlays.TryGetValue(request.SysBecomeID, out plays);
+            if (!m_becomeTable.TryGetValue(request.SysBecomeID, out become)
+                || Array.IndexOf(become["SYS_LEVEL_ID"].Split(';'), request.SysLevelId.ToString()) < 0
+                || plays >= Column(m_becomeTable, request.SysBecomeID, "DAILY_COUNT"))
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            m_becomeLevelId = request.SysLevelId;
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_ChangeFive);
+            Console.WriteLine("GameServer: BecomeStart become=" + request.SysBecomeID + " level=" + request.SysLevelId
+                + " cards=" + cards.Count + " left=" + (Column(m_becomeTable, request.SysBecomeID, "DAILY_COUNT") - plays));
+            return BecomeStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+        }
+    }
+
+    /// <summary>
+    /// A become level's end: a clear uses one of the become's tries of the day and gives the level's EXP and GOLD.
+    /// </summary>
+    public BecomeEndResponse BecomeEnd(BecomeEndRequest request)
+    {
+        lock (m_lock)
+        {
+            int levelId = request.SysLevelId;
+            bool clear = request.LevelClear && levelId == m_becomeLevelId;
+            m_becomeLevelId = -1;
+            int exp = 0;
+            int gold = 0;
+            if (clear)
+            {
+                int plays;
+                m_becomePlays.TryGetValue(request.SysBecomeID, out plays);
+                m_becomePlays[request.SysBecomeID] = plays + 1;
+                exp = Column(m_mapTable, levelId, "EXP");
+                gold = Column(m_mapTable, levelId, "GOLD");
+                m_exp += exp;
+                m_gold += gold;
+            }
+            BecomeDailyCount count = BecomeCount(request.SysBecomeID);
+            Console.WriteLine("GameServer: BecomeEnd become=" + request.SysBecomeID + " level=" + levelId + " clear=" + (clear ? "true" : "false")
+                + " plays=" + count.BecomeDailyCount_ + " gold=" + m_gold);
+            LevelEndResponse.Builder end = LevelEndResponse.CreateBuilder();
+            end.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTIndex_ChangeFive));
+            end.Result = clear;
+            end.ResultStar = clear ? 3 : 0;
+            end.AccountExpAdd = exp;
+            end.ActorExpAdd = exp;
+            end.GoldAdd = gold;
+            end.PlayerInfo = PlayerInfo();
+            end.SyncHeart = SyncHeart();
+            end.SyncCouragePoint = SyncCouragePoint();
+            return BecomeEndResponse.CreateBuilder().SetLevelEndResponse(end.Build()).SetBecomeDailyCount(count).Build();
         }
     }
 

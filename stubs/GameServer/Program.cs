@@ -240,6 +240,12 @@ static class Program
             case "CloisterClear":
                 reply = s_player.CloisterClear(CloisterClearRequest.ParseFrom(request));
                 break;
+            case "BecomeStart":
+                reply = s_player.BecomeStart(BecomeStartRequest.ParseFrom(request));
+                break;
+            case "BecomeEnd":
+                reply = s_player.BecomeEnd(BecomeEndRequest.ParseFrom(request));
+                break;
             case "SyncDemonTower":
                 reply = s_player.SyncDemonTower();
                 break;

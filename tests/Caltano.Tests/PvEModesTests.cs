@@ -87,8 +87,9 @@ public class PvEModesTests
     {
         string[] map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes")).Split('\n');
         var lines = new System.Collections.Generic.List<string>(map);
+        string story = "10201@1@2@1@1@1010101@2001;2002@1@1@1@1@6@20@100@battle@boss";
+        lines.Insert(lines.FindIndex(l => l.StartsWith("10101@")) + 1, story + new string('@', lines[0].Split('@').Length - 15) + "10");
         lines[0] += "@RANK_LIMIT";
-        lines.Insert(lines.FindIndex(l => l.StartsWith("10101@")) + 1, "10201@1@2@1@1@1010101@2001;2002@1@1@1@1@6@20@100@battle@boss@@10");
         int elite = lines.FindIndex(l => l.StartsWith("20101@"));
         lines[elite] = lines[elite].Substring(0, lines[elite].LastIndexOf('@') + 1) + dailyTries;
         return DataFolder(("NMapInfos", string.Join("\n", lines)));
@@ -184,6 +185,44 @@ public class PvEModesTests
         Assert.Equal("Physical practice is closed today.", Label("UITrial/NotOpen/Date"));
         Assert.DoesNotContain("PlayerTeam", output);
         Assert.DoesNotContain("PracticeLevelStart", output);
+    }
+
+    // The data with a become of today (SysBecomeConfig: its times are dates, and the client lists the becomes
+    // whose day, from 05:00 server time, is today): become 1, level 140101, two tries a day.
+    private static string BecomeToday()
+    {
+        DateTime day = DateTime.Now.Date.AddHours(5);
+        if (DateTime.Now < day) day = day.AddDays(-1);
+        const string format = "yyyy-MM-dd HH:mm:ss";
+        return DataFolder(("SysBecomeConfig", "ID@SORT_LINE@TYPE@SUB_TYPE@SYS_LEVEL_ID@START_TIME@END_TIME@DAILY_COUNT\n1@1@1@0@140101@"
+            + day.ToString(format) + "@" + day.AddHours(23).AddMinutes(59).ToString(format) + "@2\n"));
+    }
+
+    // J21: today's become, its level played by the auto button with the become team and won: the server counts
+    // the try, and back on the become levels the become shows one try of two left.
+    [Fact]
+    public void BecomeLevelWinUsesOneTry()
+    {
+        string output = Logged(BecomeToday(), "alice", null, 1480, "UILobbyMap/BecomeButton@420", "UIBecomeLevel/Item0@480",
+            "UISelectActor/GotoButton@540", "UIPlayerControl/AutoAttack@620", "UIAnylizeData/BackButton@1370",
+            "UIProfit/CloseButton@1420");
+        Assert.Contains("GameServer: BecomeStart become=1 level=140101 cards=3 left=2", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: BecomeEnd become=1 level=140101 clear=true plays=1 gold=1120", output);
+        Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(1));
+        Assert.Equal("Hero trial 1/2", Label("UIBecomeLevel/Item0/Label"));
+    }
+
+    // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
+    // game's tip, and no become panel or team.
+    [Fact]
+    public void LockedBecomeLevelsShowTheTipAndSendNothing()
+    {
+        string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n11@11@10@0\n"));
+        string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/BecomeButton@420");
+        Assert.Equal("Side stories open at a higher player level.", Tip());
+        Assert.Null(GameObject.Find(Panels + "UIBecomeLevel"));
+        Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILobbyMap/BecomeButton")));
     }
 
     // J23: the cloister's first rank fought by the player's three heroes (the cloister team starts empty)
