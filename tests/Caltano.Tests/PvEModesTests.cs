@@ -120,6 +120,17 @@ public class PvEModesTests
         Assert.Equal(100, NGlobal.MGame.playerInfo.Rmb);
     }
 
+    // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
+    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3).
+    [Fact]
+    public void NightmareTabShowsTheNightmareMapAndItsTriesLeft()
+    {
+        Logged(EliteOpen(1), "alice", null, 560, "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Nightmare@480");
+        Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
+        Assert.NotNull(GameObject.Find(Panels + "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1"));
+        Assert.Equal("Nightmare tries left today: 3", Label("UILevelMap/TotalLimitTimes"));
+    }
+
     // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
     [Fact]
     public void EliteLevelWithNoTriesLeftShowsTheTipAndSendsNothing()
