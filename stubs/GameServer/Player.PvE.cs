@@ -1,5 +1,6 @@
 // Stand-in for the game server's PvE modes beside the story levels: mop-up and bought tries of a
-// level, the demon tower, practice and become levels, god road, cloister and auto jungling.
+// level, the chapter star boxes, the demon tower, practice and become levels, god road, cloister
+// and auto jungling.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -17,13 +18,18 @@ public partial class Player
 
     /// <summary>
     /// The PvE parts of the data after login: the mop-up tickets beside the bag, the practice counts,
-    /// the caves' end times.
+    /// the chapter star boxes opened, the becomes' plays of the day, the caves' end times.
     /// </summary>
     private void AddPvEUserData(CommonUserDataResponse.Builder builder)
     {
         builder.StuffInfos = builder.StuffInfos.ToBuilder().AddOwnedStuffInfo(SweepStuff()).Build();
         SyncConfigResponse.Builder config = builder.HasConfigInfos ? builder.ConfigInfos.ToBuilder() : SyncConfigResponse.CreateBuilder();
-        builder.ConfigInfos = config.SetPracticeParameter(PracticeNow()).Build();
+        config.SetPracticeParameter(PracticeNow()).SetChapterStarAwardData(StarAwardData());
+        foreach (int becomeId in m_becomeTable.Keys)
+        {
+            config.AddBecomeDailyCount(BecomeCount(becomeId));
+        }
+        builder.ConfigInfos = config.Build();
         if (m_cavesById != null)
         {
             foreach (Cave cave in m_cavesById.Values)
@@ -88,6 +94,9 @@ public partial class Player
     {
         m_towerTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysDemonTower.bytes"));
         m_junglingTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysAutoJunglingConfig.bytes"));
+        m_starBoxTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysChapterStarAward.bytes"));
+        m_cloisterDropTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/NSysCloisterDropItem.bytes"));
+        m_becomeTable = ReadTable(System.IO.Path.Combine(dataDir, "Resources/Text/SysBecomeConfig.bytes"));
     }
 
     private SyncDemonTowerResponse SyncDemonTowerNow()
@@ -367,6 +376,279 @@ public partial class Player
             end.SyncHeart = SyncHeart();
             end.SyncCouragePoint = SyncCouragePoint();
             return PracticeLevelEndResponse.CreateBuilder().SetLevelEndResponse(end.Build()).Build();
+        }
+    }
+
+    // Buying more tries of a level (SysPurchaseConfig TYPE 3) and the daily buys the VIP level allows
+    // (NSysVipFunction TYPE 2, VipFunctionType.VFT_CountChallenge).
+    private const int PurchaseLevelTries = 3;
+    private const int VipLevelTries = 2;
+
+    /// <summary>
+    /// Buys another round of an elite level's daily tries (DAILY_FREE_COUNT): the day's plays start again
+    /// and the buy is counted. A level with tries left, past the VIP level's buys, or too few diamonds
+    /// is refused.
+    /// </summary>
+    public BuyLevelPlayNumResponse BuyLevelPlayNum(int levelId)
+    {
+        lock (m_lock)
+        {
+            LevelData old;
+            if (!m_levels.TryGetValue(levelId, out old) || Column(m_mapTable, levelId, "TYPE") != (int)LevelType.ELITE
+                || old.DailyCount < Column(m_mapTable, levelId, "DAILY_FREE_COUNT"))
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            int cost = PurchaseCost(PurchaseLevelTries, old.DailyBuyCount);
+            if (old.DailyBuyCount >= VipCount(VipLevelTries) || m_rmb < cost)
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            m_rmb -= cost;
+            LevelData data = old.ToBuilder().SetDailyCount(0).SetDailyBuyCount(old.DailyBuyCount + 1).Build();
+            m_levels[levelId] = data;
+            Console.WriteLine("GameServer: BuyLevelPlayNum level=" + levelId + " bought=" + data.DailyBuyCount + " cost=" + cost + " rmb=" + m_rmb);
+            return BuyLevelPlayNumResponse.CreateBuilder().SetMapData(data).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    // The chapter star boxes opened: chapter, level type and grade (NSysChapterStarAward's CHAPTER, TYPE, GRADE).
+    private readonly HashSet<Tuple<int, int, int>> m_starBoxes = new HashSet<Tuple<int, int, int>>();
+    private Dictionary<int, Dictionary<string, string>> m_starBoxTable;
+
+    private ChapterStarAwardData StarAwardData()
+    {
+        ChapterStarAwardData.Builder all = ChapterStarAwardData.CreateBuilder();
+        foreach (Dictionary<string, string> row in m_starBoxTable.Values)
+        {
+            if (row["GRADE"] != "1") continue;
+            int chapter = int.Parse(row["CHAPTER"]);
+            int type = int.Parse(row["TYPE"]);
+            ChapterStarAwardData.Builder data = ChapterStarAwardData.CreateBuilder().SetChapter(chapter).SetLevelType((LevelType)type);
+            for (int grade = 1; grade <= 3; grade++)
+            {
+                data.AddStatus(ChapterStarAwardStatus.CreateBuilder().SetType((ChapterStarAwardType)grade)
+                    .SetIsGet(m_starBoxes.Contains(Tuple.Create(chapter, type, grade))).Build());
+            }
+            all.AddDatas(data.Build());
+        }
+        return all.Build();
+    }
+
+    /// <summary>
+    /// The stars of a chapter's levels of one type, as the client counts them: levels of BOSS_TYPE 0 only.
+    /// </summary>
+    private int ChapterStars(int chapter, int type)
+    {
+        int stars = 0;
+        foreach (LevelData data in m_levels.Values)
+        {
+            if (Column(m_mapTable, data.LevelId, "TYPE") == type && Column(m_mapTable, data.LevelId, "CHARPTER") == chapter
+                && Column(m_mapTable, data.LevelId, "BOSS_TYPE") == 0)
+            {
+                stars += data.Star;
+            }
+        }
+        return stars;
+    }
+
+    /// <summary>
+    /// Opens a chapter's star box of one grade once the chapter has its STAR_REQ stars: its diamonds or gold
+    /// (AWARD_TYPE_1, AWARD_COUNT_1). A box opened before, or short of stars, answers no result with the
+    /// boxes as they are.
+    /// </summary>
+    public GetChapterStarAwardResponse GetChapterStarAward(GetChapterStarAwardRequest request)
+    {
+        lock (m_lock)
+        {
+            int chapter = request.Chapter;
+            int type = request.HasLevelType ? (int)request.LevelType : request.EliteOrCommon;
+            int grade = request.HasType ? (int)request.Type : (int)request.StarAwardType;
+            Dictionary<string, string> box = null;
+            foreach (Dictionary<string, string> row in m_starBoxTable.Values)
+            {
+                if (row["CHAPTER"] == chapter.ToString() && row["TYPE"] == type.ToString() && row["GRADE"] == grade.ToString()) box = row;
+            }
+            int stars = ChapterStars(chapter, type);
+            Tuple<int, int, int> key = Tuple.Create(chapter, type, grade);
+            bool result = box != null && stars >= int.Parse(box["STAR_REQ"]) && !m_starBoxes.Contains(key);
+            if (result)
+            {
+                m_starBoxes.Add(key);
+                int count = int.Parse(box["AWARD_COUNT_1"]);
+                if (box["AWARD_TYPE_1"] == ((int)CommonAwardType.RMB).ToString()) m_rmb += count;
+                if (box["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString()) m_gold += count;
+            }
+            Console.WriteLine("GameServer: GetChapterStarAward chapter=" + chapter + " type=" + type + " grade=" + grade
+                + " stars=" + stars + " result=" + (result ? "true" : "false") + " rmb=" + m_rmb);
+            CreateGuildResponse res = CreateGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+            return GetChapterStarAwardResponse.CreateBuilder().SetRes(res).SetResult(result).SetSyncData(StarAwardData()).Build();
+        }
+    }
+
+    // The cloister: its ranks, each a recorded team (CloisterRanks of them, one hero with a fifth of its
+    // health); the ranks passed, the cards frozen by their fight, and the rank being fought.
+    private const int CloisterRanks = 2;
+    private readonly List<int> m_cloisterPassed = new List<int>();
+    private readonly List<int> m_cloisterFrozen = new List<int>();
+    private int m_cloisterRank = -1;
+    private Dictionary<int, Dictionary<string, string>> m_cloisterDropTable;
+
+    private CloisterItemMessage CloisterItem(int rank)
+    {
+        long userId = 30000 + rank;
+        OwnedCardInfo card = NewCard(200 + rank, s_startActorIds[(rank - 1) % s_startActorIds.Length]).ToBuilder().SetUserId(userId)
+            .AddOwnedCardInfoHpMp(OwnedCardInfoHpMp.CreateBuilder().SetHp(0.2f).SetMp(0f).Build()).Build();
+        PlayerInfo player = com.norbelio.common.proto.client.PlayerInfo.CreateBuilder().SetUserId(userId).SetNickName("Keeper" + rank).SetLevel(rank).Build();
+        RuneItemState state = m_cloisterPassed.Contains(rank) ? RuneItemState.RuneIsPass
+            : rank == 1 || m_cloisterPassed.Contains(rank - 1) ? RuneItemState.RuneIsCanPass : RuneItemState.RuneIsUnlock;
+        return CloisterItemMessage.CreateBuilder().SetPlayerInfo(player).AddOwnedCardInfos(card).SetState(state).SetResetTime(0).Build();
+    }
+
+    public SyncCloisterResponse SyncCloister()
+    {
+        lock (m_lock)
+        {
+            SyncCloisterResponse.Builder builder = SyncCloisterResponse.CreateBuilder().SetActorResetTime(0).SetFreezeActorBuyTime(0);
+            builder.AddRangeCloisterLevelPassed(m_cloisterPassed);
+            builder.AddRangeFreezePlayerCardIds(m_cloisterFrozen);
+            for (int rank = 1; rank <= CloisterRanks; rank++)
+            {
+                builder.AddItems(CloisterItem(rank));
+            }
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Starts the fight of a rank that can be passed with the cloister team; a rank passed or locked, or a
+    /// team with a frozen card, is refused.
+    /// </summary>
+    public CloisterStartResponse CloisterStart(int ranking)
+    {
+        lock (m_lock)
+        {
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTI_Cloister);
+            if (ranking < 1 || ranking > CloisterRanks || CloisterItem(ranking).State != RuneItemState.RuneIsCanPass
+                || cards.Exists(card => m_cloisterFrozen.Contains(card.Id)))
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            m_cloisterRank = ranking;
+            Console.WriteLine("GameServer: CloisterStart rank=" + ranking + " cards=" + cards.Count);
+            LevelStartResponse start = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+            return CloisterStartResponse.CreateBuilder().SetLevelStart(start).Build();
+        }
+    }
+
+    /// <summary>
+    /// A cloister fight's end: its team's cards are frozen; a win passes the rank and gives its drop
+    /// (NSysCloisterDropItem of the rank and its resets: gold).
+    /// </summary>
+    public CloisterClearResponse CloisterClear(CloisterClearRequest request)
+    {
+        lock (m_lock)
+        {
+            int rank = m_cloisterRank;
+            m_cloisterRank = -1;
+            if (rank < 1)
+            {
+                throw new RpcRefused(ErrorWrongLayer);
+            }
+            foreach (OwnedCardInfo card in TeamCards(PlayerTeamIndex.PTI_Cloister))
+            {
+                if (!m_cloisterFrozen.Contains(card.Id)) m_cloisterFrozen.Add(card.Id);
+            }
+            if (request.Result && !m_cloisterPassed.Contains(rank))
+            {
+                m_cloisterPassed.Add(rank);
+                foreach (Dictionary<string, string> row in m_cloisterDropTable.Values)
+                {
+                    if (row["CHAPTER"] == rank.ToString() && row["LEVEL"] == "0" && row["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString())
+                    {
+                        m_gold += int.Parse(row["AWARD_COUNT_1"]);
+                    }
+                }
+            }
+            Console.WriteLine("GameServer: CloisterClear rank=" + rank + " win=" + (request.Result ? "true" : "false")
+                + " passed=" + m_cloisterPassed.Count + " frozen=" + m_cloisterFrozen.Count + " gold=" + m_gold);
+            return CloisterClearResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetResult(true).SetRuneItem(CloisterItem(rank)).Build();
+        }
+    }
+
+    // Become levels: the becomes (SysBecomeConfig: SYS_LEVEL_ID, DAILY_COUNT) and the day's plays of each.
+    private Dictionary<int, Dictionary<string, string>> m_becomeTable;
+    private readonly Dictionary<int, int> m_becomePlays = new Dictionary<int, int>();
+    private int m_becomeLevelId = -1;
+
+    private BecomeDailyCount BecomeCount(int becomeId)
+    {
+        int plays;
+        m_becomePlays.TryGetValue(becomeId, out plays);
+        return BecomeDailyCount.CreateBuilder().SetBecomeId(becomeId).SetBecomeDailyCount_(plays).SetBecomeBuyDailyCount(0).Build();
+    }
+
+    /// <summary>
+    /// Starts a become's level with the become team; a level not of the become, or a become with no tries
+    /// left today, is refused.
+    /// </summary>
+    public BecomeStartResponse BecomeStart(BecomeStartRequest request)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> become;
+            int plays;
+            m_becomePlays.TryGetValue(request.SysBecomeID, out plays);
+            if (!m_becomeTable.TryGetValue(request.SysBecomeID, out become)
+                || Array.IndexOf(become["SYS_LEVEL_ID"].Split(';'), request.SysLevelId.ToString()) < 0
+                || plays >= Column(m_becomeTable, request.SysBecomeID, "DAILY_COUNT"))
+            {
+                throw new RpcRefused(ErrorNotEnough);
+            }
+            m_becomeLevelId = request.SysLevelId;
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_ChangeFive);
+            Console.WriteLine("GameServer: BecomeStart become=" + request.SysBecomeID + " level=" + request.SysLevelId
+                + " cards=" + cards.Count + " left=" + (Column(m_becomeTable, request.SysBecomeID, "DAILY_COUNT") - plays));
+            return BecomeStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
+        }
+    }
+
+    /// <summary>
+    /// A become level's end: a clear uses one of the become's tries of the day and gives the level's EXP and GOLD.
+    /// </summary>
+    public BecomeEndResponse BecomeEnd(BecomeEndRequest request)
+    {
+        lock (m_lock)
+        {
+            int levelId = request.SysLevelId;
+            bool clear = request.LevelClear && levelId == m_becomeLevelId;
+            m_becomeLevelId = -1;
+            int exp = 0;
+            int gold = 0;
+            if (clear)
+            {
+                int plays;
+                m_becomePlays.TryGetValue(request.SysBecomeID, out plays);
+                m_becomePlays[request.SysBecomeID] = plays + 1;
+                exp = Column(m_mapTable, levelId, "EXP");
+                gold = Column(m_mapTable, levelId, "GOLD");
+                m_exp += exp;
+                m_gold += gold;
+            }
+            BecomeDailyCount count = BecomeCount(request.SysBecomeID);
+            Console.WriteLine("GameServer: BecomeEnd become=" + request.SysBecomeID + " level=" + levelId + " clear=" + (clear ? "true" : "false")
+                + " plays=" + count.BecomeDailyCount_ + " gold=" + m_gold);
+            LevelEndResponse.Builder end = LevelEndResponse.CreateBuilder();
+            end.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTIndex_ChangeFive));
+            end.Result = clear;
+            end.ResultStar = clear ? 3 : 0;
+            end.AccountExpAdd = exp;
+            end.ActorExpAdd = exp;
+            end.GoldAdd = gold;
+            end.PlayerInfo = PlayerInfo();
+            end.SyncHeart = SyncHeart();
+            end.SyncCouragePoint = SyncCouragePoint();
+            return BecomeEndResponse.CreateBuilder().SetLevelEndResponse(end.Build()).SetBecomeDailyCount(count).Build();
         }
     }
 

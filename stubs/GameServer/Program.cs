@@ -225,6 +225,27 @@ static class Program
             case "LevelMopUp":
                 reply = s_player.LevelMopUp(LevelMopUpRequest.ParseFrom(request));
                 break;
+            case "BuyLevelPlayNum":
+                reply = s_player.BuyLevelPlayNum(BuyLevelPlayNumRequest.ParseFrom(request).LevelId);
+                break;
+            case "GetChapterStarAward":
+                reply = s_player.GetChapterStarAward(GetChapterStarAwardRequest.ParseFrom(request));
+                break;
+            case "SyncCloister":
+                reply = s_player.SyncCloister();
+                break;
+            case "CloisterStart":
+                reply = s_player.CloisterStart(CloisterStartRequest.ParseFrom(request).Ranking);
+                break;
+            case "CloisterClear":
+                reply = s_player.CloisterClear(CloisterClearRequest.ParseFrom(request));
+                break;
+            case "BecomeStart":
+                reply = s_player.BecomeStart(BecomeStartRequest.ParseFrom(request));
+                break;
+            case "BecomeEnd":
+                reply = s_player.BecomeEnd(BecomeEndRequest.ParseFrom(request));
+                break;
             case "SyncDemonTower":
                 reply = s_player.SyncDemonTower();
                 break;

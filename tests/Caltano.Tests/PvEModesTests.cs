@@ -80,6 +80,67 @@ public class PvEModesTests
         Assert.DoesNotContain("LevelData", output.Substring(output.IndexOf("clicked " + Panels + "UILevelMap/Tabs/Elite")));
     }
 
+    // The data with a story level in chapter 2 (10201, above the player's level, so the story map stays
+    // on chapter 1): the cleared 10101 puts the story past chapter 1, which opens the elite levels.
+    // The elite level 20101 has the given daily tries.
+    private static string EliteOpen(int dailyTries)
+    {
+        string[] map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes")).Split('\n');
+        var lines = new System.Collections.Generic.List<string>(map);
+        string story = "10201@1@2@1@1@1010101@2001;2002@1@1@1@1@6@20@100@battle@boss";
+        lines.Insert(lines.FindIndex(l => l.StartsWith("10101@")) + 1, story + new string('@', lines[0].Split('@').Length - 15) + "10");
+        lines[0] += "@RANK_LIMIT";
+        int elite = lines.FindIndex(l => l.StartsWith("20101@"));
+        lines[elite] = lines[elite].Substring(0, lines[elite].LastIndexOf('@') + 1) + dailyTries;
+        return DataFolder(("NMapInfos", string.Join("\n", lines)));
+    }
+
+    private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Elite@480",
+        "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@540" };
+
+    // J20: the elite level (one try a day) played by the auto button and won with 3 stars; back on the
+    // elite map the chapter's star box opens its first grade (3 stars), and the level, its try used,
+    // gets another round of tries bought for diamonds.
+    [Fact]
+    public void EliteLevelWinOpensTheStarBoxAndBuysMoreTries()
+    {
+        string output = Logged(EliteOpen(1), "alice", null, 1900, Taps(s_eliteTaps, "UILevelInfo/StartButton@600",
+            "UISelectActor/GotoButton@660", "UIPlayerControl/AutoAttack@740", "UIAnylizeData/BackButton@1480",
+            "UIProfit/CloseButton@1560", "UILevelMap/StarBox/Box@1600", "UIStarBoxPanel/Cell0/GetButton@1640",
+            "UIStarBoxPanel/CloseButton@1680", "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@1720",
+            "UILevelInfo/BuyButton@1760", "UIMessageBox/EnterButton@1800"));
+        Assert.Contains("GameServer: LevelEnd level=20101 clear=true", output);
+        Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=2 grade=1 stars=3 result=true rmb=120", output);
+        Assert.Contains("GameServer: BuyLevelPlayNum level=20101 bought=1 cost=20 rmb=100", output);
+        Assert.Equal(EAwardStatus.IsGet, NGlobal.MGame.StarAwardPackage.SetBtnState(1, LevelType.ELITE, ChapterStarAwardType.FIRST_GRADE, 3));
+        var elite = NGlobal.MGame.LevelElitePackage.GetLevelData(20101);
+        Assert.Equal(3, elite.Star);
+        Assert.Equal(0, elite.DailyCount);
+        Assert.Equal(1, elite.DailyBuyCount);
+        Assert.Equal(100, NGlobal.MGame.playerInfo.Rmb);
+    }
+
+    // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
+    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3).
+    [Fact]
+    public void NightmareTabShowsTheNightmareMapAndItsTriesLeft()
+    {
+        Logged(EliteOpen(1), "alice", null, 560, "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Nightmare@480");
+        Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
+        Assert.NotNull(GameObject.Find(Panels + "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1"));
+        Assert.Equal("Nightmare tries left today: 3", Label("UILevelMap/TotalLimitTimes"));
+    }
+
+    // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
+    [Fact]
+    public void EliteLevelWithNoTriesLeftShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(EliteOpen(0), "alice", TipShown, 660, Taps(s_eliteTaps, "UILevelInfo/StartButton@600"));
+        Assert.Equal("No tries left today.", Tip());
+        Assert.Equal(LevelType.ELITE, NGlobal.MGame.SelectLevelType);
+        Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILevelInfo/StartButton")));
+    }
+
     // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
     // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
     // the layer above.
@@ -135,6 +196,74 @@ public class PvEModesTests
         Assert.Equal("Physical practice is closed today.", Label("UITrial/NotOpen/Date"));
         Assert.DoesNotContain("PlayerTeam", output);
         Assert.DoesNotContain("PracticeLevelStart", output);
+    }
+
+    // The data with a become of today (SysBecomeConfig: its times are dates, and the client lists the becomes
+    // whose day, from 05:00 server time, is today): become 1, level 140101, two tries a day.
+    private static string BecomeToday()
+    {
+        DateTime day = DateTime.Now.Date.AddHours(5);
+        if (DateTime.Now < day) day = day.AddDays(-1);
+        const string format = "yyyy-MM-dd HH:mm:ss";
+        return DataFolder(("SysBecomeConfig", "ID@SORT_LINE@TYPE@SUB_TYPE@SYS_LEVEL_ID@START_TIME@END_TIME@DAILY_COUNT\n1@1@1@0@140101@"
+            + day.ToString(format) + "@" + day.AddHours(23).AddMinutes(59).ToString(format) + "@2\n"));
+    }
+
+    // J21: today's become, its level played by the auto button with the become team and won: the server counts
+    // the try, and back on the become levels the become shows one try of two left.
+    [Fact]
+    public void BecomeLevelWinUsesOneTry()
+    {
+        string output = Logged(BecomeToday(), "alice", null, 1480, "UILobbyMap/BecomeButton@420", "UIBecomeLevel/Item0@480",
+            "UISelectActor/GotoButton@540", "UIPlayerControl/AutoAttack@620", "UIAnylizeData/BackButton@1370",
+            "UIProfit/CloseButton@1420");
+        Assert.Contains("GameServer: BecomeStart become=1 level=140101 cards=3 left=2", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: BecomeEnd become=1 level=140101 clear=true plays=1 gold=1120", output);
+        Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(1));
+        Assert.Equal("Hero trial 1/2", Label("UIBecomeLevel/Item0/Label"));
+    }
+
+    // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
+    // game's tip, and no become panel or team.
+    [Fact]
+    public void LockedBecomeLevelsShowTheTipAndSendNothing()
+    {
+        string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n11@11@10@0\n"));
+        string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/BecomeButton@420");
+        Assert.Equal("Side stories open at a higher player level.", Tip());
+        Assert.Null(GameObject.Find(Panels + "UIBecomeLevel"));
+        Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILobbyMap/BecomeButton")));
+    }
+
+    // J23: the cloister's first rank fought by the player's three heroes (the cloister team starts empty)
+    // against its recorded team, and won: the server passes the rank and freezes the heroes; back in the
+    // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo).
+    [Fact]
+    public void CloisterWinShowsItsReward()
+    {
+        const string cell = "UISelectActor/ActorList/Table/Cell0/";
+        string output = Logged(DataFolder(), "alice", null, 1080, "UILobbyMap/CloisterButton@420", "UILuaCloister/FightButton@480",
+            cell + "Item0@540", cell + "Item1@550", cell + "Item2@560", "UISelectActor/GotoButton@600",
+            "UIPlayerControl/AutoAttack@700", "UIAnylizeData/BackButton@1000");
+        Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
+        Assert.Equal("Gold x300", Label("UILuaCommonReward/Text"));
+        Assert.Equal("1", Label("UILuaCloister/Passed"));
+        Assert.Subset(new System.Collections.Generic.HashSet<int>(NGlobal.MGame.CloisterPackage.GetFreezeIdList()),
+            new System.Collections.Generic.HashSet<int> { 1, 2, 3 });
+    }
+
+    // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
+    [Fact]
+    public void CloisterWithoutHeroesShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(DataFolder(), "alice", TipShown, 600, "UILobbyMap/CloisterButton@420", "UILuaCloister/FightButton@480",
+            "UISelectActor/GotoButton@540");
+        Assert.Equal("Pick 3 heroes for the team.", Tip());
+        Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", output);
+        Assert.DoesNotContain("sendMessage : CloisterStart", output);
     }
 
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@420",
