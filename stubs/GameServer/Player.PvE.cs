@@ -389,6 +389,76 @@ public partial class Player
         }
     }
 
+    // God road: the layer the player stands on, against a recorded team (another player's, GodRoadRivalId):
+    // one hero, the first starting hero, whose health left (the god road ratio) is GodRoadRivalHp.
+    private const long GodRoadRivalId = 20001;
+    private const float GodRoadRivalHp = 0.2f;
+    private int m_godRoadLayer = 1;
+    private bool m_godRoadPlaying;
+
+    private GodRoadResponse GodRoadNow()
+    {
+        GodRoadResponse.Builder builder = GodRoadResponse.CreateBuilder();
+        builder.CurrentItem = m_godRoadLayer;
+        builder.RemainResetCount = 1;
+        builder.Result = true;
+        for (int i = 0; i < 1; i++)
+        {
+            OwnedCardInfo card = NewCard(100 + i, s_startActorIds[i]).ToBuilder().SetUserId(GodRoadRivalId).Build();
+            OwnedCardInfo.Builder rival = card.ToBuilder().ClearOwnedCardInfoHpMp();
+            for (int j = 0; j < card.OwnedCardInfoHpMpCount; j++)
+            {
+                rival.AddOwnedCardInfoHpMp(OwnedCardInfoHpMp.CreateBuilder().SetHp(j == 1 ? GodRoadRivalHp : 1f).SetMp(0f).Build());
+            }
+            builder.AddPlayerCards(rival.Build());
+        }
+        return builder.Build();
+    }
+
+    public GodRoadResponse GodRoad()
+    {
+        lock (m_lock)
+        {
+            return GodRoadNow();
+        }
+    }
+
+    /// <summary>
+    /// Starts the fight of the layer the player stands on with the god road team.
+    /// </summary>
+    public GodRoadStartResponse GodRoadStart()
+    {
+        lock (m_lock)
+        {
+            m_godRoadPlaying = true;
+            List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_GodRoad);
+            Console.WriteLine("GameServer: GodRoadStart layer=" + m_godRoadLayer + " cards=" + cards.Count);
+            return GodRoadStartResponse.CreateBuilder().SetResult(true).AddRangeOwnedCardInfo(cards).Build();
+        }
+    }
+
+    /// <summary>
+    /// A god road fight's end: a win puts the player one layer higher, against the next recorded team.
+    /// </summary>
+    public GodRoadEndResponse GodRoadEnd(GodRoadEndRequest request)
+    {
+        lock (m_lock)
+        {
+            bool clear = request.LevelClear && m_godRoadPlaying;
+            m_godRoadPlaying = false;
+            if (clear)
+            {
+                m_godRoadLayer++;
+            }
+            Console.WriteLine("GameServer: GodRoadEnd clear=" + (clear ? "true" : "false") + " layer=" + m_godRoadLayer);
+            GodRoadEndResponse.Builder builder = GodRoadEndResponse.CreateBuilder();
+            builder.Result = true;
+            builder.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTIndex_GodRoad));
+            builder.Data = GodRoadNow();
+            return builder.Build();
+        }
+    }
+
     // Error codes of the PvE modes (the client shows the code's text).
     private const int ErrorLevelNotCleared = 1101;
     private const int ErrorNotEnough = 1102;

@@ -208,6 +208,15 @@ static class Program
             case "PracticeLevelEnd":
                 reply = s_player.PracticeLevelEnd(PracticeLevelEndRequest.ParseFrom(request));
                 break;
+            case "GodRoad":
+                reply = s_player.GodRoad();
+                break;
+            case "GodRoadStart":
+                reply = s_player.GodRoadStart();
+                break;
+            case "GodRoadEnd":
+                reply = s_player.GodRoadEnd(GodRoadEndRequest.ParseFrom(request));
+                break;
             case "SyncJunglingPlayerTeam":
                 reply = s_player.SyncJunglingPlayerTeam();
                 break;

@@ -129,6 +129,32 @@ public class PvEModesTests
         Assert.DoesNotContain("PracticeLevelStart", output);
     }
 
+    // J23: the god road's first layer against its recorded team (one hero, a fifth of its health left),
+    // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
+    // the god road's panel shows layer 2.
+    [Fact]
+    public void GodRoadWinPutsThePlayerOneLayerHigher()
+    {
+        string output = Logged(DataFolder(), "alice", null, 1100, "UILobbyMap/GodRoadButton@420", "UILuaGodRoad/FightButton@480",
+            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1000");
+        Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
+        Assert.Contains("Level end: EBR_Win", output);
+        Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
+        Assert.Equal(2, NGlobal.MGame.godRoadCacheData.CurrentItem);
+        Assert.Equal("2", Label("UILuaGodRoad/Layer"));
+    }
+
+    // J23: a hero taken out of the god road team: the team is not full, the game's tip, and no fight is
+    // asked for.
+    [Fact]
+    public void GodRoadWithTheTeamNotFullShowsTheTipAndSendsNothing()
+    {
+        string output = Logged(DataFolder(), "alice", TipShown, 620, "UILobbyMap/GodRoadButton@420", "UILuaGodRoad/FightButton@480",
+            "UISelectActor/ActorList/Table/Cell0/Item0@530", "UISelectActor/GotoButton@560");
+        Assert.Equal("Fill your team before the fight.", Tip());
+        Assert.DoesNotContain("GodRoadStart", output);
+    }
+
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@420",
         "UILuaAutoJungling/HeroButton@460", "UILuaAutoJungling/HeroButton@470", "UILuaAutoJungling/HeroButton@480" };
 
