@@ -1,5 +1,6 @@
-// Stand-in for the game server's weapons: each card's three weapons (NSysWeaponActorConfig) and their
-// quality ups (NSysWeaponQualityConsume).
+// Stand-in for the game server's weapons: each card's three weapons (NSysWeaponActorConfig), their
+// quality, rank and star ups (NSysWeaponQualityConsume, NSysWeaponRankConsume, NSysWeaponStarConsume) and
+// the item exchange (NSysItemExchange).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +12,10 @@ public partial class Player
     private static readonly int[] s_weaponQualities = { 10, 20, 21, 30, 31, 32, 40, 41, 42, 43 };
     private Dictionary<int, Dictionary<string, string>> m_weaponActorTable;
     private Dictionary<int, Dictionary<string, string>> m_weaponQualityTable;
+    private Dictionary<int, Dictionary<string, string>> m_weaponRankTable;
+    private Dictionary<int, Dictionary<string, string>> m_weaponLevelMaxTable;
+    private Dictionary<int, Dictionary<string, string>> m_weaponStarTable;
+    private Dictionary<int, Dictionary<string, string>> m_itemExchangeTable;
     // Weapons by actor and WeaponType (1 special weapon, 2 holy stone, 3 holy ring).
     private readonly Dictionary<int, WeaponItem[]> m_weapons = new Dictionary<int, WeaponItem[]>();
 
@@ -18,6 +23,10 @@ public partial class Player
     {
         m_weaponActorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysWeaponActorConfig.bytes"));
         m_weaponQualityTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysWeaponQualityConsume.bytes"));
+        m_weaponRankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysWeaponRankConsume.bytes"));
+        m_weaponLevelMaxTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysWeaponQualityLevelMax.bytes"));
+        m_weaponStarTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysWeaponStarConsume.bytes"));
+        m_itemExchangeTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysItemExchange.bytes"));
     }
 
     private WeaponItem[] Weapons(int actorId)
@@ -100,6 +109,127 @@ public partial class Player
             Console.WriteLine("GameServer: WeaponQualityUp actor=" + actorId + " item=" + itemId + " quality="
                 + weapon.Quality + " -> " + weapons[type].Quality + " gold=" + m_gold);
             return WeaponQualityUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapons[type]).Build();
+        }
+    }
+
+    // The row of a table whose columns have the given values; null when none has.
+    private static Dictionary<string, string> Row(Dictionary<int, Dictionary<string, string>> table, params string[] columnsAndValues)
+    {
+        foreach (var row in table.Values)
+        {
+            bool match = true;
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+            {
+                if (row[columnsAndValues[i]] != columnsAndValues[i + 1]) match = false;
+            }
+            if (match) return row;
+        }
+        return null;
+    }
+
+    // "type,id,count;..." as the client's ParseAward reads it: the gold (types 2 and 123) and the items.
+    private static int Awards(string list, List<int[]> items)
+    {
+        int gold = 0;
+        foreach (string award in list.Split(';'))
+        {
+            if (award.Length == 0) continue;
+            string[] parts = award.Split(',');
+            if (parts[0] == "2" || parts[0] == "123") gold += int.Parse(parts[2]);
+            else items.Add(new[] { int.Parse(parts[1]), int.Parse(parts[2]) });
+        }
+        return gold;
+    }
+
+    // Takes the gold and the items (refused when any is short), with the player's new state in the reply.
+    private CommonRewardRes.Builder Pay(int gold, List<int[]> items)
+    {
+        foreach (int[] item in items)
+        {
+            if (StuffByItemId(item[0]).Count < item[1]) throw new RpcRefused(ErrorNoItems);
+        }
+        TakeGold(gold);
+        CommonRewardRes.Builder res = CommonRewardRes.CreateBuilder();
+        foreach (int[] item in items)
+        {
+            res.AddOwnedStuffInfo(TakeStuff(item[0], item[1]));
+        }
+        res.PlayerInfo = PlayerInfo();
+        return res;
+    }
+
+    private int WeaponSlot(int actorId, int itemId)
+    {
+        int type = Array.FindIndex(Weapons(actorId), w => w != null && w.ItemId == itemId);
+        if (type < 0) throw new RpcRefused(ErrorNoItems);
+        return type;
+    }
+
+    /// <summary>
+    /// One rank of the special weapon for the NSysWeaponRankConsume COST of its quality, while the rank is
+    /// below the quality's MAX_LEVEL (NSysWeaponQualityLevelMax) and the player's level.
+    /// </summary>
+    public WeaponRankUpResponse WeaponRankUp(int actorId, int itemId)
+    {
+        lock (m_lock)
+        {
+            WeaponItem[] weapons = Weapons(actorId);
+            int type = WeaponSlot(actorId, itemId);
+            WeaponItem weapon = weapons[type];
+            Dictionary<string, string> max = Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
+                "QUALITY", weapon.Quality.ToString());
+            Dictionary<string, string> cost = Row(m_weaponRankTable, "ITEM_ID", itemId.ToString(), "QUALITY", weapon.Quality.ToString());
+            if (max == null || cost == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level)
+                throw new RpcRefused(ErrorNoItems);
+            CommonRewardRes.Builder res = Pay(int.Parse(cost["COST"]), new List<int[]>());
+            weapons[type] = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
+            Console.WriteLine("GameServer: WeaponRankUp actor=" + actorId + " item=" + itemId + " rank=" + weapons[type].Rank + " gold=" + m_gold);
+            return WeaponRankUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapons[type]).Build();
+        }
+    }
+
+    /// <summary>
+    /// One star of a weapon for the ITEM_LIST of its NSysWeaponStarConsume row; no row is refused.
+    /// </summary>
+    public WeaponStarUpResponse WeaponStarUp(int actorId, int itemId)
+    {
+        lock (m_lock)
+        {
+            WeaponItem[] weapons = Weapons(actorId);
+            int type = WeaponSlot(actorId, itemId);
+            WeaponItem weapon = weapons[type];
+            Dictionary<string, string> consume = Row(m_weaponStarTable, "ITEM_ID", itemId.ToString(), "STAR", weapon.Star.ToString());
+            if (consume == null) throw new RpcRefused(ErrorNoItems);
+            List<int[]> items = new List<int[]>();
+            CommonRewardRes.Builder res = Pay(Awards(consume["ITEM_LIST"], items), items);
+            weapons[type] = weapon.ToBuilder().SetStar(weapon.Star + 1).Build();
+            Console.WriteLine("GameServer: WeaponStarUp actor=" + actorId + " item=" + itemId + " star=" + weapons[type].Star
+                + " gold=" + m_gold);
+            return WeaponStarUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapons[type]).Build();
+        }
+    }
+
+    /// <summary>
+    /// An NSysItemExchange offer of the type: its ITEM_COST taken, its ITEM_GET items given; the reply is
+    /// the whole bag, which the client puts in place of its own.
+    /// </summary>
+    public ItemExchangeResponse ItemExchange(int type, int exchangeId)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> offer = Row(m_itemExchangeTable, "ID", exchangeId.ToString(), "TYPE", type.ToString());
+            if (offer == null) throw new RpcRefused(ErrorNoItems);
+            List<int[]> costs = new List<int[]>();
+            Pay(Awards(offer["ITEM_COST"], costs), costs);
+            List<int[]> gets = new List<int[]>();
+            Awards(offer["ITEM_GET"], gets);
+            foreach (int[] item in gets)
+            {
+                AddStuff(item[0], item[1]);
+            }
+            Console.WriteLine("GameServer: ItemExchange type=" + type + " id=" + exchangeId + " got=" + gets[0][0] + " count="
+                + StuffByItemId(gets[0][0]).Count + " cost=" + costs[0][0] + " left=" + StuffByItemId(costs[0][0]).Count);
+            return ItemExchangeResponse.CreateBuilder().AddRangeStuffInfo(m_stuff).Build();
         }
     }
 }

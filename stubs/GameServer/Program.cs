@@ -367,6 +367,18 @@ static class Program
                 WeaponQualityUpRequest weaponUp = WeaponQualityUpRequest.ParseFrom(request);
                 reply = s_player.WeaponQualityUp(weaponUp.ActorId, weaponUp.ItemId);
                 break;
+            case "WeaponRankUp":
+                WeaponRankUpRequest rankUp = WeaponRankUpRequest.ParseFrom(request);
+                reply = s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
+                break;
+            case "WeaponStarUp":
+                WeaponStarUpRequest starUp = WeaponStarUpRequest.ParseFrom(request);
+                reply = s_player.WeaponStarUp(starUp.ActorId, starUp.ItemId);
+                break;
+            case "ItemExchange":
+                ItemExchangeRequest exchange = ItemExchangeRequest.ParseFrom(request);
+                reply = s_player.ItemExchange(exchange.Type, exchange.ExchangeId);
+                break;
             case "RunePutActor":
                 reply = s_player.RunePutActor(RunePutActorRequest.ParseFrom(request));
                 break;

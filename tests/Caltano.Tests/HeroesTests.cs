@@ -176,4 +176,76 @@ public class HeroesTests
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
+
+    // The server stand-in's player of the next run at this level (its players start at level 1): the test's
+    // own setting, made as soon as the run's server has made its player.
+    private static void NextPlayerLevel(int level)
+    {
+        System.Reflection.FieldInfo player = System.Reflection.Assembly.Load("GameServer").GetType("Program")
+            .GetField("s_player", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        player.SetValue(null, null);
+        var setter = new System.Threading.Thread(() =>
+        {
+            object made;
+            while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
+            typeof(Player).GetField("m_level", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(made, level);
+        });
+        setter.IsBackground = true;
+        setter.Start();
+    }
+
+    // J31: a level 2 player, hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold
+    // (NSysWeaponRankConsume) to rank 2; the next would pass the player's level: the tip, nothing sent.
+    [Fact]
+    public void WeaponRankRisesToThePlayersLevel()
+    {
+        NextPlayerLevel(2);
+        string log = Logged(DataFolder(), "alice", null, 520,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card2@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/RankUpButton@480", "UIMainWeapon/RankUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=900", log);
+        Assert.Equal(2, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
+        Assert.Equal(900, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("The weapon has reached its rank cap.", TipText());
+    }
+
+    // J31: hero 1001's weapon, a star up for a sword and 100 gold (NSysWeaponStarConsume) to star 1; the
+    // next star asks for three swords, the player holds two: the tip, nothing sent.
+    [Fact]
+    public void WeaponStarRisesWhileItsMaterialsAreHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 520,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/StarUpButton@480", "UIMainWeapon/StarUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: WeaponStarUp actor="));
+        Assert.Contains("GameServer: WeaponStarUp actor=1001 item=40001 star=1 gold=900", log);
+        Assert.Equal(1, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1001, WeaponType.SpecialWeapon).Star);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal("Star 1", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Star").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J31: the weapon panel's exchange (Lua OpenExchangeOfAwakeTicketPanel(1)): three of the four sword
+    // chips for a sword (NSysItemExchange); the reply replaces the bag; a second exchange lacks chips:
+    // the tip, nothing sent.
+    [Fact]
+    public void TicketExchangeTakesItsCostWhileItIsHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/ExchangeButton@480", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@500",
+            "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520");
+
+        Assert.Equal(1, Count(log, "GameServer: ItemExchange type="));
+        Assert.Contains("GameServer: ItemExchange type=1 id=1 got=10001 count=4 cost=21001 left=1", log);
+        Assert.Equal(4, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(21001).Count);
+        Assert.Equal("Held 1", UnityEngine.GameObject.Find(Panels + "UILuaExchangeOfAwakeTicketPanel/Held").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
 }

@@ -187,3 +187,11 @@ end
 function OpenMainRunePanel()
     NContainerLobby.Instance:ReplaceView("UILuaMainRune", nil)
 end
+
+-- A way to get a weapon's materials, and the weapon panel's exchange button: the ticket exchange of the
+-- type (ItemExchangeType AwakeTicket 1, GuildBattleExchange 2).
+function OpenExchangeOfAwakeTicketPanel(type)
+    local intent = NIntent.Create()
+    intent:Push("ExchangeType", type)
+    NContainerLobby.Instance:OverLayerView("UILuaExchangeOfAwakeTicketPanel", intent)
+end

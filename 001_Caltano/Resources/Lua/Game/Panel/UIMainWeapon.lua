@@ -1,5 +1,6 @@
--- Game.Panel.UIMainWeapon: a card's special weapon; its quality rises when the weapon package says its
--- materials are held (Lua GetRewardItemCurrentCount), else the tip shows and nothing is sent.
+-- Game.Panel.UIMainWeapon: a card's special weapon; its quality and star rise when the weapon package says
+-- their materials are held (Lua GetRewardItemCurrentCount), its rank while below the quality's and the
+-- player's level cap; else the tip shows and nothing is sent. The exchange button opens the ticket exchange.
 local UIMainWeapon = {}
 
 -- WeaponType.SpecialWeapon
@@ -12,6 +13,9 @@ function UIMainWeapon:OpenPanel(intent)
         local objects = self.script.GameObjects
         NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function() self:QualityUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function() NViewContainerBase.Instance:BackView() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() self:RankUp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function() self:StarUp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function() OpenExchangeOfAwakeTicketPanel(1) end)
     end
     self:Show()
 end
@@ -20,10 +24,31 @@ function UIMainWeapon:Show()
     local weapon = NGlobal.MGame.WeaponPackage:GetWeaponItemByActorIdAndType(self.actorId, SpecialWeapon)
     self.script:Push("_weaponQuality", "Quality " .. weapon.Quality)
     self.script:Push("_weaponRank", "Rank " .. weapon.Rank)
+    self.script:Push("_weaponStar", "Star " .. weapon.Star)
 end
 
 function UIMainWeapon:QualityUp()
     NGlobal.MGame.WeaponPackage:RequestWeaponQualityUp(self.actorId, SpecialWeapon, function(done)
+        if not done then
+            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+            return
+        end
+        self:Show()
+    end)
+end
+
+function UIMainWeapon:RankUp()
+    NGlobal.MGame.WeaponPackage:RequestWeaponRankUpBySpecialWeapon(self.actorId, SpecialWeapon, function(done)
+        if not done then
+            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("weapon_rank_cap"))
+            return
+        end
+        self:Show()
+    end)
+end
+
+function UIMainWeapon:StarUp()
+    NGlobal.MGame.WeaponPackage:RequestStarUp(self.actorId, SpecialWeapon, function(done)
         if not done then
             NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
             return
