@@ -72,7 +72,7 @@ public partial class Player
         m_talentTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentInfos.bytes"));
         m_talentAttrTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysTalentAttrInfos.bytes"));
         InitWeapons(dataDir);
-        InitRunes();
+        InitRunes(dataDir);
         int talentNumber = 1;
         foreach (var talent in m_talentTable)
         {

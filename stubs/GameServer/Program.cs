@@ -382,6 +382,13 @@ static class Program
             case "RunePutActor":
                 reply = s_player.RunePutActor(RunePutActorRequest.ParseFrom(request));
                 break;
+            case "RuneCheckUpResult":
+                RuneCheckUpResultRequest checkup = RuneCheckUpResultRequest.ParseFrom(request);
+                reply = s_player.RuneCheckUpResult(checkup.ItemId, checkup.Num);
+                break;
+            case "RuneLevelUp":
+                reply = s_player.RuneLevelUp(RuneLevelUpRequest.ParseFrom(request));
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

@@ -201,7 +201,7 @@ public class HeroesTests
     public void WeaponRankRisesToThePlayersLevel()
     {
         NextPlayerLevel(2);
-        string log = Logged(DataFolder(), "alice", null, 520,
+        string log = Logged(DataFolder(), "alice", null, 560,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card2@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/RankUpButton@480", "UIMainWeapon/RankUpButton@500");
 
@@ -218,7 +218,7 @@ public class HeroesTests
     [Fact]
     public void WeaponStarRisesWhileItsMaterialsAreHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 520,
+        string log = Logged(DataFolder(), "alice", null, 560,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/StarUpButton@480", "UIMainWeapon/StarUpButton@500");
 
@@ -236,7 +236,7 @@ public class HeroesTests
     [Fact]
     public void TicketExchangeTakesItsCostWhileItIsHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 540,
+        string log = Logged(DataFolder(), "alice", null, 580,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/ExchangeButton@480", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@500",
             "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520");
@@ -246,6 +246,41 @@ public class HeroesTests
         Assert.Equal(4, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(21001).Count);
         Assert.Equal("Held 1", UnityEngine.GameObject.Find(Panels + "UILuaExchangeOfAwakeTicketPanel/Held").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J32: the rune put into the first hero's slot levels up with the other held rune as its material
+    // (RETURN_EXP 100) to rank 2, its top rank in NSysRuneAttr; a second level up: the tip, nothing sent.
+    [Fact]
+    public void RuneLevelsUpToItsTopRank()
+    {
+        string log = Logged(DataFolder(), "alice", null, 560,
+            "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/LevelUpButton@470",
+            "UILuaMainRune/LevelUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: RuneLevelUp actor="));
+        Assert.Contains("GameServer: RuneLevelUp actor=1001 slot=10/1 rune=50001 exp=100 rank=2", log);
+        Assert.Equal(2, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).Rank);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(50002));
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("This rune has reached its top rank.", TipText());
+    }
+
+    // J32: the rune panel's appraisal (Lua OpenCheckupRunePanel(0), quality 20): the one unappraised rune
+    // gives rune 50002 (RuneCheckUpResult), shown by UIGetCheckupResult over it; a second appraisal finds
+    // none left: the tip, nothing sent.
+    [Fact]
+    public void UnappraisedRuneIsAppraisedWhileOneIsHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 560,
+            "UILobbyMap/RuneButton@420", "UILuaMainRune/CheckupButton@440", "UIRuneCheckup/CheckupButton@460",
+            "UIRuneCheckup/CheckupButton@490");
+
+        Assert.Equal(1, Count(log, "GameServer: RuneCheckUpResult item="));
+        Assert.Contains("GameServer: RuneCheckUpResult item=50101 num=1 left=0 rune=50002 count=2", log);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.ItemCount(50002));
+        Assert.Equal("Runes 50002", UnityEngine.GameObject.Find(Panels + "UIGetCheckupResult/Runes").GetComponent<UILabel>().text);
+        Assert.Equal("Unappraised 0", UnityEngine.GameObject.Find(Panels + "UIRuneCheckup/Count").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
 }

@@ -195,3 +195,11 @@ function OpenExchangeOfAwakeTicketPanel(type)
     intent:Push("ExchangeType", type)
     NContainerLobby.Instance:OverLayerView("UILuaExchangeOfAwakeTicketPanel", intent)
 end
+
+-- A bag rune's appraisal (NEventShowCheckupRune) and the rune panel's appraisal button: the appraisal of
+-- the rune kind (0, 1, 2 for qualities 20, 30, 40).
+function OpenCheckupRunePanel(runeType)
+    local intent = NIntent.Create()
+    intent:Push("RuneType", runeType)
+    NContainerLobby.Instance:OverLayerView("UIRuneCheckup", intent)
+end

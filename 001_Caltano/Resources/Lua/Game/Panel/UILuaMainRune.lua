@@ -1,6 +1,8 @@
 -- Game.Panel.UILuaMainRune: the first hero's first rune slot of the first rune line (config
 -- runeLineQuality); a held rune of the slot's quality and sub type (NSysRuneOpenSlot) goes into it
--- when the rune package says a rune can be put; else the tip shows and nothing is sent.
+-- when the rune package says a rune can be put; else the tip shows and nothing is sent. The rune in it
+-- levels up with the first held rune as its material while the rune package says it can (below the max
+-- rank of NSysRuneAttr); else the tip. The appraisal button opens the appraisal of the first kind.
 local UILuaMainRune = {}
 
 local Sequence = 1
@@ -12,6 +14,8 @@ function UILuaMainRune:OpenPanel(intent)
         self.bound = true
         local objects = self.script.GameObjects
         NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function() self:PutRune() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function() self:LevelUp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() OpenCheckupRunePanel(0) end)
     end
     self:Show()
 end
@@ -19,6 +23,7 @@ end
 function UILuaMainRune:Show()
     local rune = NGlobal.MGame.RunePackage:GetRuneInfo(self.actorId, self.quality, Sequence)
     self.script:Push("_runeSlot", rune and ("Rune " .. rune.ItemId) or "Empty")
+    self.script:Push("_runeRank", rune and ("Rank " .. rune.Rank) or "")
 end
 
 function UILuaMainRune:PutRune()
@@ -30,6 +35,23 @@ function UILuaMainRune:PutRune()
     local slot = NGlobal.SysRuneOpenSlotList:GetSlotInfo(self.actorId, self.quality, Sequence)
     local rune = NGlobal.MGame.StuffInfoPackage:GetAllRuneByQualityAndSubType(self.quality, slot.SubType)[0]
     NToLuaInterface.RequestPutRune(self.actorId, self.quality, Sequence, rune.ItemId, function() self:Show() end)
+end
+
+function UILuaMainRune:LevelUp()
+    if not NGlobal.MGame.RunePackage:CanUpdate(self.actorId, self.quality, Sequence) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("rune_rank_cap"))
+        return
+    end
+    local stuffs = NGlobal.MGame.StuffInfoPackage
+    stuffs:ClearSaveCount()
+    local runes = stuffs:GetAllRune()
+    for i = 0, runes.Count - 1 do
+        if runes[i].Count > 0 then
+            stuffs:AddByItemId(runes[i].ItemId, true)
+            break
+        end
+    end
+    NToLuaInterface.RuneLevelUpRequest(self.actorId, self.quality, Sequence, function() self:Show() end)
 end
 
 return UILuaMainRune
