@@ -389,6 +389,13 @@ static class Program
             case "RuneLevelUp":
                 reply = s_player.RuneLevelUp(RuneLevelUpRequest.ParseFrom(request));
                 break;
+            case "EquipItem":
+                EquipItemRequest equip = EquipItemRequest.ParseFrom(request);
+                reply = s_player.EquipItem(equip.PlayerActorId, equip.Seq);
+                break;
+            case "OnePieceEquipItem":
+                reply = s_player.OnePieceEquipItem(OnePieceEquipItemRequest.ParseFrom(request).PlayerActorId);
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

@@ -283,4 +283,24 @@ public class HeroesTests
         Assert.Equal("Unappraised 0", UnityEngine.GameObject.Find(Panels + "UIRuneCheckup/Count").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
+
+    // J30: hero 1001's card: its first slot's sword is equipped (UIEquipment, EquipItem); its second slot's
+    // item needs hero level 5: the tip, nothing sent; the one-key equip fills the slots the two swords left
+    // can (OnePieceEquipItem: 3 and 4).
+    [Fact]
+    public void ItemsAreEquippedOneByOneAndAtOnce()
+    {
+        string log = Logged(DataFolder(), "alice", null, 660,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "Equip1@460",
+            "UIEquipment/EquipButton@480", "UIEquipment/ReturnButton@500", CardInfo + "Equip2@520",
+            "UIEquipment/EquipButton@540", "UIEquipment/ReturnButton@560", CardInfo + "OneKeyEquipButton@580");
+
+        Assert.Contains("GameServer: EquipItem card=1 seq=1 item=10001 left=2", log);
+        Assert.Equal(1, Count(log, "GameServer: EquipItem card="));
+        Assert.Contains("GameServer: OnePieceEquipItem card=1 seqs=3,4 worn=1,3,4", log);
+        Assert.Equal(new[] { 1, 3, 4 }, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(10001));
+        Assert.Equal("Equips 1 3 4", UnityEngine.GameObject.Find(Panels + "UICardInfo/Equips").GetComponent<UILabel>().text);
+        Assert.Equal("Reach hero level 5 to equip this.", TipText());
+    }
 }

@@ -18,6 +18,9 @@ function UICardInfo:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function() NViewContainerBase.Instance:BackView() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[8], function() self:QualityUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[9], function() self:Weapon() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[10], function() self:Equip(1) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[11], function() self:Equip(2) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[12], function() self:OneKeyEquip() end)
     end
     self:Show()
 end
@@ -41,6 +44,13 @@ function UICardInfo:Show()
     self.script:Push("_cardStar", "Star " .. card.Star)
     self.script:Push("_cardQuality", "Quality " .. card.Quality)
     self.script:Push("_cardSkills", "Skills " .. card.Skill1Level .. " " .. card.Skill2Level .. " " .. card.Skill3Level .. " " .. card.Skill4Level)
+    local equips = "Equips"
+    for seq = 1, 6 do
+        if NGlobal.MGame.CardInfoPackage:IsEquip(self.actorId, seq) then
+            equips = equips .. " " .. seq
+        end
+    end
+    self.script:Push("_cardEquips", equips)
 end
 
 -- The exp potions the player holds open the add-exp panel for this card's list.
@@ -116,6 +126,33 @@ function UICardInfo:Weapon()
     local intent = NIntent.Create()
     intent:Push("CardInfoData", self.actorId)
     NViewContainerBase.Instance:OverLayerView("UIMainWeapon", intent)
+end
+
+-- A slot's EquipType as NEquipDataInfo sets it: 5 worn; its item held: 4, or 1 while the card's level is
+-- below the item's; else 0.
+function UICardInfo:EquipType(seq)
+    local cards = NGlobal.MGame.CardInfoPackage
+    if cards:IsEquip(self.actorId, seq) then
+        return 5
+    end
+    if cards:HasSeqItem(self.actorId, seq) then
+        return cards:CanEquipMeetLevel(self.actorId, cards:GetActorEquipItemBySeq(self.actorId, seq)) and 4 or 1
+    end
+    return 0
+end
+
+-- An equipment slot: its UIEquipment, as an equip widget (NUIWidgetEquip) opens it.
+function UICardInfo:Equip(seq)
+    local intent = NIntent.Create()
+    intent:Push("EquipmentTypeData", self:EquipType(seq))
+    intent:Push("EquipmentIndexData", seq)
+    intent:Push("_cardId", self.actorId)
+    NViewContainerBase.Instance:OverLayerView("UIEquipment", intent)
+end
+
+-- Every slot the held items can fill, at once (OnePieceEquipItem).
+function UICardInfo:OneKeyEquip()
+    NToLuaInterface.RequestOneKeyEquip(self.actorId, function() self:Show() end)
 end
 
 return UICardInfo
