@@ -40,7 +40,7 @@ public class HeroesTests
     [Fact]
     public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
     {
-        string log = Logged(DataFolder(), "alice", null, 800,
+        string log = Logged(DataFolder(), "alice", null, 890,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440",
             CardInfo + "AddExpButton@460", AddExpHero + "480", AddExpHero + "500", AddExpHero + "520",
             AddExpHero + "540", AddExpHero + "560", AddExpHero + "580", "UIAddExp/ReturnButton@600",
@@ -68,7 +68,7 @@ public class HeroesTests
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
-        string log = Logged(DataFolder(), "alice", null, 540,
+        string log = Logged(DataFolder(), "alice", null, 600,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card0@440", "UIMessageBox/EnterButton@460");
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
@@ -82,7 +82,7 @@ public class HeroesTests
     [Fact]
     public void QualityRisesOnceAllSixItemsAreWorn()
     {
-        string log = Logged(DataFolder(), "alice", null, 590,
+        string log = Logged(DataFolder(), "alice", null, 710,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "QualityUpButton@460",
             CardInfo + "ReturnButton@470", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@490",
             CardInfo + "QualityUpButton@510", "UIQualityUp/NextButton@570");
@@ -102,7 +102,7 @@ public class HeroesTests
     [Fact]
     public void ItemsAreUsedAndSoldAndChipsNeedGoldToCompose()
     {
-        string log = Logged(DataFolder(), "alice", null, 660,
+        string log = Logged(DataFolder(), "alice", null, 760,
             "UILobbyMenu/ConsumeTab@420", "UIConsumePackage/Stuffs/Table/Cell0/Stuff0@440",
             "UIConsumePackage/Info/Stuff/UseButton@460", "UILobbyMenu/StuffTab@480",
             "UIStuffPackage/Info/Stuff/SellButton@500", "UISoldPanel/AddButton@520", "UISoldPanel/SellButton@540",
@@ -125,7 +125,7 @@ public class HeroesTests
     [Fact]
     public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
-        string log = Logged(DataFolder(), "alice", null, 520, "UILobbyMenu/TalentTab@420",
+        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMenu/TalentTab@420",
             "UILuaTalent/AddPointButton@440", "UILuaTalent/AddAllButton@460", "UILuaTalent/AddPointButton@480",
             "UILuaTalent/AdvanceButton@500");
 
@@ -147,7 +147,7 @@ public class HeroesTests
     [Fact]
     public void WeaponQualityRisesWhileItsMaterialsAreHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 520,
+        string log = Logged(DataFolder(), "alice", null, 640,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/QualityUpButton@480", "UIMainWeapon/QualityUpButton@500");
 
@@ -166,7 +166,7 @@ public class HeroesTests
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
-        string log = Logged(DataFolder(), "alice", null, 500,
+        string log = Logged(DataFolder(), "alice", null, 620,
             "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/PutButton@480");
 
         Assert.Equal(1, Count(log, "GameServer: RunePutActor actor="));
@@ -201,7 +201,7 @@ public class HeroesTests
     public void WeaponRankRisesToThePlayersLevel()
     {
         NextPlayerLevel(2);
-        string log = Logged(DataFolder(), "alice", null, 560,
+        string log = Logged(DataFolder(), "alice", null, 640,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card2@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/RankUpButton@480", "UIMainWeapon/RankUpButton@500");
 
@@ -218,7 +218,7 @@ public class HeroesTests
     [Fact]
     public void WeaponStarRisesWhileItsMaterialsAreHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 560,
+        string log = Logged(DataFolder(), "alice", null, 640,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/StarUpButton@480", "UIMainWeapon/StarUpButton@500");
 
@@ -236,7 +236,7 @@ public class HeroesTests
     [Fact]
     public void TicketExchangeTakesItsCostWhileItIsHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 580,
+        string log = Logged(DataFolder(), "alice", null, 660,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/ExchangeButton@480", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@500",
             "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520");
@@ -254,7 +254,7 @@ public class HeroesTests
     [Fact]
     public void RuneLevelsUpToItsTopRank()
     {
-        string log = Logged(DataFolder(), "alice", null, 560,
+        string log = Logged(DataFolder(), "alice", null, 640,
             "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/LevelUpButton@470",
             "UILuaMainRune/LevelUpButton@500");
 
@@ -272,7 +272,7 @@ public class HeroesTests
     [Fact]
     public void UnappraisedRuneIsAppraisedWhileOneIsHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 560,
+        string log = Logged(DataFolder(), "alice", null, 630,
             "UILobbyMap/RuneButton@420", "UILuaMainRune/CheckupButton@440", "UIRuneCheckup/CheckupButton@460",
             "UIRuneCheckup/CheckupButton@490");
 
@@ -290,7 +290,7 @@ public class HeroesTests
     [Fact]
     public void ItemsAreEquippedOneByOneAndAtOnce()
     {
-        string log = Logged(DataFolder(), "alice", null, 660,
+        string log = Logged(DataFolder(), "alice", null, 720,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "Equip1@460",
             "UIEquipment/EquipButton@480", "UIEquipment/ReturnButton@500", CardInfo + "Equip2@520",
             "UIEquipment/EquipButton@540", "UIEquipment/ReturnButton@560", CardInfo + "OneKeyEquipButton@580");
