@@ -411,8 +411,34 @@ static class Program
                 WeaponQualityUpRequest weaponUp = WeaponQualityUpRequest.ParseFrom(request);
                 reply = s_player.WeaponQualityUp(weaponUp.ActorId, weaponUp.ItemId);
                 break;
+            case "WeaponRankUp":
+                WeaponRankUpRequest rankUp = WeaponRankUpRequest.ParseFrom(request);
+                reply = s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
+                break;
+            case "WeaponStarUp":
+                WeaponStarUpRequest starUp = WeaponStarUpRequest.ParseFrom(request);
+                reply = s_player.WeaponStarUp(starUp.ActorId, starUp.ItemId);
+                break;
+            case "ItemExchange":
+                ItemExchangeRequest exchange = ItemExchangeRequest.ParseFrom(request);
+                reply = s_player.ItemExchange(exchange.Type, exchange.ExchangeId);
+                break;
             case "RunePutActor":
                 reply = s_player.RunePutActor(RunePutActorRequest.ParseFrom(request));
+                break;
+            case "RuneCheckUpResult":
+                RuneCheckUpResultRequest checkup = RuneCheckUpResultRequest.ParseFrom(request);
+                reply = s_player.RuneCheckUpResult(checkup.ItemId, checkup.Num);
+                break;
+            case "RuneLevelUp":
+                reply = s_player.RuneLevelUp(RuneLevelUpRequest.ParseFrom(request));
+                break;
+            case "EquipItem":
+                EquipItemRequest equip = EquipItemRequest.ParseFrom(request);
+                reply = s_player.EquipItem(equip.PlayerActorId, equip.Seq);
+                break;
+            case "OnePieceEquipItem":
+                reply = s_player.OnePieceEquipItem(OnePieceEquipItemRequest.ParseFrom(request).PlayerActorId);
                 break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);

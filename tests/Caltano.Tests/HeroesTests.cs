@@ -40,7 +40,7 @@ public class HeroesTests
     [Fact]
     public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
     {
-        string log = Logged(DataFolder(), "alice", null, 800,
+        string log = Logged(DataFolder(), "alice", null, 890,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440",
             CardInfo + "AddExpButton@460", AddExpHero + "480", AddExpHero + "500", AddExpHero + "520",
             AddExpHero + "540", AddExpHero + "560", AddExpHero + "580", "UIAddExp/ReturnButton@600",
@@ -68,7 +68,7 @@ public class HeroesTests
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
-        string log = Logged(DataFolder(), "alice", null, 540,
+        string log = Logged(DataFolder(), "alice", null, 600,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card0@440", "UIMessageBox/EnterButton@460");
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
@@ -82,7 +82,7 @@ public class HeroesTests
     [Fact]
     public void QualityRisesOnceAllSixItemsAreWorn()
     {
-        string log = Logged(DataFolder(), "alice", null, 590,
+        string log = Logged(DataFolder(), "alice", null, 710,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "QualityUpButton@460",
             CardInfo + "ReturnButton@470", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@490",
             CardInfo + "QualityUpButton@510", "UIQualityUp/NextButton@570");
@@ -102,7 +102,7 @@ public class HeroesTests
     [Fact]
     public void ItemsAreUsedAndSoldAndChipsNeedGoldToCompose()
     {
-        string log = Logged(DataFolder(), "alice", null, 660,
+        string log = Logged(DataFolder(), "alice", null, 760,
             "UILobbyMenu/ConsumeTab@420", "UIConsumePackage/Stuffs/Table/Cell0/Stuff0@440",
             "UIConsumePackage/Info/Stuff/UseButton@460", "UILobbyMenu/StuffTab@480",
             "UIStuffPackage/Info/Stuff/SellButton@500", "UISoldPanel/AddButton@520", "UISoldPanel/SellButton@540",
@@ -125,7 +125,7 @@ public class HeroesTests
     [Fact]
     public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
-        string log = Logged(DataFolder(), "alice", null, 520, "UILobbyMenu/TalentTab@420",
+        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMenu/TalentTab@420",
             "UILuaTalent/AddPointButton@440", "UILuaTalent/AddAllButton@460", "UILuaTalent/AddPointButton@480",
             "UILuaTalent/AdvanceButton@500");
 
@@ -147,7 +147,7 @@ public class HeroesTests
     [Fact]
     public void WeaponQualityRisesWhileItsMaterialsAreHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 520,
+        string log = Logged(DataFolder(), "alice", null, 640,
             "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
             "UIMainWeapon/QualityUpButton@480", "UIMainWeapon/QualityUpButton@500");
 
@@ -166,7 +166,7 @@ public class HeroesTests
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
-        string log = Logged(DataFolder(), "alice", null, 500,
+        string log = Logged(DataFolder(), "alice", null, 620,
             "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/PutButton@480");
 
         Assert.Equal(1, Count(log, "GameServer: RunePutActor actor="));
@@ -175,5 +175,132 @@ public class HeroesTests
         Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
+    }
+
+    // The server stand-in's player of the next run at this level (its players start at level 1): the test's
+    // own setting, made as soon as the run's server has made its player.
+    private static void NextPlayerLevel(int level)
+    {
+        System.Reflection.FieldInfo player = System.Reflection.Assembly.Load("GameServer").GetType("Program")
+            .GetField("s_player", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        player.SetValue(null, null);
+        var setter = new System.Threading.Thread(() =>
+        {
+            object made;
+            while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
+            typeof(Player).GetField("m_level", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(made, level);
+        });
+        setter.IsBackground = true;
+        setter.Start();
+    }
+
+    // J31: a level 2 player, hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold
+    // (NSysWeaponRankConsume) to rank 2; the next would pass the player's level: the tip, nothing sent.
+    [Fact]
+    public void WeaponRankRisesToThePlayersLevel()
+    {
+        NextPlayerLevel(2);
+        string log = Logged(DataFolder(), "alice", null, 640,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card2@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/RankUpButton@480", "UIMainWeapon/RankUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=900", log);
+        Assert.Equal(2, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
+        Assert.Equal(900, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("The weapon has reached its rank cap.", TipText());
+    }
+
+    // J31: hero 1001's weapon, a star up for a sword and 100 gold (NSysWeaponStarConsume) to star 1; the
+    // next star asks for three swords, the player holds two: the tip, nothing sent.
+    [Fact]
+    public void WeaponStarRisesWhileItsMaterialsAreHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 640,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/StarUpButton@480", "UIMainWeapon/StarUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: WeaponStarUp actor="));
+        Assert.Contains("GameServer: WeaponStarUp actor=1001 item=40001 star=1 gold=900", log);
+        Assert.Equal(1, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1001, WeaponType.SpecialWeapon).Star);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal("Star 1", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Star").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J31: the weapon panel's exchange (Lua OpenExchangeOfAwakeTicketPanel(1)): three of the four sword
+    // chips for a sword (NSysItemExchange); the reply replaces the bag; a second exchange lacks chips:
+    // the tip, nothing sent.
+    [Fact]
+    public void TicketExchangeTakesItsCostWhileItIsHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 660,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
+            "UIMainWeapon/ExchangeButton@480", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@500",
+            "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520");
+
+        Assert.Equal(1, Count(log, "GameServer: ItemExchange type="));
+        Assert.Contains("GameServer: ItemExchange type=1 id=1 got=10001 count=4 cost=21001 left=1", log);
+        Assert.Equal(4, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(21001).Count);
+        Assert.Equal("Held 1", UnityEngine.GameObject.Find(Panels + "UILuaExchangeOfAwakeTicketPanel/Held").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J32: the rune put into the first hero's slot levels up with the other held rune as its material
+    // (RETURN_EXP 100) to rank 2, its top rank in NSysRuneAttr; a second level up: the tip, nothing sent.
+    [Fact]
+    public void RuneLevelsUpToItsTopRank()
+    {
+        string log = Logged(DataFolder(), "alice", null, 640,
+            "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/LevelUpButton@470",
+            "UILuaMainRune/LevelUpButton@500");
+
+        Assert.Equal(1, Count(log, "GameServer: RuneLevelUp actor="));
+        Assert.Contains("GameServer: RuneLevelUp actor=1001 slot=10/1 rune=50001 exp=100 rank=2", log);
+        Assert.Equal(2, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).Rank);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(50002));
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("This rune has reached its top rank.", TipText());
+    }
+
+    // J32: the rune panel's appraisal (Lua OpenCheckupRunePanel(0), quality 20): the one unappraised rune
+    // gives rune 50002 (RuneCheckUpResult), shown by UIGetCheckupResult over it; a second appraisal finds
+    // none left: the tip, nothing sent.
+    [Fact]
+    public void UnappraisedRuneIsAppraisedWhileOneIsHeld()
+    {
+        string log = Logged(DataFolder(), "alice", null, 630,
+            "UILobbyMap/RuneButton@420", "UILuaMainRune/CheckupButton@440", "UIRuneCheckup/CheckupButton@460",
+            "UIRuneCheckup/CheckupButton@490");
+
+        Assert.Equal(1, Count(log, "GameServer: RuneCheckUpResult item="));
+        Assert.Contains("GameServer: RuneCheckUpResult item=50101 num=1 left=0 rune=50002 count=2", log);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.ItemCount(50002));
+        Assert.Equal("Runes 50002", UnityEngine.GameObject.Find(Panels + "UIGetCheckupResult/Runes").GetComponent<UILabel>().text);
+        Assert.Equal("Unappraised 0", UnityEngine.GameObject.Find(Panels + "UIRuneCheckup/Count").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough items.", TipText());
+    }
+
+    // J30: hero 1001's card: its first slot's sword is equipped (UIEquipment, EquipItem); its second slot's
+    // item needs hero level 5: the tip, nothing sent; the one-key equip fills the slots the two swords left
+    // can (OnePieceEquipItem: 3 and 4).
+    [Fact]
+    public void ItemsAreEquippedOneByOneAndAtOnce()
+    {
+        string log = Logged(DataFolder(), "alice", null, 720,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "Equip1@460",
+            "UIEquipment/EquipButton@480", "UIEquipment/ReturnButton@500", CardInfo + "Equip2@520",
+            "UIEquipment/EquipButton@540", "UIEquipment/ReturnButton@560", CardInfo + "OneKeyEquipButton@580");
+
+        Assert.Contains("GameServer: EquipItem card=1 seq=1 item=10001 left=2", log);
+        Assert.Equal(1, Count(log, "GameServer: EquipItem card="));
+        Assert.Contains("GameServer: OnePieceEquipItem card=1 seqs=3,4 worn=1,3,4", log);
+        Assert.Equal(new[] { 1, 3, 4 }, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(10001));
+        Assert.Equal("Equips 1 3 4", UnityEngine.GameObject.Find(Panels + "UICardInfo/Equips").GetComponent<UILabel>().text);
+        Assert.Equal("Reach hero level 5 to equip this.", TipText());
     }
 }

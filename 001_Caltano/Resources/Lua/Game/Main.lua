@@ -229,3 +229,19 @@ end
 function OpenFirstPurchases()
     NContainerLobby.Instance:OverLayerView("UIFirstPurchases", nil)
 end
+
+-- A way to get a weapon's materials, and the weapon panel's exchange button: the ticket exchange of the
+-- type (ItemExchangeType AwakeTicket 1, GuildBattleExchange 2).
+function OpenExchangeOfAwakeTicketPanel(type)
+    local intent = NIntent.Create()
+    intent:Push("ExchangeType", type)
+    NContainerLobby.Instance:OverLayerView("UILuaExchangeOfAwakeTicketPanel", intent)
+end
+
+-- A bag rune's appraisal (NEventShowCheckupRune) and the rune panel's appraisal button: the appraisal of
+-- the rune kind (0, 1, 2 for qualities 20, 30, 40).
+function OpenCheckupRunePanel(runeType)
+    local intent = NIntent.Create()
+    intent:Push("RuneType", runeType)
+    NContainerLobby.Instance:OverLayerView("UIRuneCheckup", intent)
+end
