@@ -44,7 +44,12 @@ public class NGameConfig
 	private static string m_serverIpConfig = "http://serverlist.gamesvc.example/";
 	
 	// 获取外网Ip
-	public static string MyIpUrl = "http://myip.gamesvc.example:1053/myip";
+	private static string m_myIpUrl = "http://myip.gamesvc.example:1053/myip";
+	public static string MyIpUrl
+	{
+		get { return PlayerPrefs.GetString("MyIpUrl", m_myIpUrl); }
+		set { m_myIpUrl = value; }
+	}
 	#endregion
 
 	/// <summary>
