@@ -15,7 +15,10 @@ using Google.ProtocolBuffers;
 
 static class Program
 {
-    static Player s_player;
+    // The player of the request being answered on this thread (Player.ForRequest), else the first one.
+    static Player s_first;
+    [ThreadStatic] static Player t_player;
+    static Player s_player { get { return t_player ?? s_first; } }
     static int s_port = 10000;
     static int s_httpPort = 10080;
     static string s_data = Directory.Exists("001_Caltano") ? "001_Caltano" : ".";
@@ -41,7 +44,7 @@ static class Program
         s_maintenance = Array.IndexOf(args, "--maintenance") >= 0;
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
         // The player's levels and cards follow the client's own tables in the data folder.
-        s_player = new Player(s_port, s_data);
+        s_first = new Player(s_port, s_data);
         s_player.DaySeconds = daySeconds;
         if (userGuide != null) s_player.UserGuide(userGuide);
 
@@ -87,6 +90,8 @@ static class Program
                         connection.UserId = userInfo.UserId;
                     }
                     string name = header.Name;
+                    // The client's game socket: the room requests come on it, and the room pushes go to it.
+                    if (Player.IsGameRpc(name)) connection.Game = true;
                     // Both are sent as pushes: the client expects no reply, and one would complete
                     // its next real request.
                     if (name == "HeartBeat" || name == "FinishPush") continue;
@@ -95,6 +100,7 @@ static class Program
                     int error = 0;
                     try
                     {
+                        t_player = Player.ForRequest(s_first, name, parts.Count > 1 ? parts[1] : new byte[0], userInfo);
                         s_player.CheckSession(name, userInfo);
                         reply = Answer(name, parts);
                     }
@@ -126,6 +132,7 @@ static class Program
                 Console.WriteLine("GameServer: connection dropped: " + e);
             }
             lock (s_connections) s_connections.Remove(connection);
+            t_player = null;
         }
         Console.WriteLine("GameServer: connection closed");
     }
@@ -134,14 +141,16 @@ static class Program
     {
         public Stream Stream;
         public long UserId;
+        public bool Game;
     }
 
     static readonly List<Connection> s_connections = new List<Connection>();
 
     /// <summary>
-    /// Sends a push (a name that starts with '#') on every open connection of the user, or of everyone for 0.
+    /// Sends a push (a name that starts with '#') on every open connection of the user, or of everyone for 0;
+    /// with game, on the user's game sockets only.
     /// </summary>
-    public static void Push(string name, IMessageLite message, long userId = 0)
+    public static void Push(string name, IMessageLite message, long userId = 0, bool game = false)
     {
         MessageHeaderResponse header = MessageHeaderResponse.CreateBuilder().SetName(name).SetError(0).Build();
         lock (s_connections)
@@ -149,6 +158,7 @@ static class Program
             foreach (Connection connection in s_connections)
             {
                 if (userId != 0 && connection.UserId != userId) continue;
+                if (game && !connection.Game) continue;
                 Console.WriteLine("GameServer: push " + name + " to user " + connection.UserId);
                 try
                 {
@@ -478,6 +488,42 @@ static class Program
                 break;
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
+                break;
+            case "CreateMPVPRoom":
+                reply = s_player.CreateMPVPRoom();
+                break;
+            case "EnterMPVPRoom":
+                reply = s_player.EnterMPVPRoom(EnterMPVPRoomRequest.ParseFrom(request).RoomId);
+                break;
+            case "StartMPVPSelectActor":
+                reply = s_player.StartMPVPSelectActor();
+                break;
+            case "SyncMPVPCards":
+                reply = s_player.SyncMPVPCards();
+                break;
+            case "ReadyMPVP":
+                reply = s_player.ReadyMPVP(ReadyMPVPRequest.ParseFrom(request));
+                break;
+            case "MPVPEnter":
+                reply = s_player.MPVPEnter(MPVPEnterRequest.ParseFrom(request).RoomId);
+                break;
+            case "SyncMPVPSec":
+                reply = s_player.SyncMPVPSec();
+                break;
+            case "MPVPLevelEnd":
+                reply = s_player.MPVPLevelEnd(MPVPLevelEndRequest.ParseFrom(request));
+                break;
+            case "QuitRoomGame":
+                reply = s_player.QuitRoomGame(QuitRoomGameRequest.ParseFrom(request));
+                break;
+            case "DismissMPVPRoom":
+                reply = s_player.DismissMPVPRoom();
+                break;
+            case "ExitMPVPRoom":
+                reply = s_player.ExitMPVPRoom();
+                break;
+            case "GamePush":
+                reply = s_player.GamePush(GamePushRequest.ParseFrom(request));
                 break;
             case "UpdateUserGuide":
                 // Its caller reads no reply.

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// J27: the online versus rooms, with two players against one server stand-in: one player is a child
+// process of the host (the game keeps static state, so one in-process game at a time), the other runs
+// in this process.
+public class OnlineRoomTests
+{
+    // Each player summons its fourth hero (its stones are enough), goes back to the lobby and opens the
+    // online panel's versus mode.
+    private static readonly string[] s_toVersus = { "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card0@440",
+        "UIMessageBox/EnterButton@460", "UIGetNewActor/CloseButton@480", "UILobbyMenu/HomeButton@500",
+        "UILobbyMap/OnLineButton@520", "UIOnLine/PvpButton@540" };
+
+    private static int StartServer(string data, out int httpPort)
+    {
+        int port = FreePort();
+        int http = httpPort = FreePort();
+        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", http.ToString(), "--data", data));
+        server.IsBackground = true;
+        server.Start();
+        Thread.Sleep(500);
+        return port;
+    }
+
+    // The host's options for a guest login under the name, then the taps (paths under Panels).
+    private static List<string> Options(string data, int httpPort, string name, int frames, IEnumerable<string> taps)
+    {
+        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
+            "--click", Panels + "UILoginUI/GuestButton@150", "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
+            "--click", Panels + "UILoginGame/LoginButton@300" };
+        foreach (string tap in taps)
+        {
+            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
+            else args.AddRange(new[] { "--click", Panels + tap });
+        }
+        return args;
+    }
+
+    // A run in this process; its log (the game's and the server stand-in's). The run must succeed.
+    private static string InProcess(List<string> args)
+    {
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            int code = Run("Player", args.ToArray());
+            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    private static Process Child(List<string> args)
+    {
+        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+        start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+        foreach (string arg in args) start.ArgumentList.Add(arg);
+        return Process.Start(start);
+    }
+
+    // The config table with a versus fight of the given seconds.
+    private static (string, string) FightSeconds(int seconds)
+    {
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
+        return ("config", System.Text.RegularExpressions.Regex.Replace(config, "MPVP_Time:\\d+", "MPVP_Time:" + seconds));
+    }
+
+    // A player with three heroes taps the versus mode: the game's tip, and the mode's create and enter
+    // buttons do not come up.
+    [Fact]
+    public void TheVersusModeNeedsFourHeroes()
+    {
+        string data = DataFolder();
+        int httpPort;
+        StartServer(data, out httpPort);
+        string log = InProcess(Options(data, httpPort, "alice", 520, new[] { "UILobbyMap/OnLineButton@440", "UIOnLine/PvpButton@480" }));
+
+        Assert.Contains("HTTP /myip", log);
+        Assert.Equal("The versus mode needs four heroes.", GameObject.Find(Panels + "UITips/Bubble/Label").GetComponent<UILabel>().text);
+        Assert.Equal(0f, GameObject.Find(Panels + "UIOnLine/PvpMode").GetComponent<TweenAlpha>().value);
+        Assert.DoesNotContain("MPVPRoom", log);
+    }
+
+    // Alice (a child process) creates room 12345678, Bob (here) types its number and enters; Alice sees
+    // him (her start needs the guest), both take four heroes, Alice readies the fight and both load it.
+    // Its time (5 s here) runs out on Alice's side, the attack side: her client, the host, reports the
+    // loss, the server pushes it to Bob, and Bob's fight ends as a win.
+    [Fact]
+    public void TwoPlayersFightInAVersusRoom()
+    {
+        string aliceData = DataFolder(FightSeconds(5)), bobData = DataFolder(FightSeconds(5));
+        int httpPort;
+        StartServer(aliceData, out httpPort);
+        var alice = new List<string>(s_toVersus) { "UIOnLine/PvpMode/CreateButton@560", "UILuaOnLinePVP/StartButton@700",
+            "UILuaOnLinePVP/PickButton@760" };
+        var bob = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@560",
+            "--type " + Panels + "UIOnLine/InputPanel/Input=12345678@580", "UIOnLine/InputPanel/OkButton@600",
+            "UILuaOnLinePVP/PickButton@760" };
+
+        using (Process child = Child(Options(aliceData, httpPort, "alice", 1250, alice)))
+        {
+            var aliceLog = new System.Text.StringBuilder();
+            child.OutputDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
+            child.ErrorDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
+            child.BeginOutputReadLine();
+            child.BeginErrorReadLine();
+            Thread.Sleep(2000);
+            string log = InProcess(Options(bobData, httpPort, "bob", 1200, bob));
+            Assert.True(child.WaitForExit(120000));
+            child.WaitForExit();
+
+            Assert.True(child.ExitCode == 0, aliceLog.ToString());
+            Assert.Contains("GameServer: CreateMPVPRoom room=12345678 owner=alice", log);
+            Assert.Contains("GameServer: EnterMPVPRoom room=12345678 owner=alice guest=bob", log);
+            Assert.Contains("GameServer: push #EnterMPVPRoomResponse to user 10001", log);
+            Assert.Contains("GameServer: StartMPVPSelectActor room=12345678", log);
+            Assert.Contains("GameServer: ReadyMPVP room=12345678 owner=1001,1002,1003,1004 guest=1001,1002,1003,1004", log);
+            Assert.Contains("entered=2", log);
+            Assert.Contains("Level_Id=300010", log);
+            Assert.Contains("Level_Id=300010", aliceLog.ToString());
+            Assert.Contains("GameServer: MPVPLevelEnd room=12345678 clear=false", log);
+            Assert.Contains("GameServer: push #MPVPLevelEndResponse to user 10002", log);
+            Assert.Contains("Level end: EBR_Lose", aliceLog.ToString());
+            Assert.Contains("Level end: EBR_Win", log);
+        }
+    }
+}
