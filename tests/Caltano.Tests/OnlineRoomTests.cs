@@ -103,11 +103,13 @@ public class OnlineRoomTests
         string aliceData = DataFolder(FightSeconds(5)), bobData = DataFolder(FightSeconds(5));
         int httpPort;
         StartServer(aliceData, out httpPort);
-        var alice = new List<string>(s_toVersus) { "UIOnLine/PvpMode/CreateButton@560", "UILuaOnLinePVP/StartButton@700",
-            "UILuaOnLinePVP/PickButton@760" };
+        // The start button shows once the guest is in, the pick buttons once the hero choice is open: the
+        // taps wait for them.
+        var alice = new List<string>(s_toVersus) { "UIOnLine/PvpMode/CreateButton@560", "UILuaOnLinePVP/StartButton@600",
+            "UILuaOnLinePVP/PickButton@620" };
         var bob = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@560",
-            "--type " + Panels + "UIOnLine/InputPanel/Input=12345678@580", "UIOnLine/InputPanel/OkButton@600",
-            "UILuaOnLinePVP/PickButton@760" };
+            "--type " + Panels + "UIOnLine/InputPanel/Input=12345678@580", "UIOnLine/InputPanel/OkButton@640",
+            "UILuaOnLinePVP/PickButton@660" };
 
         using (Process child = Child(Options(aliceData, httpPort, "alice", 1250, alice)))
         {

@@ -1,9 +1,11 @@
 -- Game.Panel.UILuaOnLinePVP: a versus room; its number, the owner and the guest, and where the room
--- is (the state line). The owner's start opens the hero choice for both, the pick button takes this
--- player's four strongest heroes and waits for the other; once both wait, the owner readies the
--- fight and both enter it. The leave button dismisses the room (owner) or leaves it (guest).
+-- is (the state line). The owner's start button shows once the guest is in and opens the hero choice
+-- for both; the pick button shows while the choice is open, takes this player's four strongest heroes
+-- and waits for the other; once both wait, the owner readies the fight and both enter it. The leave
+-- button dismisses the room (owner) or leaves it (guest).
 local UILuaOnLinePVP = {}
 local current = nil
+local choosing = false
 
 -- MPVPTitle: 1 the owner, 2 the guest; MPVPEventStatus by number.
 local Owner, Guest = 1, 2
@@ -28,10 +30,14 @@ local function Show(state)
     if state ~= nil then
         current.script:Push("_mpvpState", state)
     end
+    -- GameObjects: the start button, the pick button.
+    current.script.GameObjects[1]:SetActive(package.IsRoomOwner and package:CanStart() and not choosing)
 end
 
 function UILuaOnLinePVP:OpenPanel(data)
     current = self
+    choosing = false
+    self.script.GameObjects[2]:SetActive(false)
     local package = NGlobal.MGame.MPVPPackage
     package:RegisterEvent(EnterRoom, function() Show("both in the room") end)
     package:RegisterEvent(ExitRoom, function() Show("the guest left") end)
@@ -39,8 +45,16 @@ function UILuaOnLinePVP:OpenPanel(data)
         current = nil
         NContainerLobby.Instance:ReplaceView("UIOnLine", nil)
     end)
-    package:RegisterEvent(ReadySelectActor, function() Show("choosing heroes") end)
-    package:RegisterEvent(SyncCards, function() Show("pick four heroes") end)
+    package:RegisterEvent(ReadySelectActor, function()
+        choosing = true
+        Show("choosing heroes")
+    end)
+    package:RegisterEvent(SyncCards, function()
+        Show("pick four heroes")
+        if current ~= nil then
+            current.script.GameObjects[2]:SetActive(true)
+        end
+    end)
     package:RegisterEvent(OtherConfirm, function(card) Show("the other took hero " .. card.ActorId) end)
     package:RegisterEvent(SocketClose, function() Show("the connection closed") end)
     package:RegisterEvent(Ready, function()
@@ -56,14 +70,8 @@ function UILuaOnLinePVP:OpenPanel(data)
     end
 end
 
--- The owner's start: both seats must be taken.
 function MPVPRoomStart()
-    local package = NGlobal.MGame.MPVPPackage
-    if not package:CanStart() then
-        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("mpvp_not_ready"))
-        return
-    end
-    package:StartSelect()
+    NGlobal.MGame.MPVPPackage:StartSelect()
 end
 
 -- Takes the strongest heroes not taken yet until the side is full, then waits for the other player.
@@ -76,6 +84,7 @@ function MPVPRoomPick()
         end
         package:ConfirmCardInfo(card)
     end
+    current.script.GameObjects[2]:SetActive(false)
     Show("waiting for the other player")
     package:StartWait()
 end
