@@ -93,6 +93,28 @@ public class OnlineRoomTests
         Assert.DoesNotContain("MPVPRoom", log);
     }
 
+    // A player with four heroes: the room-number input's OK with no number sends nothing; a room that
+    // does not exist is refused by the server (800); a room it creates, its leave button dismisses, and
+    // the online panel is back.
+    [Fact]
+    public void AMissingRoomIsRefusedAndTheOwnerDismissesItsRoom()
+    {
+        string data = DataFolder();
+        int httpPort;
+        StartServer(data, out httpPort);
+        var taps = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@560", "UIOnLine/InputPanel/OkButton@580",
+            "--type " + Panels + "UIOnLine/InputPanel/Input=99999999@600", "UIOnLine/InputPanel/OkButton@620",
+            "UIOnLine/InputPanel/CancelButton@660", "UIOnLine/PvpMode/CreateButton@680", "UILuaOnLinePVP/LeaveButton@720" };
+        string log = InProcess(Options(data, httpPort, "carol", 760, taps));
+
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendGameMessage : EnterMPVPRoom"));
+        Assert.Contains("GameServer: EnterMPVPRoom refused with error 800", log);
+        Assert.Contains("GameServer: CreateMPVPRoom room=12345678 owner=carol", log);
+        Assert.Contains("GameServer: DismissMPVPRoom room=12345678", log);
+        Assert.NotNull(GameObject.Find(Panels + "UIOnLine"));
+        Assert.Null(GameObject.Find(Panels + "UILuaOnLinePVP"));
+    }
+
     // Alice (a child process) creates room 12345678, Bob (here) types its number and enters; Alice sees
     // him (her start needs the guest), both take four heroes, Alice readies the fight and both load it.
     // Its time (5 s here) runs out on Alice's side, the attack side: her client, the host, reports the
