@@ -1,5 +1,6 @@
 // Stand-in for the game server's equipment: a card's six slots take the items NActorItemConfig names for
-// its actor and quality; an equipped item leaves the bag.
+// its actor and quality; an equipped item leaves the bag, or the quick equip buys it for its RMB_VALUE
+// diamonds.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,6 +70,39 @@ public partial class Player
             Console.WriteLine("GameServer: OnePieceEquipItem card=" + cardId + " seqs=" + string.Join(",", builder.SeqList)
                 + " worn=" + string.Join(",", card.EquipedItemSeq.SeqList));
             return builder.SetOwnedCardInfo(card).AddRangeOwnedStuffInfo(m_stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Every empty slot within the card's level: from the bag when held, else bought for the item's
+    /// RMB_VALUE diamonds (999999: not for sale); refused when the diamonds fall short.
+    /// </summary>
+    public QuickEquipItemResponse QuickEquipItem(int cardId)
+    {
+        lock (m_lock)
+        {
+            OwnedCardInfo card = CardById(cardId);
+            List<int> bought = new List<int>();
+            for (int seq = 1; seq <= 6; seq++)
+            {
+                int itemId = SlotItem(card, seq);
+                if (itemId == 0 || card.EquipedItemSeq.SeqList.Contains(seq) || Column(m_itemTable, itemId, "RANK_LIMIT") > card.Level) continue;
+                if (StuffByItemId(itemId).Count > 0)
+                {
+                    Equip(ref card, seq);
+                    continue;
+                }
+                int price = Column(m_itemTable, itemId, "RMB_VALUE");
+                if (price == 999999) continue;
+                if (m_rmb < price) throw new RpcRefused(ErrorNoItems);
+                m_rmb -= price;
+                card = card.ToBuilder().SetEquipedItemSeq(card.EquipedItemSeq.ToBuilder().AddSeq(seq)).Build();
+                ReplaceCard(card);
+                bought.Add(seq);
+            }
+            Console.WriteLine("GameServer: QuickEquipItem card=" + cardId + " bought=" + string.Join(",", bought)
+                + " worn=" + string.Join(",", card.EquipedItemSeq.SeqList) + " rmb=" + m_rmb);
+            return QuickEquipItemResponse.CreateBuilder().SetOwnedCardInfo(card).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 }

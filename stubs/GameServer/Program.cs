@@ -396,6 +396,9 @@ static class Program
             case "OnePieceEquipItem":
                 reply = s_player.OnePieceEquipItem(OnePieceEquipItemRequest.ParseFrom(request).PlayerActorId);
                 break;
+            case "QuickEquipItem":
+                reply = s_player.QuickEquipItem(QuickEquipItemRequest.ParseFrom(request).PlayerActorId);
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

@@ -303,4 +303,26 @@ public class HeroesTests
         Assert.Equal("Equips 1 3 4", UnityEngine.GameObject.Find(Panels + "UICardInfo/Equips").GetComponent<UILabel>().text);
         Assert.Equal("Reach hero level 5 to equip this.", TipText());
     }
+
+    // J30: hero 1001's quick equip while swords are held: the card package says the bag can fill its
+    // slots: the tip, nothing sent. Three chips go for a sword (the weapon panel's exchange), the one-key
+    // equip wears the four swords, the one chip left composes nothing: the quick equip buys the sixth
+    // slot's sword for 20 diamonds (RMB_VALUE).
+    [Fact]
+    public void QuickEquipBuysWhatTheBagCannotFill()
+    {
+        string log = Logged(DataFolder(), "alice", null, 740,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "QuickEquipButton@460",
+            CardInfo + "WeaponButton@480", "UIMainWeapon/ExchangeButton@500", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520",
+            "UILuaExchangeOfAwakeTicketPanel/ReturnButton@540", "UIMainWeapon/ReturnButton@560", CardInfo + "OneKeyEquipButton@580",
+            CardInfo + "QuickEquipButton@600");
+
+        Assert.Equal(1, Count(log, "GameServer: QuickEquipItem card="));
+        Assert.Contains("GameServer: OnePieceEquipItem card=1 seqs=1,3,4,5 worn=1,3,4,5", log);
+        Assert.Contains("GameServer: QuickEquipItem card=1 bought=6 worn=1,3,4,5,6 rmb=80", log);
+        Assert.Equal(new[] { 1, 3, 4, 5, 6 }, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
+        Assert.Equal(80, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal("Equips 1 3 4 5 6", UnityEngine.GameObject.Find(Panels + "UICardInfo/Equips").GetComponent<UILabel>().text);
+        Assert.Equal("Nothing to buy: the bag can fill the empty slots.", TipText());
+    }
 }

@@ -21,6 +21,7 @@ function UICardInfo:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[10], function() self:Equip(1) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[11], function() self:Equip(2) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[12], function() self:OneKeyEquip() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[13], function() self:QuickEquip() end)
     end
     self:Show()
 end
@@ -153,6 +154,16 @@ end
 -- Every slot the held items can fill, at once (OnePieceEquipItem).
 function UICardInfo:OneKeyEquip()
     NToLuaInterface.RequestOneKeyEquip(self.actorId, function() self:Show() end)
+end
+
+-- The empty slots' items bought and worn (QuickEquipItem), while the card package says none of them can
+-- be filled from the bag and one can be bought; else the tip.
+function UICardInfo:QuickEquip()
+    if not NGlobal.MGame.CardInfoPackage:CanQuickEquipItem(self.actorId) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("quick_equip_none"))
+        return
+    end
+    NToLuaInterface.RequestQuickEquipItem(self.actorId, function() self:Show() end)
 end
 
 return UICardInfo
