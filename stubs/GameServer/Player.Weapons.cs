@@ -77,34 +77,12 @@ public partial class Player
             int type = Array.FindIndex(weapons, w => w != null && w.ItemId == itemId);
             if (type < 0) throw new RpcRefused(ErrorNoItems);
             WeaponItem weapon = weapons[type];
-            Dictionary<string, string> consume = null;
-            foreach (var row in m_weaponQualityTable.Values)
-            {
-                if (row["ITEM_ID"] == itemId.ToString() && row["QUALITY"] == weapon.Quality.ToString()) consume = row;
-            }
+            Dictionary<string, string> consume = Row(m_weaponQualityTable, "ITEM_ID", itemId.ToString(), "QUALITY", weapon.Quality.ToString());
             int tier = Array.IndexOf(s_weaponQualities, weapon.Quality);
             if (consume == null || tier < 0 || tier + 1 >= s_weaponQualities.Length) throw new RpcRefused(ErrorNoItems);
-            // "type,id,count;..." as the client's ParseAward reads it; type 2 is gold.
             List<int[]> items = new List<int[]>();
-            int gold = int.Parse(consume["COST"]);
-            foreach (string award in consume["ITEM_LIST"].Split(';'))
-            {
-                if (award.Length == 0) continue;
-                string[] parts = award.Split(',');
-                if (parts[0] == "2") gold += int.Parse(parts[2]);
-                else items.Add(new[] { int.Parse(parts[1]), int.Parse(parts[2]) });
-            }
-            foreach (int[] item in items)
-            {
-                if (StuffByItemId(item[0]).Count < item[1]) throw new RpcRefused(ErrorNoItems);
-            }
-            TakeGold(gold);
-            CommonRewardRes.Builder res = CommonRewardRes.CreateBuilder();
-            foreach (int[] item in items)
-            {
-                res.AddOwnedStuffInfo(TakeStuff(item[0], item[1]));
-            }
-            res.PlayerInfo = PlayerInfo();
+            int gold = int.Parse(consume["COST"]) + Awards(consume["ITEM_LIST"], items);
+            CommonRewardRes.Builder res = Pay(gold, items);
             weapons[type] = weapon.ToBuilder().SetQuality(s_weaponQualities[tier + 1]).Build();
             Console.WriteLine("GameServer: WeaponQualityUp actor=" + actorId + " item=" + itemId + " quality="
                 + weapon.Quality + " -> " + weapons[type].Quality + " gold=" + m_gold);
