@@ -2,7 +2,7 @@
 // scene from its scene table (Scenes/<name>.scene.txt, root objects in the engine stand-in's prefab
 // text form), runs frames and replays a person's input.
 //   --scene NAME          first scene (SMain)
-//   --frames N            frames to run (600)
+//   --frames N            frames to run (600), and as many more as the inputs replayed waited for their objects
 //   --data DIR            data folder: Resources, PlayerPrefs, persistentDataPath (001_Caltano)
 //   --pref Key=Value      a PlayerPrefs entry set before the first scene (an int where it parses)
 //   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
@@ -121,10 +121,10 @@ public static class Program
                 PlayerPrefs.SetString(key, value);
         }
         inputs.Sort((a, b) => a.Frame.CompareTo(b.Frame));
-        int next = 0, delay = 0, waiting = -1;
+        int next = 0, delay = 0, shift = 0, waiting = -1;
         PlayerLoop.LoadScene(scene);
         var clock = System.Diagnostics.Stopwatch.StartNew();
-        for (int frame = 1; frame <= frames; frame++)
+        for (int frame = 1; frame <= frames + shift; frame++)
         {
             // Frames run at the player's pace, so game time and the network's time agree.
             int ahead = (int)(frame * PlayerLoop.FrameStep * 1000 - clock.ElapsedMilliseconds);
@@ -141,6 +141,7 @@ public static class Program
                 }
                 input.Frame = frame;
                 input.Replayed = true;
+                shift = delay;
                 next++;
                 if (input.Drag == null) Replay(input, game);
             }
