@@ -19,7 +19,7 @@ public partial class Player
     }
 
     // What the players of one server share: the players by name and by id, and the rooms.
-    private class World
+    private partial class World
     {
         public readonly Dictionary<string, Player> PlayersByName = new Dictionary<string, Player>();
         public readonly Dictionary<long, Player> PlayersById = new Dictionary<long, Player>();

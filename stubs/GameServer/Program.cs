@@ -47,6 +47,8 @@ static class Program
         s_first = new Player(s_port, s_data);
         s_player.DaySeconds = daySeconds;
         if (userGuide != null) s_player.UserGuide(userGuide);
+        int coopRoom = Array.IndexOf(args, "--coop-room");
+        if (coopRoom >= 0) s_first.OpenCoopRoom(int.Parse(args[coopRoom + 1]));
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");
@@ -576,6 +578,9 @@ static class Program
                 break;
             case "CeremonyGetReward":
                 reply = s_player.CeremonyGetReward(CeremonyGetRewardRequest.ParseFrom(request).SysCeremonyId);
+                break;
+            case "RoomGameList":
+                reply = s_player.RoomGameList();
                 break;
             case "CreateMPVPRoom":
                 reply = s_player.CreateMPVPRoom();

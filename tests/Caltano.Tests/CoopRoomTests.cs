@@ -1,0 +1,38 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+using static PlayerRun;
+
+// J28: the online co-op rooms, from the lobby's online panel (its team mode).
+public class CoopRoomTests
+{
+    // The level table with level 10101's hearts for a co-op guest above any player's.
+    private static (string, string) GuestHearts(int hearts)
+    {
+        string maps = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes"));
+        return ("NMapInfos", Regex.Replace(maps, "^(10101@.*@)\\d+$", "${1}" + hearts, RegexOptions.Multiline));
+    }
+
+    // The server stand-in has dora's room on level 10101: the team mode's enter button lists it (the
+    // owner, the level, the hearts its guest needs); its tap with fewer hearts than that shows the
+    // game's "Not enough hearts." box and sends no request (no team, no entering).
+    [Fact]
+    public void TheRoomListShowsARoomThatNeedsMoreHearts()
+    {
+        string data = DataFolder(GuestHearts(99));
+        string log = Logged(data, "alice", null, 560, "server --coop-room 10101", "UILobbyMap/OnLineButton@420",
+            "UIOnLine/BecomeButton@440", "UIOnLine/BecomeMode/EnterButton@460",
+            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@500");
+
+        Assert.Contains("GameServer: co-op room 12345678 level=10101 owner=dora", log);
+        Assert.Contains("GameServer: RoomGameList rooms=1", log);
+        string item = Panels + "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100/";
+        Assert.Equal("dora", GameObject.Find(item + "OwnerName").GetComponent<UILabel>().text);
+        Assert.Equal("99", GameObject.Find(item + "NeedHeart").GetComponent<UILabel>().text);
+        Assert.Null(GameObject.Find(Panels + "UIOnLineSelectRoom/TipLabel"));
+        Assert.Equal("Not enough hearts.", GameObject.Find(Panels + "UIMessageBox/ScrollView/Content").GetComponent<UILabel>().text);
+        Assert.DoesNotContain("PlayerTeam", log.Substring(log.IndexOf("RoomGameList rooms=1")));
+        Assert.DoesNotContain("EnterRoom", log);
+    }
+}
