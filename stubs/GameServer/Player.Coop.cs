@@ -12,6 +12,7 @@ public partial class Player
         public string Id;
         public int LevelId;
         public Player Owner;
+        public readonly List<Player> Members = new List<Player>();
     }
 
     private partial class World
@@ -43,6 +44,7 @@ public partial class Player
             owner.SetUserId(20001);
             world.PlayersById[owner.m_userId] = owner;
             var room = new CoopRoom { Id = world.NextRoom.ToString(), LevelId = levelId, Owner = owner };
+            room.Members.Add(owner);
             world.NextRoom++;
             world.CoopRooms.Add(room);
             Console.WriteLine("GameServer: co-op room " + room.Id + " level=" + levelId + " owner=dora");
@@ -65,5 +67,55 @@ public partial class Player
         }
         Console.WriteLine("GameServer: RoomGameList rooms=" + builder.RoomGameInfoCount);
         return builder.Build();
+    }
+
+    // A member as the room shows it: the name and the cards of the co-op team.
+    private RoomUserInfo CoopMember()
+    {
+        var builder = RoomUserInfo.CreateBuilder().SetNickName(m_nickName).SetUserId(m_userId).SetZoneId(0);
+        foreach (string id in m_teams[TeamId(PlayerTeamIndex.TEAM_MULTI_PLAYER_EVERYDAY)].CardIds.Split(';'))
+        {
+            OwnedCardInfo card = m_cards.Find(c => id != "" && c.Id == int.Parse(id));
+            if (card == null) continue;
+            builder.AddRoomGamePlayerCardInfo(RoomGamePlayerCardInfo.CreateBuilder().SetActorId(card.ActorId)
+                .SetCardQuality(card.Quality).SetCardStar(card.Star).Build());
+        }
+        return builder.Build();
+    }
+
+    private static RoomUserInfoPush CoopMembers(CoopRoom room)
+    {
+        var builder = RoomUserInfoPush.CreateBuilder().SetLevelId(room.LevelId);
+        foreach (Player member in room.Members)
+        {
+            builder.AddRoomUserInfo(member.CoopMember());
+        }
+        return builder.Build();
+    }
+
+    // The player joins the room; the other members get the new member list.
+    public EnterRoomResponse EnterRoom(string roomId)
+    {
+        World world = CoopWorld();
+        lock (world)
+        {
+            CoopRoom room = world.CoopRooms.Find(r => r.Id == roomId);
+            if (room == null)
+            {
+                throw new RpcRefused((int)ErrorCode.ROOM_NOT_EXIST);
+            }
+            if (!room.Members.Contains(this))
+            {
+                room.Members.Add(this);
+            }
+            RoomUserInfoPush members = CoopMembers(room);
+            Console.WriteLine("GameServer: EnterRoom room=" + room.Id + " owner=" + room.Owner.m_nickName + " guest=" + m_nickName
+                + " members=" + room.Members.Count);
+            foreach (Player member in room.Members)
+            {
+                if (member != this) Program.Push("#RoomUserInfoPush", members, member.m_userId, true);
+            }
+            return EnterRoomResponse.CreateBuilder().SetRoomUserInfoPush(members).Build();
+        }
     }
 }

@@ -99,6 +99,7 @@ public partial class Player
     {
         "CreateMPVPRoom", "EnterMPVPRoom", "StartMPVPSelectActor", "SyncMPVPCards", "ReadyMPVP", "MPVPEnter",
         "SyncMPVPSec", "MPVPLevelEnd", "DismissMPVPRoom", "ExitMPVPRoom", "GamePush", "QuitRoomGame",
+        "RoomGameList", "EnterRoom",
     };
 
     // A request the client sends on its game socket.

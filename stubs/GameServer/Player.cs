@@ -295,10 +295,11 @@ public partial class Player
         int teamId;
         if (!m_teamIds.TryGetValue(index, out teamId))
         {
-            // A team never saved holds the player's first cards, up to four.
+            // A team never saved holds the player's first cards, up to four (two for the co-op team).
             teamId = m_teams.Count + 1;
             Team team = new Team();
-            for (int i = 0; i < m_cards.Count && i < 4; i++)
+            int size = index == PlayerTeamIndex.PTIndex_ONLINE_TEAM ? 2 : 4;
+            for (int i = 0; i < m_cards.Count && i < size; i++)
             {
                 team.CardIds += m_cards[i].Id + ";";
             }

@@ -582,6 +582,9 @@ static class Program
             case "RoomGameList":
                 reply = s_player.RoomGameList();
                 break;
+            case "EnterRoom":
+                reply = s_player.EnterRoom(EnterRoomRequest.ParseFrom(request).RoomId);
+                break;
             case "CreateMPVPRoom":
                 reply = s_player.CreateMPVPRoom();
                 break;

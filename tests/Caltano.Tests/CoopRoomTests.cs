@@ -35,4 +35,20 @@ public class CoopRoomTests
         Assert.DoesNotContain("PlayerTeam", log.Substring(log.IndexOf("RoomGameList rooms=1")));
         Assert.DoesNotContain("EnterRoom", log);
     }
+
+    // Alice enters dora's room from the list: the hero choice takes the co-op team (two heroes, the team
+    // asked and sent under the one index), EnterRoom adds her, and the room panel shows both members'
+    // first heroes with their names; the start button is the owner's only.
+    [Fact]
+    public void APlayerEntersARoomFromTheList()
+    {
+        string log = Logged(DataFolder(), "alice", null, 600, "server --coop-room 10101", "UILobbyMap/OnLineButton@420",
+            "UIOnLine/BecomeButton@440", "UIOnLine/BecomeMode/EnterButton@460",
+            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@500", "UISelectActor/GotoButton@540");
+
+        Assert.Contains("GameServer: EnterRoom room=12345678 owner=dora guest=alice members=2", log);
+        Assert.Equal("dora", GameObject.Find(Panels + "UIOnLineTeam/Pos0/Card/Name").GetComponent<UILabel>().text);
+        Assert.Equal("alice", GameObject.Find(Panels + "UIOnLineTeam/Pos1/Card/Name").GetComponent<UILabel>().text);
+        Assert.Null(GameObject.Find(Panels + "UIOnLineTeam/StartButton"));
+    }
 }
