@@ -19,7 +19,7 @@ public partial class Player
     }
 
     // What the players of one server share: the players by name and by id, and the rooms.
-    private class World
+    private partial class World
     {
         public readonly Dictionary<string, Player> PlayersByName = new Dictionary<string, Player>();
         public readonly Dictionary<long, Player> PlayersById = new Dictionary<long, Player>();
@@ -99,6 +99,7 @@ public partial class Player
     {
         "CreateMPVPRoom", "EnterMPVPRoom", "StartMPVPSelectActor", "SyncMPVPCards", "ReadyMPVP", "MPVPEnter",
         "SyncMPVPSec", "MPVPLevelEnd", "DismissMPVPRoom", "ExitMPVPRoom", "GamePush", "QuitRoomGame",
+        "RoomGameList", "EnterRoom",
     };
 
     // A request the client sends on its game socket.
