@@ -156,7 +156,7 @@ public class ProfileServicesTests
     [Fact]
     public void TheLimitedActivityButtonCountsDownToItsEnd()
     {
-        Played(DataFolder(), 470);
+        Played(DataFolder(), 500);
         string label = UnityEngine.GameObject.Find(Panels + "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown").GetComponent<UILabel>().text;
         int end = ((com.norbelio.common.proto.client.OperLimitTimeActivityInfo)NGlobal.MGame.ActivityPackage.GetOperLimitTimeActivityInfo()[0]).EndTime;
         int left = end - NGlobal.MGame.ServerTime();
