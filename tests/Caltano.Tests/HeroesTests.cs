@@ -290,10 +290,10 @@ public class HeroesTests
     [Fact]
     public void ItemsAreEquippedOneByOneAndAtOnce()
     {
-        string log = Logged(DataFolder(), "alice", null, 720,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "Equip1@460",
-            "UIEquipment/EquipButton@480", "UIEquipment/ReturnButton@500", CardInfo + "Equip2@520",
-            "UIEquipment/EquipButton@540", "UIEquipment/ReturnButton@560", CardInfo + "OneKeyEquipButton@580");
+        string log = Logged(DataFolder(), "alice", null, 880,
+            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@460", CardInfo + "Equip1@500",
+            "UIEquipment/EquipButton@540", "UIEquipment/ReturnButton@580", CardInfo + "Equip2@600",
+            "UIEquipment/EquipButton@640", "UIEquipment/ReturnButton@680", CardInfo + "OneKeyEquipButton@720");
 
         Assert.Contains("GameServer: EquipItem card=1 seq=1 item=10001 left=2", log);
         Assert.Equal(1, Count(log, "GameServer: EquipItem card="));
