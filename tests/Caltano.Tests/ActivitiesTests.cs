@@ -22,13 +22,13 @@ public class ActivitiesTests
     [Fact]
     public void Mail()
     {
-        string log = Logged(DataFolder(), "alice", null, 680,
-            "UILobbyMap/OpenUIMail@420",
-            "UILuaMail/Mail3@440", "UIMailReceive/CloseBtn@460",
-            "UILuaMail/Mail0@480", "UIMailReceive/GetGiftBtn@500", "UILuaCommonReward/OkButton@520", "UIMailReceive/BackBtn@540",
-            "UILuaMail/AcceptAllButton@560",
-            "UILuaMail/AcceptAllButton@600",
-            "UILuaMail/CloseButton@640");
+        string log = Logged(DataFolder(), "alice", null, 480,
+            "UILobbyMap/OpenUIMail@220",
+            "UILuaMail/Mail3@240", "UIMailReceive/CloseBtn@260",
+            "UILuaMail/Mail0@280", "UIMailReceive/GetGiftBtn@300", "UILuaCommonReward/OkButton@320", "UIMailReceive/BackBtn@340",
+            "UILuaMail/AcceptAllButton@360",
+            "UILuaMail/AcceptAllButton@400",
+            "UILuaMail/CloseButton@440");
         Assert.Contains("GameServer: ShowMail 4 mails", log);
         Assert.Contains("GameServer: LookMail 4, 3 mails left", log);
         Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 2 mails left", log);
@@ -58,10 +58,10 @@ public class ActivitiesTests
     [Fact]
     public void SignIn()
     {
-        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 520,
-            "UILobbyMap/OpenSignInPanel@420",
-            "UISignIn/Table/Row/Day1@440", "UILuaCommonReward/OkButton@460",
-            "UISignIn/Table/Row/Day1@480");
+        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 320,
+            "UILobbyMap/OpenSignInPanel@220",
+            "UISignIn/Table/Row/Day1@240", "UILuaCommonReward/OkButton@260",
+            "UISignIn/Table/Row/Day1@280");
         Assert.Contains("GameServer: SyncRankingAward type 3: 0 awards", log);
         Assert.Contains("GameServer: GetMonthRegisterReward 1: Success, days signed 1, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : GetMonthRegisterReward").Length - 1);
@@ -79,10 +79,10 @@ public class ActivitiesTests
     [Fact]
     public void Tasks()
     {
-        string log = Logged(DataFolder(), "alice", null, 580,
-            "UILobbyMenu/MessionTab@420", "UIMession/MainTab@440",
-            "UIMession/Table/Cell@460", "UILuaCommonReward/OkButton@480",
-            "UIMession/DailyTab@500", "UIMession/Table/Cell(Clone)@520", "UIMession/Table/Cell(Clone)/GotoButton@540");
+        string log = Logged(DataFolder(), "alice", null, 380,
+            "UILobbyMenu/MessionTab@220", "UIMession/MainTab@240",
+            "UIMession/Table/Cell@260", "UILuaCommonReward/OkButton@280",
+            "UIMession/DailyTab@300", "UIMession/Table/Cell(Clone)@320", "UIMession/Table/Cell(Clone)/GotoButton@340");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
@@ -99,9 +99,9 @@ public class ActivitiesTests
     [Fact]
     public void Rankings()
     {
-        string log = Logged(DataFolder(), "alice", null, 520,
-            "UILobbyMap/OpenUIRankingList@420", "UILuaRankingList/Tab2@440",
-            "UILuaRankingList/AwardButton@460", "UILuaRankingList/AwardButton@480");
+        string log = Logged(DataFolder(), "alice", null, 320,
+            "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/Tab2@240",
+            "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280");
         Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
         Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
         Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
@@ -118,8 +118,8 @@ public class ActivitiesTests
     [Fact]
     public void Events()
     {
-        string log = Logged(DataFolder(), "alice", null, 500,
-            "UILobbyMap/OpenMainActivityPanel@420", "UIAllActivityPanel/Event1@440", "UIAllActivityPanel/Event0@460");
+        string log = Logged(DataFolder(), "alice", null, 300,
+            "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/Event1@240", "UIAllActivityPanel/Event0@260");
         Assert.Contains("GameServer: GetPlayerEventReward 1: ACTIVITY_ERROR_OK, gold 1300", log);
         Assert.Equal(1, log.Split("sendMessage : GetPlayerEventReward").Length - 1);
         Assert.Equal("Gold x300", Label("UIAllActivityPanel/Reward"));
@@ -134,7 +134,7 @@ public class ActivitiesTests
     [Fact]
     public void LimitedActivityCountdown()
     {
-        string log = Logged(DataFolder(), "alice", null, 600);
+        string log = Logged(DataFolder(), "alice", null, 400);
         Assert.Contains("GameServer: SyncEvent, the limited-time activity ends in 8 s", log);
         Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
         Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
@@ -146,9 +146,9 @@ public class ActivitiesTests
     [Fact]
     public void GrowthPlan()
     {
-        string log = Logged(DataFolder(), "alice", null, 500,
-            "UILobbyMap/OpenUIGrowingFundsPanel@420", "UIGrowingFundsPanel/Plan1@440",
-            "UIGrowingFundsPanel/Plan0@460", "UIGrowingFundsPanel/Plan0@480");
+        string log = Logged(DataFolder(), "alice", null, 300,
+            "UILobbyMap/OpenUIGrowingFundsPanel@220", "UIGrowingFundsPanel/Plan1@240",
+            "UIGrowingFundsPanel/Plan0@260", "UIGrowingFundsPanel/Plan0@280");
         Assert.Contains("GameServer: GetGrowthPlan 1: gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : GetGrowthPlan").Length - 1);
         Assert.Equal("Day 1: Gold x100", Label("UIGrowingFundsPanel/Plan0"));
@@ -164,10 +164,10 @@ public class ActivitiesTests
     [Fact]
     public void LevelClearCompletesTheDailyLevelTask()
     {
-        string log = Logged(DataFolder(), "alice", null, 2880,
-            "UILobbyMap/LevelMapButton@420", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
-            "UISelectActor/GotoButton@620", "UIPlayerControl/AutoAttack@700", "UIAnylizeData/BackButton@2700",
-            "UILobbyMenu/MessionTab@2800", "UIMession/Table/Cell@2830", "UILuaCommonReward/OkButton@2850");
+        string log = Logged(DataFolder(), "alice", null, 2680,
+            "UILobbyMap/LevelMapButton@220", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
+            "UISelectActor/GotoButton@420", "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@2500",
+            "UILobbyMenu/MessionTab@2600", "UIMession/Table/Cell@2630", "UILuaCommonReward/OkButton@2650");
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true", log);
         Assert.Contains("GameServer: ActivityGetReward 1003: ACTIVITY_ERROR_OK", log);
         Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1003));
@@ -181,9 +181,9 @@ public class ActivitiesTests
     [Fact]
     public void HeroRibbon()
     {
-        string log = Logged(DataFolder(), "alice", null, 540,
-            "UILobbyMap/HeroRibbon/OpenHeroRibbonPanel@420", "UIHeroRibbonPanel/Pack2@440",
-            "UIHeroRibbonPanel/Pack0@460", "UIMessageBox/CancelButton@500");
+        string log = Logged(DataFolder(), "alice", null, 340,
+            "UILobbyMap/HeroRibbon/OpenHeroRibbonPanel@220", "UIHeroRibbonPanel/Pack2@240",
+            "UIHeroRibbonPanel/Pack0@260", "UIMessageBox/CancelButton@300");
         Assert.Contains("GameServer: ShowHeroPackage 3 packs", log);
         Assert.Equal("Gold x500 (2/2 left)", Label("UIHeroRibbonPanel/Pack0"));
         Assert.Equal("Gold x3000 (0/1 left)", Label("UIHeroRibbonPanel/Pack2"));
@@ -201,9 +201,9 @@ public class ActivitiesTests
     [Fact]
     public void Ceremony()
     {
-        string log = Logged(DataFolder(), "alice", null, 500,
-            "UILobbyMap/OpenCeremony@420", "UICeremony/Row0@440", "UICeremony/Row0@460",
-            "UICeremony/Day2Tab@470", "UICeremony/Row0@480");
+        string log = Logged(DataFolder(), "alice", null, 300,
+            "UILobbyMap/OpenCeremony@220", "UICeremony/Row0@240", "UICeremony/Row0@260",
+            "UICeremony/Day2Tab@270", "UICeremony/Row0@280");
         Assert.Contains("GameServer: CeremonyGetReward 1: AEC_OK, gold 1200", log);
         Assert.Equal(1, log.Split("sendMessage : CeremonyGetReward").Length - 1);
         Assert.True(NGlobal.MGame.CeremonyPackage.GetCeremonyAward(1));
@@ -220,10 +220,10 @@ public class ActivitiesTests
     [Fact]
     public void EightDays()
     {
-        string log = Logged(DataFolder(), "alice", null, 540,
-            "UILobbyMap/OpenFirstEnterEightDays@420", "UIFirstEnterEightDays/EndReward@440", "UIFirstEnterEightDays/Day2@450",
-            "UIFirstEnterEightDays/Day1@460", "UICeremony/Row0@480", "UICeremony/CloseButton@500",
-            "UIFirstEnterEightDays/EndReward@520");
+        string log = Logged(DataFolder(), "alice", null, 340,
+            "UILobbyMap/OpenFirstEnterEightDays@220", "UIFirstEnterEightDays/EndReward@240", "UIFirstEnterEightDays/Day2@250",
+            "UIFirstEnterEightDays/Day1@260", "UICeremony/Row0@280", "UICeremony/CloseButton@300",
+            "UIFirstEnterEightDays/EndReward@320");
         Assert.Contains("GameServer: CeremonyGetReward 1: AEC_OK, gold 1200", log);
         Assert.Contains("GameServer: CeremonyGetReward 4: AEC_OK, gold 1700", log);
         Assert.Equal(2, log.Split("sendMessage : CeremonyGetReward").Length - 1);

@@ -5,9 +5,9 @@ using static PlayerRun;
 // pause menu's give up ends the level as lost.
 public class BattleByHandTests
 {
-    private static readonly string[] s_toTheLevel = { "UILobbyMap/LevelMapButton@420",
-        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
-        "UISelectActor/GotoButton@620" };
+    private static readonly string[] s_toTheLevel = { "UILobbyMap/LevelMapButton@220",
+        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
+        "UISelectActor/GotoButton@420" };
 
     private static string[] Taps(params string[] more)
     {
@@ -21,8 +21,8 @@ public class BattleByHandTests
     [Fact]
     public void ADragShootsTheHeroAndTheTurnPasses()
     {
-        string output = Logged(DataFolder(), "alice", null, 1250, Taps("--drag 640,200:620,360@760",
-            "--drag 640,200:620,360@820", "--drag 640,200:620,360@880", "--drag 640,200:620,360@940"));
+        string output = Logged(DataFolder(), "alice", null, 1050, Taps("--drag 640,200:620,360@560",
+            "--drag 640,200:620,360@620", "--drag 640,200:620,360@680", "--drag 640,200:620,360@740"));
         Assert.Contains("Turn 1 of phase 1: hero 0 attacks", output);
         Assert.Contains("Hand shot: dragged (-20, 160)", output);
         Assert.Contains("Turn 2 of phase 1: hero 1 attacks", output);
@@ -32,8 +32,8 @@ public class BattleByHandTests
     [Fact]
     public void GivingUpFromThePauseMenuLosesTheLevel()
     {
-        string output = Logged(DataFolder(), "alice", null, 1050, Taps("UIPlayerControl/PauseButton@900",
-            "UIGameMenu/Continue@930", "UIPlayerControl/PauseButton@960", "UIGameMenu/GiveUp@990"));
+        string output = Logged(DataFolder(), "alice", null, 850, Taps("UIPlayerControl/PauseButton@700",
+            "UIGameMenu/Continue@730", "UIPlayerControl/PauseButton@760", "UIGameMenu/GiveUp@790"));
         Assert.Contains("Level end: EBR_Lose", output);
         Assert.Contains("GameServer: LevelEnd level=10101 clear=false", output);
     }

@@ -21,9 +21,9 @@ public class CoopRoomTests
     public void TheRoomListShowsARoomThatNeedsMoreHearts()
     {
         string data = DataFolder(GuestHearts(99));
-        string log = Logged(data, "alice", null, 560, "server --coop-room 10101", "UILobbyMap/OnLineButton@420",
-            "UIOnLine/BecomeButton@440", "UIOnLine/BecomeMode/EnterButton@460",
-            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@500");
+        string log = Logged(data, "alice", null, 360, "server --coop-room 10101", "UILobbyMap/OnLineButton@220",
+            "UIOnLine/BecomeButton@240", "UIOnLine/BecomeMode/EnterButton@260",
+            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@300");
 
         Assert.Contains("GameServer: co-op room 12345678 level=10101 owner=dora", log);
         Assert.Contains("GameServer: RoomGameList rooms=1", log);
@@ -42,9 +42,9 @@ public class CoopRoomTests
     [Fact]
     public void APlayerEntersARoomFromTheList()
     {
-        string log = Logged(DataFolder(), "alice", null, 600, "server --coop-room 10101", "UILobbyMap/OnLineButton@420",
-            "UIOnLine/BecomeButton@440", "UIOnLine/BecomeMode/EnterButton@460",
-            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@500", "UISelectActor/GotoButton@540");
+        string log = Logged(DataFolder(), "alice", null, 400, "server --coop-room 10101", "UILobbyMap/OnLineButton@220",
+            "UIOnLine/BecomeButton@240", "UIOnLine/BecomeMode/EnterButton@260",
+            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@300", "UISelectActor/GotoButton@340");
 
         Assert.Contains("GameServer: EnterRoom room=12345678 owner=dora guest=alice members=2", log);
         Assert.Equal("dora", GameObject.Find(Panels + "UIOnLineTeam/Pos0/Card/Name").GetComponent<UILabel>().text);

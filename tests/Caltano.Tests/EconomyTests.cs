@@ -31,10 +31,10 @@ public class EconomyTests
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
-        string log = Logged(ShopOpen(), "alice", null, 700, "UILobbyMap/OpenUIShop@420",
-            "UIShop/Table/Cell0/Item0@480", "UIBuyItemPanel/BuyButton@520",
-            "UIShop/RefreshButton@550", "UIMessageBox/EnterButton@580",
-            "UILobbyPlayer/GoldButton@620", "UIRMBChangeGold/UseButton@660");
+        string log = Logged(ShopOpen(), "alice", null, 500, "UILobbyMap/OpenUIShop@220",
+            "UIShop/Table/Cell0/Item0@280", "UIBuyItemPanel/BuyButton@320",
+            "UIShop/RefreshButton@350", "UIMessageBox/EnterButton@380",
+            "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460");
         Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
         Assert.Contains("GameServer: BuyToRefreshShopItems page=28 diamonds=80", log);
@@ -48,8 +48,8 @@ public class EconomyTests
     [Fact]
     public void ShopItemDearerThanTheDiamondsOpensTheTopUpDialog()
     {
-        string log = Logged(ShopOpen(), "alice", MessageOpen, 600, "UILobbyMap/OpenUIShop@420",
-            "UIShop/Table/Cell0/Item2@480", "UIBuyItemPanel/BuyButton@520");
+        string log = Logged(ShopOpen(), "alice", MessageOpen, 400, "UILobbyMap/OpenUIShop@220",
+            "UIShop/Table/Cell0/Item2@280", "UIBuyItemPanel/BuyButton@320");
         Assert.Equal("Not enough diamonds. Top up now?", MessageBoxText());
         Assert.DoesNotContain("sendMessage : BuyShopItem", log);
     }
@@ -117,9 +117,9 @@ public class EconomyTests
     public void LevelWithTooFewHeartsOpensTheBuyDialogAndBoughtHeartsStartIt()
     {
         string map = Table("NMapInfos").Replace("2001;2002@1@1@1@1@6@", "2001;2002@1@1@1@1@70@");
-        string log = Logged(DataFolder(("NMapInfos", map)), "alice", null, 700, "UILobbyMap/LevelMapButton@420",
-            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
-            "UIMessageBox/CenterButton@580", "UIMessageBox/EnterButton@620", "UILevelInfo/StartButton@660");
+        string log = Logged(DataFolder(("NMapInfos", map)), "alice", null, 500, "UILobbyMap/LevelMapButton@220",
+            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
+            "UIMessageBox/CenterButton@380", "UIMessageBox/EnterButton@420", "UILevelInfo/StartButton@460");
         Assert.Contains("GameServer: BuyHeart 50 diamonds: heart 60 -> 120 diamonds=50", log);
         Assert.Equal(120, NGlobal.MGame.syncHeart.Heart);
         Assert.Equal(1, NGlobal.MGame.syncHeart.DailyCurrentCount);
@@ -132,7 +132,7 @@ public class EconomyTests
     public void HeartButtonPastTheDayCountSaysSoWithoutARequest()
     {
         string vip = Table("NSysVipFunction").Replace("0@1@2\n", "");
-        string log = Logged(DataFolder(("NSysVipFunction", vip)), "alice", MessageOpen, 500, "UILobbyPlayer/HeartButton@420");
+        string log = Logged(DataFolder(("NSysVipFunction", vip)), "alice", MessageOpen, 300, "UILobbyPlayer/HeartButton@220");
         Assert.Equal("No more hearts can be bought today.", MessageBoxText());
         Assert.DoesNotContain("sendMessage : BuyHeart", log);
     }
@@ -169,9 +169,9 @@ public class EconomyTests
     [Fact]
     public void VipPanelListsTheLevelsAndGivesTheDailyAward()
     {
-        string log = Logged(DataFolder(), "alice", null, 600, "UILobbyMap/OpenVipPrivileges@420",
-            "UILuaVIPPanel/DailyAwardButton@460", "UILuaCommonReward/OkButton@500", "UILuaVIPPanel/GiftPackButton@540",
-            "UILobbyMap/OpenVipWelfarePanel@560");
+        string log = Logged(DataFolder(), "alice", null, 400, "UILobbyMap/OpenVipPrivileges@220",
+            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILuaVIPPanel/GiftPackButton@340",
+            "UILobbyMap/OpenVipWelfarePanel@360");
         Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
@@ -187,8 +187,8 @@ public class EconomyTests
     [Fact]
     public void SweepIsLockedBelowItsVipLevel()
     {
-        string log = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 600,
-            "UILobbyMap/LevelMapButton@420", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/MopUpOneButton@540");
+        string log = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 400,
+            "UILobbyMap/LevelMapButton@220", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/MopUpOneButton@340");
         Assert.Equal("Sweeping opens at VIP 1.", TipText());
         Assert.DoesNotContain("sendMessage : MopUp", log);
     }
@@ -211,9 +211,9 @@ public class EconomyTests
     [Fact]
     public void GoldLottoFreeDrawAsksForARatingThenTheGoldRunsOut()
     {
-        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMap/OpenLottoGame@420",
-            "UILottoGame/DrawOneButton@460", "UIGetLottoAwards/Over/CloseButton@500",
-            "UILottoGame/DrawOneButton@540", "UIGetLottoAwards/Over/AgainButton@600");
+        string log = Logged(DataFolder(), "alice", null, 440, "UILobbyMap/OpenLottoGame@220",
+            "UILottoGame/DrawOneButton@260", "UIGetLottoAwards/Over/CloseButton@300",
+            "UILottoGame/DrawOneButton@340", "UIGetLottoAwards/Over/AgainButton@400");
         Assert.Contains("GameServer: Lotto COMMON_LOTTO for 0 gold: card 1001: gold=1000", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "RatedGame:"));
         Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt(LottoRPCType.LRPT_NORMAL_DAY_FREE + "GameStatus", -1));
@@ -238,8 +238,8 @@ public class EconomyTests
         Assert.Equal(1, one.LottoStuffCount + one.ShowNewCardCount);
     }
 
-    private static readonly string[] s_rechargeTaps = { "UILobbyMap/OpenRecharge@420", "UILuaVIPPanel/RechargeButton@460",
-        "UIMessageBox/CancelButton@500" };
+    private static readonly string[] s_rechargeTaps = { "UILobbyMap/OpenRecharge@220", "UILuaVIPPanel/RechargeButton@260",
+        "UIMessageBox/CancelButton@300" };
 
     // The lobby's recharge button opens the VIP panel; its first product (60 diamonds), past the game's
     // guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
@@ -247,7 +247,7 @@ public class EconomyTests
     [Fact]
     public void PurchaseTheStoreLeavesUnpaidSendsNoReceipt()
     {
-        string log = Logged(DataFolder(), "alice", null, 540, s_rechargeTaps);
+        string log = Logged(DataFolder(), "alice", null, 340, s_rechargeTaps);
         Assert.Contains("GameServer: CreatePurchaseOrder", log);
         Assert.Contains("GooglePlayBilling: purchase of diamonds_60 answered unpaid (code 202)", log);
         Assert.Equal("Purchase not paid (202)", Label("UILuaVIPPanel/PayResult"));
@@ -264,7 +264,7 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 540, "UILobbyPlayer/RmbButton@420", s_rechargeTaps[1], s_rechargeTaps[2]);
+            log = Logged(DataFolder(), "alice", null, 340, "UILobbyPlayer/RmbButton@220", s_rechargeTaps[1], s_rechargeTaps[2]);
         }
         finally
         {
@@ -293,8 +293,8 @@ public class EconomyTests
     [Fact]
     public void WishingWellGivesArenaStonesUpToTheVipCount()
     {
-        string log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenWishingWellPanel@420",
-            "UILuaWishingWell/ExchangeButton@450", "UILuaWishingWell/ExchangeButton@480", "UILuaWishingWell/ExchangeButton@510");
+        string log = Logged(DataFolder(), "alice", null, 340, "UILobbyMap/OpenWishingWellPanel@220",
+            "UILuaWishingWell/ExchangeButton@250", "UILuaWishingWell/ExchangeButton@280", "UILuaWishingWell/ExchangeButton@310");
         Assert.Contains("GameServer: UseWishingWell CAT_CONTESTSTONE wish 2 for 20 diamonds: arena stones=200 diamonds=70", log);
         Assert.Equal(200, NGlobal.MGame.playerInfo.CompetitionGold);
         Assert.Equal("Exchanges today: 2, next for 40 diamonds", Label("UILuaWishingWell/Info"));
@@ -309,8 +309,8 @@ public class EconomyTests
     [Fact]
     public void FirstPurchaseOfferWantsATopUpBeforeItsReward()
     {
-        string log = Logged(DataFolder(), "alice", null, 540, FirstPurchaseButton + "@420",
-            "UIFirstPurchases/TakeButton@460", "UIFirstPurchases/RechargeButton@490");
+        string log = Logged(DataFolder(), "alice", null, 340, FirstPurchaseButton + "@220",
+            "UIFirstPurchases/TakeButton@260", "UIFirstPurchases/RechargeButton@290");
         Assert.Equal("Gold x2000, Diamonds x50", Label("UIFirstPurchases/Reward"));
         Assert.Equal("Top up any amount to earn it", Label("UIFirstPurchases/State"));
         Assert.Equal("Top up once to take the first top-up reward.", TipText());
@@ -327,8 +327,8 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 640, s_rechargeTaps[0], s_rechargeTaps[1], s_rechargeTaps[2],
-                FirstPurchaseButton + "@540", "UIFirstPurchases/TakeButton@580");
+            log = Logged(DataFolder(), "alice", null, 440, s_rechargeTaps[0], s_rechargeTaps[1], s_rechargeTaps[2],
+                FirstPurchaseButton + "@340", "UIFirstPurchases/TakeButton@380");
         }
         finally
         {

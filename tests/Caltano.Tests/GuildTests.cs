@@ -35,10 +35,10 @@ public class GuildTests
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 600, "UILobbyMap/GuildButton@420", "UIGuildList/CreateButton@440",
-            "UILuaCreateGuild/NameInput=Night Owls@460", "UILuaCreateGuild/CreateButton@470",
-            page + "NoteButton@500", "UIEditNote/NoteInput=Owls fly at night@520", "UIEditNote/SaveButton@530",
-            page + "MembersButton@550", page + "LogButton@560");
+        string log = Played(null, 400, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+            "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
+            page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
+            page + "MembersButton@350", page + "LogButton@360");
         Assert.Contains("GameServer: CreateGuild name=Night Owls id=103", log);
         Assert.Contains("GameServer: ShowGuildPage guild=103 members=1", log);
         Assert.Contains("GameServer: guild 103 notice=Owls fly at night", log);
@@ -53,8 +53,8 @@ public class GuildTests
     [Fact]
     public void EmptyGuildNameShowsATipAndSendsNothing()
     {
-        string log = Played(Tip, 500, "UILobbyMap/GuildButton@420", "UIGuildList/CreateButton@440",
-            "UILuaCreateGuild/CreateButton@460");
+        string log = Played(Tip, 300, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+            "UILuaCreateGuild/CreateButton@260");
         Assert.DoesNotContain("sendMessage : CreateGuild", log);
     }
 
@@ -64,8 +64,8 @@ public class GuildTests
     public void SearchedGuildIsJoinedAndLeft()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 540, "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
-            "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", page + "QuitButton@500");
+        string log = Played(null, 340, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "QuitButton@300");
         Assert.Contains("GameServer: SearchGuild id=101 found=1", log);
         Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
         Assert.Contains("GameServer: ShowGuildPage guild=101 members=3", log);
@@ -79,10 +79,10 @@ public class GuildTests
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 660, "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
-            "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", page + "DonateButton@500",
-            page + "DonateButton@520", page + "BuffButton@540", "UIGuildBuff/DonateButton@560", page + "WelfareButton@580",
-            page + "RedPacketButton@600", page + "GainRedPacketButton@620", page + "MercenaryButton@640");
+        string log = Played(null, 460, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
+            page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
+            page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440");
         Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
         Assert.True(NViewContainerBase.Instance.IsMessageOpen());
@@ -110,8 +110,8 @@ public class GuildTests
     [Fact]
     public void ChatLineSentToTheWorldRoomShowsInTheChat()
     {
-        string log = Played(null, 470, "UILuaBriefChat/OpenChatButton@420", "UILuaChat/SendButton@440",
-            "UILuaChat/LineInput=Hello world@450", "UILuaChat/SendButton@460");
+        string log = Played(null, 270, "UILuaBriefChat/OpenChatButton@220", "UILuaChat/SendButton@240",
+            "UILuaChat/LineInput=Hello world@250", "UILuaChat/SendButton@260");
         Assert.Contains("###remove old msg , content = ", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : ChatLog"));
         Assert.True(TipShown());
@@ -129,8 +129,8 @@ public class GuildTests
         Assert.Equal(5, NGlobal.MGame.ManagerLeanCloud.GetAllNewMsgInOneRoom(1).Count);
     }
 
-    private static readonly string[] s_bossTaps = { "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
-        "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", "UILuaMainGuildMember/BossButton@500" };
+    private static readonly string[] s_bossTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/BossButton@300" };
 
     // J46: the open stand-in guild's boss (240 of 300 HP left after its leader's fight): the guild-boss team
     // of three heroes fights it on its level; the HP it loses is synced each turn, and the win clears the
@@ -139,9 +139,9 @@ public class GuildTests
     public void GuildBossFoughtFromTheGuildPage()
     {
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
-        var taps = new List<string>(s_bossTaps) { cell + "Item0@540", cell + "Item1@550", cell + "Item2@560",
-            "UISelectActor/GotoButton@600", "UIPlayerControl/AutoAttack@700" };
-        string log = Played(null, 1720, taps.ToArray());
+        var taps = new List<string>(s_bossTaps) { cell + "Item0@340", cell + "Item1@350", cell + "Item2@360",
+            "UISelectActor/GotoButton@400", "UIPlayerControl/AutoAttack@500" };
+        string log = Played(null, 1520, taps.ToArray());
         Assert.Contains("GameServer: GuildPveStart level=90101 cards=3 bossHp=240/300", log);
         Assert.Contains("GameServer: SyncGuildPveBlood damage=140 bossHp=100/300", log);
         Assert.Contains("Level end: EBR_Win", log);
@@ -153,15 +153,15 @@ public class GuildTests
     [Fact]
     public void GuildBossWithoutHeroesShowsATip()
     {
-        var taps = new List<string>(s_bossTaps) { "UISelectActor/GotoButton@540" };
-        string log = Played(Tip, 600, taps.ToArray());
+        var taps = new List<string>(s_bossTaps) { "UISelectActor/GotoButton@340" };
+        string log = Played(Tip, 400, taps.ToArray());
         Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", log);
         Assert.DoesNotContain("sendMessage : GuildPveStart", log);
     }
 
-    private static readonly string[] s_warTaps = { "UILobbyMap/GuildButton@420", "UIGuildList/SearchInput=101@440",
-        "UIGuildList/SearchButton@450", "UIGuildList/ApplyButton@470", "UILuaMainGuildMember/WarButton@500",
-        "UIGuildWarPanel/SignUpButton@520", "UIGuildWarPanel/EnterButton@540" };
+    private static readonly string[] s_warTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/WarButton@300",
+        "UIGuildWarPanel/SignUpButton@320", "UIGuildWarPanel/EnterButton@340" };
 
     private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
 
@@ -173,8 +173,8 @@ public class GuildTests
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
-        var taps = new List<string>(s_warTaps) { Forts + "2@570", "UIGuildMapPanel/RankingButton@740" };
-        string log = Played(null, 780, taps.ToArray());
+        var taps = new List<string>(s_warTaps) { Forts + "2@370", "UIGuildMapPanel/RankingButton@540" };
+        string log = Played(null, 580, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
@@ -223,8 +223,8 @@ public class GuildTests
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
-        var taps = new List<string>(s_warTaps) { Forts + "3@560" };
-        string log = Played(null, 580, taps.ToArray());
+        var taps = new List<string>(s_warTaps) { Forts + "3@360" };
+        string log = Played(null, 380, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleEnterGame", log);
         Assert.True(TipShown());
         var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -40,13 +40,13 @@ public class HeroesTests
     [Fact]
     public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
     {
-        string log = Logged(DataFolder(), "alice", null, 890,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440",
-            CardInfo + "AddExpButton@460", AddExpHero + "480", AddExpHero + "500", AddExpHero + "520",
-            AddExpHero + "540", AddExpHero + "560", AddExpHero + "580", "UIAddExp/ReturnButton@600",
-            CardInfo + "SkillA@630", CardInfo + "SkillF@635", CardInfo + "SkillJ@640", CardInfo + "SkillP@645",
-            CardInfo + "SkillA@650", CardInfo + "StarUpButton@670", "UIStarUp/NextButton@700",
-            "UIStarUp/NextButton@710", CardInfo + "StarUpButton@730", CardInfo + "ReturnButton@750");
+        string log = Logged(DataFolder(), "alice", null, 690,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240",
+            CardInfo + "AddExpButton@260", AddExpHero + "280", AddExpHero + "300", AddExpHero + "320",
+            AddExpHero + "340", AddExpHero + "360", AddExpHero + "380", "UIAddExp/ReturnButton@400",
+            CardInfo + "SkillA@430", CardInfo + "SkillF@435", CardInfo + "SkillJ@440", CardInfo + "SkillP@445",
+            CardInfo + "SkillA@450", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
+            "UIStarUp/NextButton@510", CardInfo + "StarUpButton@530", CardInfo + "ReturnButton@550");
 
         Assert.Contains("GameServer: UseConsumeItem item=880010 count=5 card=1 left=0", log);
         Assert.Equal(1, Count(log, "GameServer: UseConsumeItem item="));
@@ -68,8 +68,8 @@ public class HeroesTests
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
-        string log = Logged(DataFolder(), "alice", null, 600,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card0@440", "UIMessageBox/EnterButton@460");
+        string log = Logged(DataFolder(), "alice", null, 400,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260");
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
@@ -82,10 +82,10 @@ public class HeroesTests
     [Fact]
     public void QualityRisesOnceAllSixItemsAreWorn()
     {
-        string log = Logged(DataFolder(), "alice", null, 710,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "QualityUpButton@460",
-            CardInfo + "ReturnButton@470", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@490",
-            CardInfo + "QualityUpButton@510", "UIQualityUp/NextButton@570");
+        string log = Logged(DataFolder(), "alice", null, 510,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QualityUpButton@260",
+            CardInfo + "ReturnButton@270", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@290",
+            CardInfo + "QualityUpButton@310", "UIQualityUp/NextButton@370");
 
         Assert.Equal(1, Count(log, "GameServer: QualityUp card="));
         Assert.Contains("GameServer: QualityUp card=2 quality=20", log);
@@ -102,12 +102,12 @@ public class HeroesTests
     [Fact]
     public void ItemsAreUsedAndSoldAndChipsNeedGoldToCompose()
     {
-        string log = Logged(DataFolder(), "alice", null, 760,
-            "UILobbyMenu/ConsumeTab@420", "UIConsumePackage/Stuffs/Table/Cell0/Stuff0@440",
-            "UIConsumePackage/Info/Stuff/UseButton@460", "UILobbyMenu/StuffTab@480",
-            "UIStuffPackage/Info/Stuff/SellButton@500", "UISoldPanel/AddButton@520", "UISoldPanel/SellButton@540",
-            "UIStuffPackage/Tabs/ChipTab@560", "UIStuffPackage/Stuffs/Table/Cell0/Stuff0@580",
-            "UIStuffPackage/Info/Stuff/ComposeButton@600", "UIComposePanel/ComposeButton@620");
+        string log = Logged(DataFolder(), "alice", null, 560,
+            "UILobbyMenu/ConsumeTab@220", "UIConsumePackage/Stuffs/Table/Cell0/Stuff0@240",
+            "UIConsumePackage/Info/Stuff/UseButton@260", "UILobbyMenu/StuffTab@280",
+            "UIStuffPackage/Info/Stuff/SellButton@300", "UISoldPanel/AddButton@320", "UISoldPanel/SellButton@340",
+            "UIStuffPackage/Tabs/ChipTab@360", "UIStuffPackage/Stuffs/Table/Cell0/Stuff0@380",
+            "UIStuffPackage/Info/Stuff/ComposeButton@400", "UIComposePanel/ComposeButton@420");
 
         Assert.Contains("GameServer: UseConsumeItem item=880071 count=1 card=0 left=9", log);
         Assert.Equal(9, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
@@ -125,9 +125,9 @@ public class HeroesTests
     [Fact]
     public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
-        string log = Logged(DataFolder(), "alice", null, 640, "UILobbyMenu/TalentTab@420",
-            "UILuaTalent/AddPointButton@440", "UILuaTalent/AddAllButton@460", "UILuaTalent/AddPointButton@480",
-            "UILuaTalent/AdvanceButton@500");
+        string log = Logged(DataFolder(), "alice", null, 440, "UILobbyMenu/TalentTab@220",
+            "UILuaTalent/AddPointButton@240", "UILuaTalent/AddAllButton@260", "UILuaTalent/AddPointButton@280",
+            "UILuaTalent/AdvanceButton@300");
 
         Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=1 gold=900", log);
         Assert.Contains("GameServer: TalentAddAllPoint talent=890001 rank=3 gold=700", log);
@@ -147,9 +147,9 @@ public class HeroesTests
     [Fact]
     public void WeaponQualityRisesWhileItsMaterialsAreHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 640,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
-            "UIMainWeapon/QualityUpButton@480", "UIMainWeapon/QualityUpButton@500");
+        string log = Logged(DataFolder(), "alice", null, 440,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "WeaponButton@260",
+            "UIMainWeapon/QualityUpButton@280", "UIMainWeapon/QualityUpButton@300");
 
         Assert.Equal(1, Count(log, "GameServer: WeaponQualityUp actor="));
         Assert.DoesNotContain("WeaponQualityUp refused", log);
@@ -166,8 +166,8 @@ public class HeroesTests
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
-        string log = Logged(DataFolder(), "alice", null, 620,
-            "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/PutButton@480");
+        string log = Logged(DataFolder(), "alice", null, 420,
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280");
 
         Assert.Equal(1, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
@@ -201,9 +201,9 @@ public class HeroesTests
     public void WeaponRankRisesToThePlayersLevel()
     {
         NextPlayerLevel(2);
-        string log = Logged(DataFolder(), "alice", null, 640,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card2@440", CardInfo + "WeaponButton@460",
-            "UIMainWeapon/RankUpButton@480", "UIMainWeapon/RankUpButton@500");
+        string log = Logged(DataFolder(), "alice", null, 440,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
+            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/RankUpButton@300");
 
         Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
         Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=900", log);
@@ -218,9 +218,9 @@ public class HeroesTests
     [Fact]
     public void WeaponStarRisesWhileItsMaterialsAreHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 640,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
-            "UIMainWeapon/StarUpButton@480", "UIMainWeapon/StarUpButton@500");
+        string log = Logged(DataFolder(), "alice", null, 440,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "WeaponButton@260",
+            "UIMainWeapon/StarUpButton@280", "UIMainWeapon/StarUpButton@300");
 
         Assert.Equal(1, Count(log, "GameServer: WeaponStarUp actor="));
         Assert.Contains("GameServer: WeaponStarUp actor=1001 item=40001 star=1 gold=900", log);
@@ -236,10 +236,10 @@ public class HeroesTests
     [Fact]
     public void TicketExchangeTakesItsCostWhileItIsHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 660,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "WeaponButton@460",
-            "UIMainWeapon/ExchangeButton@480", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@500",
-            "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520");
+        string log = Logged(DataFolder(), "alice", null, 460,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "WeaponButton@260",
+            "UIMainWeapon/ExchangeButton@280", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@300",
+            "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@320");
 
         Assert.Equal(1, Count(log, "GameServer: ItemExchange type="));
         Assert.Contains("GameServer: ItemExchange type=1 id=1 got=10001 count=4 cost=21001 left=1", log);
@@ -254,9 +254,9 @@ public class HeroesTests
     [Fact]
     public void RuneLevelsUpToItsTopRank()
     {
-        string log = Logged(DataFolder(), "alice", null, 640,
-            "UILobbyMap/RuneButton@420", "UILuaMainRune/PutButton@450", "UILuaMainRune/LevelUpButton@470",
-            "UILuaMainRune/LevelUpButton@500");
+        string log = Logged(DataFolder(), "alice", null, 440,
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/LevelUpButton@270",
+            "UILuaMainRune/LevelUpButton@300");
 
         Assert.Equal(1, Count(log, "GameServer: RuneLevelUp actor="));
         Assert.Contains("GameServer: RuneLevelUp actor=1001 slot=10/1 rune=50001 exp=100 rank=2", log);
@@ -272,9 +272,9 @@ public class HeroesTests
     [Fact]
     public void UnappraisedRuneIsAppraisedWhileOneIsHeld()
     {
-        string log = Logged(DataFolder(), "alice", null, 630,
-            "UILobbyMap/RuneButton@420", "UILuaMainRune/CheckupButton@440", "UIRuneCheckup/CheckupButton@460",
-            "UIRuneCheckup/CheckupButton@490");
+        string log = Logged(DataFolder(), "alice", null, 430,
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/CheckupButton@240", "UIRuneCheckup/CheckupButton@260",
+            "UIRuneCheckup/CheckupButton@290");
 
         Assert.Equal(1, Count(log, "GameServer: RuneCheckUpResult item="));
         Assert.Contains("GameServer: RuneCheckUpResult item=50101 num=1 left=0 rune=50002 count=2", log);
@@ -290,10 +290,10 @@ public class HeroesTests
     [Fact]
     public void ItemsAreEquippedOneByOneAndAtOnce()
     {
-        string log = Logged(DataFolder(), "alice", null, 880,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@460", CardInfo + "Equip1@500",
-            "UIEquipment/EquipButton@540", "UIEquipment/ReturnButton@580", CardInfo + "Equip2@600",
-            "UIEquipment/EquipButton@640", "UIEquipment/ReturnButton@680", CardInfo + "OneKeyEquipButton@720");
+        string log = Logged(DataFolder(), "alice", null, 680,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@260", CardInfo + "Equip1@300",
+            "UIEquipment/EquipButton@340", "UIEquipment/ReturnButton@380", CardInfo + "Equip2@400",
+            "UIEquipment/EquipButton@440", "UIEquipment/ReturnButton@480", CardInfo + "OneKeyEquipButton@520");
 
         Assert.Contains("GameServer: EquipItem card=1 seq=1 item=10001 left=2", log);
         Assert.Equal(1, Count(log, "GameServer: EquipItem card="));
@@ -311,11 +311,11 @@ public class HeroesTests
     [Fact]
     public void QuickEquipBuysWhatTheBagCannotFill()
     {
-        string log = Logged(DataFolder(), "alice", null, 740,
-            "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card1@440", CardInfo + "QuickEquipButton@460",
-            CardInfo + "WeaponButton@480", "UIMainWeapon/ExchangeButton@500", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@520",
-            "UILuaExchangeOfAwakeTicketPanel/ReturnButton@540", "UIMainWeapon/ReturnButton@560", CardInfo + "OneKeyEquipButton@580",
-            CardInfo + "QuickEquipButton@600");
+        string log = Logged(DataFolder(), "alice", null, 540,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260",
+            CardInfo + "WeaponButton@280", "UIMainWeapon/ExchangeButton@300", "UILuaExchangeOfAwakeTicketPanel/ExchangeButton@320",
+            "UILuaExchangeOfAwakeTicketPanel/ReturnButton@340", "UIMainWeapon/ReturnButton@360", CardInfo + "OneKeyEquipButton@380",
+            CardInfo + "QuickEquipButton@400");
 
         Assert.Equal(1, Count(log, "GameServer: QuickEquipItem card="));
         Assert.Contains("GameServer: OnePieceEquipItem card=1 seqs=1,3,4,5 worn=1,3,4,5", log);

@@ -14,8 +14,8 @@ using static PlayerRun;
 // server's error codes, the urgent notice and the channel login, each from NGlobal's start.
 public class LobbyHomeTests
 {
-    private static readonly string[] s_guestLogin = { "--click", Panels + "UILoginUI/GuestButton@150",
-        "--type", Panels + "UILoginGame/NameInput=alice@250", "--click", Panels + "UILoginGame/LoginButton@300" };
+    private static readonly string[] s_guestLogin = { "--click", Panels + "UILoginUI/GuestButton@100",
+        "--type", Panels + "UILoginGame/NameInput=alice@101", "--click", Panels + "UILoginGame/LoginButton@102" };
 
     // A run of the host against a server stand-in started with the given options; during (if any) runs
     // beside it with the stand-in's RPC and HTTP ports. The run's log (the game's and the stand-in's).
@@ -24,10 +24,7 @@ public class LobbyHomeTests
         int port = FreePort(), httpPort = FreePort();
         var serverArgs = new List<string> { "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data };
         serverArgs.AddRange(serverOptions);
-        var server = new Thread(() => PlayerRun.Run("GameServer", serverArgs.ToArray()));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
+        StartServer(serverArgs.ToArray());
         var args = new List<string> { "--scene", "SMain", "--data", data,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip" };
         foreach (string option in playerOptions)
@@ -117,8 +114,8 @@ public class LobbyHomeTests
     public void PlayerBarShowsTheServersPlayerAndTheMenuOpensATabAndGoesHome()
     {
         string data = DataWith(("UI/Lobby/UIStuffPackage.prefab.txt", "GameObject \"UIStuffPackage\"\n  Component UIPanel\n  Component NViewBase\n"));
-        Lobby(data, null, "--frames", "520", "--click", Panels + "UILobbyMenu/StuffTab@440",
-            "--click", Panels + "UILobbyMenu/HomeButton@480");
+        Lobby(data, null, "--frames", "320", "--click", Panels + "UILobbyMenu/StuffTab@240",
+            "--click", Panels + "UILobbyMenu/HomeButton@280");
         Assert.Equal("alice", Text("UILobbyPlayer/Name"));
         Assert.Equal("1", Text("UILobbyPlayer/Level"));
         Assert.Equal("0/200", Text("UILobbyPlayer/Exp"));
@@ -141,8 +138,8 @@ public class LobbyHomeTests
     {
         string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes")) + "9@25@10@0\n";
         string data = DataFolder(("NFunctionList", table));
-        Lobby(data, null, "--frames", "560", "--click", Panels + "UILobbyMenu/TalentTab@440",
-            "--click", Panels + "UILobbyMap/LevelMapButton@480", "--key", "Escape@520");
+        Lobby(data, null, "--frames", "360", "--click", Panels + "UILobbyMenu/TalentTab@240",
+            "--click", Panels + "UILobbyMap/LevelMapButton@280", "--key", "Escape@320");
         Assert.Equal("Talents open at a higher player level.", Text("UITips/Bubble/Label"));
         Assert.Null(Child("UILuaTalent"));
         Assert.False(Child("UILevelMap").activeSelf);
@@ -165,12 +162,12 @@ public class LobbyHomeTests
         {
             NGlobal.MGame.MailPackage.sync_isNewMail = false;
             sendMail(port, httpPort);
-        }), "--frames", "500");
+        }), "--frames", "300");
         Assert.Contains("GameServer: push #SocketSyncPointPush", log);
         Assert.True(NGlobal.MGame.MailPackage.sync_isNewMail);
 
         Run(DataFolder(), new string[0], sendMail,
-            new List<string>(s_guestLogin) { "--frames", "600", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
+            new List<string>(s_guestLogin) { "--frames", "400", "--until", "NContainerLobby.Instance.LoadFinish" }.ToArray());
         Assert.True(Child("UILobbyMap/OpenUIMail/Point").activeSelf);
         Assert.False(Child("UILobbyMap/CompetitionPoint/Point").activeSelf);
     }
@@ -180,7 +177,7 @@ public class LobbyHomeTests
     public void ARefusedRequestShowsItsErrorText()
     {
         string log = Run(DataFolder(), new[] { "--maintenance" }, null, new List<string>(s_guestLogin)
-            { "--frames", "500", "--until", "NViewContainerBase.Instance._message.gameObject.activeSelf" }.ToArray());
+            { "--frames", "300", "--until", "NViewContainerBase.Instance._message.gameObject.activeSelf" }.ToArray());
         Assert.Contains("GameServer: Login refused with error 100000", log);
         Assert.Equal("The server is under maintenance.", Text("UIMessageBox/ScrollView/Content"));
     }
@@ -200,9 +197,9 @@ public class LobbyHomeTests
                 Frames.Write(stream, new[] { header.ToByteArray(), login.ToByteArray() });
                 Frames.Read(stream);
             }
-        }), "--frames", "620", "--click", Panels + "UILobbyMap/LevelMapButton@420",
-            "--click", Panels + "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480",
-            "--click", Panels + "UILevelInfo/StartButton@540");
+        }), "--frames", "420", "--click", Panels + "UILobbyMap/LevelMapButton@220",
+            "--click", Panels + "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280",
+            "--click", Panels + "UILevelInfo/StartButton@340");
         Assert.Contains("refused with error 99999", log);
         Assert.True(NViewContainerBase.Instance is NContainerLogin);
     }

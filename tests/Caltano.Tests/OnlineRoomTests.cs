@@ -14,18 +14,15 @@ public class OnlineRoomTests
 {
     // Each player summons its fourth hero (its stones are enough), goes back to the lobby and opens the
     // online panel's versus mode.
-    private static readonly string[] s_toVersus = { "UILobbyMenu/CardTab@420", "UICardPackage/Cards/Table/Cell0/Card0@440",
-        "UIMessageBox/EnterButton@460", "UIGetNewActor/CloseButton@480", "UILobbyMenu/HomeButton@500",
-        "UILobbyMap/OnLineButton@520", "UIOnLine/PvpButton@540" };
+    private static readonly string[] s_toVersus = { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240",
+        "UIMessageBox/EnterButton@260", "UIGetNewActor/CloseButton@280", "UILobbyMenu/HomeButton@300",
+        "UILobbyMap/OnLineButton@320", "UIOnLine/PvpButton@340" };
 
     private static int StartServer(string data, out int httpPort)
     {
         int port = FreePort();
         int http = httpPort = FreePort();
-        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", http.ToString(), "--data", data));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
+        PlayerRun.StartServer("--port", port.ToString(), "--http-port", http.ToString(), "--data", data);
         return port;
     }
 
@@ -34,8 +31,8 @@ public class OnlineRoomTests
     {
         var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--click", Panels + "UILoginUI/GuestButton@150", "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
-            "--click", Panels + "UILoginGame/LoginButton@300" };
+            "--click", Panels + "UILoginUI/GuestButton@100", "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
+            "--click", Panels + "UILoginGame/LoginButton@102" };
         foreach (string tap in taps)
         {
             if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
@@ -85,7 +82,7 @@ public class OnlineRoomTests
         string data = DataFolder();
         int httpPort;
         StartServer(data, out httpPort);
-        string log = InProcess(Options(data, httpPort, "alice", 520, new[] { "UILobbyMap/OnLineButton@440", "UIOnLine/PvpButton@480" }));
+        string log = InProcess(Options(data, httpPort, "alice", 320, new[] { "UILobbyMap/OnLineButton@240", "UIOnLine/PvpButton@280" }));
 
         Assert.Contains("HTTP /myip", log);
         Assert.Equal("The versus mode needs four heroes.", GameObject.Find(Panels + "UITips/Bubble/Label").GetComponent<UILabel>().text);
@@ -102,10 +99,10 @@ public class OnlineRoomTests
         string data = DataFolder();
         int httpPort;
         StartServer(data, out httpPort);
-        var taps = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@560", "UIOnLine/InputPanel/OkButton@580",
-            "--type " + Panels + "UIOnLine/InputPanel/Input=99999999@600", "UIOnLine/InputPanel/OkButton@620",
-            "UIOnLine/InputPanel/CancelButton@660", "UIOnLine/PvpMode/CreateButton@680", "UILuaOnLinePVP/LeaveButton@720" };
-        string log = InProcess(Options(data, httpPort, "carol", 760, taps));
+        var taps = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@360", "UIOnLine/InputPanel/OkButton@380",
+            "--type " + Panels + "UIOnLine/InputPanel/Input=99999999@400", "UIOnLine/InputPanel/OkButton@420",
+            "UIOnLine/InputPanel/CancelButton@460", "UIOnLine/PvpMode/CreateButton@480", "UILuaOnLinePVP/LeaveButton@520" };
+        string log = InProcess(Options(data, httpPort, "carol", 560, taps));
 
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendGameMessage : EnterMPVPRoom"));
         Assert.Contains("GameServer: EnterMPVPRoom refused with error 800", log);
@@ -127,13 +124,13 @@ public class OnlineRoomTests
         StartServer(aliceData, out httpPort);
         // The start button shows once the guest is in, the pick buttons once the hero choice is open: the
         // taps wait for them.
-        var alice = new List<string>(s_toVersus) { "UIOnLine/PvpMode/CreateButton@560", "UILuaOnLinePVP/StartButton@600",
-            "UILuaOnLinePVP/PickButton@620" };
-        var bob = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@560",
-            "--type " + Panels + "UIOnLine/InputPanel/Input=12345678@580", "UIOnLine/InputPanel/OkButton@640",
-            "UILuaOnLinePVP/PickButton@660" };
+        var alice = new List<string>(s_toVersus) { "UIOnLine/PvpMode/CreateButton@360", "UILuaOnLinePVP/StartButton@400",
+            "UILuaOnLinePVP/PickButton@420" };
+        var bob = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@360",
+            "--type " + Panels + "UIOnLine/InputPanel/Input=12345678@380", "UIOnLine/InputPanel/OkButton@440",
+            "UILuaOnLinePVP/PickButton@460" };
 
-        using (Process child = Child(Options(aliceData, httpPort, "alice", 1250, alice)))
+        using (Process child = Child(Options(aliceData, httpPort, "alice", 1050, alice)))
         {
             var aliceLog = new System.Text.StringBuilder();
             child.OutputDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
@@ -141,7 +138,7 @@ public class OnlineRoomTests
             child.BeginOutputReadLine();
             child.BeginErrorReadLine();
             Thread.Sleep(2000);
-            string log = InProcess(Options(bobData, httpPort, "bob", 1200, bob));
+            string log = InProcess(Options(bobData, httpPort, "bob", 1000, bob));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
 

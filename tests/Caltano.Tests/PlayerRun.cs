@@ -27,6 +27,26 @@ public static class PlayerRun
         return Path.Combine(dir, "001_Caltano", "Resources");
     }
 
+    // Starts the server stand-in in this process; returns once its game port takes connections.
+    public static void StartServer(params string[] args)
+    {
+        var server = new Thread(() => Run("GameServer", args));
+        server.IsBackground = true;
+        server.Start();
+        int port = int.Parse(args[Array.IndexOf(args, "--port") + 1]);
+        for (int tries = 0; ; tries++)
+        {
+            try
+            {
+                using (var client = new TcpClient("127.0.0.1", port)) return;
+            }
+            catch (SocketException) when (tries < 600)
+            {
+                Thread.Sleep(50);
+            }
+        }
+    }
+
     public static int Run(string assembly, params string[] args)
     {
         MethodInfo main = Assembly.Load(assembly).GetType("Program")
@@ -66,15 +86,12 @@ public static class PlayerRun
         {
             if (tap.StartsWith("server ")) serverArgs.AddRange(tap.Substring(7).Split(' '));
         }
-        var server = new Thread(() => Run("GameServer", serverArgs.ToArray()));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
+        StartServer(serverArgs.ToArray());
         var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--click", Panels + "UILoginUI/GuestButton@150",
-            "--type", Panels + "UILoginGame/NameInput=" + name + "@250",
-            "--click", Panels + "UILoginGame/LoginButton@300" };
+            "--click", Panels + "UILoginUI/GuestButton@100",
+            "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
+            "--click", Panels + "UILoginGame/LoginButton@102" };
         foreach (string tap in taps)
         {
             // "--option value" is given to the host as it is; "Path=text@frame" types into a panel's

@@ -46,13 +46,13 @@ public class ProfileServicesTests
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
     {
-        string log = Played(DataFolder(), 640,
-            "UILobbyPlayer/OpenPlayerInfoPanel@420", "UIPlayerInfoPanel/ChangeNameButton@430",
-            Name + "EnterButton@440",
-            Name + "NameInput=damnfool@450", Name + "EnterButton@460", "UIMessageBox/EnterButton@470",
-            Name + "RandomButton@500", Name + "EnterButton@510", "UIMessageBox/EnterButton@520",
-            "UIPlayerInfoPanel/ChangeKuangButton@560", "UIChangeIconBg/DefaultButton@570",
-            "UIPlayerInfoPanel/ChangeKuangButton@600", "UIChangeIconBg/VipButton@620");
+        string log = Played(DataFolder(), 440,
+            "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/ChangeNameButton@230",
+            Name + "EnterButton@240",
+            Name + "NameInput=damnfool@250", Name + "EnterButton@260", "UIMessageBox/EnterButton@270",
+            Name + "RandomButton@300", Name + "EnterButton@310", "UIMessageBox/EnterButton@320",
+            "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/DefaultButton@370",
+            "UIPlayerInfoPanel/ChangeKuangButton@400", "UIChangeIconBg/VipButton@420");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
         string name = NGlobal.MGame.NickName;
@@ -75,14 +75,14 @@ public class ProfileServicesTests
         const string Code = "UIPlayerSetting/InputPanel/";
         try
         {
-            string log = Played(data, 620,
-                "UILobbyPlayer/OpenPlayerInfoPanel@460", "UIPlayerInfoPanel/SettingButton@470",
-                "UIPlayerSetting/MusicButton@480", "UIPlayerSetting/RewardButton@490",
-                Code + "CodeInput=ABC@500", Code + "EnterButton@505",
-                Code + "CodeInput=WRONGCODE1@510", Code + "EnterButton@515",
-                Code + "CodeInput=WELCOME001@540", Code + "EnterButton@545",
-                "UIPlayerInfoPanel/SettingButton@570", "UIPlayerSetting/LanguageButton@580",
-                "UILuaChangeLanguage/German@590");
+            string log = Played(data, 420,
+                "UILobbyPlayer/OpenPlayerInfoPanel@260", "UIPlayerInfoPanel/SettingButton@270",
+                "UIPlayerSetting/MusicButton@280", "UIPlayerSetting/RewardButton@290",
+                Code + "CodeInput=ABC@300", Code + "EnterButton@305",
+                Code + "CodeInput=WRONGCODE1@310", Code + "EnterButton@315",
+                Code + "CodeInput=WELCOME001@340", Code + "EnterButton@345",
+                "UIPlayerInfoPanel/SettingButton@370", "UIPlayerSetting/LanguageButton@380",
+                "UILuaChangeLanguage/German@390");
             string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
             // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4) and music (bit 15).
             Assert.Contains("i\tset\t" + 0xF7FE3, prefs);
@@ -108,10 +108,10 @@ public class ProfileServicesTests
     [Fact]
     public void ServicesReportLoginLevelStartFaqAndPlayTheLevelMusic()
     {
-        string log = Played(DataFolder(), 720,
-            "UILobbyMap/OpenHelpAndSupport@410", "UILobbyMap/LevelMapButton@430",
-            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
-            "UISelectActor/GotoButton@620");
+        string log = Played(DataFolder(), 520,
+            "UILobbyMap/OpenHelpAndSupport@210", "UILobbyMap/LevelMapButton@230",
+            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
+            "UISelectActor/GotoButton@420");
         Assert.Contains("BuglyAgent.InitWithAppId", log);
         Assert.Contains("AnySDKAnalytics.setAccount Account_Id=999999@&Account_Name=alice&Account_Type=0&Account_Level=1", log);
         Assert.Contains("AndroidJava: com.norbelio.game.NAnalytics.Instance.setUser(\"999999@\", \"alice\", 1, 1, \"\")", log);
@@ -131,9 +131,9 @@ public class ProfileServicesTests
     [Fact]
     public void LobbyMusicFollowsTheMusicBit()
     {
-        Played(DataFolder(), 500, "--until NContainerLobby.Instance.LoadFinish");
+        Played(DataFolder(), 300, "--until NContainerLobby.Instance.LoadFinish");
         Assert.Equal("lobby", NContainerLobby.Instance.musicSource.clip.name);
-        Played(DataFolder(), 500, "--until NContainerLobby.Instance.LoadFinish", "--pref set=" + (0xFFFE3 & ~0x8000));
+        Played(DataFolder(), 300, "--until NContainerLobby.Instance.LoadFinish", "--pref set=" + (0xFFFE3 & ~0x8000));
         Assert.Null(NContainerLobby.Instance.musicSource.clip);
     }
 
@@ -143,7 +143,7 @@ public class ProfileServicesTests
     [Fact]
     public void TheDaysEndInTheLobbyLeadsBackToTheLogin()
     {
-        string log = Played(DataFolder(), 2320, "server --day-seconds 1", "UIMessageBox/CenterButton@2260");
+        string log = Played(DataFolder(), 2120, "server --day-seconds 1", "UIMessageBox/CenterButton@2060");
         Assert.Contains("GameServer: the day ends in 1 s", log);
         Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
         Assert.DoesNotContain("Player: no object at", log);
@@ -156,7 +156,7 @@ public class ProfileServicesTests
     [Fact]
     public void TheLimitedActivityButtonCountsDownToItsEnd()
     {
-        Played(DataFolder(), 500);
+        Played(DataFolder(), 300);
         string label = UnityEngine.GameObject.Find(Panels + "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown").GetComponent<UILabel>().text;
         int end = ((com.norbelio.common.proto.client.OperLimitTimeActivityInfo)NGlobal.MGame.ActivityPackage.GetOperLimitTimeActivityInfo()[0]).EndTime;
         int left = end - NGlobal.MGame.ServerTime();
@@ -170,9 +170,9 @@ public class ProfileServicesTests
     [Fact]
     public void TheFirstLadderFightAsksOnceForPushNotifications()
     {
-        string log = Played(DataFolder(), 1150, "UILobbyMap/PVPButton@420",
-            "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@460", "UIAnylizeData/BackButton@1040",
-            "UIProfit/CloseButton@1100", "UIMessageBox/EnterButton@1110");
+        string log = Played(DataFolder(), 950, "UILobbyMap/PVPButton@220",
+            "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@260", "UIAnylizeData/BackButton@840",
+            "UIProfit/CloseButton@900", "UIMessageBox/EnterButton@910");
         Assert.Contains("GameServer: SetPushState '8'", log);
         Assert.Contains("Player: clicked " + Panels + "UIMessageBox/EnterButton", log);
         Assert.Equal(2, Count(log, "setTagsAndAlias(\"t_10_1,"));
@@ -205,10 +205,7 @@ public class ProfileServicesTests
         int port = FreePort(), httpPort = FreePort();
         Directory.CreateDirectory(Path.Combine(root, "Config"));
         File.WriteAllText(Path.Combine(root, "Config", "EditorLoginConfig.txt"), "Local@127.0.0.1@" + port + "@7\n");
-        var server = new Thread(() => Run("GameServer", "--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data));
-        server.IsBackground = true;
-        server.Start();
-        Thread.Sleep(500);
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         // Read once per process by the game: this run's address.
         typeof(NPersistence).GetField("_hostandprot", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "127.0.0.1:" + port);
         const string Host = "UI Root/Camera/IpHost/";
@@ -275,9 +272,9 @@ public class ProfileServicesTests
     [Fact]
     public void ANewPlayerPlaysTheDreamBattleAndAReturningOneSkipsWhatIsDone()
     {
-        string log = Played(DataFolder(), 1040, "server --user-guide ",
-            "--drag 640,200:620,360@540", "--drag 640,200:620,360@600", "--drag 640,200:620,360@660",
-            "UILobbyMap/LevelMapButton@1000");
+        string log = Played(DataFolder(), 840, "server --user-guide ",
+            "--drag 640,200:620,360@340", "--drag 640,200:620,360@400", "--drag 640,200:620,360@460",
+            "UILobbyMap/LevelMapButton@800");
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=300000", log);
         Assert.Contains("Turn 1 of phase 1: hero 0 attacks", log);
         Assert.Contains("Hand shot: dragged (-20, 160)", log);
@@ -286,7 +283,7 @@ public class ProfileServicesTests
         Assert.Contains("GameServer: UpdateUserGuide '3,,50,,'", log);
         Assert.NotNull(NContainerLobby.Instance);
 
-        log = Played(DataFolder(), 460, "server --user-guide 50,3,", "UILobbyMap/LevelMapButton@420");
+        log = Played(DataFolder(), 260, "server --user-guide 50,3,", "UILobbyMap/LevelMapButton@220");
         Assert.Contains("Player: clicked " + Panels + "UILobbyMap/LevelMapButton", log);
         Assert.DoesNotContain("Level_Id=300000", log);
         Assert.DoesNotContain("UpdateUserGuide", log);

@@ -27,8 +27,8 @@ public class PvEModesTests
 
     private const string TipShown = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
 
-    private static readonly string[] s_levelInfoTaps = { "UILobbyMap/LevelMapButton@420",
-        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480" };
+    private static readonly string[] s_levelInfoTaps = { "UILobbyMap/LevelMapButton@220",
+        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280" };
 
     // The data with sweeps (VIP function 3, and 4 for ten) open at VIP 0, the stand-in player's level.
     private static string SweepsOpen()
@@ -50,7 +50,7 @@ public class PvEModesTests
     [Fact]
     public void MopUpOfAClearedLevelShowsItsRewards()
     {
-        string output = Logged(SweepsOpen(), "alice", null, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@540"));
+        string output = Logged(SweepsOpen(), "alice", null, 440, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@340"));
         Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=4 dailyCount=1 gold=1100", output);
         Assert.Equal("Sweep 1", Label("UIRaidsPanel/Scroll/Raid0/Title"));
         Assert.Equal("20", Label("UIRaidsPanel/Scroll/Raid0/Exp"));
@@ -64,7 +64,7 @@ public class PvEModesTests
     [Fact]
     public void MopUpWithNoTriesLeftShowsTheTipAndSendsNothing()
     {
-        string output = Logged(SweepsOpen(), "alice", TipShown, 640, Taps(s_levelInfoTaps, "UILevelInfo/MopUpThreeButton@540"));
+        string output = Logged(SweepsOpen(), "alice", TipShown, 440, Taps(s_levelInfoTaps, "UILevelInfo/MopUpThreeButton@340"));
         Assert.Equal("No tries left today.", Tip());
         Assert.DoesNotContain("LevelMopUp", output);
     }
@@ -74,7 +74,7 @@ public class PvEModesTests
     [Fact]
     public void EliteTabBeforeChapterTwoShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 560, "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Elite@480");
+        string output = Logged(DataFolder(), "alice", TipShown, 360, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280");
         Assert.Equal("Elite levels open after chapter 1.", Tip());
         Assert.Equal(LevelType.LT_StoryLevel, NGlobal.MGame.SelectLevelType);
         Assert.DoesNotContain("LevelData", output.Substring(output.IndexOf("clicked " + Panels + "UILevelMap/Tabs/Elite")));
@@ -95,8 +95,8 @@ public class PvEModesTests
         return DataFolder(("NMapInfos", string.Join("\n", lines)));
     }
 
-    private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Elite@480",
-        "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@540" };
+    private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280",
+        "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@340" };
 
     // J20: the elite level (one try a day) played by the auto button and won with 3 stars; back on the
     // elite map the chapter's star box opens its first grade (3 stars), and the level, its try used,
@@ -104,11 +104,11 @@ public class PvEModesTests
     [Fact]
     public void EliteLevelWinOpensTheStarBoxAndBuysMoreTries()
     {
-        string output = Logged(EliteOpen(1), "alice", null, 1900, Taps(s_eliteTaps, "UILevelInfo/StartButton@600",
-            "UISelectActor/GotoButton@660", "UIPlayerControl/AutoAttack@740", "UIAnylizeData/BackButton@1480",
-            "UIProfit/CloseButton@1560", "UILevelMap/StarBox/Box@1600", "UIStarBoxPanel/Cell0/GetButton@1640",
-            "UIStarBoxPanel/CloseButton@1680", "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@1720",
-            "UILevelInfo/BuyButton@1760", "UIMessageBox/EnterButton@1800"));
+        string output = Logged(EliteOpen(1), "alice", null, 1700, Taps(s_eliteTaps, "UILevelInfo/StartButton@400",
+            "UISelectActor/GotoButton@460", "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280",
+            "UIProfit/CloseButton@1360", "UILevelMap/StarBox/Box@1400", "UIStarBoxPanel/Cell0/GetButton@1440",
+            "UIStarBoxPanel/CloseButton@1480", "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@1520",
+            "UILevelInfo/BuyButton@1560", "UIMessageBox/EnterButton@1600"));
         Assert.Contains("GameServer: LevelEnd level=20101 clear=true", output);
         Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=2 grade=1 stars=3 result=true rmb=120", output);
         Assert.Contains("GameServer: BuyLevelPlayNum level=20101 bought=1 cost=20 rmb=100", output);
@@ -125,7 +125,7 @@ public class PvEModesTests
     [Fact]
     public void NightmareTabShowsTheNightmareMapAndItsTriesLeft()
     {
-        Logged(EliteOpen(1), "alice", null, 560, "UILobbyMap/LevelMapButton@420", "UILevelMap/Tabs/Nightmare@480");
+        Logged(EliteOpen(1), "alice", null, 360, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280");
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
         Assert.NotNull(GameObject.Find(Panels + "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1"));
         Assert.Equal("Nightmare tries left today: 3", Label("UILevelMap/TotalLimitTimes"));
@@ -135,7 +135,7 @@ public class PvEModesTests
     [Fact]
     public void EliteLevelWithNoTriesLeftShowsTheTipAndSendsNothing()
     {
-        string output = Logged(EliteOpen(0), "alice", TipShown, 660, Taps(s_eliteTaps, "UILevelInfo/StartButton@600"));
+        string output = Logged(EliteOpen(0), "alice", TipShown, 460, Taps(s_eliteTaps, "UILevelInfo/StartButton@400"));
         Assert.Equal("No tries left today.", Tip());
         Assert.Equal(LevelType.ELITE, NGlobal.MGame.SelectLevelType);
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILevelInfo/StartButton")));
@@ -147,9 +147,9 @@ public class PvEModesTests
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 1560, "UILobbyMap/PataButton@420", "UILuaPata/FightButton@480",
-            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1400",
-            "UILuaPata/BoxButton@1500");
+        string output = Logged(DataFolder(), "alice", null, 1360, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
+            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
+            "UILuaPata/BoxButton@1300");
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
@@ -165,7 +165,7 @@ public class PvEModesTests
     public void LockedDemonTowerShowsTheTipAndSendsNothing()
     {
         string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n21@21@10@0\n"));
-        string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/PataButton@420");
+        string output = Logged(data, "alice", TipShown, 300, "UILobbyMap/PataButton@220");
         Assert.Equal("The demon tower opens at a higher player level.", Tip());
         Assert.DoesNotContain("SyncDemonTower", output);
     }
@@ -176,9 +176,9 @@ public class PvEModesTests
     [Fact]
     public void GoldPracticeWinUsesOneTry()
     {
-        string output = Logged(DataFolder(), "alice", null, 1250, "UILobbyMap/TrialButton@420", "UITrial/Grid/1@480",
-            "UIDifficultySelect/Table/Cell0@540", "UILevelInfo/StartButton@600", "UISelectActor/GotoButton@660",
-            "UIPlayerControl/AutoAttack@740");
+        string output = Logged(DataFolder(), "alice", null, 1050, "UILobbyMap/TrialButton@220", "UITrial/Grid/1@280",
+            "UIDifficultySelect/Table/Cell0@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
+            "UIPlayerControl/AutoAttack@540");
         Assert.Contains("GameServer: PracticeLevelStart level=60301 chapter=3 cards=3 left=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: PracticeLevelEnd level=60301 clear=true left=2 gold=1080", output);
@@ -190,7 +190,7 @@ public class PvEModesTests
     [Fact]
     public void ClosedPracticeShowsItsBoxAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", null, 520, "UILobbyMap/TrialButton@420", "UITrial/Grid/2@480");
+        string output = Logged(DataFolder(), "alice", null, 320, "UILobbyMap/TrialButton@220", "UITrial/Grid/2@280");
         Assert.True(GameObject.Find(Panels + "UITrial/NotOpen").activeSelf);
         Assert.Equal("Physical Practice", Label("UITrial/NotOpen/Title"));
         Assert.Equal("Physical practice is closed today.", Label("UITrial/NotOpen/Date"));
@@ -214,9 +214,9 @@ public class PvEModesTests
     [Fact]
     public void BecomeLevelWinUsesOneTry()
     {
-        string output = Logged(BecomeToday(), "alice", null, 1480, "UILobbyMap/BecomeButton@420", "UIBecomeLevel/Item0@480",
-            "UISelectActor/GotoButton@540", "UIPlayerControl/AutoAttack@620", "UIAnylizeData/BackButton@1370",
-            "UIProfit/CloseButton@1420");
+        string output = Logged(BecomeToday(), "alice", null, 1280, "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280",
+            "UISelectActor/GotoButton@340", "UIPlayerControl/AutoAttack@420", "UIAnylizeData/BackButton@1170",
+            "UIProfit/CloseButton@1220");
         Assert.Contains("GameServer: BecomeStart become=1 level=140101 cards=3 left=2", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: BecomeEnd become=1 level=140101 clear=true plays=1 gold=1120", output);
@@ -230,7 +230,7 @@ public class PvEModesTests
     public void LockedBecomeLevelsShowTheTipAndSendNothing()
     {
         string data = DataFolder(("NFunctionList", "ID@FUNCTION_ID@RANK_LIMIT@LEVEL_LIMIT\n11@11@10@0\n"));
-        string output = Logged(data, "alice", TipShown, 500, "UILobbyMap/BecomeButton@420");
+        string output = Logged(data, "alice", TipShown, 300, "UILobbyMap/BecomeButton@220");
         Assert.Equal("Side stories open at a higher player level.", Tip());
         Assert.Null(GameObject.Find(Panels + "UIBecomeLevel"));
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILobbyMap/BecomeButton")));
@@ -243,9 +243,9 @@ public class PvEModesTests
     public void CloisterWinShowsItsReward()
     {
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
-        string output = Logged(DataFolder(), "alice", null, 1080, "UILobbyMap/CloisterButton@420", "UILuaCloister/FightButton@480",
-            cell + "Item0@540", cell + "Item1@550", cell + "Item2@560", "UISelectActor/GotoButton@600",
-            "UIPlayerControl/AutoAttack@700", "UIAnylizeData/BackButton@1000");
+        string output = Logged(DataFolder(), "alice", null, 880, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
+            cell + "Item0@340", cell + "Item1@350", cell + "Item2@360", "UISelectActor/GotoButton@400",
+            "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@800");
         Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
@@ -259,8 +259,8 @@ public class PvEModesTests
     [Fact]
     public void CloisterWithoutHeroesShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 600, "UILobbyMap/CloisterButton@420", "UILuaCloister/FightButton@480",
-            "UISelectActor/GotoButton@540");
+        string output = Logged(DataFolder(), "alice", TipShown, 400, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
+            "UISelectActor/GotoButton@340");
         Assert.Equal("Pick 3 heroes for the team.", Tip());
         Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", output);
         Assert.DoesNotContain("sendMessage : CloisterStart", output);
@@ -272,8 +272,8 @@ public class PvEModesTests
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 1100, "UILobbyMap/GodRoadButton@420", "UILuaGodRoad/FightButton@480",
-            "UISelectActor/GotoButton@560", "UIPlayerControl/AutoAttack@640", "UIAnylizeData/BackButton@1000");
+        string output = Logged(DataFolder(), "alice", null, 900, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
+            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800");
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
@@ -286,22 +286,22 @@ public class PvEModesTests
     [Fact]
     public void GodRoadWithTheTeamNotFullShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 620, "UILobbyMap/GodRoadButton@420", "UILuaGodRoad/FightButton@480",
-            "UISelectActor/ActorList/Table/Cell0/Item0@530", "UISelectActor/GotoButton@560");
+        string output = Logged(DataFolder(), "alice", TipShown, 420, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
+            "UISelectActor/ActorList/Table/Cell0/Item0@330", "UISelectActor/GotoButton@360");
         Assert.Equal("Fill your team before the fight.", Tip());
         Assert.DoesNotContain("GodRoadStart", output);
     }
 
-    private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@420",
-        "UILuaAutoJungling/HeroButton@460", "UILuaAutoJungling/HeroButton@470", "UILuaAutoJungling/HeroButton@480" };
+    private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@220",
+        "UILuaAutoJungling/HeroButton@260", "UILuaAutoJungling/HeroButton@270", "UILuaAutoJungling/HeroButton@280" };
 
     // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
     // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold.
     [Fact]
     public void JunglingTeamSentAndItsRewardCollected()
     {
-        string output = Logged(DataFolder(), "alice", null, 740, Taps(s_junglingHeroTaps,
-            "UILuaAutoJungling/SendButton@500", "UILuaAutoJungling/RewardButton@700"));
+        string output = Logged(DataFolder(), "alice", null, 540, Taps(s_junglingHeroTaps,
+            "UILuaAutoJungling/SendButton@300", "UILuaAutoJungling/RewardButton@500"));
         Assert.Contains("GameServer: StartJungling cave=1", output);
         Assert.Contains("GameServer: RewardJunglingAward cave=1 gold=1300", output);
         Assert.NotEqual("0", Label("UILuaAutoJungling/Power"));
@@ -313,7 +313,7 @@ public class PvEModesTests
     [Fact]
     public void JunglingWithNoHeroShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 560, "UILobbyMap/JunglingButton@420", "UILuaAutoJungling/SendButton@480");
+        string output = Logged(DataFolder(), "alice", TipShown, 360, "UILobbyMap/JunglingButton@220", "UILuaAutoJungling/SendButton@280");
         Assert.Equal("Choose the heroes to send first.", Tip());
         Assert.DoesNotContain("StartJungling", output);
     }

@@ -6,9 +6,9 @@ using static PlayerRun;
 // The PvP jobs from the lobby, played by the host against the server stand-in.
 public class PvPTests
 {
-    private const string Ladder = "UILobbyMap/PVPButton@420";
+    private const string Ladder = "UILobbyMap/PVPButton@220";
     // The third opponent is the weakest rival (rank 15, one hero).
-    private const string FightRank15 = "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@460";
+    private const string FightRank15 = "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@260";
 
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
     // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
@@ -16,9 +16,9 @@ public class PvPTests
     [Fact]
     public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1535, Ladder, FightRank15,
-            "UIAnylizeData/BackButton@1040", "UIProfit/CloseButton@1100", "UIPVPPanel/Tabs/HistoryTab@1110",
-            "UIPVPPanel/Content2/History/Cell0/ReplayButton@1130");
+        string output = Logged(DataFolder(), "alice", null, 1335, Ladder, FightRank15,
+            "UIAnylizeData/BackButton@840", "UIProfit/CloseButton@900", "UIPVPPanel/Tabs/HistoryTab@910",
+            "UIPVPPanel/Content2/History/Cell0/ReplayButton@930");
         Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
@@ -39,7 +39,7 @@ public class PvPTests
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
         string output = Logged(DataFolder(("config", config)), "alice", "NViewContainerBase.Instance._message.gameObject.activeSelf",
-            600, Ladder, "UIPVPPanel/Content1/RefreshButton@440", FightRank15);
+            400, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15);
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
         Assert.Contains("GameServer: FreshCompetition count=1", output);
         Assert.DoesNotContain("StartCompetition", output);
@@ -54,9 +54,9 @@ public class PvPTests
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1700,
-            "UILobbyMap/APVPButton@420", "UILuaAPVPPanel/ChangeButton@450", ArenaFight0 + "@480",
-            "UIAnylizeData/BackButton@1390", "UILuaAPVPProfit/CloseButton@1450", ArenaFight0 + "@1470");
+        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
+            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280",
+            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", ArenaFight0 + "@1270");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);

@@ -13,18 +13,18 @@ public class StartPathTests
     [Fact]
     public void GuestLoginReachesTheLobby()
     {
-        Assert.Equal(0, GuestLogin(DataFolder(), "alice", "NContainerLobby.Instance.LoadFinish", 1500));
+        Assert.Equal(0, GuestLogin(DataFolder(), "alice", "NContainerLobby.Instance.LoadFinish", 1300));
     }
 
     [Fact]
     public void EmptyNameIsRefusedWithTheGameTip()
     {
-        Assert.Equal(0, GuestLogin(DataFolder(), "", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500));
+        Assert.Equal(0, GuestLogin(DataFolder(), "", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1300));
     }
 
-    private static readonly string[] s_levelTaps = { "UILobbyMap/LevelMapButton@420",
-        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@480", "UILevelInfo/StartButton@540",
-        "UISelectActor/GotoButton@620", "UIPlayerControl/AutoAttack@700" };
+    private static readonly string[] s_levelTaps = { "UILobbyMap/LevelMapButton@220",
+        "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
+        "UISelectActor/GotoButton@420", "UIPlayerControl/AutoAttack@500" };
 
     // The chapter map's first level, started from the hero selection and played by the auto button;
     // the run's log (the game's and the server stand-in's).
@@ -38,7 +38,7 @@ public class StartPathTests
     [Fact]
     public void FirstLevelPlaysToAWinThatTheServerReceives()
     {
-        string output = PlayFirstLevel(DataFolder(), 2800);
+        string output = PlayFirstLevel(DataFolder(), 2600);
         Assert.Contains("Hero 0 casts its A skill 10011", output);
         Assert.Contains("Turn 5 of phase 1", output);
         Assert.Contains("Level end: EBR_Win", output);
@@ -52,7 +52,7 @@ public class StartPathTests
         string monsters = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysMonsterInfos.bytes"))
             .Replace("2001@Monster2001@200@10@20@", "2001@Monster2001@200@10@2000@")
             .Replace("2002@Monster2002@260@10@25@", "2002@Monster2002@260@10@2500@");
-        string output = PlayFirstLevel(DataFolder(("NSysMonsterInfos", monsters)), 1600);
+        string output = PlayFirstLevel(DataFolder(("NSysMonsterInfos", monsters)), 1400);
         Assert.Contains("Level end: EBR_Lose", output);
         Assert.DoesNotContain("Level end: EBR_Win", output);
         Assert.Contains("GameServer: LevelEnd level=10101 clear=false", output);
