@@ -27,34 +27,27 @@ function UIMainWeapon:Show()
     self.script:Push("_weaponStar", "Star " .. weapon.Star)
 end
 
-function UIMainWeapon:QualityUp()
-    NGlobal.MGame.WeaponPackage:RequestWeaponQualityUp(self.actorId, SpecialWeapon, function(done)
+-- A request's answer: its tip when it was not done, else the weapon as it is now.
+function UIMainWeapon:Answer(tip)
+    return function(done)
         if not done then
-            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(tip))
             return
         end
         self:Show()
-    end)
+    end
+end
+
+function UIMainWeapon:QualityUp()
+    NGlobal.MGame.WeaponPackage:RequestWeaponQualityUp(self.actorId, SpecialWeapon, self:Answer(2144))
 end
 
 function UIMainWeapon:RankUp()
-    NGlobal.MGame.WeaponPackage:RequestWeaponRankUpBySpecialWeapon(self.actorId, SpecialWeapon, function(done)
-        if not done then
-            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("weapon_rank_cap"))
-            return
-        end
-        self:Show()
-    end)
+    NGlobal.MGame.WeaponPackage:RequestWeaponRankUpBySpecialWeapon(self.actorId, SpecialWeapon, self:Answer("weapon_rank_cap"))
 end
 
 function UIMainWeapon:StarUp()
-    NGlobal.MGame.WeaponPackage:RequestStarUp(self.actorId, SpecialWeapon, function(done)
-        if not done then
-            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
-            return
-        end
-        self:Show()
-    end)
+    NGlobal.MGame.WeaponPackage:RequestStarUp(self.actorId, SpecialWeapon, self:Answer(2144))
 end
 
 return UIMainWeapon
