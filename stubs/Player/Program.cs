@@ -8,7 +8,8 @@
 //   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
 //   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
 //                         (inputs are replayed in frame order; one whose object is not shown yet waits for it,
-//                         and the inputs after it move by as many frames)
+//                         and the inputs after it move by as many frames; a run that ends before an input's
+//                         object shows fails)
 //   --drag X1,Y1:X2,Y2@F  at frame F, a finger (and the left mouse button) presses at screen point X1,Y1,
 //                         moves to X2,Y2 over the next DragFrames frames and is lifted there
 //   --key KEY@F           at frame F, presses the key (a KeyCode name, e.g. Escape); it is released at F+1
@@ -166,6 +167,11 @@ public static class Program
             }
         }
         PlayerLoop.Shutdown();
+        if (next < inputs.Count && waiting == next)
+        {
+            Console.Error.WriteLine("Player: " + inputs[next].Path + " was not shown by the run's last frame");
+            return 4;
+        }
         if (until != null)
         {
             Console.Error.WriteLine("Player: " + until + " did not hold within " + frames + " frames");
