@@ -49,6 +49,9 @@ static class Program
         if (userGuide != null) s_player.UserGuide(userGuide);
         int coopRoom = Array.IndexOf(args, "--coop-room");
         if (coopRoom >= 0) s_first.OpenCoopRoom(int.Parse(args[coopRoom + 1]));
+        // --room-timeout SECONDS: a co-op room with a guest whose members do not change for that long times out.
+        int roomTimeout = Array.IndexOf(args, "--room-timeout");
+        if (roomTimeout >= 0) s_first.WatchCoopRooms(int.Parse(args[roomTimeout + 1]));
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");
@@ -134,6 +137,8 @@ static class Program
                 Console.WriteLine("GameServer: connection dropped: " + e);
             }
             lock (s_connections) s_connections.Remove(connection);
+            // A room member's game socket closed (the player of its requests): the other members are told.
+            if (connection.Game && t_player != null) t_player.GameConnectionClosed();
             t_player = null;
         }
         Console.WriteLine("GameServer: connection closed");
@@ -584,6 +589,12 @@ static class Program
                 break;
             case "EnterRoom":
                 reply = s_player.EnterRoom(EnterRoomRequest.ParseFrom(request).RoomId);
+                break;
+            case "ExitRoom":
+                reply = s_player.ExitRoom(ExitRoomRequest.ParseFrom(request).RoomId);
+                break;
+            case "DismissRoom":
+                reply = s_player.DismissRoom(DismissRoomRequest.ParseFrom(request).RoomId);
                 break;
             case "CreateMPVPRoom":
                 reply = s_player.CreateMPVPRoom();
