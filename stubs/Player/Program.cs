@@ -125,11 +125,15 @@ public static class Program
         int next = 0, delay = 0, shift = 0, waiting = -1;
         PlayerLoop.LoadScene(scene);
         var clock = System.Diagnostics.Stopwatch.StartNew();
+        double late = 0;
         for (int frame = 1; frame <= frames + shift; frame++)
         {
-            // Frames run at the player's pace, so game time and the network's time agree.
-            int ahead = (int)(frame * PlayerLoop.FrameStep * 1000 - clock.ElapsedMilliseconds);
-            if (ahead > 0) System.Threading.Thread.Sleep(ahead);
+            // Frames run at the player's pace, so game time and the network's time agree; a frame that
+            // comes late moves the ones after it, rather than their running at once to catch up.
+            double due = frame * PlayerLoop.FrameStep * 1000 + late;
+            long now = clock.ElapsedMilliseconds;
+            if (due > now) System.Threading.Thread.Sleep((int)(due - now));
+            else late = now - frame * PlayerLoop.FrameStep * 1000;
             while (next < inputs.Count && inputs[next].Frame + delay <= frame)
             {
                 Input input = inputs[next];
