@@ -100,6 +100,7 @@ public partial class Player
         "CreateMPVPRoom", "EnterMPVPRoom", "StartMPVPSelectActor", "SyncMPVPCards", "ReadyMPVP", "MPVPEnter",
         "SyncMPVPSec", "MPVPLevelEnd", "DismissMPVPRoom", "ExitMPVPRoom", "GamePush", "QuitRoomGame",
         "RoomGameList", "EnterRoom",
+        "CreateRoom", "StartRoomGame", "MPVEEnter",
     };
 
     // A request the client sends on its game socket.
@@ -430,6 +431,10 @@ public partial class Player
                 {
                     Program.Push("#GameData", data, other, true);
                 }
+            }
+            else if (m_coopRoom != null)
+            {
+                CoopRelay(data);
             }
             return GamePushResponse.CreateBuilder().SetData(data).Build();
         }

@@ -585,6 +585,21 @@ static class Program
             case "EnterRoom":
                 reply = s_player.EnterRoom(EnterRoomRequest.ParseFrom(request).RoomId);
                 break;
+            case "CreateRoom":
+                reply = s_player.CreateRoom(CreateRoomRequest.ParseFrom(request));
+                break;
+            case "StartRoomGame":
+                reply = s_player.StartRoomGame();
+                break;
+            case "MPVELevelStart":
+                reply = s_player.MPVELevelStart(MPVELevelStartRequest.ParseFrom(request));
+                break;
+            case "MPVEEnter":
+                reply = s_player.MPVEEnter();
+                break;
+            case "MPVELevelEnd":
+                reply = s_player.MPVELevelEnd(MPVELevelEndRequest.ParseFrom(request));
+                break;
             case "CreateMPVPRoom":
                 reply = s_player.CreateMPVPRoom();
                 break;

@@ -51,4 +51,19 @@ public class CoopRoomTests
         Assert.Equal("alice", GameObject.Find(Panels + "UIOnLineTeam/Pos1/Card/Name").GetComponent<UILabel>().text);
         Assert.Null(GameObject.Find(Panels + "UIOnLineTeam/StartButton"));
     }
+
+    // Alice creates a room from the team mode: the level choice lists the co-op levels (10101, the one
+    // with a guest's hearts), its row asks for the co-op team as the owner, and the hero choice creates
+    // the room on that level; the room panel shows her alone with her start button, not enabled yet.
+    [Fact]
+    public void APlayerCreatesARoom()
+    {
+        string log = Logged(DataFolder(), "alice", null, 400, "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
+            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", "UISelectActor/GotoButton@340");
+
+        Assert.Contains("GameServer: CreateRoom room=12345678 level=10101 owner=alice", log);
+        Assert.Equal("alice", GameObject.Find(Panels + "UIOnLineTeam/Pos0/Card/Name").GetComponent<UILabel>().text);
+        Assert.Null(GameObject.Find(Panels + "UIOnLineTeam/Pos1"));
+        Assert.False(GameObject.Find(Panels + "UIOnLineTeam/StartButton").GetComponent<UIButton>().isEnabled);
+    }
 }
