@@ -9,7 +9,7 @@ public class NBarrageSelectItem : MonoBehaviour
         // The payload is "playerIndex;textKey". The text key must parse as an int, or 0 is shown
         // locally.
         string value = string.Format("{0};{1}", NContainerGame.Instance.selfPlayerIndex, label.textKey);
-        NRequest.RequestGamePush(NGlobal.MGame.UserID, com.norbelio.common.proto.client.EGameDataType.GameBarrage, value, (err, results) =>
+        NRequest.RequestGamePush(NGlobal.MGame.UserID, com.norbelio.common.proto.client.EGameDataType.EGDT_Barrage, value, (err, results) =>
         {
             if (err == (int)com.norbelio.common.proto.client.EErrorType.EE_SUCCESS)
             {

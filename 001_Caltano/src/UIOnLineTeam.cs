@@ -361,9 +361,10 @@ public class UIOnLineTeam : NViewBase
             }
 
             //存储所有人的卡牌数据，进行关卡播报
+            // Sent as the level start the members' NDataMPVEPackage.PullData reads.
             byte[] byteArray = builderSyncOwnedCards.BuildPartial().ToByteArray();
             string strBytes = System.Convert.ToBase64String(byteArray);
-            NRequest.RequestGamePush(NGlobal.MGame.UserID, EGameDataType.EGT_Battle, strBytes, null, RoomGameType.RGT_OS);
+            NRequest.RequestGamePush(NGlobal.MGame.UserID, EGameDataType.EGDT_MutiMPVELevelStart, strBytes, null, RoomGameType.RGT_OS);
 
             // The status is set before the level start so later polls do not take the start branch
             // again.
