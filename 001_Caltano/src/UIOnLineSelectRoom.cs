@@ -58,6 +58,11 @@ public class UIOnLineSelectRoom : NViewBase
     //根据数据重置面板
     protected void ResetPanel()
     {
+        // The list is shown before its rows are made: a row made under a hidden list would not wake
+        // (its hero icon missing) when the rooms come after an empty list.
+        bool haveRoom = response.RoomGameInfoCount > 0;
+        contentGroup.SetActive(haveRoom);
+        tipLabel.SetActive(!haveRoom);
         int index = 0;
         // Existing row objects are reused, and new ones are created only when there are more rooms
         // than rows.
@@ -83,9 +88,6 @@ public class UIOnLineSelectRoom : NViewBase
             listItems[i].gameObject.SetActive(false);
         }
 
-        bool haveRoom = response.RoomGameInfoCount > 0;
-        contentGroup.SetActive(haveRoom);
-        tipLabel.SetActive(!haveRoom);
         grid.Reposition();
         // The old timer is cancelled before a new one is set, so only one refresh is ever pending.
         CancelInvoke();
