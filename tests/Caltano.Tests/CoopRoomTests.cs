@@ -1,10 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-// J28: the online co-op rooms, from the lobby's online panel (its team mode).
+// J28: the online co-op rooms, from the lobby's online panel (its team mode); the two-player run has
+// one player as a child process of the host (the game keeps static state), the other in this process.
 public class CoopRoomTests
 {
     // The level table with level 10101's hearts for a co-op guest above any player's.
@@ -65,5 +70,98 @@ public class CoopRoomTests
         Assert.Equal("alice", GameObject.Find(Panels + "UIOnLineTeam/Pos0/Card/Name").GetComponent<UILabel>().text);
         Assert.Null(GameObject.Find(Panels + "UIOnLineTeam/Pos1"));
         Assert.False(GameObject.Find(Panels + "UIOnLineTeam/StartButton").GetComponent<UIButton>().isEnabled);
+    }
+
+    // The host's options for a guest login under the name, then the taps (paths under Panels).
+    private static List<string> Options(string data, int httpPort, string name, int frames, IEnumerable<string> taps)
+    {
+        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
+            "--click", Panels + "UILoginUI/GuestButton@100", "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
+            "--click", Panels + "UILoginGame/LoginButton@102" };
+        foreach (string tap in taps)
+        {
+            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
+            else args.AddRange(new[] { "--click", Panels + tap });
+        }
+        return args;
+    }
+
+    // Level 10101 with one monster of 1 blood, where the first hero's shot up the field meets it.
+    private static string OneMonsterData()
+    {
+        string text = Path.Combine(ResourcesFolder(), "Text");
+        string monsters = Regex.Replace(File.ReadAllText(Path.Combine(text, "NSysMonsterInfos.bytes")), "^(2001@[^@]*)@\\d+@\\d+@",
+            "${1}@1@0@", RegexOptions.Multiline);
+        string phases = Regex.Replace(File.ReadAllText(Path.Combine(text, "NSysPhaseInfos.bytes")), "^1010101@.*$",
+            "1010101@Level10101_Phase1@1@1@-2,2@2001@1@180@1@0@1@0.6@1@2901;2901;2901;2901", RegexOptions.Multiline);
+        return DataFolder(("NSysMonsterInfos", monsters), ("NSysPhaseInfos", phases));
+    }
+
+    // Alice (a child process) creates a room on level 10101; Bob (here) enters it from the list. Once
+    // Bob is in, Alice starts: both load the level with the room's four heroes (Alice's and Bob's, in
+    // turn). On her turn Alice sends a quick-chat line, which Bob's comment layer shows, and shoots;
+    // her shot reaches Bob's fight, both fights end as won, and both ends reach the server (Alice's,
+    // the host's, goes to Bob as #EndRoomGameResponse).
+    [Fact]
+    public void TwoPlayersFightInACoopRoom()
+    {
+        string data = OneMonsterData();
+        int port = FreePort(), httpPort = FreePort();
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        // Alice's start waits for Bob's slot, her chat line and shots for her turn's banner.
+        var alice = new List<string> { "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
+            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", "UISelectActor/GotoButton@340",
+            "UIOnLineTeam/Pos1@380", "UIOnLineTeam/StartButton@381", "UIStageType/MyTurn@600",
+            "UIPlayerControl/BarrageButton@601", "UIBarrageSelect/Barrage/Item0@602" };
+        for (int frame = 640; frame <= 820; frame += 30) alice.Add("--drag 640,200:648,360@" + frame);
+        var bob = new List<string> { "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
+            "UIOnLine/BecomeMode/EnterButton@260", "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@300",
+            "UISelectActor/GotoButton@340" };
+
+        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+        start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+        foreach (string arg in Options(data, httpPort, "alice", 1000, alice)) start.ArgumentList.Add(arg);
+        using (Process child = Process.Start(start))
+        {
+            var aliceLog = new StringBuilder();
+            child.OutputDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
+            child.ErrorDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
+            child.BeginOutputReadLine();
+            child.BeginErrorReadLine();
+
+            TextWriter console = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(log));
+            int code;
+            try
+            {
+                code = Run("Player", Options(data, httpPort, "bob", 1050, bob).ToArray());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.True(code == 0, "bob's run ended with " + code + ":\n" + log);
+            Assert.True(child.WaitForExit(120000));
+            child.WaitForExit();
+            Assert.True(child.ExitCode == 0, aliceLog.ToString());
+
+            string server = log.ToString();
+            Assert.Contains("GameServer: CreateRoom room=12345678 level=10101 owner=alice", server);
+            Assert.Contains("GameServer: EnterRoom room=12345678 owner=alice guest=bob members=2", server);
+            Assert.Contains("GameServer: StartRoomGame room=12345678 members=2", server);
+            Assert.Contains("GameServer: push #StartRoomGamePush to user 10002", server);
+            Assert.Contains("GameServer: MPVEEnter room=12345678 user=bob entered=2", server);
+            Assert.Contains("GameServer: GamePush type=EGDT_Barrage from user 10001", server);
+            Assert.Contains("GameServer: GamePush type=EGDT_Attack from user 10001", server);
+            Assert.Contains("GameServer: MPVELevelEnd room=12345678 user=alice clear=true", server);
+            Assert.Contains("GameServer: push #EndRoomGameResponse to user 10002", server);
+            Assert.Contains("Hand shot: dragged (8, 160)", aliceLog.ToString());
+            Assert.Contains("Level end: EBR_Win", aliceLog.ToString());
+            Assert.Contains("Level end: EBR_Win", server);
+            Assert.Contains("GameServer: MPVELevelEnd room=12345678 user=bob clear=true", server);
+            Assert.Equal("Well played!", GameObject.Find(Panels + "UIBarrage/Item0").GetComponent<UILabel>().text);
+        }
     }
 }
