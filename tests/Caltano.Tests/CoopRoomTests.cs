@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -58,14 +59,22 @@ public class CoopRoomTests
     }
 
     // Alice creates a room from the team mode: the level choice lists the co-op levels (10101, the one
-    // with a guest's hearts), its row asks for the co-op team as the owner, and the hero choice creates
-    // the room on that level; the room panel shows her alone with her start button, not enabled yet.
+    // with a guest's hearts), its row asks for the co-op team as the owner. With a hero taken out of it
+    // the hero choice shows the game's tip and creates nothing; with the hero back it creates the room on
+    // that level, and the room panel shows her alone with her start button, not enabled yet.
     [Fact]
     public void APlayerCreatesARoom()
     {
-        string log = Logged(DataFolder(), "alice", null, 400, "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
-            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", "UISelectActor/GotoButton@340");
+        const string hero = "UISelectActor/ActorList/Table/Cell0/Item0";
+        string log = Logged(DataFolder(), "alice", null, 420, "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
+            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", hero + "@330", "UISelectActor/GotoButton@340",
+            hero + "@370", "UISelectActor/GotoButton@380");
 
+        object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        Assert.Equal("Pick 2 heroes for the team.", ((NUITips)tips).m_adaptive.m_label.text);
+        Assert.Single(Regex.Matches(log, "sendGameMessage : CreateRoom"));
+        Assert.True(log.IndexOf("sendGameMessage : CreateRoom") > log.IndexOf("clicked " + Panels + hero, log.IndexOf("clicked " + Panels + hero) + 1));
         Assert.Contains("GameServer: CreateRoom room=12345678 level=10101 owner=alice", log);
         Assert.Equal("alice", GameObject.Find(Panels + "UIOnLineTeam/Pos0/Card/Name").GetComponent<UILabel>().text);
         Assert.Null(GameObject.Find(Panels + "UIOnLineTeam/Pos1"));
