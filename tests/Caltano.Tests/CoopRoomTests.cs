@@ -159,13 +159,15 @@ public class CoopRoomTests
             string server = log.ToString();
             Assert.Contains("GameServer: CreateRoom room=12345678 level=10101 owner=alice", server);
             Assert.Contains("GameServer: EnterRoom room=12345678 owner=alice guest=bob members=2", server);
+            // The user ids go by the order of the logins, and the fight entries by the loads, which the two
+            // processes race for.
             Assert.Contains("GameServer: StartRoomGame room=12345678 members=2", server);
-            Assert.Contains("GameServer: push #StartRoomGamePush to user 10002", server);
-            Assert.Contains("GameServer: MPVEEnter room=12345678 user=bob entered=2", server);
-            Assert.Contains("GameServer: GamePush type=EGDT_Barrage from user 10001", server);
-            Assert.Contains("GameServer: GamePush type=EGDT_Attack from user 10001", server);
+            Assert.Matches("GameServer: push #StartRoomGamePush to user \\d+", server);
+            Assert.Matches("GameServer: MPVEEnter room=12345678 user=\\w+ entered=2", server);
+            Assert.Matches("GameServer: GamePush type=EGDT_Barrage from user \\d+", server);
+            Assert.Matches("GameServer: GamePush type=EGDT_Attack from user \\d+", server);
             Assert.Contains("GameServer: MPVELevelEnd room=12345678 user=alice clear=true", server);
-            Assert.Contains("GameServer: push #EndRoomGameResponse to user 10002", server);
+            Assert.Matches("GameServer: push #EndRoomGameResponse to user \\d+", server);
             Assert.Contains("Hand shot: dragged (8, 160)", aliceLog.ToString());
             Assert.Contains("Level end: EBR_Win", aliceLog.ToString());
             Assert.Contains("Level end: EBR_Win", server);
