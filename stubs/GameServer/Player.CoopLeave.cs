@@ -15,16 +15,12 @@ public partial class Player
         public readonly Dictionary<CoopRoom, KeyValuePair<int, DateTime>> CoopChanges = new Dictionary<CoopRoom, KeyValuePair<int, DateTime>>();
     }
 
-    private CoopRoom CoopRoomOf(World world)
-    {
-        return world.CoopRooms.Find(r => r.Members.Contains(this));
-    }
-
     // The member leaves the room; an owner's leaving closes it. The others get the push, made once the
     // member is out.
     private void LeaveCoopRoom(World world, CoopRoom room, string push, Func<Google.ProtocolBuffers.IMessageLite> make)
     {
         room.Members.Remove(this);
+        m_coopRoom = null;
         if (room.Owner == this)
         {
             world.CoopRooms.Remove(room);
@@ -42,7 +38,7 @@ public partial class Player
         World world = CoopWorld();
         lock (world)
         {
-            CoopRoom room = CoopRoomOf(world);
+            CoopRoom room = m_coopRoom;
             if (room == null || room.Id != roomId)
             {
                 throw new RpcRefused((int)ErrorCode.ROOM_NOT_EXIST);
@@ -59,7 +55,7 @@ public partial class Player
         World world = CoopWorld();
         lock (world)
         {
-            CoopRoom room = CoopRoomOf(world);
+            CoopRoom room = m_coopRoom;
             if (room == null || room.Id != roomId)
             {
                 throw new RpcRefused((int)ErrorCode.ROOM_NOT_EXIST);
@@ -88,7 +84,7 @@ public partial class Player
         }
         lock (world)
         {
-            CoopRoom room = CoopRoomOf(world);
+            CoopRoom room = m_coopRoom;
             if (room == null)
             {
                 return;
