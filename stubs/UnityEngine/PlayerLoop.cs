@@ -44,7 +44,12 @@ namespace UnityEngine
         public static void Init(string dataFolder)
         {
             DataFolder = Path.GetFullPath(dataFolder);
-            // A new player run: an earlier run's escaped exceptions (in the same process) are not its own.
+            // A new player run starts as a launched app does: an earlier run's objects (in the same
+            // process), those kept across its scenes too, are gone, and its escaped exceptions are not its own.
+            foreach (GameObject root in s_roots.ToArray())
+            {
+                DestroyNow(root);
+            }
             Exceptions.Clear();
             Directory.CreateDirectory(DataFolder);
             Directory.CreateDirectory(Application.persistentDataPath);
