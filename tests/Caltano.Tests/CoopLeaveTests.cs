@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -38,16 +39,6 @@ public class CoopLeaveTests
         Assert.Equal("You have left the room.", GameObject.Find(Panels + "UIMessageBox/ScrollView/Content").GetComponent<UILabel>().text);
     }
 
-    private static List<string> Options(string data, int httpPort, string name, int frames, IEnumerable<string> taps)
-    {
-        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--click", Panels + "UILoginUI/GuestButton@100", "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
-            "--click", Panels + "UILoginGame/LoginButton@102" };
-        foreach (string tap in taps) args.AddRange(new[] { "--click", Panels + tap });
-        return args;
-    }
-
     // Bob (a child process) and Alice (here) enter dora's room; once both are in, Bob's game ends: his
     // game connection closes, and Alice's room drops him (#ClientCloseConnectData). With no change for
     // 4 s (--room-timeout 4) the room times out: its owner dora is timed out (#TimeOutPushData), Alice's
@@ -59,21 +50,14 @@ public class CoopLeaveTests
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data,
             "--coop-room", "10101", "--room-timeout", "4");
-        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-        start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-        foreach (string arg in Options(data, httpPort, "bob", 3000, s_toRoom)) start.ArgumentList.Add(arg);
         // The box's OK waits for the box.
         var alice = new List<string>(s_toRoom) { "UIMessageBox/CenterButton@460" };
 
         TextWriter console = Console.Out;
         var log = new StringWriter();
         TextWriter synced = TextWriter.Synchronized(log);
-        using (Process bob = Process.Start(start))
+        using (Process bob = Child(HostOptions(data, httpPort, "bob", 3000, s_toRoom), new StringBuilder()))
         {
-            bob.OutputDataReceived += (sender, e) => { };
-            bob.ErrorDataReceived += (sender, e) => { };
-            bob.BeginOutputReadLine();
-            bob.BeginErrorReadLine();
             Thread.Sleep(2000);
             Console.SetOut(synced);
             try
@@ -88,7 +72,7 @@ public class CoopLeaveTests
                         Thread.Sleep(100);
                     }
                 });
-                int code = Run("Player", Options(data, httpPort, "alice", 580, alice).ToArray());
+                int code = Run("Player", HostOptions(data, httpPort, "alice", 580, alice).ToArray());
                 Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
             }
             finally

@@ -81,21 +81,6 @@ public class CoopRoomTests
         Assert.False(GameObject.Find(Panels + "UIOnLineTeam/StartButton").GetComponent<UIButton>().isEnabled);
     }
 
-    // The host's options for a guest login under the name, then the taps (paths under Panels).
-    private static List<string> Options(string data, int httpPort, string name, int frames, IEnumerable<string> taps)
-    {
-        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--click", Panels + "UILoginUI/GuestButton@100", "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
-            "--click", Panels + "UILoginGame/LoginButton@102" };
-        foreach (string tap in taps)
-        {
-            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
-            else args.AddRange(new[] { "--click", Panels + tap });
-        }
-        return args;
-    }
-
     // Level 10101 with one monster of 1 blood, where the first hero's shot up the field meets it.
     private static string OneMonsterData()
     {
@@ -128,30 +113,10 @@ public class CoopRoomTests
             "UIOnLine/BecomeMode/EnterButton@260", "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@300",
             "UISelectActor/GotoButton@340" };
 
-        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-        start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-        foreach (string arg in Options(data, httpPort, "alice", 1000, alice)) start.ArgumentList.Add(arg);
-        using (Process child = Process.Start(start))
+        var aliceLog = new StringBuilder();
+        using (Process child = Child(HostOptions(data, httpPort, "alice", 1000, alice), aliceLog))
         {
-            var aliceLog = new StringBuilder();
-            child.OutputDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
-            child.ErrorDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
-            child.BeginOutputReadLine();
-            child.BeginErrorReadLine();
-
-            TextWriter console = Console.Out;
-            var log = new StringWriter();
-            Console.SetOut(TextWriter.Synchronized(log));
-            int code;
-            try
-            {
-                code = Run("Player", Options(data, httpPort, "bob", 1050, bob).ToArray());
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.True(code == 0, "bob's run ended with " + code + ":\n" + log);
+            string log = InProcess(HostOptions(data, httpPort, "bob", 1050, bob));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
             Assert.True(child.ExitCode == 0, aliceLog.ToString());

@@ -26,47 +26,6 @@ public class OnlineRoomTests
         return port;
     }
 
-    // The host's options for a guest login under the name, then the taps (paths under Panels).
-    private static List<string> Options(string data, int httpPort, string name, int frames, IEnumerable<string> taps)
-    {
-        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--click", Panels + "UILoginUI/GuestButton@100", "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
-            "--click", Panels + "UILoginGame/LoginButton@102" };
-        foreach (string tap in taps)
-        {
-            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
-            else args.AddRange(new[] { "--click", Panels + tap });
-        }
-        return args;
-    }
-
-    // A run in this process; its log (the game's and the server stand-in's). The run must succeed.
-    private static string InProcess(List<string> args)
-    {
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(TextWriter.Synchronized(log));
-        try
-        {
-            int code = Run("Player", args.ToArray());
-            Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
-
-    private static Process Child(List<string> args)
-    {
-        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-        start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-        foreach (string arg in args) start.ArgumentList.Add(arg);
-        return Process.Start(start);
-    }
-
     // The config table with a versus fight of the given seconds.
     private static (string, string) FightSeconds(int seconds)
     {
@@ -82,7 +41,7 @@ public class OnlineRoomTests
         string data = DataFolder();
         int httpPort;
         StartServer(data, out httpPort);
-        string log = InProcess(Options(data, httpPort, "alice", 320, new[] { "UILobbyMap/OnLineButton@240", "UIOnLine/PvpButton@280" }));
+        string log = InProcess(HostOptions(data, httpPort, "alice", 320, new[] { "UILobbyMap/OnLineButton@240", "UIOnLine/PvpButton@280" }));
 
         Assert.Contains("HTTP /myip", log);
         Assert.Equal("The versus mode needs four heroes.", GameObject.Find(Panels + "UITips/Bubble/Label").GetComponent<UILabel>().text);
@@ -102,7 +61,7 @@ public class OnlineRoomTests
         var taps = new List<string>(s_toVersus) { "UIOnLine/PvpMode/EnterButton@360", "UIOnLine/InputPanel/OkButton@380",
             "--type " + Panels + "UIOnLine/InputPanel/Input=99999999@400", "UIOnLine/InputPanel/OkButton@420",
             "UIOnLine/InputPanel/CancelButton@460", "UIOnLine/PvpMode/CreateButton@480", "UILuaOnLinePVP/LeaveButton@520" };
-        string log = InProcess(Options(data, httpPort, "carol", 560, taps));
+        string log = InProcess(HostOptions(data, httpPort, "carol", 560, taps));
 
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendGameMessage : EnterMPVPRoom"));
         Assert.Contains("GameServer: EnterMPVPRoom refused with error 800", log);
@@ -130,15 +89,11 @@ public class OnlineRoomTests
             "--type " + Panels + "UIOnLine/InputPanel/Input=12345678@380", "UIOnLine/InputPanel/OkButton@440",
             "UILuaOnLinePVP/PickButton@460" };
 
-        using (Process child = Child(Options(aliceData, httpPort, "alice", 1050, alice)))
+        var aliceLog = new System.Text.StringBuilder();
+        using (Process child = Child(HostOptions(aliceData, httpPort, "alice", 1050, alice), aliceLog))
         {
-            var aliceLog = new System.Text.StringBuilder();
-            child.OutputDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
-            child.ErrorDataReceived += (sender, e) => { lock (aliceLog) aliceLog.AppendLine(e.Data); };
-            child.BeginOutputReadLine();
-            child.BeginErrorReadLine();
             Thread.Sleep(2000);
-            string log = InProcess(Options(bobData, httpPort, "bob", 1000, bob));
+            string log = InProcess(HostOptions(bobData, httpPort, "bob", 1000, bob));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
 

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -75,8 +77,28 @@ public static class PlayerRun
         return data;
     }
 
-    // A person's guest login with a typed name, from NGlobal's start, against the server stand-in,
-    // then the given taps; the run succeeds once the condition holds, or when its frames run out.
+    // The host's options for a person's guest login with a typed name, from NGlobal's start, against the
+    // server stand-in at the HTTP port, then the given taps: "--option value" is given to the host as it
+    // is; "Path=text@frame" types into a panel's input; anything else is a click on a panel's path
+    // ("server --option value" is the server stand-in's, see GuestLogin).
+    public static List<string> HostOptions(string data, int httpPort, string name, int frames, IEnumerable<string> taps)
+    {
+        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
+            "--click", Panels + "UILoginUI/GuestButton@100",
+            "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
+            "--click", Panels + "UILoginGame/LoginButton@102" };
+        foreach (string tap in taps)
+        {
+            if (tap.StartsWith("server ")) continue;
+            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
+            else args.AddRange(new[] { tap.Contains("=") ? "--type" : "--click", Panels + tap });
+        }
+        return args;
+    }
+
+    // The guest login and taps against a server stand-in of its own; the run succeeds once the
+    // condition holds, or when its frames run out.
     public static int GuestLogin(string data, string name, string until, int frames, params string[] taps)
     {
         int port = FreePort(), httpPort = FreePort();
@@ -87,22 +109,24 @@ public static class PlayerRun
             if (tap.StartsWith("server ")) serverArgs.AddRange(tap.Substring(7).Split(' '));
         }
         StartServer(serverArgs.ToArray());
-        var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--click", Panels + "UILoginUI/GuestButton@100",
-            "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
-            "--click", Panels + "UILoginGame/LoginButton@102" };
-        foreach (string tap in taps)
-        {
-            // "--option value" is given to the host as it is; "Path=text@frame" types into a panel's
-            // input; anything else is a click on a panel's path.
-            if (tap.StartsWith("server ")) continue;
-            if (tap.StartsWith("--")) args.AddRange(tap.Split(' ', 2));
-            else args.AddRange(new[] { tap.Contains("=") ? "--type" : "--click", Panels + tap });
-        }
+        List<string> args = HostOptions(data, httpPort, name, frames, taps);
         if (until != null)
             args.AddRange(new[] { "--until", until });
         return Run("Player", args.ToArray());
+    }
+
+    // A second player: the host as a child process with the given options, its output kept in the log.
+    public static Process Child(List<string> args, StringBuilder log)
+    {
+        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+        start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+        foreach (string arg in args) start.ArgumentList.Add(arg);
+        Process child = Process.Start(start);
+        child.OutputDataReceived += (sender, e) => { lock (log) log.AppendLine(e.Data); };
+        child.ErrorDataReceived += (sender, e) => { lock (log) log.AppendLine(e.Data); };
+        child.BeginOutputReadLine();
+        child.BeginErrorReadLine();
+        return child;
     }
 
     public const string Panels = "UI Root/Camera/Panels/";
@@ -111,12 +135,24 @@ public static class PlayerRun
     // The run must succeed.
     public static string Logged(string data, string name, string until, int frames, params string[] taps)
     {
+        return Captured(() => GuestLogin(data, name, until, frames, taps));
+    }
+
+    // A run of the host in this process with the given options (its server stand-in already started);
+    // its log, as Logged.
+    public static string InProcess(List<string> args)
+    {
+        return Captured(() => Run("Player", args.ToArray()));
+    }
+
+    private static string Captured(Func<int> run)
+    {
         TextWriter console = Console.Out;
         var log = new StringWriter();
         Console.SetOut(TextWriter.Synchronized(log));
         try
         {
-            int code = GuestLogin(data, name, until, frames, taps);
+            int code = run();
             Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
         }
         finally
