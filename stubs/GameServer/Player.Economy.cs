@@ -22,7 +22,8 @@ public partial class Player
     private const int BoughtHearts = 60;
     private int m_heartBought = 0;
     private int m_vipLevel = 0;
-    private bool m_vipDailyAwardTaken = false;
+    // The VIP level the day's award was taken at (-1: not taken), as the client's login data says it.
+    private int m_vipDailyAwardLevel = -1;
     // The VIP levels whose gift pack is bought.
     private readonly HashSet<int> m_vipGiftPacksBought = new HashSet<int>();
     private Dictionary<int, Dictionary<string, string>> m_vipTable = new Dictionary<int, Dictionary<string, string>>();
@@ -37,6 +38,8 @@ public partial class Player
     // NSysVipFunction's TYPE of each daily count.
     private const int VipFunctionBuyHeart = 1;
     private const int VipFunctionBuyGold = 2;
+    // The wishing well's (config wishing_well_open_type_to_vip_function_id: 1 for every well).
+    private const int VipFunctionWishingWell = 1;
 
     private void LoadEconomy(string dataDir)
     {
@@ -260,15 +263,15 @@ public partial class Player
 
     /// <summary>
     /// The VIP award of the day (NSysVipAward's AWARDS of the player's VIP level, "type,id,count;..."),
-    /// once a day; the reply carries the new totals.
+    /// once a day at a VIP level; the reply carries the new totals.
     /// </summary>
     public GetVipDailyAwardResponse GetVipDailyAward()
     {
         lock (m_lock)
         {
             Dictionary<string, string> row = RowWhere(m_vipAwardTable, "VIP_RANK", m_vipLevel);
-            if (row == null || m_vipDailyAwardTaken) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
-            m_vipDailyAwardTaken = true;
+            if (row == null || m_vipDailyAwardLevel == m_vipLevel) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            m_vipDailyAwardLevel = m_vipLevel;
             List<StuffInfo> stuff = new List<StuffInfo>();
             foreach (string award in row["AWARDS"].Split(';'))
             {
@@ -428,6 +431,8 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_productTable = new Dictionary<int, Dictionary<string, string>>();
     // Purchase orders created and not yet paid: order id -> product id.
     private readonly Dictionary<string, string> m_openOrders = new Dictionary<string, string>();
+    // Orders a granted receipt paid, until the client has asked for their result: order id -> product id.
+    private readonly Dictionary<string, string> m_paidOrders = new Dictionary<string, string>();
     // The store's receipts already granted.
     private readonly HashSet<string> m_usedReceipts = new HashSet<string>();
     // The diamonds the granted receipts gave: the progress of the first-purchase event (NSysEvent TYPE 7).
@@ -474,12 +479,41 @@ public partial class Player
             if (valid)
             {
                 m_openOrders.Remove(order);
+                m_paidOrders[order] = productId;
                 m_usedReceipts.Add(receiptData);
                 m_rmb += Value(Product(productId), "DIAMOND");
                 m_rechargedDiamonds += Value(Product(productId), "DIAMOND");
+                // The VIP level is the highest of NSysVip whose RMB the topped-up diamonds reach.
+                foreach (Dictionary<string, string> row in m_vipTable.Values)
+                {
+                    if (m_rechargedDiamonds >= Value(row, "RMB")) m_vipLevel = Math.Max(m_vipLevel, Value(row, "VIP_LEVEL"));
+                }
             }
-            Console.WriteLine("GameServer: ProductReceipt product=" + productId + (valid ? " granted: diamonds=" + m_rmb : " refused"));
+            Console.WriteLine("GameServer: ProductReceipt product=" + productId + (valid ? " granted: diamonds=" + m_rmb + " vip=" + m_vipLevel : " refused"));
             return ProductReceiptResponse.CreateBuilder().SetCanConsume(valid).Build();
+        }
+    }
+
+    /// <summary>
+    /// The result of the client's orders after a purchase: each asked order a receipt paid (result 0),
+    /// once; an order still open has none yet. The reply carries the player's diamonds and VIP level.
+    /// </summary>
+    public QueryProductResultResponse QueryProductResult(IList<string> orderIds)
+    {
+        lock (m_lock)
+        {
+            QueryProductResultResponse.Builder builder = QueryProductResultResponse.CreateBuilder();
+            foreach (string orderId in orderIds)
+            {
+                string productId;
+                if (!m_paidOrders.TryGetValue(orderId, out productId)) continue;
+                m_paidOrders.Remove(orderId);
+                builder.AddBuyProductResult(BuyProductResult.CreateBuilder().SetOrderId(orderId).SetProductId(productId)
+                    .SetResultCode(0).SetPayTime(NowSeconds()).Build());
+            }
+            Console.WriteLine("GameServer: QueryProductResult orders=" + orderIds.Count + " paid=" + builder.BuyProductResultCount
+                + ": diamonds=" + m_rmb + " vip=" + m_vipLevel);
+            return builder.SetDiamond(m_rmb).SetPlayerInfo(PlayerInfo()).SetVipInfo(VipInfo()).Build();
         }
     }
 
@@ -491,8 +525,8 @@ public partial class Player
     private const int WishedCurrency = 100;
 
     /// <summary>
-    /// A wish at the well of a currency: the day's next exchange costs NSysWishingWell's COST_DIAMOND of
-    /// that COUNT and gives 100 of the currency (the arena stones).
+    /// A wish at the well of a currency: the day's next exchange, within the VIP table's count, costs
+    /// NSysWishingWell's COST_DIAMOND of that COUNT and gives 100 of the currency (the arena stones).
     /// </summary>
     public UseWishingWellResponse UseWishingWell(CommonAwardType type)
     {
@@ -506,6 +540,7 @@ public partial class Player
                 if (Value(candidate, "TYPE") == (int)type && Value(candidate, "COUNT") == uses + 1) row = candidate;
             }
             if (row == null || type != CommonAwardType.CAT_CONTESTSTONE) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            if (uses + 1 > VipCount(VipFunctionWishingWell)) throw new RpcRefused((int)ErrorCode.VIP_LESS);
             int cost = Value(row, "COST_DIAMOND");
             if (m_rmb < cost) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
             m_rmb -= cost;

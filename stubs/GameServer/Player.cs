@@ -266,6 +266,7 @@ public partial class Player
             builder.GrowthPlanData = GrowthPlanData();
             builder.IsFirstPushStr = m_pushTags;
             CeremonyFields(builder);
+            builder.RewardedVipDaily = m_vipDailyAwardLevel;
             return builder.Build();
         }
     }

@@ -488,6 +488,9 @@ static class Program
                 ProductReceiptRequest receipt = ProductReceiptRequest.ParseFrom(request);
                 reply = s_player.ProductReceipt(receipt.ProductId, receipt.ReceiptData);
                 break;
+            case "QueryProductResult":
+                reply = s_player.QueryProductResult(QueryProductResultRequest.ParseFrom(request).OrderIdList);
+                break;
             case "PracticeLevelStart":
                 reply = s_player.PracticeLevelStart(PracticeLevelStartRequest.ParseFrom(request).SysLevelId);
                 break;

@@ -25,23 +25,30 @@ public class EconomyTests
         return DataFolder(("NFunctionList", table.Replace("3@6@5@0\n", "")));
     }
 
-    // The shop's first item (5 potions for 300 gold) goes to the bag; with no refresh token the refresh
-    // button asks, and refreshes the page for 20 diamonds; then the player bar's gold button exchanges
-    // 10 diamonds for the formula's gold.
+    // The shop's first item (5 potions for 300 gold) goes to the bag and is marked bought, so a second
+    // tap only shows the game's tip; with no refresh token the refresh button asks, and refreshes the
+    // page for 20 diamonds; then the player bar's gold button exchanges 10 diamonds for the formula's
+    // gold, and the panel shows the next exchange's price, gold and the uses left.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
-        string log = Logged(ShopOpen(), "alice", null, 500, "UILobbyMap/OpenUIShop@220",
-            "UIShop/Table/Cell0/Item0@280", "UIBuyItemPanel/BuyButton@320",
-            "UIShop/RefreshButton@350", "UIMessageBox/EnterButton@380",
-            "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460");
+        string log = Logged(ShopOpen(), "alice", null, 540, "UILobbyMap/OpenUIShop@220",
+            "UIShop/Table/Cell0/Item0@280", "UIBuyItemPanel/BuyButton@320", "UIShop/Table/Cell0/Item0@340",
+            "UIShop/RefreshButton@360", "UIMessageBox/EnterButton@390",
+            "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460", "UIRMBChangeGold/UseButton@500");
         Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : BuyShopItem"));
+        Assert.Equal("You have already bought this item.", TipText());
         Assert.Contains("GameServer: BuyToRefreshShopItems page=28 diamonds=80", log);
         Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=70", log);
+        Assert.Contains("GameServer: BuyGold 20 diamonds for 1300 gold: gold=3100 diamonds=50", log);
+        Assert.Equal("Exchanges left today: 3/5", Label("UIRMBChangeGold/TodayCount"));
+        Assert.Equal("40", Label("UIRMBChangeGold/Rmb/Num"));
+        Assert.Equal("1500", Label("UIRMBChangeGold/Gold/Num"));
         Assert.Equal(5, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
-        Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(70, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal(3100, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
     }
 
     // An item dearer than the player's 100 diamonds opens the top-up dialog and is not asked for.
@@ -163,21 +170,24 @@ public class EconomyTests
     }
 
     // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
-    // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed; the gift pack,
+    // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed, and a second tap
+    // only shows the game's tip; the gift pack,
     // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for; the lobby's VIP
     // welfare lists the gift packs.
     [Fact]
     public void VipPanelListsTheLevelsAndGivesTheDailyAward()
     {
         string log = Logged(DataFolder(), "alice", null, 400, "UILobbyMap/OpenVipPrivileges@220",
-            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILuaVIPPanel/GiftPackButton@340",
-            "UILobbyMap/OpenVipWelfarePanel@360");
+            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILuaVIPPanel/DailyAwardButton@320",
+            "UILuaVIPPanel/GiftPackButton@340", "UILobbyMap/OpenVipWelfarePanel@360");
         Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
         Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);
         Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetVipDailyAward"));
+        Assert.Equal("This reward has been taken.", TipText());
         Assert.Equal("Gift packs open at VIP 1. Top up to raise your VIP level?", MessageBoxText());
         Assert.DoesNotContain("sendMessage : BuyVipGiftPacks", log);
     }
@@ -243,20 +253,21 @@ public class EconomyTests
 
     // The lobby's recharge button opens the VIP panel; its first product (60 diamonds), past the game's
     // guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
-    // unpaid path reports the result to the panel and sends no receipt.
+    // unpaid path shows its tip and sends no receipt.
     [Fact]
     public void PurchaseTheStoreLeavesUnpaidSendsNoReceipt()
     {
         string log = Logged(DataFolder(), "alice", null, 340, s_rechargeTaps);
         Assert.Contains("GameServer: CreatePurchaseOrder", log);
         Assert.Contains("GooglePlayBilling: purchase of diamonds_60 answered unpaid (code 202)", log);
-        Assert.Equal("Purchase not paid (202)", Label("UILuaVIPPanel/PayResult"));
+        Assert.Equal("The purchase was cancelled.", TipText());
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
     }
 
     // With the store stand-in set by this test to answer paid, the purchase from the player bar's
-    // diamond button sends its receipt to the server, which grants the product's 60 diamonds, and the
-    // payment is reported paid.
+    // diamond button sends its receipt to the server, which grants the product's 60 diamonds and (VIP 1
+    // at 60 topped up here) the VIP level; the order's result brings both to the lobby, and the VIP 1
+    // gift pack is bought.
     [Fact]
     public void PurchaseThatTheStorePaysIsGrantedByTheServer()
     {
@@ -264,14 +275,19 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 340, "UILobbyPlayer/RmbButton@220", s_rechargeTaps[1], s_rechargeTaps[2]);
+            log = Logged(DataFolder(("NSysVip", Table("NSysVip").Replace("2@1@100@", "2@1@60@"))), "alice", null, 400,
+                "UILobbyPlayer/RmbButton@220", s_rechargeTaps[1], s_rechargeTaps[2], "UILuaVIPPanel/GiftPackButton@360");
         }
         finally
         {
             GooglePlayBilling.AnswerPaid(false);
         }
-        Assert.Contains("GameServer: ProductReceipt product=diamonds_60 granted: diamonds=160", log);
+        Assert.Contains("GameServer: ProductReceipt product=diamonds_60 granted: diamonds=160 vip=1", log);
+        Assert.Contains("GameServer: QueryProductResult orders=1 paid=1: diamonds=160 vip=1", log);
         Assert.Equal("Purchase paid", Label("UILuaVIPPanel/PayResult"));
+        Assert.Contains("GameServer: BuyVipGiftPacks vip=1 for 60 diamonds: gold=6000 diamonds=100", log);
+        Assert.Equal("1", Label("UILobbyPlayer/Vip"));
+        Assert.Equal("100", Label("UILobbyPlayer/RmbButton/Rmb"));
     }
 
     // A receipt counts once, and only for a product with an open order.
@@ -285,6 +301,13 @@ public class EconomyTests
         player.CreatePurchaseOrder("order-2", "diamonds_60");
         Assert.False(player.ProductReceipt("diamonds_60", "token-1").CanConsume);
         Assert.Equal(160, player.PlayerInfo().Rmb);
+        Assert.Equal(0, player.VipInfo().VipLevel);
+        Assert.True(player.ProductReceipt("diamonds_60", "token-2").CanConsume);
+        QueryProductResultResponse result = player.QueryProductResult(new[] { "order-1", "order-2" });
+        Assert.Equal(new[] { "order-1", "order-2" }, result.BuyProductResultList.Select(r => r.OrderId));
+        Assert.Equal(220, result.PlayerInfo.Rmb);
+        Assert.Equal(1, result.VipInfo.VipLevel);
+        Assert.Empty(player.QueryProductResult(new[] { "order-1" }).BuyProductResultList);
     }
 
     // The lobby's wishing well exchanges diamonds (10, then 20) for 100 arena stones each; the day's
@@ -301,6 +324,18 @@ public class EconomyTests
         Assert.Equal("A higher VIP level gives more wishes today. Top up to raise it?", MessageBoxText());
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : UseWishingWell").Count);
     }
+    // The day's third wish needs VIP 1 (the VIP table's count of the well's function): at VIP 0 it is
+    // refused with its diamonds kept.
+    [Fact]
+    public void WishingWellRefusesAWishPastTheVipCount()
+    {
+        Player player = NewPlayer();
+        player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE);
+        player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE);
+        Assert.Equal((int)ErrorCode.VIP_LESS, Refused(() => player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE)));
+        Assert.Equal(70, player.PlayerInfo().Rmb);
+    }
+
     private const string FirstPurchaseButton = "UILobbyMap/FirstPurchase/OpenFirstPurchasesPanel";
 
     // The lobby's first-purchase button (shown while the player's event of type 7 is open) opens the
