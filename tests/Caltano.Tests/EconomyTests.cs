@@ -264,6 +264,16 @@ public class EconomyTests
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
     }
 
+    // The guest prompt's bind button goes to the account sign-in, which this device lacks: the game's
+    // text says so, and no order is made.
+    [Fact]
+    public void PurchaseGuestPromptBindFailsWithoutAnOrder()
+    {
+        string log = Logged(DataFolder(), "alice", null, 300, s_rechargeTaps[0], s_rechargeTaps[1], "UIMessageBox/EnterButton@280");
+        Assert.Equal("The account could not be bound.", TipText());
+        Assert.DoesNotContain("sendMessage : CreatePurchaseOrder", log);
+    }
+
     // With the store stand-in set by this test to answer paid, the purchase from the player bar's
     // diamond button sends its receipt to the server, which grants the product's 60 diamonds and (VIP 1
     // at 60 topped up here) the VIP level; the order's result brings both to the lobby, and the VIP 1
