@@ -121,6 +121,7 @@ public class NContainerLobby : NViewContainerBase {
 		RegisterViewBaseByPerfabPath("UIOnLine", "UI/Lobby/UIOnLine", Vector3.zero, 0, EViewAnchorSide.EAS_CENTER);
 		RegisterViewBaseByPerfabPath("UIOnLineSelectRoom", "UI/Lobby/UIOnLineSelectRoom", Vector3.zero, 0, EViewAnchorSide.EAS_CENTER);
 		RegisterViewBaseByPerfabPath("UIMession", "UI/Lobby/UIMession", Vector3.zero, 0, EViewAnchorSide.EAS_CENTER);
+		RegisterViewBaseByPerfabPath("UIMessionDay", "UI/Lobby/UIMessionDay", Vector3.zero, 0, EViewAnchorSide.EAS_CENTER);
 
 		RegisterViewBaseByPerfabPath("UIGetHeroWay", "UI/Lobby/UIGetHeroWay", Vector3.zero, 0, EViewAnchorSide.EAS_CENTER);
 		RegisterViewBaseByPerfabPath("UIRaidsPanel", "UI/Lobby/UIRaidsPanel", Vector3.zero, 0, EViewAnchorSide.EAS_CENTER);

@@ -38,7 +38,8 @@ public class NGameConfig
 	
 	// 自建第三方登录服务器
 	[NoToLua]
-	private static string ThirdOauthLoginServer = "http://server-kp.gamesvc.example:9050";
+	private static string ThirdOauthLoginServer { get { return PlayerPrefs.GetString("OauthLoginUrl", m_thirdOauthLoginServer); } }
+	private static string m_thirdOauthLoginServer = "http://server-kp.gamesvc.example:9050";
 	
 	// 获取服务器列表的地址
 	private static string m_serverIpConfig = "http://serverlist.gamesvc.example/";
