@@ -109,13 +109,16 @@ public class LobbyHomeTests
     }
 
     // J13/J09: the player bar shows the player as the server sent it; a menu tab opens its panel (a bare
-    // panel stands in for the items' one) and the home button closes it again.
+    // panel stands in for the items' one) and the home button closes it again, as it does the daily
+    // tasks' panel. The map's grid button unfolds the shortcut grid, and the event button shows tip 98.
     [Fact]
     public void PlayerBarShowsTheServersPlayerAndTheMenuOpensATabAndGoesHome()
     {
         string data = DataWith(("UI/Lobby/UIStuffPackage.prefab.txt", "GameObject \"UIStuffPackage\"\n  Component UIPanel\n  Component NViewBase\n"));
-        Lobby(data, null, "--frames", "320", "--click", Panels + "UILobbyMenu/StuffTab@240",
-            "--click", Panels + "UILobbyMenu/HomeButton@280");
+        Lobby(data, null, "--frames", "340", "--click", Panels + "UILobbyMenu/StuffTab@240",
+            "--click", Panels + "UILobbyMenu/HomeButton@280", "--click", Panels + "UILobbyMenu/MessionDayTab@290",
+            "--click", Panels + "UILobbyMenu/HomeButton@310", "--click", Panels + "UILobbyMap/GridVerticallyButton@320",
+            "--click", Panels + "UILobbyMap/TempEventButton@325");
         Assert.Equal("alice", Text("UILobbyPlayer/Name"));
         Assert.Equal("1", Text("UILobbyPlayer/Level"));
         Assert.Equal("0/200", Text("UILobbyPlayer/Exp"));
@@ -129,6 +132,9 @@ public class LobbyHomeTests
         Assert.False(stuff.activeSelf);
         Assert.True(NViewContainerBase.Instance is NContainerLobby);
         Assert.Equal("PHomePage", Top());
+        Assert.False(Child("UIMessionDay").activeSelf);
+        Assert.True(Child("UILobbyMap/GridVertically").activeSelf);
+        Assert.Equal("This event is coming soon.", Text("UITips/Bubble/Label"));
     }
 
     // J08: a function above the player's level (talents at 10 here) shows its tip and opens nothing;
@@ -219,14 +225,18 @@ public class LobbyHomeTests
     }
 
     // J11: the channel login through Facebook, not signed in on this device: the game's tip, and the
-    // login panel stays.
+    // login panel stays. The channel's guest login then asks the stand-in (PlayerPrefs OauthLoginUrl)
+    // and goes on to the login and the lobby.
     [Fact]
     public void TheChannelLoginFailsWithItsTip()
     {
-        Run(DataFolder(), new string[0], null, "--frames", "250", "--click", Panels + "UILoginUI/LoginButton@150",
-            "--click", Panels + "UILoginChannel/FacebookButton@200");
-        Assert.Equal("Login Error", Text("UITips/Bubble/Label"));
-        Assert.True(NViewContainerBase.Instance is NContainerLogin);
-        Assert.Equal("UILoginUI", Top());
+        string log = Run(DataFolder(), new string[0], null, "--frames", "500", "--pref", "OauthLoginUrl=http://127.0.0.1:HTTP_PORT",
+            "--click", Panels + "UILoginUI/LoginButton@150", "--click", Panels + "UILoginChannel/FacebookButton@200",
+            "--click", Panels + "UILoginUI/LoginButton@260", "--click", Panels + "UILoginChannel/GuestButton@300",
+            "--type", Panels + "UILoginGame/NameInput=bob@310", "--click", Panels + "UILoginGame/LoginButton@320",
+            "--until", "NContainerLobby.Instance.LoadFinish");
+        Assert.Contains("result : code=201&msg=Login Error", log);
+        Assert.Contains("GameServer: HTTP /login/guest/guestlogin?guest=", log);
+        Assert.True(NViewContainerBase.Instance is NContainerLobby);
     }
 }

@@ -67,7 +67,8 @@ public class ProfileServicesTests
     // Music off in the settings saves the mask (PlayerPrefs "set") at once; a short gift code is
     // stopped by the client, a wrong one refused by the server, a known one redeemed, which closes the
     // settings: the mask goes to the server and the push tags are set from it (bits 0-8, t_<lang>_<bit>).
-    // Then the language list sets German and its texts are loaded.
+    // Then the language list sets German and its texts are loaded, and the random name takes a German
+    // one (randomname_German.bytes). A restart with German logs in and shows German tips.
     [Fact]
     public void SettingsSaveMusicOffRedeemAGiftCodeAndSetTheLanguage()
     {
@@ -82,7 +83,7 @@ public class ProfileServicesTests
                 Code + "CodeInput=WRONGCODE1@310", Code + "EnterButton@315",
                 Code + "CodeInput=WELCOME001@340", Code + "EnterButton@345",
                 "UIPlayerInfoPanel/SettingButton@370", "UIPlayerSetting/LanguageButton@380",
-                "UILuaChangeLanguage/German@390");
+                "UILuaChangeLanguage/German@390", "UIPlayerInfoPanel/ChangeNameButton@400", Name + "RandomButton@410");
             string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
             // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4) and music (bit 15).
             Assert.Contains("i\tset\t" + 0xF7FE3, prefs);
@@ -93,6 +94,12 @@ public class ProfileServicesTests
             Assert.Contains("GameServer: ActivationCode 'WELCOME001' -> redeemed", log);
             Assert.Contains("i\tLanguage\t15", prefs);
             Assert.Equal("An", NManagerLanguage.TextByKeyAndValue(533));
+            Assert.Matches("^(Tapfer|Flink|Still)(Anna|Bernd|Kai)$", UnityEngine.GameObject.Find(Panels + Name + "NameInput").GetComponent<UIInput>().value);
+
+            log = Played(data, 280, "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/SettingButton@230",
+                "UIPlayerSetting/RewardButton@240", Code + "CodeInput=ABC@250", Code + "EnterButton@255");
+            Assert.Contains("Language : German", log);
+            Assert.Equal("Ein Geschenkcode hat 10 Zeichen; dieser ist zu kurz.", LastTip());
         }
         finally
         {
@@ -127,14 +134,31 @@ public class ProfileServicesTests
         Assert.Equal("gobattle", sounds.clip.name);
     }
 
-    // The lobby plays its BGM while the settings' music bit (Jp_Bgm) is on, and sets no clip when off.
+    // The lobby plays its BGM while the settings' music bit (Jp_Bgm) is on, and sets no clip when off;
+    // the level's audio reads the same bit (MUSIC): with it off the level's BGM is not played either.
     [Fact]
     public void LobbyMusicFollowsTheMusicBit()
     {
         Played(DataFolder(), 300, "--until NContainerLobby.Instance.LoadFinish");
         Assert.Equal("lobby", NContainerLobby.Instance.musicSource.clip.name);
-        Played(DataFolder(), 300, "--until NContainerLobby.Instance.LoadFinish", "--pref set=" + (0xFFFE3 & ~0x8000));
-        Assert.Null(NContainerLobby.Instance.musicSource.clip);
+        // The second run's lobby, kept once loaded: the run goes on to the level.
+        NContainerLobby before = NContainerLobby.Instance, lobby = null;
+        var watch = new Thread(() =>
+        {
+            while (lobby == null)
+            {
+                NContainerLobby now = NContainerLobby.Instance;
+                if (now != null && now != before && now.LoadFinish) lobby = now;
+                Thread.Sleep(20);
+            }
+        });
+        watch.IsBackground = true;
+        watch.Start();
+        Played(DataFolder(), 520, "--pref set=" + (0xFFFE3 & ~0x8000), "UILobbyMap/LevelMapButton@230",
+            "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
+            "UISelectActor/GotoButton@420");
+        Assert.Null(lobby.musicSource.clip);
+        Assert.Null(NGlobal.MAudio.m_pBGM.clip);
     }
 
     // The server's day (one second long here) ends while the player is in the lobby: the timer

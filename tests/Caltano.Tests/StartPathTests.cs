@@ -43,6 +43,8 @@ public class StartPathTests
         Assert.Contains("Turn 5 of phase 1", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true clearCount=1 totalCount=5", output);
+        // The win plays its sound (a row of NAudioInfos.bytes).
+        Assert.Contains(NGlobal.MAudio.m_pGames, sound => sound.Clip != null && sound.Clip.name == "battlewin");
     }
 
     // Monsters that hit a hundred times harder kill the team: the level is lost, and so reported.
