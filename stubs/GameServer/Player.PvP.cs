@@ -23,11 +23,20 @@ public partial class Player
     private int m_ranking = 20;
     private int m_competitionedNum = 0;
     private int m_competitionFreshCount = 0;
+    private int m_competitionBuyCount = 0;
     private string m_competitionSign;
     private Rival m_competing;
     private readonly List<CompetitionHistory> m_competitionHistory = new List<CompetitionHistory>();
-    // The day's free challenges (the client's config Free_Competition_num).
-    private const int FreeCompetitionNum = 5;
+    // The day's free challenges: the client's config Free_Competition_num.
+    private int FreeCompetitionNum
+    {
+        get
+        {
+            string line = Array.Find(System.IO.File.ReadAllLines(System.IO.Path.Combine(m_dataDir, "Resources/Text/config.bytes")),
+                l => l.StartsWith("Free_Competition_num:"));
+            return line == null ? 0 : int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
+        }
+    }
     private const int CompetitionOverFreeTime = (int)ErrorCode.COMPETITION_OVER_FREE_TIME;
 
     private List<Rival> Rivals()
@@ -101,7 +110,7 @@ public partial class Player
             builder.Ranking = m_ranking;
             builder.CompetitionedNum = m_competitionedNum;
             builder.LastSec = 0;
-            builder.TodayBuyCount = 0;
+            builder.TodayBuyCount = m_competitionBuyCount;
             builder.DailyFreshCount = m_competitionFreshCount;
             builder.AddRangeCompetitors(Competitors());
             builder.SyncRankingAwardResponse = SyncRankingAwardResponse.DefaultInstance;
@@ -120,6 +129,41 @@ public partial class Player
             builder.DailyCount = m_competitionFreshCount;
             builder.PlayerInfo = PlayerInfo();
             return builder.Build();
+        }
+    }
+
+    // SysPurchaseConfig's TYPE of a bought challenge (EPurchaseTimesType.PTT_RankChallengeMax), and
+    // NSysVipFunction's TYPE of the day's buys (VipFunctionType.VFT_PanelReset).
+    private const int PurchaseChallenge = 11;
+    private const int VipChallengeBuys = 1;
+
+    /// <summary>
+    /// Buys one more ladder challenge at the purchase table's price of the day's next buy; refused while a
+    /// free one is left, past the VIP level's buys, or with too few diamonds.
+    /// </summary>
+    public BuyCountCompetitionResponse BuyCountCompetition()
+    {
+        lock (m_lock)
+        {
+            int cost = PurchaseCost(PurchaseChallenge, m_competitionBuyCount);
+            if (m_competitionedNum < FreeCompetitionNum)
+            {
+                throw new RpcRefused((int)ErrorCode.COMPETITION_IN_FREE_TIME);
+            }
+            if (m_competitionBuyCount >= VipCount(VipChallengeBuys))
+            {
+                throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            }
+            if (m_rmb < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            }
+            m_rmb -= cost;
+            m_competitionedNum--;
+            m_competitionBuyCount++;
+            Console.WriteLine("GameServer: BuyCountCompetition bought=" + m_competitionBuyCount + " cost=" + cost + " rmb=" + m_rmb);
+            return BuyCountCompetitionResponse.CreateBuilder().SetCompetitionedNum(m_competitionedNum)
+                .SetTodayBuyCount(m_competitionBuyCount).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 

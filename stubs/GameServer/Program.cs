@@ -526,6 +526,9 @@ static class Program
             case "FreshCompetition":
                 reply = s_player.FreshCompetition();
                 break;
+            case "BuyCountCompetition":
+                reply = s_player.BuyCountCompetition();
+                break;
             case "StartCompetition":
                 reply = s_player.StartCompetition(StartCompetitionRequest.ParseFrom(request));
                 break;

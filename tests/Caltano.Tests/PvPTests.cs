@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static PlayerRun;
@@ -32,17 +33,25 @@ public class PvPTests
     }
 
     // The refresh button asks for new opponents (FreshCompetition); with no free challenge left and no
-    // ticket, a fight button then offers to buy one, and no fight is asked for.
+    // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
+    // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player.
     [Fact]
-    public void LadderRefreshesOpponentsAndWithNoChallengesLeftOffersToBuyOne()
+    public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOne()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
-        string output = Logged(DataFolder(("config", config)), "alice", "NViewContainerBase.Instance._message.gameObject.activeSelf",
-            400, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15);
+        string output = Logged(DataFolder(("config", config)), "alice", null,
+            340, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15, "UIMessageBox/EnterButton@290");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
         Assert.Contains("GameServer: FreshCompetition count=1", output);
         Assert.DoesNotContain("StartCompetition", output);
+        FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal("Buy one more challenge for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
+        Assert.Contains("GameServer: BuyCountCompetition bought=1 cost=50 rmb=50", output);
+        Assert.Equal(-1, NGlobal.MGame.CompetionPackage.CurCompetionCount);
+        Assert.Equal("alice", NGlobal.MGame.playerInfo.NickName);
+        Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal("alice", GameObject.Find(Panels).transform.Find("UILobbyPlayer/Name").GetComponent<UILabel>().text);
     }
 
     private const string ArenaFight0 = "UILuaAPVPPanel/Opponent0/FightButton";
