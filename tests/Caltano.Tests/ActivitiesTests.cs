@@ -74,24 +74,32 @@ public class ActivitiesTests
     }
 
     // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
-    // claimed through the reward popup; the daily "play 3 levels" (0/3, the row the table's clone shows after
-    // the tab change) only shows its tip when tapped, and its go button opens the level map.
+    // claimed through the reward popup; the daily "play 3 levels" (0/3, the daily tab's first row) only shows
+    // its tip when tapped, and its go button opens the level map; each task type's go opens its panel.
     [Fact]
     public void Tasks()
     {
         string log = Logged(DataFolder(), "alice", null, 380,
             "UILobbyMenu/MessionTab@220", "UIMession/MainTab@240",
             "UIMession/Table/Cell@260", "UILuaCommonReward/OkButton@280",
-            "UIMession/DailyTab@300", "UIMession/Table/Cell(Clone)@320", "UIMession/Table/Cell(Clone)/GotoButton@340");
+            "UIMession/DailyTab@300", "UIMession/Table/Cell@320", "UIMession/Table/Cell/GotoButton@340");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
         Assert.True(NGlobal.MTask.TaskIsGetAward(1001));
-        Assert.Equal("Daily battles", Label("UIMession/Table/Cell(Clone)/Name"));
-        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell(Clone)/Number"));
+        Assert.Equal("Daily battles", Label("UIMession/Table/Cell/Name"));
+        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell/Number"));
         Assert.Equal("This task is not finished yet.", Label("UITips/Bubble/Label"));
         Assert.True(Object("UILevelMap").activeSelf);
+        // Each task type's go, as its row's go button calls it (NManagerTask.GotoTask), opens its panel.
+        foreach (var go in new[] { (1005, "UICardPackage"), (1006, "UICardPackage"), (1009, "UICardPackage"),
+            (1007, "UILuaVIPPanel"), (1008, "UILuaTalent"), (1010, "UILuaPata"), (1011, "UIGuildList"), (1012, "UILevelMap") })
+        {
+            Assert.True(NGlobal.MTask.TaskCanGoto(go.Item1));
+            NGlobal.MTask.GotoTask(go.Item1);
+            Assert.Equal(go.Item2, NViewContainerBase.Instance.TopViewName());
+        }
     }
 
     // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
@@ -171,6 +179,7 @@ public class ActivitiesTests
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true", log);
         Assert.Contains("GameServer: ActivityGetReward 1003: ACTIVITY_ERROR_OK", log);
         Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1003));
+        Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1002));
         Assert.True(NGlobal.MTask.TaskIsGetAward(1003));
         Assert.Equal("Gold x80", Label("UILuaCommonReward/Text"));
     }

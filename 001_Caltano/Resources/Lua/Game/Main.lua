@@ -245,3 +245,40 @@ function OpenCheckupRunePanel(runeType)
     intent:Push("RuneType", runeType)
     NContainerLobby.Instance:OverLayerView("UIRuneCheckup", intent)
 end
+
+-- The task go buttons (NTask*.GotoTask): each opens its function's panel.
+function GotoAPVP()
+    OpenAPvpPanel()
+end
+
+function GotoAnyCardLevelUp()
+    NContainerLobby.Instance:ReplaceView("UICardPackage", nil)
+end
+
+function GotoAnyCardQualityUp()
+    NContainerLobby.Instance:ReplaceView("UICardPackage", nil)
+end
+
+function Goto_TaskCardQuality(sysActivityId)
+    NContainerLobby.Instance:ReplaceView("UICardPackage", nil)
+end
+
+function GotoLifeLong()
+    OpenVipPanel()
+end
+
+function GotoTalent()
+    NContainerLobby.Instance:ReplaceView("UILuaTalent", nil)
+end
+
+function Goto_TaskPata(sysActivityId)
+    OpenDemonTowerPanel()
+end
+
+function Goto_TaskSociety(sysActivityId)
+    OpenGuildPanel()
+end
+
+function Goto_TaskTwiceLevelId(levelId, levelType)
+    NContainerLobby.Instance:OpenLevelMap()
+end
