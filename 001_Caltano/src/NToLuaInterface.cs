@@ -1110,6 +1110,17 @@ public class NToLuaInterface
     }
 
     /**
+     * 竞技排名奖励同步
+     * **/
+    public static void RequestCompetitionAwardSync(LuaFunction callback)
+    {
+        NRequest.RequestSyncRankingAwards(1, () =>
+        {
+            callback.Call();
+        });
+    }
+
+    /**
      * 签到数据同步
      * **/
     public static void RequestSignInSync(LuaFunction callback)

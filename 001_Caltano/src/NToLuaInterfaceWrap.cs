@@ -88,6 +88,7 @@ public class NToLuaInterfaceWrap
 			new LuaMethod("RequestDemonTowerSync", new LuaInterface.LuaCSFunction(RequestDemonTowerSync)),
 			new LuaMethod("RequestDemonTowerSync2", new LuaInterface.LuaCSFunction(RequestDemonTowerSync2)),
 			new LuaMethod("RequestSignInSync", new LuaInterface.LuaCSFunction(RequestSignInSync)),
+			new LuaMethod("RequestCompetitionAwardSync", new LuaInterface.LuaCSFunction(RequestCompetitionAwardSync)),
 			new LuaMethod("RequestGodRoad", new LuaInterface.LuaCSFunction(RequestGodRoad)),
 			new LuaMethod("RequestLevelMopUp", new LuaInterface.LuaCSFunction(RequestLevelMopUp)),
 			new LuaMethod("RequestPutRune", new LuaInterface.LuaCSFunction(RequestPutRune)),
@@ -833,6 +834,15 @@ public class NToLuaInterfaceWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		LuaFunction arg0 = LuaScriptMgr.GetLuaFunction(L, 1);
 		NToLuaInterface.RequestDemonTowerSync2(arg0);
+		return 0;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int RequestCompetitionAwardSync(System.IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 1);
+		LuaFunction arg0 = LuaScriptMgr.GetLuaFunction(L, 1);
+		NToLuaInterface.RequestCompetitionAwardSync(arg0);
 		return 0;
 	}
 

@@ -113,7 +113,7 @@ public partial class Player
             builder.TodayBuyCount = m_competitionBuyCount;
             builder.DailyFreshCount = m_competitionFreshCount;
             builder.AddRangeCompetitors(Competitors());
-            builder.SyncRankingAwardResponse = SyncRankingAwardResponse.DefaultInstance;
+            builder.SyncRankingAwardResponse = SyncRankingAwardResponse.CreateBuilder().AddRangeRankingAwardId(WaitingRankingAwards(1)).Build();
             return builder.Build();
         }
     }

@@ -1,3 +1,4 @@
+using com.norbelio.common.proto.client;
 using UnityEngine;
 using Xunit;
 using static PlayerRun;
@@ -103,7 +104,7 @@ public class ActivitiesTests
     }
 
     // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
-    // the award for third place (200 gold) is taken once, a second tap only shows the tip.
+    // the award for third place (200 gold), synced as not taken, is taken once, a second tap only shows the tip.
     [Fact]
     public void Rankings()
     {
@@ -111,6 +112,7 @@ public class ActivitiesTests
             "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/Tab2@240",
             "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280");
         Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
+        Assert.Contains("GameServer: SyncRankingAward type 1: 1 awards", log);
         Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
         Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
         Assert.Equal("1. Aria Lv.30", Label("UILuaRankingList/Row0"));
@@ -119,6 +121,19 @@ public class ActivitiesTests
         Assert.Equal("Gold x200", Label("UILuaRankingList/Award"));
         Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+    }
+
+    // A taken ranking award leaves the award sync a later login asks for (SyncRankingAward 1, the ladder's
+    // page), so it is not offered again; a second take is refused.
+    [Fact]
+    public void TakenRankingAwardLeavesTheSync()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal(new[] { 2 }, player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
+        player.RewardRankingAward(2, 1);
+        Assert.Empty(player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
+        Assert.Empty(player.OpenCompetition().SyncRankingAwardResponse.RankingAwardIdList);
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.RewardRankingAward(2, 1)).Code);
     }
 
     // Events: "Reach level 5" (1/5) only shows its tip when tapped; "Welcome back" (1/1) gives its 300 gold

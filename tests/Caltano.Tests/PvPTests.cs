@@ -34,14 +34,16 @@ public class PvPTests
 
     // The refresh button asks for new opponents (FreshCompetition); with no free challenge left and no
     // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
-    // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player.
+    // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
+    // tab and the rank awards panel show the rank awards.
     [Fact]
-    public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOne()
+    public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
         string output = Logged(DataFolder(("config", config)), "alice", null,
-            340, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15, "UIMessageBox/EnterButton@290");
+            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15, "UIMessageBox/EnterButton@290",
+            "UIPVPPanel/Tabs/RuleTab@310", "UIPVPPanel/RankAwardsButton@320", "UICompetitionRankAwards/AwardButton@340");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
         Assert.Contains("GameServer: FreshCompetition count=1", output);
         Assert.DoesNotContain("StartCompetition", output);
@@ -51,7 +53,20 @@ public class PvPTests
         Assert.Equal(-1, NGlobal.MGame.CompetionPackage.CurCompetionCount);
         Assert.Equal("alice", NGlobal.MGame.playerInfo.NickName);
         Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
-        Assert.Equal("alice", GameObject.Find(Panels).transform.Find("UILobbyPlayer/Name").GetComponent<UILabel>().text);
+        Assert.Equal("alice", Label("UILobbyPlayer/Name"));
+        // The rules tab shows the best ranks' awards (NSysComptionRankUp's static mails); the rank awards
+        // panel shows my rank (20, no award: the tip, nothing sent).
+        Assert.Equal("Rank 1", Label("UIPVPPanel/Content0/Best1/Rank"));
+        Assert.Equal("100", Label("UIPVPPanel/Content0/Best1/Item0/Num"));
+        Assert.Equal("200", Label("UIPVPPanel/Content0/Best2/Item0/Num"));
+        Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
+        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+        Assert.DoesNotContain("sendMessage : RewardRankingAward", output);
+    }
+
+    private static string Label(string path)
+    {
+        return GameObject.Find(Panels).transform.Find(path).GetComponent<UILabel>().text;
     }
 
     private const string ArenaFight0 = "UILuaAPVPPanel/Opponent0/FightButton";

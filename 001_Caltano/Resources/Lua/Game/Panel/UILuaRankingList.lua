@@ -1,11 +1,11 @@
 -- Game.Panel.UILuaRankingList: a ranking (Ranking RPC) by its type: its first three rows and my rank; the
--- award button takes the award my rank in ranking 1 gives (NSysRankingAward), once.
+-- award button takes the award my rank in ranking 1 gives (NSysRankingAward) while the server's award sync
+-- (SyncRankingAward 1, into the competition package) holds it not taken.
 local UILuaRankingList = {}
 
 function UILuaRankingList:OpenPanel(data)
     if not self.bound then
         self.bound = true
-        self.claimed = {}
         self.myRanks = {}
         local objects = self.script.GameObjects
         NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function()
@@ -22,6 +22,7 @@ function UILuaRankingList:OpenPanel(data)
         end)
     end
     self:Show(data:Value("_rankType"))
+    NToLuaInterface.RequestCompetitionAwardSync(function() end)
 end
 
 function UILuaRankingList:Show(rankType)
@@ -48,12 +49,11 @@ function UILuaRankingList:TakeAward()
     if rank ~= nil then
         award = NGlobal.SysRankingAwardList:GetCompetitionAwardsByRank(rank)
     end
-    if award == nil or self.claimed[award.ID] then
+    if award == nil or NGlobal.MGame.CompetionPackage:GetAwardStateById(award.rank_down, award.ID) ~= 1 then
         NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("rank_award_none"))
         return
     end
     NToLuaInterface.RequestGetRankAwards(award.ID, 1, function()
-        self.claimed[award.ID] = true
         self.script:Push("_award", AwardListText(award.AwardList))
     end)
 end
