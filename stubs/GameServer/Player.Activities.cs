@@ -70,10 +70,34 @@ public partial class Player
         }
     }
 
+    // The static system mail (NSysStaticMail) in the box: its row's title, sender, content and currencies
+    // ("type,id,count;" as "type,count;"); put in at the first look at the box.
+    private const int StaticMailId = 4;
+    private bool m_staticMailSent = false;
+
+    private MailInfo StaticMail(int mailId)
+    {
+        Dictionary<string, string> row = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysStaticMail.bytes"))[mailId];
+        string currency = "";
+        foreach (string entry in row["CURRENCY"].Split(';', StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] parts = entry.Split(',');
+            currency += parts[0] + "," + parts[2] + ";";
+        }
+        return MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1).SetMailId(mailId)
+            .SetTitle(row["TITLE"]).SetSenderName(row["SENDER_NAME"]).SetContent(row["CONTENT"]).SetCreateTimeSecond(NowSeconds())
+            .SetIsRead(0).SetMailAttachment(MailAttachment.CreateBuilder().SetCurrency(currency).Build()).Build();
+    }
+
     public ShowMailResponse ShowMail()
     {
         lock (m_lock)
         {
+            if (!m_staticMailSent)
+            {
+                m_staticMailSent = true;
+                m_mails.Add(StaticMail(StaticMailId));
+            }
             Console.WriteLine("GameServer: ShowMail " + m_mails.Count + " mails");
             return ShowMailResponse.CreateBuilder().AddRangeMailInfo(m_mails).Build();
         }
@@ -149,8 +173,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// The ranking awards the player has taken, by ranking type (3: the cumulative sign-in awards); none of
-    /// the other rankings has given one yet.
+    /// The ranking awards by ranking type as the client reads them: 3, the cumulative sign-in awards taken; 1, the
+    /// awards of the player's rank not yet taken (a taken one leaves the list).
     /// </summary>
     public SyncRankingAwardResponse SyncRankingAward(RankingType type)
     {
@@ -160,6 +184,10 @@ public partial class Player
             if ((int)type == 3)
             {
                 builder.AddRangeRankingAwardId(m_signInAwardIds);
+            }
+            else if ((int)type == 1)
+            {
+                builder.AddRangeRankingAwardId(WaitingRankingAwards(1));
             }
             Console.WriteLine("GameServer: SyncRankingAward type " + (int)type + ": " + builder.RankingAwardIdCount + " awards");
             return builder.Build();
@@ -403,6 +431,31 @@ public partial class Player
         }
     }
 
+    private Dictionary<int, Dictionary<string, string>> RankingAwardTable()
+    {
+        if (m_rankingAwardTable == null)
+        {
+            m_rankingAwardTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysRankingAward.bytes"));
+        }
+        return m_rankingAwardTable;
+    }
+
+    // The awards of a ranking whose ranks hold the player's rank there, not yet taken.
+    private List<int> WaitingRankingAwards(int type)
+    {
+        int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
+        List<int> ids = new List<int>();
+        foreach (int id in RankingAwardTable().Keys)
+        {
+            if (!m_rankingAwardsTaken.Contains(id) && Column(m_rankingAwardTable, id, "RANKING_TYPE") == type
+                && rank >= Column(m_rankingAwardTable, id, "RANK_UP") && rank <= Column(m_rankingAwardTable, id, "RANK_DOWN"))
+            {
+                ids.Add(id);
+            }
+        }
+        return ids;
+    }
+
     /// <summary>
     /// Gives a ranking award (NSysRankingAward: "type,id,count;" gold and diamonds) once, when the player's
     /// rank in its ranking lies in the award's ranks; else refuses (error 1).
@@ -411,14 +464,8 @@ public partial class Player
     {
         lock (m_lock)
         {
-            if (m_rankingAwardTable == null)
-            {
-                m_rankingAwardTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysRankingAward.bytes"));
-            }
             int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
-            if (!m_rankingAwardTable.ContainsKey(awardId) || m_rankingAwardsTaken.Contains(awardId)
-                || Column(m_rankingAwardTable, awardId, "RANKING_TYPE") != type
-                || rank < Column(m_rankingAwardTable, awardId, "RANK_UP") || rank > Column(m_rankingAwardTable, awardId, "RANK_DOWN"))
+            if (!WaitingRankingAwards(type).Contains(awardId))
             {
                 throw new RpcRefused(1);
             }

@@ -17,23 +17,26 @@ public class ActivitiesTests
         return Object(path).GetComponent<UILabel>().text;
     }
 
-    // The mailbox: a mail with nothing is read and leaves, one with 100 gold is accepted through the
-    // reward popup, accept all takes the one with 50 diamonds, and a second accept all finds nothing (the
-    // tip, no request). The mail left unread keeps the new-mail flag of the server's sync point push on.
+    // The mailbox: the fifth mail, the static system mail (NSysStaticMail), is on the second page; a mail with
+    // nothing is read and leaves, one with 100 gold is accepted through the reward popup, accept all takes the
+    // one with 50 diamonds, and a second accept all finds nothing (the tip, no request); the static mail shows
+    // its text. The mail left unread keeps the new-mail flag of the server's sync point push on.
     [Fact]
     public void Mail()
     {
         string log = Logged(DataFolder(), "alice", null, 480,
-            "UILobbyMap/OpenUIMail@220",
-            "UILuaMail/Mail3@240", "UIMailReceive/CloseBtn@260",
+            "UILobbyMap/OpenUIMail@220", "UILuaMail/NextButton@230", "UILuaMail/Mail0@240", "UIMailReceive/BackBtn@255",
+            "UILuaMail/NextButton@262", "UILuaMail/Mail3@265", "UIMailReceive/CloseBtn@275",
             "UILuaMail/Mail0@280", "UIMailReceive/GetGiftBtn@300", "UILuaCommonReward/OkButton@320", "UIMailReceive/BackBtn@340",
             "UILuaMail/AcceptAllButton@360",
             "UILuaMail/AcceptAllButton@400",
-            "UILuaMail/CloseButton@440");
-        Assert.Contains("GameServer: ShowMail 4 mails", log);
-        Assert.Contains("GameServer: LookMail 4, 3 mails left", log);
-        Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 2 mails left", log);
-        Assert.Contains("GameServer: AcceptMail 3: gold 1100 -> 1100, diamonds 100 -> 150, 1 mails left", log);
+            "UILuaMail/Mail1@430");
+        Assert.Contains("GameServer: ShowMail 5 mails", log);
+        Assert.Contains("GameServer: LookMail 4, 4 mails left", log);
+        Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 3 mails left", log);
+        Assert.Contains("GameServer: AcceptMail 3: gold 1100 -> 1100, diamonds 100 -> 150, 2 mails left", log);
+        Assert.Equal("Page 1 of 1", Label("UILuaMail/Page"));
+        Assert.Equal("The servers were down for an hour; thank you for waiting.", Label("UIMailReceive/Content"));
         Assert.Equal(2, log.Split("sendMessage : AcceptMail").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);

@@ -282,3 +282,8 @@ end
 function Goto_TaskTwiceLevelId(levelId, levelType)
     NContainerLobby.Instance:OpenLevelMap()
 end
+
+-- The ladder's rank awards.
+function OpenCompetitionRankAwardsPanel()
+    NContainerLobby.Instance:OverLayerView("UICompetitionRankAwards", nil)
+end
