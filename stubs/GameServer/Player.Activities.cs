@@ -562,6 +562,33 @@ public partial class Player
     private const int LimitedActivitySeconds = 8;
     private int m_limitedActivityEnd = 0;
 
+    // The player's score in the limited-time activities (from their draws: none yet); the other players'
+    // scores are their levels x 10.
+    private int m_limitedActivityScore = 0;
+
+    private static CommonItem Award(CommonAwardType type, int count)
+    {
+        return CommonItem.CreateBuilder().SetAwardType(type).SetStuffItemId(0).SetStuffItemCount(count).Build();
+    }
+
+    /// <summary>
+    /// A limited-time hero activity of the lobby's button (client use 1) or of the second set (2): its step
+    /// rewards by score, its rank rewards, the player's score and real-time rank among the players.
+    /// </summary>
+    private OperLimitTimeActivityInfo LimitedActivity(int id, int clientUse, int now)
+    {
+        int rank = 1 + Array.FindAll(s_rankedPlayers, p => p.Level * 10 > m_limitedActivityScore).Length;
+        ActivityStepRewardInfo steps = ActivityStepRewardInfo.CreateBuilder()
+            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(1).SetTarget(100).AddRewards(Award(CommonAwardType.GOLD, 100)).SetIsGetReward(false))
+            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(2).SetTarget(300).AddRewards(Award(CommonAwardType.RMB, 20)).SetIsGetReward(false)).Build();
+        ActivityRankingListInfo ranks = ActivityRankingListInfo.CreateBuilder()
+            .AddSubInfo(ActivityRankingListSubInfo.CreateBuilder().SetLevel(1).SetRankMin(1).SetRankMax(1).SetNeedScore(300).AddRewards(Award(CommonAwardType.RMB, 100)))
+            .AddSubInfo(ActivityRankingListSubInfo.CreateBuilder().SetLevel(2).SetRankMin(2).SetRankMax(10).SetNeedScore(100).AddRewards(Award(CommonAwardType.GOLD, 500))).Build();
+        return OperLimitTimeActivityInfo.CreateBuilder().SetId(id).SetActorId(s_startActorIds[id - 1]).SetClientUseParam(clientUse)
+            .SetStartTime(now).SetEndTime(m_limitedActivityEnd).SetStepRewardInfo(steps).SetRankingListInfo(ranks)
+            .SetMyScore(m_limitedActivityScore).SetMyRanking(rank).Build();
+    }
+
     public SyncEventResponse SyncEvent()
     {
         lock (m_lock)
@@ -574,12 +601,38 @@ public partial class Player
             SyncEventResponse.Builder builder = SyncEventResponse.CreateBuilder();
             if (now < m_limitedActivityEnd)
             {
-                // Client use 1: the step-reward activity the lobby's hero button stands for.
-                OperLimitTimeActivityInfo activity = OperLimitTimeActivityInfo.CreateBuilder().SetId(1).SetActorId(s_startActorIds[0])
-                    .SetClientUseParam(1).SetStartTime(now).SetEndTime(m_limitedActivityEnd).Build();
-                builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder().AddInfo(activity).Build();
+                // Client use 1: the step-reward activity the lobby's hero button stands for; 2: the second set.
+                builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder()
+                    .AddInfo(LimitedActivity(1, 1, now)).AddInfo(LimitedActivity(2, 2, now)).Build();
             }
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The operational activities while the limited-time activity runs: its step rewards as the activity's items
+    /// (target, the player's score, the rewards).
+    /// </summary>
+    public SyncOperActivityResponse SyncOperActivity()
+    {
+        lock (m_lock)
+        {
+            int now = NowSeconds();
+            SyncOperActivityResponse.Builder builder = SyncOperActivityResponse.CreateBuilder();
+            if (now < m_limitedActivityEnd)
+            {
+                SyncOperActivity.Builder activity = com.norbelio.common.proto.client.SyncOperActivity.CreateBuilder().SetId(1)
+                    .SetCaption("Limited hero").SetTitle("Limited hero").SetContent("Score points for the step rewards.")
+                    .SetCaptionResource("").SetStartTime(now).SetEndTime(m_limitedActivityEnd).SetSortedLine(1).SetType(1);
+                foreach (ActivityStepRewardSubInfo step in LimitedActivity(1, 1, now).StepRewardInfo.SubInfoList)
+                {
+                    activity.AddItems(OperActivity.CreateBuilder().SetId(step.Step).SetType(1).SetGoldId(0).SetTarget(step.Target)
+                        .SetUserTarget(m_limitedActivityScore).SetIsGetAward(false).AddRangeAwardItems(step.RewardsList));
+                }
+                builder.AddItems(activity);
+            }
+            Console.WriteLine("GameServer: SyncOperActivity " + builder.ItemsCount + " activities");
             return builder.Build();
         }
     }

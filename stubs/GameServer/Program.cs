@@ -578,6 +578,9 @@ static class Program
             case "SyncEvent":
                 reply = s_player.SyncEvent();
                 break;
+            case "SyncOperActivity":
+                reply = s_player.SyncOperActivity();
+                break;
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
                 break;

@@ -156,11 +156,26 @@ public class ActivitiesTests
     }
 
     // The limited-time activity (synced at login, ending 8 s later) shows the lobby's hero button; its
-    // countdown ends and the broadcast hides the button, while the synced activity is still held.
+    // countdown ends and the broadcast hides the button, while the synced activity is still held. Before
+    // that, the second set's and the myth activity's buttons open their panels (the activity package's
+    // score, rank, step and rank rewards; the operational activities of SyncOperActivity), and the hero
+    // button's panel, open at the end, is closed by it.
     [Fact]
     public void LimitedActivityCountdown()
     {
-        string log = Logged(DataFolder(), "alice", null, 400);
+        string log = Logged(DataFolder(), "alice", null, 400,
+            "UILobbyMap/TimerGetHero2/OpenTimerGetSupperHeroPanel2@200", "UITimerGetHero2/CloseButton@215",
+            "UILobbyMap/OpenCodeplexPanel@225", "UILuaCodeplexPanel/CloseButton@255",
+            "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel@265");
+        Assert.Equal("My score: 0", Label("UITimerGetHero2/Score"));
+        Assert.Equal("My rank: 4", Label("UITimerGetHero2/Rank"));
+        Assert.Equal("Score 100: Gold x100", Label("UITimerGetHero2/Step0"));
+        Assert.Equal("Ranks 2-10: Gold x500", Label("UITimerGetHero2/RankReward1"));
+        Assert.Contains("GameServer: SyncOperActivity 1 activities", log);
+        Assert.Equal("Limited hero: Score points for the step rewards.", Label("UILuaCodeplexPanel/Activity0"));
+        Assert.Equal("Score 300: Diamonds x20", Label("UITimerGetHero/Step1"));
+        Assert.Equal("Ranks 1-1: Diamonds x100", Label("UITimerGetHero/RankReward0"));
+        Assert.False(Object("UITimerGetHero").activeSelf);
         Assert.Contains("GameServer: SyncEvent, the limited-time activity ends in 8 s", log);
         Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
         Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);

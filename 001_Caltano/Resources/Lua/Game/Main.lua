@@ -287,3 +287,48 @@ end
 function OpenCompetitionRankAwardsPanel()
     NContainerLobby.Instance:OverLayerView("UICompetitionRankAwards", nil)
 end
+
+-- The limited-time activities of the lobby map: the hero activity, its second set, the myth activity.
+function OpenTimerGetSupperHero()
+    NContainerLobby.Instance:OverLayerView("UITimerGetHero", nil)
+end
+
+function OpenTimerGetSupperHero2()
+    NContainerLobby.Instance:OverLayerView("UITimerGetHero2", nil)
+end
+
+function OpenCodeplexPanel()
+    NContainerLobby.Instance:OverLayerView("UILuaCodeplexPanel", nil)
+end
+
+-- The rewards of a step or rank reward of an activity (its CommonItems: AwardType, StuffItemCount) as one line.
+function RewardsText(owner)
+    local text = ""
+    for i = 0, owner.RewardsCount - 1 do
+        local item = owner:GetRewards(i)
+        if text ~= "" then
+            text = text .. ", "
+        end
+        text = text .. NManagerLanguage.TextByKeyAndValue("award_type_" .. item.AwardType) .. " x" .. item.StuffItemCount
+    end
+    return text
+end
+
+-- A limited-time activity's panel (UITimerGetHero, UITimerGetHero2): the player's score and real-time rank,
+-- two step rewards and two rank rewards.
+function ShowLimitActivity(script, info, steps, ranks)
+    script:Push("_score", NManagerLanguage.TextByKeyAndValue("limit_activity_score", info.MyScore))
+    script:Push("_rank", NManagerLanguage.TextByKeyAndValue("rank_my", info.MyRanking))
+    for i = 0, 1 do
+        local text = ""
+        if i < steps.Count then
+            text = NManagerLanguage.TextByKeyAndValue("limit_activity_step", steps[i].Target, RewardsText(steps[i]))
+        end
+        script:Push("_step" .. i, text)
+        text = ""
+        if i < ranks.Count then
+            text = NManagerLanguage.TextByKeyAndValue("limit_activity_rank", ranks[i].RankMin, ranks[i].RankMax, RewardsText(ranks[i]))
+        end
+        script:Push("_rankReward" .. i, text)
+    end
+end
