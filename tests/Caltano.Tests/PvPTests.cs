@@ -1,4 +1,5 @@
 using System.IO;
+using com.norbelio.common.proto.client;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -62,6 +63,23 @@ public class PvPTests
         Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
         Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
         Assert.DoesNotContain("sendMessage : RewardRankingAward", output);
+    }
+
+    // A challenge is bought only while none is left (the free ones spent, the bought one used), at the
+    // purchase table's price of the day's first buy (50 diamonds), and gives one more challenge.
+    [Fact]
+    public void BoughtChallengeNeedsNoChallengeLeft()
+    {
+        Assert.Equal((int)ErrorCode.COMPETITION_IN_FREE_TIME,
+            Assert.Throws<RpcRefused>(() => new Player(FreePort(), DataFolder()).BuyCountCompetition()).Code);
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
+            .Replace("Free_Competition_num:5", "Free_Competition_num:0");
+        Player player = new Player(FreePort(), DataFolder(("config", config)));
+        BuyCountCompetitionResponse first = player.BuyCountCompetition();
+        Assert.Equal(50, first.PlayerInfo.Rmb);
+        Assert.Equal(-1, first.CompetitionedNum);
+        Assert.Equal(1, first.TodayBuyCount);
+        Assert.Equal((int)ErrorCode.COMPETITION_IN_FREE_TIME, Assert.Throws<RpcRefused>(() => player.BuyCountCompetition()).Code);
     }
 
     private static string Label(string path)
