@@ -107,13 +107,17 @@ public class ActivitiesTests
     }
 
     // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
-    // the award for third place (200 gold), synced as not taken, is taken once, a second tap only shows the tip.
+    // the award for third place (200 gold), synced as not taken, is taken once, a second tap only shows the tip;
+    // after a new login the panel's award sync leaves it out, and its tap only shows the tip.
     [Fact]
     public void Rankings()
     {
-        string log = Logged(DataFolder(), "alice", null, 320,
+        int port = FreePort(), httpPort = FreePort();
+        string data = DataFolder();
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        string log = InProcess(HostOptions(data, httpPort, "alice", 320, new[] {
             "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/Tab2@240",
-            "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280");
+            "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280" }));
         Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
         Assert.Contains("GameServer: SyncRankingAward type 1: 1 awards", log);
         Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
@@ -123,6 +127,11 @@ public class ActivitiesTests
         Assert.Equal("My rank: 4", Label("UILuaRankingList/MyRank"));
         Assert.Equal("Gold x200", Label("UILuaRankingList/Award"));
         Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+        string again = InProcess(HostOptions(data, httpPort, "alice", 280, new[] {
+            "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/AwardButton@250" }));
+        Assert.Contains("GameServer: SyncRankingAward type 1: 0 awards", again);
+        Assert.DoesNotContain("sendMessage : RewardRankingAward", again);
         Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
     }
 
