@@ -104,6 +104,19 @@ public class ActivitiesTests
             NGlobal.MTask.GotoTask(go.Item1);
             Assert.Equal(go.Item2, NViewContainerBase.Instance.TopViewName());
         }
+        // The arena's go asks for the arena's page first (its panel opens on the reply).
+        var sent = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(sent);
+        try
+        {
+            NGlobal.MTask.GotoTask(1004);
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        Assert.Contains("sendMessage : OpenAPVPPage", sent.ToString());
     }
 
     // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
