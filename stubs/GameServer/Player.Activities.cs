@@ -70,10 +70,34 @@ public partial class Player
         }
     }
 
+    // The static system mail (NSysStaticMail) in the box: its row's title, sender, content and currencies
+    // ("type,id,count;" as "type,count;"); put in at the first look at the box.
+    private const int StaticMailId = 4;
+    private bool m_staticMailSent = false;
+
+    private MailInfo StaticMail(int mailId)
+    {
+        Dictionary<string, string> row = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysStaticMail.bytes"))[mailId];
+        string currency = "";
+        foreach (string entry in row["CURRENCY"].Split(';', StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] parts = entry.Split(',');
+            currency += parts[0] + "," + parts[2] + ";";
+        }
+        return MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1).SetMailId(mailId)
+            .SetTitle(row["TITLE"]).SetSenderName(row["SENDER_NAME"]).SetContent(row["CONTENT"]).SetCreateTimeSecond(NowSeconds())
+            .SetIsRead(0).SetMailAttachment(MailAttachment.CreateBuilder().SetCurrency(currency).Build()).Build();
+    }
+
     public ShowMailResponse ShowMail()
     {
         lock (m_lock)
         {
+            if (!m_staticMailSent)
+            {
+                m_staticMailSent = true;
+                m_mails.Add(StaticMail(StaticMailId));
+            }
             Console.WriteLine("GameServer: ShowMail " + m_mails.Count + " mails");
             return ShowMailResponse.CreateBuilder().AddRangeMailInfo(m_mails).Build();
         }
@@ -149,8 +173,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// The ranking awards the player has taken, by ranking type (3: the cumulative sign-in awards); none of
-    /// the other rankings has given one yet.
+    /// The ranking awards by ranking type as the client reads them: 3, the cumulative sign-in awards taken; 1, the
+    /// awards of the player's rank not yet taken (a taken one leaves the list).
     /// </summary>
     public SyncRankingAwardResponse SyncRankingAward(RankingType type)
     {
@@ -160,6 +184,10 @@ public partial class Player
             if ((int)type == 3)
             {
                 builder.AddRangeRankingAwardId(m_signInAwardIds);
+            }
+            else if ((int)type == 1)
+            {
+                builder.AddRangeRankingAwardId(WaitingRankingAwards(1));
             }
             Console.WriteLine("GameServer: SyncRankingAward type " + (int)type + ": " + builder.RankingAwardIdCount + " awards");
             return builder.Build();
@@ -403,6 +431,31 @@ public partial class Player
         }
     }
 
+    private Dictionary<int, Dictionary<string, string>> RankingAwardTable()
+    {
+        if (m_rankingAwardTable == null)
+        {
+            m_rankingAwardTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysRankingAward.bytes"));
+        }
+        return m_rankingAwardTable;
+    }
+
+    // The awards of a ranking whose ranks hold the player's rank there, not yet taken.
+    private List<int> WaitingRankingAwards(int type)
+    {
+        int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
+        List<int> ids = new List<int>();
+        foreach (int id in RankingAwardTable().Keys)
+        {
+            if (!m_rankingAwardsTaken.Contains(id) && Column(m_rankingAwardTable, id, "RANKING_TYPE") == type
+                && rank >= Column(m_rankingAwardTable, id, "RANK_UP") && rank <= Column(m_rankingAwardTable, id, "RANK_DOWN"))
+            {
+                ids.Add(id);
+            }
+        }
+        return ids;
+    }
+
     /// <summary>
     /// Gives a ranking award (NSysRankingAward: "type,id,count;" gold and diamonds) once, when the player's
     /// rank in its ranking lies in the award's ranks; else refuses (error 1).
@@ -411,14 +464,8 @@ public partial class Player
     {
         lock (m_lock)
         {
-            if (m_rankingAwardTable == null)
-            {
-                m_rankingAwardTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysRankingAward.bytes"));
-            }
             int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
-            if (!m_rankingAwardTable.ContainsKey(awardId) || m_rankingAwardsTaken.Contains(awardId)
-                || Column(m_rankingAwardTable, awardId, "RANKING_TYPE") != type
-                || rank < Column(m_rankingAwardTable, awardId, "RANK_UP") || rank > Column(m_rankingAwardTable, awardId, "RANK_DOWN"))
+            if (!WaitingRankingAwards(type).Contains(awardId))
             {
                 throw new RpcRefused(1);
             }
@@ -515,6 +562,33 @@ public partial class Player
     private const int LimitedActivitySeconds = 8;
     private int m_limitedActivityEnd = 0;
 
+    // The player's score in the limited-time activities (from their draws: none yet); the other players'
+    // scores are their levels x 10.
+    private int m_limitedActivityScore = 0;
+
+    private static CommonItem Award(CommonAwardType type, int count)
+    {
+        return CommonItem.CreateBuilder().SetAwardType(type).SetStuffItemId(0).SetStuffItemCount(count).Build();
+    }
+
+    /// <summary>
+    /// A limited-time hero activity of the lobby's button (client use 1) or of the second set (2): its step
+    /// rewards by score, its rank rewards, the player's score and real-time rank among the players.
+    /// </summary>
+    private OperLimitTimeActivityInfo LimitedActivity(int id, int clientUse, int now)
+    {
+        int rank = 1 + Array.FindAll(s_rankedPlayers, p => p.Level * 10 > m_limitedActivityScore).Length;
+        ActivityStepRewardInfo steps = ActivityStepRewardInfo.CreateBuilder()
+            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(1).SetTarget(100).AddRewards(Award(CommonAwardType.GOLD, 100)).SetIsGetReward(false))
+            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(2).SetTarget(300).AddRewards(Award(CommonAwardType.RMB, 20)).SetIsGetReward(false)).Build();
+        ActivityRankingListInfo ranks = ActivityRankingListInfo.CreateBuilder()
+            .AddSubInfo(ActivityRankingListSubInfo.CreateBuilder().SetLevel(1).SetRankMin(1).SetRankMax(1).SetNeedScore(300).AddRewards(Award(CommonAwardType.RMB, 100)))
+            .AddSubInfo(ActivityRankingListSubInfo.CreateBuilder().SetLevel(2).SetRankMin(2).SetRankMax(10).SetNeedScore(100).AddRewards(Award(CommonAwardType.GOLD, 500))).Build();
+        return OperLimitTimeActivityInfo.CreateBuilder().SetId(id).SetActorId(s_startActorIds[id - 1]).SetClientUseParam(clientUse)
+            .SetStartTime(now).SetEndTime(m_limitedActivityEnd).SetStepRewardInfo(steps).SetRankingListInfo(ranks)
+            .SetMyScore(m_limitedActivityScore).SetMyRanking(rank).Build();
+    }
+
     public SyncEventResponse SyncEvent()
     {
         lock (m_lock)
@@ -527,12 +601,38 @@ public partial class Player
             SyncEventResponse.Builder builder = SyncEventResponse.CreateBuilder();
             if (now < m_limitedActivityEnd)
             {
-                // Client use 1: the step-reward activity the lobby's hero button stands for.
-                OperLimitTimeActivityInfo activity = OperLimitTimeActivityInfo.CreateBuilder().SetId(1).SetActorId(s_startActorIds[0])
-                    .SetClientUseParam(1).SetStartTime(now).SetEndTime(m_limitedActivityEnd).Build();
-                builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder().AddInfo(activity).Build();
+                // Client use 1: the step-reward activity the lobby's hero button stands for; 2: the second set.
+                builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder()
+                    .AddInfo(LimitedActivity(1, 1, now)).AddInfo(LimitedActivity(2, 2, now)).Build();
             }
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The operational activities while the limited-time activity runs: its step rewards as the activity's items
+    /// (target, the player's score, the rewards).
+    /// </summary>
+    public SyncOperActivityResponse SyncOperActivity()
+    {
+        lock (m_lock)
+        {
+            int now = NowSeconds();
+            SyncOperActivityResponse.Builder builder = SyncOperActivityResponse.CreateBuilder();
+            if (now < m_limitedActivityEnd)
+            {
+                SyncOperActivity.Builder activity = com.norbelio.common.proto.client.SyncOperActivity.CreateBuilder().SetId(1)
+                    .SetCaption("Limited hero").SetTitle("Limited hero").SetContent("Score points for the step rewards.")
+                    .SetCaptionResource("").SetStartTime(now).SetEndTime(m_limitedActivityEnd).SetSortedLine(1).SetType(1);
+                foreach (ActivityStepRewardSubInfo step in LimitedActivity(1, 1, now).StepRewardInfo.SubInfoList)
+                {
+                    activity.AddItems(OperActivity.CreateBuilder().SetId(step.Step).SetType(1).SetGoldId(0).SetTarget(step.Target)
+                        .SetUserTarget(m_limitedActivityScore).SetIsGetAward(false).AddRangeAwardItems(step.RewardsList));
+                }
+                builder.AddItems(activity);
+            }
+            Console.WriteLine("GameServer: SyncOperActivity " + builder.ItemsCount + " activities");
             return builder.Build();
         }
     }

@@ -529,6 +529,9 @@ static class Program
             case "FreshCompetition":
                 reply = s_player.FreshCompetition();
                 break;
+            case "BuyCountCompetition":
+                reply = s_player.BuyCountCompetition();
+                break;
             case "StartCompetition":
                 reply = s_player.StartCompetition(StartCompetitionRequest.ParseFrom(request));
                 break;
@@ -577,6 +580,9 @@ static class Program
                 break;
             case "SyncEvent":
                 reply = s_player.SyncEvent();
+                break;
+            case "SyncOperActivity":
+                reply = s_player.SyncOperActivity();
                 break;
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);

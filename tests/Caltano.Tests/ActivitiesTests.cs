@@ -1,3 +1,4 @@
+using com.norbelio.common.proto.client;
 using UnityEngine;
 using Xunit;
 using static PlayerRun;
@@ -16,23 +17,26 @@ public class ActivitiesTests
         return Object(path).GetComponent<UILabel>().text;
     }
 
-    // The mailbox: a mail with nothing is read and leaves, one with 100 gold is accepted through the
-    // reward popup, accept all takes the one with 50 diamonds, and a second accept all finds nothing (the
-    // tip, no request). The mail left unread keeps the new-mail flag of the server's sync point push on.
+    // The mailbox: the fifth mail, the static system mail (NSysStaticMail), is on the second page; a mail with
+    // nothing is read and leaves, one with 100 gold is accepted through the reward popup, accept all takes the
+    // one with 50 diamonds, and a second accept all finds nothing (the tip, no request); the static mail shows
+    // its text. The mail left unread keeps the new-mail flag of the server's sync point push on.
     [Fact]
     public void Mail()
     {
         string log = Logged(DataFolder(), "alice", null, 480,
-            "UILobbyMap/OpenUIMail@220",
-            "UILuaMail/Mail3@240", "UIMailReceive/CloseBtn@260",
+            "UILobbyMap/OpenUIMail@220", "UILuaMail/NextButton@230", "UILuaMail/Mail0@240", "UIMailReceive/BackBtn@255",
+            "UILuaMail/NextButton@262", "UILuaMail/Mail3@265", "UIMailReceive/CloseBtn@275",
             "UILuaMail/Mail0@280", "UIMailReceive/GetGiftBtn@300", "UILuaCommonReward/OkButton@320", "UIMailReceive/BackBtn@340",
             "UILuaMail/AcceptAllButton@360",
             "UILuaMail/AcceptAllButton@400",
-            "UILuaMail/CloseButton@440");
-        Assert.Contains("GameServer: ShowMail 4 mails", log);
-        Assert.Contains("GameServer: LookMail 4, 3 mails left", log);
-        Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 2 mails left", log);
-        Assert.Contains("GameServer: AcceptMail 3: gold 1100 -> 1100, diamonds 100 -> 150, 1 mails left", log);
+            "UILuaMail/Mail1@430");
+        Assert.Contains("GameServer: ShowMail 5 mails", log);
+        Assert.Contains("GameServer: LookMail 4, 4 mails left", log);
+        Assert.Contains("GameServer: AcceptMail 1: gold 1000 -> 1100, diamonds 100 -> 100, 3 mails left", log);
+        Assert.Contains("GameServer: AcceptMail 3: gold 1100 -> 1100, diamonds 100 -> 150, 2 mails left", log);
+        Assert.Equal("Page 1 of 1", Label("UILuaMail/Page"));
+        Assert.Equal("The servers were down for an hour; thank you for waiting.", Label("UIMailReceive/Content"));
         Assert.Equal(2, log.Split("sendMessage : AcceptMail").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
@@ -74,35 +78,61 @@ public class ActivitiesTests
     }
 
     // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
-    // claimed through the reward popup; the daily "play 3 levels" (0/3, the row the table's clone shows after
-    // the tab change) only shows its tip when tapped, and its go button opens the level map.
+    // claimed through the reward popup; the daily "play 3 levels" (0/3, the daily tab's first row) only shows
+    // its tip when tapped, and its go button opens the level map; each task type's go opens its panel.
     [Fact]
     public void Tasks()
     {
         string log = Logged(DataFolder(), "alice", null, 380,
             "UILobbyMenu/MessionTab@220", "UIMession/MainTab@240",
             "UIMession/Table/Cell@260", "UILuaCommonReward/OkButton@280",
-            "UIMession/DailyTab@300", "UIMession/Table/Cell(Clone)@320", "UIMession/Table/Cell(Clone)/GotoButton@340");
+            "UIMession/DailyTab@300", "UIMession/Table/Cell@320", "UIMession/Table/Cell/GotoButton@340");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
         Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
         Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
         Assert.True(NGlobal.MTask.TaskIsGetAward(1001));
-        Assert.Equal("Daily battles", Label("UIMession/Table/Cell(Clone)/Name"));
-        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell(Clone)/Number"));
+        Assert.Equal("Daily battles", Label("UIMession/Table/Cell/Name"));
+        Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell/Number"));
         Assert.Equal("This task is not finished yet.", Label("UITips/Bubble/Label"));
         Assert.True(Object("UILevelMap").activeSelf);
+        // Each task type's go, as its row's go button calls it (NManagerTask.GotoTask), opens its panel.
+        foreach (var go in new[] { (1005, "UICardPackage"), (1006, "UICardPackage"), (1009, "UICardPackage"),
+            (1007, "UILuaVIPPanel"), (1008, "UILuaTalent"), (1010, "UILuaPata"), (1011, "UIGuildList"), (1012, "UILevelMap") })
+        {
+            Assert.True(NGlobal.MTask.TaskCanGoto(go.Item1));
+            NGlobal.MTask.GotoTask(go.Item1);
+            Assert.Equal(go.Item2, NViewContainerBase.Instance.TopViewName());
+        }
+        // The arena's go asks for the arena's page first (its panel opens on the reply).
+        var sent = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(sent);
+        try
+        {
+            NGlobal.MTask.GotoTask(1004);
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        Assert.Contains("sendMessage : OpenAPVPPage", sent.ToString());
     }
 
     // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
-    // the award for third place (200 gold) is taken once, a second tap only shows the tip.
+    // the award for third place (200 gold), synced as not taken, is taken once, a second tap only shows the tip;
+    // after a new login the panel's award sync leaves it out, and its tap only shows the tip.
     [Fact]
     public void Rankings()
     {
-        string log = Logged(DataFolder(), "alice", null, 320,
+        int port = FreePort(), httpPort = FreePort();
+        string data = DataFolder();
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        string log = InProcess(HostOptions(data, httpPort, "alice", 320, new[] {
             "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/Tab2@240",
-            "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280");
+            "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280" }));
         Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
+        Assert.Contains("GameServer: SyncRankingAward type 1: 1 awards", log);
         Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
         Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
         Assert.Equal("1. Aria Lv.30", Label("UILuaRankingList/Row0"));
@@ -111,6 +141,24 @@ public class ActivitiesTests
         Assert.Equal("Gold x200", Label("UILuaRankingList/Award"));
         Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+        string again = InProcess(HostOptions(data, httpPort, "alice", 280, new[] {
+            "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/AwardButton@250" }));
+        Assert.Contains("GameServer: SyncRankingAward type 1: 0 awards", again);
+        Assert.DoesNotContain("sendMessage : RewardRankingAward", again);
+        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
+    }
+
+    // A taken ranking award leaves the award sync a later login asks for (SyncRankingAward 1, the ladder's
+    // page), so it is not offered again; a second take is refused.
+    [Fact]
+    public void TakenRankingAwardLeavesTheSync()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal(new[] { 2 }, player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
+        player.RewardRankingAward(2, 1);
+        Assert.Empty(player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
+        Assert.Empty(player.OpenCompetition().SyncRankingAwardResponse.RankingAwardIdList);
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.RewardRankingAward(2, 1)).Code);
     }
 
     // Events: "Reach level 5" (1/5) only shows its tip when tapped; "Welcome back" (1/1) gives its 300 gold
@@ -130,11 +178,26 @@ public class ActivitiesTests
     }
 
     // The limited-time activity (synced at login, ending 8 s later) shows the lobby's hero button; its
-    // countdown ends and the broadcast hides the button, while the synced activity is still held.
+    // countdown ends and the broadcast hides the button, while the synced activity is still held. Before
+    // that, the second set's and the myth activity's buttons open their panels (the activity package's
+    // score, rank, step and rank rewards; the operational activities of SyncOperActivity), and the hero
+    // button's panel, open at the end, is closed by it.
     [Fact]
     public void LimitedActivityCountdown()
     {
-        string log = Logged(DataFolder(), "alice", null, 400);
+        string log = Logged(DataFolder(), "alice", null, 400,
+            "UILobbyMap/TimerGetHero2/OpenTimerGetSupperHeroPanel2@200", "UITimerGetHero2/CloseButton@215",
+            "UILobbyMap/OpenCodeplexPanel@225", "UILuaCodeplexPanel/CloseButton@255",
+            "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel@265");
+        Assert.Equal("My score: 0", Label("UITimerGetHero2/Score"));
+        Assert.Equal("My rank: 4", Label("UITimerGetHero2/Rank"));
+        Assert.Equal("Score 100: Gold x100", Label("UITimerGetHero2/Step0"));
+        Assert.Equal("Ranks 2-10: Gold x500", Label("UITimerGetHero2/RankReward1"));
+        Assert.Contains("GameServer: SyncOperActivity 1 activities", log);
+        Assert.Equal("Limited hero: Score points for the step rewards.", Label("UILuaCodeplexPanel/Activity0"));
+        Assert.Equal("Score 300: Diamonds x20", Label("UITimerGetHero/Step1"));
+        Assert.Equal("Ranks 1-1: Diamonds x100", Label("UITimerGetHero/RankReward0"));
+        Assert.False(Object("UITimerGetHero").activeSelf);
         Assert.Contains("GameServer: SyncEvent, the limited-time activity ends in 8 s", log);
         Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
         Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
@@ -171,6 +234,7 @@ public class ActivitiesTests
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true", log);
         Assert.Contains("GameServer: ActivityGetReward 1003: ACTIVITY_ERROR_OK", log);
         Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1003));
+        Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1002));
         Assert.True(NGlobal.MTask.TaskIsGetAward(1003));
         Assert.Equal("Gold x80", Label("UILuaCommonReward/Text"));
     }
