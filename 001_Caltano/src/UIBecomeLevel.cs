@@ -4,7 +4,7 @@ using com.norbelio.common.proto.client;
 
 /// <summary>
 /// The become (hero-trial) levels: one item per become of today (NDataBecomePackage), its first level's
-/// name and the tries left of the day. An item selects its become and level and asks for the become team;
+/// name and the tries left of the day. An item with tries left selects its become and level and asks for the become team;
 /// the hero selection starts the level (NRequest.BecomeStart). The lobby comes back here after the level.
 /// </summary>
 public class UIBecomeLevel : NViewBase
@@ -37,6 +37,12 @@ public class UIBecomeLevel : NViewBase
     public void SelectBecome(int index)
     {
         Become become = NGlobal.MGame.BecomePackage.GetBecomeData((int)m_becomeIds[index]);
+        // No tries left today: the game's tip, as its difficulty cells give it (NDifficultyTableCell).
+        if (NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(become.BecomeId) <= 0)
+        {
+            NContainerLobby.Instance.OpenTips(423);
+            return;
+        }
         // The level type first: any other type clears the selected become.
         NGlobal.MGame.SelectLevelType = LevelType.BECOME;
         NGlobal.MGame.SelectBecomeID = become.BecomeId;

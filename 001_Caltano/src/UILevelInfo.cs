@@ -14,6 +14,13 @@ public class UILevelInfo : NViewBase
 	int dailyCount;
 	int m_mopupCount;
 	
+	protected override void Awake ()
+	{
+		base.Awake ();
+		// A mop-up's or a bought try's new level data (NRequest's "_UpdataLevelUp").
+		forestTree.AddListener ("_UpdataLevelUp", delegate(string key, object data) { UpdateLevelInfo ((NIntent)data); });
+	}
+	
 	public override void OpenPanel (NIntent data)
 	{
 		base.OpenPanel (data);

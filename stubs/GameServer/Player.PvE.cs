@@ -41,8 +41,9 @@ public partial class Player
 
     /// <summary>
     /// Clears a level the player has cleared before, the asked number of times at once: each time costs a
-    /// ticket and the level's hearts (HEART_REQ), and gives its EXP and GOLD; the day's plays go up.
-    /// A level never cleared, or too few tickets or hearts, is refused.
+    /// ticket and the level's hearts (HEART_REQ), and gives its EXP and GOLD; the day's plays go up (a
+    /// nightmare level's, the day's nightmare plays). A level never cleared, or too few tickets or hearts,
+    /// is refused.
     /// </summary>
     public LevelMopUpResponse LevelMopUp(LevelMopUpRequest request)
     {
@@ -55,11 +56,11 @@ public partial class Player
             LevelData old;
             if (!m_levels.TryGetValue(levelId, out old) || old.Star == 0)
             {
-                throw new RpcRefused(ErrorLevelNotCleared);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             if (m_sweepItems < times || Heart(now) < hearts)
             {
-                throw new RpcRefused(ErrorNotEnough);
+                throw new RpcRefused(ErrorNoItems);
             }
             m_sweepItems -= times;
             m_heartFullTime = Math.Max(m_heartFullTime, now) + hearts * HeartCdSeconds;
@@ -69,6 +70,10 @@ public partial class Player
             m_gold += gold * times;
             LevelData data = old.ToBuilder().SetDailyCount(old.DailyCount + times).Build();
             m_levels[levelId] = data;
+            if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
+            {
+                m_nightmareDailyCount += times;
+            }
             Console.WriteLine("GameServer: LevelMopUp level=" + levelId + " times=" + times + " tickets=" + m_sweepItems
                 + " dailyCount=" + data.DailyCount + " gold=" + m_gold);
 
@@ -330,7 +335,7 @@ public partial class Player
             if (Column(m_mapTable, levelId, "TYPE") != (int)LevelType.LT_PRACTICE || !PracticeOpen(chapter)
                 || m_practiceCounts[chapter] >= PracticeTries)
             {
-                throw new RpcRefused(ErrorNotEnough);
+                throw new RpcRefused(ErrorOverLimit);
             }
             m_practiceLevelId = levelId;
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_PracticeSkill + chapter - 1);
@@ -384,6 +389,12 @@ public partial class Player
     private const int PurchaseLevelTries = 3;
     private const int VipLevelTries = 2;
 
+    // Refusals of the levels' plays, by the game's codes the client has texts for (NNetErrorImpl):
+    // GAME_LEVEL_OVER_LIMIT_NUM, LEVEL_RANK_LIMITED and VIP_LESS.
+    private const int ErrorOverLimit = (int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM;
+    private const int ErrorLevelLimited = (int)ErrorCode.LEVEL_RANK_LIMITED;
+    private const int ErrorVipLess = (int)ErrorCode.VIP_LESS;
+
     /// <summary>
     /// Buys another round of an elite level's daily tries (DAILY_FREE_COUNT): the day's plays start again
     /// and the buy is counted. A level with tries left, past the VIP level's buys, or too few diamonds
@@ -397,12 +408,16 @@ public partial class Player
             if (!m_levels.TryGetValue(levelId, out old) || Column(m_mapTable, levelId, "TYPE") != (int)LevelType.ELITE
                 || old.DailyCount < Column(m_mapTable, levelId, "DAILY_FREE_COUNT"))
             {
-                throw new RpcRefused(ErrorNotEnough);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             int cost = PurchaseCost(PurchaseLevelTries, old.DailyBuyCount);
-            if (old.DailyBuyCount >= VipCount(VipLevelTries) || m_rmb < cost)
+            if (old.DailyBuyCount >= VipCount(VipLevelTries))
             {
-                throw new RpcRefused(ErrorNotEnough);
+                throw new RpcRefused(ErrorVipLess);
+            }
+            if (m_rmb < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
             }
             m_rmb -= cost;
             LevelData data = old.ToBuilder().SetDailyCount(0).SetDailyBuyCount(old.DailyBuyCount + 1).Build();
@@ -600,10 +615,13 @@ public partial class Player
             int plays;
             m_becomePlays.TryGetValue(request.SysBecomeID, out plays);
             if (!m_becomeTable.TryGetValue(request.SysBecomeID, out become)
-                || Array.IndexOf(become["SYS_LEVEL_ID"].Split(';'), request.SysLevelId.ToString()) < 0
-                || plays >= Column(m_becomeTable, request.SysBecomeID, "DAILY_COUNT"))
+                || Array.IndexOf(become["SYS_LEVEL_ID"].Split(';'), request.SysLevelId.ToString()) < 0)
             {
-                throw new RpcRefused(ErrorNotEnough);
+                throw new RpcRefused(ErrorLevelLimited);
+            }
+            if (plays >= Column(m_becomeTable, request.SysBecomeID, "DAILY_COUNT"))
+            {
+                throw new RpcRefused(ErrorOverLimit);
             }
             m_becomeLevelId = request.SysLevelId;
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_ChangeFive);
@@ -723,8 +741,6 @@ public partial class Player
     }
 
     // Error codes of the PvE modes (the client shows the code's text).
-    private const int ErrorLevelNotCleared = 1101;
-    private const int ErrorNotEnough = 1102;
     private const int ErrorWrongLayer = 1103;
     private const int ErrorCaveBusy = 1104;
 }

@@ -46,17 +46,21 @@ public class PvEModesTests
     }
 
     // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
-    // panel shows the clear's experience and gold, and the client's level counts the day's play.
+    // panel shows the clear's experience and gold, and the client's level counts the day's play; the
+    // panel's close goes back to the level info, whose second sweep opens the panel again.
     [Fact]
     public void MopUpOfAClearedLevelShowsItsRewards()
     {
-        string output = Logged(SweepsOpen(), "alice", null, 440, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@340"));
+        string output = Logged(SweepsOpen(), "alice", null, 520, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@340",
+            "UIRaidsPanel/CloseButton@420", "UILevelInfo/MopUpOneButton@460"));
         Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=4 dailyCount=1 gold=1100", output);
+        Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=3 dailyCount=2 gold=1200", output);
+        Assert.DoesNotContain("RunView Error", output);
         Assert.Equal("Sweep 1", Label("UIRaidsPanel/Scroll/Raid0/Title"));
         Assert.Equal("20", Label("UIRaidsPanel/Scroll/Raid0/Exp"));
         Assert.Equal("100", Label("UIRaidsPanel/Scroll/Raid0/Gold"));
-        Assert.Equal(1, NGlobal.MGame.LevelDataByLevelId(10101).DailyCount);
-        Assert.Equal(4, NGlobal.MGame.StuffInfoPackage.SDCount());
+        Assert.Equal(2, NGlobal.MGame.LevelDataByLevelId(10101).DailyCount);
+        Assert.Equal(3, NGlobal.MGame.StuffInfoPackage.SDCount());
     }
 
     // J20: the mop-up that uses every try left finds none on a level with no daily tries: the game's
@@ -80,19 +84,13 @@ public class PvEModesTests
         Assert.DoesNotContain("LevelData", output.Substring(output.IndexOf("clicked " + Panels + "UILevelMap/Tabs/Elite")));
     }
 
-    // The data with a story level in chapter 2 (10201, above the player's level, so the story map stays
-    // on chapter 1): the cleared 10101 puts the story past chapter 1, which opens the elite levels.
-    // The elite level 20101 has the given daily tries.
-    private static string EliteOpen(int dailyTries)
+    // The shipped data has a story level in chapter 2 (10201, above the player's level, so the story map
+    // stays on chapter 1): the cleared 10101 puts the story past chapter 1, which opens the elite and
+    // nightmare levels. This data gives the elite level 20101 no daily tries (it ships with one).
+    private static string EliteWithNoTries()
     {
-        string[] map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes")).Split('\n');
-        var lines = new System.Collections.Generic.List<string>(map);
-        string story = "10201@1@2@1@1@1010101@2001;2002@1@1@1@1@6@20@100@battle@boss";
-        lines.Insert(lines.FindIndex(l => l.StartsWith("10101@")) + 1, story + new string('@', lines[0].Split('@').Length - 15) + "10");
-        lines[0] += "@RANK_LIMIT";
-        int elite = lines.FindIndex(l => l.StartsWith("20101@"));
-        lines[elite] = lines[elite].Substring(0, lines[elite].LastIndexOf('@') + 1) + dailyTries;
-        return DataFolder(("NMapInfos", string.Join("\n", lines)));
+        string map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes"));
+        return DataFolder(("NMapInfos", map.Replace("@6@20@100@@@1\n", "@6@20@100@@@0\n")));
     }
 
     private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280",
@@ -100,11 +98,12 @@ public class PvEModesTests
 
     // J20: the elite level (one try a day) played by the auto button and won with 3 stars; back on the
     // elite map the chapter's star box opens its first grade (3 stars), and the level, its try used,
-    // gets another round of tries bought for diamonds.
+    // gets another round of tries bought for diamonds, which the open level info shows at once (its buy
+    // button goes).
     [Fact]
     public void EliteLevelWinOpensTheStarBoxAndBuysMoreTries()
     {
-        string output = Logged(EliteOpen(1), "alice", null, 1700, Taps(s_eliteTaps, "UILevelInfo/StartButton@400",
+        string output = Logged(DataFolder(), "alice", null, 1700, Taps(s_eliteTaps, "UILevelInfo/StartButton@400",
             "UISelectActor/GotoButton@460", "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280",
             "UIProfit/CloseButton@1360", "UILevelMap/StarBox/Box@1400", "UIStarBoxPanel/Cell0/GetButton@1440",
             "UIStarBoxPanel/CloseButton@1480", "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@1520",
@@ -118,24 +117,29 @@ public class PvEModesTests
         Assert.Equal(0, elite.DailyCount);
         Assert.Equal(1, elite.DailyBuyCount);
         Assert.Equal(100, NGlobal.MGame.playerInfo.Rmb);
+        Assert.False(GameObject.Find(Panels + "UILevelInfo").transform.Find("BuyButton").gameObject.activeSelf);
     }
 
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
-    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3).
+    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3). The level is
+    // played by the auto button and won; back on the nightmare map one try of the day is used.
     [Fact]
-    public void NightmareTabShowsTheNightmareMapAndItsTriesLeft()
+    public void NightmareLevelFromItsMapUsesOneOfTheDaysTries()
     {
-        Logged(EliteOpen(1), "alice", null, 360, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280");
+        string output = Logged(DataFolder(), "alice", null, 1420, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
+            "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
+            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIProfit/CloseButton@1360");
+        Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
-        Assert.NotNull(GameObject.Find(Panels + "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1"));
-        Assert.Equal("Nightmare tries left today: 3", Label("UILevelMap/TotalLimitTimes"));
+        Assert.Equal(1, NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount);
+        Assert.Equal("Nightmare tries left today: 2", Label("UILevelMap/TotalLimitTimes"));
     }
 
     // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
     [Fact]
     public void EliteLevelWithNoTriesLeftShowsTheTipAndSendsNothing()
     {
-        string output = Logged(EliteOpen(0), "alice", TipShown, 460, Taps(s_eliteTaps, "UILevelInfo/StartButton@400"));
+        string output = Logged(EliteWithNoTries(), "alice", TipShown, 460, Taps(s_eliteTaps, "UILevelInfo/StartButton@400"));
         Assert.Equal("No tries left today.", Tip());
         Assert.Equal(LevelType.ELITE, NGlobal.MGame.SelectLevelType);
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILevelInfo/StartButton")));
@@ -198,15 +202,12 @@ public class PvEModesTests
         Assert.DoesNotContain("PracticeLevelStart", output);
     }
 
-    // The data with a become of today (SysBecomeConfig: its times are dates, and the client lists the becomes
-    // whose day, from 05:00 server time, is today): become 1, level 140101, two tries a day.
-    private static string BecomeToday()
+    // Today's become in the shipped SysBecomeConfig: a become a day (its ID the day, yyyyMMdd), as the client
+    // lists the becomes whose day, from 05:00 server time, is today; level 140101, two tries a day.
+    private static int BecomeToday()
     {
-        DateTime day = DateTime.Now.Date.AddHours(5);
-        if (DateTime.Now < day) day = day.AddDays(-1);
-        const string format = "yyyy-MM-dd HH:mm:ss";
-        return DataFolder(("SysBecomeConfig", "ID@SORT_LINE@TYPE@SUB_TYPE@SYS_LEVEL_ID@START_TIME@END_TIME@DAILY_COUNT\n1@1@1@0@140101@"
-            + day.ToString(format) + "@" + day.AddHours(23).AddMinutes(59).ToString(format) + "@2\n"));
+        DateTime day = DateTime.Now.AddHours(-5);
+        return int.Parse(day.ToString("yyyyMMdd"));
     }
 
     // J21: today's become, its level played by the auto button with the become team and won: the server counts
@@ -214,14 +215,44 @@ public class PvEModesTests
     [Fact]
     public void BecomeLevelWinUsesOneTry()
     {
-        string output = Logged(BecomeToday(), "alice", null, 1280, "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280",
+        string output = Logged(DataFolder(), "alice", null, 1280, "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280",
             "UISelectActor/GotoButton@340", "UIPlayerControl/AutoAttack@420", "UIAnylizeData/BackButton@1170",
             "UIProfit/CloseButton@1220");
-        Assert.Contains("GameServer: BecomeStart become=1 level=140101 cards=3 left=2", output);
+        int become = BecomeToday();
+        Assert.Contains("GameServer: BecomeStart become=" + become + " level=140101 cards=3 left=2", output);
         Assert.Contains("Level end: EBR_Win", output);
-        Assert.Contains("GameServer: BecomeEnd become=1 level=140101 clear=true plays=1 gold=1120", output);
-        Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(1));
+        Assert.Contains("GameServer: BecomeEnd become=" + become + " level=140101 clear=true plays=1 gold=1120", output);
+        Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(become));
         Assert.Equal("Hero trial 1/2", Label("UIBecomeLevel/Item0/Label"));
+    }
+
+    // J21: a become with no tries left today: its item gives the game's tip, and no team or level is asked for.
+    [Fact]
+    public void BecomeWithNoTriesLeftShowsTheTipAndSendsNothing()
+    {
+        string becomes = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "SysBecomeConfig.bytes"));
+        string output = Logged(DataFolder(("SysBecomeConfig", becomes.Replace("@2\n", "@0\n"))), "alice", TipShown, 340,
+            "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280");
+        Assert.Equal("No tries left today.", Tip());
+        Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UIBecomeLevel/Item0")));
+    }
+
+    // J20, J21: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
+    // never cleared (LEVEL_RANK_LIMITED), and a become's third start of the day (GAME_LEVEL_OVER_LIMIT_NUM).
+    [Fact]
+    public void RefusedPlaysUseTheGamesCodes()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        LevelMopUpRequest sweep = LevelMopUpRequest.CreateBuilder().SetLevelId(20101).SetType(1).Build();
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.LevelMopUp(sweep)).Code);
+        BecomeStartRequest start = BecomeStartRequest.CreateBuilder().SetSysBecomeID(20261201).SetSysLevelId(140101).Build();
+        BecomeEndRequest win = BecomeEndRequest.CreateBuilder().SetSysBecomeID(20261201).SetSysLevelId(140101).SetLevelClear(true).Build();
+        for (int i = 0; i < 2; i++)
+        {
+            player.BecomeStart(start);
+            player.BecomeEnd(win);
+        }
+        Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.BecomeStart(start)).Code);
     }
 
     // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
