@@ -73,12 +73,14 @@ public class PvEModesTests
         Assert.DoesNotContain("LevelMopUp", output);
     }
 
-    // J20: the elite difficulty opens once the story has reached chapter 2; with chapter 1's level the
-    // chapter map's elite tab shows the game's tip and asks for no elite levels.
+    // J20: the elite difficulty opens once the story has reached chapter 2; with the data's chapter-2 level
+    // taken out, the chapter map's elite tab shows the game's tip and asks for no elite levels.
     [Fact]
     public void EliteTabBeforeChapterTwoShowsTheTipAndSendsNothing()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 360, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280");
+        string map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes"));
+        string data = DataFolder(("NMapInfos", System.Text.RegularExpressions.Regex.Replace(map, "\n10201@[^\n]*", "")));
+        string output = Logged(data, "alice", TipShown, 360, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280");
         Assert.Equal("Elite levels open after chapter 1.", Tip());
         Assert.Equal(LevelType.LT_StoryLevel, NGlobal.MGame.SelectLevelType);
         Assert.DoesNotContain("LevelData", output.Substring(output.IndexOf("clicked " + Panels + "UILevelMap/Tabs/Elite")));
@@ -98,8 +100,8 @@ public class PvEModesTests
 
     // J20: the elite level (one try a day) played by the auto button and won with 3 stars; back on the
     // elite map the chapter's star box opens its first grade (3 stars), and the level, its try used,
-    // gets another round of tries bought for diamonds, which the open level info shows at once (its buy
-    // button goes).
+    // gets another round of tries bought for diamonds, which the open level info takes at once: its start
+    // goes on to the hero selection.
     [Fact]
     public void EliteLevelWinOpensTheStarBoxAndBuysMoreTries()
     {
@@ -107,7 +109,7 @@ public class PvEModesTests
             "UISelectActor/GotoButton@460", "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280",
             "UIProfit/CloseButton@1360", "UILevelMap/StarBox/Box@1400", "UIStarBoxPanel/Cell0/GetButton@1440",
             "UIStarBoxPanel/CloseButton@1480", "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@1520",
-            "UILevelInfo/BuyButton@1560", "UIMessageBox/EnterButton@1600"));
+            "UILevelInfo/BuyButton@1560", "UIMessageBox/EnterButton@1600", "UILevelInfo/StartButton@1640"));
         Assert.Contains("GameServer: LevelEnd level=20101 clear=true", output);
         Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=2 grade=1 stars=3 result=true rmb=120", output);
         Assert.Contains("GameServer: BuyLevelPlayNum level=20101 bought=1 cost=20 rmb=100", output);
@@ -117,7 +119,7 @@ public class PvEModesTests
         Assert.Equal(0, elite.DailyCount);
         Assert.Equal(1, elite.DailyBuyCount);
         Assert.Equal(100, NGlobal.MGame.playerInfo.Rmb);
-        Assert.False(GameObject.Find(Panels + "UILevelInfo").transform.Find("BuyButton").gameObject.activeSelf);
+        Assert.NotNull(GameObject.Find(Panels + "UISelectActor/GotoButton"));
     }
 
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
