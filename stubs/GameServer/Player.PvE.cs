@@ -332,8 +332,11 @@ public partial class Player
         lock (m_lock)
         {
             int chapter = Column(m_mapTable, levelId, "CHARPTER");
-            if (Column(m_mapTable, levelId, "TYPE") != (int)LevelType.LT_PRACTICE || !PracticeOpen(chapter)
-                || m_practiceCounts[chapter] >= PracticeTries)
+            if (Column(m_mapTable, levelId, "TYPE") != (int)LevelType.LT_PRACTICE || !PracticeOpen(chapter))
+            {
+                throw new RpcRefused(ErrorLevelLimited);
+            }
+            if (m_practiceCounts[chapter] >= PracticeTries)
             {
                 throw new RpcRefused(ErrorOverLimit);
             }
