@@ -53,6 +53,11 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_guildDonateTable;
     private Dictionary<int, Dictionary<string, string>> m_guildDonateBuffTable;
     private Dictionary<int, Dictionary<string, string>> m_redPacketTable;
+    // The guild's levels (maps, the boss's among them), its ranks (exp, welfare) and its buff's steps and exp.
+    private Dictionary<int, Dictionary<string, string>> m_guildLevelTable;
+    private Dictionary<int, Dictionary<string, string>> m_guildRankTable;
+    private Dictionary<int, Dictionary<string, string>> m_guildBuffTable;
+    private Dictionary<int, Dictionary<string, string>> m_guildBuffExpTable;
     private int m_donateBuffMaxExp;
     // The player's own donations to the guild buff, the welfare steps taken, the cards lent as mercenaries.
     private int m_donateBuffExp = 0;
@@ -68,6 +73,10 @@ public partial class Player
         m_guildDonateBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildDonateBuff.bytes"));
         m_redPacketTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysRedPacket.bytes"));
         m_monsterTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysMonsterInfos.bytes"));
+        m_guildLevelTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildLevel.bytes"));
+        m_guildRankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildRank.bytes"));
+        m_guildBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBuff.bytes"));
+        m_guildBuffExpTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBuffExp.bytes"));
         m_donateBuffMaxExp = 0;
         string config = Path.Combine(dataDir, "Resources/Text/config.bytes");
         foreach (string line in File.Exists(config) ? File.ReadAllLines(config) : new string[0])
@@ -357,6 +366,11 @@ public partial class Player
             }
             m_gold -= cost;
             guild.Exp += Column(m_guildDonateTable, 1, "ADD_GUILD_EXP");
+            // The guild's rank rises while its exp reaches its rank's EXP and a next rank is in the table.
+            while (RowWhere(m_guildRankTable, "RANK", guild.Level + 1) != null && guild.Exp >= Value(RowWhere(m_guildRankTable, "RANK", guild.Level), "EXP"))
+            {
+                guild.Level++;
+            }
             guild.Members[guild.Members.IndexOf(member)] = member.ToBuilder().SetDonatedCount(member.DonatedCount + 1)
                 .SetDonatedGoldCount(member.DonatedGoldCount + cost).Build();
             Console.WriteLine("GameServer: Donate " + cost + " gold to " + member.Name + " gold=" + m_gold + " guildExp=" + guild.Exp);
@@ -380,23 +394,39 @@ public partial class Player
     }
 
     /// <summary>
-    /// Items donated to the guild buff: each item counts 10 exp, for the guild's buff and the player's own
-    /// donations; the steps of the donate-buff table (DONATE_EXP_PERCENT of guild_donate_buff_max_exp) that
-    /// the player's exp passes are gained.
+    /// Items donated to the guild buff: they leave the bag, each counting its GUILD_BUFF_ADD exp (NSysItemInfos)
+    /// for the guild's buff and the player's own donations; items the bag lacks are refused. The steps of the
+    /// donate-buff table (DONATE_EXP_PERCENT of guild_donate_buff_max_exp) that the player's exp passes are
+    /// gained and their REWARDS paid.
     /// </summary>
     public GuildDonateBuffResponse GuildDonateBuff(GuildDonateBuffRequest request)
     {
         lock (m_lock)
         {
             Guild guild = MyGuildOrRefuse();
-            int exp = request.ItemInfosList.Sum(item => item.StuffItemCount) * 10;
+            int exp = 0;
+            foreach (CommonItem item in request.ItemInfosList)
+            {
+                int each = Column(m_itemTable, item.StuffItemId, "GUILD_BUFF_ADD");
+                if (each <= 0 || item.StuffItemCount <= 0 || StuffByItemId(item.StuffItemId).Count < item.StuffItemCount)
+                {
+                    throw new RpcRefused(ErrorNoItems);
+                }
+                exp += each * item.StuffItemCount;
+            }
             if (exp <= 0)
             {
-                throw new RpcRefused(1);
+                throw new RpcRefused(ErrorNoItems);
             }
+            List<StuffInfo> stuff = request.ItemInfosList.Select(item => TakeStuff(item.StuffItemId, item.StuffItemCount)).ToList();
             int before = m_donateBuffExp;
             m_donateBuffExp += exp;
             guild.BuffExp += exp;
+            // The buff's step: the highest of its type (NSysGuildBuff) whose NEED_PERCENT of the type's exp span
+            // (NSysGuildBuffExp, cumulative by type) the guild's buff exp reaches.
+            int span = Column(m_guildBuffExpTable, guild.BuffType + 1, "EXP") - Column(m_guildBuffExpTable, guild.BuffType, "EXP");
+            guild.BuffStep = m_guildBuffTable.Values.Where(row => Value(row, "TYPE") == guild.BuffType && guild.BuffExp >= span * Value(row, "NEED_PERCENT") / 100)
+                .Select(row => Value(row, "STEP")).DefaultIfEmpty(0).Max();
             GuildDonateBuffResponse.Builder builder = GuildDonateBuffResponse.CreateBuilder();
             foreach (int step in m_guildDonateBuffTable.Keys.OrderBy(k => k))
             {
@@ -404,11 +434,12 @@ public partial class Player
                 if (before < need && m_donateBuffExp >= need)
                 {
                     builder.AddGainRewardSteps(step);
+                    GiveAwards(m_guildDonateBuffTable[step]["REWARDS"], 2);
                 }
             }
             Console.WriteLine("GameServer: GuildDonateBuff exp+" + exp + " donateExp=" + m_donateBuffExp + " buffExp=" + guild.BuffExp
-                + " steps=" + string.Join(",", builder.GainRewardStepsList));
-            builder.CommonRes = PlayerReward();
+                + " steps=" + string.Join(",", builder.GainRewardStepsList) + " buffStep=" + guild.BuffStep + " gold=" + m_gold);
+            builder.CommonRes = PlayerReward().ToBuilder().AddRangeOwnedStuffInfo(stuff).Build();
             builder.MyActive = MyActive.CreateBuilder().Build();
             builder.MyGuildBuffInfo = MyGuildBuff(guild);
             return builder.Build();
@@ -416,19 +447,20 @@ public partial class Player
     }
 
     /// <summary>
-    /// The day's guild welfare, once a step: step N gives N x 100 gold times the guild's level.
+    /// The day's guild welfare, once a step: the WEAFAREn_REWARDS of the guild's rank (NSysGuildRank).
     /// </summary>
     public GetGuildWelfareResponse GetGuildWelfare(int step)
     {
         lock (m_lock)
         {
             Guild guild = MyGuildOrRefuse();
-            if (step < 1 || m_welfareSteps.Contains(step))
+            Dictionary<string, string> rank = RowWhere(m_guildRankTable, "RANK", guild.Level);
+            if (step < 1 || step > 3 || rank == null || m_welfareSteps.Contains(step))
             {
                 throw new RpcRefused(1);
             }
             m_welfareSteps.Add(step);
-            m_gold += step * 100 * guild.Level;
+            GiveAwards(rank["WEAFARE" + step + "_REWARDS"], 2);
             Console.WriteLine("GameServer: GetGuildWelfare step=" + step + " gold=" + m_gold);
             return GetGuildWelfareResponse.CreateBuilder().SetCommonRes(PlayerReward()).SetStep(step).Build();
         }
@@ -436,8 +468,8 @@ public partial class Player
 
     /// <summary>
     /// A red packet of the red-packet table's row of its TYPE and ITEM_ID (0: bought with diamonds): BUY_RMB
-    /// diamonds spent, TOTAL_DIAMOND diamonds in TOTAL_COUNT shares for the guild; a player short of diamonds is
-    /// refused.
+    /// diamonds spent, TOTAL_DIAMOND diamonds in TOTAL_COUNT shares for the guild, the sender paid its
+    /// SENDER_GAIN_REWARDS; a player short of diamonds is refused.
     /// </summary>
     public SendGuildRedPacketResponse SendGuildRedPacket(SendGuildRedPacketRequest request)
     {
@@ -454,12 +486,18 @@ public partial class Player
                 throw new RpcRefused(1);
             }
             m_rmb -= cost;
+            GiveAwards(m_redPacketTable[row]["SENDER_GAIN_REWARDS"], 2);
+            LimitTimeActivityLottoResponse.Builder shown = LimitTimeActivityLottoResponse.CreateBuilder();
+            foreach (string[] award in m_redPacketTable[row]["SENDER_GAIN_REWARDS"].Split(';').Select(a => a.Split(',')).Where(a => a.Length == 3))
+            {
+                shown.AddRewards(CommonReward.CreateBuilder().SetType(int.Parse(award[0])).SetId(int.Parse(award[1])).SetCount(int.Parse(award[2])));
+            }
             RedPacket packet = new RedPacket { Id = m_nextRedPacketId++, SenderUserId = m_userId, SenderName = m_nickName,
                 Type = request.Type, TotalDiamond = diamonds, Count = count };
             guild.RedPackets.Add(packet);
-            Console.WriteLine("GameServer: SendGuildRedPacket id=" + packet.Id + " diamonds=" + diamonds + " rmb=" + m_rmb);
+            Console.WriteLine("GameServer: SendGuildRedPacket id=" + packet.Id + " diamonds=" + diamonds + " rmb=" + m_rmb + " gold=" + m_gold);
             return SendGuildRedPacketResponse.CreateBuilder().SetCommonRes(PlayerReward()).SetMyActive(MyActive.CreateBuilder().Build())
-                .SetShowRewards(LimitTimeActivityLottoResponse.CreateBuilder().Build()).Build();
+                .SetShowRewards(shown).Build();
         }
     }
 
@@ -574,13 +612,13 @@ public partial class Player
         }
     }
 
-    // The boss's full HP: its monster's (the map's first MONSTER_INFO) DEFAULT_BLOOD.
+    // The boss's full HP: its monster's (its guild level's first MONSTER_INFO) DEFAULT_BLOOD.
     private int GuildBossMaxHp(Guild guild)
     {
         Dictionary<string, string> row;
         string monsters;
         int monsterId;
-        if (m_mapTable.TryGetValue(guild.BossLevelId, out row) && row.TryGetValue("MONSTER_INFO", out monsters)
+        if (m_guildLevelTable.TryGetValue(guild.BossLevelId, out row) && row.TryGetValue("MONSTER_INFO", out monsters)
             && int.TryParse(monsters.Split(';')[0], out monsterId))
         {
             return Column(m_monsterTable, monsterId, "DEFAULT_BLOOD");

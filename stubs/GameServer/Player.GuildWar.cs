@@ -191,19 +191,24 @@ public partial class Player
         return GuildBattleCurrentScore.CreateBuilder().SetMyGuildScore(mine).SetEnemyGuildScore(theirs).SetMyScore(0).Build();
     }
 
-    // A move along a road, from now to its distance in seconds later (milliseconds, as the client counts).
+    // A move along a road, from now to its distance in seconds later (milliseconds, as the client counts); on
+    // arrival the army stands (state 1) again.
     private GuildBattleEventMove WarMove(long userId, int from, int to)
     {
         long start = NowSeconds() * 1000L;
         var move = GuildBattleEventMove.CreateBuilder().SetUserInfo(m_warPositions[userId].UserInfo).SetFromPointId(from)
             .SetEndPointId(to).SetStartTimeStamp(start).SetEndTimeStamp(start + RoadDistance(from, to) * 1000L).Build();
         m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(2).SetMoveInfo(move).SetPointId(to).Build();
+        Task.Delay(RoadDistance(from, to) * 1000).ContinueWith(_ =>
+        {
+            lock (m_lock) m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(1).Build();
+        });
         return move;
     }
 
     /// <summary>
-    /// The player's army marches from its fort to a fort a road joins it to. A second after it arrives, the other guild's
-    /// leader marches from its fort toward it, an event pushed to the player.
+    /// The player's army marches from its fort to a fort a road joins it to. A second after each arrival, the other
+    /// guild's leader, standing at its fort, marches toward it, an event pushed to the player.
     /// </summary>
     public GuildBattleMoveArmyResponse GuildBattleMoveArmy(GuildBattleMoveArmyRequest request)
     {
@@ -230,7 +235,6 @@ public partial class Player
         GuildBattleOneEventMsg msg;
         lock (m_lock)
         {
-            m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(1).Build();
             GuildBattlePlayerPosition enemy = m_warPositions.Values.FirstOrDefault(p => p.UserInfo.ZoneId == EnemyZoneId);
             if (enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
             GuildBattleEventMove move = WarMove(enemy.UserInfo.UserId, enemy.PointId, point);

@@ -62,7 +62,7 @@ public partial class Player
             {
                 AddStuff(itemId, 5);
             }
-            if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack)
+            if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack || Column(m_itemTable, itemId, "GUILD_BUFF_ADD") > 0)
             {
                 AddStuff(itemId, 10);
             }

@@ -30,7 +30,7 @@ public class GuildTests
     private const string Tip = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
 
     // J44: a guild created from the lobby map's guild button shows its name and new ID on its page; its
-    // leader edits the notice, fetches members and log, and quits.
+    // leader edits the notice, fetches members and the log, which the page lists.
     [Fact]
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
@@ -43,6 +43,7 @@ public class GuildTests
         Assert.Contains("GameServer: ShowGuildPage guild=103 members=1", log);
         Assert.Contains("GameServer: guild 103 notice=Owls fly at night", log);
         Assert.Contains("GameServer: GuildLog guild=103 entries=2", log);
+        Assert.Equal("A level 1 member joined.\nThe notice was changed.", Label(page + "Log"));
         Assert.Equal("Night Owls", Label(page + "GuildName"));
         Assert.Equal("103", Label(page + "GuildId"));
         Assert.Equal("Owls fly at night", Label(page + "GuildNote"));
@@ -73,25 +74,31 @@ public class GuildTests
     }
 
     // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
-    // (the game's gold dialog, nothing sent), ten items to the guild buff (its first step), the day's
-    // welfare, a red packet sent and a share of it gained, a card lent as a mercenary.
+    // (the game's gold dialog, nothing sent), the bag's ten Dragon Scales to the guild buff (its first step
+    // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
+    // it gained, a card lent as a mercenary; a second buff donation, the scales gone, is refused.
     [Fact]
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 460, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        string log = Played(null, 480, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
             page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
-            page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440");
+            page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440",
+            "UIGuildBuff/DonateButton@460");
         Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
         Assert.True(NViewContainerBase.Instance.IsMessageOpen());
-        Assert.Contains("GameServer: GuildDonateBuff exp+100 donateExp=100 buffExp=100 steps=1", log);
+        Assert.Contains("GameServer: GuildDonateBuff exp+100 donateExp=100 buffExp=100 steps=1 buffStep=1 gold=500", log);
+        Assert.Contains("GameServer: SendGuildRedPacket id=1 diamonds=30 rmb=80 gold=800", log);
+        Assert.Contains("GameServer: GuildDonateBuff refused with error 55", log);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
         Assert.Equal("600", Label(page + "LeaderDonatedGold"));
         Assert.Equal("100", Label("UIGuildBuff/BuffExp"));
         Assert.Equal("100", Label("UIGuildBuff/DonateExp"));
         Assert.Equal("1", Label("UIGuildBuff/Rewards"));
-        Assert.Equal("600", Label(page + "Gold"));
+        Assert.Equal("500", Label("UIGuildBuff/Gold"));
+        Assert.Equal("800", Label(page + "Gold"));
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
@@ -168,34 +175,39 @@ public class GuildTests
     // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
     // its three forts by the map table's names, each guild's army at its born fort. The player's army marches
     // along the road to the middle fort (the move's reply is event 3); when it arrives, the other guild's
-    // army marches there a second later (event 4, pushed); both arrive, the player's army staying at its fort. The ranking puts the other guild first. An event
-    // id that skips one is not applied and the events after the last applied are fetched again.
+    // army marches there a second later (event 4, pushed). The player's second march, on to the last fort, is
+    // answered the same way (events 5 and 6); both armies end there, the map's MyFort following the player's.
+    // The ranking puts the other guild first. An event id that skips one is not applied and the events after
+    // the last applied are fetched again.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
-        var taps = new List<string>(s_warTaps) { Forts + "2@370", "UIGuildMapPanel/RankingButton@540" };
-        string log = Played(null, 580, taps.ToArray());
+        var taps = new List<string>(s_warTaps) { Forts + "2@370", Forts + "3@540", "UIGuildMapPanel/RankingButton@710" };
+        string log = Played(null, 750, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
-        Assert.Equal("1", Label("UIGuildMapPanel/MyFort"));
         Assert.Contains("GameServer: GuildBattleMoveArmy 1->2 event=3 arrives in 2 s", log);
         Assert.Contains("recive eventId :3 m_eventid:2", log);
         Assert.Contains("GameServer: guild war event 4: Elmwood moves 3->2", log);
         Assert.Contains("recive eventId :4 m_eventid:3", log);
-        Assert.Equal("Elmwood 3>2", Label("UIGuildMapPanel/LastMove"));
         // On event 4 the markers are set again: the player's army, there already, is placed at its march's end.
         Assert.Contains("NEED TIME 2  1", log);
+        Assert.Contains("GameServer: GuildBattleMoveArmy 2->3 event=5 arrives in 2 s", log);
+        Assert.Contains("GameServer: guild war event 6: Elmwood moves 2->3", log);
+        Assert.Contains("recive eventId :6 m_eventid:5", log);
+        Assert.Equal("Elmwood 2>3", Label("UIGuildMapPanel/LastMove"));
+        Assert.Equal("3", Label("UIGuildMapPanel/MyFort"));
 
         NUIFortRoot map = GameObject.Find(Panels + "UIGuildMapPanel/Map/FortRoot").GetComponent<NUIFortRoot>();
-        Vector3 middle = map.GetFortItemById(2).transform.position;
+        Vector3 last = map.GetFortItemById(3).transform.position;
         foreach (NUIGuildBus army in new[] { map.GetMyBus(), map.GetBusById(20003, 2) })
         {
-            Assert.Equal(2, army.GetBusInfo().GetFortId());
+            Assert.Equal(3, army.GetBusInfo().GetFortId());
             Assert.False(army.GetBusInfo().IsMoving());
-            Assert.Equal(middle, army.transform.position);
+            Assert.Equal(last, army.transform.position);
         }
 
         Assert.Contains("GameServer: GuildBattleScoreRanking guild=101 first=Silver Oaks rank=2", log);
@@ -208,15 +220,15 @@ public class GuildTests
         Console.SetOut(refetch);
         try
         {
-            Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(6));
+            Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(8));
         }
         finally
         {
             Console.SetOut(console);
         }
         Assert.Contains("sendGameMessage : GetGuildBattleCurrentEvent", refetch.ToString());
-        Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(4));
-        Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(5));
+        Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(6));
+        Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(7));
     }
 
     // J47: a tap on a fort no road joins to the army's fort shows the game's tip and sends no move.

@@ -1,5 +1,6 @@
 -- Game.Panel.UIGuildBuff: the guild buff's exp and the player's donations to it; the donate button gives
--- ten of item 3001 (ids and counts as ArrayLists, as NDataGuildBufferPackage takes them).
+-- ten Dragon Scales (item 30003, GUILD_BUFF_ADD in NSysItemInfos) from the bag (ids and counts as
+-- ArrayLists, as NDataGuildBufferPackage takes them); the rewards of the steps it reaches show with the gold.
 local UIGuildBuff = {}
 
 function UIGuildBuff:Show()
@@ -18,11 +19,12 @@ end
 function UIGuildBuff:OnDonate()
     local ids = System.Collections.ArrayList.New()
     local counts = System.Collections.ArrayList.New()
-    ids:Add(3001)
+    ids:Add(30003)
     counts:Add(10)
     NGlobal.MGame.GuildPackage.GuildBufferPackage:RequestGuildDonateBuff(ids, counts, function(rewards)
         self:Show()
         self.script:Push("Rewards", rewards.Count)
+        self.script:Push("Gold", NGlobal.MGame.playerInfo.Gold)
     end)
 end
 

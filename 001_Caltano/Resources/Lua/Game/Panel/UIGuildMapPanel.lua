@@ -1,6 +1,7 @@
 -- Game.Panel.UIGuildMapPanel: the guild war's map: each fort's name from the map-point table, the armies at
 -- their forts; a tapped fort that a road joins to the player's own sends the army there (GuildBattleMoveArmy),
--- any other shows a tip; the war's move events move the markers. The ranking button shows the scores.
+-- any other shows a tip; the war's move events move the markers and show the player's army's fort. The
+-- ranking button shows the scores.
 local UIGuildMapPanel = {}
 
 function UIGuildMapPanel:FortRoot()
@@ -20,8 +21,10 @@ end
 
 function UIGuildMapPanel:OnStart()
     self.script:RegisterEvent("_guildBattlePlayerMove", function(move)
-        self:FortRoot():RefreshAllBusInfo()
+        local root = self:FortRoot()
+        root:RefreshAllBusInfo()
         self.script:Push("LastMove", move.UserInfo.NickName .. " " .. move.FromPointId .. ">" .. move.EndPointId)
+        self.script:Push("MyFort", root:GetMyBus():GetBusInfo():GetFortId())
     end)
 end
 

@@ -28,9 +28,16 @@ function UILuaMainGuildMember:OnMembers()
     end)
 end
 
+-- The guild's log, one line an entry (its text guild_log_TYPE with the entry's first parameter).
 function UILuaMainGuildMember:OnLog()
     NToLuaInterface.RequestGuildLog(function(list)
         NGlobal.MGame.GuildPackage.GuildLogList = list
+        local lines = {}
+        for i = 0, list.Count - 1 do
+            local log = list:get_Item(i)
+            lines[#lines + 1] = NManagerLanguage.TextByKeyAndValue("guild_log_" .. log.LogType, log.Param1)
+        end
+        self.script:Push("Log", table.concat(lines, "\n"))
     end)
 end
 
@@ -70,10 +77,12 @@ function UILuaMainGuildMember:OnWelfare()
     end)
 end
 
--- A normal diamond red packet (item 0, type 2), then the guild's packets, and a share of the first.
+-- A normal diamond red packet (item 0, type 2; its sender's reward is gold), then the guild's packets, and a
+-- share of the first.
 function UILuaMainGuildMember:OnRedPacket()
     NToLuaInterface.RequestSendGuildRedBag(0, 2, function(rewards)
         self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
+        self.script:Push("Gold", NGlobal.MGame.playerInfo.Gold)
         NToLuaInterface.RequestGetOneGuildAllRedBag(function()
             self.script:Push("RedPackets", NGlobal.MGame.GuildPackage.CanGetRedBagAwardList.Count)
         end)
