@@ -43,10 +43,10 @@ public partial class Player
         public readonly List<long> Gainers = new List<long>();
     }
 
-    // Guild log types: a member joined (param1: the member's rank), left, the notice changed.
-    private const int GuildLogJoin = 1;
-    private const int GuildLogQuit = 2;
-    private const int GuildLogNote = 3;
+    // Guild log types (the game's GuildLogType): a member joined (param1: the member's rank), left, the notice changed.
+    private const int GuildLogJoin = (int)GuildLogType.Join;
+    private const int GuildLogQuit = (int)GuildLogType.Quit;
+    private const int GuildLogNote = (int)GuildLogType.Notice;
 
     private readonly Dictionary<int, Guild> m_guilds = StandInGuilds();
     private int m_guildId = 0;

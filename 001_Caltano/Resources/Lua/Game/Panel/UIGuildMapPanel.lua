@@ -24,7 +24,8 @@ function UIGuildMapPanel:OnStart()
         local root = self:FortRoot()
         root:RefreshAllBusInfo()
         self.script:Push("LastMove", move.UserInfo.NickName .. " " .. move.FromPointId .. ">" .. move.EndPointId)
-        self.script:Push("MyFort", root:GetMyBus():GetBusInfo():GetFortId())
+        local mine = root:GetMyBus():GetBusInfo()
+        self.script:Push("MyFort", mine:IsMoving() and mine:GetEndFortId() or mine:GetFortId())
     end)
 end
 
