@@ -62,9 +62,13 @@ public partial class Player
             {
                 AddStuff(itemId, 5);
             }
-            if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack || Column(m_itemTable, itemId, "GUILD_BUFF_ADD") > 0)
+            if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack)
             {
                 AddStuff(itemId, 10);
+            }
+            if (Column(m_itemTable, itemId, "GUILD_BUFF_ADD") > 0)
+            {
+                AddStuff(itemId, 4);
             }
         }
         // The second hero wears the six items of its quality (NActorItemConfig), so its quality can rise.

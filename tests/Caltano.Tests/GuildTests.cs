@@ -74,9 +74,9 @@ public class GuildTests
     }
 
     // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
-    // (the game's gold dialog, nothing sent), the bag's ten Dragon Scales to the guild buff (its first step
+    // (the game's gold dialog, nothing sent), the bag's four guild timbers to the guild buff (its first step
     // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
-    // it gained, a card lent as a mercenary; a second buff donation, the scales gone, is refused.
+    // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused.
     [Fact]
     public void GuildEconomyFromTheGuildPage()
     {
@@ -92,7 +92,7 @@ public class GuildTests
         Assert.Contains("GameServer: GuildDonateBuff exp+100 donateExp=100 buffExp=100 steps=1 buffStep=1 gold=500", log);
         Assert.Contains("GameServer: SendGuildRedPacket id=1 diamonds=30 rmb=80 gold=800", log);
         Assert.Contains("GameServer: GuildDonateBuff refused with error 55", log);
-        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880090));
         Assert.Equal("600", Label(page + "LeaderDonatedGold"));
         Assert.Equal("100", Label("UIGuildBuff/BuffExp"));
         Assert.Equal("100", Label("UIGuildBuff/DonateExp"));

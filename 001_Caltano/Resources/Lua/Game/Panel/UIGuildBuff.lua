@@ -1,5 +1,5 @@
 -- Game.Panel.UIGuildBuff: the guild buff's exp and the player's donations to it; the donate button gives
--- ten Dragon Scales (item 30003, GUILD_BUFF_ADD in NSysItemInfos) from the bag (ids and counts as
+-- four guild timbers (item 880090, GUILD_BUFF_ADD in NSysItemInfos) from the bag (ids and counts as
 -- ArrayLists, as NDataGuildBufferPackage takes them); the rewards of the steps it reaches show with the gold.
 local UIGuildBuff = {}
 
@@ -19,8 +19,8 @@ end
 function UIGuildBuff:OnDonate()
     local ids = System.Collections.ArrayList.New()
     local counts = System.Collections.ArrayList.New()
-    ids:Add(30003)
-    counts:Add(10)
+    ids:Add(880090)
+    counts:Add(4)
     NGlobal.MGame.GuildPackage.GuildBufferPackage:RequestGuildDonateBuff(ids, counts, function(rewards)
         self:Show()
         self.script:Push("Rewards", rewards.Count)
