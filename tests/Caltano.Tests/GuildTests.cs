@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using com.norbelio.common.proto.client;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -102,6 +104,27 @@ public class GuildTests
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
+    }
+
+    private static GuildDonateBuffRequest BuffDonation(int itemId, int count)
+    {
+        return GuildDonateBuffRequest.CreateBuilder().AddItemInfos(CommonItem.CreateBuilder().SetStuffItemId(itemId).SetStuffItemCount(count)).Build();
+    }
+
+    // J45: the server stand-in's buff donation refuses an item with no guild buff exp and more items than the bag
+    // holds, taking none; the bag's own are taken and the first step's reward paid.
+    [Fact]
+    public void BuffDonationTakesOnlyItemsTheBagHolds()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.UserGuildApply(101);
+        Assert.Equal(55, Assert.Throws<RpcRefused>(() => player.GuildDonateBuff(BuffDonation(880071, 1))).Code);
+        Assert.Equal(55, Assert.Throws<RpcRefused>(() => player.GuildDonateBuff(BuffDonation(880090, 5))).Code);
+        GuildDonateBuffResponse donated = player.GuildDonateBuff(BuffDonation(880090, 4));
+        Assert.Equal(0, donated.CommonRes.OwnedStuffInfoList.Single(stuff => stuff.ItemId == 880090).Count);
+        Assert.Equal(new[] { 1 }, donated.GainRewardStepsList);
+        Assert.Equal(1100, donated.CommonRes.PlayerInfo.Gold);
+        Assert.Equal(100, donated.MyGuildBuffInfo.DonateExp);
     }
 
     private static bool TipShown()
