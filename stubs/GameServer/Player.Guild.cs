@@ -74,6 +74,8 @@ public partial class Player
         m_redPacketTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysRedPacket.bytes"));
         m_monsterTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysMonsterInfos.bytes"));
         m_guildLevelTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildLevel.bytes"));
+        // The guild's levels join the map table, as the client merges them into its map list.
+        foreach (var level in m_guildLevelTable) m_mapTable[level.Key] = level.Value;
         m_guildRankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildRank.bytes"));
         m_guildBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBuff.bytes"));
         m_guildBuffExpTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBuffExp.bytes"));
