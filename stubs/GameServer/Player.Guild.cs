@@ -53,8 +53,7 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_guildDonateTable;
     private Dictionary<int, Dictionary<string, string>> m_guildDonateBuffTable;
     private Dictionary<int, Dictionary<string, string>> m_redPacketTable;
-    // The guild's levels (maps, the boss's among them), its ranks (exp, welfare) and its buff's steps and exp.
-    private Dictionary<int, Dictionary<string, string>> m_guildLevelTable;
+    // The guild's ranks (exp, welfare) and its buff's steps and exp.
     private Dictionary<int, Dictionary<string, string>> m_guildRankTable;
     private Dictionary<int, Dictionary<string, string>> m_guildBuffTable;
     private Dictionary<int, Dictionary<string, string>> m_guildBuffExpTable;
@@ -73,9 +72,8 @@ public partial class Player
         m_guildDonateBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildDonateBuff.bytes"));
         m_redPacketTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysRedPacket.bytes"));
         m_monsterTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysMonsterInfos.bytes"));
-        m_guildLevelTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildLevel.bytes"));
-        // The guild's levels join the map table, as the client merges them into its map list.
-        foreach (var level in m_guildLevelTable) m_mapTable[level.Key] = level.Value;
+        // The guild's levels (the boss's among them) join the map table, as the client merges them into its map list.
+        foreach (var level in ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildLevel.bytes"))) m_mapTable[level.Key] = level.Value;
         m_guildRankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildRank.bytes"));
         m_guildBuffTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBuff.bytes"));
         m_guildBuffExpTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBuffExp.bytes"));
@@ -614,13 +612,13 @@ public partial class Player
         }
     }
 
-    // The boss's full HP: its monster's (its guild level's first MONSTER_INFO) DEFAULT_BLOOD.
+    // The boss's full HP: its monster's (the map's first MONSTER_INFO) DEFAULT_BLOOD.
     private int GuildBossMaxHp(Guild guild)
     {
         Dictionary<string, string> row;
         string monsters;
         int monsterId;
-        if (m_guildLevelTable.TryGetValue(guild.BossLevelId, out row) && row.TryGetValue("MONSTER_INFO", out monsters)
+        if (m_mapTable.TryGetValue(guild.BossLevelId, out row) && row.TryGetValue("MONSTER_INFO", out monsters)
             && int.TryParse(monsters.Split(';')[0], out monsterId))
         {
             return Column(m_monsterTable, monsterId, "DEFAULT_BLOOD");
