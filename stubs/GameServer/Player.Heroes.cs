@@ -66,6 +66,10 @@ public partial class Player
             {
                 AddStuff(itemId, 10);
             }
+            if (Column(m_itemTable, itemId, "GUILD_BUFF_ADD") > 0)
+            {
+                AddStuff(itemId, 4);
+            }
         }
         // The second hero wears the six items of its quality (NActorItemConfig), so its quality can rise.
         m_cards[1] = m_cards[1].ToBuilder().SetEquipedItemSeq(EquipedItemSeq.CreateBuilder().AddRangeSeq(new[] { 1, 2, 3, 4, 5, 6 })).Build();
