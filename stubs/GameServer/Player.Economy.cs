@@ -337,17 +337,11 @@ public partial class Player
         }
     }
 
-    // The gold lotto's prices; the client names its pool GOLD on the lobby's button and LG_GOLD in its
-    // lotto package, so SyncConfig lists it under both.
-    private const int LottoGoldSinglePrice = 1000;
-    private const int LottoGoldTenPrice = 9000;
-    private const int LottoRmbSinglePrice = 280;
-    private const int LottoRmbTenPrice = 2500;
-    // The gold lotto's pool: a hero's card (an owned hero's comes as its soul stones) or an item, by weight.
-    private static readonly (int ActorId, int ItemId, int Count, int Weight)[] s_lottoPool =
-    {
-        (1001, 0, 10, 10), (1002, 0, 10, 10), (0, 30001, 2, 40), (0, 30002, 1, 40),
-    };
+    // SysPurchaseConfig's TYPE of the lottos' prices (COUNT 1 and 10: the single and ten draw), as the
+    // client names the pools (LottoType LG_GOLD, LG_RMB); the gold lotto's pool is its Lotto_Award_Notice row.
+    private const int PurchaseLottoGold = (int)LottoType.LG_GOLD;
+    private const int PurchaseLottoRmb = (int)LottoType.LG_RMB;
+    private List<Dictionary<string, string>> m_lottoNotice;
     private readonly Random m_lottoRandom = new Random(16);
     // The gold lotto's free draws a day, and those taken today.
     private const int LottoGoldFreeDraws = 1;
@@ -356,11 +350,11 @@ public partial class Player
     private SyncLottoTimeResponse SyncLottoTime()
     {
         SyncLottoTimeResponse.Builder builder = SyncLottoTimeResponse.CreateBuilder();
-        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_GOLD).SetSinglePrice(LottoGoldSinglePrice)
-            .SetTenPrice(LottoGoldTenPrice).SetMaxFreeCount(LottoGoldFreeDraws).SetDailyCount(m_lottoFreeTaken).Build());
+        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_GOLD).SetSinglePrice(PurchaseCost(PurchaseLottoGold, 0))
+            .SetTenPrice(PurchaseCost(PurchaseLottoGold, 9)).SetMaxFreeCount(LottoGoldFreeDraws).SetDailyCount(m_lottoFreeTaken).Build());
         // The diamond lotto's prices, which the lotto's result reads too; the stand-in draws from the gold lotto only.
-        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_RMB).SetSinglePrice(LottoRmbSinglePrice)
-            .SetTenPrice(LottoRmbTenPrice).Build());
+        builder.AddLottoAwards(LottoAwards.CreateBuilder().SetLottoType(LottoType.LG_RMB).SetSinglePrice(PurchaseCost(PurchaseLottoRmb, 0))
+            .SetTenPrice(PurchaseCost(PurchaseLottoRmb, 9)).Build());
         return builder.Build();
     }
 
@@ -379,14 +373,14 @@ public partial class Player
 
     /// <summary>
     /// A gold lotto draw, once or ten times (COMMON_TEN_LOTTO) for the pool's price in gold, or the day's
-    /// free one (COMMON_LOTTO) while one is left: each draw takes a row of the pool by weight.
+    /// free one (COMMON_LOTTO) while one is left: each draw takes one award of the pool's notice row.
     /// </summary>
     public LottoResponse Lotto(LottoRPCType rpcType)
     {
         lock (m_lock)
         {
             int times = rpcType == LottoRPCType.COMMON_TEN_LOTTO ? 10 : 1;
-            int price = times == 10 ? LottoGoldTenPrice : LottoGoldSinglePrice;
+            int price = PurchaseCost(PurchaseLottoGold, times - 1);
             if (rpcType == LottoRPCType.COMMON_LOTTO)
             {
                 if (m_lottoFreeTaken >= LottoGoldFreeDraws) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
@@ -395,28 +389,24 @@ public partial class Player
             }
             if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
             m_gold -= price;
+            if (m_lottoNotice == null) m_lottoNotice = ReadRows(Path.Combine(m_dataDir, "Resources/Text/Lotto_Award_Notice.bytes"));
+            string[] pool = m_lottoNotice.Find(r => Value(r, "LOTTO_TYPE") == PurchaseLottoGold)["AWARD"].Split(';', StringSplitOptions.RemoveEmptyEntries);
             LottoResponse.Builder builder = LottoResponse.CreateBuilder();
             List<string> drawn = new List<string>();
             for (int i = 0; i < times; i++)
             {
-                int total = 0;
-                foreach (var row in s_lottoPool) total += row.Weight;
-                int pick = m_lottoRandom.Next(total);
-                foreach (var row in s_lottoPool)
+                string[] award = pool[m_lottoRandom.Next(pool.Length)].Split(',');
+                int id = int.Parse(award[1]), count = int.Parse(award[2]);
+                if (int.Parse(award[0]) == (int)CommonAwardType.ACTOR)
                 {
-                    if ((pick -= row.Weight) >= 0) continue;
-                    if (row.ActorId != 0)
-                    {
-                        builder.AddShowNewCard(ShowNewCard.CreateBuilder().SetActorId(row.ActorId).SetStoneValue(row.Count).Build());
-                        drawn.Add("card " + row.ActorId);
-                    }
-                    else
-                    {
-                        builder.AddLottoStuff(LottoStuff.CreateBuilder().SetItemId(row.ItemId).SetCount(row.Count).Build());
-                        builder.AddStuffInfo(AddStuff(row.ItemId, row.Count));
-                        drawn.Add("item " + row.ItemId + " x" + row.Count);
-                    }
-                    break;
+                    builder.AddShowNewCard(ShowNewCard.CreateBuilder().SetActorId(id).SetStoneValue(count).Build());
+                    drawn.Add("card " + id);
+                }
+                else
+                {
+                    builder.AddLottoStuff(LottoStuff.CreateBuilder().SetItemId(id).SetCount(count).Build());
+                    builder.AddStuffInfo(AddStuff(id, count));
+                    drawn.Add("item " + id + " x" + count);
                 }
             }
             Console.WriteLine("GameServer: Lotto " + rpcType + " for " + price + " gold: " + string.Join(", ", drawn) + ": gold=" + m_gold);

@@ -230,6 +230,7 @@ public partial class Player
         {
             StuffInfo stuff = StuffById(request.PlayerItemId);
             if (stuff == null) throw new RpcRefused(ErrorNoItems);
+            if (IsChest(Column(m_itemTable, stuff.ItemId, "COMSUME_TYPE"))) return OpenChest(stuff, request);
             UseConsumeItemResponse.Builder builder = UseConsumeItemResponse.CreateBuilder();
             foreach (ConsumeItemCount use in request.ConsumeItemCountsList)
             {

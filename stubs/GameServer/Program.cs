@@ -478,6 +478,12 @@ static class Program
             case "Lotto":
                 reply = s_player.Lotto(LottoRequest.ParseFrom(request).LottoRPCType);
                 break;
+            case "ShowPackagePush":
+                reply = s_player.ShowPackagePush();
+                break;
+            case "SyncGrowthFoundation":
+                reply = s_player.SyncGrowthFoundation();
+                break;
             case "CreatePurchaseOrder":
                 // Its caller reads no reply.
                 CreatePurchaseOrderRequest order = CreatePurchaseOrderRequest.ParseFrom(request);
