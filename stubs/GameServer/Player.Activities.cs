@@ -532,6 +532,7 @@ public partial class Player
                     .SetClientUseParam(1).SetStartTime(now).SetEndTime(m_limitedActivityEnd).Build();
                 builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder().AddInfo(activity).Build();
             }
+            builder.PurchaseGetHero = PurchaseGetHero();
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
             return builder.Build();
         }

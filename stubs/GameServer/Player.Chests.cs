@@ -99,4 +99,17 @@ public partial class Player
             return SyncGrowthFoundationResponse.CreateBuilder().AddGrowthFoundationData(fund).Build();
         }
     }
+
+    // The accumulated top-up: a hero for the diamonds topped up in all.
+    private const int AddUpTarget = 300;
+    private const int AddUpHero = 1003;
+
+    private SyncEventContinueDay PurchaseGetHero()
+    {
+        SyncEventContinueDay0 item = SyncEventContinueDay0.CreateBuilder().SetId(1).SetTodayPurchaseValue(m_rechargedDiamonds)
+            .AddGetReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.ACTOR).SetStuffItemId(AddUpHero).SetStuffItemCount(1))
+            .AddCostReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.RMB).SetStuffItemCount(AddUpTarget)).Build();
+        return SyncEventContinueDay.CreateBuilder().SetStartTime(m_roleCreateTimestamp).SetEndTime(m_roleCreateTimestamp + 7 * 86400L)
+            .AddItems(item).Build();
+    }
 }

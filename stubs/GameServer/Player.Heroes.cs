@@ -36,7 +36,7 @@ public partial class Player
 
     /// <summary>
     /// The items a new player starts with: stones of the first hero and of the hero to summon, equipment,
-    /// chips and exp potions.
+    /// chips, exp potions and chests.
     /// </summary>
     private void InitHeroes(string dataDir)
     {
@@ -65,6 +65,10 @@ public partial class Player
             if (Column(m_itemTable, itemId, "COMSUME_TYPE") == ConsumeTypeTalentAttack)
             {
                 AddStuff(itemId, 10);
+            }
+            if (IsChest(Column(m_itemTable, itemId, "COMSUME_TYPE")))
+            {
+                AddStuff(itemId, 2);
             }
         }
         // The second hero wears the six items of its quality (NActorItemConfig), so its quality can rise.

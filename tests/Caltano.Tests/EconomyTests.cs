@@ -353,4 +353,52 @@ public class EconomyTests
         Assert.Equal(3000, player.GetPlayerEventReward(3).PlayerInfo.Gold);
         Assert.Equal(ActivityErrorCode.ActivityUnfinished, player.GetPlayerEventReward(3).Result);
     }
+
+    // A chest of the bag (item 880090, a random chest of pool 1) opens the chest panel with its pool's
+    // rewards; its open button opens one and the server gives one pool row's rewards.
+    [Fact]
+    public void ChestFromTheBagGivesARowOfItsPool()
+    {
+        string log = Logged(DataFolder(), "alice", null, 380, "UILobbyMenu/ConsumeTab@220",
+            "UIConsumePackage/Stuffs/Table/Cell0/Stuff2@250", "UIConsumePackage/Info/Stuff/UseButton@280",
+            "UILuaChestPanel/OpenButton@320");
+        Assert.Equal("Gold x500\nItems x3\nDiamonds x20", Label("UILuaChestPanel/Pool"));
+        Assert.Matches("GameServer: OpenChest item=880090 x1: .*left=1", log);
+        Assert.Equal("Chests: 1", Label("UILuaChestPanel/Count"));
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880090));
+    }
+
+    // The lobby's entries: the recharge centre (shown after ShowPackagePush while no blessing pack is
+    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund (its
+    // purchase unpaid from the store stand-in) and the accumulated top-up offer (from the events' sync).
+    [Fact]
+    public void LobbyOffersOpenFromTheirButtons()
+    {
+        string log = Logged(ShopOpen(), "alice", null, 640, "UILobbyMap/RequestShowPackagePush@220",
+            "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
+            "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
+            "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/CloseButton@540",
+            "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel@570");
+        Assert.Contains("GameServer: ShowShopItems page=28", log);
+        Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
+        Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
+        Assert.Contains("GooglePlayBilling: purchase of growth_fund_1 answered unpaid (code 202)", log);
+        Assert.Equal("Top up 300 diamonds in all for hero 1003: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
+    }
+
+    // Open to the player's level (the function table's blessing pack row left out), the lobby's
+    // ShowPackagePush opens the blessing pack once and shows its button, which opens it again; its
+    // purchase is left unpaid by the store stand-in.
+    [Fact]
+    public void BlessingPackOpensFromTheLobbyAndStaysUnpaid()
+    {
+        string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes"));
+        string log = Logged(DataFolder(("NFunctionList", table.Replace("4@47@5@0\n", ""))), "alice", null, 400,
+            "UIRibbonPanel/CloseButton@220", "UILobbyMap/Ribbon/OnClickOpenRibbonPanel@250", "UIRibbonPanel/BuyButton@290",
+            "UIMessageBox/CancelButton@330");
+        Assert.Equal("Blessing pack: Diamonds x300 for 2.99", Label("UIRibbonPanel/Pack"));
+        Assert.Contains("GooglePlayBilling: purchase of ribbon_pack_1 answered unpaid (code 202)", log);
+        Assert.Equal("Purchase not paid (202)", Label("UIRibbonPanel/PayResult"));
+        Assert.DoesNotContain("sendMessage : ProductReceipt", log);
+    }
 }

@@ -23,7 +23,9 @@ end
 function ShowHeroRibbonBtnTime()
 end
 
+-- The blessing packs (the ribbon package's push).
 function OpenShowPackagePush()
+    NContainerLobby.Instance:OverLayerView("UIRibbonPanel", nil)
 end
 
 function CheckBriefChat(topViewName, introOpen)
@@ -244,4 +246,20 @@ function OpenCheckupRunePanel(runeType)
     local intent = NIntent.Create()
     intent:Push("RuneType", runeType)
     NContainerLobby.Instance:OverLayerView("UIRuneCheckup", intent)
+end
+
+-- The lotto of a way's link (ConsortiaType_Weapon 0: the weapon lotto, LottoType LottoTypeWeapon 16).
+function OpenLottoGame(consortiaType)
+    NGlobal.MGame.LottoPackage.LottoType = 16
+    NContainerLobby.Instance:ReplaceView("UILottoGame", nil)
+end
+
+-- No award type has a model of its own.
+function GetModelNameByType(awardType)
+    return ""
+end
+
+-- The accumulated top-up offer.
+function OpenAddUpPurchasesGetHero()
+    NContainerLobby.Instance:OverLayerView("UIAddUpPutchaseGetHero", nil)
 end

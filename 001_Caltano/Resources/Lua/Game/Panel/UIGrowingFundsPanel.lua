@@ -1,5 +1,6 @@
 -- Game.Panel.UIGrowingFundsPanel: the growth plan's rewards by login days (NSysGrowthPlan); a row takes
--- its reward through the activity package, which refuses a plan not reached or taken.
+-- its reward through the activity package, which refuses a plan not reached or taken. The growth fund
+-- (SyncGrowthFoundation) lists its tiers by level (NSysGrowthFoundation); its buy button buys its product.
 local UIGrowingFundsPanel = {}
 
 function UIGrowingFundsPanel:OpenPanel(data)
@@ -14,7 +15,20 @@ function UIGrowingFundsPanel:OpenPanel(data)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function()
             NContainerLobby.Instance:BackView()
         end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function()
+            NToLuaInterface.ChannelPay(NGlobal.MGame.ActivityPackage.FoundsProductId, function(result)
+                self.script:Push("_payResult", result == 1 and "Purchase paid" or "Purchase not paid (" .. result .. ")")
+            end)
+        end)
     end
+    NToLuaInterface.ChargerUpdateGrowthFundsRequest(function()
+        local tiers = NGlobal.SysGrowthFoundationList.ElementList
+        local text = ""
+        for i = 0, tiers.Count - 1 do
+            text = text .. (text ~= "" and "\n" or "") .. "Level " .. tiers[i].Target .. ": " .. AwardListText(tiers[i].Awards)
+        end
+        self.script:Push("_fund", text)
+    end)
     self.plans = NGlobal.SysGrowthPlanList:GetAllPlans()
     for i = 0, 1 do
         local text = ""

@@ -1,0 +1,29 @@
+-- Game.Panel.UIAddUpPutchaseGetHero: the accumulated top-up offer of the events' sync (purchaseGetHero): the
+-- hero it gives, the diamonds to top up in all and those topped up; the recharge button opens the recharge panel.
+local UIAddUpPutchaseGetHero = {}
+
+function UIAddUpPutchaseGetHero:OpenPanel(data)
+    if not self.bound then
+        self.bound = true
+        local objects = self.script.GameObjects
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function()
+            OpenVipPanel()
+        end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function()
+            NContainerLobby.Instance:BackView()
+        end)
+    end
+    NToLuaInterface.RequestActivityEvent(true, function()
+        local offer = NGlobal.MGame.ActivityPackage:GetAddUpPurchaseGetHero()
+        if offer == nil or offer.ItemsCount == 0 then
+            self.script:Push("_offer", "")
+            return
+        end
+        local item = offer:GetItems(0)
+        self.script:Push("_offer", string.format("Top up %d diamonds in all for hero %d: %d/%d",
+            item:GetCostReward(0).StuffItemCount, item:GetGetReward(0).StuffItemId, item.TodayPurchaseValue,
+            item:GetCostReward(0).StuffItemCount))
+    end)
+end
+
+return UIAddUpPutchaseGetHero
