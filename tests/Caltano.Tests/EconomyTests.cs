@@ -365,6 +365,8 @@ public class EconomyTests
         Assert.Equal("Gold x500\nItems x3\nDiamonds x20", Label("UILuaChestPanel/Pool"));
         Assert.Matches("GameServer: OpenChest item=880090 x1: .*left=1", log);
         Assert.Equal("Chests: 1", Label("UILuaChestPanel/Count"));
+        Assert.Equal("Gold x500", Label("UILuaChestPanel/Reward"));
+        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880090));
     }
 
@@ -400,5 +402,24 @@ public class EconomyTests
         Assert.Contains("GooglePlayBilling: purchase of ribbon_pack_1 answered unpaid (code 202)", log);
         Assert.Equal("Purchase not paid (202)", Label("UIRibbonPanel/PayResult"));
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
+    }
+
+    // A random chest gives one row of its pool a chest; an optional chest (EConsumeType 31) only the row
+    // chosen, and a row of another pool is refused; more chests than held are refused.
+    [Fact]
+    public void ChestsGiveTheRowsOfTheirPool()
+    {
+        string items = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysItemInfos.bytes"));
+        Player player = NewPlayer(("NSysChestPool", "ID@TYPE@REWARDS\n1@1@2,0,500\n2@1@2,0,500\n3@2@1,0,20\n4@2@1,0,5\n"),
+            ("NSysItemInfos", items + "880091@chest02@5@0@1@@@31@2@0@0@0@0\n"));
+        Func<int, int, int, UseConsumeItemRequest> open = (itemId, count, chestId) => UseConsumeItemRequest.CreateBuilder()
+            .SetPlayerItemId(player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == itemId).Id).SetChestId(chestId)
+            .AddConsumeItemCounts(ConsumeItemCount.CreateBuilder().SetCount(count)).Build();
+        UseConsumeItemResponse random = player.UseConsumeItem(open(880090, 2, 0));
+        Assert.Equal(2000, random.PlayerInfo.Gold);
+        Assert.Equal(0, random.OwnedStuffInfo.Count);
+        Assert.Equal(105, player.UseConsumeItem(open(880091, 1, 4)).PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.UseConsumeItem(open(880091, 1, 1))));
+        Assert.Equal(55, Refused(() => player.UseConsumeItem(open(880091, 2, 3))));
     }
 }
