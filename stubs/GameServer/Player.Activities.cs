@@ -605,6 +605,7 @@ public partial class Player
                 builder.OperLimitTimerActivity = GetRealTimeRankingListResponse.CreateBuilder()
                     .AddInfo(LimitedActivity(1, 1, now)).AddInfo(LimitedActivity(2, 2, now)).Build();
             }
+            builder.PurchaseGetHero = PurchaseGetHero();
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
             return builder.Build();
         }

@@ -36,7 +36,7 @@ public partial class Player
 
     /// <summary>
     /// The items a new player starts with: stones of the first hero and of the hero to summon, equipment,
-    /// chips and exp potions.
+    /// chips, exp potions and chests.
     /// </summary>
     private void InitHeroes(string dataDir)
     {
@@ -69,6 +69,10 @@ public partial class Player
             if (Column(m_itemTable, itemId, "GUILD_BUFF_ADD") > 0)
             {
                 AddStuff(itemId, 4);
+            }
+            if (IsChest(Column(m_itemTable, itemId, "COMSUME_TYPE")))
+            {
+                AddStuff(itemId, 2);
             }
         }
         // The second hero wears the six items of its quality (NActorItemConfig), so its quality can rise.
@@ -234,6 +238,7 @@ public partial class Player
         {
             StuffInfo stuff = StuffById(request.PlayerItemId);
             if (stuff == null) throw new RpcRefused(ErrorNoItems);
+            if (IsChest(Column(m_itemTable, stuff.ItemId, "COMSUME_TYPE"))) return OpenChest(stuff, request);
             UseConsumeItemResponse.Builder builder = UseConsumeItemResponse.CreateBuilder();
             foreach (ConsumeItemCount use in request.ConsumeItemCountsList)
             {

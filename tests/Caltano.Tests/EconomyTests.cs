@@ -398,4 +398,73 @@ public class EconomyTests
         Assert.Equal(3000, player.GetPlayerEventReward(3).PlayerInfo.Gold);
         Assert.Equal(ActivityErrorCode.ActivityUnfinished, player.GetPlayerEventReward(3).Result);
     }
+
+    // A chest of the bag (item 880095, a random chest of pool 1) opens the chest panel with its pool's
+    // rewards; its open button opens one and the server gives one pool row's rewards.
+    [Fact]
+    public void ChestFromTheBagGivesARowOfItsPool()
+    {
+        string log = Logged(DataFolder(), "alice", null, 380, "UILobbyMenu/ConsumeTab@220",
+            "UIConsumePackage/Stuffs/Table/Cell0/Stuff2@250", "UIConsumePackage/Info/Stuff/UseButton@280",
+            "UILuaChestPanel/OpenButton@320");
+        Assert.Equal("Gold x500\nItems x3\nDiamonds x20", Label("UILuaChestPanel/Pool"));
+        Assert.Matches("GameServer: OpenChest item=880095 x1: .*left=1", log);
+        Assert.Equal("Chests: 1", Label("UILuaChestPanel/Count"));
+        Assert.Equal("Gold x500", Label("UILuaChestPanel/Reward"));
+        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880095));
+    }
+
+    // The lobby's entries: the recharge centre (shown after ShowPackagePush while no blessing pack is
+    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund (its
+    // purchase unpaid from the store stand-in) and the accumulated top-up offer (from the events' sync).
+    [Fact]
+    public void LobbyOffersOpenFromTheirButtons()
+    {
+        string log = Logged(ShopOpen(), "alice", null, 640, "UILobbyMap/RequestShowPackagePush@220",
+            "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
+            "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
+            "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/CloseButton@540",
+            "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel@570");
+        Assert.Contains("GameServer: ShowShopItems page=28", log);
+        Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
+        Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
+        Assert.Contains("GooglePlayBilling: purchase of growth_fund_1 answered unpaid (code 202)", log);
+        Assert.Equal("Top up 300 diamonds in all for hero 1003: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
+    }
+
+    // Open to the player's level (the function table's blessing pack row left out), the lobby's
+    // ShowPackagePush opens the blessing pack once and shows its button, which opens it again; its
+    // purchase is left unpaid by the store stand-in.
+    [Fact]
+    public void BlessingPackOpensFromTheLobbyAndStaysUnpaid()
+    {
+        string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes"));
+        string log = Logged(DataFolder(("NFunctionList", table.Replace("4@47@5@0\n", ""))), "alice", null, 400,
+            "UIRibbonPanel/CloseButton@220", "UILobbyMap/Ribbon/OnClickOpenRibbonPanel@250", "UIRibbonPanel/BuyButton@290",
+            "UIMessageBox/CancelButton@330");
+        Assert.Equal("Blessing pack: Diamonds x300 for 2.99", Label("UIRibbonPanel/Pack"));
+        Assert.Contains("GooglePlayBilling: purchase of ribbon_pack_1 answered unpaid (code 202)", log);
+        Assert.Equal("Purchase not paid (202)", Label("UIRibbonPanel/PayResult"));
+        Assert.DoesNotContain("sendMessage : ProductReceipt", log);
+    }
+
+    // A random chest gives one row of its pool a chest; an optional chest (EConsumeType 31) only the row
+    // chosen, and a row of another pool is refused; more chests than held are refused.
+    [Fact]
+    public void ChestsGiveTheRowsOfTheirPool()
+    {
+        string items = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysItemInfos.bytes"));
+        Player player = NewPlayer(("NSysChestPool", "ID@TYPE@REWARDS\n1@1@2,0,500\n2@1@2,0,500\n3@2@1,0,20\n4@2@1,0,5\n"),
+            ("NSysItemInfos", items + "880091@chest02@5@0@1@@@31@2@0@0@0@0\n"));
+        Func<int, int, int, UseConsumeItemRequest> open = (itemId, count, chestId) => UseConsumeItemRequest.CreateBuilder()
+            .SetPlayerItemId(player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == itemId).Id).SetChestId(chestId)
+            .AddConsumeItemCounts(ConsumeItemCount.CreateBuilder().SetCount(count)).Build();
+        UseConsumeItemResponse random = player.UseConsumeItem(open(880095, 2, 0));
+        Assert.Equal(2000, random.PlayerInfo.Gold);
+        Assert.Equal(0, random.OwnedStuffInfo.Count);
+        Assert.Equal(105, player.UseConsumeItem(open(880091, 1, 4)).PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.UseConsumeItem(open(880091, 1, 1))));
+        Assert.Equal(55, Refused(() => player.UseConsumeItem(open(880091, 2, 3))));
+    }
 }
