@@ -333,6 +333,8 @@ function ShowLimitActivity(script, info, steps, ranks)
         end
         script:Push("_rankReward" .. i, text)
     end
+end
+
 -- The lotto of a way's link (ConsortiaType_Weapon 0: the weapon lotto, LottoType LottoTypeWeapon 16).
 function OpenLottoGame(consortiaType)
     NGlobal.MGame.LottoPackage.LottoType = 16
