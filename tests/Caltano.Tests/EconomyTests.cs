@@ -405,7 +405,7 @@ public class EconomyTests
     public void ChestFromTheBagGivesARowOfItsPool()
     {
         string log = Logged(DataFolder(), "alice", null, 380, "UILobbyMenu/ConsumeTab@220",
-            "UIConsumePackage/Stuffs/Table/Cell0/Stuff2@250", "UIConsumePackage/Info/Stuff/UseButton@280",
+            "UIConsumePackage/Stuffs/Table/Cell0/Stuff3@250", "UIConsumePackage/Info/Stuff/UseButton@280",
             "UILuaChestPanel/OpenButton@320");
         Assert.Equal("Gold x500\nItems x3\nDiamonds x20", Label("UILuaChestPanel/Pool"));
         Assert.Matches("GameServer: OpenChest item=880095 x1: .*left=1", log);
