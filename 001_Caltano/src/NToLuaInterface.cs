@@ -1598,6 +1598,15 @@ public class NToLuaInterface
             callback.Call();
         });
     }
+
+    /// 神之路换层
+    public static void RequestGodRoadChangeLayer(LuaFunction callback)
+    {
+        NRequest.GetGodRoadChangeLayer(() =>
+        {
+            callback.Call();
+        });
+    }
     #endregion
 
     #region 许愿池

@@ -119,6 +119,7 @@ public class NToLuaInterfaceWrap
 			new LuaMethod("RequestGetOperActivityRewards", new LuaInterface.LuaCSFunction(RequestGetOperActivityRewards)),
 			new LuaMethod("OpenManagerPush", new LuaInterface.LuaCSFunction(OpenManagerPush)),
 			new LuaMethod("RequestGodRoadBoxReward", new LuaInterface.LuaCSFunction(RequestGodRoadBoxReward)),
+			new LuaMethod("RequestGodRoadChangeLayer", new LuaInterface.LuaCSFunction(RequestGodRoadChangeLayer)),
 			new LuaMethod("RequestUseWishingWell", new LuaInterface.LuaCSFunction(RequestUseWishingWell)),
 			new LuaMethod("AllAcceptMailRequest", new LuaInterface.LuaCSFunction(AllAcceptMailRequest)),
 			new LuaMethod("RequestOpenAPvpPanel", new LuaInterface.LuaCSFunction(RequestOpenAPvpPanel)),
@@ -1167,6 +1168,15 @@ public class NToLuaInterfaceWrap
 		int arg0 = (int)LuaScriptMgr.GetNumber(L, 1);
 		LuaFunction arg1 = LuaScriptMgr.GetLuaFunction(L, 2);
 		NToLuaInterface.RequestGodRoadBoxReward(arg0, arg1);
+		return 0;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int RequestGodRoadChangeLayer(System.IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 1);
+		LuaFunction arg0 = LuaScriptMgr.GetLuaFunction(L, 1);
+		NToLuaInterface.RequestGodRoadChangeLayer(arg0);
 		return 0;
 	}
 

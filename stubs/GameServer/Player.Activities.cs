@@ -161,6 +161,10 @@ public partial class Player
             {
                 builder.AddRangeRankingAwardId(m_signInAwardIds);
             }
+            if ((int)type == 2)
+            {
+                builder.AddRangeRankingAwardId(TowerAwards());
+            }
             Console.WriteLine("GameServer: SyncRankingAward type " + (int)type + ": " + builder.RankingAwardIdCount + " awards");
             return builder.Build();
         }

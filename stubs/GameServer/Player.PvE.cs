@@ -102,7 +102,7 @@ public partial class Player
     private SyncDemonTowerResponse SyncDemonTowerNow()
     {
         return SyncDemonTowerResponse.CreateBuilder().SetLayer(m_towerLayer).SetDemonPoint(m_towerLayer - 1)
-            .SetIsSkip(false).SetEnemyHpMp(string.Empty).Build();
+            .SetIsSkip(TowerSkippable()).SetEnemyHpMp(string.Empty).Build();
     }
 
     public SyncDemonTowerResponse SyncDemonTower()
@@ -509,7 +509,7 @@ public partial class Player
     {
         lock (m_lock)
         {
-            SyncCloisterResponse.Builder builder = SyncCloisterResponse.CreateBuilder().SetActorResetTime(0).SetFreezeActorBuyTime(0);
+            SyncCloisterResponse.Builder builder = SyncCloisterResponse.CreateBuilder().SetActorResetTime(m_cloisterCalls).SetFreezeActorBuyTime(m_cloisterCallRounds);
             builder.AddRangeCloisterLevelPassed(m_cloisterPassed);
             builder.AddRangeFreezePlayerCardIds(m_cloisterFrozen);
             for (int rank = 1; rank <= CloisterRanks; rank++)
@@ -682,7 +682,7 @@ public partial class Player
     {
         lock (m_lock)
         {
-            return GodRoadNow();
+            return GodRoadData();
         }
     }
 
@@ -712,12 +712,14 @@ public partial class Player
             if (clear)
             {
                 m_godRoadLayer++;
+                m_godRoadBest = Math.Max(m_godRoadBest, m_godRoadLayer);
+                m_godRoadBoxTaken = false;
             }
             Console.WriteLine("GameServer: GodRoadEnd clear=" + (clear ? "true" : "false") + " layer=" + m_godRoadLayer);
             GodRoadEndResponse.Builder builder = GodRoadEndResponse.CreateBuilder();
             builder.Result = true;
             builder.AddRangeOwnedCardInfo(TeamCards(PlayerTeamIndex.PTIndex_GodRoad));
-            builder.Data = GodRoadNow();
+            builder.Data = GodRoadData();
             return builder.Build();
         }
     }

@@ -257,6 +257,15 @@ static class Program
             case "CloisterClear":
                 reply = s_player.CloisterClear(CloisterClearRequest.ParseFrom(request));
                 break;
+            case "CloisterMopUp":
+                reply = s_player.CloisterMopUp(CloisterMopUpRequest.ParseFrom(request).Ranking);
+                break;
+            case "CloisterFreezeActor":
+                reply = s_player.CloisterFreezeActor(CloisterFreezeActorRequest.ParseFrom(request));
+                break;
+            case "CloisterFreezeActorBuyTime":
+                reply = s_player.CloisterFreezeActorBuyTime();
+                break;
             case "BecomeStart":
                 reply = s_player.BecomeStart(BecomeStartRequest.ParseFrom(request));
                 break;
@@ -271,6 +280,9 @@ static class Program
                 break;
             case "DemonTowerEnd":
                 reply = s_player.DemonTowerEnd(DemonTowerEndRequest.ParseFrom(request));
+                break;
+            case "DemonTowerSkipLayer":
+                reply = s_player.DemonTowerSkipLayer();
                 break;
             case "ShowMail":
                 reply = s_player.ShowMail();
@@ -502,6 +514,15 @@ static class Program
                 break;
             case "GodRoadEnd":
                 reply = s_player.GodRoadEnd(GodRoadEndRequest.ParseFrom(request));
+                break;
+            case "GodRoadBoxReward":
+                reply = s_player.GodRoadBoxReward();
+                break;
+            case "GodRoadChangeLayer":
+                reply = s_player.GodRoadChangeLayer();
+                break;
+            case "GodRoadMopUp":
+                reply = s_player.GodRoadMopUp(GodRoadMopUpRequest.ParseFrom(request).MopUpToIndex);
                 break;
             case "SyncJunglingPlayerTeam":
                 reply = s_player.SyncJunglingPlayerTeam();

@@ -245,3 +245,12 @@ function OpenCheckupRunePanel(runeType)
     intent:Push("RuneType", runeType)
     NContainerLobby.Instance:OverLayerView("UIRuneCheckup", intent)
 end
+
+-- The task panel's go buttons of the auto jungling and cloister tasks: their panels.
+function GotoAutoJunging()
+    NContainerLobby.Instance:OpenJunglingMap()
+end
+
+function GotoCloister()
+    NContainerLobby.Instance:GotoCloisterMap()
+end

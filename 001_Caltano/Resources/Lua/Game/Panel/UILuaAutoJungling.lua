@@ -1,4 +1,4 @@
--- Game.Panel.UILuaAutoJungling: the first cave: its team's power and its end time; the hero button puts
+-- Game.Panel.UILuaAutoJungling: the first cave: its team's power and its end time (a clock time); the hero button puts
 -- the player's next hero into the cave's team, the send button sends the team (none chosen: a tip), the
 -- reward button collects a finished cave's reward.
 OpenLuaPanels = OpenLuaPanels or {}
@@ -19,7 +19,8 @@ end
 function UILuaAutoJungling:Show()
     local cave = self:Cave()
     self.script:Push("Power", NGlobal.MGame.JunglingPackage:GetSelectActorPower(cave.playerTeamId))
-    self.script:Push("EndTime", cave.junglingEndTime)
+    local endTime = cave.junglingEndTime
+    self.script:Push("EndTime", endTime > 0 and os.date("%H:%M:%S", endTime) or "")
 end
 
 function UILuaAutoJungling:OnHero()

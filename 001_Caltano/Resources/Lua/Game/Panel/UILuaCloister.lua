@@ -1,5 +1,6 @@
 -- Game.Panel.UILuaCloister: the cloister: the highest rank passed; the fight button picks the cloister
--- team for the rank above it (whose recorded team is the enemy).
+-- team for the rank above it (whose recorded team is the enemy); the mop-up button picks a team for it
+-- (any hero: the power asked is 1) and passes it without the fight.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaCloister = {}
 
@@ -8,6 +9,7 @@ local UILuaCloister = {}
 local CloisterLevelType = 15
 local CloisterLevelId = 150001
 local CloisterTeam = 1
+local MopUpPower = 1
 
 function UILuaCloister:OpenPanel(data)
     OpenLuaPanels.UILuaCloister = self
@@ -20,6 +22,12 @@ function UILuaCloister:OnFight()
     NGlobal.MGame.SelectCloisterRank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
     NGlobal.MGame.SelectLevelID = CloisterLevelId
     NToLuaInterface.RequestPlayerTeam(CloisterTeam, false)
+end
+
+function UILuaCloister:OnMopUp()
+    NGlobal.MGame.SelectLevelType = CloisterLevelType
+    NGlobal.MGame.SelectCloisterRank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
+    NToLuaInterface.RequestCloisterPlayerTeam(MopUpPower)
 end
 
 return UILuaCloister

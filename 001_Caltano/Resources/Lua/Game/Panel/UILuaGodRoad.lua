@@ -1,5 +1,7 @@
 -- Game.Panel.UILuaGodRoad: the god road: the layer the player stands on; the fight button picks the god
--- road team against the layer's recorded team.
+-- road team against the layer's recorded team; the box button takes the box of the last layer passed, the
+-- change button starts the road again from layer 1, the mop-up button passes again the layers passed
+-- before (up to GodItem, the best layer).
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaGodRoad = {}
 
@@ -9,7 +11,43 @@ local GodRoadLevelType = 32
 
 function UILuaGodRoad:OpenPanel(data)
     OpenLuaPanels.UILuaGodRoad = self
+    self:Show()
+end
+
+function UILuaGodRoad:Show()
     self.script:Push("Layer", NGlobal.MGame.godRoadCacheData.CurrentItem)
+end
+
+function UILuaGodRoad:OnBox()
+    local road = NGlobal.MGame.godRoadCacheData
+    if road.CurrentItem < 2 or road.GetReward then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("godroad_no_box"))
+        return
+    end
+    NToLuaInterface.RequestGodRoadBoxReward(road.CurrentItem - 2, function()
+        self:Show()
+    end)
+end
+
+function UILuaGodRoad:OnChange()
+    if NGlobal.MGame.godRoadCacheData.RemainResetCount <= 0 then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("godroad_no_change"))
+        return
+    end
+    NToLuaInterface.RequestGodRoadChangeLayer(function()
+        self:Show()
+    end)
+end
+
+function UILuaGodRoad:OnMopUp()
+    local road = NGlobal.MGame.godRoadCacheData
+    if road.GodItem <= road.CurrentItem then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("godroad_no_mopup"))
+        return
+    end
+    NToLuaInterface.GodRoadMopUpRequest(road.GodItem, function()
+        self:Show()
+    end)
 end
 
 function UILuaGodRoad:OnFight()

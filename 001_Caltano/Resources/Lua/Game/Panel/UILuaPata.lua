@@ -1,5 +1,6 @@
 -- Game.Panel.UILuaPata: the demon tower: the layer the player stands on; the fight
--- button picks the tower team for that layer's level, the box button opens a box layer's box.
+-- button picks the tower team for that layer's level, the box button opens a box layer's box, the skip
+-- button passes a layer the server offers to skip (IsSkip) without its fight.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaPata = {}
 
@@ -20,6 +21,16 @@ end
 
 function UILuaPata:OnBox()
     NToLuaInterface.RequestDemonTowerBoxRewards(NGlobal.MGame.PataPackage.curLayer, function()
+        self:Show()
+    end)
+end
+
+function UILuaPata:OnSkip()
+    if not NGlobal.MGame.PataPackage.IsSkip then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("pata_no_skip"))
+        return
+    end
+    NToLuaInterface.RequestDemonTowerSkipLayers(function()
         self:Show()
     end)
 end
