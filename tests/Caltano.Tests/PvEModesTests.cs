@@ -143,20 +143,26 @@ public class PvEModesTests
 
     // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
     // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
-    // the layer above.
+    // the layer above, and the tower's rank award of one point (its dot). Layer 3 is skipped (its level's
+    // gold, layer 4); layer 4, past the tower's rows, cannot be: the game's tip, and no request.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 1360, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
+        string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
-            "UILuaPata/BoxButton@1300");
+            "UILuaPata/BoxButton@1300", "UILuaPata/SkipButton@1340", "UILuaPata/SkipButton@1380");
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
         Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1550 now layer=3", output);
-        Assert.Equal(3, NGlobal.MGame.PataPackage.curLayer);
-        Assert.Equal("3", Label("UILuaPata/Layer"));
-        Assert.Equal(1550, NGlobal.MGame.playerInfo.Gold);
+        Assert.Contains("GameServer: SyncRankingAward type 2: 1 awards", output);
+        Assert.Contains("GameServer: DemonTowerSkipLayer layer=3 level=34002 gold=1600 now layer=4", output);
+        Assert.Equal(1, output.Split("DemonTowerSkipLayer layer=").Length - 1);
+        Assert.Equal(4, NGlobal.MGame.PataPackage.curLayer);
+        Assert.Equal("4", Label("UILuaPata/Layer"));
+        Assert.Equal("This layer cannot be skipped.", Tip());
+        Assert.True(NGlobal.MGame.PataPackage.DemonTowerDot);
+        Assert.Equal(1600, NGlobal.MGame.playerInfo.Gold);
     }
 
     // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
