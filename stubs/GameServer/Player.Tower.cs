@@ -73,7 +73,6 @@ public partial class Player
     private GodRoadResponse GodRoadData()
     {
         GodRoadResponse.Builder builder = GodRoadNow().ToBuilder();
-        builder.GodItem = m_godRoadBest;
         builder.RemainResetCount = GodRoadChanges - m_godRoadChanges;
         builder.GetReward = m_godRoadBoxTaken;
         for (int layer = 1; layer < m_godRoadBest; layer++)

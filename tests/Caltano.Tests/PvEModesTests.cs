@@ -274,15 +274,23 @@ public class PvEModesTests
 
     // J23: the god road's first layer against its recorded team (one hero, a fifth of its health left),
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
-    // the god road's panel shows layer 2.
+    // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
+    // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken): a
+    // second box shows the game's tip and sends nothing.
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 900, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
-            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800");
+        string output = Logged(DataFolder(), "alice", TipShown, 1040, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
+            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800",
+            "UILuaGodRoad/BoxButton@860", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaGodRoad/BoxButton@1000");
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
+        Assert.Contains("GameServer: GodRoadBoxReward layer=1 gold=1100", output);
+        Assert.Contains("GameServer: GodRoadChangeLayer result=true layer=1 best=2 changesLeft=0", output);
+        Assert.Contains("GameServer: GodRoadMopUp to=2 layer=2 gold=1200", output);
+        Assert.Equal(1, output.Split("GodRoadBoxReward layer=").Length - 1);
+        Assert.Equal("There is no box to open.", Tip());
         Assert.Equal(2, NGlobal.MGame.godRoadCacheData.CurrentItem);
         Assert.Equal("2", Label("UILuaGodRoad/Layer"));
     }

@@ -1,7 +1,7 @@
 -- Game.Panel.UILuaGodRoad: the god road: the layer the player stands on; the fight button picks the god
 -- road team against the layer's recorded team; the box button takes the box of the last layer passed, the
 -- change button starts the road again from layer 1, the mop-up button passes again the layers passed
--- before (up to GodItem, the best layer).
+-- before (up to the best layer: one box gold, RewardGoldNums, per layer passed).
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaGodRoad = {}
 
@@ -41,11 +41,12 @@ end
 
 function UILuaGodRoad:OnMopUp()
     local road = NGlobal.MGame.godRoadCacheData
-    if road.GodItem <= road.CurrentItem then
+    local best = road.RewardGoldNumsCount + 1
+    if best <= road.CurrentItem then
         NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("godroad_no_mopup"))
         return
     end
-    NToLuaInterface.GodRoadMopUpRequest(road.GodItem, function()
+    NToLuaInterface.GodRoadMopUpRequest(best, function()
         self:Show()
     end)
 end
