@@ -280,9 +280,9 @@ public class PvEModesTests
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 1040, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
+        string output = Logged(DataFolder(), "alice", TipShown, 1060, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800",
-            "UILuaGodRoad/BoxButton@860", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaGodRoad/BoxButton@1000");
+            "UILuaGodRoad/BoxButton@860", "UILuaCommonReward/OkButton@880", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaCommonReward/OkButton@990", "UILuaGodRoad/BoxButton@1010");
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
@@ -291,6 +291,7 @@ public class PvEModesTests
         Assert.Contains("GameServer: GodRoadMopUp to=2 layer=2 gold=1200", output);
         Assert.Equal(1, output.Split("GodRoadBoxReward layer=").Length - 1);
         Assert.Equal("There is no box to open.", Tip());
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(2, NGlobal.MGame.godRoadCacheData.CurrentItem);
         Assert.Equal("2", Label("UILuaGodRoad/Layer"));
     }
