@@ -244,30 +244,43 @@ public class PvEModesTests
 
     // J23: the cloister's first rank fought by the player's three heroes (the cloister team starts empty)
     // against its recorded team, and won: the server passes the rank and freezes the heroes; back in the
-    // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo).
+    // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo). In the
+    // next rank's hero selection a frozen hero is called back (the round's one call), a new round of calls
+    // is bought (50 diamonds), and the called hero sweeps rank 2 (its drop, the hero frozen again).
     [Fact]
     public void CloisterWinShowsItsReward()
     {
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
-        string output = Logged(DataFolder(), "alice", null, 880, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
+        string output = Logged(DataFolder(), "alice", null, 1220, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
             cell + "Item0@340", cell + "Item1@350", cell + "Item2@360", "UISelectActor/GotoButton@400",
-            "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@800");
+            "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@800", "UILuaCommonReward/OkButton@880",
+            "UILuaCloister/FightButton@900", cell + "Item0@930", "UIMessageBox/EnterButton@950", "UISelectActor/Freeze/Reset@980",
+            "UIMessageBox/EnterButton@1000", "UILobbyMenu/HomeButton@1030", "UILobbyMap/CloisterButton@1060",
+            "UILuaCloister/MopUpButton@1090", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1120", "UISelectActor/GotoButton@1150");
         Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
-        Assert.Equal("Gold x300", Label("UILuaCommonReward/Text"));
-        Assert.Equal("1", Label("UILuaCloister/Passed"));
+        Assert.Contains("GameServer: CloisterFreezeActor cards=1 E_CLOISTER_SUCCESS calls=1 frozen=2", output);
+        Assert.Contains("GameServer: CloisterFreezeActorBuyTime E_CLOISTER_SUCCESS rounds=1 rmb=50", output);
+        Assert.Contains("GameServer: CloisterClear rank=2 win=true passed=2 frozen=3 gold=1700", output);
+        Assert.Contains("GameServer: CloisterMopUp rank=2 cards=1", output);
+        Assert.Equal("Gold x400", Label("UILuaCommonReward/Text"));
+        Assert.Equal(RuneItemState.RuneIsPass, NGlobal.MGame.CloisterPackage.GetItemByRank(2).State);
+        Assert.Equal(0, NGlobal.MGame.CloisterPackage.GetActorResetTime());
+        Assert.Equal(1, NGlobal.MGame.CloisterPackage.GetFreezeActorBuyTime());
         Assert.Subset(new System.Collections.Generic.HashSet<int>(NGlobal.MGame.CloisterPackage.GetFreezeIdList()),
             new System.Collections.Generic.HashSet<int> { 1, 2, 3 });
     }
 
     // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
+    // The selection shows the hero calls left (config cloisterActorMaxCount).
     [Fact]
     public void CloisterWithoutHeroesShowsTheTipAndSendsNothing()
     {
         string output = Logged(DataFolder(), "alice", TipShown, 400, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
             "UISelectActor/GotoButton@340");
         Assert.Equal("Pick 3 heroes for the team.", Tip());
+        Assert.Equal("Hero calls left: 1/1", Label("UISelectActor/Freeze/Label"));
         Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", output);
         Assert.DoesNotContain("sendMessage : CloisterStart", output);
     }
