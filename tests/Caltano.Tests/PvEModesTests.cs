@@ -272,6 +272,43 @@ public class PvEModesTests
             new System.Collections.Generic.HashSet<int> { 1, 2, 3 });
     }
 
+    // J23: the heroes frozen by a cloister fight are called back one call each, within the round's calls
+    // (config cloisterActorMaxCount, 1); a new round is bought for diamonds, within the VIP level's rounds
+    // (NSysVipFunction TYPE 22: one at VIP 0).
+    [Fact]
+    public void CloisterCallsKeepToTheRoundAndTheBoughtRounds()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.CloisterStart(1);
+        player.CloisterClear(CloisterClearRequest.CreateBuilder().SetResult(true).Build());
+        CloisterFreezeActorRequest hero1 = CloisterFreezeActorRequest.CreateBuilder().AddPlayerCardId(1).Build();
+        CloisterFreezeActorRequest hero2 = CloisterFreezeActorRequest.CreateBuilder().AddPlayerCardId(2).Build();
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_SUCCESS, player.CloisterFreezeActor(hero1).Result);
+        Assert.Equal(CloisterErrorEnum.CloisterError_TIME_LESS, player.CloisterFreezeActor(hero2).Result);
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_SUCCESS, player.CloisterFreezeActorBuyTime().Result);
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_NO_RESET_CARD, player.CloisterFreezeActorBuyTime().Result);
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_SUCCESS, player.CloisterFreezeActor(hero2).Result);
+        SyncCloisterResponse cloister = player.SyncCloister();
+        Assert.Equal(new[] { 3 }, cloister.FreezePlayerCardIdsList);
+        Assert.Equal(1, cloister.ActorResetTime);
+        Assert.Equal(50, player.PlayerInfo().Rmb);
+    }
+
+    // J22, J23: the tower skips a fight layer only (its box layer is refused), and the god road sweeps only
+    // the layers passed before: none for a new player.
+    [Fact]
+    public void TowerSkipsFightLayersAndGodRoadSweepsPassedLayersOnly()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.True(player.SyncDemonTower().IsSkip);
+        Assert.Equal(2, player.DemonTowerSkipLayer().Res.Layer);
+        Assert.False(player.SyncDemonTower().IsSkip);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Assert.Throws<RpcRefused>(() => player.DemonTowerSkipLayer()).Code);
+        Assert.Throws<RpcRefused>(() => player.GodRoadMopUp(2));
+        Assert.Throws<RpcRefused>(() => player.GodRoadBoxReward());
+        Assert.Equal(0, player.GodRoad().RewardGoldNumsCount);
+    }
+
     // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
     // The selection shows the hero calls left (config cloisterActorMaxCount).
     [Fact]
