@@ -357,11 +357,27 @@ public class PvEModesTests
         Assert.DoesNotContain("GodRoadStart", output);
     }
 
+    // J23, J24: the task panel's go button of an auto jungling task (TYPE 150) and of a cloister task
+    // (TYPE 193), the only task of the data: Lua GotoAutoJunging and GotoCloister open their panels.
+    [Theory]
+    [InlineData(150, "UILuaAutoJungling")]
+    [InlineData(193, "UILuaCloister")]
+    public void TaskGoButtonOpensItsPanel(int type, string panel)
+    {
+        string head = File.ReadAllLines(Path.Combine(ResourcesFolder(), "Text", "NSysActivity.bytes"))[0];
+        string task = "1001@1@task_name_1001@task@0@0@task_desc_1001@0@0@0@" + type
+            + "@1@1@2020-01-01 00:00:00@2037-12-31 00:00:00@00:00:00@23:59:59@2@0@100";
+        Logged(DataFolder(("NSysActivity", head + "\n" + task + "\n")), "alice", null, 330, "UILobbyMenu/MessionTab@220",
+            "UIMession/Table/Cell/GotoButton@260");
+        Assert.NotNull(GameObject.Find(Panels + panel));
+    }
+
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@220",
         "UILuaAutoJungling/HeroButton@260", "UILuaAutoJungling/HeroButton@270", "UILuaAutoJungling/HeroButton@280" };
 
     // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
-    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold.
+    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold. The
+    // cave's end time shows as a clock time.
     [Fact]
     public void JunglingTeamSentAndItsRewardCollected()
     {
@@ -370,7 +386,7 @@ public class PvEModesTests
         Assert.Contains("GameServer: StartJungling cave=1", output);
         Assert.Contains("GameServer: RewardJunglingAward cave=1 gold=1300", output);
         Assert.NotEqual("0", Label("UILuaAutoJungling/Power"));
-        Assert.NotEqual("0", Label("UILuaAutoJungling/EndTime"));
+        Assert.Matches(@"^\d\d:\d\d:\d\d$", Label("UILuaAutoJungling/EndTime"));
         Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
     }
 

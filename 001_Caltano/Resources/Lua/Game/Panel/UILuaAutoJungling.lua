@@ -1,6 +1,6 @@
--- Game.Panel.UILuaAutoJungling: the first cave: its team's power and its end time (a clock time); the hero button puts
--- the player's next hero into the cave's team, the send button sends the team (none chosen: a tip), the
--- reward button collects a finished cave's reward.
+-- Game.Panel.UILuaAutoJungling: the first cave: its team's power and its end time (a clock time); the
+-- hero button puts the player's next hero into the cave's team, the send button sends the team (none
+-- chosen: a tip), the reward button collects a finished cave's reward.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaAutoJungling = {}
 
