@@ -62,8 +62,8 @@ public partial class Player
     }
 
     // God road: each layer passed has a box of GodRoadBoxGold gold per layer; the box of the last layer
-    // passed is taken once. The layer change starts the road again from layer 1 against new recorded
-    // teams (GodRoadChanges a day); the mop-up passes again, without fights, the layers passed before.
+    // passed is taken once. The layer change starts the road again from layer 1 (GodRoadChanges a day);
+    // the mop-up passes again, without fights, the layers passed before.
     private const int GodRoadBoxGold = 100;
     private const int GodRoadChanges = 1;
     private int m_godRoadBest = 1;
@@ -102,7 +102,7 @@ public partial class Player
     }
 
     /// <summary>
-    /// Starts the road again from layer 1 against new recorded teams; with no change left today, no result.
+    /// Starts the road again from layer 1; with no change left today, or during a fight, no result.
     /// </summary>
     public GodRoadResponse GodRoadChangeLayer()
     {
