@@ -189,6 +189,10 @@ public partial class Player
             {
                 builder.AddRangeRankingAwardId(WaitingRankingAwards(1));
             }
+            else if ((int)type == 2)
+            {
+                builder.AddRangeRankingAwardId(TowerAwards());
+            }
             Console.WriteLine("GameServer: SyncRankingAward type " + (int)type + ": " + builder.RankingAwardIdCount + " awards");
             return builder.Build();
         }

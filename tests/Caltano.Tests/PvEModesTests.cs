@@ -149,20 +149,26 @@ public class PvEModesTests
 
     // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
     // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
-    // the layer above.
+    // the layer above, and the tower's rank award of one point (its dot). Layer 3 is skipped (its level's
+    // gold, layer 4); layer 4, past the tower's rows, cannot be: the game's tip, and no request.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 1360, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
+        string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
-            "UILuaPata/BoxButton@1300");
+            "UILuaPata/BoxButton@1300", "UILuaPata/SkipButton@1340", "UILuaPata/SkipButton@1380");
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
         Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1550 now layer=3", output);
-        Assert.Equal(3, NGlobal.MGame.PataPackage.curLayer);
-        Assert.Equal("3", Label("UILuaPata/Layer"));
-        Assert.Equal(1550, NGlobal.MGame.playerInfo.Gold);
+        Assert.Contains("GameServer: SyncRankingAward type 2: 1 awards", output);
+        Assert.Contains("GameServer: DemonTowerSkipLayer layer=3 level=34002 gold=1600 now layer=4", output);
+        Assert.Equal(1, output.Split("DemonTowerSkipLayer layer=").Length - 1);
+        Assert.Equal(4, NGlobal.MGame.PataPackage.curLayer);
+        Assert.Equal("4", Label("UILuaPata/Layer"));
+        Assert.Equal("This layer cannot be skipped.", Tip());
+        Assert.True(NGlobal.MGame.PataPackage.DemonTowerDot);
+        Assert.Equal(1600, NGlobal.MGame.playerInfo.Gold);
     }
 
     // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
@@ -271,45 +277,104 @@ public class PvEModesTests
 
     // J23: the cloister's first rank fought by the player's three heroes (the cloister team starts empty)
     // against its recorded team, and won: the server passes the rank and freezes the heroes; back in the
-    // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo).
+    // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo). In the
+    // next rank's hero selection a frozen hero is called back (the round's one call), a new round of calls
+    // is bought (50 diamonds), and the called hero sweeps rank 2 (its drop, the hero frozen again).
     [Fact]
     public void CloisterWinShowsItsReward()
     {
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
-        string output = Logged(DataFolder(), "alice", null, 880, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
+        string output = Logged(DataFolder(), "alice", null, 1220, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
             cell + "Item0@340", cell + "Item1@350", cell + "Item2@360", "UISelectActor/GotoButton@400",
-            "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@800");
+            "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@800", "UILuaCommonReward/OkButton@880",
+            "UILuaCloister/FightButton@900", cell + "Item0@930", "UIMessageBox/EnterButton@950", "UISelectActor/Freeze/Reset@980",
+            "UIMessageBox/EnterButton@1000", "UILobbyMenu/HomeButton@1030", "UILobbyMap/CloisterButton@1060",
+            "UILuaCloister/MopUpButton@1090", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1120", "UISelectActor/GotoButton@1150");
         Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
-        Assert.Equal("Gold x300", Label("UILuaCommonReward/Text"));
-        Assert.Equal("1", Label("UILuaCloister/Passed"));
+        Assert.Contains("GameServer: CloisterFreezeActor cards=1 E_CLOISTER_SUCCESS calls=1 frozen=2", output);
+        Assert.Contains("GameServer: CloisterFreezeActorBuyTime E_CLOISTER_SUCCESS rounds=1 rmb=50", output);
+        Assert.Contains("GameServer: CloisterClear rank=2 win=true passed=2 frozen=3 gold=1700", output);
+        Assert.Contains("GameServer: CloisterMopUp rank=2 cards=1", output);
+        Assert.Equal("Gold x400", Label("UILuaCommonReward/Text"));
+        Assert.Equal(RuneItemState.RuneIsPass, NGlobal.MGame.CloisterPackage.GetItemByRank(2).State);
+        Assert.Equal(0, NGlobal.MGame.CloisterPackage.GetActorResetTime());
+        Assert.Equal(1, NGlobal.MGame.CloisterPackage.GetFreezeActorBuyTime());
         Assert.Subset(new System.Collections.Generic.HashSet<int>(NGlobal.MGame.CloisterPackage.GetFreezeIdList()),
             new System.Collections.Generic.HashSet<int> { 1, 2, 3 });
     }
 
+    // J23: the heroes frozen by a cloister fight are called back one call each, within the round's calls
+    // (config cloisterActorMaxCount, 1); a new round is bought for diamonds, within the VIP level's rounds
+    // (NSysVipFunction TYPE 22: one at VIP 0).
+    [Fact]
+    public void CloisterCallsKeepToTheRoundAndTheBoughtRounds()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.CloisterStart(1);
+        player.CloisterClear(CloisterClearRequest.CreateBuilder().SetResult(true).Build());
+        CloisterFreezeActorRequest hero1 = CloisterFreezeActorRequest.CreateBuilder().AddPlayerCardId(1).Build();
+        CloisterFreezeActorRequest hero2 = CloisterFreezeActorRequest.CreateBuilder().AddPlayerCardId(2).Build();
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_SUCCESS, player.CloisterFreezeActor(hero1).Result);
+        Assert.Equal(CloisterErrorEnum.CloisterError_TIME_LESS, player.CloisterFreezeActor(hero2).Result);
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_SUCCESS, player.CloisterFreezeActorBuyTime().Result);
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_NO_RESET_CARD, player.CloisterFreezeActorBuyTime().Result);
+        Assert.Equal(CloisterErrorEnum.E_CLOISTER_SUCCESS, player.CloisterFreezeActor(hero2).Result);
+        SyncCloisterResponse cloister = player.SyncCloister();
+        Assert.Equal(new[] { 3 }, cloister.FreezePlayerCardIdsList);
+        Assert.Equal(1, cloister.ActorResetTime);
+        Assert.Equal(50, player.PlayerInfo().Rmb);
+    }
+
+    // J22, J23: the tower skips a fight layer only (its box layer is refused), and the god road sweeps only
+    // the layers passed before: none for a new player.
+    [Fact]
+    public void TowerSkipsFightLayersAndGodRoadSweepsPassedLayersOnly()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.True(player.SyncDemonTower().IsSkip);
+        Assert.Equal(2, player.DemonTowerSkipLayer().Res.Layer);
+        Assert.False(player.SyncDemonTower().IsSkip);
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Assert.Throws<RpcRefused>(() => player.DemonTowerSkipLayer()).Code);
+        Assert.Throws<RpcRefused>(() => player.GodRoadMopUp(2));
+        Assert.Throws<RpcRefused>(() => player.GodRoadBoxReward());
+        Assert.Equal(0, player.GodRoad().RewardGoldNumsCount);
+    }
+
     // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
+    // The selection shows the hero calls left (config cloisterActorMaxCount).
     [Fact]
     public void CloisterWithoutHeroesShowsTheTipAndSendsNothing()
     {
         string output = Logged(DataFolder(), "alice", TipShown, 400, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
             "UISelectActor/GotoButton@340");
         Assert.Equal("Pick 3 heroes for the team.", Tip());
+        Assert.Equal("Hero calls left: 1/1", Label("UISelectActor/Freeze/Label"));
         Assert.DoesNotContain("sendMessage : UpdatePlayerTeam", output);
         Assert.DoesNotContain("sendMessage : CloisterStart", output);
     }
 
     // J23: the god road's first layer against its recorded team (one hero, a fifth of its health left),
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
-    // the god road's panel shows layer 2.
+    // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
+    // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken): a
+    // second box shows the game's tip and sends nothing.
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 900, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
-            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800");
+        string output = Logged(DataFolder(), "alice", TipShown, 1060, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
+            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800",
+            "UILuaGodRoad/BoxButton@860", "UILuaCommonReward/OkButton@880", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaCommonReward/OkButton@990", "UILuaGodRoad/BoxButton@1010");
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
+        Assert.Contains("GameServer: GodRoadBoxReward layer=1 gold=1100", output);
+        Assert.Contains("GameServer: GodRoadChangeLayer result=true layer=1 best=2 changesLeft=0", output);
+        Assert.Contains("GameServer: GodRoadMopUp to=2 layer=2 gold=1200", output);
+        Assert.Equal(1, output.Split("GodRoadBoxReward layer=").Length - 1);
+        Assert.Equal("There is no box to open.", Tip());
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(2, NGlobal.MGame.godRoadCacheData.CurrentItem);
         Assert.Equal("2", Label("UILuaGodRoad/Layer"));
     }
@@ -325,11 +390,27 @@ public class PvEModesTests
         Assert.DoesNotContain("GodRoadStart", output);
     }
 
+    // J23, J24: the task panel's go button of an auto jungling task (TYPE 150) and of a cloister task
+    // (TYPE 193), the only task of the data: Lua GotoAutoJunging and GotoCloister open their panels.
+    [Theory]
+    [InlineData(150, "UILuaAutoJungling")]
+    [InlineData(193, "UILuaCloister")]
+    public void TaskGoButtonOpensItsPanel(int type, string panel)
+    {
+        string head = File.ReadAllLines(Path.Combine(ResourcesFolder(), "Text", "NSysActivity.bytes"))[0];
+        string task = "1001@1@task_name_1001@task@0@0@task_desc_1001@0@0@0@" + type
+            + "@1@1@2020-01-01 00:00:00@2037-12-31 00:00:00@00:00:00@23:59:59@2@0@100";
+        Logged(DataFolder(("NSysActivity", head + "\n" + task + "\n")), "alice", null, 330, "UILobbyMenu/MessionTab@220",
+            "UIMession/Table/Cell/GotoButton@260");
+        Assert.NotNull(GameObject.Find(Panels + panel));
+    }
+
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@220",
         "UILuaAutoJungling/HeroButton@260", "UILuaAutoJungling/HeroButton@270", "UILuaAutoJungling/HeroButton@280" };
 
     // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
-    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold.
+    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold. The
+    // cave's end time shows as a clock time.
     [Fact]
     public void JunglingTeamSentAndItsRewardCollected()
     {
@@ -338,7 +419,7 @@ public class PvEModesTests
         Assert.Contains("GameServer: StartJungling cave=1", output);
         Assert.Contains("GameServer: RewardJunglingAward cave=1 gold=1300", output);
         Assert.NotEqual("0", Label("UILuaAutoJungling/Power"));
-        Assert.NotEqual("0", Label("UILuaAutoJungling/EndTime"));
+        Assert.Matches(@"^\d\d:\d\d:\d\d$", Label("UILuaAutoJungling/EndTime"));
         Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
     }
 

@@ -350,3 +350,12 @@ end
 function OpenAddUpPurchasesGetHero()
     NContainerLobby.Instance:OverLayerView("UIAddUpPutchaseGetHero", nil)
 end
+
+-- The task panel's go buttons of the auto jungling and cloister tasks: their panels.
+function GotoAutoJunging()
+    NContainerLobby.Instance:OpenJunglingMap()
+end
+
+function GotoCloister()
+    NContainerLobby.Instance:GotoCloisterMap()
+end
