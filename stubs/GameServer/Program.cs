@@ -689,7 +689,6 @@ static class Program
                 reply = null;
                 break;
             default:
-                // ShowPackagePush...: a new player has no packages.
                 reply = EmptyReply(name);
                 break;
         }
