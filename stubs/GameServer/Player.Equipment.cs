@@ -75,31 +75,39 @@ public partial class Player
 
     /// <summary>
     /// Every empty slot within the card's level: from the bag when held, else bought for the item's
-    /// RMB_VALUE diamonds (999999: not for sale); refused when the diamonds fall short.
+    /// RMB_VALUE diamonds (999999: not for sale); refused, with nothing changed, when the diamonds fall short.
     /// </summary>
     public QuickEquipItemResponse QuickEquipItem(int cardId)
     {
         lock (m_lock)
         {
             OwnedCardInfo card = CardById(cardId);
-            List<int> bought = new List<int>();
+            List<int> held = new List<int>(), bought = new List<int>();
+            Dictionary<int, int> left = new Dictionary<int, int>();
+            int price = 0;
             for (int seq = 1; seq <= 6; seq++)
             {
                 int itemId = SlotItem(card, seq);
                 if (itemId == 0 || card.EquipedItemSeq.SeqList.Contains(seq) || Column(m_itemTable, itemId, "RANK_LIMIT") > card.Level) continue;
-                if (StuffByItemId(itemId).Count > 0)
+                if (!left.ContainsKey(itemId)) left[itemId] = StuffByItemId(itemId).Count;
+                if (left[itemId] > 0)
                 {
-                    Equip(ref card, seq);
+                    left[itemId]--;
+                    held.Add(seq);
                     continue;
                 }
-                int price = Column(m_itemTable, itemId, "RMB_VALUE");
-                if (price == 999999) continue;
-                if (m_rmb < price) throw new RpcRefused(ErrorNoItems);
-                m_rmb -= price;
-                card = card.ToBuilder().SetEquipedItemSeq(card.EquipedItemSeq.ToBuilder().AddSeq(seq)).Build();
-                ReplaceCard(card);
+                if (Column(m_itemTable, itemId, "RMB_VALUE") == 999999) continue;
+                price += Column(m_itemTable, itemId, "RMB_VALUE");
                 bought.Add(seq);
             }
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            for (int seq = 1; seq <= 6; seq++)
+            {
+                if (held.Contains(seq)) Equip(ref card, seq);
+                else if (bought.Contains(seq)) card = card.ToBuilder().SetEquipedItemSeq(card.EquipedItemSeq.ToBuilder().AddSeq(seq)).Build();
+            }
+            ReplaceCard(card);
             Console.WriteLine("GameServer: QuickEquipItem card=" + cardId + " bought=" + string.Join(",", bought)
                 + " worn=" + string.Join(",", card.EquipedItemSeq.SeqList) + " rmb=" + m_rmb);
             return QuickEquipItemResponse.CreateBuilder().SetOwnedCardInfo(card).SetPlayerInfo(PlayerInfo()).Build();

@@ -13,6 +13,8 @@ public partial class Player
     private const int ItemTypeEquipment = 1;
     private const int ItemTypeGhostStone = 3;
     private const int ItemTypeChip = 4;
+    // The client's NConstValue.ComposePrice: gold a chip of a compose.
+    private const int ComposePrice = 5000;
     private const int ConsumeTypeExp = 1;
     private const int MaxSkillPoint = 10;
     private const int SkillPointCdSeconds = 300;
@@ -222,7 +224,7 @@ public partial class Player
 
     /// <summary>
     /// Exp potions used on cards: each card gets the item's COMSUME_VALUE per potion and rises through the
-    /// actor rank table (EXP is the total that reaches a level).
+    /// actor rank table (EXP is the total that reaches a level) up to the player level's ACTOR_LEVEL_MAX.
     /// </summary>
     public UseConsumeItemResponse UseConsumeItem(UseConsumeItemRequest request)
     {
@@ -241,6 +243,13 @@ public partial class Player
                 while (m_rankTable.ContainsKey(card.Level + 1) && card.Exp >= Column(m_rankTable, card.Level + 1, "EXP"))
                 {
                     card.Level++;
+                }
+                // As the client clamps it: at the player level's ACTOR_LEVEL_MAX, one exp short of the next level.
+                int cap = Column(m_playerRankTable, m_level, "ACTOR_LEVEL_MAX");
+                if (m_rankTable.ContainsKey(cap + 1) && card.Exp >= Column(m_rankTable, cap + 1, "EXP") - 1)
+                {
+                    card.Level = cap;
+                    card.Exp = Column(m_rankTable, cap + 1, "EXP") - 1;
                 }
                 ReplaceCard(card.Build());
                 builder.AddOwnedCardInfo(card.Build());
@@ -367,6 +376,27 @@ public partial class Player
             m_gold += Column(m_itemTable, stuff.ItemId, "SOLD_GOLD") * request.Count;
             Console.WriteLine("GameServer: SellPlayerItem item=" + stuff.ItemId + " count=" + request.Count + " left=" + stuff.Count + " gold=" + m_gold);
             return SellPlayerItemResponse.CreateBuilder().SetOwnedStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Composes count items from a chip: CHIP_REQ chips each into its COMPOSE_TO item, for the client's
+    /// price (NConstValue.ComposePrice a chip; a chip of CHIP_TYPE 3 is free).
+    /// </summary>
+    public ComposeChipItemResponse ComposeChipItem(ComposeChipItemRequest request)
+    {
+        lock (m_lock)
+        {
+            StuffInfo chip = StuffById(request.PlayerItemId);
+            if (chip == null || request.Count <= 0 || Column(m_itemTable, chip.ItemId, "TYPE") != ItemTypeChip) throw new RpcRefused(ErrorNoItems);
+            int chips = Column(m_itemTable, chip.ItemId, "CHIP_REQ") * request.Count;
+            if (chip.Count < chips) throw new RpcRefused(ErrorNoItems);
+            TakeGold(Column(m_itemTable, chip.ItemId, "CHIP_TYPE") == 3 ? 0 : ComposePrice * chips);
+            chip = TakeStuff(chip.ItemId, chips);
+            StuffInfo item = AddStuff(int.Parse(m_itemTable[chip.ItemId]["COMPOSE_TO"]), request.Count);
+            Console.WriteLine("GameServer: ComposeChipItem chip=" + chip.ItemId + " count=" + chips + " left=" + chip.Count
+                + " item=" + item.ItemId + " held=" + item.Count + " gold=" + m_gold);
+            return ComposeChipItemResponse.CreateBuilder().SetChipItem(chip).SetComposedItem(item).SetPlayerInfo(PlayerInfo()).SetResult(0).Build();
         }
     }
 

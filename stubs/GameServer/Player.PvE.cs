@@ -65,7 +65,7 @@ public partial class Player
             m_heartFullTime = Math.Max(m_heartFullTime, now) + hearts * HeartCdSeconds;
             int exp = Column(m_mapTable, levelId, "EXP");
             int gold = Column(m_mapTable, levelId, "GOLD");
-            m_exp += exp * times;
+            AddExp(exp * times);
             m_gold += gold * times;
             LevelData data = old.ToBuilder().SetDailyCount(old.DailyCount + times).Build();
             m_levels[levelId] = data;
@@ -359,7 +359,7 @@ public partial class Player
                 m_practiceCounts[chapter]++;
                 exp = Column(m_mapTable, levelId, "EXP");
                 gold = Column(m_mapTable, levelId, "GOLD");
-                m_exp += exp;
+                AddExp(exp);
                 m_gold += gold;
             }
             Console.WriteLine("GameServer: PracticeLevelEnd level=" + levelId + " clear=" + (clear ? "true" : "false")
@@ -632,7 +632,7 @@ public partial class Player
                 m_becomePlays[request.SysBecomeID] = plays + 1;
                 exp = Column(m_mapTable, levelId, "EXP");
                 gold = Column(m_mapTable, levelId, "GOLD");
-                m_exp += exp;
+                AddExp(exp);
                 m_gold += gold;
             }
             BecomeDailyCount count = BecomeCount(request.SysBecomeID);

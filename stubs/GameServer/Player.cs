@@ -42,6 +42,7 @@ public partial class Player
     private int m_playingLevelId = -1;
     private readonly Dictionary<int, Dictionary<string, string>> m_mapTable;
     private readonly Dictionary<int, Dictionary<string, string>> m_actorTable;
+    private readonly Dictionary<int, Dictionary<string, string>> m_playerRankTable;
 
     public Player(int gamePort, string dataDir)
     {
@@ -49,6 +50,7 @@ public partial class Player
         m_dataDir = dataDir;
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
+        m_playerRankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NPlayerRankInfos.bytes"));
         LoadEconomy(dataDir);
         ReadPvETables(dataDir);
         ReadGuildTables(dataDir);
@@ -186,6 +188,19 @@ public partial class Player
             builder.ServerTimeZoneSeconds = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
             builder.UserGuide = m_userGuide;
             return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// Exp for the player, who rises through NPlayerRankInfos (EXP is the total that reaches a rank, its
+    /// ID the rank, as the client reads it).
+    /// </summary>
+    private void AddExp(int exp)
+    {
+        m_exp += exp;
+        while (m_playerRankTable.ContainsKey(m_level + 1) && m_exp >= Column(m_playerRankTable, m_level + 1, "EXP"))
+        {
+            m_level++;
         }
     }
 
@@ -407,7 +422,7 @@ public partial class Player
                 exp = Column(m_mapTable, levelId, "EXP");
                 gold = Column(m_mapTable, levelId, "GOLD");
             }
-            m_exp += exp;
+            AddExp(exp);
             m_gold += gold;
 
             LevelData old;

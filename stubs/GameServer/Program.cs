@@ -411,6 +411,9 @@ static class Program
             case "SellPlayerItem":
                 reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
                 break;
+            case "ComposeChipItem":
+                reply = s_player.ComposeChipItem(ComposeChipItemRequest.ParseFrom(request));
+                break;
             case "TalentAddPoint":
                 reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId, false);
                 break;

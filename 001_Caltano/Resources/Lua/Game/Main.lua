@@ -245,3 +245,13 @@ function OpenCheckupRunePanel(runeType)
     intent:Push("RuneType", runeType)
     NContainerLobby.Instance:OverLayerView("UIRuneCheckup", intent)
 end
+
+-- A lack of diamonds (ErrorCode RMB_NOT_ENOUGH) is answered with the top-up dialog; other codes as before.
+local rpcErrorBeforeRmb = RpcError
+function RpcError(code, name, netType)
+    if code == 2 and NContainerLobby.Instance ~= nil then
+        NContainerLobby.Instance:RmbLack()
+        return true
+    end
+    return rpcErrorBeforeRmb(code, name, netType)
+end
