@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using com.norbelio.common.proto.client;
 using Xunit;
@@ -64,17 +66,32 @@ public class HeroesTests
     }
 
     // J29: the card package's first card is hero 1004, whose stones are enough to summon it: the
-    // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model.
+    // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model and
+    // texts. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
-        string log = Logged(DataFolder(), "alice", null, 400,
-            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260");
+        string data = DataFolder();
+        int port = FreePort(), httpPort = FreePort();
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        string log = InProcess(HostOptions(data, httpPort, "alice", 400,
+            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260" }));
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
         Assert.Null(NGlobal.MActor.CardInfoPackage.GetWantedCardInfo(1004));
         Assert.True(UnityEngine.GameObject.Find(Panels + "UIGetNewActor/CloseButton").activeSelf);
+        Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
+        foreach (string key in new[] { "529", "2602", "11004" }) Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", log);
+        foreach (string table in new[] { "NSysActorStarConfig", "NSysExtraPropertyInfo", "NSysExtraPropertyConfig", "NSysItemConfigs",
+            "NSysWeaponQualityProperty", "NSysWeaponRankProperty", "NSysWeaponRankSolution", "NSysWeaponStarProperty" })
+            Assert.DoesNotContain("Load CSV Error Path : Text/" + table + ".bytes", log);
+
+        List<string> again = HostOptions(data, httpPort, "alice", 300, new string[0]);
+        again.AddRange(new[] { "--until", "NContainerLobby.Instance.LoadFinish" });
+        log = InProcess(again);
+        Assert.DoesNotContain("create weaponItem failed", log);
+        Assert.NotNull(NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1004, WeaponType.SpecialWeapon));
     }
 
     // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
@@ -95,12 +112,11 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J30: the consume tab, the first consumable (ten talent items) used once (the tip names what is left);
-    // the stuff tab, the first item (three swords): its sell panel, one more, sell, which leaves one; then
-    // the chip tab, the chips and their compose panel, whose compose costs more gold than the player has:
-    // the game's gold dialog shows and no compose is sent.
+    // J30: the consume tab, the first consumable (ten talent items) used once (the panel's count follows); the stuff tab, the first item (three swords): its sell panel, one more,
+    // sell, which leaves one; then the chip tab, the chips and their compose panel: two free chips
+    // (CHIP_TYPE 3) compose a sword, and the chips' count follows.
     [Fact]
-    public void ItemsAreUsedAndSoldAndChipsNeedGoldToCompose()
+    public void ItemsAreUsedAndSoldAndChipsComposed()
     {
         string log = Logged(DataFolder(), "alice", null, 560,
             "UILobbyMenu/ConsumeTab@220", "UIConsumePackage/Stuffs/Table/Cell0/Stuff0@240",
@@ -111,12 +127,15 @@ public class HeroesTests
 
         Assert.Contains("GameServer: UseConsumeItem item=880071 count=1 card=0 left=9", log);
         Assert.Equal(9, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
-        Assert.Equal("Attack talent stone x9", TipText());
         Assert.Contains("GameServer: SellPlayerItem item=10001 count=2 left=1 gold=1100", log);
-        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
         Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
-        Assert.DoesNotContain("ComposeChipItem", log);
-        Assert.Contains("Not enough gold.", MessageText());
+        Assert.Contains("GameServer: ComposeChipItem chip=21001 count=2 left=2 item=10001 held=2 gold=1100", log);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
+        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(21001).Count);
+        UnityEngine.Transform panels = UnityEngine.GameObject.Find("UI Root/Camera/Panels").transform;
+        Assert.Contains("9", panels.Find("UIConsumePackage/Info/Stuff/Have").GetComponent<UILabel>().text);
+        Assert.Contains("2", panels.Find("UIStuffPackage/Info/Stuff/Have").GetComponent<UILabel>().text);
+        Assert.Equal("Composed successfully.", TipText());
     }
 
     // J33: the talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
@@ -177,9 +196,8 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // The server stand-in's player of the next run at this level (its players start at level 1): the test's
-    // own setting, made as soon as the run's server has made its player.
-    private static void NextPlayerLevel(int level)
+    // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
+    private static void NextPlayer(System.Action<Player> setup)
     {
         System.Reflection.FieldInfo player = System.Reflection.Assembly.Load("GameServer").GetType("Program")
             .GetField("s_first", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
@@ -188,27 +206,37 @@ public class HeroesTests
         {
             object made;
             while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
-            typeof(Player).GetField("m_level", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .SetValue(made, level);
+            setup((Player)made);
         });
         setter.IsBackground = true;
         setter.Start();
     }
 
-    // J31: a level 2 player, hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold
-    // (NSysWeaponRankConsume) to rank 2; the next would pass the player's level: the tip, nothing sent.
+    private static object Field(Player player, string name)
+    {
+        return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
+    }
+
+    // J31: a player who cleared level 10101 ten times (20 exp each: level 2 at 200, NPlayerRankInfos),
+    // hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold (NSysWeaponRankConsume) to
+    // rank 2; the next would pass the player's level: the tip, nothing sent.
     [Fact]
     public void WeaponRankRisesToThePlayersLevel()
     {
-        NextPlayerLevel(2);
+        NextPlayer(player =>
+        {
+            for (int i = 0; i < 10; i++)
+                player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
+        });
         string log = Logged(DataFolder(), "alice", null, 440,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
             "UIMainWeapon/RankUpButton@280", "UIMainWeapon/RankUpButton@300");
 
+        Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
         Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=900", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=1900", log);
         Assert.Equal(2, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
-        Assert.Equal(900, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(1900, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
         Assert.Equal("The weapon has reached its rank cap.", TipText());
     }
@@ -324,5 +352,55 @@ public class HeroesTests
         Assert.Equal(80, NGlobal.MGame.playerInfo.Rmb);
         Assert.Equal("Equips 1 3 4 5 6", UnityEngine.GameObject.Find(Panels + "UICardInfo/Equips").GetComponent<UILabel>().text);
         Assert.Equal("Nothing to buy: the bag can fill the empty slots.", TipText());
+    }
+
+    // J30: a player with no diamonds and an empty bag: hero 1001's quick equip would buy five swords; the
+    // server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
+    [Fact]
+    public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
+    {
+        NextPlayer(player =>
+        {
+            lock (Field(player, "m_lock"))
+            {
+                typeof(Player).GetField("m_rmb", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, 0);
+                ((List<StuffInfo>)Field(player, "m_stuff")).Clear();
+            }
+        });
+        string log = Logged(DataFolder(), "alice", null, 330,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260");
+
+        Assert.Contains("QuickEquipItem callback net Error : 2", log);
+        Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
+        Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
+        Assert.Contains("Not enough diamonds. Top up now?", MessageText());
+    }
+
+    // J30: the quick equip's refusal for lack of diamonds changes nothing: the held swords stay in the bag,
+    // the slots empty, the diamonds as they were.
+    [Fact]
+    public void QuickEquipRefusedForDiamondsChangesNothing()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        typeof(Player).GetField("m_rmb", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, 30);
+
+        Assert.Equal((int)ErrorCode.RMB_NOT_ENOUGH, Assert.Throws<RpcRefused>(() => player.QuickEquipItem(1)).Code);
+        Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10001).Count);
+        Assert.Equal(30, player.PlayerInfo().Rmb);
+        Assert.Empty(player.CommonUserData(LevelType.NORMAL).CardInfos.OwnedCardInfoList.First(c => c.Id == 1).EquipedItemSeq.SeqList);
+    }
+
+    // J29: exp potions stop at the player level's ACTOR_LEVEL_MAX (here 2), one exp short of the next level,
+    // as the client clamps them.
+    [Fact]
+    public void ExpPotionsStopAtThePlayersActorLevelCap()
+    {
+        Player player = new Player(FreePort(), DataFolder(("NPlayerRankInfos", "ID@RANK@EXP@HEART_ADD@HEART_MAX@ACTOR_LEVEL_MAX\n1@1@0@10@60@2\n2@2@200@10@62@20\n")));
+        int potions = player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 880010).Id;
+        OwnedCardInfo card = player.UseConsumeItem(UseConsumeItemRequest.CreateBuilder().SetPlayerItemId(potions)
+            .AddConsumeItemCounts(ConsumeItemCount.CreateBuilder().SetPlayerActorId(1).SetCount(5)).Build()).GetOwnedCardInfo(0);
+
+        Assert.Equal(2, card.Level);
+        Assert.Equal(299, card.Exp);
     }
 }
