@@ -161,7 +161,8 @@ public class HeroesTests
     }
 
     // J31: hero 1001's card, its weapon (UIMainWeapon); a quality up takes two of the three swords and
-    // 100 gold and raises the special weapon from quality 10 to 20; the next one asks for two swords
+    // 100 gold and raises the special weapon from quality 10 to 20 (its bonuses: the row of quality 10, Lua
+    // PreQuality); the next one asks for two swords
     // again, the weapon package finds one (Lua GetRewardItemCurrentCount): the tip, nothing sent.
     [Fact]
     public void WeaponQualityRisesWhileItsMaterialsAreHeld()
@@ -177,6 +178,7 @@ public class HeroesTests
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(10001).Count);
         Assert.Equal(900, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("Quality 20", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
+        Assert.Equal("Bonuses 3", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Property").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
 
@@ -354,7 +356,7 @@ public class HeroesTests
         Assert.Equal("Nothing to buy: the bag can fill the empty slots.", TipText());
     }
 
-    // J30: a player with no diamonds and an empty bag: hero 1001's quick equip would buy five swords; the
+    // J30: a player with no diamonds, swords or chips: hero 1001's quick equip would buy five swords; the
     // server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
     [Fact]
     public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
@@ -364,13 +366,13 @@ public class HeroesTests
             lock (Field(player, "m_lock"))
             {
                 typeof(Player).GetField("m_rmb", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, 0);
-                ((List<StuffInfo>)Field(player, "m_stuff")).Clear();
+                ((List<StuffInfo>)Field(player, "m_stuff")).RemoveAll(stuff => stuff.ItemId == 10001 || stuff.ItemId == 21001);
             }
         });
         string log = Logged(DataFolder(), "alice", null, 330,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260");
 
-        Assert.Contains("QuickEquipItem callback net Error : 2", log);
+        Assert.Contains("GameServer: QuickEquipItem refused with error 2", log);
         Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
         Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Contains("Not enough diamonds. Top up now?", MessageText());

@@ -6,6 +6,18 @@ local UIMainWeapon = {}
 -- WeaponType.SpecialWeapon
 local SpecialWeapon = 1
 
+-- The weapon's quality tiers; PreQuality gives the tier below a quality (the first for the first), whose
+-- NSysWeaponQualityProperty row the weapon package shows as the quality's bonus.
+local qualities = { 10, 20, 21, 30, 31, 32, 40, 41, 42, 43 }
+
+function PreQuality(quality)
+    local pre = qualities[1]
+    for _, q in ipairs(qualities) do
+        if q < quality then pre = q end
+    end
+    return pre
+end
+
 function UIMainWeapon:OpenPanel(intent)
     self.actorId = intent:Value("CardInfoData")
     if not self.bound then
@@ -25,6 +37,10 @@ function UIMainWeapon:Show()
     self.script:Push("_weaponQuality", "Quality " .. weapon.Quality)
     self.script:Push("_weaponRank", "Rank " .. weapon.Rank)
     self.script:Push("_weaponStar", "Star " .. weapon.Star)
+    local types = System.Collections.ArrayList.New()
+    local values = System.Collections.ArrayList.New()
+    NGlobal.MGame.WeaponPackage:GetQualityPropertyByActorIdAndType(self.actorId, SpecialWeapon, types, values)
+    self.script:Push("_weaponProperty", "Bonuses " .. values.Count)
 end
 
 -- A request's answer: its tip when it was not done, else the weapon as it is now.
