@@ -405,4 +405,25 @@ public class HeroesTests
         Assert.Equal(2, card.Level);
         Assert.Equal(299, card.Exp);
     }
+
+    // J29: hero 1004 with half its stones: its card (after the owned ones) opens the ways to get it (UIGetHeroWay), whose look
+    // button opens the hero's info (Lua OpenUnGainHeroInfoPanel, UIUnGainHeroInfo).
+    [Fact]
+    public void HeroNotCollectedShowsItsWaysAndInfo()
+    {
+        NextPlayer(player =>
+        {
+            lock (Field(player, "m_lock"))
+            {
+                List<StuffInfo> stuff = (List<StuffInfo>)Field(player, "m_stuff");
+                int stones = stuff.FindIndex(item => item.ItemId == 31004);
+                stuff[stones] = stuff[stones].ToBuilder().SetCount(5).Build();
+            }
+        });
+        Logged(DataFolder(), "alice", null, 320,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", "UIGetHeroWay/LookHeroButton@260");
+
+        Assert.Equal("Dunstan", UnityEngine.GameObject.Find(Panels + "UIGetHeroWay/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Dunstan 1 stars", UnityEngine.GameObject.Find(Panels + "UIUnGainHeroInfo/Hero").GetComponent<UILabel>().text);
+    }
 }

@@ -255,3 +255,10 @@ function RpcError(code, name, netType)
     end
     return rpcErrorBeforeRmb(code, name, netType)
 end
+
+-- The ways panel's look button (UIGetHeroWay): the info of a hero not collected yet.
+function OpenUnGainHeroInfoPanel(actorId)
+    local intent = NIntent.Create()
+    intent:Push("ActorId", actorId)
+    NContainerLobby.Instance:OverLayerView("UIUnGainHeroInfo", intent)
+end

@@ -2,7 +2,7 @@
 local UIUnGainHeroInfo = {}
 
 function UIUnGainHeroInfo:OpenPanel(intent)
-    local actor = NGlobal.SysActorList[intent:Value("ActorId")]
+    local actor = NGlobal.SysActorList:GetItemByIndex(intent:Value("ActorId"))
     if not self.bound then
         self.bound = true
         NLuaToUnity.AddUiButtonClickEventHandler(self.script.GameObjects[1], function() NViewContainerBase.Instance:BackView() end)
