@@ -407,7 +407,8 @@ public class HeroesTests
     }
 
     // J29: hero 1004 with half its stones: its card (after the owned ones) opens the ways to get it (UIGetHeroWay), whose look
-    // button opens the hero's info (Lua OpenUnGainHeroInfoPanel, UIUnGainHeroInfo).
+    // button opens the hero's info (Lua OpenUnGainHeroInfoPanel, UIUnGainHeroInfo); back on the ways, its
+    // stone's one way (DROP_LEVEL -5, the story levels) opens the level map (Lua SkipToFunction).
     [Fact]
     public void HeroNotCollectedShowsItsWaysAndInfo()
     {
@@ -420,10 +421,13 @@ public class HeroesTests
                 stuff[stones] = stuff[stones].ToBuilder().SetCount(5).Build();
             }
         });
-        Logged(DataFolder(), "alice", null, 320,
-            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", "UIGetHeroWay/LookHeroButton@260");
+        Logged(DataFolder(), "alice", null, 340,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", "UIGetHeroWay/LookHeroButton@260",
+            "UIUnGainHeroInfo/ReturnButton@280", "UIGetHeroWay/Ways/Table/Cell0@300");
 
-        Assert.Equal("Dunstan", UnityEngine.GameObject.Find(Panels + "UIGetHeroWay/Name").GetComponent<UILabel>().text);
-        Assert.Equal("Dunstan 1 stars", UnityEngine.GameObject.Find(Panels + "UIUnGainHeroInfo/Hero").GetComponent<UILabel>().text);
+        UnityEngine.Transform panels = UnityEngine.GameObject.Find("UI Root/Camera/Panels").transform;
+        Assert.Equal("Dunstan", panels.Find("UIGetHeroWay/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Dunstan 1 stars", panels.Find("UIUnGainHeroInfo/Hero").GetComponent<UILabel>().text);
+        Assert.Equal("UILevelMap", NViewContainerBase.Instance.TopViewName());
     }
 }

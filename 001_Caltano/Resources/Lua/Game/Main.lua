@@ -262,3 +262,13 @@ function OpenUnGainHeroInfoPanel(actorId)
     intent:Push("ActorId", actorId)
     NContainerLobby.Instance:OverLayerView("UIUnGainHeroInfo", intent)
 end
+
+-- A way to get a hero or an item (NWayTableCell): HomeHeroGotoWay HHGW_LEVEL_PERSON (0) opens the level
+-- map, HHGW_SHOP_MASS (1) the shop of the given tab.
+function SkipToFunction(way, tab)
+    if way == 0 then
+        NContainerLobby.Instance:OpenLevelMap()
+    else
+        OpenShopPanel(tab)
+    end
+end
