@@ -6,8 +6,13 @@ end
 function ReLoadResource()
 end
 
--- True would swallow the reply; the C# error handling decides.
+-- True would swallow the reply; the C# error handling decides, but for a lack of diamonds (ErrorCode
+-- RMB_NOT_ENOUGH), which the top-up dialog answers.
 function RpcError(code, name, netType)
+    if code == 2 and NContainerLobby.Instance ~= nil then
+        NContainerLobby.Instance:RmbLack()
+        return true
+    end
     return false
 end
 
@@ -358,4 +363,21 @@ end
 
 function GotoCloister()
     NContainerLobby.Instance:GotoCloisterMap()
+end
+
+-- The ways panel's look button (UIGetHeroWay): the info of a hero not collected yet.
+function OpenUnGainHeroInfoPanel(actorId)
+    local intent = NIntent.Create()
+    intent:Push("ActorId", actorId)
+    NContainerLobby.Instance:OverLayerView("UIUnGainHeroInfo", intent)
+end
+
+-- A way to get a hero or an item (NWayTableCell): HomeHeroGotoWay HHGW_LEVEL_PERSON (0) opens the level
+-- map, HHGW_SHOP_MASS (1) the shop of the given tab.
+function SkipToFunction(way, tab)
+    if way == 0 then
+        NContainerLobby.Instance:OpenLevelMap()
+    else
+        OpenShopPanel(tab)
+    end
 end
