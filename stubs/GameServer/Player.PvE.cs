@@ -127,7 +127,7 @@ public partial class Player
         {
             if (levelId != Column(m_towerTable, m_towerLayer, "LEVEL_ID"))
             {
-                throw new RpcRefused(ErrorWrongLayer);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             m_playingLevelId = levelId;
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTI_DemonTower);
@@ -170,7 +170,7 @@ public partial class Player
         {
             if (layer != m_towerLayer || Column(m_towerTable, layer, "TYPE") != 2)
             {
-                throw new RpcRefused(ErrorWrongLayer);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             foreach (string award in m_towerTable[layer]["AWARD"].Split(';'))
             {
@@ -263,7 +263,7 @@ public partial class Player
             Cave cave;
             if (!m_caves.TryGetValue(junglingId, out cave) || CaveStatus(cave, now) != JunglingStatus.JunglingStatusFree)
             {
-                throw new RpcRefused(ErrorCaveBusy);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             cave.StartTime = now;
             cave.EndTime = now + JunglingSeconds;
@@ -283,7 +283,7 @@ public partial class Player
             Cave cave;
             if (!m_caves.TryGetValue(junglingId, out cave) || CaveStatus(cave, now) != JunglingStatus.JunglingStatusDone)
             {
-                throw new RpcRefused(ErrorCaveBusy);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             foreach (Dictionary<string, string> row in m_junglingTable.Values)
             {
@@ -392,7 +392,7 @@ public partial class Player
     private const int PurchaseLevelTries = 3;
     private const int VipLevelTries = 2;
 
-    // Refusals of the levels' plays, by the game's codes the client has texts for (NNetErrorImpl):
+    // Refusals of the PvE modes' plays, by the game's codes the client has texts for (NNetErrorImpl):
     // GAME_LEVEL_OVER_LIMIT_NUM, LEVEL_RANK_LIMITED and VIP_LESS.
     private const int ErrorOverLimit = (int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM;
     private const int ErrorLevelLimited = (int)ErrorCode.LEVEL_RANK_LIMITED;
@@ -550,7 +550,7 @@ public partial class Player
             if (ranking < 1 || ranking > CloisterRanks || CloisterItem(ranking).State != RuneItemState.RuneIsCanPass
                 || cards.Exists(card => m_cloisterFrozen.Contains(card.Id)))
             {
-                throw new RpcRefused(ErrorWrongLayer);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             m_cloisterRank = ranking;
             Console.WriteLine("GameServer: CloisterStart rank=" + ranking + " cards=" + cards.Count);
@@ -571,7 +571,7 @@ public partial class Player
             m_cloisterRank = -1;
             if (rank < 1)
             {
-                throw new RpcRefused(ErrorWrongLayer);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             foreach (OwnedCardInfo card in TeamCards(PlayerTeamIndex.PTI_Cloister))
             {
@@ -744,8 +744,4 @@ public partial class Player
             return builder.Build();
         }
     }
-
-    // Error codes of the PvE modes (the client shows the code's text).
-    private const int ErrorWrongLayer = 1103;
-    private const int ErrorCaveBusy = 1104;
 }

@@ -27,7 +27,7 @@ public partial class Player
         {
             if (!TowerSkippable())
             {
-                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             int layer = m_towerLayer;
             int levelId = Column(m_towerTable, layer, "LEVEL_ID");
@@ -91,7 +91,7 @@ public partial class Player
         {
             if (m_godRoadLayer < 2 || m_godRoadBoxTaken)
             {
-                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             m_godRoadBoxTaken = true;
             m_gold += GodRoadBoxGold * (m_godRoadLayer - 1);
@@ -131,7 +131,7 @@ public partial class Player
         {
             if (mopUpToIndex <= m_godRoadLayer || mopUpToIndex > m_godRoadBest)
             {
-                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             for (int layer = m_godRoadLayer; layer < mopUpToIndex; layer++)
             {
@@ -218,7 +218,7 @@ public partial class Player
             if (ranking < 1 || ranking > CloisterRanks || CloisterItem(ranking).State != RuneItemState.RuneIsCanPass
                 || cards.Count == 0 || cards.Exists(card => m_cloisterFrozen.Contains(card.Id)))
             {
-                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+                throw new RpcRefused(ErrorLevelLimited);
             }
             m_cloisterRank = ranking;
             CloisterClearResponse clear = CloisterClear(CloisterClearRequest.CreateBuilder().SetResult(true).Build());

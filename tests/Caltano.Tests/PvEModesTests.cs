@@ -245,8 +245,9 @@ public class PvEModesTests
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UIBecomeLevel/Item0")));
     }
 
-    // J20, J21: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
-    // never cleared (LEVEL_RANK_LIMITED), and a become's third start of the day (GAME_LEVEL_OVER_LIMIT_NUM).
+    // J20-J24: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
+    // never cleared, a cloister rank still locked and a cave's reward taken early (LEVEL_RANK_LIMITED), and a
+    // become's third start of the day (GAME_LEVEL_OVER_LIMIT_NUM).
     [Fact]
     public void RefusedPlaysUseTheGamesCodes()
     {
@@ -261,6 +262,9 @@ public class PvEModesTests
             player.BecomeEnd(win);
         }
         Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.BecomeStart(start)).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.CloisterStart(2)).Code);
+        player.StartJungling(1);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardJunglingAward(1)).Code);
     }
 
     // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
@@ -336,7 +340,7 @@ public class PvEModesTests
         Assert.True(player.SyncDemonTower().IsSkip);
         Assert.Equal(2, player.DemonTowerSkipLayer().Res.Layer);
         Assert.False(player.SyncDemonTower().IsSkip);
-        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Assert.Throws<RpcRefused>(() => player.DemonTowerSkipLayer()).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.DemonTowerSkipLayer()).Code);
         Assert.Throws<RpcRefused>(() => player.GodRoadMopUp(2));
         Assert.Throws<RpcRefused>(() => player.GodRoadBoxReward());
         Assert.Equal(0, player.GodRoad().RewardGoldNumsCount);
@@ -409,14 +413,16 @@ public class PvEModesTests
         "UILuaAutoJungling/HeroButton@260", "UILuaAutoJungling/HeroButton@270", "UILuaAutoJungling/HeroButton@280" };
 
     // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
-    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold. The
-    // cave's end time shows as a clock time.
+    // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold; taken
+    // before, it gives the game's tip and sends nothing. The cave's end time shows as a clock time.
     [Fact]
     public void JunglingTeamSentAndItsRewardCollected()
     {
         string output = Logged(DataFolder(), "alice", null, 540, Taps(s_junglingHeroTaps,
-            "UILuaAutoJungling/SendButton@300", "UILuaAutoJungling/RewardButton@500"));
+            "UILuaAutoJungling/SendButton@300", "UILuaAutoJungling/RewardButton@340", "UILuaAutoJungling/RewardButton@500"));
         Assert.Contains("GameServer: StartJungling cave=1", output);
+        Assert.Equal(1, output.Split("sendMessage : RewardJunglingAward").Length - 1);
+        Assert.Equal("The heroes are not back from the cave yet.", Tip());
         Assert.Contains("GameServer: RewardJunglingAward cave=1 gold=1300", output);
         Assert.NotEqual("0", Label("UILuaAutoJungling/Power"));
         Assert.Matches(@"^\d\d:\d\d:\d\d$", Label("UILuaAutoJungling/EndTime"));

@@ -1,6 +1,6 @@
 -- Game.Panel.UILuaAutoJungling: the first cave: its team's power and its end time (a clock time); the
 -- hero button puts the player's next hero into the cave's team, the send button sends the team (none
--- chosen: a tip), the reward button collects a finished cave's reward.
+-- chosen: a tip), the reward button collects a finished cave's reward (not finished: a tip).
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaAutoJungling = {}
 
@@ -44,6 +44,11 @@ function UILuaAutoJungling:OnSend()
 end
 
 function UILuaAutoJungling:OnReward()
+    local endTime = self:Cave().junglingEndTime
+    if endTime == 0 or endTime >= NGlobal.MGame.JunglingPackage:GetLocalTime() then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("jungling_not_done"))
+        return
+    end
     local power = NGlobal.MGame.JunglingPackage:GetSelectActorPower(self:Cave().playerTeamId)
     NToLuaInterface.RequestRewardJunglingAward(CaveId, power, function()
         self:Show()
