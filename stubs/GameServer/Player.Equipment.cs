@@ -1,6 +1,6 @@
 // Stand-in for the game server's equipment: a card's six slots take the items NActorItemConfig names for
 // its actor and quality; an equipped item leaves the bag, or the quick equip buys it for its RMB_VALUE
-// diamonds.
+// diamonds; the quick buy buys what an item's compose lacks.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -111,6 +111,47 @@ public partial class Player
             Console.WriteLine("GameServer: QuickEquipItem card=" + cardId + " bought=" + string.Join(",", bought)
                 + " worn=" + string.Join(",", card.EquipedItemSeq.SeqList) + " rmb=" + m_rmb);
             return QuickEquipItemResponse.CreateBuilder().SetOwnedCardInfo(card).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Buys what an item's compose lacks for each one's RMB_VALUE diamonds: its chips up to CHIP_REQ, or
+    /// its NSysItemConfigs sub-items (each as often as listed) less those held; refused, with nothing
+    /// changed, when the diamonds fall short.
+    /// </summary>
+    public QuickBuyItemResponse QuickBuyItem(int itemId)
+    {
+        lock (m_lock)
+        {
+            Dictionary<int, int> need = new Dictionary<int, int>();
+            Dictionary<string, string> chip = Row(m_itemTable, "TYPE", ItemTypeChip.ToString(), "COMPOSE_TO", itemId.ToString());
+            Dictionary<string, string> config = ReadRows(Path.Combine(m_dataDir, "Resources/Text/NSysItemConfigs.bytes"))
+                .Find(row => row["ITEM_ID"] == itemId.ToString());
+            if (chip != null) need[int.Parse(chip["ID"])] = int.Parse(chip["CHIP_REQ"]);
+            for (int i = 1; chip == null && config != null && i <= 5; i++)
+            {
+                int sub = Value(config, "SUB_ITEM" + i);
+                if (sub != 0) need[sub] = (need.ContainsKey(sub) ? need[sub] : 0) + 1;
+            }
+            int price = 0;
+            foreach (int id in new List<int>(need.Keys))
+            {
+                need[id] -= StuffByItemId(id).Count;
+                int rmb = Column(m_itemTable, id, "RMB_VALUE");
+                if (need[id] > 0 && rmb != 999999) price += need[id] * rmb;
+                else need.Remove(id);
+            }
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            QuickBuyItemResponse.Builder builder = QuickBuyItemResponse.CreateBuilder();
+            List<string> bought = new List<string>();
+            foreach (KeyValuePair<int, int> item in need)
+            {
+                builder.AddOwnedStuffInfo(AddStuff(item.Key, item.Value));
+                bought.Add(item.Key + "x" + item.Value);
+            }
+            Console.WriteLine("GameServer: QuickBuyItem item=" + itemId + " bought=" + string.Join(",", bought) + " rmb=" + m_rmb);
+            return builder.SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 }

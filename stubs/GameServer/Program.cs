@@ -475,6 +475,9 @@ static class Program
             case "QuickEquipItem":
                 reply = s_player.QuickEquipItem(QuickEquipItemRequest.ParseFrom(request).PlayerActorId);
                 break;
+            case "QuickBuyItem":
+                reply = s_player.QuickBuyItem(QuickBuyItemRequest.ParseFrom(request).ItemId);
+                break;
             case "CallCard":
                 reply = s_player.CallCard(CallCardRequest.ParseFrom(request).Id);
                 break;

@@ -356,8 +356,10 @@ public class HeroesTests
         Assert.Equal("Nothing to buy: the bag can fill the empty slots.", TipText());
     }
 
-    // J30: a player with no diamonds, swords or chips: hero 1001's quick equip would buy five swords; the
-    // server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
+    // J30: a player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
+    // the server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
+    // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part, whose quick buy
+    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds).
     [Fact]
     public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
     {
@@ -366,16 +368,20 @@ public class HeroesTests
             lock (Field(player, "m_lock"))
             {
                 typeof(Player).GetField("m_rmb", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, 0);
-                ((List<StuffInfo>)Field(player, "m_stuff")).RemoveAll(stuff => stuff.ItemId == 10001 || stuff.ItemId == 21001);
+                ((List<StuffInfo>)Field(player, "m_stuff")).RemoveAll(stuff => stuff.ItemId == 10001 || stuff.ItemId == 21001 || stuff.ItemId == 10002);
             }
         });
-        string log = Logged(DataFolder(), "alice", null, 330,
-            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260");
+        string log = Logged(DataFolder(), "alice", null, 400,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260",
+            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350");
 
         Assert.Contains("GameServer: QuickEquipItem refused with error 2", log);
         Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
         Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Contains("Not enough diamonds. Top up now?", MessageText());
+        Assert.Contains("GameServer: QuickBuyItem item=10002 bought=30003x1 rmb=0", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
+        Assert.Equal("Dragon Scale x1", TipText());
     }
 
     // J30: the quick equip's refusal for lack of diamonds changes nothing: the held swords stay in the bag,
