@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using com.norbelio.common.proto.client;
 using Google.ProtocolBuffers;
@@ -230,13 +231,21 @@ public class LobbyHomeTests
     [Fact]
     public void TheChannelLoginFailsWithItsTip()
     {
-        string log = Run(DataFolder(), new string[0], null, "--frames", "500", "--pref", "OauthLoginUrl=http://127.0.0.1:HTTP_PORT",
-            "--click", Panels + "UILoginUI/LoginButton@150", "--click", Panels + "UILoginChannel/FacebookButton@200",
-            "--click", Panels + "UILoginUI/LoginButton@260", "--click", Panels + "UILoginChannel/GuestButton@300",
-            "--type", Panels + "UILoginGame/NameInput=bob@310", "--click", Panels + "UILoginGame/LoginButton@320",
-            "--until", "NContainerLobby.Instance.LoadFinish");
-        Assert.Contains("result : code=201&msg=Login Error", log);
-        Assert.Contains("GameServer: HTTP /login/guest/guestlogin?guest=", log);
-        Assert.True(NViewContainerBase.Instance is NContainerLobby);
+        try
+        {
+            string log = Run(DataFolder(), new string[0], null, "--frames", "500", "--pref", "OauthLoginUrl=http://127.0.0.1:HTTP_PORT",
+                "--click", Panels + "UILoginUI/LoginButton@150", "--click", Panels + "UILoginChannel/FacebookButton@200",
+                "--click", Panels + "UILoginUI/LoginButton@260", "--click", Panels + "UILoginChannel/GuestButton@300",
+                "--type", Panels + "UILoginGame/NameInput=bob@310", "--click", Panels + "UILoginGame/LoginButton@320",
+                "--until", "NContainerLobby.Instance.LoadFinish");
+            Assert.Contains("result : code=201&msg=Login Error", log);
+            Assert.Contains("GameServer: HTTP /login/guest/guestlogin?guest=", log);
+            Assert.True(NViewContainerBase.Instance is NContainerLobby);
+        }
+        finally
+        {
+            // The channel (a static of the process) keeps the channel's user; a later run starts as a new app.
+            typeof(NManagerChannel).GetField("_channelImpl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
     }
 }
