@@ -28,11 +28,32 @@ public partial class Player
     private readonly Dictionary<long, GuildBattlePlayerPosition> m_warPositions = new Dictionary<long, GuildBattlePlayerPosition>();
     private Dictionary<int, Dictionary<string, string>> m_warPoints;
     private Dictionary<int, Dictionary<string, string>> m_warRoads;
+    private Dictionary<int, Dictionary<string, string>> m_warConfig;
+    // The player's army, and the guild holding each fort taken; the war is over once its end is confirmed.
+    private GuildBattleOneArmyInfo m_warArmy;
+    private readonly Dictionary<int, int> m_warOwners = new Dictionary<int, int>();
+    private bool m_warOver;
 
     private void ReadGuildWarTables(string dataDir)
     {
         m_warPoints = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBattleMapPoint.bytes"));
         m_warRoads = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBattleMapRoad.bytes"));
+        m_warConfig = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBattleConfig.bytes"));
+    }
+
+    // A value of the guild-battle config by its key, 0 when it has none.
+    private int WarConfig(string key)
+    {
+        if (m_warConfig == null) ReadGuildWarTables(m_dataDir);
+        var row = m_warConfig.Values.FirstOrDefault(r => r["CONFIG_KEY"] == key);
+        return row != null ? int.Parse(row["CONFIG_VALUE"]) : 0;
+    }
+
+    // The war's speed-up items the player starts with.
+    private void InitGuildWarItems(string dataDir)
+    {
+        m_warConfig = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysGuildBattleConfig.bytes"));
+        if (WarConfig("guild_speed_up_item") > 0) AddStuff(WarConfig("guild_speed_up_item"), 2);
     }
 
     private List<int> WarPointIds()
@@ -146,6 +167,9 @@ public partial class Player
             int bornPoint = points.First(), enemyBornPoint = points.Last();
             if (!m_warPositions.ContainsKey(m_userId))
             {
+                m_warArmy = WarArmy();
+                m_warOwners[bornPoint] = guild.Id;
+                m_warOwners[enemyBornPoint] = enemy.Id;
                 foreach (var entry in new[] { (enemy, enemy.Members[0], EnemyZoneId, enemyBornPoint), (guild, Member(guild, m_userId), OwnZoneId, bornPoint) })
                 {
                     UniqueUserInfo user = WarUser(entry.Item1, entry.Item2, entry.Item3);
@@ -161,8 +185,8 @@ public partial class Player
             {
                 GuildBattleOnePointInfo.Builder info = GuildBattleOnePointInfo.CreateBuilder().SetPointId(point)
                     .SetGarrisonInfo(GuildBattleGarrisonInfo.CreateBuilder());
-                if (point == bornPoint) info.SetOccupyGuildId(guild.Id).SetOccupyZoneId(OwnZoneId).SetOccupyUserName(m_nickName);
-                if (point == enemyBornPoint) info.SetOccupyGuildId(enemy.Id).SetOccupyZoneId(EnemyZoneId).SetOccupyUserName(enemy.Members[0].Name);
+                if (m_warOwners.ContainsKey(point) && m_warOwners[point] == guild.Id) info.SetOccupyGuildId(guild.Id).SetOccupyZoneId(OwnZoneId).SetOccupyUserName(m_nickName);
+                if (m_warOwners.ContainsKey(point) && m_warOwners[point] == enemy.Id) info.SetOccupyGuildId(enemy.Id).SetOccupyZoneId(EnemyZoneId).SetOccupyUserName(enemy.Members[0].Name);
                 allPoints.AddOnePointInfo(info);
             }
             GuildBattleAllPlayerPositionInfo.Builder positions = GuildBattleAllPlayerPositionInfo.CreateBuilder();
@@ -170,7 +194,7 @@ public partial class Player
             Console.WriteLine("GameServer: GuildBattleEnterGame guild=" + guild.Id + " enemy=" + enemy.Id + " points=" + points.Count
                 + " players=" + m_warPositions.Count + " lastEvent=" + m_warEvents.Count);
             return GuildBattleEnterGameResponse.CreateBuilder()
-                .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(WarArmy()))
+                .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(m_warArmy))
                 .SetAllPlayerPositionInfo(positions).SetAllPointInfo(allPoints)
                 .SetBornPoint(bornPoint).SetEnemyBornPoint(enemyBornPoint)
                 .SetCurrentScoreInfo(WarScore())
@@ -215,7 +239,7 @@ public partial class Player
         lock (m_lock)
         {
             GuildBattlePlayerPosition me;
-            if (!m_warPositions.TryGetValue(m_userId, out me) || me.PointId != request.FromPointId || RoadDistance(request.FromPointId, request.ToPointId) == 0)
+            if (m_warOver || !m_warPositions.TryGetValue(m_userId, out me) || me.PointId != request.FromPointId || RoadDistance(request.FromPointId, request.ToPointId) == 0)
             {
                 throw new RpcRefused(1);
             }
@@ -279,6 +303,142 @@ public partial class Player
             }
             Console.WriteLine("GameServer: GuildBattleScoreRanking guild=" + guildId + " first=" + ranked[0].Name
                 + " rank=" + (builder.HasMyInfo ? builder.MyInfo.Ranking : 0));
+            return builder.Build();
+        }
+    }
+
+    // The player's army of the request, refused unless it stands in the given state (and fort, when given).
+    private GuildBattleOneArmyInfo MyWarArmy(int armyId, GuildBattleArmyState state, int pointId)
+    {
+        GuildBattlePlayerPosition me;
+        if (m_warOver || m_warArmy == null || m_warArmy.Number != armyId || m_warArmy.State != state
+            || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 1 || me.PointId != pointId
+            || (state == GuildBattleArmyState.EGBAS_INPOINT && m_warArmy.PointId != pointId))
+        {
+            throw new RpcRefused(1);
+        }
+        return m_warArmy;
+    }
+
+    /// <summary>
+    /// The player's army, in the field at the fort it stands at, garrisons it; a fort the guild did not hold
+    /// is taken, and the guild scores the fort's OCCUPY_SCORE (NSysGuildBattleMapPoint).
+    /// </summary>
+    public GuildBattleArrangeResponse GuildBattleArrange(GuildBattleArrangeRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_FIGHT, request.PointId);
+            m_warArmy = m_warArmy.ToBuilder().SetState(GuildBattleArmyState.EGBAS_INPOINT).SetPointId(request.PointId).Build();
+            var arrange = GuildBattleEventArrange.CreateBuilder().SetArmyId(request.ArmyId).SetPointId(request.PointId).SetUserInfo(m_warPositions[m_userId].UserInfo);
+            bool taken = !m_warOwners.ContainsKey(request.PointId) || m_warOwners[request.PointId] != guild.Id;
+            if (taken)
+            {
+                m_warOwners[request.PointId] = guild.Id;
+                int pointRow = m_warPoints.Keys.First(id => Column(m_warPoints, id, "MAP_ID") == GuildWarMapId && Column(m_warPoints, id, "POINT_ID") == request.PointId);
+                m_warScores[guild.Id] = (m_warScores.ContainsKey(guild.Id) ? m_warScores[guild.Id] : 0) + Column(m_warPoints, pointRow, "OCCUPY_SCORE");
+                arrange.SetIsChangePointState(true);
+            }
+            int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Arrange).SetArrangeParam(arrange));
+            Console.WriteLine("GameServer: GuildBattleArrange point=" + request.PointId + " army=" + request.ArmyId + " event=" + eventId
+                + " taken=" + taken + " score=" + m_warScores[guild.Id]);
+            return GuildBattleArrangeResponse.CreateBuilder().SetEventId(eventId).SetArrangeResult(arrange).Build();
+        }
+    }
+
+    /// <summary>
+    /// The player's army garrisoned at a fort goes back to the field; the fort stays the guild's.
+    /// </summary>
+    public GuildBattleRecallResponse GuildBattleRecall(GuildBattleRecallRequest request)
+    {
+        lock (m_lock)
+        {
+            MyGuildOrRefuse();
+            MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_INPOINT, request.PointId);
+            m_warArmy = m_warArmy.ToBuilder().SetState(GuildBattleArmyState.EGBAS_FIGHT).SetPointId(0).Build();
+            UniqueUserInfo user = m_warPositions[m_userId].UserInfo;
+            var recall = GuildBattleEventRecallArmy.CreateBuilder().SetArmyId(request.ArmyId).SetPointId(request.PointId).SetIsChangePointState(false)
+                .SetUserInfo(RoomUserInfo.CreateBuilder().SetUserId(user.UserId).SetZoneId(user.ZoneId).SetNickName(user.NickName));
+            int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Recall).SetRecallParam(recall));
+            Console.WriteLine("GameServer: GuildBattleRecall point=" + request.PointId + " army=" + request.ArmyId + " event=" + eventId);
+            return GuildBattleRecallResponse.CreateBuilder().SetEventId(eventId).SetRecallArmyResult(recall).Build();
+        }
+    }
+
+    /// <summary>
+    /// The war's speed-up item (config guild_speed_up_item) ends the player's march at once; one leaves the bag.
+    /// </summary>
+    public GuildBattleUseSpeedUpItemResponse GuildBattleUseSpeedUpItem(int itemId)
+    {
+        lock (m_lock)
+        {
+            GuildBattlePlayerPosition me;
+            if (m_warOver || itemId != WarConfig("guild_speed_up_item") || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 2)
+            {
+                throw new RpcRefused(1);
+            }
+            TakeStuff(itemId, 1);
+            long now = NowSeconds() * 1000L;
+            m_warPositions[m_userId] = me.ToBuilder().SetState(1).SetMoveInfo(me.MoveInfo.ToBuilder().SetEndTimeStamp(now)).Build();
+            var speedUp = GuildBattleEventUseSpeedUpItem.CreateBuilder().SetIsArrive(true).SetNewEndTimeStamp(now).SetUserInfo(me.UserInfo);
+            int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Use_SpeedUp_Item).SetUseSpeedUpItemParam(speedUp));
+            Console.WriteLine("GameServer: GuildBattleUseSpeedUpItem item=" + itemId + " event=" + eventId + " arrived at " + me.PointId
+                + " left=" + StuffByItemId(itemId).Count);
+            return GuildBattleUseSpeedUpItemResponse.CreateBuilder().SetEventId(eventId).SetUseSpeenUpItemResult(speedUp).Build();
+        }
+    }
+
+    /// <summary>
+    /// A player of the war and its armies: the player's own, or the other guild's leader's one army (its
+    /// strength a hundred to its rank).
+    /// </summary>
+    public GetGuildBattleOneUserAllInfoResponse GetGuildBattleOneUserAllInfo(GetGuildBattleOneUserAllInfoRequest request)
+    {
+        lock (m_lock)
+        {
+            GuildBattlePlayerPosition player;
+            if (!m_warPositions.TryGetValue(request.UserId, out player) || player.UserInfo.ZoneId != request.ZoneId)
+            {
+                throw new RpcRefused(1);
+            }
+            GuildBattleOneArmyInfo army = request.UserId == m_userId ? m_warArmy : GuildBattleOneArmyInfo.CreateBuilder().SetNumber(1)
+                .SetAllHeroInfo(GuildBattleOneArmyAllHeroInfo.CreateBuilder()).SetCurrentFightNum(player.UserInfo.UserRank * 100)
+                .SetState(GuildBattleArmyState.EGBAS_FIGHT).SetPointId(0).Build();
+            Console.WriteLine("GameServer: GetGuildBattleOneUserAllInfo " + player.UserInfo.NickName + " armies=1 fight=" + army.CurrentFightNum);
+            return GetGuildBattleOneUserAllInfoResponse.CreateBuilder().SetUserInfo(player.UserInfo)
+                .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(army)).Build();
+        }
+    }
+
+    /// <summary>
+    /// The player calls the guild's members to a fort the guild holds; any other fort is not granted.
+    /// </summary>
+    public GuildBattleRequestSupportResponse GuildBattleRequestSupport(int pointId)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            bool granted = !m_warOver && m_warOwners.ContainsKey(pointId) && m_warOwners[pointId] == guild.Id;
+            Console.WriteLine("GameServer: GuildBattleRequestSupport point=" + pointId + " guild=" + guild.Id + " members=" + guild.Members.Count + " success=" + granted);
+            return GuildBattleRequestSupportResponse.CreateBuilder().SetIsSuccess(granted).Build();
+        }
+    }
+
+    /// <summary>
+    /// The war ends once a guild's score reaches the map's win score (config guild_map_win_score_<map>).
+    /// </summary>
+    public GuildBattleEndResponse GuildBattleEnd()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            int win = WarConfig("guild_map_win_score_" + GuildWarMapId);
+            m_warOver = m_warOver || m_warScores.Values.Any(score => score >= win);
+            GuildBattleCurrentScore score = WarScore();
+            Console.WriteLine("GameServer: GuildBattleEnd guild=" + guild.Id + " finished=" + m_warOver + " score=" + score.MyGuildScore + ":" + score.EnemyGuildScore);
+            GuildBattleEndResponse.Builder builder = GuildBattleEndResponse.CreateBuilder().SetIsFinish(m_warOver);
+            if (m_warOver) builder.SetResult(GuildBattleEventFinish.CreateBuilder());
             return builder.Build();
         }
     }

@@ -59,6 +59,7 @@ public partial class Player
             m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
         }
         InitHeroes(dataDir);
+        InitGuildWarItems(dataDir);
         // The player has cleared the first level once, which opens the battle's auto button
         // (ParameterInfo.AutoAttackLevelID).
         m_levels[FirstLevelId] = com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(FirstLevelId).SetStar(1).Build();

@@ -387,6 +387,24 @@ static class Program
             case "GuildBattleScoreRanking":
                 reply = s_player.GuildBattleScoreRanking(GuildBattleScoreRankingRequest.ParseFrom(request).GuildId);
                 break;
+            case "GuildBattleArrange":
+                reply = s_player.GuildBattleArrange(GuildBattleArrangeRequest.ParseFrom(request));
+                break;
+            case "GuildBattleRecall":
+                reply = s_player.GuildBattleRecall(GuildBattleRecallRequest.ParseFrom(request));
+                break;
+            case "GuildBattleUseSpeedUpItem":
+                reply = s_player.GuildBattleUseSpeedUpItem(GuildBattleUseSpeedUpItemRequest.ParseFrom(request).ItemId);
+                break;
+            case "GetGuildBattleOneUserAllInfo":
+                reply = s_player.GetGuildBattleOneUserAllInfo(GetGuildBattleOneUserAllInfoRequest.ParseFrom(request));
+                break;
+            case "GuildBattleRequestSupport":
+                reply = s_player.GuildBattleRequestSupport(GuildBattleRequestSupportRequest.ParseFrom(request).PointId);
+                break;
+            case "GuildBattleEnd":
+                reply = s_player.GuildBattleEnd();
+                break;
             case "CardInfoList":
                 reply = s_player.CardInfoList();
                 break;

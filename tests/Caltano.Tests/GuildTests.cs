@@ -134,6 +134,25 @@ public class GuildTests
         return tips.gameObject.activeSelf;
     }
 
+    // J47: the server stand-in refuses the army's orders it cannot follow (code 1): a recall with no army
+    // garrisoned, a garrison away from the army's fort, a speed-up with no march; support for a fort the guild
+    // does not hold is not granted, and the war does not end before a guild reaches the win score.
+    [Fact]
+    public void GuildWarRefusesOrdersTheArmyCannotFollow()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.UserGuildApply(101);
+        player.GuildBattleSignUp(1);
+        player.GuildBattleEnterGame();
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.GuildBattleRecall(
+            GuildBattleRecallRequest.CreateBuilder().SetPointId(1).SetArmyId(1).Build())).Code);
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.GuildBattleArrange(
+            GuildBattleArrangeRequest.CreateBuilder().SetPointId(2).SetArmyId(1).Build())).Code);
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.GuildBattleUseSpeedUpItem(880100)).Code);
+        Assert.False(player.GuildBattleRequestSupport(3).IsSuccess);
+        Assert.False(player.GuildBattleEnd().IsFinish);
+    }
+
     // J48: with chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
     // empty line gets the tip and is not sent; a line sent to the world room comes back into the chat list
     // and the brief chat; another player's line from the chat SDK (OnMessageReceived) follows it.
@@ -194,33 +213,48 @@ public class GuildTests
         "UIGuildWarPanel/SignUpButton@320", "UIGuildWarPanel/EnterButton@340" };
 
     private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
+    private const string FortInfo = "UILuaGuildBattleFortInfo/";
 
     // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
-    // its three forts by the map table's names, each guild's army at its born fort. The player's army marches
-    // along the road to the middle fort (the move's reply is event 3); when it arrives, the other guild's
-    // army marches there a second later (event 4, pushed). The player's second march, on to the last fort, is
-    // answered the same way (events 5 and 6); both armies end there, the map's MyFort following the player's.
-    // The ranking puts the other guild first. An event id that skips one is not applied and the events after
-    // the last applied are fetched again.
+    // its three forts by the map table's names, each guild's army at its born fort. On the fort panel the army
+    // garrisons its own fort (event 3, no fort taken), calls the guild to it and is recalled (event 4). It
+    // marches along the road to the middle fort (event 5); when it arrives, the other guild's army marches there
+    // a second later (event 6, pushed). The second march, on to the last fort (event 7), is sped up by the war's
+    // speed-up item, one of the bag's two (event 8, there at once); the other army answers (event 9); both end
+    // there, the map's MyFort following the player's. The ranking puts the other guild first. The other army's
+    // player is looked at; the army garrisons the other guild's fort, takes it (event 10) and its 800 points
+    // reach the win score: the server confirms the war's end and the map shows the result. An event id that
+    // skips one is not applied and the events after the last applied are fetched again.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
-        var taps = new List<string>(s_warTaps) { Forts + "2@370", Forts + "3@540", "UIGuildMapPanel/RankingButton@710" };
-        string log = Played(null, 750, taps.ToArray());
+        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/FortInfoButton@350", FortInfo + "ArrangeButton@360",
+            FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", Forts + "3@560",
+            "UIGuildMapPanel/SpeedUpButton@570", "UIGuildMapPanel/RankingButton@730", FortInfo + "PlayerButton@740",
+            FortInfo + "ArrangeButton@750" };
+        string log = Played("NContainerGuildFight.Instance.m_isFinish", 800, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
-        Assert.Contains("GameServer: GuildBattleMoveArmy 1->2 event=3 arrives in 2 s", log);
-        Assert.Contains("recive eventId :3 m_eventid:2", log);
-        Assert.Contains("GameServer: guild war event 4: Elmwood moves 3->2", log);
+        Assert.Contains("GameServer: GuildBattleArrange point=1 army=1 event=3 taken=False score=200", log);
+        Assert.Contains("GameServer: GuildBattleRequestSupport point=1 guild=101 members=3 success=True", log);
+        var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        Assert.Equal("Your guild has been called to West Camp.", tips.GetComponentsInChildren<UILabel>(true)[0].text);
+        Assert.Contains("GameServer: GuildBattleRecall point=1 army=1 event=4", log);
         Assert.Contains("recive eventId :4 m_eventid:3", log);
-        // On event 4 the markers are set again: the player's army, there already, is placed at its march's end.
-        Assert.Contains("NEED TIME 2  1", log);
-        Assert.Contains("GameServer: GuildBattleMoveArmy 2->3 event=5 arrives in 2 s", log);
-        Assert.Contains("GameServer: guild war event 6: Elmwood moves 2->3", log);
+        Assert.Contains("GameServer: GuildBattleMoveArmy 1->2 event=5 arrives in 2 s", log);
+        Assert.Contains("GameServer: guild war event 6: Elmwood moves 3->2", log);
         Assert.Contains("recive eventId :6 m_eventid:5", log);
+        // On event 6 the markers are set again: the player's army, there already, is placed at its march's end.
+        Assert.Contains("NEED TIME 2  1", log);
+        Assert.Contains("GameServer: GuildBattleMoveArmy 2->3 event=7 arrives in 2 s", log);
+        Assert.Contains("GameServer: GuildBattleUseSpeedUpItem item=880100 event=8 arrived at 3 left=1", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880100));
+        Assert.Contains("GameServer: guild war event 9: Elmwood moves 2->3", log);
+        Assert.Contains("recive eventId :9 m_eventid:8", log);
         Assert.Equal("Elmwood 2>3", Label("UIGuildMapPanel/LastMove"));
         Assert.Equal("3", Label("UIGuildMapPanel/MyFort"));
 
@@ -238,28 +272,43 @@ public class GuildTests
         Assert.Equal("2", Label("UIGuildFightScorePanel/MyRanking"));
         Assert.Equal("200", Label("UIGuildFightScorePanel/MyScore"));
 
+        Assert.Equal("Elmwood", Label(FortInfo + "Player"));
+        Assert.Equal("Army 1: strength 1500", Label(FortInfo + "PlayerArmies"));
+        Assert.Contains("GameServer: GuildBattleArrange point=3 army=1 event=10 taken=True score=1000", log);
+        Assert.Equal("East Keep", Label(FortInfo + "FortName"));
+        Assert.Equal("alice", Label(FortInfo + "Occupant"));
+        Assert.StartsWith("Army 1: strength ", Label(FortInfo + "Garrison"));
+        Assert.Contains("GameServer: GuildBattleEnd guild=101 finished=True score=1000:300", log);
+        Assert.Equal("Iron Wolves won the war 1000 : 300.", Label("UIGuildMapPanel/Result"));
+
         TextWriter console = Console.Out;
         var refetch = new StringWriter();
         Console.SetOut(refetch);
         try
         {
-            Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(8));
+            Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(12));
         }
         finally
         {
             Console.SetOut(console);
         }
         Assert.Contains("sendGameMessage : GetGuildBattleCurrentEvent", refetch.ToString());
-        Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(6));
-        Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(7));
+        Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(10));
+        Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(11));
     }
 
-    // J47: a tap on a fort no road joins to the army's fort shows the game's tip and sends no move.
+    // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
+    // their tips and send nothing; a tap on a fort no road joins to the army's fort shows the game's tip and
+    // sends no move.
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
-        var taps = new List<string>(s_warTaps) { Forts + "3@360" };
+        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
+            FortInfo + "RecallButton@354", Forts + "3@360" };
         string log = Played(null, 380, taps.ToArray());
+        Assert.Contains("clicked UI Root/Camera/Panels/" + FortInfo + "RecallButton", log);
+        Assert.DoesNotContain("sendGameMessage : GuildBattleUseSpeedUpItem", log);
+        Assert.DoesNotContain("sendGameMessage : GuildBattleRecall", log);
         Assert.Contains("GameServer: GuildBattleEnterGame", log);
         Assert.True(TipShown());
         var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -1,7 +1,10 @@
 -- Game.Panel.UIGuildMapPanel: the guild war's map: each fort's name from the map-point table, the armies at
 -- their forts; a tapped fort that a road joins to the player's own sends the army there (GuildBattleMoveArmy),
 -- any other shows a tip; the war's move events move the markers and show the player's army's fort. The
--- ranking button shows the scores.
+-- ranking button shows the scores, the fort button the fort panel (UILuaGuildBattleFortInfo); the speed-up
+-- button spends the war's speed-up item (config guild_speed_up_item) on the army's march. Each change of the
+-- guild scores asks the server whether the war has ended; when it has, the scores are fetched and the
+-- result shown.
 local UIGuildMapPanel = {}
 
 function UIGuildMapPanel:FortRoot()
@@ -19,13 +22,33 @@ function UIGuildMapPanel:OpenPanel(data)
     self.script:Push("MyFort", root:GetMyBus():GetBusInfo():GetFortId())
 end
 
+function UIGuildMapPanel:MyFortId()
+    local mine = self:FortRoot():GetMyBus():GetBusInfo()
+    return mine:IsMoving() and mine:GetEndFortId() or mine:GetFortId()
+end
+
 function UIGuildMapPanel:OnStart()
     self.script:RegisterEvent("_guildBattlePlayerMove", function(move)
-        local root = self:FortRoot()
-        root:RefreshAllBusInfo()
+        self:FortRoot():RefreshAllBusInfo()
         self.script:Push("LastMove", move.UserInfo.NickName .. " " .. move.FromPointId .. ">" .. move.EndPointId)
-        local mine = root:GetMyBus():GetBusInfo()
-        self.script:Push("MyFort", mine:IsMoving() and mine:GetEndFortId() or mine:GetFortId())
+        self.script:Push("MyFort", self:MyFortId())
+    end)
+    self.script:RegisterEvent("_guildbBattlePlayerInpoint", function(position)
+        self:FortRoot():RefreshAllBusInfo()
+        self.script:Push("MyFort", self:MyFortId())
+    end)
+    self.script:RegisterEvent("_guildBattleGuildScoreChange", function()
+        local guilds = NGlobal.MGame.FightGuildPackage
+        if self.finished then
+            local winner = guilds.SelfScore >= guilds.EnemyGuildScore and guilds.SelfGuildName or guilds.EnemyGuildName
+            self.script:Push("Result", NManagerLanguage.TextByKeyAndValue("guild_war_result", winner, guilds.SelfScore, guilds.EnemyGuildScore))
+        else
+            guilds:RequestGuildBattleEnd()
+        end
+    end)
+    self.script:RegisterEvent("_guildBattleFinish", function(finish)
+        self.finished = true
+        NContainerGuildFight.Instance:GetGuildBattleCurrentEvent()
     end)
 end
 
@@ -50,6 +73,21 @@ end
 
 function UIGuildMapPanel:OnFort3()
     self:MoveTo(3)
+end
+
+function UIGuildMapPanel:OnFortInfo()
+    NViewContainerBase.Instance:OverLayerView("UILuaGuildBattleFortInfo", nil)
+end
+
+function UIGuildMapPanel:OnSpeedUp()
+    local item = NGlobal.SysGuildBattleConfigList:GetValueBykey("guild_speed_up_item")
+    if not self:FortRoot():GetMyBus():GetBusInfo():IsMoving() then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_war_not_marching"))
+    elseif NGlobal.MGame.StuffInfoPackage:ItemCount(item) < 1 then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+    else
+        NGlobal.MGame.FightPlayerPackage:RequestGuildBattleUseSpeedUpItem(item)
+    end
 end
 
 function UIGuildMapPanel:OnRanking()
