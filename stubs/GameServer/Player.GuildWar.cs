@@ -1,6 +1,7 @@
 // Stand-in for the game server's guild war: the player's guild signs up, enters a war with another guild on
 // the map of the guild-battle tables (forts and roads), moves its army along the roads; the war's events are
-// numbered in order and pushed; the guilds are ranked by their war scores.
+// numbered in order and pushed; the army garrisons forts (taking them), is recalled and sped up, calls its
+// guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score.
 using System;
 using System.Collections.Generic;
 using System.IO;
