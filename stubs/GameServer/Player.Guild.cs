@@ -170,6 +170,7 @@ public partial class Player
             if (request.HasIcon) guild.Icon = request.Icon;
             if (request.HasIconKuang) guild.IconKuang = request.IconKuang;
             m_guilds[guild.Id] = guild;
+            guild.Applicants.AddRange(s_guildless.Select(m => m.UserId));
             Join(guild, GuildRole.GuildRoleArchduke);
             Console.WriteLine("GameServer: CreateGuild name=" + name + " id=" + guild.Id);
             return CreateGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
@@ -719,6 +720,173 @@ public partial class Player
             guild.BossHp = GuildBossMaxHp(guild);
             guild.BossDamages.Clear();
             return response;
+        }
+    }
+
+    // The stand-in's players without a guild: both ask to join each guild the player creates.
+    private static readonly GuildMember[] s_guildless = { StandInMember(20004, "Rowan", 6, GuildRole.Normal),
+        StandInMember(20005, "Birch", 4, GuildRole.Normal) };
+    private long m_guildMailTime = 0;
+    private const int GuildMailSeconds = 3600;
+
+    private GuildRole MyRole(Guild guild)
+    {
+        return Member(guild, m_userId).GuildRole;
+    }
+
+    public GuildApplyListResponse GuildApplyList()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GuildApplyListResponse.Builder builder = GuildApplyListResponse.CreateBuilder();
+            foreach (long userId in guild.Applicants)
+            {
+                builder.AddApplyInfos(ApplyInfo.CreateBuilder().SetUserId((int)userId));
+            }
+            Console.WriteLine("GameServer: GuildApplyList guild=" + guild.Id + " applicants=" + builder.ApplyInfosCount);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader or an elder takes an applicant into the guild, or turns the application down; a normal
+    /// member, or an application not waiting, is refused.
+    /// </summary>
+    public ApproveApplyResponse ApproveApply(ApproveApplyRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GuildMember applicant = s_guildless.FirstOrDefault(m => m.UserId == request.UserId);
+            if (MyRole(guild) == GuildRole.Normal || applicant == null || !guild.Applicants.Remove(request.UserId))
+            {
+                throw new RpcRefused(1);
+            }
+            ApproveApplyResponse.Builder builder = ApproveApplyResponse.CreateBuilder();
+            if (request.Result)
+            {
+                GuildMember member = applicant.ToBuilder().SetJoinGuildTime(NowSeconds()).Build();
+                guild.Members.Add(member);
+                guild.Logs.Add(GuildLog.CreateBuilder().SetLogTime(NowSeconds()).SetLogType(GuildLogJoin).SetParam1(member.Rank).Build());
+                builder.GuildMember = member;
+            }
+            Console.WriteLine("GameServer: ApproveApply " + applicant.Name + " result=" + request.Result + " members=" + guild.Members.Count);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader sets another member's role (not the leader's own); anyone else gets result false.
+    /// </summary>
+    public UpdateGuildRoleResponse UpdateGuildRole(UpdateGuildRoleRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GuildMember member = Member(guild, request.MemberUserId);
+            bool result = MyRole(guild) == GuildRole.GuildRoleArchduke && member != null && member.UserId != m_userId
+                && request.GuildRole != GuildRole.GuildRoleArchduke;
+            if (result)
+            {
+                guild.Members[guild.Members.IndexOf(member)] = member.ToBuilder().SetGuildRole(request.GuildRole).Build();
+            }
+            Console.WriteLine("GameServer: UpdateGuildRole user=" + request.MemberUserId + " role=" + request.GuildRole + " result=" + result);
+            return UpdateGuildRoleResponse.CreateBuilder().SetResult(result).Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader removes a member, an elder a normal member; anyone else gets result false.
+    /// </summary>
+    public RemoveGuildMemberResponse RemoveGuildMember(int userId)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GuildMember member = Member(guild, userId);
+            GuildRole role = MyRole(guild);
+            bool result = member != null && member.UserId != m_userId && (role == GuildRole.GuildRoleArchduke
+                || (role == GuildRole.Elder && member.GuildRole == GuildRole.Normal));
+            if (result)
+            {
+                guild.Members.Remove(member);
+                guild.Logs.Add(GuildLog.CreateBuilder().SetLogTime(NowSeconds()).SetLogType(GuildLogQuit).SetParam1(member.Rank).Build());
+            }
+            Console.WriteLine("GameServer: RemoveGuildMember user=" + userId + " result=" + result + " members=" + guild.Members.Count);
+            return RemoveGuildMemberResponse.CreateBuilder().SetResult(result).Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader's mail to all members, once an hour (the player, a member, gets it too); the reply is the
+    /// seconds until the next may go, a mail sent earlier within the hour is not sent.
+    /// </summary>
+    public SendGuildMailResponse SendGuildMail(SendGuildMailRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            if (MyRole(guild) != GuildRole.GuildRoleArchduke)
+            {
+                throw new RpcRefused(1);
+            }
+            long wait = m_guildMailTime + GuildMailSeconds - NowSeconds();
+            if (wait <= 0)
+            {
+                m_guildMailTime = NowSeconds();
+                wait = GuildMailSeconds;
+                m_mails.Add(MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1)
+                    .SetTitle(request.Title).SetContent(request.Content).SetSenderName(request.SenderName)
+                    .SetCreateTimeSecond(NowSeconds()).SetIsRead(0).Build());
+                Console.WriteLine("GameServer: SendGuildMail guild=" + guild.Id + " to=" + guild.Members.Count + " title=" + request.Title);
+            }
+            return SendGuildMailResponse.CreateBuilder().SetToNextSendSecs((int)wait).Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader's change of the guild's name, icons, notice, apply type and rank limit; a name another guild
+    /// has, or a member who is not the leader, is refused.
+    /// </summary>
+    public UpdateGuildInfoResponse UpdateGuildInfo(GuildInfo info)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            if (MyRole(guild) != GuildRole.GuildRoleArchduke || string.IsNullOrEmpty(info.Name)
+                || m_guilds.Values.Any(g => g != guild && g.Name == info.Name))
+            {
+                throw new RpcRefused(1);
+            }
+            guild.Name = info.Name;
+            guild.Icon = info.Icon;
+            guild.IconKuang = info.IconKuang;
+            guild.Note = info.Note;
+            guild.ApplyType = info.GuildApplyType;
+            guild.RankLimit = info.RankLimit;
+            Console.WriteLine("GameServer: UpdateGuildInfo guild=" + guild.Id + " name=" + guild.Name + " icon=" + guild.Icon);
+            return UpdateGuildInfoResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader dismisses the guild: it is gone and its members are out; anyone else gets result false.
+    /// </summary>
+    public GuildDismissResponse GuildDismiss()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            bool result = MyRole(guild) == GuildRole.GuildRoleArchduke;
+            if (result)
+            {
+                m_guilds.Remove(guild.Id);
+                m_guildId = 0;
+                CardsJoinGuildBoss(false);
+            }
+            Console.WriteLine("GameServer: GuildDismiss guild=" + guild.Id + " result=" + result);
+            return GuildDismissResponse.CreateBuilder().SetResult(result).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 }

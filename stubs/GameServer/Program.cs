@@ -354,6 +354,27 @@ static class Program
             case "SendMercenary":
                 reply = s_player.SendMercenary(SendMercenaryRequest.ParseFrom(request).OwnedCardId);
                 break;
+            case "GuildApplyList":
+                reply = s_player.GuildApplyList();
+                break;
+            case "ApproveApply":
+                reply = s_player.ApproveApply(ApproveApplyRequest.ParseFrom(request));
+                break;
+            case "UpdateGuildRole":
+                reply = s_player.UpdateGuildRole(UpdateGuildRoleRequest.ParseFrom(request));
+                break;
+            case "RemoveGuildMember":
+                reply = s_player.RemoveGuildMember(RemoveGuildMemberRequest.ParseFrom(request).MemberUserId);
+                break;
+            case "SendGuildMail":
+                reply = s_player.SendGuildMail(SendGuildMailRequest.ParseFrom(request));
+                break;
+            case "UpdateGuildInfo":
+                reply = s_player.UpdateGuildInfo(UpdateGuildInfoRequest.ParseFrom(request).GuildInfo);
+                break;
+            case "GuildDismiss":
+                reply = s_player.GuildDismiss();
+                break;
             case "GetLeanCloudChatInfo":
                 reply = s_player.GetLeanCloudChatInfo();
                 break;

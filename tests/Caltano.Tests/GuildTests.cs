@@ -32,15 +32,31 @@ public class GuildTests
     private const string Tip = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
 
     // J44: a guild created from the lobby map's guild button shows its name and new ID on its page; its
-    // leader edits the notice, fetches members and the log, which the page lists.
+    // leader edits the notice, fetches members and the log, which the page lists. Of the two applications
+    // the new guild draws, the leader approves one and refuses the other, makes the new member an elder,
+    // removes it, renames the guild, mails the members (the next mail waits an hour) and dismisses the guild.
     [Fact]
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 400, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+        string log = Played(null, 490, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
-            page + "MembersButton@350", page + "LogButton@360");
+            page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
+            "UILuaApplyGuid/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
+            "UILuaMemberManager/RemoveButton@420", page + "SettingsButton@430", "UILuaGuildManager/NameInput=Night Hawks@440",
+            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", "UILuaGuildManager/DismissButton@470");
+        Assert.Contains("GameServer: GuildApplyList guild=103 applicants=2", log);
+        Assert.Contains("GameServer: ApproveApply Rowan result=True members=2", log);
+        Assert.Contains("GameServer: ApproveApply Birch result=False members=2", log);
+        Assert.Contains("GameServer: UpdateGuildRole user=20004 role=Elder result=True", log);
+        Assert.Contains("GameServer: RemoveGuildMember user=20004 result=True members=1", log);
+        Assert.Contains("GameServer: UpdateGuildInfo guild=103 name=Night Hawks icon=guild_icon_2", log);
+        Assert.Contains("GameServer: SendGuildMail guild=103 to=1 title=Night Hawks", log);
+        Assert.Contains("GameServer: GuildDismiss guild=103 result=True", log);
+        Assert.Equal("0", Label("UILuaApplyGuid/Applicants"));
+        Assert.Equal("1", Label("UILuaMemberManager/MemberCount"));
+        Assert.Equal(0, NGlobal.MGame.playerInfo.GuildId);
         Assert.Contains("GameServer: CreateGuild name=Night Owls id=103", log);
         Assert.Contains("GameServer: ShowGuildPage guild=103 members=1", log);
         Assert.Contains("GameServer: guild 103 notice=Owls fly at night", log);
@@ -104,6 +120,24 @@ public class GuildTests
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
+    }
+
+    // J44: in the stand-in guild the player joined as a normal member, the leader's calls are refused: a role
+    // change, a removal and the dismissal answer false and leave the guild as it was, an approval and a
+    // guild mail are refused.
+    [Fact]
+    public void GuildMemberWhoIsNotLeaderIsRefusedTheLeadersCalls()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.UserGuildApply(101);
+        Assert.False(player.UpdateGuildRole(UpdateGuildRoleRequest.CreateBuilder().SetMemberUserId(20002).SetGuildRole(GuildRole.Normal).Build()).Result);
+        Assert.False(player.RemoveGuildMember(20002).Result);
+        Assert.False(player.GuildDismiss().Result);
+        Assert.Equal(3, player.GuildMemberList().GuildMemberCount);
+        Assert.Equal(GuildRole.Elder, player.GuildMemberList().GuildMemberList.Single(m => m.UserId == 20002).GuildRole);
+        Assert.Equal(101, player.GuildDismiss().PlayerInfo.GuildId);
+        Assert.Throws<RpcRefused>(() => player.ApproveApply(ApproveApplyRequest.CreateBuilder().SetUserId(20004).SetResult(true).Build()));
+        Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build()));
     }
 
     private static GuildDonateBuffRequest BuffDonation(int itemId, int count)

@@ -1,5 +1,6 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
--- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild.
+-- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild; the
+-- leader's buttons open the applications, the members' management and the settings. The guild chat's sign-in is fetched.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
 -- gained, a card lent as a mercenary. The boss button fights the guild's boss; the war button opens the guild war.
 local UILuaMainGuildMember = {}
@@ -19,6 +20,7 @@ function UILuaMainGuildMember:OpenPanel(data)
         if boss ~= nil then
             self.script:Push("BossPlays", boss.DailyCount)
         end
+        NToLuaInterface.GetLeanCloudGuildInfo()
     end)
 end
 
@@ -116,6 +118,18 @@ end
 
 function UILuaMainGuildMember:OnWar()
     NContainerLobby.Instance:OverLayerView("UIGuildWarPanel", nil)
+end
+
+function UILuaMainGuildMember:OnApplyList()
+    NContainerLobby.Instance:OverLayerView("UILuaApplyGuid", nil)
+end
+
+function UILuaMainGuildMember:OnManage()
+    NContainerLobby.Instance:OverLayerView("UILuaMemberManager", nil)
+end
+
+function UILuaMainGuildMember:OnSettings()
+    NContainerLobby.Instance:OverLayerView("UILuaGuildManager", nil)
 end
 
 return UILuaMainGuildMember
