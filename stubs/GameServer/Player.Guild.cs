@@ -29,6 +29,8 @@ public partial class Player
         // The guild's boss: its level, HP left (of its monster's DEFAULT_BLOOD), each member's damage.
         public int BossLevelId = GuildBossLevelId;
         public int BossHp = -1;
+        // The guild level its leader published today (0: none).
+        public int PublishedLevelId = 0;
         public readonly Dictionary<long, GuildPvePlayerDamage> BossDamages = new Dictionary<long, GuildPvePlayerDamage>();
     }
 
@@ -58,6 +60,8 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_guildBuffTable;
     private Dictionary<int, Dictionary<string, string>> m_guildBuffExpTable;
     private int m_donateBuffMaxExp;
+    private int m_quickDonateBuffRatio = 1;
+    private int m_guildBuyLevelMax = 0;
     // The player's own donations to the guild buff, the welfare steps taken, the cards lent as mercenaries.
     private int m_donateBuffExp = 0;
     private readonly List<int> m_welfareSteps = new List<int>();
@@ -84,6 +88,14 @@ public partial class Player
             if (line.StartsWith("guild_donate_buff_max_exp:"))
             {
                 m_donateBuffMaxExp = int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
+            }
+            if (line.StartsWith("guild_buy_level_max_count:"))
+            {
+                m_guildBuyLevelMax = int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
+            }
+            if (line.StartsWith("guild_quick_donate_buff_ratio:"))
+            {
+                m_quickDonateBuffRatio = int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
             }
         }
     }
@@ -420,30 +432,68 @@ public partial class Player
                 throw new RpcRefused(ErrorNoItems);
             }
             List<StuffInfo> stuff = request.ItemInfosList.Select(item => TakeStuff(item.StuffItemId, item.StuffItemCount)).ToList();
-            int before = m_donateBuffExp;
-            m_donateBuffExp += exp;
-            guild.BuffExp += exp;
-            // The buff's step: the highest of its type (NSysGuildBuff) whose NEED_PERCENT of the type's exp span
-            // (NSysGuildBuffExp, cumulative by type) the guild's buff exp reaches.
-            int span = Column(m_guildBuffExpTable, guild.BuffType + 1, "EXP") - Column(m_guildBuffExpTable, guild.BuffType, "EXP");
-            guild.BuffStep = m_guildBuffTable.Values.Where(row => Value(row, "TYPE") == guild.BuffType && guild.BuffExp >= span * Value(row, "NEED_PERCENT") / 100)
-                .Select(row => Value(row, "STEP")).DefaultIfEmpty(0).Max();
             GuildDonateBuffResponse.Builder builder = GuildDonateBuffResponse.CreateBuilder();
-            foreach (int step in m_guildDonateBuffTable.Keys.OrderBy(k => k))
-            {
-                int need = m_donateBuffMaxExp * Column(m_guildDonateBuffTable, step, "DONATE_EXP_PERCENT") / 100;
-                if (before < need && m_donateBuffExp >= need)
-                {
-                    builder.AddGainRewardSteps(step);
-                    GiveAwards(m_guildDonateBuffTable[step]["REWARDS"], 2);
-                }
-            }
+            builder.AddRangeGainRewardSteps(AddDonateBuffExp(guild, exp));
             Console.WriteLine("GameServer: GuildDonateBuff exp+" + exp + " donateExp=" + m_donateBuffExp + " buffExp=" + guild.BuffExp
                 + " steps=" + string.Join(",", builder.GainRewardStepsList) + " buffStep=" + guild.BuffStep + " gold=" + m_gold);
             builder.CommonRes = PlayerReward().ToBuilder().AddRangeOwnedStuffInfo(stuff).Build();
             builder.MyActive = MyActive.CreateBuilder().Build();
             builder.MyGuildBuffInfo = MyGuildBuff(guild);
             return builder.Build();
+        }
+    }
+
+    // Exp donated to the guild buff: the buff's step is the highest of its type (NSysGuildBuff) whose
+    // NEED_PERCENT of the type's exp span (NSysGuildBuffExp, cumulative by type) the guild's buff exp reaches;
+    // the donate-buff steps the player's exp passes are gained, their REWARDS paid.
+    private List<int> AddDonateBuffExp(Guild guild, int exp)
+    {
+        int before = m_donateBuffExp;
+        m_donateBuffExp += exp;
+        guild.BuffExp += exp;
+        int span = Column(m_guildBuffExpTable, guild.BuffType + 1, "EXP") - Column(m_guildBuffExpTable, guild.BuffType, "EXP");
+        guild.BuffStep = m_guildBuffTable.Values.Where(row => Value(row, "TYPE") == guild.BuffType && guild.BuffExp >= span * Value(row, "NEED_PERCENT") / 100)
+            .Select(row => Value(row, "STEP")).DefaultIfEmpty(0).Max();
+        List<int> steps = new List<int>();
+        foreach (int step in m_guildDonateBuffTable.Keys.OrderBy(k => k))
+        {
+            if (before < DonateBuffNeed(step) && m_donateBuffExp >= DonateBuffNeed(step))
+            {
+                steps.Add(step);
+                GiveAwards(m_guildDonateBuffTable[step]["REWARDS"], 2);
+            }
+        }
+        return steps;
+    }
+
+    private int DonateBuffNeed(int step)
+    {
+        return m_donateBuffMaxExp * Column(m_guildDonateBuffTable, step, "DONATE_EXP_PERCENT") / 100;
+    }
+
+    /// <summary>
+    /// The guild buff's quick donation: the exp up to the player's next donate-buff step, bought with one
+    /// diamond for each guild_quick_donate_buff_ratio exp; a player past the last step or short of diamonds
+    /// is refused.
+    /// </summary>
+    public GuildQuickDonateBuffResponse GuildQuickDonateBuff()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            int step = m_guildDonateBuffTable.Keys.OrderBy(k => k).FirstOrDefault(k => m_donateBuffExp < DonateBuffNeed(k));
+            int exp = step == 0 ? 0 : DonateBuffNeed(step) - m_donateBuffExp;
+            int cost = (int)Math.Ceiling((double)exp / m_quickDonateBuffRatio);
+            if (exp <= 0 || m_rmb < cost)
+            {
+                throw new RpcRefused(1);
+            }
+            m_rmb -= cost;
+            List<int> steps = AddDonateBuffExp(guild, exp);
+            Console.WriteLine("GameServer: GuildQuickDonateBuff exp+" + exp + " rmb=" + m_rmb + " donateExp=" + m_donateBuffExp
+                + " steps=" + string.Join(",", steps) + " buffStep=" + guild.BuffStep + " gold=" + m_gold);
+            return GuildQuickDonateBuffResponse.CreateBuilder().SetCommonRes(PlayerReward()).SetGainRewardStep(steps.Last())
+                .SetMyActive(MyActive.CreateBuilder().Build()).SetMyGuildBuffInfo(MyGuildBuff(guild)).Build();
         }
     }
 
@@ -887,6 +937,178 @@ public partial class Player
             }
             Console.WriteLine("GameServer: GuildDismiss guild=" + guild.Id + " result=" + result);
             return GuildDismissResponse.CreateBuilder().SetResult(result).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    public ShowMyMercenaryResponse ShowMyMercenary()
+    {
+        lock (m_lock)
+        {
+            return ShowMyMercenaryResponse.CreateBuilder().AddRangeMyMercenaryInfo(m_mercenaries).Build();
+        }
+    }
+
+    /// <summary>
+    /// The guild's mercenaries: the cards its members lent (the player's own among them).
+    /// </summary>
+    public ShowGuildMercenaryResponse ShowGuildMercenary()
+    {
+        lock (m_lock)
+        {
+            MyGuildOrRefuse();
+            ShowGuildMercenaryResponse.Builder builder = ShowGuildMercenaryResponse.CreateBuilder();
+            foreach (MyMercenaryInfo lent in m_mercenaries)
+            {
+                builder.AddMercenaryInfo(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(m_cards.First(c => c.Id == lent.OwnedCardId))
+                    .SetOwnerName(m_nickName).SetPayGold(0).SetIsMercenary(false));
+            }
+            Console.WriteLine("GameServer: ShowGuildMercenary mercenaries=" + builder.MercenaryInfoCount);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// A lent card called back from the guild: the gold its hires earned is paid; a card not lent is refused.
+    /// </summary>
+    public BackMercenaryResponse BackMercenary(int ownedCardId)
+    {
+        lock (m_lock)
+        {
+            MyMercenaryInfo lent = m_mercenaries.FirstOrDefault(m => m.OwnedCardId == ownedCardId);
+            if (lent == null)
+            {
+                throw new RpcRefused(1);
+            }
+            m_mercenaries.Remove(lent);
+            m_gold += lent.EmployGold;
+            Console.WriteLine("GameServer: BackMercenary card=" + ownedCardId + " employGold=" + lent.EmployGold + " lent=" + m_mercenaries.Count);
+            return BackMercenaryResponse.CreateBuilder().SetEmployGold(lent.EmployGold).SetSendGold(0)
+                .AddRangeMyMercenaryInfo(m_mercenaries).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    // The guild levels its rank has opened: the LEVEL_OPEN of each rank of NSysGuildRank up to the guild's.
+    private List<int> OpenGuildLevels(Guild guild)
+    {
+        return m_guildRankTable.Values.Where(row => Value(row, "RANK") <= guild.Level)
+            .SelectMany(row => row["LEVEL_OPEN"].Split(';')).Select(id => int.TryParse(id, out int level) ? level : 0)
+            .Where(level => level > 0).ToList();
+    }
+
+    private LevelData GuildLevelData(int levelId)
+    {
+        LevelData data;
+        return m_levels.TryGetValue(levelId, out data) ? data : com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(levelId).Build();
+    }
+
+    public GuildLevelResponse GuildLevel()
+    {
+        lock (m_lock)
+        {
+            Guild guild = GuildWithBoss();
+            int maxHp = GuildBossMaxHp(guild);
+            GuildLevelResponse.Builder builder = GuildLevelResponse.CreateBuilder().SetPublishLevelId(guild.PublishedLevelId)
+                .SetGuildLevelBossBlood(maxHp > 0 ? guild.BossHp * 100 / maxHp : 0);
+            foreach (int levelId in OpenGuildLevels(guild))
+            {
+                builder.AddMapData(GuildLevelData(levelId));
+            }
+            Console.WriteLine("GameServer: GuildLevel guild=" + guild.Id + " levels=" + builder.MapDataCount + " published=" + guild.PublishedLevelId);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The leader or an elder publishes one of the guild's levels for the day; a level the guild's rank has not
+    /// opened, a second publication or a normal member is refused.
+    /// </summary>
+    public PublishGuildLevelResponse PublishGuildLevel(int levelId)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            if (MyRole(guild) == GuildRole.Normal || guild.PublishedLevelId != 0 || !OpenGuildLevels(guild).Contains(levelId))
+            {
+                throw new RpcRefused(1);
+            }
+            guild.PublishedLevelId = levelId;
+            guild.BossLevelId = levelId;
+            Console.WriteLine("GameServer: PublishGuildLevel guild=" + guild.Id + " level=" + levelId);
+            return PublishGuildLevelResponse.CreateBuilder().SetPublishLevelData(GuildLevelData(levelId)).Build();
+        }
+    }
+
+    /// <summary>
+    /// One more try of the published level, for the diamonds of purchase type 20 (SysPurchaseConfig) at the
+    /// tries bought today; none published, guild_buy_level_max_count reached or too few diamonds is refused.
+    /// </summary>
+    public BuyGuildLevelResponse BuyGuildLevel()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            LevelData data = GuildLevelData(guild.PublishedLevelId);
+            int cost = PurchaseCost(PurchaseGuildLevel, data.DailyBuyCount);
+            if (guild.PublishedLevelId == 0 || data.DailyBuyCount >= m_guildBuyLevelMax || m_rmb < cost)
+            {
+                throw new RpcRefused(1);
+            }
+            m_rmb -= cost;
+            m_levels[data.LevelId] = data = data.ToBuilder().SetDailyBuyCount(data.DailyBuyCount + 1).Build();
+            Console.WriteLine("GameServer: BuyGuildLevel level=" + data.LevelId + " bought=" + data.DailyBuyCount + " rmb=" + m_rmb);
+            return BuyGuildLevelResponse.CreateBuilder().SetCommonRes(PlayerReward()).SetPublishLevelData(data).Build();
+        }
+    }
+
+    private const int PurchaseGuildLevel = 20;
+
+    /// <summary>
+    /// The members who gained from the guild's red packets, by the diamonds gained.
+    /// </summary>
+    public ShowGuildRedPackageRankingResponse ShowGuildRedPackageRanking(int guildId)
+    {
+        lock (m_lock)
+        {
+            Guild guild;
+            if (!m_guilds.TryGetValue(guildId, out guild))
+            {
+                throw new RpcRefused(1);
+            }
+            var gains = guild.Members.Select(m => new { Member = m, Diamonds = guild.RedPackets.Where(p => p.Gainers.Contains(m.UserId))
+                .Sum(p => p.TotalDiamond / p.Count) }).Where(g => g.Diamonds > 0).OrderByDescending(g => g.Diamonds).ToList();
+            ShowGuildRedPackageRankingResponse.Builder builder = ShowGuildRedPackageRankingResponse.CreateBuilder();
+            for (int i = 0; i < gains.Count; i++)
+            {
+                builder.AddRedPackageMemberInfo(RedPackageMemberInfo.CreateBuilder().SetRanking(i + 1).SetDiamond(gains[i].Diamonds)
+                    .SetPlayerName(gains[i].Member.Name).SetLv(gains[i].Member.Rank));
+            }
+            Console.WriteLine("GameServer: ShowGuildRedPackageRanking guild=" + guildId + " members=" + builder.RedPackageMemberInfoCount);
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The members' output on the guild's boss level: each one's share of the damage dealt, by rank.
+    /// </summary>
+    public ShowOutputRankingResponse ShowOutputRanking(ShowOutputRankingRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = GuildWithBoss();
+            if (guild.Id != request.GuildId || guild.BossLevelId != request.LevelId)
+            {
+                throw new RpcRefused(1);
+            }
+            List<GuildPvePlayerDamage> rank = BossRank(guild);
+            int total = Math.Max(1, rank.Sum(d => d.Playerdamage));
+            ShowOutputRankingResponse.Builder builder = ShowOutputRankingResponse.CreateBuilder();
+            for (int i = 0; i < rank.Count; i++)
+            {
+                builder.AddMemberOutputInfo(MemberOutputInfo.CreateBuilder().SetUserId(rank[i].Userid).SetRanking(i + 1)
+                    .SetOutputPerCent(rank[i].Playerdamage * 100 / total).SetPlayerName(rank[i].Playername).SetRewardsString(""));
+            }
+            Console.WriteLine("GameServer: ShowOutputRanking level=" + request.LevelId + " first=" + rank.Select(d => d.Playername).FirstOrDefault());
+            return builder.Build();
         }
     }
 }

@@ -354,6 +354,33 @@ static class Program
             case "SendMercenary":
                 reply = s_player.SendMercenary(SendMercenaryRequest.ParseFrom(request).OwnedCardId);
                 break;
+            case "GuildQuickDonateBuff":
+                reply = s_player.GuildQuickDonateBuff();
+                break;
+            case "ShowMyMercenary":
+                reply = s_player.ShowMyMercenary();
+                break;
+            case "ShowGuildMercenary":
+                reply = s_player.ShowGuildMercenary();
+                break;
+            case "BackMercenary":
+                reply = s_player.BackMercenary(BackMercenaryRequest.ParseFrom(request).OwnedCardId);
+                break;
+            case "GuildLevel":
+                reply = s_player.GuildLevel();
+                break;
+            case "PublishGuildLevel":
+                reply = s_player.PublishGuildLevel(PublishGuildLevelRequest.ParseFrom(request).PublishLevelId);
+                break;
+            case "BuyGuildLevel":
+                reply = s_player.BuyGuildLevel();
+                break;
+            case "ShowGuildRedPackageRanking":
+                reply = s_player.ShowGuildRedPackageRanking(ShowGuildRedPackageRankingRequest.ParseFrom(request).GuildId);
+                break;
+            case "ShowOutputRanking":
+                reply = s_player.ShowOutputRanking(ShowOutputRankingRequest.ParseFrom(request));
+                break;
             case "GuildApplyList":
                 reply = s_player.GuildApplyList();
                 break;

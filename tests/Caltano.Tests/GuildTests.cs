@@ -34,18 +34,20 @@ public class GuildTests
     // J44: a guild created from the lobby map's guild button shows its name and new ID on its page; its
     // leader edits the notice, fetches members and the log, which the page lists. Of the two applications
     // the new guild draws, the leader approves one and refuses the other, makes the new member an elder,
-    // removes it, renames the guild, mails the members (the next mail waits an hour) and dismisses the guild.
+    // removes it, renames the guild, mails the members (the next mail waits an hour), publishes the guild level its
+    // rank opened and buys a try of it (purchase type 20), and dismisses the guild.
     [Fact]
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 490, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+        string log = Played(null, 510, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
             page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
             "UILuaApplyGuid/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
             "UILuaMemberManager/RemoveButton@420", page + "SettingsButton@430", "UILuaGuildManager/NameInput=Night Hawks@440",
-            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", "UILuaGuildManager/DismissButton@470");
+            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "PublishButton@470",
+            page + "BuyLevelButton@480", "UILuaGuildManager/DismissButton@490");
         Assert.Contains("GameServer: GuildApplyList guild=103 applicants=2", log);
         Assert.Contains("GameServer: ApproveApply Rowan result=True members=2", log);
         Assert.Contains("GameServer: ApproveApply Birch result=False members=2", log);
@@ -53,6 +55,11 @@ public class GuildTests
         Assert.Contains("GameServer: RemoveGuildMember user=20004 result=True members=1", log);
         Assert.Contains("GameServer: UpdateGuildInfo guild=103 name=Night Hawks icon=guild_icon_2", log);
         Assert.Contains("GameServer: SendGuildMail guild=103 to=1 title=Night Hawks", log);
+        Assert.Contains("GameServer: GuildLevel guild=103 levels=1 published=0", log);
+        Assert.Contains("GameServer: PublishGuildLevel guild=103 level=90101", log);
+        Assert.Contains("GameServer: BuyGuildLevel level=90101 bought=1 rmb=80", log);
+        Assert.Equal("90101", Label(page + "Published"));
+        Assert.Equal("1", Label(page + "LevelBuys"));
         Assert.Contains("GameServer: GuildDismiss guild=103 result=True", log);
         Assert.Equal("0", Label("UILuaApplyGuid/Applicants"));
         Assert.Equal("1", Label("UILuaMemberManager/MemberCount"));
@@ -94,16 +101,19 @@ public class GuildTests
     // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
     // (the game's gold dialog, nothing sent), the bag's four guild timbers to the guild buff (its first step
     // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
-    // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused.
+    // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused. The quick
+    // donation buys the exp to the next step with diamonds (one a 5 exp); the lent card is called back from the
+    // mercenaries' panel; the red-packet ranking lists the player's share, the output ranking the leader's boss fight.
     [Fact]
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 480, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        string log = Played(null, 530, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
             page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
             page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440",
-            "UIGuildBuff/DonateButton@460");
+            "UIGuildBuff/DonateButton@460", "UIGuildBuff/QuickDonateButton@470", page + "MercenariesButton@480",
+            "UIGuildMercenary/BackButton@490", page + "RedPacketRankingButton@500", page + "OutputRankingButton@510");
         Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
         Assert.True(NViewContainerBase.Instance.IsMessageOpen());
@@ -112,10 +122,17 @@ public class GuildTests
         Assert.Contains("GameServer: GuildDonateBuff refused with error 55", log);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880090));
         Assert.Equal("600", Label(page + "LeaderDonatedGold"));
-        Assert.Equal("100", Label("UIGuildBuff/BuffExp"));
-        Assert.Equal("100", Label("UIGuildBuff/DonateExp"));
+        Assert.Contains("GameServer: GuildQuickDonateBuff exp+400 rmb=10 donateExp=500 steps=2 buffStep=", log);
+        Assert.Equal("500", Label("UIGuildBuff/BuffExp"));
+        Assert.Equal("500", Label("UIGuildBuff/DonateExp"));
         Assert.Equal("1", Label("UIGuildBuff/Rewards"));
-        Assert.Equal("500", Label("UIGuildBuff/Gold"));
+        Assert.Equal("1100", Label("UIGuildBuff/Gold"));
+        Assert.Equal("10", Label("UIGuildBuff/Rmb"));
+        Assert.Equal("0", Label("UIGuildMercenary/Mine"));
+        Assert.Equal("1", Label("UIGuildMercenary/GuildMercenaries"));
+        Assert.Contains("GameServer: BackMercenary card=1 employGold=0 lent=0", log);
+        Assert.Equal("alice 10", Label("UIGainRedBagRankingList/First"));
+        Assert.Equal("Greymane 100%", Label("UIOutputRankingList/First"));
         Assert.Equal("800", Label(page + "Gold"));
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));

@@ -1,6 +1,7 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild; the
 -- leader's buttons open the applications, the members' management and the settings. The guild chat's sign-in is fetched.
+-- The guild's levels: the boss's published, a try bought; the mercenaries and the two rankings open their panels.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
 -- gained, a card lent as a mercenary. The boss button fights the guild's boss; the war button opens the guild war.
 local UILuaMainGuildMember = {}
@@ -118,6 +119,36 @@ end
 
 function UILuaMainGuildMember:OnWar()
     NContainerLobby.Instance:OverLayerView("UIGuildWarPanel", nil)
+end
+
+-- The guild's levels: the boss's level published for the day (the levels fetched first), one more try bought.
+function UILuaMainGuildMember:OnPublish()
+    local levels = NGlobal.MGame.GuildPackage.GuildLevelPackage
+    levels:RequestGuildLevel(function()
+        levels:RequestPublish(GUILD_BOSS_LEVEL, function(published)
+            self.script:Push("Published", levels.PublishLevel)
+        end)
+    end)
+end
+
+function UILuaMainGuildMember:OnBuyLevel()
+    local levels = NGlobal.MGame.GuildPackage.GuildLevelPackage
+    levels:RequestBuyLevelCount(function(bought)
+        self.script:Push("LevelBuys", levels:GetLevelData(levels.PublishLevel).DailyBuyCount)
+        self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
+    end)
+end
+
+function UILuaMainGuildMember:OnMercenaries()
+    NContainerLobby.Instance:OverLayerView("UIGuildMercenary", nil)
+end
+
+function UILuaMainGuildMember:OnRedPacketRanking()
+    NContainerLobby.Instance:OverLayerView("UIGainRedBagRankingList", nil)
+end
+
+function UILuaMainGuildMember:OnOutputRanking()
+    NContainerLobby.Instance:OverLayerView("UIOutputRankingList", nil)
 end
 
 function UILuaMainGuildMember:OnApplyList()
