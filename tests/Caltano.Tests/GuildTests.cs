@@ -157,6 +157,27 @@ public class GuildTests
         Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build()));
     }
 
+    // J45: a new guild (rank 1) may not publish the level its rank 2 opens; its level is published once a day
+    // and its tries bought up to guild_buy_level_max_count. A normal member of the stand-in guild publishes none.
+    [Fact]
+    public void GuildLevelIsPublishedOnlyWhenTheGuildsRankOpensIt()
+    {
+        Player member = new Player(FreePort(), DataFolder());
+        member.UserGuildApply(101);
+        Assert.Throws<RpcRefused>(() => member.PublishGuildLevel(90101));
+        Player leader = new Player(FreePort(), DataFolder());
+        leader.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Night Owls").Build());
+        Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90102));
+        Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel());
+        Assert.Equal(90101, leader.PublishGuildLevel(90101).PublishLevelData.LevelId);
+        Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90101));
+        leader.BuyGuildLevel();
+        BuyGuildLevelResponse second = leader.BuyGuildLevel();
+        Assert.Equal(2, second.PublishLevelData.DailyBuyCount);
+        Assert.Equal(40, second.CommonRes.PlayerInfo.Rmb);
+        Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel());
+    }
+
     private static GuildDonateBuffRequest BuffDonation(int itemId, int count)
     {
         return GuildDonateBuffRequest.CreateBuilder().AddItemInfos(CommonItem.CreateBuilder().SetStuffItemId(itemId).SetStuffItemCount(count)).Build();
