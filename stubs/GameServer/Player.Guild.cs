@@ -31,6 +31,8 @@ public partial class Player
         public int BossHp = -1;
         // The guild level its leader published today (0: none).
         public int PublishedLevelId = 0;
+        // The donations to the guild's exp, the newest first.
+        public readonly List<GuildOneDonateBuffLog> DonateExpLog = new List<GuildOneDonateBuffLog>();
         public readonly Dictionary<long, GuildPvePlayerDamage> BossDamages = new Dictionary<long, GuildPvePlayerDamage>();
     }
 
@@ -274,7 +276,7 @@ public partial class Player
             builder.IsApply = guild.Applicants.Count > 0;
             builder.MyActive = MyActive.CreateBuilder().Build();
             builder.TodayGainWelfareInfo = GuildUserTodayGainWelfareInfo.CreateBuilder().Build();
-            builder.DonateExpLog = GuildDonateExpLog.CreateBuilder().Build();
+            builder.DonateExpLog = GuildDonateExpLog.CreateBuilder().AddRangeLog(guild.DonateExpLog).Build();
             Console.WriteLine("GameServer: ShowGuildPage guild=" + guild.Id + " members=" + guild.Members.Count);
             return builder.Build();
         }
@@ -378,16 +380,21 @@ public partial class Player
                 throw new RpcRefused(1);
             }
             m_gold -= cost;
-            guild.Exp += Column(m_guildDonateTable, 1, "ADD_GUILD_EXP");
-            // The guild's rank rises while its exp reaches its rank's EXP and a next rank is in the table.
-            while (RowWhere(m_guildRankTable, "RANK", guild.Level + 1) != null && guild.Exp >= Value(RowWhere(m_guildRankTable, "RANK", guild.Level), "EXP"))
-            {
-                guild.Level++;
-            }
+            AddGuildExp(guild, Column(m_guildDonateTable, 1, "ADD_GUILD_EXP"));
             guild.Members[guild.Members.IndexOf(member)] = member.ToBuilder().SetDonatedCount(member.DonatedCount + 1)
                 .SetDonatedGoldCount(member.DonatedGoldCount + cost).Build();
             Console.WriteLine("GameServer: Donate " + cost + " gold to " + member.Name + " gold=" + m_gold + " guildExp=" + guild.Exp);
             return DonateResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetSyncHeart(SyncHeart()).Build();
+        }
+    }
+
+    // The guild's rank rises while its exp reaches its rank's EXP and a next rank is in the table.
+    private void AddGuildExp(Guild guild, int exp)
+    {
+        guild.Exp += exp;
+        while (RowWhere(m_guildRankTable, "RANK", guild.Level + 1) != null && guild.Exp >= Value(RowWhere(m_guildRankTable, "RANK", guild.Level), "EXP"))
+        {
+            guild.Level++;
         }
     }
 
@@ -777,6 +784,8 @@ public partial class Player
     private static readonly GuildMember[] s_guildless = { StandInMember(20004, "Rowan", 6, GuildRole.Normal),
         StandInMember(20005, "Birch", 4, GuildRole.Normal) };
     private long m_guildMailTime = 0;
+    private int m_donateExpToday = 0;
+    private int m_beDonateTaken = 0;
     private const int GuildMailSeconds = 3600;
 
     private GuildRole MyRole(Guild guild)
@@ -1109,6 +1118,51 @@ public partial class Player
             }
             Console.WriteLine("GameServer: ShowOutputRanking level=" + request.LevelId + " first=" + rank.Select(d => d.Playername).FirstOrDefault());
             return builder.Build();
+        }
+    }
+
+    /// <summary>
+    /// The day's donation to the guild's exp, by a step of the guild donation table: its CONSUME_COUNT of gold
+    /// (CONSUME_TYPE 2) or diamonds (1) for its ADD_GUILD_EXP; a second one today, or a player short of the
+    /// price, is refused.
+    /// </summary>
+    public GuildDonateExpResponse GuildDonateExp(int step)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            int row = m_guildDonateTable.Keys.FirstOrDefault(id => Column(m_guildDonateTable, id, "STEP") == step);
+            int cost = Column(m_guildDonateTable, row, "CONSUME_COUNT");
+            bool gold = Column(m_guildDonateTable, row, "CONSUME_TYPE") == (int)CommonAwardType.GOLD;
+            if (row == 0 || m_donateExpToday > 0 || (gold ? m_gold : m_rmb) < cost)
+            {
+                throw new RpcRefused(1);
+            }
+            if (gold) m_gold -= cost; else m_rmb -= cost;
+            m_donateExpToday++;
+            AddGuildExp(guild, Column(m_guildDonateTable, row, "ADD_GUILD_EXP"));
+            guild.DonateExpLog.Insert(0, GuildOneDonateBuffLog.CreateBuilder().SetNickName(m_nickName).SetStep(step).Build());
+            Console.WriteLine("GameServer: GuildDonateExp step=" + step + " guildExp=" + guild.Exp + " gold=" + m_gold + " rmb=" + m_rmb);
+            return GuildDonateExpResponse.CreateBuilder().SetCommonRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()))
+                .SetGuildInfo(GuildInfoOf(guild)).SetLog(GuildDonateExpLog.CreateBuilder().AddRangeLog(guild.DonateExpLog))
+                .SetMyActive(MyActive.CreateBuilder().Build()).SetTodayHasDonateExpTime(m_donateExpToday).Build();
+        }
+    }
+
+    /// <summary>
+    /// The gold the guild's members donated to the player since it was last taken, paid to the player.
+    /// </summary>
+    public GetBeDonateResponse GetBeDonate()
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuild();
+            int donated = guild == null ? 0 : Member(guild, m_userId).DonatedGoldCount;
+            int gold = Math.Max(0, donated - m_beDonateTaken);
+            m_beDonateTaken = donated;
+            m_gold += gold;
+            Console.WriteLine("GameServer: GetBeDonate gold+" + gold + " gold=" + m_gold);
+            return GetBeDonateResponse.CreateBuilder().SetBeDonateGold(gold).Build();
         }
     }
 }

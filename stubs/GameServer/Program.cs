@@ -381,6 +381,12 @@ static class Program
             case "ShowOutputRanking":
                 reply = s_player.ShowOutputRanking(ShowOutputRankingRequest.ParseFrom(request));
                 break;
+            case "GuildDonateExp":
+                reply = s_player.GuildDonateExp(GuildDonateExpRequest.ParseFrom(request).Step);
+                break;
+            case "GetBeDonate":
+                reply = s_player.GetBeDonate();
+                break;
             case "GuildApplyList":
                 reply = s_player.GuildApplyList();
                 break;

@@ -103,17 +103,19 @@ public class GuildTests
     // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
     // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused. The quick
     // donation buys the exp to the next step with diamonds (one a 5 exp); the lent card is called back from the
-    // mercenaries' panel; the red-packet ranking lists the player's share, the output ranking the leader's boss fight.
+    // mercenaries' panel; the red-packet ranking lists the player's share, the output ranking the leader's boss fight;
+    // the day's donation to the guild's exp (its first step, 600 gold) raises it.
     [Fact]
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 530, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        string log = Played(null, 550, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
             page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
             page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440",
             "UIGuildBuff/DonateButton@460", "UIGuildBuff/QuickDonateButton@470", page + "MercenariesButton@480",
-            "UIGuildMercenary/BackButton@490", page + "RedPacketRankingButton@500", page + "OutputRankingButton@510");
+            "UIGuildMercenary/BackButton@490", page + "RedPacketRankingButton@500", page + "OutputRankingButton@510",
+            page + "DonateExpButton@520", "UIGuildDonationExp/DonateButton@530");
         Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
         Assert.True(NViewContainerBase.Instance.IsMessageOpen());
@@ -133,6 +135,10 @@ public class GuildTests
         Assert.Contains("GameServer: BackMercenary card=1 employGold=0 lent=0", log);
         Assert.Equal("alice 10", Label("UIGainRedBagRankingList/First"));
         Assert.Equal("Greymane 100%", Label("UIOutputRankingList/First"));
+        Assert.Contains("GameServer: GetBeDonate gold+0 gold=1000", log);
+        Assert.Contains("GameServer: GuildDonateExp step=1 guildExp=140 gold=500 rmb=10", log);
+        Assert.Equal("140", Label("UIGuildDonationExp/GuildExp"));
+        Assert.Equal("1", Label("UIGuildDonationExp/Donations"));
         Assert.Equal("800", Label(page + "Gold"));
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));

@@ -1,7 +1,8 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild; the
 -- leader's buttons open the applications, the members' management and the settings. The guild chat's sign-in is fetched.
--- The guild's levels: the boss's published, a try bought; the mercenaries and the two rankings open their panels.
+-- The guild's levels: the boss's published, a try bought; the mercenaries, the two rankings and the guild exp
+-- donation open their panels. The gold the members donated to the player is taken.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
 -- gained, a card lent as a mercenary. The boss button fights the guild's boss; the war button opens the guild war.
 local UILuaMainGuildMember = {}
@@ -22,6 +23,9 @@ function UILuaMainGuildMember:OpenPanel(data)
             self.script:Push("BossPlays", boss.DailyCount)
         end
         NToLuaInterface.GetLeanCloudGuildInfo()
+        NToLuaInterface.RequestGetBeDonate(function(gold)
+            self.script:Push("BeDonated", gold)
+        end)
     end)
 end
 
@@ -137,6 +141,10 @@ function UILuaMainGuildMember:OnBuyLevel()
         self.script:Push("LevelBuys", levels:GetLevelData(levels.PublishLevel).DailyBuyCount)
         self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
     end)
+end
+
+function UILuaMainGuildMember:OnDonateExp()
+    NContainerLobby.Instance:OverLayerView("UIGuildDonationExp", nil)
 end
 
 function UILuaMainGuildMember:OnMercenaries()
