@@ -40,7 +40,7 @@ public class GuildTests
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 510, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+        string log = Played(Tip, 510, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
             page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
@@ -109,7 +109,7 @@ public class GuildTests
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 550, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        string log = Played(null, 540, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
             page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
             page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440",
