@@ -897,7 +897,7 @@ public partial class Player
                 wait = GuildMailSeconds;
                 m_mails.Add(MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1)
                     .SetTitle(request.Title).SetContent(request.Content).SetSenderName(request.SenderName)
-                    .SetCreateTimeSecond(NowSeconds()).SetIsRead(0).Build());
+                    .SetCreateTimeSecond(NowSeconds()).SetIsRead(0).SetMailAttachment(MailAttachment.CreateBuilder().SetCurrency("").Build()).Build());
                 Console.WriteLine("GameServer: SendGuildMail guild=" + guild.Id + " to=" + guild.Members.Count + " title=" + request.Title);
             }
             return SendGuildMailResponse.CreateBuilder().SetToNextSendSecs((int)wait).Build();
