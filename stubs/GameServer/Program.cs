@@ -354,6 +354,60 @@ static class Program
             case "SendMercenary":
                 reply = s_player.SendMercenary(SendMercenaryRequest.ParseFrom(request).OwnedCardId);
                 break;
+            case "GuildQuickDonateBuff":
+                reply = s_player.GuildQuickDonateBuff();
+                break;
+            case "ShowMyMercenary":
+                reply = s_player.ShowMyMercenary();
+                break;
+            case "ShowGuildMercenary":
+                reply = s_player.ShowGuildMercenary();
+                break;
+            case "BackMercenary":
+                reply = s_player.BackMercenary(BackMercenaryRequest.ParseFrom(request).OwnedCardId);
+                break;
+            case "GuildLevel":
+                reply = s_player.GuildLevel();
+                break;
+            case "PublishGuildLevel":
+                reply = s_player.PublishGuildLevel(PublishGuildLevelRequest.ParseFrom(request).PublishLevelId);
+                break;
+            case "BuyGuildLevel":
+                reply = s_player.BuyGuildLevel();
+                break;
+            case "ShowGuildRedPackageRanking":
+                reply = s_player.ShowGuildRedPackageRanking(ShowGuildRedPackageRankingRequest.ParseFrom(request).GuildId);
+                break;
+            case "ShowOutputRanking":
+                reply = s_player.ShowOutputRanking(ShowOutputRankingRequest.ParseFrom(request));
+                break;
+            case "GuildDonateExp":
+                reply = s_player.GuildDonateExp(GuildDonateExpRequest.ParseFrom(request).Step);
+                break;
+            case "GetBeDonate":
+                reply = s_player.GetBeDonate();
+                break;
+            case "GuildApplyList":
+                reply = s_player.GuildApplyList();
+                break;
+            case "ApproveApply":
+                reply = s_player.ApproveApply(ApproveApplyRequest.ParseFrom(request));
+                break;
+            case "UpdateGuildRole":
+                reply = s_player.UpdateGuildRole(UpdateGuildRoleRequest.ParseFrom(request));
+                break;
+            case "RemoveGuildMember":
+                reply = s_player.RemoveGuildMember(RemoveGuildMemberRequest.ParseFrom(request).MemberUserId);
+                break;
+            case "SendGuildMail":
+                reply = s_player.SendGuildMail(SendGuildMailRequest.ParseFrom(request));
+                break;
+            case "UpdateGuildInfo":
+                reply = s_player.UpdateGuildInfo(UpdateGuildInfoRequest.ParseFrom(request).GuildInfo);
+                break;
+            case "GuildDismiss":
+                reply = s_player.GuildDismiss();
+                break;
             case "GetLeanCloudChatInfo":
                 reply = s_player.GetLeanCloudChatInfo();
                 break;

@@ -32,15 +32,38 @@ public class GuildTests
     private const string Tip = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
 
     // J44: a guild created from the lobby map's guild button shows its name and new ID on its page; its
-    // leader edits the notice, fetches members and the log, which the page lists.
+    // leader edits the notice, fetches members and the log, which the page lists. Of the two applications
+    // the new guild draws, the leader approves one and refuses the other, makes the new member an elder,
+    // removes it, renames the guild, mails the members (the next mail waits an hour), publishes the guild level its
+    // rank opened and buys a try of it (purchase type 20), and dismisses the guild.
     [Fact]
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 400, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+        string log = Played(Tip, 510, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
-            page + "MembersButton@350", page + "LogButton@360");
+            page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
+            "UILuaApplyGuid/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
+            "UILuaMemberManager/RemoveButton@420", page + "SettingsButton@430", "UILuaGuildManager/NameInput=Night Hawks@440",
+            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "PublishButton@470",
+            page + "BuyLevelButton@480", "UILuaGuildManager/DismissButton@490");
+        Assert.Contains("GameServer: GuildApplyList guild=103 applicants=2", log);
+        Assert.Contains("GameServer: ApproveApply Rowan result=True members=2", log);
+        Assert.Contains("GameServer: ApproveApply Birch result=False members=2", log);
+        Assert.Contains("GameServer: UpdateGuildRole user=20004 role=Elder result=True", log);
+        Assert.Contains("GameServer: RemoveGuildMember user=20004 result=True members=1", log);
+        Assert.Contains("GameServer: UpdateGuildInfo guild=103 name=Night Hawks icon=guild_icon_2", log);
+        Assert.Contains("GameServer: SendGuildMail guild=103 to=1 title=Night Hawks", log);
+        Assert.Contains("GameServer: GuildLevel guild=103 levels=1 published=0", log);
+        Assert.Contains("GameServer: PublishGuildLevel guild=103 level=90101", log);
+        Assert.Contains("GameServer: BuyGuildLevel level=90101 bought=1 rmb=80", log);
+        Assert.Equal("90101", Label(page + "Published"));
+        Assert.Equal("1", Label(page + "LevelBuys"));
+        Assert.Contains("GameServer: GuildDismiss guild=103 result=True", log);
+        Assert.Equal("0", Label("UILuaApplyGuid/Applicants"));
+        Assert.Equal("1", Label("UILuaMemberManager/MemberCount"));
+        Assert.Equal(0, NGlobal.MGame.playerInfo.GuildId);
         Assert.Contains("GameServer: CreateGuild name=Night Owls id=103", log);
         Assert.Contains("GameServer: ShowGuildPage guild=103 members=1", log);
         Assert.Contains("GameServer: guild 103 notice=Owls fly at night", log);
@@ -78,16 +101,21 @@ public class GuildTests
     // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
     // (the game's gold dialog, nothing sent), the bag's four guild timbers to the guild buff (its first step
     // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
-    // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused.
+    // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused. The quick
+    // donation buys the exp to the next step with diamonds (one a 5 exp); the lent card is called back from the
+    // mercenaries' panel; the red-packet ranking lists the player's share, the output ranking the leader's boss fight;
+    // the day's donation to the guild's exp (its first step, 600 gold) raises it.
     [Fact]
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 480, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        string log = Played(null, 540, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
             page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
             page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440",
-            "UIGuildBuff/DonateButton@460");
+            "UIGuildBuff/DonateButton@460", "UIGuildBuff/QuickDonateButton@470", page + "MercenariesButton@480",
+            "UIGuildMercenary/BackButton@490", page + "RedPacketRankingButton@500", page + "OutputRankingButton@510",
+            page + "DonateExpButton@520", "UIGuildDonationExp/DonateButton@530");
         Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
         Assert.True(NViewContainerBase.Instance.IsMessageOpen());
@@ -96,14 +124,64 @@ public class GuildTests
         Assert.Contains("GameServer: GuildDonateBuff refused with error 55", log);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880090));
         Assert.Equal("600", Label(page + "LeaderDonatedGold"));
-        Assert.Equal("100", Label("UIGuildBuff/BuffExp"));
-        Assert.Equal("100", Label("UIGuildBuff/DonateExp"));
+        Assert.Contains("GameServer: GuildQuickDonateBuff exp+400 rmb=10 donateExp=500 steps=2 buffStep=", log);
+        Assert.Equal("500", Label("UIGuildBuff/BuffExp"));
+        Assert.Equal("500", Label("UIGuildBuff/DonateExp"));
         Assert.Equal("1", Label("UIGuildBuff/Rewards"));
-        Assert.Equal("500", Label("UIGuildBuff/Gold"));
+        Assert.Equal("1100", Label("UIGuildBuff/Gold"));
+        Assert.Equal("10", Label("UIGuildBuff/Rmb"));
+        Assert.Equal("0", Label("UIGuildMercenary/Mine"));
+        Assert.Equal("1", Label("UIGuildMercenary/GuildMercenaries"));
+        Assert.Contains("GameServer: BackMercenary card=1 employGold=0 lent=0", log);
+        Assert.Equal("alice 10", Label("UIGainRedBagRankingList/First"));
+        Assert.Equal("Greymane 100%", Label("UIOutputRankingList/First"));
+        Assert.Contains("GameServer: GetBeDonate gold+0 gold=1000", log);
+        Assert.Contains("GameServer: GuildDonateExp step=1 guildExp=140 gold=500 rmb=10", log);
+        Assert.Equal("140", Label("UIGuildDonationExp/GuildExp"));
+        Assert.Equal("1", Label("UIGuildDonationExp/Donations"));
         Assert.Equal("800", Label(page + "Gold"));
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
+    }
+
+    // J44: in the stand-in guild the player joined as a normal member, the leader's calls are refused: a role
+    // change, a removal and the dismissal answer false and leave the guild as it was, an approval and a
+    // guild mail are refused.
+    [Fact]
+    public void GuildMemberWhoIsNotLeaderIsRefusedTheLeadersCalls()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.UserGuildApply(101);
+        Assert.False(player.UpdateGuildRole(UpdateGuildRoleRequest.CreateBuilder().SetMemberUserId(20002).SetGuildRole(GuildRole.Normal).Build()).Result);
+        Assert.False(player.RemoveGuildMember(20002).Result);
+        Assert.False(player.GuildDismiss().Result);
+        Assert.Equal(3, player.GuildMemberList().GuildMemberCount);
+        Assert.Equal(GuildRole.Elder, player.GuildMemberList().GuildMemberList.Single(m => m.UserId == 20002).GuildRole);
+        Assert.Equal(101, player.GuildDismiss().PlayerInfo.GuildId);
+        Assert.Throws<RpcRefused>(() => player.ApproveApply(ApproveApplyRequest.CreateBuilder().SetUserId(20004).SetResult(true).Build()));
+        Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build()));
+    }
+
+    // J45: a new guild (rank 1) may not publish the level its rank 2 opens; its level is published once a day
+    // and its tries bought up to guild_buy_level_max_count. A normal member of the stand-in guild publishes none.
+    [Fact]
+    public void GuildLevelIsPublishedOnlyWhenTheGuildsRankOpensIt()
+    {
+        Player member = new Player(FreePort(), DataFolder());
+        member.UserGuildApply(101);
+        Assert.Throws<RpcRefused>(() => member.PublishGuildLevel(90101));
+        Player leader = new Player(FreePort(), DataFolder());
+        leader.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Night Owls").Build());
+        Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90102));
+        Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel());
+        Assert.Equal(90101, leader.PublishGuildLevel(90101).PublishLevelData.LevelId);
+        Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90101));
+        leader.BuyGuildLevel();
+        BuyGuildLevelResponse second = leader.BuyGuildLevel();
+        Assert.Equal(2, second.PublishLevelData.DailyBuyCount);
+        Assert.Equal(40, second.CommonRes.PlayerInfo.Rmb);
+        Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel());
     }
 
     private static GuildDonateBuffRequest BuffDonation(int itemId, int count)
