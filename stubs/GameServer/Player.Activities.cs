@@ -395,8 +395,9 @@ public partial class Player
     private readonly List<int> m_rankingAwardsTaken = new List<int>();
 
     /// <summary>
-    /// A ranking of the stand-in players and the player: type 1 by fight number (the player's: its cards'),
-    /// any other by level; ranks from 1.
+    /// A ranking: type 1 (COMPETITION_RANKING) the ladder, its rivals and the player at their ladder ranks;
+    /// otherwise the stand-in players and the player, type 3 by fight number (the player's: its cards'), any
+    /// other by level; ranks from 1.
     /// </summary>
     private List<Competitor> RankingRows(int type)
     {
@@ -405,9 +406,16 @@ public partial class Player
         {
             fightNum += card.FightNum;
         }
+        if (type == (int)RankingType.COMPETITION_RANKING)
+        {
+            List<Competitor> ladder = Rivals().ConvertAll(Competitor);
+            ladder.Add(SelfCompetitor().ToBuilder().SetFightingNum(fightNum).Build());
+            ladder.Sort((a, b) => a.Ranking.CompareTo(b.Ranking));
+            return ladder;
+        }
         List<Ranked> players = new List<Ranked>(s_rankedPlayers);
         players.Add(new Ranked { UserId = m_userId, Name = m_nickName, Level = m_level, FightNum = fightNum });
-        players.Sort((a, b) => type == 1 ? b.FightNum.CompareTo(a.FightNum) : b.Level.CompareTo(a.Level));
+        players.Sort((a, b) => type == 3 ? b.FightNum.CompareTo(a.FightNum) : b.Level.CompareTo(a.Level));
         List<Competitor> rows = new List<Competitor>();
         for (int i = 0; i < players.Count; i++)
         {
@@ -566,9 +574,25 @@ public partial class Player
     private const int LimitedActivitySeconds = 8;
     private int m_limitedActivityEnd = 0;
 
-    // The player's score in the limited-time activities (from their draws: none yet); the other players'
-    // scores are their levels x 10.
-    private int m_limitedActivityScore = 0;
+    // The player's score in each limited-time activity (by id), raised by its draws; the other players'
+    // scores are their levels x 10. A draw scores LimitedDrawScore; one free draw a day. The steps taken.
+    private readonly Dictionary<int, int> m_limitedActivityScores = new Dictionary<int, int>();
+    private readonly Dictionary<int, int> m_limitedFreeDraws = new Dictionary<int, int>();
+    private readonly List<string> m_limitedStepsTaken = new List<string>();
+    private const int LimitedDrawScore = 100;
+    private const int LimitedDailyFreeDraws = 1;
+
+    private int LimitedScore(int id)
+    {
+        int score;
+        m_limitedActivityScores.TryGetValue(id, out score);
+        return score;
+    }
+
+    private int LimitedRank(int id)
+    {
+        return 1 + Array.FindAll(s_rankedPlayers, p => p.Level * 10 > LimitedScore(id)).Length;
+    }
 
     private static CommonItem Award(CommonAwardType type, int count)
     {
@@ -581,16 +605,124 @@ public partial class Player
     /// </summary>
     private OperLimitTimeActivityInfo LimitedActivity(int id, int clientUse, int now)
     {
-        int rank = 1 + Array.FindAll(s_rankedPlayers, p => p.Level * 10 > m_limitedActivityScore).Length;
+        int draws;
+        m_limitedFreeDraws.TryGetValue(id, out draws);
         ActivityStepRewardInfo steps = ActivityStepRewardInfo.CreateBuilder()
-            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(1).SetTarget(100).AddRewards(Award(CommonAwardType.GOLD, 100)).SetIsGetReward(false))
-            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(2).SetTarget(300).AddRewards(Award(CommonAwardType.RMB, 20)).SetIsGetReward(false)).Build();
+            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(1).SetTarget(100).AddRewards(Award(CommonAwardType.GOLD, 100)).SetIsGetReward(m_limitedStepsTaken.Contains(id + ":1")))
+            .AddSubInfo(ActivityStepRewardSubInfo.CreateBuilder().SetStep(2).SetTarget(300).AddRewards(Award(CommonAwardType.RMB, 20)).SetIsGetReward(m_limitedStepsTaken.Contains(id + ":2"))).Build();
         ActivityRankingListInfo ranks = ActivityRankingListInfo.CreateBuilder()
             .AddSubInfo(ActivityRankingListSubInfo.CreateBuilder().SetLevel(1).SetRankMin(1).SetRankMax(1).SetNeedScore(300).AddRewards(Award(CommonAwardType.RMB, 100)))
             .AddSubInfo(ActivityRankingListSubInfo.CreateBuilder().SetLevel(2).SetRankMin(2).SetRankMax(10).SetNeedScore(100).AddRewards(Award(CommonAwardType.GOLD, 500))).Build();
         return OperLimitTimeActivityInfo.CreateBuilder().SetId(id).SetActorId(s_startActorIds[id - 1]).SetClientUseParam(clientUse)
             .SetStartTime(now).SetEndTime(m_limitedActivityEnd).SetStepRewardInfo(steps).SetRankingListInfo(ranks)
-            .SetMyScore(m_limitedActivityScore).SetMyRanking(rank).Build();
+            .SetSingleLottoScore(LimitedDrawScore).SetFreeLottoInfo(FreeLottoInfo.CreateBuilder().SetDailyFreeCount(LimitedDailyFreeDraws).SetTodayUseFreeCount(draws))
+            .SetMyScore(LimitedScore(id)).SetMyRanking(LimitedRank(id)).Build();
+    }
+
+    // The running limited-time activity of an id (1 or 2, its client use the same), else refused with the game's 730.
+    private OperLimitTimeActivityInfo RunningLimitedActivity(int id)
+    {
+        int now = NowSeconds();
+        if ((id != 1 && id != 2) || now >= m_limitedActivityEnd)
+        {
+            throw new RpcRefused((int)ErrorCode.LIMIT_TIME_ACTIVITY_NOT_EXIST);
+        }
+        return LimitedActivity(id, id, now);
+    }
+
+    /// <summary>
+    /// A free draw of a limited-time activity (the only draw type): once a day (else 731), it raises the score by
+    /// the activity's SingleLottoScore and gives 100 gold.
+    /// </summary>
+    public LimitTimeActivityLottoResponse LimitTimeActivityLotto(LimitTimeActivityLottoRequest request)
+    {
+        lock (m_lock)
+        {
+            OperLimitTimeActivityInfo info = RunningLimitedActivity(request.ActivityId);
+            if (info.FreeLottoInfo.TodayUseFreeCount >= info.FreeLottoInfo.DailyFreeCount)
+            {
+                throw new RpcRefused((int)ErrorCode.LIMIT_TIME_ACTIVITY_CAN_NOT_FREE);
+            }
+            m_limitedFreeDraws[info.Id] = info.FreeLottoInfo.TodayUseFreeCount + 1;
+            m_limitedActivityScores[info.Id] = info.MyScore + info.SingleLottoScore;
+            GiveAward(CommonAwardType.GOLD, 100);
+            info = RunningLimitedActivity(info.Id);
+            Console.WriteLine("GameServer: LimitTimeActivityLotto " + info.Id + ": score " + info.MyScore + ", rank " + info.MyRanking + ", gold " + m_gold);
+            return LimitTimeActivityLottoResponse.CreateBuilder().SetCommonRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()))
+                .SetFreeLottoInfo(info.FreeLottoInfo).SetRank(info.MyRanking).SetScore(info.MyScore)
+                .AddRewards(CommonReward.CreateBuilder().SetAwardType(CommonAwardType.GOLD).SetStuffItemId(0).SetStuffItemCount(100)).Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a step reward of a limited-time activity once (else 733), when the score reaches its target (else 732).
+    /// </summary>
+    private void TakeLimitedStep(int id, int step)
+    {
+        OperLimitTimeActivityInfo info = RunningLimitedActivity(id);
+        ActivityStepRewardSubInfo sub = null;
+        foreach (ActivityStepRewardSubInfo s in info.StepRewardInfo.SubInfoList)
+        {
+            if (s.Step == step) sub = s;
+        }
+        if (sub == null || info.MyScore < sub.Target)
+        {
+            throw new RpcRefused((int)ErrorCode.LIMIT_TIME_ACTIVITY_CAN_NOT_GET_STEP_REWARD);
+        }
+        if (sub.IsGetReward)
+        {
+            throw new RpcRefused((int)ErrorCode.LIMIT_TIME_ACTIVITY_STEP_REWARD_HAS_GAIN);
+        }
+        foreach (CommonItem reward in sub.RewardsList)
+        {
+            GiveAward(reward.AwardType, reward.StuffItemCount);
+        }
+        m_limitedStepsTaken.Add(id + ":" + step);
+        Console.WriteLine("GameServer: step " + step + " of limited-time activity " + id + " taken: gold " + m_gold + ", diamonds " + m_rmb);
+    }
+
+    public GetStepRewardResponse GetStepReward(GetStepRewardRequest request)
+    {
+        lock (m_lock)
+        {
+            TakeLimitedStep(request.ActivityId, request.Step);
+            return GetStepRewardResponse.CreateBuilder().SetCommonRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
+        }
+    }
+
+    /// <summary>
+    /// An operational activity's item: the step of the limited-time activity 1 (SyncOperActivity's items).
+    /// </summary>
+    public GetOperActivityRewardsResponse GetOperActivityRewards(int id)
+    {
+        lock (m_lock)
+        {
+            TakeLimitedStep(1, id);
+            return GetOperActivityRewardsResponse.CreateBuilder().SetData(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
+        }
+    }
+
+    public GetLimitTimeActivityMyRealTimeScoreResponse GetLimitTimeActivityMyRealTimeScore(int activityId)
+    {
+        lock (m_lock)
+        {
+            int rank = RunningLimitedActivity(activityId).MyRanking;
+            Console.WriteLine("GameServer: GetLimitTimeActivityMyRealTimeScore " + activityId + ": rank " + rank);
+            return GetLimitTimeActivityMyRealTimeScoreResponse.CreateBuilder().SetRank(rank).Build();
+        }
+    }
+
+    /// <summary>
+    /// The real-time ranking of a limited-time activity: its info with the player's score and rank now.
+    /// </summary>
+    public GetRealTimeRankingListResponse GetRealTimeRankingList(int id)
+    {
+        lock (m_lock)
+        {
+            OperLimitTimeActivityInfo info = RunningLimitedActivity(id);
+            Console.WriteLine("GameServer: GetRealTimeRankingList " + id + ": score " + info.MyScore + ", rank " + info.MyRanking);
+            return GetRealTimeRankingListResponse.CreateBuilder().AddInfo(info).Build();
+        }
     }
 
     public SyncEventResponse SyncEvent()
@@ -633,7 +765,7 @@ public partial class Player
                 foreach (ActivityStepRewardSubInfo step in LimitedActivity(1, 1, now).StepRewardInfo.SubInfoList)
                 {
                     activity.AddItems(OperActivity.CreateBuilder().SetId(step.Step).SetType(1).SetGoldId(0).SetTarget(step.Target)
-                        .SetUserTarget(m_limitedActivityScore).SetIsGetAward(false).AddRangeAwardItems(step.RewardsList));
+                        .SetUserTarget(LimitedScore(1)).SetIsGetAward(step.IsGetReward).AddRangeAwardItems(step.RewardsList));
                 }
                 builder.AddItems(activity);
             }

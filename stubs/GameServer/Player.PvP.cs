@@ -118,12 +118,24 @@ public partial class Player
         }
     }
 
+    // SysPurchaseConfig's TYPE of a refresh (EPurchaseTimesType.PTT_RankFreshMax), paid in gold.
+    private const int PurchaseFresh = 12;
+
+    /// <summary>
+    /// New opponents at the purchase table's gold price of the day's next refresh; refused without the gold.
+    /// </summary>
     public FreshCompetitionResponse FreshCompetition()
     {
         lock (m_lock)
         {
+            int cost = PurchaseCost(PurchaseFresh, m_competitionFreshCount);
+            if (m_gold < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+            }
+            m_gold -= cost;
             m_competitionFreshCount++;
-            Console.WriteLine("GameServer: FreshCompetition count=" + m_competitionFreshCount);
+            Console.WriteLine("GameServer: FreshCompetition count=" + m_competitionFreshCount + " cost=" + cost + " gold=" + m_gold);
             FreshCompetitionResponse.Builder builder = FreshCompetitionResponse.CreateBuilder();
             builder.AddRangeCompetitors(Competitors());
             builder.DailyCount = m_competitionFreshCount;

@@ -401,7 +401,7 @@ public partial class Player
     /// <summary>
     /// Records a level's end. A clear gives the level's EXP to the player and to each card of the team, its
     /// GOLD, and stars by the turns it took (at most 10: 3, at most 20: 2, more: 1); the level keeps its best
-    /// stars and counts the day's plays.
+    /// stars and counts the day's clears.
     /// </summary>
     public LevelEndResponse LevelEnd(LevelEndRequest request)
     {
@@ -429,7 +429,10 @@ public partial class Player
             LevelData old;
             LevelData.Builder data = m_levels.TryGetValue(levelId, out old) ? old.ToBuilder() : com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(levelId);
             data.Star = Math.Max(data.Star, stars);
-            data.DailyCount = data.DailyCount + 1;
+            if (clear)
+            {
+                data.DailyCount = data.DailyCount + 1;
+            }
             m_levels[levelId] = data.Build();
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
             {

@@ -617,6 +617,21 @@ static class Program
             case "SyncOperActivity":
                 reply = s_player.SyncOperActivity();
                 break;
+            case "LimitTimeActivityLotto":
+                reply = s_player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.ParseFrom(request));
+                break;
+            case "GetStepReward":
+                reply = s_player.GetStepReward(GetStepRewardRequest.ParseFrom(request));
+                break;
+            case "GetOperActivityRewards":
+                reply = s_player.GetOperActivityRewards(GetOperActivityRewardsRequest.ParseFrom(request).Id);
+                break;
+            case "GetLimitTimeActivityMyRealTimeScore":
+                reply = s_player.GetLimitTimeActivityMyRealTimeScore(GetLimitTimeActivityMyRealTimeScoreRequest.ParseFrom(request).ActivityId);
+                break;
+            case "GetRealTimeRankingList":
+                reply = s_player.GetRealTimeRankingList(GetRealTimeRankingListRequest.ParseFrom(request).Id);
+                break;
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);
                 break;

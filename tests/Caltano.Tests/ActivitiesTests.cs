@@ -119,9 +119,9 @@ public class ActivitiesTests
         Assert.Contains("sendMessage : OpenAPVPPage", sent.ToString());
     }
 
-    // Rankings: the first ranking (fight numbers: the player is third), the second tab (levels: fourth);
-    // the award for third place (200 gold), synced as not taken, is taken once, a second tap only shows the tip;
-    // after a new login the panel's award sync leaves it out, and its tap only shows the tip.
+    // Rankings: the first ranking (the ladder: the rivals at 5, 10, 15, the player at 20), the second tab (levels:
+    // fourth); the award for ladder rank 20 (50 gold), synced as not taken, is taken once, a second tap only shows
+    // the tip; after a new login the panel's award sync leaves it out, and its tap only shows the tip.
     [Fact]
     public void Rankings()
     {
@@ -131,15 +131,15 @@ public class ActivitiesTests
         string log = InProcess(HostOptions(data, httpPort, "alice", 320, new[] {
             "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/Tab2@240",
             "UILuaRankingList/AwardButton@260", "UILuaRankingList/AwardButton@280" }));
-        Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 3", log);
+        Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 20", log);
         Assert.Contains("GameServer: SyncRankingAward type 1: 1 awards", log);
-        Assert.Contains("GameServer: RewardRankingAward 2 for rank 3: gold 1200", log);
+        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 1050", log);
         Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
-        Assert.Equal("1. Aria Lv.30", Label("UILuaRankingList/Row0"));
-        Assert.Equal("3. Cid Lv.10", Label("UILuaRankingList/Row2"));
+        Assert.Equal("5. Rival1 Lv.10", Label("UILuaRankingList/Row0"));
+        Assert.Equal("15. Rival3 Lv.4", Label("UILuaRankingList/Row2"));
         Assert.Equal("My rank: 4", Label("UILuaRankingList/MyRank"));
-        Assert.Equal("Gold x200", Label("UILuaRankingList/Award"));
-        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Gold x50", Label("UILuaRankingList/Award"));
+        Assert.Equal(1050, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
         string again = InProcess(HostOptions(data, httpPort, "alice", 280, new[] {
             "UILobbyMap/OpenUIRankingList@220", "UILuaRankingList/AwardButton@250" }));
@@ -149,16 +149,18 @@ public class ActivitiesTests
     }
 
     // A taken ranking award leaves the award sync a later login asks for (SyncRankingAward 1, the ladder's
-    // page), so it is not offered again; a second take is refused.
+    // page), so it is not offered again; a second take is refused, as is the award of a rank the ladder does not
+    // give the player.
     [Fact]
     public void TakenRankingAwardLeavesTheSync()
     {
         Player player = new Player(FreePort(), DataFolder());
-        Assert.Equal(new[] { 2 }, player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
-        player.RewardRankingAward(2, 1);
+        Assert.Equal(new[] { 3 }, player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.RewardRankingAward(2, 1)).Code);
+        player.RewardRankingAward(3, 1);
         Assert.Empty(player.SyncRankingAward(RankingType.COMPETITION_RANKING).RankingAwardIdList);
         Assert.Empty(player.OpenCompetition().SyncRankingAwardResponse.RankingAwardIdList);
-        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.RewardRankingAward(2, 1)).Code);
+        Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.RewardRankingAward(3, 1)).Code);
     }
 
     // Events: "Reach level 5" (1/5) only shows its tip when tapped; "Welcome back" (1/1) gives its 300 gold
@@ -180,21 +182,32 @@ public class ActivitiesTests
     // The limited-time activity (synced at login, ending 8 s later) shows the lobby's hero button; its
     // countdown ends and the broadcast hides the button, while the synced activity is still held. Before
     // that, the second set's and the myth activity's buttons open their panels (the activity package's
-    // score, rank, step and rank rewards; the operational activities of SyncOperActivity), and the hero
-    // button's panel, open at the end, is closed by it.
+    // score, rank, step and rank rewards; the operational activities of SyncOperActivity, whose first item,
+    // its score not reached, is refused), and the hero button's panel asks the real-time ranking, draws free
+    // (score 100, rank 3), takes the first step reward and asks my rank; open at the end, it is closed by it.
     [Fact]
     public void LimitedActivityCountdown()
     {
         string log = Logged(DataFolder(), "alice", null, 400,
             "UILobbyMap/TimerGetHero2/OpenTimerGetSupperHeroPanel2@200", "UITimerGetHero2/CloseButton@215",
-            "UILobbyMap/OpenCodeplexPanel@225", "UILuaCodeplexPanel/CloseButton@255",
-            "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel@265");
+            "UILobbyMap/OpenCodeplexPanel@225", "UILuaCodeplexPanel/TakeButton@240", "UILuaCodeplexPanel/CloseButton@255",
+            "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel@265", "UITimerGetHero/DrawButton@275",
+            "UITimerGetHero/StepButton@285", "UITimerGetHero/RankButton@295");
         Assert.Equal("My score: 0", Label("UITimerGetHero2/Score"));
         Assert.Equal("My rank: 4", Label("UITimerGetHero2/Rank"));
         Assert.Equal("Score 100: Gold x100", Label("UITimerGetHero2/Step0"));
         Assert.Equal("Ranks 2-10: Gold x500", Label("UITimerGetHero2/RankReward1"));
         Assert.Contains("GameServer: SyncOperActivity 1 activities", log);
         Assert.Equal("Limited hero: Score points for the step rewards.", Label("UILuaCodeplexPanel/Activity0"));
+        Assert.Contains("GameServer: GetOperActivityRewards refused with error 732", log);
+        Assert.Contains("GameServer: GetRealTimeRankingList 1: score 0, rank 4", log);
+        Assert.Contains("GameServer: LimitTimeActivityLotto 1: score 100, rank 3, gold 1100", log);
+        Assert.Contains("GameServer: step 1 of limited-time activity 1 taken: gold 1200", log);
+        Assert.Contains("GameServer: GetLimitTimeActivityMyRealTimeScore 1: rank 3", log);
+        Assert.Equal("My score: 100", Label("UITimerGetHero/Score"));
+        Assert.Equal("My rank: 3", Label("UITimerGetHero/Rank"));
+        Assert.Equal("Gold x100", Label("UITimerGetHero/Reward"));
+        Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal("Score 300: Diamonds x20", Label("UITimerGetHero/Step1"));
         Assert.Equal("Ranks 1-1: Diamonds x100", Label("UITimerGetHero/RankReward0"));
         Assert.False(Object("UITimerGetHero").activeSelf);
@@ -202,6 +215,37 @@ public class ActivitiesTests
         Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
         Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
         Assert.False(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
+    }
+
+    // A limited-time activity's free draw is once a day; a step reward (through GetStepReward or the operational
+    // activity's item) needs its score and is taken once; an activity not running is refused.
+    [Fact]
+    public void LimitedActivityDrawsAndStepRewards()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        player.SyncEvent();
+        Assert.Equal((int)ErrorCode.LIMIT_TIME_ACTIVITY_CAN_NOT_GET_STEP_REWARD,
+            Assert.Throws<RpcRefused>(() => player.GetOperActivityRewards(1)).Code);
+        Assert.Equal(100, player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.CreateBuilder().SetActivityId(1).Build()).Score);
+        Assert.Equal((int)ErrorCode.LIMIT_TIME_ACTIVITY_CAN_NOT_FREE,
+            Assert.Throws<RpcRefused>(() => player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.CreateBuilder().SetActivityId(1).Build())).Code);
+        Assert.Equal(1200, player.GetOperActivityRewards(1).Data.PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.LIMIT_TIME_ACTIVITY_STEP_REWARD_HAS_GAIN,
+            Assert.Throws<RpcRefused>(() => player.GetStepReward(GetStepRewardRequest.CreateBuilder().SetActivityId(1).SetStep(1).Build())).Code);
+        Assert.True(player.SyncOperActivity().GetItems(0).GetItems(0).IsGetAward);
+        Assert.Equal((int)ErrorCode.LIMIT_TIME_ACTIVITY_NOT_EXIST,
+            Assert.Throws<RpcRefused>(() => player.GetLimitTimeActivityMyRealTimeScore(3)).Code);
+    }
+
+    // A lost level counts no play toward the day's level tasks (types 130 and 154); a clear does.
+    [Fact]
+    public void LostLevelCountsNoDailyPlay()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        LevelEndRequest.Builder end = LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(false).SetTotalCount(5);
+        player.LevelEnd(end.Build());
+        Assert.Equal(0, player.LevelEnd(end.Build()).MapData.DailyCount);
+        Assert.Equal(1, player.LevelEnd(end.SetLevelClear(true).Build()).MapData.DailyCount);
     }
 
     // Growth plan: the day-3 plan is refused by the package itself (the player has logged in 1 day: the tip,

@@ -33,20 +33,22 @@ public class PvPTests
         Assert.DoesNotContain("LevelEnd", replay);
     }
 
-    // The refresh button asks for new opponents (FreshCompetition); with no free challenge left and no
+    // The refresh button asks for new opponents (FreshCompetition: the first free, the second at the purchase
+    // table's 10 gold); with no free challenge left and no
     // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
     // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
-    // tab and the rank awards panel show the rank awards.
+    // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken.
     [Fact]
     public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
         string output = Logged(DataFolder(("config", config)), "alice", null,
-            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15, "UIMessageBox/EnterButton@290",
+            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", "UIPVPPanel/Content1/RefreshButton@250", FightRank15, "UIMessageBox/EnterButton@290",
             "UIPVPPanel/Tabs/RuleTab@310", "UIPVPPanel/RankAwardsButton@320", "UICompetitionRankAwards/AwardButton@340");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
-        Assert.Contains("GameServer: FreshCompetition count=1", output);
+        Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=1000", output);
+        Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=990", output);
         Assert.DoesNotContain("StartCompetition", output);
         FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
         Assert.Equal("Buy one more challenge for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
@@ -56,13 +58,13 @@ public class PvPTests
         Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
         Assert.Equal("alice", Label("UILobbyPlayer/Name"));
         // The rules tab shows the best ranks' awards (NSysComptionRankUp's static mails); the rank awards
-        // panel shows my rank (20, no award: the tip, nothing sent).
+        // panel shows my rank (20) and its award, taken at the same rank.
         Assert.Equal("Rank 1", Label("UIPVPPanel/Content0/Best1/Rank"));
         Assert.Equal("100", Label("UIPVPPanel/Content0/Best1/Item0/Num"));
         Assert.Equal("200", Label("UIPVPPanel/Content0/Best2/Item0/Num"));
         Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
-        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
-        Assert.DoesNotContain("sendMessage : RewardRankingAward", output);
+        Assert.Equal("Gold x50", Label("UICompetitionRankAwards/MyAward"));
+        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 1040", output);
     }
 
     // A challenge is bought only while none is left (the free ones spent, the bought one used), at the
@@ -80,6 +82,20 @@ public class PvPTests
         Assert.Equal(-1, first.CompetitionedNum);
         Assert.Equal(1, first.TodayBuyCount);
         Assert.Equal((int)ErrorCode.COMPETITION_IN_FREE_TIME, Assert.Throws<RpcRefused>(() => player.BuyCountCompetition()).Code);
+    }
+
+    // A refresh past the free one costs the purchase table's gold price; without the gold it is refused.
+    [Fact]
+    public void PaidRefreshNeedsTheGold()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal(1000, player.FreshCompetition().PlayerInfo.Gold);
+        for (int i = 0; i < 99; i++)
+        {
+            player.FreshCompetition();
+        }
+        Assert.Equal(0, player.FreshCompetition().PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Assert.Throws<RpcRefused>(() => player.FreshCompetition()).Code);
     }
 
     private static string Label(string path)
