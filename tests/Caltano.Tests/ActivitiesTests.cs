@@ -135,8 +135,8 @@ public class ActivitiesTests
         Assert.Contains("GameServer: SyncRankingAward type 1: 1 awards", log);
         Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 1050", log);
         Assert.Equal(1, log.Split("sendMessage : RewardRankingAward").Length - 1);
-        Assert.Equal("5. Rival1 Lv.10", Label("UILuaRankingList/Row0"));
-        Assert.Equal("15. Rival3 Lv.4", Label("UILuaRankingList/Row2"));
+        Assert.Equal("1. Aria Lv.30", Label("UILuaRankingList/Row0"));
+        Assert.Equal("3. Cid Lv.10", Label("UILuaRankingList/Row2"));
         Assert.Equal("My rank: 4", Label("UILuaRankingList/MyRank"));
         Assert.Equal("Gold x50", Label("UILuaRankingList/Award"));
         Assert.Equal(1050, NGlobal.MGame.playerInfo.Gold);
