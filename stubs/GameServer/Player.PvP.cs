@@ -304,10 +304,20 @@ public partial class Player
         return list;
     }
 
-    // The player's three arena teams: its cards one by one.
-    private APVPTeamActors APVPTeams()
+    // The player's three arena teams: its cards one by one, until UpdateAPVPPlayerTeam sets them (by
+    // APVPPlayerTeamType: attack, defence).
+    private readonly Dictionary<int, UpdateAPVPPlayerTeamRequest> m_apvpTeams = new Dictionary<int, UpdateAPVPPlayerTeamRequest>();
+    private readonly List<APvpHistory> m_apvpHistory = new List<APvpHistory>();
+
+    private APVPTeamActors APVPTeams(APVPPlayerTeamType type)
     {
         APVPTeamActors.Builder builder = APVPTeamActors.CreateBuilder();
+        UpdateAPVPPlayerTeamRequest team;
+        if (m_apvpTeams.TryGetValue((int)type, out team))
+        {
+            return builder.SetTeam1PlayerCardIds(team.Team1).SetTeam2PlayerCardIds(team.Team2).SetTeam3PlayerCardIds(team.Team3)
+                .SetPositionInfo1(team.PositionInfo1).SetPositionInfo2(team.PositionInfo2).SetPositionInfo3(team.PositionInfo3).Build();
+        }
         builder.Team1PlayerCardIds = m_cards[0].Id + ";";
         builder.Team2PlayerCardIds = m_cards[1 % m_cards.Count].Id + ";";
         builder.Team3PlayerCardIds = m_cards[2 % m_cards.Count].Id + ";";
@@ -315,6 +325,28 @@ public partial class Player
         builder.PositionInfo2 = string.Empty;
         builder.PositionInfo3 = string.Empty;
         return builder.Build();
+    }
+
+    /// <summary>
+    /// Keeps the arena team of a type (its three teams' cards and stances) for the arena's page.
+    /// </summary>
+    public void UpdateAPVPPlayerTeam(UpdateAPVPPlayerTeamRequest request)
+    {
+        lock (m_lock)
+        {
+            m_apvpTeams[request.Type] = request;
+            Console.WriteLine("GameServer: UpdateAPVPPlayerTeam type=" + request.Type + " teams=" + request.Team1 + "|" + request.Team2 + "|"
+                + request.Team3 + " stances=" + request.PositionInfo1 + "|" + request.PositionInfo2 + "|" + request.PositionInfo3);
+        }
+    }
+
+    public APvpHistoryListResponse APvpHistoryList()
+    {
+        lock (m_lock)
+        {
+            Console.WriteLine("GameServer: APvpHistoryList " + m_apvpHistory.Count + " fights");
+            return APvpHistoryListResponse.CreateBuilder().AddRangeAPvpHistorys(m_apvpHistory).Build();
+        }
     }
 
     public OpenAPVPPageResponse OpenAPVPPage()
@@ -326,8 +358,8 @@ public partial class Player
             builder.AddRangeApvpCompetitors(APVPCompetitors());
             builder.CurrentRank = m_apvpRanking;
             builder.LeftCDSec = Math.Max(0, m_apvpWaitEnd - NowSeconds());
-            builder.MyActackTeamActors = APVPTeams();
-            builder.MyDefendTeamActors = APVPTeams();
+            builder.MyActackTeamActors = APVPTeams(APVPPlayerTeamType.APTT_ATTACK);
+            builder.MyDefendTeamActors = APVPTeams(APVPPlayerTeamType.APTT_DEFENSE);
             builder.SyncRankingAwardResponse = SyncRankingAwardResponse.DefaultInstance;
             builder.TodayBuyCount = 0;
             builder.TodayFreshCount = m_apvpFreshCount;
@@ -407,6 +439,9 @@ public partial class Player
             }
             Console.WriteLine("GameServer: EndAPVP against " + rival.Name + " win=" + (request.Result ? "true" : "false")
                 + " rank " + old + " -> " + m_apvpRanking);
+            m_apvpHistory.Insert(0, APvpHistory.CreateBuilder().SetUserCompetitor(com.norbelio.common.proto.client.APVPCompetitor.CreateBuilder().SetUserId(m_userId)
+                .SetUserName(m_nickName).SetUserLevel(m_level).SetCurrentRank(m_apvpRanking)).SetCompetitor(Competitor(rival))
+                .SetResult(request.Result ? 1 : 0).SetRankingUpOrDown(old - m_apvpRanking).SetCompetitionedTime(NowSeconds()).SetIsDisplay(false).Build());
             EndAPVPResponse.Builder builder = EndAPVPResponse.CreateBuilder();
             builder.APVPNum = m_apvpNum;
             builder.PlayerInfo = PlayerInfo();

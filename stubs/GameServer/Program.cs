@@ -599,6 +599,14 @@ static class Program
             case "GetPlayerEventReward":
                 reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
                 break;
+            case "UpdateAPVPPlayerTeam":
+                // Its caller reads no reply.
+                s_player.UpdateAPVPPlayerTeam(UpdateAPVPPlayerTeamRequest.ParseFrom(request));
+                reply = null;
+                break;
+            case "APvpHistoryList":
+                reply = s_player.APvpHistoryList();
+                break;
             case "OpenAPVPPage":
                 reply = s_player.OpenAPVPPage();
                 break;

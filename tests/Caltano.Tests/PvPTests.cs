@@ -108,13 +108,14 @@ public class PvPTests
     // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
     // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
     // whose close button leads back to the arena, where a second fight before the wait after the first
-    // is over shows the tip and sends nothing.
+    // is over shows the tip and sends nothing. Before that, the arena's history, team and stance buttons.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
         string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280",
-            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", ArenaFight0 + "@1270");
+            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
+            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/StanceButton@1265", ArenaFight0 + "@1270");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
@@ -124,6 +125,13 @@ public class PvPTests
         Assert.Contains(":UILuaAPVPProfit", output);
         Transform profit = GameObject.Find(Panels).transform.Find("UILuaAPVPProfit/Profit");
         Assert.Equal("win: rank 40 -> 35", profit.GetComponent<UILabel>().text);
+        // Back in the arena: its history lists the fight; the attack teams turned by one, then the first one's stance.
+        Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
+        Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
+        Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=0 teams=2;|3;|1; stances=||", output);
+        Assert.Contains(" stances=2;||", output);
+        Assert.Equal("2;", arena.Find("Team").GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
     }

@@ -1,5 +1,6 @@
 -- Game.Panel.UILuaAPVPPanel: the arena; the player's rank, three opponents with their fight buttons,
--- and the button that swaps the opponents.
+-- the button that swaps the opponents, the history button (the fights, the last one shown), the team button
+-- (the attack teams turned by one) and the stance button (the first attack team's stance: its cards in order).
 local UILuaAPVPPanel = {}
 local current = nil
 
@@ -41,6 +42,35 @@ function APVPPanelFight(index)
     end
     package.SelectUserId = list[index].UserId
     NToLuaInterface.RequestAPVPStart()
+end
+
+-- The history button: the arena's fights, the last one shown.
+function APVPPanelHistory()
+    NToLuaInterface.RequestAPvpCompetitiorHistoryList(function()
+        local list = NGlobal.MGame.APvpPackage:GetAPvpHistoryList()
+        local text = NManagerLanguage.TextByKeyAndValue("apvp_history", list.Count)
+        if list.Count > 0 then
+            text = text .. " " .. list[0].Competitor.UserName .. " " .. list[0].RankingUpOrDown
+        end
+        current.script:Push("_apvpHistory", text)
+    end)
+end
+
+-- The team button: the three attack teams (APTT_ATTACK 0) turned by one.
+function APVPPanelTeam()
+    local package = NGlobal.MGame.APvpPackage
+    local teams = { package:GetAttackPlayerTeam(2), package:GetAttackPlayerTeam(3), package:GetAttackPlayerTeam(1) }
+    NToLuaInterface.UpdateAPVPPlayerTeam(0, teams[1], teams[2], teams[3], function()
+        current.script:Push("_apvpTeam", teams[1] .. "|" .. teams[2] .. "|" .. teams[3])
+    end)
+end
+
+-- The stance button: the first attack team's (PlayerTeamIndex PTI_ATTACK_TEAM 43) stance, its cards in order.
+function APVPPanelStance()
+    local stance = NGlobal.MGame.APvpPackage:GetAttackPlayerTeam(1)
+    NToLuaInterface.UpdateAPVPPlayerStance(43, stance, function()
+        current.script:Push("_apvpTeam", stance)
+    end)
 end
 
 return UILuaAPVPPanel

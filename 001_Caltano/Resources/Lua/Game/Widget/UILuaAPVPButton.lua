@@ -17,6 +17,18 @@ function UILuaAPVPButton:Fight2()
     APVPPanelFight(2)
 end
 
+function UILuaAPVPButton:History()
+    APVPPanelHistory()
+end
+
+function UILuaAPVPButton:Team()
+    APVPPanelTeam()
+end
+
+function UILuaAPVPButton:Stance()
+    APVPPanelStance()
+end
+
 function UILuaAPVPButton:CloseProfit()
     OpenAPvpPanel()
 end
