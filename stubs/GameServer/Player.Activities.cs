@@ -747,6 +747,33 @@ public partial class Player
         }
     }
 
+    private bool m_addUpTaken = false;
+
+    /// <summary>
+    /// Takes an offer of the events' sync (EventReward): the accumulated top-up's hero (its item id 1) once the
+    /// diamonds topped up reach its cost (else 753, EVENT_NOT_UP_TO_THE_STANDARD), once (else 754).
+    /// </summary>
+    public EventRewardResponse EventReward(int eventId)
+    {
+        lock (m_lock)
+        {
+            if (eventId != 1 || m_rechargedDiamonds < AddUpTarget)
+            {
+                throw new RpcRefused((int)ErrorCode.EVENT_NOT_UP_TO_THE_STANDARD);
+            }
+            if (m_addUpTaken)
+            {
+                throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
+            }
+            m_addUpTaken = true;
+            OwnedCardInfo card = NewCard(m_cards.Count + 1, AddUpHero);
+            m_cards.Add(card);
+            Console.WriteLine("GameServer: EventReward " + eventId + ": hero " + AddUpHero + " card=" + card.Id);
+            return EventRewardResponse.CreateBuilder().SetContinueDayItems(PurchaseGetHero().GetItems(0).ToBuilder().SetIsBuy(true))
+                .SetRewardRes(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddOwnedCardInfo(card)).Build();
+        }
+    }
+
     /// <summary>
     /// The operational activities while the limited-time activity runs: its step rewards as the activity's items
     /// (target, the player's score, the rewards).

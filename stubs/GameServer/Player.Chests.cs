@@ -106,7 +106,7 @@ public partial class Player
 
     private SyncEventContinueDay PurchaseGetHero()
     {
-        SyncEventContinueDay0 item = SyncEventContinueDay0.CreateBuilder().SetId(1).SetTodayPurchaseValue(m_rechargedDiamonds)
+        SyncEventContinueDay0 item = SyncEventContinueDay0.CreateBuilder().SetId(1).SetTodayPurchaseValue(m_rechargedDiamonds).SetIsBuy(m_addUpTaken)
             .AddGetReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.ACTOR).SetStuffItemId(AddUpHero).SetStuffItemCount(1))
             .AddCostReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.RMB).SetStuffItemCount(AddUpTarget)).Build();
         return SyncEventContinueDay.CreateBuilder().SetStartTime(m_roleCreateTimestamp).SetEndTime(m_roleCreateTimestamp + 7 * 86400L)

@@ -628,6 +628,9 @@ static class Program
             case "LimitTimeActivityLotto":
                 reply = s_player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.ParseFrom(request));
                 break;
+            case "EventReward":
+                reply = s_player.EventReward(EventRewardRequest.ParseFrom(request).EventId);
+                break;
             case "GetStepReward":
                 reply = s_player.GetStepReward(GetStepRewardRequest.ParseFrom(request));
                 break;

@@ -237,6 +237,21 @@ public class ActivitiesTests
             Assert.Throws<RpcRefused>(() => player.GetLimitTimeActivityMyRealTimeScore(3)).Code);
     }
 
+    // The accumulated top-up's hero (EventReward) is refused until the diamonds topped up reach its cost, then
+    // given once.
+    [Fact]
+    public void AddUpTopUpHeroNeedsTheDiamonds()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal((int)ErrorCode.EVENT_NOT_UP_TO_THE_STANDARD, Assert.Throws<RpcRefused>(() => player.EventReward(1)).Code);
+        player.CreatePurchaseOrder("order-1", "diamonds_300");
+        player.ProductReceipt("diamonds_300", "receipt-1");
+        EventRewardResponse reward = player.EventReward(1);
+        Assert.Equal(1003, reward.RewardRes.GetOwnedCardInfo(0).ActorId);
+        Assert.True(reward.ContinueDayItems.IsBuy);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Assert.Throws<RpcRefused>(() => player.EventReward(1)).Code);
+    }
+
     // A lost level counts no play toward the day's level tasks (types 130 and 154); a clear does.
     [Fact]
     public void LostLevelCountsNoDailyPlay()

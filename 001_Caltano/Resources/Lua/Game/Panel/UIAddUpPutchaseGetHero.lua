@@ -1,5 +1,6 @@
 -- Game.Panel.UIAddUpPutchaseGetHero: the accumulated top-up offer of the events' sync (purchaseGetHero): the
--- hero it gives, the diamonds to top up in all and those topped up; the recharge button opens the recharge panel.
+-- hero it gives, the diamonds to top up in all and those topped up; the recharge button opens the recharge panel;
+-- the take button takes the hero once the diamonds are reached (RequestEventRewards), else shows the tip.
 local UIAddUpPutchaseGetHero = {}
 
 function UIAddUpPutchaseGetHero:OpenPanel(data)
@@ -12,6 +13,9 @@ function UIAddUpPutchaseGetHero:OpenPanel(data)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function()
             NContainerLobby.Instance:BackView()
         end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function()
+            self:Take()
+        end)
     end
     NToLuaInterface.RequestActivityEvent(true, function()
         local offer = NGlobal.MGame.ActivityPackage:GetAddUpPurchaseGetHero()
@@ -20,9 +24,21 @@ function UIAddUpPutchaseGetHero:OpenPanel(data)
             return
         end
         local item = offer:GetItems(0)
+        self.item = item
         self.script:Push("_offer", string.format("Top up %d diamonds in all for hero %d: %d/%d",
             item:GetCostReward(0).StuffItemCount, item:GetGetReward(0).StuffItemId, item.TodayPurchaseValue,
             item:GetCostReward(0).StuffItemCount))
+    end)
+end
+
+function UIAddUpPutchaseGetHero:Take()
+    local item = self.item
+    if item == nil or item.IsBuy or item.TodayPurchaseValue < item:GetCostReward(0).StuffItemCount then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("event_unfinished"))
+        return
+    end
+    NToLuaInterface.RequestEventRewards(item.Id, function()
+        self.script:Push("_offer", string.format("Hero %d taken", item:GetGetReward(0).StuffItemId))
     end)
 end
 
