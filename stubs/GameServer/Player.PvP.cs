@@ -327,6 +327,17 @@ public partial class Player
         return builder.Build();
     }
 
+    // The player's cards of a team's ids ("id;id;"), in their order.
+    private List<OwnedCardInfo> TeamCardsOf(string ids)
+    {
+        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
+        foreach (string id in ids.Split(';'))
+        {
+            cards.AddRange(m_cards.FindAll(card => card.Id.ToString() == id));
+        }
+        return cards;
+    }
+
     /// <summary>
     /// Keeps the arena team of a type (its three teams' cards and stances) for the arena's page.
     /// </summary>
@@ -401,15 +412,16 @@ public partial class Player
             Console.WriteLine("GameServer: StartAPVP against " + rival.Name + " (rank " + request.CompetitorRank + ")");
             StartAPVPResponse.Builder builder = StartAPVPResponse.CreateBuilder();
             builder.CompetitionSign = m_apvpSign;
-            builder.AddOwnerTeam1CardInfos(m_cards[0]);
-            builder.AddOwnerTeam2CardInfos(m_cards[1 % m_cards.Count]);
-            builder.AddOwnerTeam3CardInfos(m_cards[2 % m_cards.Count]);
+            APVPTeamActors attack = APVPTeams(APVPPlayerTeamType.APTT_ATTACK);
+            builder.AddRangeOwnerTeam1CardInfos(TeamCardsOf(attack.Team1PlayerCardIds));
+            builder.AddRangeOwnerTeam2CardInfos(TeamCardsOf(attack.Team2PlayerCardIds));
+            builder.AddRangeOwnerTeam3CardInfos(TeamCardsOf(attack.Team3PlayerCardIds));
             builder.AddCompetitorTeam1CardInfos(rival.Cards[0]);
             builder.AddCompetitorTeam2CardInfos(rival.Cards[1 % rival.Cards.Count]);
             builder.AddCompetitorTeam3CardInfos(rival.Cards[2 % rival.Cards.Count]);
-            builder.OwnerTeamPositionInfo1 = string.Empty;
-            builder.OwnerTeamPositionInfo2 = string.Empty;
-            builder.OwnerTeamPositionInfo3 = string.Empty;
+            builder.OwnerTeamPositionInfo1 = attack.PositionInfo1;
+            builder.OwnerTeamPositionInfo2 = attack.PositionInfo2;
+            builder.OwnerTeamPositionInfo3 = attack.PositionInfo3;
             builder.CompetitorPositionInfo1 = string.Empty;
             builder.CompetitorPositionInfo2 = string.Empty;
             builder.CompetitorPositionInfo3 = string.Empty;

@@ -361,18 +361,7 @@ public partial class Player
     /// </summary>
     private List<OwnedCardInfo> TeamCards(PlayerTeamIndex index)
     {
-        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
-        foreach (string id in m_teams[TeamId(index)].CardIds.Split(';'))
-        {
-            foreach (OwnedCardInfo card in m_cards)
-            {
-                if (card.Id.ToString() == id)
-                {
-                    cards.Add(card);
-                }
-            }
-        }
-        return cards;
+        return TeamCardsOf(m_teams[TeamId(index)].CardIds);
     }
 
     /// <summary>
