@@ -118,12 +118,24 @@ public partial class Player
         }
     }
 
+    // SysPurchaseConfig's TYPE of a refresh (EPurchaseTimesType.PTT_RankFreshMax), paid in gold.
+    private const int PurchaseFresh = 12;
+
+    /// <summary>
+    /// New opponents at the purchase table's gold price of the day's next refresh; refused without the gold.
+    /// </summary>
     public FreshCompetitionResponse FreshCompetition()
     {
         lock (m_lock)
         {
+            int cost = PurchaseCost(PurchaseFresh, m_competitionFreshCount);
+            if (m_gold < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+            }
+            m_gold -= cost;
             m_competitionFreshCount++;
-            Console.WriteLine("GameServer: FreshCompetition count=" + m_competitionFreshCount);
+            Console.WriteLine("GameServer: FreshCompetition count=" + m_competitionFreshCount + " cost=" + cost + " gold=" + m_gold);
             FreshCompetitionResponse.Builder builder = FreshCompetitionResponse.CreateBuilder();
             builder.AddRangeCompetitors(Competitors());
             builder.DailyCount = m_competitionFreshCount;
@@ -292,10 +304,20 @@ public partial class Player
         return list;
     }
 
-    // The player's three arena teams: its cards one by one.
-    private APVPTeamActors APVPTeams()
+    // The player's three arena teams: its cards one by one, until UpdateAPVPPlayerTeam sets them (by
+    // APVPPlayerTeamType: attack, defence).
+    private readonly Dictionary<int, UpdateAPVPPlayerTeamRequest> m_apvpTeams = new Dictionary<int, UpdateAPVPPlayerTeamRequest>();
+    private readonly List<APvpHistory> m_apvpHistory = new List<APvpHistory>();
+
+    private APVPTeamActors APVPTeams(APVPPlayerTeamType type)
     {
         APVPTeamActors.Builder builder = APVPTeamActors.CreateBuilder();
+        UpdateAPVPPlayerTeamRequest team;
+        if (m_apvpTeams.TryGetValue((int)type, out team))
+        {
+            return builder.SetTeam1PlayerCardIds(team.Team1).SetTeam2PlayerCardIds(team.Team2).SetTeam3PlayerCardIds(team.Team3)
+                .SetPositionInfo1(team.PositionInfo1).SetPositionInfo2(team.PositionInfo2).SetPositionInfo3(team.PositionInfo3).Build();
+        }
         builder.Team1PlayerCardIds = m_cards[0].Id + ";";
         builder.Team2PlayerCardIds = m_cards[1 % m_cards.Count].Id + ";";
         builder.Team3PlayerCardIds = m_cards[2 % m_cards.Count].Id + ";";
@@ -303,6 +325,39 @@ public partial class Player
         builder.PositionInfo2 = string.Empty;
         builder.PositionInfo3 = string.Empty;
         return builder.Build();
+    }
+
+    // The player's cards of a team's ids ("id;id;"), in their order.
+    private List<OwnedCardInfo> TeamCardsOf(string ids)
+    {
+        List<OwnedCardInfo> cards = new List<OwnedCardInfo>();
+        foreach (string id in ids.Split(';'))
+        {
+            cards.AddRange(m_cards.FindAll(card => card.Id.ToString() == id));
+        }
+        return cards;
+    }
+
+    /// <summary>
+    /// Keeps the arena team of a type (its three teams' cards and stances) for the arena's page.
+    /// </summary>
+    public void UpdateAPVPPlayerTeam(UpdateAPVPPlayerTeamRequest request)
+    {
+        lock (m_lock)
+        {
+            m_apvpTeams[request.Type] = request;
+            Console.WriteLine("GameServer: UpdateAPVPPlayerTeam type=" + request.Type + " teams=" + request.Team1 + "|" + request.Team2 + "|"
+                + request.Team3 + " stances=" + request.PositionInfo1 + "|" + request.PositionInfo2 + "|" + request.PositionInfo3);
+        }
+    }
+
+    public APvpHistoryListResponse APvpHistoryList()
+    {
+        lock (m_lock)
+        {
+            Console.WriteLine("GameServer: APvpHistoryList " + m_apvpHistory.Count + " fights");
+            return APvpHistoryListResponse.CreateBuilder().AddRangeAPvpHistorys(m_apvpHistory).Build();
+        }
     }
 
     public OpenAPVPPageResponse OpenAPVPPage()
@@ -314,8 +369,8 @@ public partial class Player
             builder.AddRangeApvpCompetitors(APVPCompetitors());
             builder.CurrentRank = m_apvpRanking;
             builder.LeftCDSec = Math.Max(0, m_apvpWaitEnd - NowSeconds());
-            builder.MyActackTeamActors = APVPTeams();
-            builder.MyDefendTeamActors = APVPTeams();
+            builder.MyActackTeamActors = APVPTeams(APVPPlayerTeamType.APTT_ATTACK);
+            builder.MyDefendTeamActors = APVPTeams(APVPPlayerTeamType.APTT_DEFENSE);
             builder.SyncRankingAwardResponse = SyncRankingAwardResponse.DefaultInstance;
             builder.TodayBuyCount = 0;
             builder.TodayFreshCount = m_apvpFreshCount;
@@ -357,15 +412,16 @@ public partial class Player
             Console.WriteLine("GameServer: StartAPVP against " + rival.Name + " (rank " + request.CompetitorRank + ")");
             StartAPVPResponse.Builder builder = StartAPVPResponse.CreateBuilder();
             builder.CompetitionSign = m_apvpSign;
-            builder.AddOwnerTeam1CardInfos(m_cards[0]);
-            builder.AddOwnerTeam2CardInfos(m_cards[1 % m_cards.Count]);
-            builder.AddOwnerTeam3CardInfos(m_cards[2 % m_cards.Count]);
+            APVPTeamActors attack = APVPTeams(APVPPlayerTeamType.APTT_ATTACK);
+            builder.AddRangeOwnerTeam1CardInfos(TeamCardsOf(attack.Team1PlayerCardIds));
+            builder.AddRangeOwnerTeam2CardInfos(TeamCardsOf(attack.Team2PlayerCardIds));
+            builder.AddRangeOwnerTeam3CardInfos(TeamCardsOf(attack.Team3PlayerCardIds));
             builder.AddCompetitorTeam1CardInfos(rival.Cards[0]);
             builder.AddCompetitorTeam2CardInfos(rival.Cards[1 % rival.Cards.Count]);
             builder.AddCompetitorTeam3CardInfos(rival.Cards[2 % rival.Cards.Count]);
-            builder.OwnerTeamPositionInfo1 = string.Empty;
-            builder.OwnerTeamPositionInfo2 = string.Empty;
-            builder.OwnerTeamPositionInfo3 = string.Empty;
+            builder.OwnerTeamPositionInfo1 = attack.PositionInfo1;
+            builder.OwnerTeamPositionInfo2 = attack.PositionInfo2;
+            builder.OwnerTeamPositionInfo3 = attack.PositionInfo3;
             builder.CompetitorPositionInfo1 = string.Empty;
             builder.CompetitorPositionInfo2 = string.Empty;
             builder.CompetitorPositionInfo3 = string.Empty;
@@ -395,6 +451,9 @@ public partial class Player
             }
             Console.WriteLine("GameServer: EndAPVP against " + rival.Name + " win=" + (request.Result ? "true" : "false")
                 + " rank " + old + " -> " + m_apvpRanking);
+            m_apvpHistory.Insert(0, APvpHistory.CreateBuilder().SetUserCompetitor(com.norbelio.common.proto.client.APVPCompetitor.CreateBuilder().SetUserId(m_userId)
+                .SetUserName(m_nickName).SetUserLevel(m_level).SetCurrentRank(m_apvpRanking)).SetCompetitor(Competitor(rival))
+                .SetResult(request.Result ? 1 : 0).SetRankingUpOrDown(old - m_apvpRanking).SetCompetitionedTime(NowSeconds()).SetIsDisplay(false).Build());
             EndAPVPResponse.Builder builder = EndAPVPResponse.CreateBuilder();
             builder.APVPNum = m_apvpNum;
             builder.PlayerInfo = PlayerInfo();

@@ -671,6 +671,14 @@ static class Program
             case "GetPlayerEventReward":
                 reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
                 break;
+            case "UpdateAPVPPlayerTeam":
+                // Its caller reads no reply.
+                s_player.UpdateAPVPPlayerTeam(UpdateAPVPPlayerTeamRequest.ParseFrom(request));
+                reply = null;
+                break;
+            case "APvpHistoryList":
+                reply = s_player.APvpHistoryList();
+                break;
             case "OpenAPVPPage":
                 reply = s_player.OpenAPVPPage();
                 break;
@@ -688,6 +696,24 @@ static class Program
                 break;
             case "SyncOperActivity":
                 reply = s_player.SyncOperActivity();
+                break;
+            case "LimitTimeActivityLotto":
+                reply = s_player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.ParseFrom(request));
+                break;
+            case "EventReward":
+                reply = s_player.EventReward(EventRewardRequest.ParseFrom(request).EventId);
+                break;
+            case "GetStepReward":
+                reply = s_player.GetStepReward(GetStepRewardRequest.ParseFrom(request));
+                break;
+            case "GetOperActivityRewards":
+                reply = s_player.GetOperActivityRewards(GetOperActivityRewardsRequest.ParseFrom(request).Id);
+                break;
+            case "GetLimitTimeActivityMyRealTimeScore":
+                reply = s_player.GetLimitTimeActivityMyRealTimeScore(GetLimitTimeActivityMyRealTimeScoreRequest.ParseFrom(request).ActivityId);
+                break;
+            case "GetRealTimeRankingList":
+                reply = s_player.GetRealTimeRankingList(GetRealTimeRankingListRequest.ParseFrom(request).Id);
                 break;
             case "GetGrowthPlan":
                 reply = s_player.GetGrowthPlan(GetGrowthPlanRequest.ParseFrom(request).GrowthPlanId);

@@ -33,20 +33,22 @@ public class PvPTests
         Assert.DoesNotContain("LevelEnd", replay);
     }
 
-    // The refresh button asks for new opponents (FreshCompetition); with no free challenge left and no
+    // The refresh button asks for new opponents (FreshCompetition: the first free, the second at the purchase
+    // table's 10 gold); with no free challenge left and no
     // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
     // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
-    // tab and the rank awards panel show the rank awards.
+    // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken.
     [Fact]
     public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
         string output = Logged(DataFolder(("config", config)), "alice", null,
-            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", FightRank15, "UIMessageBox/EnterButton@290",
+            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", "UIPVPPanel/Content1/RefreshButton@250", FightRank15, "UIMessageBox/EnterButton@290",
             "UIPVPPanel/Tabs/RuleTab@310", "UIPVPPanel/RankAwardsButton@320", "UICompetitionRankAwards/AwardButton@340");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
-        Assert.Contains("GameServer: FreshCompetition count=1", output);
+        Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=1000", output);
+        Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=990", output);
         Assert.DoesNotContain("StartCompetition", output);
         FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
         Assert.Equal("Buy one more challenge for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
@@ -56,13 +58,13 @@ public class PvPTests
         Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
         Assert.Equal("alice", Label("UILobbyPlayer/Name"));
         // The rules tab shows the best ranks' awards (NSysComptionRankUp's static mails); the rank awards
-        // panel shows my rank (20, no award: the tip, nothing sent).
+        // panel shows my rank (20) and its award, taken at the same rank.
         Assert.Equal("Rank 1", Label("UIPVPPanel/Content0/Best1/Rank"));
         Assert.Equal("100", Label("UIPVPPanel/Content0/Best1/Item0/Num"));
         Assert.Equal("200", Label("UIPVPPanel/Content0/Best2/Item0/Num"));
         Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
-        Assert.Equal("There is no award for this rank to take.", Label("UITips/Bubble/Label"));
-        Assert.DoesNotContain("sendMessage : RewardRankingAward", output);
+        Assert.Equal("Gold x50", Label("UICompetitionRankAwards/MyAward"));
+        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 1040", output);
     }
 
     // A challenge is bought only while none is left (the free ones spent, the bought one used), at the
@@ -82,6 +84,20 @@ public class PvPTests
         Assert.Equal((int)ErrorCode.COMPETITION_IN_FREE_TIME, Assert.Throws<RpcRefused>(() => player.BuyCountCompetition()).Code);
     }
 
+    // A refresh past the free one costs the purchase table's gold price; without the gold it is refused.
+    [Fact]
+    public void PaidRefreshNeedsTheGold()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal(1000, player.FreshCompetition().PlayerInfo.Gold);
+        for (int i = 0; i < 99; i++)
+        {
+            player.FreshCompetition();
+        }
+        Assert.Equal(0, player.FreshCompetition().PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Assert.Throws<RpcRefused>(() => player.FreshCompetition()).Code);
+    }
+
     private static string Label(string path)
     {
         return GameObject.Find(Panels).transform.Find(path).GetComponent<UILabel>().text;
@@ -92,13 +108,14 @@ public class PvPTests
     // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
     // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
     // whose close button leads back to the arena, where a second fight before the wait after the first
-    // is over shows the tip and sends nothing.
+    // is over shows the tip and sends nothing. Before that, the arena's history, team and stance buttons.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
         string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280",
-            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", ArenaFight0 + "@1270");
+            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
+            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/StanceButton@1265", ArenaFight0 + "@1270");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
@@ -108,6 +125,13 @@ public class PvPTests
         Assert.Contains(":UILuaAPVPProfit", output);
         Transform profit = GameObject.Find(Panels).transform.Find("UILuaAPVPProfit/Profit");
         Assert.Equal("win: rank 40 -> 35", profit.GetComponent<UILabel>().text);
+        // Back in the arena: its history lists the fight; the attack teams turned by one, then the first one's stance.
+        Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
+        Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
+        Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=0 teams=2;|3;|1; stances=||", output);
+        Assert.Contains(" stances=2;||", output);
+        Assert.Equal("2;", arena.Find("Team").GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
     }
