@@ -129,8 +129,8 @@ public class PvPTests
         Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
         Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
         Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=0 teams=2;|3;|1; stances=||", output);
-        Assert.Contains(" stances=2;||", output);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=||", output);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=2;||", output);
         Assert.Equal("2;", arena.Find("Team").GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);

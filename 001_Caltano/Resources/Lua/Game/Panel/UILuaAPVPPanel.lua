@@ -56,11 +56,11 @@ function APVPPanelHistory()
     end)
 end
 
--- The team button: the three attack teams (APTT_ATTACK 0) turned by one.
+-- The team button: the three attack teams (APTT_ATTACK 1) turned by one.
 function APVPPanelTeam()
     local package = NGlobal.MGame.APvpPackage
     local teams = { package:GetAttackPlayerTeam(2), package:GetAttackPlayerTeam(3), package:GetAttackPlayerTeam(1) }
-    NToLuaInterface.UpdateAPVPPlayerTeam(0, teams[1], teams[2], teams[3], function()
+    NToLuaInterface.UpdateAPVPPlayerTeam(1, teams[1], teams[2], teams[3], function()
         current.script:Push("_apvpTeam", teams[1] .. "|" .. teams[2] .. "|" .. teams[3])
     end)
 end
