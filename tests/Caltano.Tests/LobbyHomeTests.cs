@@ -27,7 +27,8 @@ public class LobbyHomeTests
         serverArgs.AddRange(serverOptions);
         StartServer(serverArgs.ToArray());
         var args = new List<string> { "--scene", "SMain", "--data", data,
-            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip" };
+            "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
+            "--pref", "NoticeUrl=http://127.0.0.1:" + httpPort + "/notice.txt" };
         foreach (string option in playerOptions)
             args.Add(option.Replace("HTTP_PORT", httpPort.ToString()));
         TextWriter console = Console.Out;
@@ -217,7 +218,7 @@ public class LobbyHomeTests
     public void AnUrgentNoticeStopsTheStart()
     {
         string log = Run(DataFolder(), new[] { "--notice", "The servers restart at 10:00." }, null,
-            "--frames", "200", "--pref", "NoticeUrl=http://127.0.0.1:HTTP_PORT/notice.txt",
+            "--frames", "200",
             "--click", Panels + "UIMessageBox/CenterButton@100");
         Assert.Equal("The servers restart at 10:00.", Text("UIMessageBox/ScrollView/Content"));
         Assert.True(Child("UIMessageBox").activeSelf);

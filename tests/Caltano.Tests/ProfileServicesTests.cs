@@ -237,7 +237,7 @@ public class ProfileServicesTests
         {
             var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
                 "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-                "--pref", "HostAndPort=127.0.0.1:" + port,
+                "--pref", "NoticeUrl=http://127.0.0.1:" + httpPort + "/notice.txt", "--pref", "HostAndPort=127.0.0.1:" + port,
                 "--open", "SIpHost@150" };
             args.AddRange(inputs);
             TextWriter console = Console.Out, errors = Console.Error;

@@ -10,10 +10,26 @@ using static PlayerRun;
 
 public class StartPathTests
 {
+    // The start asks its addresses of the stand-in only (the notice too, PlayerPrefs NoticeUrl), its
+    // tables load without the VIP table's error and the texts shown on the way are all there.
     [Fact]
     public void GuestLoginReachesTheLobby()
     {
-        Assert.Equal(0, GuestLogin(DataFolder(), "alice", "NContainerLobby.Instance.LoadFinish", 1300));
+        TextWriter errors = Console.Error;
+        var errorLog = new StringWriter();
+        Console.SetError(TextWriter.Synchronized(errorLog));
+        string log;
+        try
+        {
+            log = Logged(DataFolder(), "alice", "NContainerLobby.Instance.LoadFinish", 1300);
+        }
+        finally
+        {
+            Console.SetError(errors);
+        }
+        Assert.Contains("GameServer: HTTP /notice.txt", log);
+        Assert.DoesNotContain("VipFunction table error", errorLog.ToString());
+        Assert.DoesNotContain("is not find", errorLog.ToString());
     }
 
     [Fact]
