@@ -82,6 +82,54 @@ public partial class Player
         }
     }
 
+    // The channel (Facebook) accounts bound to this player; a login with one of them is this player's.
+    private readonly HashSet<string> m_boundAccounts = new HashSet<string>();
+
+    /// <summary>
+    /// Whether the channel account can be bound: it is free, or already this player's. Else the name
+    /// of the player it belongs to.
+    /// </summary>
+    public CheckBindingAccountResponse CheckBindingAccount(CheckBindingAccountRequest request)
+    {
+        Player owner = AccountOwner(request.XdId);
+        bool canBind = !string.IsNullOrEmpty(request.XdId) && (owner == null || owner == this);
+        string name = owner != null ? owner.m_nickName : string.Empty;
+        Console.WriteLine("GameServer: CheckBindingAccount account=" + request.XdId + " guest=" + request.GuestId + " canBind=" + canBind);
+        return CheckBindingAccountResponse.CreateBuilder().SetCanBind(canBind).SetName(name).Build();
+    }
+
+    /// <summary>
+    /// Binds a free channel account to this player (BindingFBAccount, and the channel's BindingAccount):
+    /// a later login with it logs in this player.
+    /// </summary>
+    public bool BindAccount(string rpc, string account)
+    {
+        Player owner = AccountOwner(account);
+        bool result = !string.IsNullOrEmpty(account) && (owner == null || owner == this);
+        if (result)
+        {
+            lock (m_lock) m_boundAccounts.Add(account);
+            if (m_world != null) lock (m_world) m_world.PlayersByName[account] = this;
+        }
+        Console.WriteLine("GameServer: " + rpc + " account=" + account + " result=" + result + ", name " + m_nickName);
+        return result;
+    }
+
+    private Player AccountOwner(string account)
+    {
+        Player owner = null;
+        if (m_world != null && account != null) lock (m_world) m_world.PlayersByName.TryGetValue(account, out owner);
+        return owner;
+    }
+
+    /// <summary>
+    /// The name a login goes under: a bound account's login keeps the player's name.
+    /// </summary>
+    public string LoginName(string login)
+    {
+        lock (m_lock) return login != null && m_boundAccounts.Contains(login) ? m_nickName : login;
+    }
+
     public void Setting(int value)
     {
         lock (m_lock)

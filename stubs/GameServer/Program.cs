@@ -192,7 +192,7 @@ static class Program
         {
             case "Login":
                 LoginRequest login = LoginRequest.ParseFrom(request);
-                reply = s_player.Login(login.HasNickName ? login.NickName : login.XdId);
+                reply = s_player.Login(s_player.LoginName(login.HasNickName ? login.NickName : login.XdId));
                 break;
             case "XDLogin":
                 XDLoginRequest xdLogin = XDLoginRequest.ParseFrom(request);
@@ -392,6 +392,17 @@ static class Program
                 break;
             case "UpdateNickName":
                 reply = s_player.UpdateNickName(UpdateNickNameRequest.ParseFrom(request).NickName, s_data);
+                break;
+            case "CheckBindingAccount":
+                reply = s_player.CheckBindingAccount(CheckBindingAccountRequest.ParseFrom(request));
+                break;
+            case "BindingFBAccount":
+                bool bound = s_player.BindAccount(name, BindingFBAccountRequest.ParseFrom(request).XdId);
+                reply = BindingFBAccountResponse.CreateBuilder().SetResult(bound).Build();
+                break;
+            case "BindingAccount":
+                bool channelBound = s_player.BindAccount(name, BindingAccountRequest.ParseFrom(request).XdId);
+                reply = BindingAccountResponse.CreateBuilder().SetResult(channelBound).Build();
                 break;
             case "UpdateUserIcon":
                 reply = s_player.UpdateUserIcon(UpdateUserIconRequest.ParseFrom(request));

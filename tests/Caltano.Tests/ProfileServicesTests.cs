@@ -64,11 +64,14 @@ public class ProfileServicesTests
         Assert.Equal("This frame needs VIP level 1.", LastTip());
     }
 
-    // Music off in the settings saves the mask (PlayerPrefs "set") at once; a short gift code is
+    // Music off in the settings saves the mask (PlayerPrefs "set") at once; the account binding, not
+    // signed in with Facebook, sends nothing; a short gift code is
     // stopped by the client, a wrong one refused by the server, a known one redeemed, which closes the
     // settings: the mask goes to the server and the push tags are set from it (bits 0-8, t_<lang>_<bit>).
     // Then the language list sets German and its texts are loaded, and the random name takes a German
-    // one (randomname_German.bytes). A restart with German logs in and shows German tips.
+    // one (randomname_German.bytes). A restart with German logs in and shows German tips; signed in
+    // with Facebook there (the test's own setting of the channel's account), the binding checks the
+    // account, binds it and logs in with it, still the same player.
     [Fact]
     public void SettingsSaveMusicOffRedeemAGiftCodeAndSetTheLanguage()
     {
@@ -78,7 +81,7 @@ public class ProfileServicesTests
         {
             string log = Played(data, 420,
                 "UILobbyPlayer/OpenPlayerInfoPanel@260", "UIPlayerInfoPanel/SettingButton@270",
-                "UIPlayerSetting/MusicButton@280", "UIPlayerSetting/RewardButton@290",
+                "UIPlayerSetting/MusicButton@280", "UIPlayerSetting/BindButton@285", "UIPlayerSetting/RewardButton@290",
                 Code + "CodeInput=ABC@300", Code + "EnterButton@305",
                 Code + "CodeInput=WRONGCODE1@310", Code + "EnterButton@315",
                 Code + "CodeInput=WELCOME001@340", Code + "EnterButton@345",
@@ -90,33 +93,51 @@ public class ProfileServicesTests
             Assert.Contains("GameServer: Setting " + 0xF7FE3, log);
             Assert.Contains("setTagsAndAlias(\"t_10_1,t_10_2,t_10_32,t_10_64,t_10_128,t_10_256\", \"u_1_10001\")", log);
             Assert.DoesNotContain("ActivationCode 'ABC'", log);
+            Assert.Contains("Player: clicked " + Panels + "UIPlayerSetting/BindButton", log);
+            Assert.DoesNotContain("BindingAccount", log);
             Assert.Contains("GameServer: ActivationCode 'WRONGCODE1' -> refused", log);
             Assert.Contains("GameServer: ActivationCode 'WELCOME001' -> redeemed", log);
             Assert.Contains("i\tLanguage\t15", prefs);
             Assert.Equal("An", NManagerLanguage.TextByKeyAndValue(533));
             Assert.Matches("^(Tapfer|Flink|Still)(Anna|Bernd|Kai)$", UnityEngine.GameObject.Find(Panels + Name + "NameInput").GetComponent<UIInput>().value);
 
+            SignIn("fb-42", "token");
             log = Played(data, 280, "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/SettingButton@230",
+                "UIPlayerSetting/BindButton@235",
                 "UIPlayerSetting/RewardButton@240", Code + "CodeInput=ABC@250", Code + "EnterButton@255");
             Assert.Contains("Language : German", log);
+            Assert.Contains("GameServer: CheckBindingAccount account=fb-42 guest=", log);
+            Assert.Contains("GameServer: BindingFBAccount account=fb-42 result=True, name alice", log);
+            Assert.Equal(2, Count(log, "GameServer: Login from user"));
+            Assert.Equal("alice", NGlobal.MGame.NickName);
             Assert.Equal("Ein Geschenkcode hat 10 Zeichen; dieser ist zu kurz.", LastTip());
         }
         finally
         {
-            // So that a later run in this process reads its own mask.
+            // So that a later run in this process reads its own mask, and starts signed out.
             ForgetSettings();
+            SignIn(string.Empty, string.Empty);
         }
+    }
+
+    // The channel's Facebook account (NSoutheastSDKChannel's, static in the process), as a sign-in sets it.
+    private static void SignIn(string account, string ext)
+    {
+        typeof(NSoutheastSDKChannel).GetField("m_uid", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, account);
+        typeof(NSoutheastSDKChannel).GetField("m_ext", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ext);
     }
 
     // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
     // account, the level's start and a lobby event with their values; the push tags and the
-    // achievements reach the Android stand-in; the lobby's help button opens the FAQ; the hero
+    // achievements reach the Android stand-in; the lobby's help button opens the FAQ, the rankings'
+    // game center button the phone's achievement view; the hero
     // selection's start button plays its sound and the level its map's BGM.
     [Fact]
     public void ServicesReportLoginLevelStartFaqAndPlayTheLevelMusic()
     {
         string log = Played(DataFolder(), 520,
-            "UILobbyMap/OpenHelpAndSupport@210", "UILobbyMap/LevelMapButton@230",
+            "UILobbyMap/OpenHelpAndSupport@210", "UILobbyMap/OpenUIRankingList@212",
+            "UILuaRankingList/GameCenterButton@216", "UILuaRankingList/CloseButton@220", "UILobbyMap/LevelMapButton@230",
             "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
             "UISelectActor/GotoButton@420");
         Assert.Contains("BuglyAgent.InitWithAppId", log);
@@ -125,6 +146,7 @@ public class ProfileServicesTests
         Assert.Contains("AndroidJava: com.unity3d.player.UnityPlayer.currentActivity.setTagsAndAlias(\"t_10_1,t_10_2,t_10_32,t_10_64,t_10_128,t_10_256\", \"u_1_10001\")", log);
         Assert.Contains("AndroidJava: com.unity3d.player.UnityPlayer.currentActivity.AddAchievementById(\"ACHIEVEMENT_ID_TEAM_LEVEL\", 1.25)", log);
         Assert.Contains("HelpshiftSdk.showFAQs", log);
+        Assert.Contains("AndroidJava: com.unity3d.player.UnityPlayer.currentActivity.OpenAchievementView()", log);
         Assert.Contains("AnySDKAnalytics.logEvent LevelMap level=1 userId=10001 id=1_10001", log);
         Assert.Contains("AnySDKAnalytics.startLevel Level_Id=10101&Seq_Num=10101", log);
         Assert.Contains("AndroidJava: com.norbelio.game.NAnalytics.Instance.levelStart(\"10101\", \"10101\")", log);

@@ -7,7 +7,7 @@ end
 
 function UILuaCreateGuild:OnCreate()
     local name = self.script:Value("_loginName")
-    if name == nil or name == "" then
+    if NToLuaInterface.GetStrLength(name) == 0 then
         NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_name_empty"))
         return
     end

@@ -1,6 +1,7 @@
 -- Game.Panel.UILuaRankingList: a ranking (Ranking RPC) by its type: its first three rows and my rank; the
 -- award button takes the award my rank in ranking 1 gives (NSysRankingAward) while the server's award sync
--- (SyncRankingAward 1, into the competition package) holds it not taken.
+-- (SyncRankingAward 1, into the competition package) holds it not taken; the game center button opens the
+-- phone's game service view.
 local UILuaRankingList = {}
 
 function UILuaRankingList:OpenPanel(data)
@@ -19,6 +20,10 @@ function UILuaRankingList:OpenPanel(data)
         end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function()
             NContainerLobby.Instance:BackView()
+        end)
+        -- The phone's game service view (achievements), shown over the rankings.
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function()
+            NToLuaInterface.ShowBrodacastView(0, 0)
         end)
     end
     self:Show(data:Value("_rankType"))
