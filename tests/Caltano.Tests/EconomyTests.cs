@@ -58,6 +58,9 @@ public class EconomyTests
         string log = Logged(ShopOpen(), "alice", MessageOpen, 400, "UILobbyMap/OpenUIShop@220",
             "UIShop/Table/Cell0/Item2@280", "UIBuyItemPanel/BuyButton@320");
         Assert.Equal("Not enough diamonds. Top up now?", MessageBoxText());
+        // Its enter button tops up (text 2004), the other cancels.
+        FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal("Top up", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).enterLabel.text);
         Assert.DoesNotContain("sendMessage : BuyShopItem", log);
     }
 
