@@ -102,9 +102,9 @@ public class ProfileServicesTests
             Assert.Matches("^(Tapfer|Flink|Still)(Anna|Bernd|Kai)$", UnityEngine.GameObject.Find(Panels + Name + "NameInput").GetComponent<UIInput>().value);
 
             SignIn("fb-42", "token");
-            log = Played(data, 280, "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/SettingButton@230",
+            log = Played(data, 300, "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/SettingButton@230",
                 "UIPlayerSetting/BindButton@235",
-                "UIPlayerSetting/RewardButton@240", Code + "CodeInput=ABC@250", Code + "EnterButton@255");
+                "UIPlayerSetting/RewardButton@260", Code + "CodeInput=ABC@270", Code + "EnterButton@275");
             Assert.Contains("Language : German", log);
             Assert.Contains("GameServer: CheckBindingAccount account=fb-42 guest=", log);
             Assert.Contains("GameServer: BindingFBAccount account=fb-42 result=True, name alice", log);
