@@ -82,18 +82,22 @@ public partial class Player
     }
 
     // The growth fund (type 1): its product, on sale for a week from the role's creation; a row of
-    // NSysGrowthFoundation per tier, none bought.
+    // NSysGrowthFoundation per tier with its claims left (one each once a receipt bought the fund).
     private const string GrowthFundProduct = "growth_fund_1";
+    private bool m_growthFundBought;
+    private readonly Dictionary<int, int> m_growthFundClaims = new Dictionary<int, int>();
 
     public SyncGrowthFoundationResponse SyncGrowthFoundation()
     {
         lock (m_lock)
         {
             GrowthFoundationData.Builder fund = GrowthFoundationData.CreateBuilder().SetType(1).SetProductId(GrowthFundProduct)
-                .SetCanBuyCount(0).SetLastTime((m_roleCreateTimestamp + 7 * 86400) * 1000L);
+                .SetCanBuyCount(m_growthFundBought ? 1 : 0).SetLastTime((m_roleCreateTimestamp + 7 * 86400) * 1000L);
             foreach (int id in ReadTable(Path.Combine(m_dataDir, "Resources/Text/NSysGrowthFoundation.bytes")).Keys)
             {
-                fund.AddCountDatas(GrowthFoundationCountData.CreateBuilder().SetId(id).SetCount(0));
+                int claims;
+                m_growthFundClaims.TryGetValue(id, out claims);
+                fund.AddCountDatas(GrowthFoundationCountData.CreateBuilder().SetId(id).SetCount(claims));
             }
             Console.WriteLine("GameServer: SyncGrowthFoundation " + fund.CountDatasCount + " tiers");
             return SyncGrowthFoundationResponse.CreateBuilder().AddGrowthFoundationData(fund).Build();

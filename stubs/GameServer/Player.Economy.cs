@@ -273,11 +273,7 @@ public partial class Player
             if (row == null || m_vipDailyAwardLevel == m_vipLevel) throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
             m_vipDailyAwardLevel = m_vipLevel;
             List<StuffInfo> stuff = new List<StuffInfo>();
-            foreach (string award in row["AWARDS"].Split(';'))
-            {
-                string[] parts = award.Split(',');
-                if (parts.Length == 3) GiveAward(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), stuff);
-            }
+            GiveAwardList(row["AWARDS"], stuff);
             Console.WriteLine("GameServer: GetVipDailyAward vip=" + m_vipLevel + ": gold=" + m_gold + " diamonds=" + m_rmb + " items=" + stuff.Count);
             CommonRewardRes rewards = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff)
                 .SetVipInfo(VipInfo()).Build();
@@ -471,6 +467,7 @@ public partial class Player
                 m_openOrders.Remove(order);
                 m_paidOrders[order] = productId;
                 m_usedReceipts.Add(receiptData);
+                if (productId == GrowthFundProduct) BuyGrowthFund();
                 m_rmb += Value(Product(productId), "DIAMOND");
                 m_rechargedDiamonds += Value(Product(productId), "DIAMOND");
                 // The VIP level is the highest of NSysVip whose RMB the topped-up diamonds reach.
@@ -514,6 +511,17 @@ public partial class Player
     private int m_competitionGold = 0;
     private const int WishedCurrency = 100;
 
+    // Today's exchanges by currency, as the login data gives them to the client.
+    private GetWishingWellInfoResponse WishingWellInfo()
+    {
+        GetWishingWellInfoResponse.Builder builder = GetWishingWellInfoResponse.CreateBuilder();
+        foreach (KeyValuePair<int, int> uses in m_wishingWellUses)
+        {
+            builder.AddWishingWellInfo(OneWishingWellTodayUseCount.CreateBuilder().SetType(uses.Key).SetUseCount(uses.Value));
+        }
+        return builder.Build();
+    }
+
     /// <summary>
     /// A wish at the well of a currency: the day's next exchange, within the VIP table's count, costs
     /// NSysWishingWell's COST_DIAMOND of that COUNT and gives 100 of the currency (the arena stones).
@@ -539,6 +547,52 @@ public partial class Player
             Console.WriteLine("GameServer: UseWishingWell " + type + " wish " + (uses + 1) + " for " + cost + " diamonds: arena stones=" + m_competitionGold + " diamonds=" + m_rmb);
             CommonItem reward = CommonItem.CreateBuilder().SetAwardType(type).SetStuffItemCount(WishedCurrency).Build();
             return UseWishingWellResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddReward(reward).Build();
+        }
+    }
+
+    // The growth fund bought: each tier of NSysGrowthFoundation can be claimed once.
+    private void BuyGrowthFund()
+    {
+        m_growthFundBought = true;
+        foreach (int id in ReadTable(Path.Combine(m_dataDir, "Resources/Text/NSysGrowthFoundation.bytes")).Keys)
+        {
+            m_growthFundClaims[id] = 1;
+        }
+    }
+
+    /// <summary>
+    /// Claims a tier of the bought growth fund the player's level reaches (NSysGrowthFoundation TARGET):
+    /// its AWARD ("type,id,count;..."), once.
+    /// </summary>
+    public GetGrowthFoundationResponse GetGrowthFoundation(int id)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row;
+            int claims;
+            if (!ReadTable(Path.Combine(m_dataDir, "Resources/Text/NSysGrowthFoundation.bytes")).TryGetValue(id, out row)
+                || !m_growthFundClaims.TryGetValue(id, out claims) || m_level < Value(row, "TARGET"))
+            {
+                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            }
+            if (claims == 0) throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
+            m_growthFundClaims[id] = 0;
+            List<StuffInfo> stuff = new List<StuffInfo>();
+            GiveAwardList(row["AWARD"], stuff);
+            Console.WriteLine("GameServer: GetGrowthFoundation tier " + id + ": gold=" + m_gold + " diamonds=" + m_rmb);
+            return GetGrowthFoundationResponse.CreateBuilder()
+                .SetCommonRes(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff))
+                .SetCountDatas(GrowthFoundationCountData.CreateBuilder().SetId(id).SetCount(0)).Build();
+        }
+    }
+
+    // Gives awards written "type,id,count;..."; the stacks they changed go to stuff.
+    private void GiveAwardList(string awards, List<StuffInfo> stuff)
+    {
+        foreach (string award in awards.Split(';'))
+        {
+            string[] parts = award.Split(',');
+            if (parts.Length == 3) GiveAward(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), stuff);
         }
     }
 }

@@ -282,6 +282,7 @@ public partial class Player
             builder.IsFirstPushStr = m_pushTags;
             CeremonyFields(builder);
             builder.RewardedVipDaily = m_vipDailyAwardLevel;
+            builder.WishingWellInfo = WishingWellInfo();
             return builder.Build();
         }
     }

@@ -335,7 +335,7 @@ public class EconomyTests
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : UseWishingWell").Count);
     }
     // The day's third wish needs VIP 1 (the VIP table's count of the well's function): at VIP 0 it is
-    // refused with its diamonds kept.
+    // refused with its diamonds kept; a new login's data carries the day's two wishes.
     [Fact]
     public void WishingWellRefusesAWishPastTheVipCount()
     {
@@ -344,6 +344,8 @@ public class EconomyTests
         player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE);
         Assert.Equal((int)ErrorCode.VIP_LESS, Refused(() => player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE)));
         Assert.Equal(70, player.PlayerInfo().Rmb);
+        OneWishingWellTodayUseCount wishes = player.CommonUserData(LevelType.NORMAL).WishingWellInfo.WishingWellInfoList.Single();
+        Assert.Equal(((int)CommonAwardType.CAT_CONTESTSTONE, 2), (wishes.Type, wishes.UseCount));
     }
 
     private const string FirstPurchaseButton = "UILobbyMap/FirstPurchase/OpenFirstPurchasesPanel";
@@ -416,21 +418,47 @@ public class EconomyTests
     }
 
     // The lobby's entries: the recharge centre (shown after ShowPackagePush while no blessing pack is
-    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund (its
-    // purchase unpaid from the store stand-in) and the accumulated top-up offer (from the events' sync).
+    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund and
+    // the accumulated top-up offer (from the events' sync). With the store stand-in set by this test to
+    // answer paid, the bought fund's tier of level 1 is claimed once; a second tap only shows the tip.
     [Fact]
     public void LobbyOffersOpenFromTheirButtons()
     {
-        string log = Logged(ShopOpen(), "alice", null, 640, "UILobbyMap/RequestShowPackagePush@220",
-            "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
-            "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
-            "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/CloseButton@540",
-            "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel@570");
+        GooglePlayBilling.AnswerPaid(true);
+        string log;
+        try
+        {
+            log = Logged(ShopOpen(), "alice", null, 640, "UILobbyMap/RequestShowPackagePush@220",
+                "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
+                "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
+                "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/Tier0@520", "UIGrowingFundsPanel/Tier0@540",
+                "UIGrowingFundsPanel/CloseButton@560", "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel@570");
+        }
+        finally
+        {
+            GooglePlayBilling.AnswerPaid(false);
+        }
         Assert.Contains("GameServer: ShowShopItems page=28", log);
         Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
         Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
-        Assert.Contains("GooglePlayBilling: purchase of growth_fund_1 answered unpaid (code 202)", log);
+        Assert.Contains("GameServer: GetGrowthFoundation tier 1: gold=1000 diamonds=200", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetGrowthFoundation"));
+        Assert.Equal(200, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal("This reward cannot be taken now.", TipText());
         Assert.Equal("Top up 300 diamonds in all for hero 1003: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
+    }
+
+    // A growth fund's tier is claimed only once the fund is bought and the player's level reaches it, once.
+    [Fact]
+    public void GrowthFundTierIsClaimedOnceWhenBoughtAndReached()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetGrowthFoundation(1)));
+        player.CreatePurchaseOrder("order-1", "growth_fund_1");
+        player.ProductReceipt("growth_fund_1", "token-1");
+        Assert.Equal(200, player.GetGrowthFoundation(1).CommonRes.PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetGrowthFoundation(1)));
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetGrowthFoundation(2)));
     }
 
     // Open to the player's level (the function table's blessing pack row left out), the lobby's
