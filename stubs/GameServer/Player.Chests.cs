@@ -104,16 +104,39 @@ public partial class Player
         }
     }
 
-    // The accumulated top-up: a hero for the diamonds topped up in all.
+    // The accumulated top-up: a hero for the diamonds topped up in all, taken once.
     private const int AddUpTarget = 300;
-    private const int AddUpHero = 1003;
+    private const int AddUpHero = 1004;
+    private bool m_addUpTaken;
 
     private SyncEventContinueDay PurchaseGetHero()
     {
-        SyncEventContinueDay0 item = SyncEventContinueDay0.CreateBuilder().SetId(1).SetTodayPurchaseValue(m_rechargedDiamonds)
+        SyncEventContinueDay0 item = SyncEventContinueDay0.CreateBuilder().SetId(1).SetTodayPurchaseValue(m_rechargedDiamonds).SetIsBuy(m_addUpTaken)
             .AddGetReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.ACTOR).SetStuffItemId(AddUpHero).SetStuffItemCount(1))
             .AddCostReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.RMB).SetStuffItemCount(AddUpTarget)).Build();
         return SyncEventContinueDay.CreateBuilder().SetStartTime(m_roleCreateTimestamp).SetEndTime(m_roleCreateTimestamp + 7 * 86400L)
             .AddItems(item).Build();
+    }
+
+    /// <summary>
+    /// Takes the accumulated top-up's hero once the diamonds topped up in all reach the offer's target.
+    /// </summary>
+    public GetCumulativeRewardsResponse GetCumulativeRewards()
+    {
+        lock (m_lock)
+        {
+            if (m_addUpTaken) throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
+            if (m_rechargedDiamonds < AddUpTarget) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            m_addUpTaken = true;
+            AcceptMailResponse.Builder rewards = AcceptMailResponse.CreateBuilder();
+            if (!m_cards.Exists(c => c.ActorId == AddUpHero))
+            {
+                OwnedCardInfo card = NewCard(m_cards.Count + 1, AddUpHero);
+                m_cards.Add(card);
+                rewards.AddOwnedCardInfo(card);
+            }
+            Console.WriteLine("GameServer: GetCumulativeRewards hero " + AddUpHero + " for " + m_rechargedDiamonds + " diamonds topped up: cards=" + m_cards.Count);
+            return GetCumulativeRewardsResponse.CreateBuilder().SetRewards(rewards.SetPlayerInfo(PlayerInfo())).Build();
+        }
     }
 }

@@ -502,6 +502,9 @@ static class Program
             case "SyncGrowthFoundation":
                 reply = s_player.SyncGrowthFoundation();
                 break;
+            case "GetCumulativeRewards":
+                reply = s_player.GetCumulativeRewards();
+                break;
             case "GetGrowthFoundation":
                 reply = s_player.GetGrowthFoundation(GetGrowthFoundationRequest.ParseFrom(request).Id);
                 break;

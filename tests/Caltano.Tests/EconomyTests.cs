@@ -365,26 +365,49 @@ public class EconomyTests
         Assert.True(UnityEngine.GameObject.Find(Panels + "UILuaVIPPanel").activeInHierarchy);
     }
 
-    // With the store stand-in set by this test to answer paid, a top-up makes the offer's reward
-    // takeable: the server gives it, and the lobby's first-purchase button goes.
+    private const string AddUpPanel = "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel";
+
+    // With the store stand-in set by this test to answer paid, a top-up (here the product's row gives
+    // 300 diamonds) makes the offer's reward takeable: the server gives it, and the lobby's
+    // first-purchase button goes; the accumulated top-up's target (300) is reached, so its hero is
+    // taken once, and a second tap only shows the game's tip.
     [Fact]
     public void FirstPurchaseRewardIsTakenAfterAPaidTopUp()
     {
         GooglePlayBilling.AnswerPaid(true);
+        string products = Table("NProductInfoList").Replace("diamonds_60@60 Diamonds@0@0.99@60@", "diamonds_60@60 Diamonds@0@0.99@300@");
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 440, s_rechargeTaps[0], s_rechargeTaps[1], s_rechargeTaps[2],
-                FirstPurchaseButton + "@340", "UIFirstPurchases/TakeButton@380");
+            log = Logged(DataFolder(("NProductInfoList", products)), "alice", null, 500, s_rechargeTaps[0], s_rechargeTaps[1],
+                s_rechargeTaps[2], FirstPurchaseButton + "@340", "UIFirstPurchases/TakeButton@380", AddUpPanel + "@420",
+                "UIAddUpPutchaseGetHero/TakeButton@440", "UIAddUpPutchaseGetHero/TakeButton@470");
         }
         finally
         {
             GooglePlayBilling.AnswerPaid(false);
         }
-        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 210", log);
+        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 450", log);
         Assert.Equal("Reward taken: Gold x2000, Diamonds x50", Label("UIFirstPurchases/State"));
         Assert.False(NGlobal.MGame.ActivityPackage.IsFirstPurchaseIsShow);
         Assert.Null(UnityEngine.GameObject.Find(Panels + FirstPurchaseButton));
+        Assert.Contains("GameServer: GetCumulativeRewards hero 1004 for 300 diamonds topped up: cards=4", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetCumulativeRewards"));
+        Assert.Equal("Top up 300 diamonds in all for hero 1004: 300/300 (taken)", Label("UIAddUpPutchaseGetHero/Offer"));
+        Assert.Equal("This reward has been taken.", TipText());
+        Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
+    }
+
+    // The accumulated top-up's hero is refused before the diamonds topped up reach its target, then given once.
+    [Fact]
+    public void AccumulatedTopUpHeroOnceTheTargetIsReached()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetCumulativeRewards()));
+        player.CreatePurchaseOrder("order-1", "diamonds_300");
+        player.ProductReceipt("diamonds_300", "token-1");
+        Assert.Equal(1004, player.GetCumulativeRewards().Rewards.OwnedCardInfoList.Single().ActorId);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetCumulativeRewards()));
     }
 
     // The first-purchase event's progress is the diamonds topped up: its reward is refused before a
@@ -445,7 +468,7 @@ public class EconomyTests
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetGrowthFoundation"));
         Assert.Equal(200, NGlobal.MGame.playerInfo.Rmb);
         Assert.Equal("This reward cannot be taken now.", TipText());
-        Assert.Equal("Top up 300 diamonds in all for hero 1003: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
+        Assert.Equal("Top up 300 diamonds in all for hero 1004: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
     }
 
     // A growth fund's tier is claimed only once the fund is bought and the player's level reaches it, once.
