@@ -610,6 +610,8 @@ public partial class Player
                     .AddInfo(LimitedActivity(1, 1, now)).AddInfo(LimitedActivity(2, 2, now)).Build();
             }
             builder.PurchaseGetHero = PurchaseGetHero();
+            builder.AddRangeMonthPacket(MonthPackets());
+            builder.FacebookShare = FacebookShare();
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
             return builder.Build();
         }

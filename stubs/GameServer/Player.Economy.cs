@@ -468,6 +468,7 @@ public partial class Player
                 m_paidOrders[order] = productId;
                 m_usedReceipts.Add(receiptData);
                 if (productId == GrowthFundProduct) BuyGrowthFund();
+                if (Value(Product(productId), "PRODUCT_TYPE") == ProductTypeMonthly) m_monthCardDays[productId] = MonthCardDays;
                 m_rmb += Value(Product(productId), "DIAMOND");
                 m_rechargedDiamonds += Value(Product(productId), "DIAMOND");
                 // The VIP level is the highest of NSysVip whose RMB the topped-up diamonds reach.
@@ -593,6 +594,103 @@ public partial class Player
         {
             string[] parts = award.Split(',');
             if (parts.Length == 3) GiveAward(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), stuff);
+        }
+    }
+
+    // The month cards: the products of PRODUCT_TYPE 1 (Monthly); a bought card gives its GAIN_REWARDS
+    // ("type,id,count;...") once a day for its days.
+    private const int ProductTypeMonthly = 1;
+    private const int MonthCardDays = 30;
+    // Days left of each bought card, and the day its reward was last taken.
+    private readonly Dictionary<string, int> m_monthCardDays = new Dictionary<string, int>();
+    private readonly Dictionary<string, int> m_monthCardTakenDay = new Dictionary<string, int>();
+
+    private IEnumerable<SyncMonthPacketResponse> MonthPackets()
+    {
+        foreach (KeyValuePair<int, Dictionary<string, string>> row in m_productTable)
+        {
+            if (Value(row.Value, "PRODUCT_TYPE") != ProductTypeMonthly) continue;
+            string productId = row.Value["PRODUCT_ID"];
+            int days, takenDay;
+            if (!m_monthCardDays.TryGetValue(productId, out days)) days = MonthCardDays;
+            SyncMonthPacketResponse.Builder card = SyncMonthPacketResponse.CreateBuilder().SetId(row.Key).SetType(row.Key).SetSubType(1)
+                .SetProductId(productId).SetTitle(row.Value["PRODUCT_NAME"]).SetRemainDays(days).SetDayLimit(MonthCardDays)
+                .SetIsGainToday(m_monthCardTakenDay.TryGetValue(productId, out takenDay) && takenDay == Today()).SetSortedLine(row.Key);
+            foreach (string award in row.Value["GAIN_REWARDS"].Split(';', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = award.Split(',');
+                card.AddEachDayReward(CommonReward.CreateBuilder().SetType(int.Parse(parts[0])).SetId(int.Parse(parts[1])).SetCount(int.Parse(parts[2])));
+            }
+            yield return card.Build();
+        }
+    }
+
+    /// <summary>
+    /// The day's reward of a bought month card (the card's product row by its id, the month packet's type), once a day.
+    /// </summary>
+    public GetMonthPacketResponse GetMonthPacket(int type)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> row;
+            int days, takenDay;
+            if (!m_productTable.TryGetValue(type, out row) || !m_monthCardDays.TryGetValue(row["PRODUCT_ID"], out days) || days == 0)
+            {
+                throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            }
+            string productId = row["PRODUCT_ID"];
+            if (m_monthCardTakenDay.TryGetValue(productId, out takenDay) && takenDay == Today()) throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
+            m_monthCardTakenDay[productId] = Today();
+            m_monthCardDays[productId] = days - 1;
+            List<StuffInfo> stuff = new List<StuffInfo>();
+            GiveAwardList(row["GAIN_REWARDS"], stuff);
+            LimitTimeActivityLottoResponse.Builder shown = LimitTimeActivityLottoResponse.CreateBuilder();
+            foreach (SyncMonthPacketResponse card in MonthPackets())
+            {
+                if (card.ProductId == productId) shown.AddRangeRewards(card.EachDayRewardList);
+            }
+            Console.WriteLine("GameServer: GetMonthPacket " + productId + ": days left " + (days - 1) + ": gold=" + m_gold + " diamonds=" + m_rmb);
+            return GetMonthPacketResponse.CreateBuilder().SetCommonRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff))
+                .SetShowRewards(shown).Build();
+        }
+    }
+
+    // The Facebook share of the week: shared (the client's notice after a share), and its reward taken.
+    private const int FacebookShareDiamonds = 50;
+    private bool m_facebookShared;
+    private bool m_facebookRewardTaken;
+
+    private SyncFacebookShareActivityResponse FacebookShare()
+    {
+        return SyncFacebookShareActivityResponse.CreateBuilder().SetId(1).SetSubType((int)EventSubType.EventSubType_FacebookShare)
+            .SetTitle("Share").SetContent("https://www.facebook.com/").SetStartTime(m_roleCreateTimestamp).SetEndTime(m_roleCreateTimestamp + 7 * 86400L)
+            .AddReward(CommonReward.CreateBuilder().SetType((int)CommonAwardType.RMB).SetCount(FacebookShareDiamonds))
+            .SetIsSharedThisWeek(m_facebookShared).SetIsGainThisWeek(m_facebookRewardTaken).Build();
+    }
+
+    public NoticeServerDoFacebookShareResponse NoticeServerDoFacebookShare()
+    {
+        lock (m_lock)
+        {
+            m_facebookShared = true;
+            Console.WriteLine("GameServer: NoticeServerDoFacebookShare");
+            return NoticeServerDoFacebookShareResponse.CreateBuilder().SetIsSuccess(true).Build();
+        }
+    }
+
+    /// <summary>
+    /// The share's reward, once the week's share is done, once.
+    /// </summary>
+    public GetFacebookShareRewardResponse GetFacebookShareReward()
+    {
+        lock (m_lock)
+        {
+            if (!m_facebookShared) throw new RpcRefused((int)ErrorCode.FACEBOOK_SHARE_ACTIVITY_CANNOT_GAIN_REWARD_NOT_SHARE);
+            if (m_facebookRewardTaken) throw new RpcRefused((int)ErrorCode.FACEBOOK_SHARE_ACTIVITY_CANNOT_GAIN_REWARD_HAS_GAIN);
+            m_facebookRewardTaken = true;
+            m_rmb += FacebookShareDiamonds;
+            Console.WriteLine("GameServer: GetFacebookShareReward: diamonds=" + m_rmb);
+            return GetFacebookShareRewardResponse.CreateBuilder().SetCommonRes(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
         }
     }
 }

@@ -502,6 +502,15 @@ static class Program
             case "SyncGrowthFoundation":
                 reply = s_player.SyncGrowthFoundation();
                 break;
+            case "GetMonthPacket":
+                reply = s_player.GetMonthPacket((int)GetMonthPacketRequest.ParseFrom(request).Type);
+                break;
+            case "NoticeServerDoFacebookShare":
+                reply = s_player.NoticeServerDoFacebookShare();
+                break;
+            case "GetFacebookShareReward":
+                reply = s_player.GetFacebookShareReward();
+                break;
             case "GetCumulativeRewards":
                 reply = s_player.GetCumulativeRewards();
                 break;

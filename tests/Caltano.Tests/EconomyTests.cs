@@ -367,27 +367,35 @@ public class EconomyTests
 
     private const string AddUpPanel = "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel";
 
-    // With the store stand-in set by this test to answer paid, a top-up (here the product's row gives
-    // 300 diamonds) makes the offer's reward takeable: the server gives it, and the lobby's
-    // first-purchase button goes; the accumulated top-up's target (300) is reached, so its hero is
-    // taken once, and a second tap only shows the game's tip.
+    // The events panel offers the Facebook share: the SDK (not signed in) fails it, the game's tip says
+    // so and the server is not told; its reward is refused with the game's code. With the store stand-in
+    // set by this test to answer paid, the month card bought there (300 diamonds) gives its day's 100
+    // diamonds once, a second tap only shows the tip; the top-up makes the first-purchase reward
+    // takeable (the server gives it, the lobby's button goes) and reaches the accumulated top-up's
+    // target (300): its hero is taken once.
     [Fact]
     public void FirstPurchaseRewardIsTakenAfterAPaidTopUp()
     {
         GooglePlayBilling.AnswerPaid(true);
-        string products = Table("NProductInfoList").Replace("diamonds_60@60 Diamonds@0@0.99@60@", "diamonds_60@60 Diamonds@0@0.99@300@");
         string log;
         try
         {
-            log = Logged(DataFolder(("NProductInfoList", products)), "alice", null, 500, s_rechargeTaps[0], s_rechargeTaps[1],
-                s_rechargeTaps[2], FirstPurchaseButton + "@340", "UIFirstPurchases/TakeButton@380", AddUpPanel + "@420",
-                "UIAddUpPutchaseGetHero/TakeButton@440", "UIAddUpPutchaseGetHero/TakeButton@470");
+            log = Logged(DataFolder(), "alice", null, 580, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
+                "UIAllActivityPanel/ShareRewardButton@250", "UIMessageBox/CenterButton@270", "UIAllActivityPanel/MonthCardBuyButton@280",
+                "UIMessageBox/CancelButton@300", "UIAllActivityPanel/MonthCardTakeButton@340", "UIAllActivityPanel/MonthCardTakeButton@360",
+                "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
+                AddUpPanel + "@460", "UIAddUpPutchaseGetHero/TakeButton@480", "UIAddUpPutchaseGetHero/TakeButton@510");
         }
         finally
         {
             GooglePlayBilling.AnswerPaid(false);
         }
-        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 450", log);
+        Assert.Contains("FB.ShareLink https://www.facebook.com/", log);
+        Assert.DoesNotContain("sendMessage : NoticeServerDoFacebookShare", log);
+        Assert.Contains("GameServer: GetFacebookShareReward refused with error 110120", log);
+        Assert.Contains("GameServer: GetMonthPacket month_card_1: days left 29: gold=1000 diamonds=500", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetMonthPacket"));
+        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 550", log);
         Assert.Equal("Reward taken: Gold x2000, Diamonds x50", Label("UIFirstPurchases/State"));
         Assert.False(NGlobal.MGame.ActivityPackage.IsFirstPurchaseIsShow);
         Assert.Null(UnityEngine.GameObject.Find(Panels + FirstPurchaseButton));
@@ -396,6 +404,32 @@ public class EconomyTests
         Assert.Equal("Top up 300 diamonds in all for hero 1004: 300/300 (taken)", Label("UIAddUpPutchaseGetHero/Offer"));
         Assert.Equal("This reward has been taken.", TipText());
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
+        Assert.Equal(550, NGlobal.MGame.playerInfo.Rmb);
+    }
+
+    // A month card's day reward is refused before a receipt bought the card, then given once a day.
+    [Fact]
+    public void MonthCardGivesItsDayRewardOnceAfterThePurchase()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetMonthPacket(8)));
+        player.CreatePurchaseOrder("order-1", "month_card_1");
+        player.ProductReceipt("month_card_1", "token-1");
+        Assert.Equal(500, player.GetMonthPacket(8).CommonRes.PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetMonthPacket(8)));
+        SyncMonthPacketResponse card = player.SyncEvent().MonthPacketList.Single();
+        Assert.Equal((true, 29), (card.IsGainToday, card.RemainDays));
+    }
+
+    // The Facebook share's reward is refused with the game's codes before the share and once taken.
+    [Fact]
+    public void FacebookShareRewardOnlyAfterTheShareOnce()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.FACEBOOK_SHARE_ACTIVITY_CANNOT_GAIN_REWARD_NOT_SHARE, Refused(() => player.GetFacebookShareReward()));
+        player.NoticeServerDoFacebookShare();
+        Assert.Equal(150, player.GetFacebookShareReward().CommonRes.PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.FACEBOOK_SHARE_ACTIVITY_CANNOT_GAIN_REWARD_HAS_GAIN, Refused(() => player.GetFacebookShareReward()));
     }
 
     // The accumulated top-up's hero is refused before the diamonds topped up reach its target, then given once.

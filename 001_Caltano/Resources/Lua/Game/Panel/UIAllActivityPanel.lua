@@ -1,6 +1,7 @@
 -- Game.Panel.UIAllActivityPanel: the player's events (GetPlayerEvent, with SyncEvent and SyncOperActivity),
 -- each as its name and progress (the event's target against its table target); a row takes a finished
--- event's reward (GetPlayerEventReward).
+-- event's reward (GetPlayerEventReward). The synced month card (its buy and its day's reward) and the
+-- Facebook share (the share through the SDK, then its reward) are offered below.
 local UIAllActivityPanel = {}
 
 local EventType = 20
@@ -16,6 +17,20 @@ function UIAllActivityPanel:OpenPanel(data)
         end
         NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function()
             NContainerLobby.Instance:BackView()
+        end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function()
+            self:Share()
+        end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function()
+            NToLuaInterface.GetRewardsByFacebookShareRequest(function()
+                self.script:Push("_reward", AwardListText(NGlobal.MGame.ActivityPackage:GetFacebookRewardsList()))
+            end)
+        end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function()
+            self:BuyMonthCard()
+        end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function()
+            self:TakeMonthCard()
         end)
     end
     NToLuaInterface.RequestActivityEvent(true, function()
@@ -34,6 +49,64 @@ function UIAllActivityPanel:Refresh()
         end
         self.script:Push("_event" .. i, text)
     end
+    -- The synced activities: EInnerEventType EIET_CustomTimeLimit (3) the month card, EIET_CustomFacebookShare (5).
+    self.monthCard = nil
+    self.share = nil
+    local all = NGlobal.MGame.ActivityPackage:GetAllPlayerEvent()
+    for i = 0, all.Count - 1 do
+        if all[i].isEventState == 3 then
+            self.monthCard = all[i].syncMonthPacketResponse
+        elseif all[i].isEventState == 5 then
+            self.share = all[i].syncFacebookShareActivityResponse
+        end
+    end
+    local card = self.monthCard
+    self.script:Push("_monthCard", card == nil and "" or string.format("%s: %s a day, %d days left%s", card.Title,
+        AwardListText(NGlobal.MGame.ProductPackage:GetMonthPacketRewardDatas(card)), card.RemainDays,
+        card.IsGainToday and " (taken today)" or ""))
+    self.script:Push("_share", self.share == nil and "" or self.share.Title .. ": "
+        .. AwardListText(NGlobal.MGame.ActivityPackage:GetFacebookRewardsList()))
+end
+
+-- The share goes through the Facebook SDK; once it is posted, the server is told.
+function UIAllActivityPanel:Share()
+    if self.share == nil then
+        return
+    end
+    NToLuaInterface.ShareFBLink(self.share.Content, self.share.Title, "", function(shared)
+        if shared then
+            NToLuaInterface.CallServerDoFacebookShareRequest(function() end)
+        else
+            NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("facebook_share_failed"))
+        end
+    end)
+end
+
+function UIAllActivityPanel:BuyMonthCard()
+    if self.monthCard == nil then
+        return
+    end
+    NToLuaInterface.ChannelPay(self.monthCard.ProductId, function(result)
+        if result == 1 then
+            NToLuaInterface.RequestActivityEvent(true, function()
+                self:Refresh()
+            end)
+        end
+    end)
+end
+
+function UIAllActivityPanel:TakeMonthCard()
+    local card = self.monthCard
+    if card == nil or card.IsGainToday then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("activity_HaveGotRewards"))
+        return
+    end
+    NToLuaInterface.GetMonthPacketRewards(card.Type, function(rewards)
+        self.script:Push("_reward", AwardListText(rewards))
+        NToLuaInterface.RequestActivityEvent(true, function()
+            self:Refresh()
+        end)
+    end)
 end
 
 function UIAllActivityPanel:TakeReward(index)
