@@ -380,7 +380,7 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 580, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
+            log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
                 "UIAllActivityPanel/ShareRewardButton@250", "UIMessageBox/CenterButton@270", "UIAllActivityPanel/MonthCardBuyButton@280",
                 "UIMessageBox/CancelButton@300", "UIAllActivityPanel/MonthCardTakeButton@340", "UIAllActivityPanel/MonthCardTakeButton@360",
                 "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
@@ -485,7 +485,7 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(ShopOpen(), "alice", null, 640, "UILobbyMap/RequestShowPackagePush@220",
+            log = Logged(ShopOpen(), "alice", null, 600, "UILobbyMap/RequestShowPackagePush@220",
                 "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
                 "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
                 "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/Tier0@520", "UIGrowingFundsPanel/Tier0@540",
