@@ -1,5 +1,6 @@
 // Stand-in for the game server's chests and purchase offers: chests opened from the bag (NSysChestPool),
-// the blessing packs (ShowPackagePush) and the growth fund (SyncGrowthFoundation), from the client's tables.
+// the blessing packs (ShowPackagePush), the growth fund (SyncGrowthFoundation) and the accumulated top-up,
+// from the client's tables.
 using System;
 using System.Collections.Generic;
 using System.IO;

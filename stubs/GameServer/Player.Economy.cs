@@ -1,6 +1,7 @@
-// Stand-in for the game server's economy: shops, the diamond-to-gold exchange and hearts, computed
-// from the player's gold, diamonds and hearts and the client's own tables (shop pool, purchase prices,
-// VIP functions).
+// Stand-in for the game server's economy: shops, the diamond-to-gold exchange and hearts, purchases and
+// what they buy (the growth fund's claims, month cards), the wishing well and the Facebook share's reward,
+// computed from the player's gold, diamonds and hearts and the client's own tables (shop pool, purchase
+// prices, VIP functions, products).
 using System;
 using System.Collections.Generic;
 using System.IO;
