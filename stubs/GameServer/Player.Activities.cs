@@ -742,35 +742,10 @@ public partial class Player
                     .AddInfo(LimitedActivity(1, 1, now)).AddInfo(LimitedActivity(2, 2, now)).Build();
             }
             builder.PurchaseGetHero = PurchaseGetHero();
+            builder.AddRangeMonthPacket(MonthPackets());
+            builder.FacebookShare = FacebookShare();
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
             return builder.Build();
-        }
-    }
-
-    private bool m_addUpTaken = false;
-
-    /// <summary>
-    /// Takes an offer of the events' sync (EventReward): the accumulated top-up's hero (its item id 1) once the
-    /// diamonds topped up reach its cost (else 753, EVENT_NOT_UP_TO_THE_STANDARD), once (else 754).
-    /// </summary>
-    public EventRewardResponse EventReward(int eventId)
-    {
-        lock (m_lock)
-        {
-            if (eventId != 1 || m_rechargedDiamonds < AddUpTarget)
-            {
-                throw new RpcRefused((int)ErrorCode.EVENT_NOT_UP_TO_THE_STANDARD);
-            }
-            if (m_addUpTaken)
-            {
-                throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
-            }
-            m_addUpTaken = true;
-            OwnedCardInfo card = NewCard(m_cards.Count + 1, AddUpHero);
-            m_cards.Add(card);
-            Console.WriteLine("GameServer: EventReward " + eventId + ": hero " + AddUpHero + " card=" + card.Id);
-            return EventRewardResponse.CreateBuilder().SetContinueDayItems(PurchaseGetHero().GetItems(0).ToBuilder().SetIsBuy(true))
-                .SetRewardRes(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddOwnedCardInfo(card)).Build();
         }
     }
 

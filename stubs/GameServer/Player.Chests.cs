@@ -1,5 +1,6 @@
 // Stand-in for the game server's chests and purchase offers: chests opened from the bag (NSysChestPool),
-// the blessing packs (ShowPackagePush) and the growth fund (SyncGrowthFoundation), from the client's tables.
+// the blessing packs (ShowPackagePush), the growth fund (SyncGrowthFoundation) and the accumulated top-up,
+// from the client's tables.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,27 +83,32 @@ public partial class Player
     }
 
     // The growth fund (type 1): its product, on sale for a week from the role's creation; a row of
-    // NSysGrowthFoundation per tier, none bought.
+    // NSysGrowthFoundation per tier with its claims left (one each once a receipt bought the fund).
     private const string GrowthFundProduct = "growth_fund_1";
+    private bool m_growthFundBought;
+    private readonly Dictionary<int, int> m_growthFundClaims = new Dictionary<int, int>();
 
     public SyncGrowthFoundationResponse SyncGrowthFoundation()
     {
         lock (m_lock)
         {
             GrowthFoundationData.Builder fund = GrowthFoundationData.CreateBuilder().SetType(1).SetProductId(GrowthFundProduct)
-                .SetCanBuyCount(0).SetLastTime((m_roleCreateTimestamp + 7 * 86400) * 1000L);
+                .SetCanBuyCount(m_growthFundBought ? 1 : 0).SetLastTime((m_roleCreateTimestamp + 7 * 86400) * 1000L);
             foreach (int id in ReadTable(Path.Combine(m_dataDir, "Resources/Text/NSysGrowthFoundation.bytes")).Keys)
             {
-                fund.AddCountDatas(GrowthFoundationCountData.CreateBuilder().SetId(id).SetCount(0));
+                int claims;
+                m_growthFundClaims.TryGetValue(id, out claims);
+                fund.AddCountDatas(GrowthFoundationCountData.CreateBuilder().SetId(id).SetCount(claims));
             }
             Console.WriteLine("GameServer: SyncGrowthFoundation " + fund.CountDatasCount + " tiers");
             return SyncGrowthFoundationResponse.CreateBuilder().AddGrowthFoundationData(fund).Build();
         }
     }
 
-    // The accumulated top-up: a hero for the diamonds topped up in all.
+    // The accumulated top-up: a hero for the diamonds topped up in all, taken once.
     private const int AddUpTarget = 300;
-    private const int AddUpHero = 1003;
+    private const int AddUpHero = 1004;
+    private bool m_addUpTaken;
 
     private SyncEventContinueDay PurchaseGetHero()
     {
@@ -111,5 +117,27 @@ public partial class Player
             .AddCostReward(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.RMB).SetStuffItemCount(AddUpTarget)).Build();
         return SyncEventContinueDay.CreateBuilder().SetStartTime(m_roleCreateTimestamp).SetEndTime(m_roleCreateTimestamp + 7 * 86400L)
             .AddItems(item).Build();
+    }
+
+    /// <summary>
+    /// Takes the accumulated top-up's hero once the diamonds topped up in all reach the offer's target.
+    /// </summary>
+    public GetCumulativeRewardsResponse GetCumulativeRewards()
+    {
+        lock (m_lock)
+        {
+            if (m_addUpTaken) throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
+            if (m_rechargedDiamonds < AddUpTarget) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            m_addUpTaken = true;
+            AcceptMailResponse.Builder rewards = AcceptMailResponse.CreateBuilder();
+            if (!m_cards.Exists(c => c.ActorId == AddUpHero))
+            {
+                OwnedCardInfo card = NewCard(m_cards.Count + 1, AddUpHero);
+                m_cards.Add(card);
+                rewards.AddOwnedCardInfo(card);
+            }
+            Console.WriteLine("GameServer: GetCumulativeRewards hero " + AddUpHero + " for " + m_rechargedDiamonds + " diamonds topped up: cards=" + m_cards.Count);
+            return GetCumulativeRewardsResponse.CreateBuilder().SetRewards(rewards.SetPlayerInfo(PlayerInfo())).Build();
+        }
     }
 }

@@ -585,6 +585,21 @@ static class Program
             case "SyncGrowthFoundation":
                 reply = s_player.SyncGrowthFoundation();
                 break;
+            case "GetMonthPacket":
+                reply = s_player.GetMonthPacket((int)GetMonthPacketRequest.ParseFrom(request).Type);
+                break;
+            case "NoticeServerDoFacebookShare":
+                reply = s_player.NoticeServerDoFacebookShare();
+                break;
+            case "GetFacebookShareReward":
+                reply = s_player.GetFacebookShareReward();
+                break;
+            case "GetCumulativeRewards":
+                reply = s_player.GetCumulativeRewards();
+                break;
+            case "GetGrowthFoundation":
+                reply = s_player.GetGrowthFoundation(GetGrowthFoundationRequest.ParseFrom(request).Id);
+                break;
             case "CreatePurchaseOrder":
                 // Its caller reads no reply.
                 CreatePurchaseOrderRequest order = CreatePurchaseOrderRequest.ParseFrom(request);
@@ -710,9 +725,6 @@ static class Program
                 break;
             case "LimitTimeActivityLotto":
                 reply = s_player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.ParseFrom(request));
-                break;
-            case "EventReward":
-                reply = s_player.EventReward(EventRewardRequest.ParseFrom(request).EventId);
                 break;
             case "GetStepReward":
                 reply = s_player.GetStepReward(GetStepRewardRequest.ParseFrom(request));

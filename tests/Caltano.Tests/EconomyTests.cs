@@ -338,7 +338,7 @@ public class EconomyTests
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : UseWishingWell").Count);
     }
     // The day's third wish needs VIP 1 (the VIP table's count of the well's function): at VIP 0 it is
-    // refused with its diamonds kept.
+    // refused with its diamonds kept; a new login's data carries the day's two wishes.
     [Fact]
     public void WishingWellRefusesAWishPastTheVipCount()
     {
@@ -347,6 +347,8 @@ public class EconomyTests
         player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE);
         Assert.Equal((int)ErrorCode.VIP_LESS, Refused(() => player.UseWishingWell(CommonAwardType.CAT_CONTESTSTONE)));
         Assert.Equal(70, player.PlayerInfo().Rmb);
+        OneWishingWellTodayUseCount wishes = player.CommonUserData(LevelType.NORMAL).WishingWellInfo.WishingWellInfoList.Single();
+        Assert.Equal(((int)CommonAwardType.CAT_CONTESTSTONE, 2), (wishes.Type, wishes.UseCount));
     }
 
     private const string FirstPurchaseButton = "UILobbyMap/FirstPurchase/OpenFirstPurchasesPanel";
@@ -366,8 +368,14 @@ public class EconomyTests
         Assert.True(UnityEngine.GameObject.Find(Panels + "UILuaVIPPanel").activeInHierarchy);
     }
 
-    // With the store stand-in set by this test to answer paid, a top-up makes the offer's reward
-    // takeable: the server gives it, and the lobby's first-purchase button goes.
+    private const string AddUpPanel = "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel";
+
+    // The events panel offers the Facebook share: the SDK (not signed in) fails it, the game's tip says
+    // so and the server is not told; its reward is refused with the game's code. With the store stand-in
+    // set by this test to answer paid, the month card bought there (300 diamonds) gives its day's 100
+    // diamonds once, a second tap only shows the tip; the top-up makes the first-purchase reward
+    // takeable (the server gives it, the lobby's button goes) and reaches the accumulated top-up's
+    // target (300): its hero is taken once.
     [Fact]
     public void FirstPurchaseRewardIsTakenAfterAPaidTopUp()
     {
@@ -375,17 +383,68 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", null, 440, s_rechargeTaps[0], s_rechargeTaps[1], s_rechargeTaps[2],
-                FirstPurchaseButton + "@340", "UIFirstPurchases/TakeButton@380");
+            log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
+                "UIAllActivityPanel/ShareRewardButton@250", "UIMessageBox/CenterButton@270", "UIAllActivityPanel/MonthCardBuyButton@280",
+                "UIMessageBox/CancelButton@300", "UIAllActivityPanel/MonthCardTakeButton@340", "UIAllActivityPanel/MonthCardTakeButton@360",
+                "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
+                AddUpPanel + "@460", "UIAddUpPutchaseGetHero/TakeButton@480", "UIAddUpPutchaseGetHero/TakeButton@510");
         }
         finally
         {
             GooglePlayBilling.AnswerPaid(false);
         }
-        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 210", log);
+        Assert.Contains("FB.ShareLink https://www.facebook.com/", log);
+        Assert.DoesNotContain("sendMessage : NoticeServerDoFacebookShare", log);
+        Assert.Contains("GameServer: GetFacebookShareReward refused with error 110120", log);
+        Assert.Contains("GameServer: GetMonthPacket month_card_1: days left 29: gold=1000 diamonds=500", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetMonthPacket"));
+        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 550", log);
         Assert.Equal("Reward taken: Gold x2000, Diamonds x50", Label("UIFirstPurchases/State"));
         Assert.False(NGlobal.MGame.ActivityPackage.IsFirstPurchaseIsShow);
         Assert.Null(UnityEngine.GameObject.Find(Panels + FirstPurchaseButton));
+        Assert.Contains("GameServer: GetCumulativeRewards hero 1004 for 300 diamonds topped up: cards=4", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetCumulativeRewards"));
+        Assert.Equal("Top up 300 diamonds in all for hero 1004: 300/300 (taken)", Label("UIAddUpPutchaseGetHero/Offer"));
+        Assert.Equal("This reward has been taken.", TipText());
+        Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
+        Assert.Equal(550, NGlobal.MGame.playerInfo.Rmb);
+    }
+
+    // A month card's day reward is refused before a receipt bought the card, then given once a day.
+    [Fact]
+    public void MonthCardGivesItsDayRewardOnceAfterThePurchase()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetMonthPacket(8)));
+        player.CreatePurchaseOrder("order-1", "month_card_1");
+        player.ProductReceipt("month_card_1", "token-1");
+        Assert.Equal(500, player.GetMonthPacket(8).CommonRes.PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetMonthPacket(8)));
+        SyncMonthPacketResponse card = player.SyncEvent().MonthPacketList.Single();
+        Assert.Equal((true, 29), (card.IsGainToday, card.RemainDays));
+    }
+
+    // The Facebook share's reward is refused with the game's codes before the share and once taken.
+    [Fact]
+    public void FacebookShareRewardOnlyAfterTheShareOnce()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.FACEBOOK_SHARE_ACTIVITY_CANNOT_GAIN_REWARD_NOT_SHARE, Refused(() => player.GetFacebookShareReward()));
+        player.NoticeServerDoFacebookShare();
+        Assert.Equal(150, player.GetFacebookShareReward().CommonRes.PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.FACEBOOK_SHARE_ACTIVITY_CANNOT_GAIN_REWARD_HAS_GAIN, Refused(() => player.GetFacebookShareReward()));
+    }
+
+    // The accumulated top-up's hero is refused before the diamonds topped up reach its target, then given once.
+    [Fact]
+    public void AccumulatedTopUpHeroOnceTheTargetIsReached()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetCumulativeRewards()));
+        player.CreatePurchaseOrder("order-1", "diamonds_300");
+        player.ProductReceipt("diamonds_300", "token-1");
+        Assert.Equal(1004, player.GetCumulativeRewards().Rewards.OwnedCardInfoList.Single().ActorId);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetCumulativeRewards()));
     }
 
     // The first-purchase event's progress is the diamonds topped up: its reward is refused before a
@@ -419,21 +478,47 @@ public class EconomyTests
     }
 
     // The lobby's entries: the recharge centre (shown after ShowPackagePush while no blessing pack is
-    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund (its
-    // purchase unpaid from the store stand-in) and the accumulated top-up offer (from the events' sync).
+    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund and
+    // the accumulated top-up offer (from the events' sync). With the store stand-in set by this test to
+    // answer paid, the bought fund's tier of level 1 is claimed once; a second tap only shows the tip.
     [Fact]
     public void LobbyOffersOpenFromTheirButtons()
     {
-        string log = Logged(ShopOpen(), "alice", null, 640, "UILobbyMap/RequestShowPackagePush@220",
-            "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
-            "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
-            "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/CloseButton@540",
-            "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel@570");
+        GooglePlayBilling.AnswerPaid(true);
+        string log;
+        try
+        {
+            log = Logged(ShopOpen(), "alice", null, 600, "UILobbyMap/RequestShowPackagePush@220",
+                "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
+                "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
+                "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/Tier0@520", "UIGrowingFundsPanel/Tier0@540",
+                "UIGrowingFundsPanel/CloseButton@560", "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel@570");
+        }
+        finally
+        {
+            GooglePlayBilling.AnswerPaid(false);
+        }
         Assert.Contains("GameServer: ShowShopItems page=28", log);
         Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
         Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
-        Assert.Contains("GooglePlayBilling: purchase of growth_fund_1 answered unpaid (code 202)", log);
-        Assert.Equal("Top up 300 diamonds in all for hero 1003: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
+        Assert.Contains("GameServer: GetGrowthFoundation tier 1: gold=1000 diamonds=200", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetGrowthFoundation"));
+        Assert.Equal(200, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal("This reward cannot be taken now.", TipText());
+        Assert.Equal("Top up 300 diamonds in all for hero 1004: 0/300", Label("UIAddUpPutchaseGetHero/Offer"));
+    }
+
+    // A growth fund's tier is claimed only once the fund is bought and the player's level reaches it, once.
+    [Fact]
+    public void GrowthFundTierIsClaimedOnceWhenBoughtAndReached()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetGrowthFoundation(1)));
+        player.CreatePurchaseOrder("order-1", "growth_fund_1");
+        player.ProductReceipt("growth_fund_1", "token-1");
+        Assert.Equal(200, player.GetGrowthFoundation(1).CommonRes.PlayerInfo.Rmb);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetGrowthFoundation(1)));
+        Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.GetGrowthFoundation(2)));
     }
 
     // Open to the player's level (the function table's blessing pack row left out), the lobby's
