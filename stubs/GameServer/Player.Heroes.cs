@@ -231,6 +231,28 @@ public partial class Player
     }
 
     /// <summary>
+    /// A card's exp raised: it rises through the actor rank table (EXP is the total that reaches a level) up
+    /// to the player level's ACTOR_LEVEL_MAX.
+    /// </summary>
+    private OwnedCardInfo.Builder AddCardExp(OwnedCardInfo owned, int exp)
+    {
+        OwnedCardInfo.Builder card = owned.ToBuilder();
+        card.Exp += exp;
+        while (m_rankTable.ContainsKey(card.Level + 1) && card.Exp >= Column(m_rankTable, card.Level + 1, "EXP"))
+        {
+            card.Level++;
+        }
+        // As the client clamps it: at the player level's ACTOR_LEVEL_MAX, one exp short of the next level.
+        int cap = Column(m_playerRankTable, m_level, "ACTOR_LEVEL_MAX");
+        if (m_rankTable.ContainsKey(cap + 1) && card.Exp >= Column(m_rankTable, cap + 1, "EXP") - 1)
+        {
+            card.Level = cap;
+            card.Exp = Column(m_rankTable, cap + 1, "EXP") - 1;
+        }
+        return card;
+    }
+
+    /// <summary>
     /// Exp potions used on cards: each card gets the item's COMSUME_VALUE per potion and rises through the
     /// actor rank table (EXP is the total that reaches a level) up to the player level's ACTOR_LEVEL_MAX.
     /// </summary>
@@ -247,19 +269,7 @@ public partial class Player
                 stuff = TakeStuff(stuff.ItemId, use.Count);
                 Console.WriteLine("GameServer: UseConsumeItem item=" + stuff.ItemId + " count=" + use.Count + " card=" + use.PlayerActorId + " left=" + stuff.Count);
                 if (Column(m_itemTable, stuff.ItemId, "COMSUME_TYPE") != ConsumeTypeExp || use.PlayerActorId == 0) continue;
-                OwnedCardInfo.Builder card = CardById(use.PlayerActorId).ToBuilder();
-                card.Exp += Column(m_itemTable, stuff.ItemId, "COMSUME_VALUE") * use.Count;
-                while (m_rankTable.ContainsKey(card.Level + 1) && card.Exp >= Column(m_rankTable, card.Level + 1, "EXP"))
-                {
-                    card.Level++;
-                }
-                // As the client clamps it: at the player level's ACTOR_LEVEL_MAX, one exp short of the next level.
-                int cap = Column(m_playerRankTable, m_level, "ACTOR_LEVEL_MAX");
-                if (m_rankTable.ContainsKey(cap + 1) && card.Exp >= Column(m_rankTable, cap + 1, "EXP") - 1)
-                {
-                    card.Level = cap;
-                    card.Exp = Column(m_rankTable, cap + 1, "EXP") - 1;
-                }
+                OwnedCardInfo.Builder card = AddCardExp(CardById(use.PlayerActorId), Column(m_itemTable, stuff.ItemId, "COMSUME_VALUE") * use.Count);
                 ReplaceCard(card.Build());
                 builder.AddOwnedCardInfo(card.Build());
                 Console.WriteLine("GameServer: card " + card.Id + " level=" + card.Level + " exp=" + card.Exp);

@@ -439,7 +439,7 @@ public partial class Player
             LevelEndResponse.Builder builder = LevelEndResponse.CreateBuilder();
             foreach (OwnedCardInfo card in TeamCards(PlayerTeamIndex.PTIndex_Level))
             {
-                OwnedCardInfo played = card.ToBuilder().SetExp(card.Exp + exp).Build();
+                OwnedCardInfo played = AddCardExp(card, exp).Build();
                 m_cards[m_cards.IndexOf(card)] = played;
                 builder.AddOwnedCardInfo(played);
             }

@@ -67,7 +67,7 @@ public class HeroesTests
 
     // J29: the card package's first card is hero 1004, whose stones are enough to summon it: the
     // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model and
-    // texts. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
+    // texts; closed, the new hero's card opens its weapon (its item's row in NSysItemInfos). The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
@@ -75,12 +75,13 @@ public class HeroesTests
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         string log = InProcess(HostOptions(data, httpPort, "alice", 400,
-            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260" }));
+            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
+                "UIGetNewActor/CloseButton@280", "UICardPackage/Cards/Table/Cell0(Clone)/Card3@300", CardInfo + "WeaponButton@320" }));
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
         Assert.Null(NGlobal.MActor.CardInfoPackage.GetWantedCardInfo(1004));
-        Assert.True(UnityEngine.GameObject.Find(Panels + "UIGetNewActor/CloseButton").activeSelf);
+        Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
         Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
         foreach (string key in new[] { "529", "2602", "11004" }) Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", log);
         foreach (string table in new[] { "NSysActorStarConfig", "NSysExtraPropertyInfo", "NSysExtraPropertyConfig", "NSysItemConfigs",
@@ -219,7 +220,8 @@ public class HeroesTests
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
     }
 
-    // J31: a player who cleared level 10101 ten times (20 exp each: level 2 at 200, NPlayerRankInfos),
+    // J31: a player who cleared level 10101 ten times (20 exp each: level 2 at 200, NPlayerRankInfos; its
+    // team's cards too, NSysActorRank),
     // hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold (NSysWeaponRankConsume) to
     // rank 2; the next would pass the player's level: the tip, nothing sent.
     [Fact]
@@ -235,6 +237,7 @@ public class HeroesTests
             "UIMainWeapon/RankUpButton@280", "UIMainWeapon/RankUpButton@300");
 
         Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
+        Assert.Equal(2, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
         Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
         Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=1900", log);
         Assert.Equal(2, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
