@@ -1,6 +1,6 @@
 // Stand-in for the game server's equipment: a card's six slots take the items NActorItemConfig names for
 // its actor and quality; an equipped item leaves the bag, or the quick equip buys it for its RMB_VALUE
-// diamonds; the quick buy buys what an item's compose lacks.
+// diamonds; the quick buy buys what an item's compose lacks, and the compose makes the item of its materials.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -114,6 +114,52 @@ public partial class Player
         }
     }
 
+    // The item's NSysItemConfigs row, null when it has none.
+    private Dictionary<string, string> ItemConfig(int itemId)
+    {
+        return ReadRows(Path.Combine(m_dataDir, "Resources/Text/NSysItemConfigs.bytes")).Find(row => row["ITEM_ID"] == itemId.ToString());
+    }
+
+    // The sub-items of an NSysItemConfigs row, each as often as listed.
+    private static Dictionary<int, int> SubItems(Dictionary<string, string> config)
+    {
+        Dictionary<int, int> need = new Dictionary<int, int>();
+        for (int i = 1; config != null && i <= 5; i++)
+        {
+            int sub = Value(config, "SUB_ITEM" + i);
+            if (sub != 0) need[sub] = (need.ContainsKey(sub) ? need[sub] : 0) + 1;
+        }
+        return need;
+    }
+
+    /// <summary>
+    /// Composes one item of its NSysItemConfigs row: its sub-items leave the bag and its COMPOSE_GOLD is
+    /// paid; refused with the game's codes when a sub-item is not held (55) or the gold falls short (11).
+    /// </summary>
+    public ComposeItemResponse ComposeItem(int itemId)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> config = ItemConfig(itemId);
+            Dictionary<int, int> need = SubItems(config);
+            if (config == null) throw new RpcRefused(ErrorNoItems);
+            foreach (KeyValuePair<int, int> sub in need)
+            {
+                if (StuffByItemId(sub.Key).Count < sub.Value) throw new RpcRefused(ErrorNoItems);
+            }
+            TakeGold(Value(config, "COMPOSE_GOLD"));
+            ComposeItemResponse.Builder builder = ComposeItemResponse.CreateBuilder();
+            foreach (KeyValuePair<int, int> sub in need)
+            {
+                builder.AddOwnedStuffInfo(TakeStuff(sub.Key, sub.Value));
+            }
+            StuffInfo item = AddStuff(itemId, 1);
+            builder.AddOwnedStuffInfo(item);
+            Console.WriteLine("GameServer: ComposeItem item=" + itemId + " held=" + item.Count + " used=" + string.Join(",", need.Keys) + " gold=" + m_gold);
+            return builder.SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
     /// <summary>
     /// Buys what an item's compose lacks for each one's RMB_VALUE diamonds: its chips up to CHIP_REQ, or
     /// its NSysItemConfigs sub-items (each as often as listed) less those held; refused, with nothing
@@ -125,14 +171,8 @@ public partial class Player
         {
             Dictionary<int, int> need = new Dictionary<int, int>();
             Dictionary<string, string> chip = Row(m_itemTable, "TYPE", ItemTypeChip.ToString(), "COMPOSE_TO", itemId.ToString());
-            Dictionary<string, string> config = ReadRows(Path.Combine(m_dataDir, "Resources/Text/NSysItemConfigs.bytes"))
-                .Find(row => row["ITEM_ID"] == itemId.ToString());
             if (chip != null) need[int.Parse(chip["ID"])] = int.Parse(chip["CHIP_REQ"]);
-            for (int i = 1; chip == null && config != null && i <= 5; i++)
-            {
-                int sub = Value(config, "SUB_ITEM" + i);
-                if (sub != 0) need[sub] = (need.ContainsKey(sub) ? need[sub] : 0) + 1;
-            }
+            else need = SubItems(ItemConfig(itemId));
             int price = 0;
             foreach (int id in new List<int>(need.Keys))
             {

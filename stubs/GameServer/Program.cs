@@ -426,6 +426,9 @@ static class Program
             case "ComposeChipItem":
                 reply = s_player.ComposeChipItem(ComposeChipItemRequest.ParseFrom(request));
                 break;
+            case "ComposeItem":
+                reply = s_player.ComposeItem(ComposeItemRequest.ParseFrom(request).ItemId);
+                break;
             case "TalentAddPoint":
                 reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId, false);
                 break;

@@ -362,7 +362,8 @@ public class HeroesTests
     // J30: a player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
     // the server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
     // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part, whose quick buy
-    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds).
+    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds); the part then shows its
+    // compose button (nothing left to buy), which makes the helm of the scale (ComposeItem).
     [Fact]
     public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
     {
@@ -376,15 +377,19 @@ public class HeroesTests
         });
         string log = Logged(DataFolder(), "alice", null, 400,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260",
-            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350");
+            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350",
+            "UIEquipment/ComposePanel/ComposeButton@370");
 
         Assert.Contains("GameServer: QuickEquipItem refused with error 2", log);
         Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
         Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Contains("Not enough diamonds. Top up now?", MessageText());
         Assert.Contains("GameServer: QuickBuyItem item=10002 bought=30003x1 rmb=0", log);
-        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
-        Assert.Equal("Dragon Scale x1", TipText());
+        Assert.Equal(1, Count(log, "GameServer: QuickBuyItem item="));
+        Assert.Contains("GameServer: ComposeItem item=10002 held=1 used=30003 gold=900", log);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(10002));
+        Assert.Equal("Item composed.", TipText());
     }
 
     // J30: the quick equip's refusal for lack of diamonds changes nothing: the held swords stay in the bag,
@@ -399,6 +404,21 @@ public class HeroesTests
         Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10001).Count);
         Assert.Equal(30, player.PlayerInfo().Rmb);
         Assert.Empty(player.CommonUserData(LevelType.NORMAL).CardInfos.OwnedCardInfoList.First(c => c.Id == 1).EquipedItemSeq.SeqList);
+    }
+
+    // J30: the compose is refused with the game's codes: without its material (55), and with it but short of
+    // the COMPOSE_GOLD (11); the bag stays as it was.
+    [Fact]
+    public void ComposeIsRefusedWithoutItsMaterialOrGold()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal(55, Assert.Throws<RpcRefused>(() => player.ComposeItem(10002)).Code);
+        player.QuickBuyItem(10002);
+        typeof(Player).GetField("m_gold", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, 99);
+
+        Assert.Equal(11, Assert.Throws<RpcRefused>(() => player.ComposeItem(10002)).Code);
+        Assert.Equal(1, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 30003).Count);
+        Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10002).Count);
     }
 
     // J29: exp potions stop at the player level's ACTOR_LEVEL_MAX (here 2), one exp short of the next level,

@@ -2,9 +2,11 @@
 local NEquipment = {}
 
 -- The quick buy of what an item's compose lacks (the card package's list; the server buys it for
--- diamonds); the tip names each material bought and the count now held.
+-- diamonds); nothing is sent while the list is empty. The tip names each material bought and the count
+-- now held, and the compose part shows the item again (the panel relays "_composeIdList").
 function Panel_QuickItemClick(itemId)
     local ids = NGlobal.MGame.CardInfoPackage:CanQuickBuyItem(itemId)[0]
+    if ids == nil then return end
     NToLuaInterface.RequestQuickBuyItem(itemId, function()
         local package = NGlobal.MGame.StuffInfoPackage
         local names = {}
@@ -12,6 +14,7 @@ function Panel_QuickItemClick(itemId)
             names[#names + 1] = package:GetItemName(ids[i]) .. " x" .. package:ItemCount(ids[i])
         end
         NViewContainerBase.Instance:OpenTips(table.concat(names, ", "))
+        NForestRoot.Broadcast("_composeIdList", itemId)
     end)
 end
 
