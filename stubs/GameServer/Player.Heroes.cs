@@ -305,25 +305,34 @@ public partial class Player
 
     /// <summary>
     /// The costs of one talent step ("kind,item,count;...", item 0 is gold), or null when the player
-    /// cannot pay them.
+    /// cannot pay them; quick, the items short are bought for their RMB_VALUE diamonds.
     /// </summary>
-    private List<int[]> TalentCosts(string costs)
+    private List<int[]> TalentCosts(string costs, bool quick = false)
     {
         List<int[]> list = new List<int[]>();
+        int rmb = 0;
         foreach (string cost in costs.Split(';'))
         {
             string[] parts = cost.Split(',');
             int itemId = int.Parse(parts[1]), count = int.Parse(parts[2]);
-            if ((itemId == 0 ? m_gold : StuffByItemId(itemId).Count) < count) return null;
+            int held = itemId == 0 ? m_gold : StuffByItemId(itemId).Count;
+            if (held < count && (itemId == 0 || !quick)) return null;
+            if (held < count) rmb += (count - held) * Column(m_itemTable, itemId, "RMB_VALUE");
             list.Add(new[] { itemId, count });
         }
-        return list;
+        return m_rmb < rmb ? null : list;
     }
 
     private void PayTalentCosts(List<int[]> costs, TalentAddPointResponse.Builder builder)
     {
         foreach (int[] cost in costs)
         {
+            int lacking = cost[0] == 0 ? 0 : cost[1] - StuffByItemId(cost[0]).Count;
+            if (lacking > 0)
+            {
+                m_rmb -= lacking * Column(m_itemTable, cost[0], "RMB_VALUE");
+                AddStuff(cost[0], lacking);
+            }
             if (cost[0] == 0) TakeGold(cost[1]);
             else builder.AddStuffInfo(TakeStuff(cost[0], cost[1]));
         }
@@ -338,9 +347,9 @@ public partial class Player
 
     /// <summary>
     /// Points in a talent, up to its quality's RANK: one, or with all as many as the player can pay; each
-    /// takes the STRENGTH costs.
+    /// takes the STRENGTH costs (quick: TalentCosts).
     /// </summary>
-    public TalentAddPointResponse TalentAddPoint(int sysTalentId, bool all)
+    public TalentAddPointResponse TalentAddPoint(int sysTalentId, bool all, bool quick = false)
     {
         lock (m_lock)
         {
@@ -349,7 +358,7 @@ public partial class Player
             TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
             int added = 0;
             List<int[]> costs;
-            while (talent.Rank < int.Parse(attr["RANK"]) && (costs = TalentCosts(attr["STRENGTH"])) != null && (all || added == 0))
+            while (talent.Rank < int.Parse(attr["RANK"]) && (costs = TalentCosts(attr["STRENGTH"], quick)) != null && (all || added == 0))
             {
                 PayTalentCosts(costs, builder);
                 talent = talent.ToBuilder().SetRank(talent.Rank + 1).Build();
@@ -357,7 +366,8 @@ public partial class Player
             }
             if (added == 0) throw new RpcRefused(ErrorNoItems);
             m_talents[sysTalentId] = talent;
-            Console.WriteLine("GameServer: " + (all ? "TalentAddAllPoint" : "TalentAddPoint") + " talent=" + sysTalentId + " rank=" + talent.Rank + " gold=" + m_gold);
+            Console.WriteLine("GameServer: " + (quick ? "TalentQuick" : "Talent") + (all ? "AddAllPoint" : "AddPoint") + " talent=" + sysTalentId
+                + " rank=" + talent.Rank + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
@@ -365,19 +375,20 @@ public partial class Player
     /// <summary>
     /// The talent's next quality, rank 0 again, once it stands at its quality's RANK: the ADVANCED costs.
     /// </summary>
-    public TalentAddPointResponse TalentAdvanced(int sysTalentId)
+    public TalentAddPointResponse TalentAdvanced(int sysTalentId, bool quick = false)
     {
         lock (m_lock)
         {
             PlayerTalentInfo0 talent = Talent(sysTalentId);
             Dictionary<string, string> attr = TalentAttr(talent);
-            List<int[]> costs = TalentCosts(attr["ADVANCED"]);
+            List<int[]> costs = TalentCosts(attr["ADVANCED"], quick);
             if (talent.Rank < int.Parse(attr["RANK"]) || costs == null) throw new RpcRefused(ErrorNoItems);
             TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
             PayTalentCosts(costs, builder);
             talent = talent.ToBuilder().SetQuality(talent.Quality + 1).SetRank(0).Build();
             m_talents[sysTalentId] = talent;
-            Console.WriteLine("GameServer: TalentAdvanced talent=" + sysTalentId + " quality=" + talent.Quality + " gold=" + m_gold);
+            Console.WriteLine("GameServer: " + (quick ? "TalentQuickAdvanced" : "TalentAdvanced") + " talent=" + sysTalentId + " quality=" + talent.Quality
+                + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
         }
     }

@@ -439,6 +439,15 @@ static class Program
             case "TalentAdvanced":
                 reply = TalentAdvancedResponse.ParseFrom(s_player.TalentAdvanced(TalentAdvancedRequest.ParseFrom(request).TalentId).ToByteArray());
                 break;
+            case "TalentQuickAddPoint":
+                reply = TalentQuickAddPointResponse.ParseFrom(s_player.TalentAddPoint(TalentQuickAddPointRequest.ParseFrom(request).TalentId, false, true).ToByteArray());
+                break;
+            case "TalentQuickAddAllPoint":
+                reply = TalentQuickAddAllPointResponse.ParseFrom(s_player.TalentAddPoint(TalentQuickAddAllPointRequest.ParseFrom(request).TalentId, true, true).ToByteArray());
+                break;
+            case "TalentQuickAdvanced":
+                reply = TalentQuickAdvancedResponse.ParseFrom(s_player.TalentAdvanced(TalentQuickAdvancedRequest.ParseFrom(request).TalentId, true).ToByteArray());
+                break;
             case "QualityUp":
                 reply = s_player.QualityUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
                 break;

@@ -1,6 +1,7 @@
 -- Game.Panel.UILuaTalent: the first attack talent; a point is added (or all) when the talent package
 -- says it can rise (its rank below the quality's cap, its items and gold held), and it advances when the
--- package says so (at the cap, the advance costs held); else the tip shows.
+-- package says so (at the cap, the advance costs held); else the tip shows. The quick buttons send at
+-- once: the server buys the items short for diamonds, or refuses with the game's code.
 local UILuaTalent = {}
 
 -- ETalentSubType.ETST_Attack
@@ -15,6 +16,9 @@ function UILuaTalent:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function() self:AddPoint(false) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function() self:AddPoint(true) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() self:Advance() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function() NToLuaInterface.RequestTalentQuickAddPoint(self.talentId, function() self:Show() end) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function() NToLuaInterface.RequestTalentQuickAddAllPoints(self.talentId, function() self:Show() end) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function() NToLuaInterface.RequestTalentQuickAdvanced(self.talentId, function() self:Show() end) end)
     end
     self:Show()
 end
