@@ -145,9 +145,10 @@ public partial class Player
 
     /// <summary>
     /// One rank of the special weapon for the NSysWeaponRankConsume COST of its quality, while the rank is
-    /// below the quality's MAX_LEVEL (NSysWeaponQualityLevelMax) and the player's level.
+    /// below the quality's MAX_LEVEL (NSysWeaponQualityLevelMax) and the player's level; quick, as many
+    /// ranks as that and the gold allow.
     /// </summary>
-    public WeaponRankUpResponse WeaponRankUp(int actorId, int itemId)
+    public WeaponRankUpResponse WeaponRankUp(int actorId, int itemId, bool quick = false)
     {
         lock (m_lock)
         {
@@ -160,9 +161,16 @@ public partial class Player
             if (max == null || cost == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level)
                 throw new RpcRefused(ErrorNoItems);
             CommonRewardRes.Builder res = Pay(int.Parse(cost["COST"]), new List<int[]>());
-            weapons[type] = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
-            Console.WriteLine("GameServer: WeaponRankUp actor=" + actorId + " item=" + itemId + " rank=" + weapons[type].Rank + " gold=" + m_gold);
-            return WeaponRankUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapons[type]).Build();
+            weapon = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
+            while (quick && weapon.Rank < int.Parse(max["MAX_LEVEL"]) && weapon.Rank < m_level && m_gold >= int.Parse(cost["COST"]))
+            {
+                res = Pay(int.Parse(cost["COST"]), new List<int[]>());
+                weapon = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
+            }
+            weapons[type] = weapon;
+            Console.WriteLine("GameServer: " + (quick ? "WeaponQuickRankUp" : "WeaponRankUp") + " actor=" + actorId + " item=" + itemId
+                + " rank=" + weapon.Rank + " gold=" + m_gold);
+            return WeaponRankUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapon).Build();
         }
     }
 

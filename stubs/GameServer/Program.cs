@@ -459,6 +459,10 @@ static class Program
                 WeaponRankUpRequest rankUp = WeaponRankUpRequest.ParseFrom(request);
                 reply = s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
                 break;
+            case "WeaponQuickRankUp":
+                WeaponQuickRankUpRequest quickRankUp = WeaponQuickRankUpRequest.ParseFrom(request);
+                reply = WeaponQuickRankUpResponse.ParseFrom(s_player.WeaponRankUp(quickRankUp.ActorId, quickRankUp.ItemId, true).ToByteArray());
+                break;
             case "WeaponStarUp":
                 WeaponStarUpRequest starUp = WeaponStarUpRequest.ParseFrom(request);
                 reply = s_player.WeaponStarUp(starUp.ActorId, starUp.ItemId);

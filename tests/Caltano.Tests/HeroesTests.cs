@@ -221,29 +221,29 @@ public class HeroesTests
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
     }
 
-    // J31: a player who cleared level 10101 ten times (20 exp each: level 2 at 200, NPlayerRankInfos; its
-    // team's cards too, NSysActorRank),
-    // hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold (NSysWeaponRankConsume) to
-    // rank 2; the next would pass the player's level: the tip, nothing sent.
+    // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
+    // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
+    // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
     [Fact]
     public void WeaponRankRisesToThePlayersLevel()
     {
         NextPlayer(player =>
         {
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < 20; i++)
                 player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
         });
         string log = Logged(DataFolder(), "alice", null, 440,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
-            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/RankUpButton@300");
+            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320");
 
-        Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
-        Assert.Equal(2, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
+        Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
+        Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
         Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=1900", log);
-        Assert.Equal(2, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
-        Assert.Equal(1900, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=2900", log);
+        Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=2800", log);
+        Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
+        Assert.Equal(2800, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("Rank 3", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
         Assert.Equal("The weapon has reached its rank cap.", TipText());
     }
 

@@ -1,6 +1,7 @@
 -- Game.Panel.UIMainWeapon: a card's special weapon; its quality and star rise when the weapon package says
 -- their materials are held (Lua GetRewardItemCurrentCount), its rank while below the quality's and the
--- player's level cap; else the tip shows and nothing is sent. The exchange button opens the ticket exchange.
+-- player's level cap (one rank, or with the quick button all it can); else the tip shows and nothing is
+-- sent. The exchange button opens the ticket exchange.
 local UIMainWeapon = {}
 
 -- WeaponType.SpecialWeapon
@@ -28,6 +29,7 @@ function UIMainWeapon:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() self:RankUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function() self:StarUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function() OpenExchangeOfAwakeTicketPanel(1) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function() self:QuickRankUp() end)
     end
     self:Show()
 end
@@ -60,6 +62,11 @@ end
 
 function UIMainWeapon:RankUp()
     NGlobal.MGame.WeaponPackage:RequestWeaponRankUpBySpecialWeapon(self.actorId, SpecialWeapon, self:Answer("weapon_rank_cap"))
+end
+
+-- As many ranks as the caps and the gold allow, in one request.
+function UIMainWeapon:QuickRankUp()
+    NGlobal.MGame.WeaponPackage:RequestWeaponQuickRankUp(self.actorId, SpecialWeapon, self:Answer("weapon_rank_cap"))
 end
 
 function UIMainWeapon:StarUp()
