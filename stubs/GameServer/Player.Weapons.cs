@@ -175,6 +175,45 @@ public partial class Player
     }
 
     /// <summary>
+    /// A holy stone's or ring's rank by materials: each item's COMSUME_VALUE times its count is the
+    /// weapon's exp, paid with ceil(exp * weapon_rank_gold_factor_by_exp) gold (config.bytes); the rank is
+    /// the last NSysWeaponRankSolution row its exp reaches, up to the quality's MAX_LEVEL and the player's level.
+    /// </summary>
+    public WeaponRankUpResponse WeaponRankUpByItems(int actorId, int itemId, IList<CommonItem> consumes)
+    {
+        lock (m_lock)
+        {
+            WeaponItem[] weapons = Weapons(actorId);
+            int type = WeaponSlot(actorId, itemId);
+            WeaponItem weapon = weapons[type];
+            Dictionary<string, string> max = Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
+                "QUALITY", weapon.Quality.ToString());
+            if (type == 1 || max == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level || consumes.Count == 0)
+                throw new RpcRefused(ErrorNoItems);
+            List<int[]> items = new List<int[]>();
+            int exp = 0;
+            foreach (CommonItem item in consumes)
+            {
+                items.Add(new[] { item.StuffItemId, item.StuffItemCount });
+                exp += Column(m_itemTable, item.StuffItemId, "COMSUME_VALUE") * item.StuffItemCount;
+            }
+            string factor = Array.Find(File.ReadAllLines(Path.Combine(m_dataDir, "Resources/Text/config.bytes")),
+                l => l.StartsWith("weapon_rank_gold_factor_by_exp:"));
+            CommonRewardRes.Builder res = Pay((int)Math.Ceiling(exp * float.Parse(factor.Substring(factor.IndexOf(':') + 1).Trim(),
+                System.Globalization.CultureInfo.InvariantCulture)), items);
+            string solution = Row(m_weaponActorTable, "ACTOR_ID", actorId.ToString(), "WEAPON_TYPE", type.ToString())["RANK_SOLUTION_TYPE"];
+            int rank = weapon.Rank, cap = Math.Min(int.Parse(max["MAX_LEVEL"]), m_level);
+            foreach (Dictionary<string, string> row in ReadRows(Path.Combine(m_dataDir, "Resources/Text/NSysWeaponRankSolution.bytes")))
+            {
+                if (row["SOLUTION_TYPE"] == solution && weapon.Exp + exp >= int.Parse(row["EXP"])) rank = Math.Max(rank, Math.Min(cap, int.Parse(row["RANK"])));
+            }
+            weapons[type] = weapon.ToBuilder().SetExp(weapon.Exp + exp).SetRank(rank).Build();
+            Console.WriteLine("GameServer: WeaponRankUp actor=" + actorId + " item=" + itemId + " exp=" + weapons[type].Exp + " rank=" + rank + " gold=" + m_gold);
+            return WeaponRankUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapons[type]).Build();
+        }
+    }
+
+    /// <summary>
     /// One star of a weapon for the ITEM_LIST of its NSysWeaponStarConsume row; no row is refused.
     /// </summary>
     public WeaponStarUpResponse WeaponStarUp(int actorId, int itemId)

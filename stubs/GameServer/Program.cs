@@ -457,7 +457,8 @@ static class Program
                 break;
             case "WeaponRankUp":
                 WeaponRankUpRequest rankUp = WeaponRankUpRequest.ParseFrom(request);
-                reply = s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
+                reply = rankUp.ConsumeItemsCount > 0 ? s_player.WeaponRankUpByItems(rankUp.ActorId, rankUp.ItemId, rankUp.ConsumeItemsList)
+                    : s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
                 break;
             case "WeaponQuickRankUp":
                 WeaponQuickRankUpRequest quickRankUp = WeaponQuickRankUpRequest.ParseFrom(request);

@@ -224,6 +224,7 @@ public class HeroesTests
     // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
     // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
     // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
+    // Its holy stone takes three exp items (100 exp each) for 300 gold to rank 3 (NSysWeaponRankSolution).
     [Fact]
     public void WeaponRankRisesToThePlayersLevel()
     {
@@ -231,18 +232,24 @@ public class HeroesTests
         {
             for (int i = 0; i < 20; i++)
                 player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
+            lock (Field(player, "m_lock"))
+                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 880110, 3 });
         });
         string log = Logged(DataFolder(), "alice", null, 440,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
-            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320");
+            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320",
+            "UIMainWeapon/StoneRankUpButton@340");
 
         Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
         Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
-        Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
+        Assert.Equal(2, Count(log, "GameServer: WeaponRankUp actor="));
         Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=2900", log);
         Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=2800", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40002 exp=300 rank=3 gold=2500", log);
         Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
-        Assert.Equal(2800, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.HolyStone).Rank);
+        Assert.Equal(2500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880110));
         Assert.Equal("Rank 3", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
         Assert.Equal("The weapon has reached its rank cap.", TipText());
     }

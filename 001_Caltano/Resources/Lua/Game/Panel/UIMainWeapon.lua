@@ -1,11 +1,12 @@
 -- Game.Panel.UIMainWeapon: a card's special weapon; its quality and star rise when the weapon package says
 -- their materials are held (Lua GetRewardItemCurrentCount), its rank while below the quality's and the
 -- player's level cap (one rank, or with the quick button all it can); else the tip shows and nothing is
--- sent. The exchange button opens the ticket exchange.
+-- sent. The exchange button opens the ticket exchange; the stone button ranks the holy stone by materials.
 local UIMainWeapon = {}
 
--- WeaponType.SpecialWeapon
+-- WeaponType.SpecialWeapon, WeaponType.HolyStone
 local SpecialWeapon = 1
+local HolyStone = 2
 
 -- The weapon's quality tiers; PreQuality gives the tier below a quality (the first for the first), whose
 -- NSysWeaponQualityProperty row the weapon package shows as the quality's bonus.
@@ -30,6 +31,7 @@ function UIMainWeapon:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function() self:StarUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function() OpenExchangeOfAwakeTicketPanel(1) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[6], function() self:QuickRankUp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function() self:StoneRankUp() end)
     end
     self:Show()
 end
@@ -67,6 +69,19 @@ end
 -- As many ranks as the caps and the gold allow, in one request.
 function UIMainWeapon:QuickRankUp()
     NGlobal.MGame.WeaponPackage:RequestWeaponQuickRankUp(self.actorId, SpecialWeapon, self:Answer("weapon_rank_cap"))
+end
+
+-- The holy stone's rank by the held materials the weapon package picks (its exp items, up to the cap).
+function UIMainWeapon:StoneRankUp()
+    local package = NGlobal.MGame.WeaponPackage
+    local ids = System.Collections.ArrayList.New()
+    local counts = System.Collections.ArrayList.New()
+    package:GetRankUpMaxConsumeItemsByActorIdAndType(self.actorId, HolyStone, ids, counts)
+    if ids.Count == 0 then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+        return
+    end
+    package:RequestWeaponRankUpByOthers(self.actorId, HolyStone, ids, counts, self:Answer("weapon_rank_cap"))
 end
 
 function UIMainWeapon:StarUp()
