@@ -1,5 +1,6 @@
 // Stand-in for the game server's runes: the player's runes (NSysItemInfos TYPE 7) and unappraised runes
-// (TYPE 6), their appraisal, a rune put in a hero's slot and its level up (NSysRuneAttr).
+// (TYPE 6), their appraisal, a rune put in a hero's slot (or covering the one in it) and its level up
+// (NSysRuneAttr).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -128,7 +129,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// A rune into an empty slot of a hero: the rune leaves the bag.
+    /// A rune into a slot of a hero: the rune leaves the bag; a rune already in the slot (a cover) goes
+    /// back to the bag at rank 1, its exp lost.
     /// </summary>
     public RunePutActorResponse RunePutActor(RunePutActorRequest request)
     {
@@ -136,13 +138,23 @@ public partial class Player
         {
             OwnedCardInfo card = Card(request.OwnerCardId);
             string slot = request.OwnerCardId + "," + request.SlotQuality + "," + request.SlotSeq;
-            if (card == null || m_putRunes.ContainsKey(slot) || Column(m_itemTable, request.ItemId, "TYPE") != ItemTypeRune)
+            if (card == null || Column(m_itemTable, request.ItemId, "TYPE") != ItemTypeRune)
                 throw new RpcRefused(ErrorNoItems);
-            StuffInfo stuff = TakeStuff(request.ItemId, 1);
+            TakeStuff(request.ItemId, 1);
+            RunePutActorResponse.Builder builder = RunePutActorResponse.CreateBuilder().SetCardInfo(card);
+            int covered;
+            if (m_putRunes.TryGetValue(slot, out covered))
+            {
+                builder.AddReturnItems(CommonItem.CreateBuilder().SetAwardType(CommonAwardType.CAT_Item).SetStuffItemId(covered).SetStuffItemCount(1));
+                if (covered != request.ItemId) builder.AddStuffInfo(AddStuff(covered, 1));
+                else AddStuff(covered, 1);
+                m_putRuneExp.Remove(slot);
+            }
+            StuffInfo stuff = StuffByItemId(request.ItemId);
             m_putRunes[slot] = request.ItemId;
             Console.WriteLine("GameServer: RunePutActor actor=" + card.ActorId + " slot=" + request.SlotQuality + "/" + request.SlotSeq
-                + " rune=" + request.ItemId + " left=" + stuff.Count);
-            return RunePutActorResponse.CreateBuilder().SetCardInfo(card).AddStuffInfo(stuff).Build();
+                + " rune=" + request.ItemId + " left=" + stuff.Count + (covered != 0 ? " covered=" + covered : ""));
+            return builder.AddStuffInfo(stuff).Build();
         }
     }
 }

@@ -184,17 +184,25 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J32: the lobby map's rune button (Lua OpenMainRunePanel); the player's one rune goes into the first
-    // hero's first slot (RunePutActor); a second put finds no slot that can take a rune: the tip, nothing sent.
+    // J32: the lobby map's rune button (Lua OpenMainRunePanel); one of the player's two runes 50001 (one added
+    // here) goes into the first hero's first slot (RunePutActor); a second put finds no slot that can take a
+    // rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the first comes back.
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
+        NextPlayer(player =>
+        {
+            lock (Field(player, "m_lock"))
+                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 50001, 1 });
+        });
         string log = Logged(DataFolder(), "alice", null, 420,
-            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280");
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300");
 
-        Assert.Equal(1, Count(log, "GameServer: RunePutActor actor="));
+        Assert.Equal(2, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
-        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=0", log);
+        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1", log);
+        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1 covered=50001", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(50001));
         Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());

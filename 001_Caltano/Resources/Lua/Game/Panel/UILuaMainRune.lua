@@ -2,7 +2,8 @@
 -- runeLineQuality); a held rune of the slot's quality and sub type (NSysRuneOpenSlot) goes into it
 -- when the rune package says a rune can be put; else the tip shows and nothing is sent. The rune in it
 -- levels up with the first held rune as its material while the rune package says it can (below the max
--- rank of NSysRuneAttr); else the tip. The appraisal button opens the appraisal of the first kind.
+-- rank of NSysRuneAttr); else the tip. The appraisal button opens the appraisal of the first kind; the
+-- cover button puts another held rune in place of the slot's.
 local UILuaMainRune = {}
 
 local Sequence = 1
@@ -16,6 +17,7 @@ function UILuaMainRune:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[1], function() self:PutRune() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function() self:LevelUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() OpenCheckupRunePanel(0) end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function() self:CoverRune() end)
     end
     self:Show()
 end
@@ -35,6 +37,18 @@ function UILuaMainRune:PutRune()
     local slot = NGlobal.SysRuneOpenSlotList:GetSlotInfo(self.actorId, self.quality, Sequence)
     local rune = NGlobal.MGame.StuffInfoPackage:GetAllRuneByQualityAndSubType(self.quality, slot.SubType)[0]
     NToLuaInterface.RequestPutRune(self.actorId, self.quality, Sequence, rune.ItemId, function() self:Show() end)
+end
+
+-- Another held rune of the slot's quality and sub type in place of the one in the slot, which goes back to
+-- the bag; with none, or an empty slot, the tip.
+function UILuaMainRune:CoverRune()
+    local slot = NGlobal.SysRuneOpenSlotList:GetSlotInfo(self.actorId, self.quality, Sequence)
+    local runes = NGlobal.MGame.StuffInfoPackage:GetAllRuneByQualityAndSubType(self.quality, slot.SubType)
+    if NGlobal.MGame.RunePackage:GetRuneInfo(self.actorId, self.quality, Sequence) == nil or runes.Count == 0 then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+        return
+    end
+    NToLuaInterface.RequestCoverRune(self.actorId, self.quality, Sequence, runes[0].ItemId, function() self:Show() end)
 end
 
 function UILuaMainRune:LevelUp()
