@@ -74,6 +74,33 @@ public partial class Player
     }
 
     /// <summary>
+    /// What OnePieceEquipItem would take: the held items of the slots it can fill, by item; no gold.
+    /// </summary>
+    public OnePieceEquipItemPreResponse OnePieceEquipItemPre(int cardId)
+    {
+        lock (m_lock)
+        {
+            OwnedCardInfo card = CardById(cardId);
+            Dictionary<int, int> items = new Dictionary<int, int>();
+            for (int seq = 1; seq <= 6; seq++)
+            {
+                int itemId = SlotItem(card, seq);
+                int taken = items.ContainsKey(itemId) ? items[itemId] : 0;
+                if (CanEquip(card, seq) && StuffByItemId(itemId).Count > taken) items[itemId] = taken + 1;
+            }
+            OnePieceEquipItemPreResponse.Builder builder = OnePieceEquipItemPreResponse.CreateBuilder().SetTotalGold(0);
+            List<string> costs = new List<string>();
+            foreach (KeyValuePair<int, int> item in items)
+            {
+                builder.AddOnePieceEquipCost(OnePieceEquipCost.CreateBuilder().SetItemId(item.Key).SetCount(item.Value));
+                costs.Add(item.Key + "x" + item.Value);
+            }
+            Console.WriteLine("GameServer: OnePieceEquipItemPre card=" + cardId + " items=" + string.Join(",", costs) + " gold=0");
+            return builder.Build();
+        }
+    }
+
+    /// <summary>
     /// Every empty slot within the card's level: from the bag when held, else bought for the item's
     /// RMB_VALUE diamonds (999999: not for sale); refused, with nothing changed, when the diamonds fall short.
     /// </summary>

@@ -489,6 +489,9 @@ static class Program
             case "OnePieceEquipItem":
                 reply = s_player.OnePieceEquipItem(OnePieceEquipItemRequest.ParseFrom(request).PlayerActorId);
                 break;
+            case "OnePieceEquipItemPre":
+                reply = s_player.OnePieceEquipItemPre(OnePieceEquipItemPreRequest.ParseFrom(request).PlayerActorId);
+                break;
             case "QuickEquipItem":
                 reply = s_player.QuickEquipItem(QuickEquipItemRequest.ParseFrom(request).PlayerActorId);
                 break;

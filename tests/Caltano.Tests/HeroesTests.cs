@@ -334,8 +334,8 @@ public class HeroesTests
     }
 
     // J30: hero 1001's card: its first slot's sword is equipped (UIEquipment, EquipItem); its second slot's
-    // item needs hero level 5: the tip, nothing sent; the one-key equip fills the slots the two swords left
-    // can (OnePieceEquipItem: 3 and 4).
+    // item needs hero level 5: the tip, nothing sent; the one-key equip, once its preview names the two swords
+    // left (OnePieceEquipItemPre), fills the slots they can (OnePieceEquipItem: 3 and 4).
     [Fact]
     public void ItemsAreEquippedOneByOneAndAtOnce()
     {
@@ -346,6 +346,7 @@ public class HeroesTests
 
         Assert.Contains("GameServer: EquipItem card=1 seq=1 item=10001 left=2", log);
         Assert.Equal(1, Count(log, "GameServer: EquipItem card="));
+        Assert.Contains("GameServer: OnePieceEquipItemPre card=1 items=10001x2 gold=0", log);
         Assert.Contains("GameServer: OnePieceEquipItem card=1 seqs=3,4 worn=1,3,4", log);
         Assert.Equal(new[] { 1, 3, 4 }, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(10001));

@@ -151,9 +151,16 @@ function UICardInfo:Equip(seq)
     NViewContainerBase.Instance:OverLayerView("UIEquipment", intent)
 end
 
--- Every slot the held items can fill, at once (OnePieceEquipItem).
+-- Every slot the held items can fill, at once (OnePieceEquipItem), once its preview (OnePieceEquipItemPre)
+-- names the items it takes; with none, the tip and nothing more is sent.
 function UICardInfo:OneKeyEquip()
-    NToLuaInterface.RequestOneKeyEquip(self.actorId, function() self:Show() end)
+    NToLuaInterface.RequestOneKeyEquipPre(self.actorId, function(gold, ids, counts)
+        if ids.Count == 0 then
+            NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(2144))
+            return
+        end
+        NToLuaInterface.RequestOneKeyEquip(self.actorId, function() self:Show() end)
+    end)
 end
 
 -- The empty slots' items bought and worn (QuickEquipItem), while the card package says none of them can
