@@ -253,6 +253,24 @@ public partial class Player
     }
 
     /// <summary>
+    /// Exp potions bought: count of an exp item (COMSUME_TYPE 1) for its RMB_VALUE diamonds each; refused
+    /// for another item (55) or short of the diamonds (RMB_NOT_ENOUGH, 2).
+    /// </summary>
+    public BuyExpConsumeItemResponse BuyExpConsumeItem(int itemId, int count)
+    {
+        lock (m_lock)
+        {
+            if (count <= 0 || Column(m_itemTable, itemId, "COMSUME_TYPE") != ConsumeTypeExp) throw new RpcRefused(ErrorNoItems);
+            int price = Column(m_itemTable, itemId, "RMB_VALUE") * count;
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            StuffInfo stuff = AddStuff(itemId, count);
+            Console.WriteLine("GameServer: BuyExpConsumeItem item=" + itemId + " count=" + count + " held=" + stuff.Count + " rmb=" + m_rmb);
+            return BuyExpConsumeItemResponse.CreateBuilder().SetStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
     /// Exp potions used on cards: each card gets the item's COMSUME_VALUE per potion and rises through the
     /// actor rank table (EXP is the total that reaches a level) up to the player level's ACTOR_LEVEL_MAX.
     /// </summary>

@@ -426,6 +426,10 @@ static class Program
             case "ComposeChipItem":
                 reply = s_player.ComposeChipItem(ComposeChipItemRequest.ParseFrom(request));
                 break;
+            case "BuyExpConsumeItem":
+                BuyExpConsumeItemRequest buyExp = BuyExpConsumeItemRequest.ParseFrom(request);
+                reply = s_player.BuyExpConsumeItem(buyExp.ItemId, buyExp.Count);
+                break;
             case "ComposeItem":
                 reply = s_player.ComposeItem(ComposeItemRequest.ParseFrom(request).ItemId);
                 break;

@@ -37,7 +37,8 @@ public class HeroesTests
     }
 
     // J29: the card tab, hero 1001's card, five exp potions on it (a sixth tap finds none and shows the
-    // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a star
+    // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a potion
+    // bought (BuyExpConsumeItem, NToLuaInterface.RequestBuyItem), a star
     // up with its result panel, and a second star up that lacks stones and shows the tip.
     [Fact]
     public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
@@ -47,11 +48,13 @@ public class HeroesTests
             CardInfo + "AddExpButton@260", AddExpHero + "280", AddExpHero + "300", AddExpHero + "320",
             AddExpHero + "340", AddExpHero + "360", AddExpHero + "380", "UIAddExp/ReturnButton@400",
             CardInfo + "SkillA@430", CardInfo + "SkillF@435", CardInfo + "SkillJ@440", CardInfo + "SkillP@445",
-            CardInfo + "SkillA@450", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
+            CardInfo + "SkillA@450", CardInfo + "BuyExpButton@460", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
             "UIStarUp/NextButton@510", CardInfo + "StarUpButton@530", CardInfo + "ReturnButton@550");
 
         Assert.Contains("GameServer: UseConsumeItem item=880010 count=5 card=1 left=0", log);
         Assert.Equal(1, Count(log, "GameServer: UseConsumeItem item="));
+        Assert.Contains("GameServer: BuyExpConsumeItem item=880010 count=1 held=1 rmb=100", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880010));
         Assert.Contains("GameServer: SkillUp card=1 count=5 skills=3,2,2,2", log);
         Assert.Equal(1, Count(log, "GameServer: SkillUp card="));
         Assert.Contains("GameServer: StarUp card=1 star=2 stones left=5", log);

@@ -22,6 +22,7 @@ function UICardInfo:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[11], function() self:Equip(2) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[12], function() self:OneKeyEquip() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[13], function() self:QuickEquip() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[14], function() self:BuyExp() end)
     end
     self:Show()
 end
@@ -66,6 +67,16 @@ function UICardInfo:AddExp()
     intent:Push("_dataId", stuff.Id)
     intent:Push("_count", stuff.Count)
     NViewContainerBase.Instance:OverLayerView("UIAddExp", intent)
+end
+
+-- One exp potion (880010, the first the stuff package's ExpStuffId looks for) bought for diamonds
+-- (BuyExpConsumeItem); the tip names it and the count held.
+function UICardInfo:BuyExp()
+    local itemId = 880010
+    NToLuaInterface.RequestBuyItem(itemId, 1, function()
+        local package = NGlobal.MGame.StuffInfoPackage
+        NViewContainerBase.Instance:OpenTips(package:GetItemName(itemId) .. " x" .. package:ItemCount(itemId))
+    end)
 end
 
 -- One level of a skill: its rank's gold and a skill point, taken here at once; the request waits in
