@@ -136,6 +136,14 @@ public partial class Player
         return res;
     }
 
+    // The slot of an actor's weapon item and the NSysWeaponQualityLevelMax row of its quality (null when none).
+    private Dictionary<string, string> WeaponLevelMax(int actorId, int itemId, out int type)
+    {
+        type = WeaponSlot(actorId, itemId);
+        return Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
+            "QUALITY", Weapons(actorId)[type].Quality.ToString());
+    }
+
     private int WeaponSlot(int actorId, int itemId)
     {
         int type = Array.FindIndex(Weapons(actorId), w => w != null && w.ItemId == itemId);
@@ -153,10 +161,9 @@ public partial class Player
         lock (m_lock)
         {
             WeaponItem[] weapons = Weapons(actorId);
-            int type = WeaponSlot(actorId, itemId);
+            int type;
+            Dictionary<string, string> max = WeaponLevelMax(actorId, itemId, out type);
             WeaponItem weapon = weapons[type];
-            Dictionary<string, string> max = Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
-                "QUALITY", weapon.Quality.ToString());
             Dictionary<string, string> cost = Row(m_weaponRankTable, "ITEM_ID", itemId.ToString(), "QUALITY", weapon.Quality.ToString());
             if (max == null || cost == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level)
                 throw new RpcRefused(ErrorNoItems);
@@ -184,10 +191,9 @@ public partial class Player
         lock (m_lock)
         {
             WeaponItem[] weapons = Weapons(actorId);
-            int type = WeaponSlot(actorId, itemId);
+            int type;
+            Dictionary<string, string> max = WeaponLevelMax(actorId, itemId, out type);
             WeaponItem weapon = weapons[type];
-            Dictionary<string, string> max = Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
-                "QUALITY", weapon.Quality.ToString());
             if (type == 1 || max == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level || consumes.Count == 0)
                 throw new RpcRefused(ErrorNoItems);
             List<int[]> items = new List<int[]>();
