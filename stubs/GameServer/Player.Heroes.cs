@@ -231,6 +231,46 @@ public partial class Player
     }
 
     /// <summary>
+    /// A card's exp raised: it rises through the actor rank table (EXP is the total that reaches a level) up
+    /// to the player level's ACTOR_LEVEL_MAX.
+    /// </summary>
+    private OwnedCardInfo.Builder AddCardExp(OwnedCardInfo owned, int exp)
+    {
+        OwnedCardInfo.Builder card = owned.ToBuilder();
+        card.Exp += exp;
+        while (m_rankTable.ContainsKey(card.Level + 1) && card.Exp >= Column(m_rankTable, card.Level + 1, "EXP"))
+        {
+            card.Level++;
+        }
+        // As the client clamps it: at the player level's ACTOR_LEVEL_MAX, one exp short of the next level.
+        int cap = Column(m_playerRankTable, m_level, "ACTOR_LEVEL_MAX");
+        if (m_rankTable.ContainsKey(cap + 1) && card.Exp >= Column(m_rankTable, cap + 1, "EXP") - 1)
+        {
+            card.Level = cap;
+            card.Exp = Column(m_rankTable, cap + 1, "EXP") - 1;
+        }
+        return card;
+    }
+
+    /// <summary>
+    /// Exp potions bought: count of an exp item (COMSUME_TYPE 1) for its RMB_VALUE diamonds each; refused
+    /// for another item (55) or short of the diamonds (RMB_NOT_ENOUGH, 2).
+    /// </summary>
+    public BuyExpConsumeItemResponse BuyExpConsumeItem(int itemId, int count)
+    {
+        lock (m_lock)
+        {
+            if (count <= 0 || Column(m_itemTable, itemId, "COMSUME_TYPE") != ConsumeTypeExp) throw new RpcRefused(ErrorNoItems);
+            int price = Column(m_itemTable, itemId, "RMB_VALUE") * count;
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            StuffInfo stuff = AddStuff(itemId, count);
+            Console.WriteLine("GameServer: BuyExpConsumeItem item=" + itemId + " count=" + count + " held=" + stuff.Count + " rmb=" + m_rmb);
+            return BuyExpConsumeItemResponse.CreateBuilder().SetStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
     /// Exp potions used on cards: each card gets the item's COMSUME_VALUE per potion and rises through the
     /// actor rank table (EXP is the total that reaches a level) up to the player level's ACTOR_LEVEL_MAX.
     /// </summary>
@@ -247,19 +287,7 @@ public partial class Player
                 stuff = TakeStuff(stuff.ItemId, use.Count);
                 Console.WriteLine("GameServer: UseConsumeItem item=" + stuff.ItemId + " count=" + use.Count + " card=" + use.PlayerActorId + " left=" + stuff.Count);
                 if (Column(m_itemTable, stuff.ItemId, "COMSUME_TYPE") != ConsumeTypeExp || use.PlayerActorId == 0) continue;
-                OwnedCardInfo.Builder card = CardById(use.PlayerActorId).ToBuilder();
-                card.Exp += Column(m_itemTable, stuff.ItemId, "COMSUME_VALUE") * use.Count;
-                while (m_rankTable.ContainsKey(card.Level + 1) && card.Exp >= Column(m_rankTable, card.Level + 1, "EXP"))
-                {
-                    card.Level++;
-                }
-                // As the client clamps it: at the player level's ACTOR_LEVEL_MAX, one exp short of the next level.
-                int cap = Column(m_playerRankTable, m_level, "ACTOR_LEVEL_MAX");
-                if (m_rankTable.ContainsKey(cap + 1) && card.Exp >= Column(m_rankTable, cap + 1, "EXP") - 1)
-                {
-                    card.Level = cap;
-                    card.Exp = Column(m_rankTable, cap + 1, "EXP") - 1;
-                }
+                OwnedCardInfo.Builder card = AddCardExp(CardById(use.PlayerActorId), Column(m_itemTable, stuff.ItemId, "COMSUME_VALUE") * use.Count);
                 ReplaceCard(card.Build());
                 builder.AddOwnedCardInfo(card.Build());
                 Console.WriteLine("GameServer: card " + card.Id + " level=" + card.Level + " exp=" + card.Exp);
@@ -295,25 +323,34 @@ public partial class Player
 
     /// <summary>
     /// The costs of one talent step ("kind,item,count;...", item 0 is gold), or null when the player
-    /// cannot pay them.
+    /// cannot pay them; quick, the items short are bought for their RMB_VALUE diamonds.
     /// </summary>
-    private List<int[]> TalentCosts(string costs)
+    private List<int[]> TalentCosts(string costs, bool quick = false)
     {
         List<int[]> list = new List<int[]>();
+        int rmb = 0;
         foreach (string cost in costs.Split(';'))
         {
             string[] parts = cost.Split(',');
             int itemId = int.Parse(parts[1]), count = int.Parse(parts[2]);
-            if ((itemId == 0 ? m_gold : StuffByItemId(itemId).Count) < count) return null;
+            int held = itemId == 0 ? m_gold : StuffByItemId(itemId).Count;
+            if (held < count && (itemId == 0 || !quick)) return null;
+            if (held < count) rmb += (count - held) * Column(m_itemTable, itemId, "RMB_VALUE");
             list.Add(new[] { itemId, count });
         }
-        return list;
+        return m_rmb < rmb ? null : list;
     }
 
     private void PayTalentCosts(List<int[]> costs, TalentAddPointResponse.Builder builder)
     {
         foreach (int[] cost in costs)
         {
+            int lacking = cost[0] == 0 ? 0 : cost[1] - StuffByItemId(cost[0]).Count;
+            if (lacking > 0)
+            {
+                m_rmb -= lacking * Column(m_itemTable, cost[0], "RMB_VALUE");
+                AddStuff(cost[0], lacking);
+            }
             if (cost[0] == 0) TakeGold(cost[1]);
             else builder.AddStuffInfo(TakeStuff(cost[0], cost[1]));
         }
@@ -328,9 +365,9 @@ public partial class Player
 
     /// <summary>
     /// Points in a talent, up to its quality's RANK: one, or with all as many as the player can pay; each
-    /// takes the STRENGTH costs.
+    /// takes the STRENGTH costs (quick: TalentCosts).
     /// </summary>
-    public TalentAddPointResponse TalentAddPoint(int sysTalentId, bool all)
+    public TalentAddPointResponse TalentAddPoint(int sysTalentId, bool all, bool quick = false)
     {
         lock (m_lock)
         {
@@ -339,7 +376,7 @@ public partial class Player
             TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
             int added = 0;
             List<int[]> costs;
-            while (talent.Rank < int.Parse(attr["RANK"]) && (costs = TalentCosts(attr["STRENGTH"])) != null && (all || added == 0))
+            while (talent.Rank < int.Parse(attr["RANK"]) && (costs = TalentCosts(attr["STRENGTH"], quick)) != null && (all || added == 0))
             {
                 PayTalentCosts(costs, builder);
                 talent = talent.ToBuilder().SetRank(talent.Rank + 1).Build();
@@ -347,7 +384,8 @@ public partial class Player
             }
             if (added == 0) throw new RpcRefused(ErrorNoItems);
             m_talents[sysTalentId] = talent;
-            Console.WriteLine("GameServer: " + (all ? "TalentAddAllPoint" : "TalentAddPoint") + " talent=" + sysTalentId + " rank=" + talent.Rank + " gold=" + m_gold);
+            Console.WriteLine("GameServer: " + (quick ? "TalentQuick" : "Talent") + (all ? "AddAllPoint" : "AddPoint") + " talent=" + sysTalentId
+                + " rank=" + talent.Rank + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
@@ -355,19 +393,20 @@ public partial class Player
     /// <summary>
     /// The talent's next quality, rank 0 again, once it stands at its quality's RANK: the ADVANCED costs.
     /// </summary>
-    public TalentAddPointResponse TalentAdvanced(int sysTalentId)
+    public TalentAddPointResponse TalentAdvanced(int sysTalentId, bool quick = false)
     {
         lock (m_lock)
         {
             PlayerTalentInfo0 talent = Talent(sysTalentId);
             Dictionary<string, string> attr = TalentAttr(talent);
-            List<int[]> costs = TalentCosts(attr["ADVANCED"]);
+            List<int[]> costs = TalentCosts(attr["ADVANCED"], quick);
             if (talent.Rank < int.Parse(attr["RANK"]) || costs == null) throw new RpcRefused(ErrorNoItems);
             TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
             PayTalentCosts(costs, builder);
             talent = talent.ToBuilder().SetQuality(talent.Quality + 1).SetRank(0).Build();
             m_talents[sysTalentId] = talent;
-            Console.WriteLine("GameServer: TalentAdvanced talent=" + sysTalentId + " quality=" + talent.Quality + " gold=" + m_gold);
+            Console.WriteLine("GameServer: " + (quick ? "TalentQuickAdvanced" : "TalentAdvanced") + " talent=" + sysTalentId + " quality=" + talent.Quality
+                + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
         }
     }

@@ -136,6 +136,14 @@ public partial class Player
         return res;
     }
 
+    // The slot of an actor's weapon item and the NSysWeaponQualityLevelMax row of its quality (null when none).
+    private Dictionary<string, string> WeaponLevelMax(int actorId, int itemId, out int type)
+    {
+        type = WeaponSlot(actorId, itemId);
+        return Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
+            "QUALITY", Weapons(actorId)[type].Quality.ToString());
+    }
+
     private int WeaponSlot(int actorId, int itemId)
     {
         int type = Array.FindIndex(Weapons(actorId), w => w != null && w.ItemId == itemId);
@@ -145,23 +153,68 @@ public partial class Player
 
     /// <summary>
     /// One rank of the special weapon for the NSysWeaponRankConsume COST of its quality, while the rank is
-    /// below the quality's MAX_LEVEL (NSysWeaponQualityLevelMax) and the player's level.
+    /// below the quality's MAX_LEVEL (NSysWeaponQualityLevelMax) and the player's level; quick, as many
+    /// ranks as that and the gold allow.
     /// </summary>
-    public WeaponRankUpResponse WeaponRankUp(int actorId, int itemId)
+    public WeaponRankUpResponse WeaponRankUp(int actorId, int itemId, bool quick = false)
     {
         lock (m_lock)
         {
             WeaponItem[] weapons = Weapons(actorId);
-            int type = WeaponSlot(actorId, itemId);
+            int type;
+            Dictionary<string, string> max = WeaponLevelMax(actorId, itemId, out type);
             WeaponItem weapon = weapons[type];
-            Dictionary<string, string> max = Row(m_weaponLevelMaxTable, "ACTOR_ID", actorId.ToString(), "ITEM_ID", itemId.ToString(),
-                "QUALITY", weapon.Quality.ToString());
             Dictionary<string, string> cost = Row(m_weaponRankTable, "ITEM_ID", itemId.ToString(), "QUALITY", weapon.Quality.ToString());
             if (max == null || cost == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level)
                 throw new RpcRefused(ErrorNoItems);
             CommonRewardRes.Builder res = Pay(int.Parse(cost["COST"]), new List<int[]>());
-            weapons[type] = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
-            Console.WriteLine("GameServer: WeaponRankUp actor=" + actorId + " item=" + itemId + " rank=" + weapons[type].Rank + " gold=" + m_gold);
+            weapon = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
+            while (quick && weapon.Rank < int.Parse(max["MAX_LEVEL"]) && weapon.Rank < m_level && m_gold >= int.Parse(cost["COST"]))
+            {
+                res = Pay(int.Parse(cost["COST"]), new List<int[]>());
+                weapon = weapon.ToBuilder().SetRank(weapon.Rank + 1).Build();
+            }
+            weapons[type] = weapon;
+            Console.WriteLine("GameServer: " + (quick ? "WeaponQuickRankUp" : "WeaponRankUp") + " actor=" + actorId + " item=" + itemId
+                + " rank=" + weapon.Rank + " gold=" + m_gold);
+            return WeaponRankUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapon).Build();
+        }
+    }
+
+    /// <summary>
+    /// A holy stone's or ring's rank by materials: each item's COMSUME_VALUE times its count is the
+    /// weapon's exp, paid with ceil(exp * weapon_rank_gold_factor_by_exp) gold (config.bytes); the rank is
+    /// the last NSysWeaponRankSolution row its exp reaches, up to the quality's MAX_LEVEL and the player's level.
+    /// </summary>
+    public WeaponRankUpResponse WeaponRankUpByItems(int actorId, int itemId, IList<CommonItem> consumes)
+    {
+        lock (m_lock)
+        {
+            WeaponItem[] weapons = Weapons(actorId);
+            int type;
+            Dictionary<string, string> max = WeaponLevelMax(actorId, itemId, out type);
+            WeaponItem weapon = weapons[type];
+            if (type == 1 || max == null || weapon.Rank >= int.Parse(max["MAX_LEVEL"]) || weapon.Rank >= m_level || consumes.Count == 0)
+                throw new RpcRefused(ErrorNoItems);
+            List<int[]> items = new List<int[]>();
+            int exp = 0;
+            foreach (CommonItem item in consumes)
+            {
+                items.Add(new[] { item.StuffItemId, item.StuffItemCount });
+                exp += Column(m_itemTable, item.StuffItemId, "COMSUME_VALUE") * item.StuffItemCount;
+            }
+            string factor = Array.Find(File.ReadAllLines(Path.Combine(m_dataDir, "Resources/Text/config.bytes")),
+                l => l.StartsWith("weapon_rank_gold_factor_by_exp:"));
+            CommonRewardRes.Builder res = Pay((int)Math.Ceiling(exp * float.Parse(factor.Substring(factor.IndexOf(':') + 1).Trim(),
+                System.Globalization.CultureInfo.InvariantCulture)), items);
+            string solution = Row(m_weaponActorTable, "ACTOR_ID", actorId.ToString(), "WEAPON_TYPE", type.ToString())["RANK_SOLUTION_TYPE"];
+            int rank = weapon.Rank, cap = Math.Min(int.Parse(max["MAX_LEVEL"]), m_level);
+            foreach (Dictionary<string, string> row in ReadRows(Path.Combine(m_dataDir, "Resources/Text/NSysWeaponRankSolution.bytes")))
+            {
+                if (row["SOLUTION_TYPE"] == solution && weapon.Exp + exp >= int.Parse(row["EXP"])) rank = Math.Max(rank, Math.Min(cap, int.Parse(row["RANK"])));
+            }
+            weapons[type] = weapon.ToBuilder().SetExp(weapon.Exp + exp).SetRank(rank).Build();
+            Console.WriteLine("GameServer: WeaponRankUp actor=" + actorId + " item=" + itemId + " exp=" + weapons[type].Exp + " rank=" + rank + " gold=" + m_gold);
             return WeaponRankUpResponse.CreateBuilder().SetCommonRes(res).SetWeaponInfo(weapons[type]).Build();
         }
     }

@@ -509,6 +509,13 @@ static class Program
             case "ComposeChipItem":
                 reply = s_player.ComposeChipItem(ComposeChipItemRequest.ParseFrom(request));
                 break;
+            case "BuyExpConsumeItem":
+                BuyExpConsumeItemRequest buyExp = BuyExpConsumeItemRequest.ParseFrom(request);
+                reply = s_player.BuyExpConsumeItem(buyExp.ItemId, buyExp.Count);
+                break;
+            case "ComposeItem":
+                reply = s_player.ComposeItem(ComposeItemRequest.ParseFrom(request).ItemId);
+                break;
             case "TalentAddPoint":
                 reply = s_player.TalentAddPoint(TalentAddPointRequest.ParseFrom(request).TalentId, false);
                 break;
@@ -519,6 +526,15 @@ static class Program
             case "TalentAdvanced":
                 reply = TalentAdvancedResponse.ParseFrom(s_player.TalentAdvanced(TalentAdvancedRequest.ParseFrom(request).TalentId).ToByteArray());
                 break;
+            case "TalentQuickAddPoint":
+                reply = TalentQuickAddPointResponse.ParseFrom(s_player.TalentAddPoint(TalentQuickAddPointRequest.ParseFrom(request).TalentId, false, true).ToByteArray());
+                break;
+            case "TalentQuickAddAllPoint":
+                reply = TalentQuickAddAllPointResponse.ParseFrom(s_player.TalentAddPoint(TalentQuickAddAllPointRequest.ParseFrom(request).TalentId, true, true).ToByteArray());
+                break;
+            case "TalentQuickAdvanced":
+                reply = TalentQuickAdvancedResponse.ParseFrom(s_player.TalentAdvanced(TalentQuickAdvancedRequest.ParseFrom(request).TalentId, true).ToByteArray());
+                break;
             case "QualityUp":
                 reply = s_player.QualityUp(QualityUpRequest.ParseFrom(request).PlayerActorId);
                 break;
@@ -528,7 +544,12 @@ static class Program
                 break;
             case "WeaponRankUp":
                 WeaponRankUpRequest rankUp = WeaponRankUpRequest.ParseFrom(request);
-                reply = s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
+                reply = rankUp.ConsumeItemsCount > 0 ? s_player.WeaponRankUpByItems(rankUp.ActorId, rankUp.ItemId, rankUp.ConsumeItemsList)
+                    : s_player.WeaponRankUp(rankUp.ActorId, rankUp.ItemId);
+                break;
+            case "WeaponQuickRankUp":
+                WeaponQuickRankUpRequest quickRankUp = WeaponQuickRankUpRequest.ParseFrom(request);
+                reply = WeaponQuickRankUpResponse.ParseFrom(s_player.WeaponRankUp(quickRankUp.ActorId, quickRankUp.ItemId, true).ToByteArray());
                 break;
             case "WeaponStarUp":
                 WeaponStarUpRequest starUp = WeaponStarUpRequest.ParseFrom(request);
@@ -554,6 +575,9 @@ static class Program
                 break;
             case "OnePieceEquipItem":
                 reply = s_player.OnePieceEquipItem(OnePieceEquipItemRequest.ParseFrom(request).PlayerActorId);
+                break;
+            case "OnePieceEquipItemPre":
+                reply = s_player.OnePieceEquipItemPre(OnePieceEquipItemPreRequest.ParseFrom(request).PlayerActorId);
                 break;
             case "QuickEquipItem":
                 reply = s_player.QuickEquipItem(QuickEquipItemRequest.ParseFrom(request).PlayerActorId);

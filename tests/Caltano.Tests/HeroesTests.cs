@@ -37,7 +37,8 @@ public class HeroesTests
     }
 
     // J29: the card tab, hero 1001's card, five exp potions on it (a sixth tap finds none and shows the
-    // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a star
+    // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a potion
+    // bought (BuyExpConsumeItem, NToLuaInterface.RequestBuyItem), a star
     // up with its result panel, and a second star up that lacks stones and shows the tip.
     [Fact]
     public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
@@ -47,11 +48,13 @@ public class HeroesTests
             CardInfo + "AddExpButton@260", AddExpHero + "280", AddExpHero + "300", AddExpHero + "320",
             AddExpHero + "340", AddExpHero + "360", AddExpHero + "380", "UIAddExp/ReturnButton@400",
             CardInfo + "SkillA@430", CardInfo + "SkillF@435", CardInfo + "SkillJ@440", CardInfo + "SkillP@445",
-            CardInfo + "SkillA@450", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
+            CardInfo + "SkillA@450", CardInfo + "BuyExpButton@460", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
             "UIStarUp/NextButton@510", CardInfo + "StarUpButton@530", CardInfo + "ReturnButton@550");
 
         Assert.Contains("GameServer: UseConsumeItem item=880010 count=5 card=1 left=0", log);
         Assert.Equal(1, Count(log, "GameServer: UseConsumeItem item="));
+        Assert.Contains("GameServer: BuyExpConsumeItem item=880010 count=1 held=1 rmb=100", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880010));
         Assert.Contains("GameServer: SkillUp card=1 count=5 skills=3,2,2,2", log);
         Assert.Equal(1, Count(log, "GameServer: SkillUp card="));
         Assert.Contains("GameServer: StarUp card=1 star=2 stones left=5", log);
@@ -67,7 +70,7 @@ public class HeroesTests
 
     // J29: the card package's first card is hero 1004, whose stones are enough to summon it: the
     // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model and
-    // texts. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
+    // texts; closed, the new hero's card opens its weapon (its item's row in NSysItemInfos). The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
@@ -75,12 +78,13 @@ public class HeroesTests
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         string log = InProcess(HostOptions(data, httpPort, "alice", 400,
-            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260" }));
+            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
+                "UIGetNewActor/CloseButton@280", "UICardPackage/Cards/Table/Cell0(Clone)/Card3@300", CardInfo + "WeaponButton@320" }));
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
         Assert.Null(NGlobal.MActor.CardInfoPackage.GetWantedCardInfo(1004));
-        Assert.True(UnityEngine.GameObject.Find(Panels + "UIGetNewActor/CloseButton").activeSelf);
+        Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
         Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
         foreach (string key in new[] { "529", "2602", "11004" }) Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", log);
         foreach (string table in new[] { "NSysActorStarConfig", "NSysExtraPropertyInfo", "NSysExtraPropertyConfig", "NSysItemConfigs",
@@ -140,22 +144,23 @@ public class HeroesTests
 
     // J33: the talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
     // of three (two more), one more at the cap, which shows the tip and sends nothing, and the advance to
-    // quality 2 (500 gold, five items), back to rank 0.
+    // quality 2 (500 gold, five items), back to rank 0; a quick point there (200 gold, the last two items).
     [Fact]
     public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
         string log = Logged(DataFolder(), "alice", null, 440, "UILobbyMenu/TalentTab@220",
             "UILuaTalent/AddPointButton@240", "UILuaTalent/AddAllButton@260", "UILuaTalent/AddPointButton@280",
-            "UILuaTalent/AdvanceButton@300");
+            "UILuaTalent/AdvanceButton@300", "UILuaTalent/QuickAddPointButton@320");
 
         Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=1 gold=900", log);
         Assert.Contains("GameServer: TalentAddAllPoint talent=890001 rank=3 gold=700", log);
         Assert.Equal(1, Count(log, "GameServer: TalentAddPoint talent="));
         Assert.Contains("GameServer: TalentAdvanced talent=890001 quality=2 gold=200", log);
+        Assert.Contains("GameServer: TalentQuickAddPoint talent=890001 rank=1 gold=0 rmb=100", log);
         PlayerTalentInfo0 talent = NGlobal.MGame.TalentPackage.GetPlayerTalentInfoBySysTalentID(890001);
         Assert.Equal(2, talent.Quality);
-        Assert.Equal(0, talent.Rank);
-        Assert.Equal(2, NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071).Count);
+        Assert.Equal(1, talent.Rank);
+        Assert.Null(NGlobal.MGame.StuffInfoPackage.GetStuffInfoByItemId(880071));
         Assert.Equal("Quality 2", UnityEngine.GameObject.Find(Panels + "UILuaTalent/Quality").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
     }
@@ -182,17 +187,25 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J32: the lobby map's rune button (Lua OpenMainRunePanel); the player's one rune goes into the first
-    // hero's first slot (RunePutActor); a second put finds no slot that can take a rune: the tip, nothing sent.
+    // J32: the lobby map's rune button (Lua OpenMainRunePanel); one of the player's two runes 50001 (one added
+    // here) goes into the first hero's first slot (RunePutActor); a second put finds no slot that can take a
+    // rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the first comes back.
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
+        NextPlayer(player =>
+        {
+            lock (Field(player, "m_lock"))
+                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 50001, 1 });
+        });
         string log = Logged(DataFolder(), "alice", null, 420,
-            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280");
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300");
 
-        Assert.Equal(1, Count(log, "GameServer: RunePutActor actor="));
+        Assert.Equal(2, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
-        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=0", log);
+        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1", log);
+        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1 covered=50001", log);
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(50001));
         Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
         Assert.Equal("Not enough items.", TipText());
@@ -219,27 +232,36 @@ public class HeroesTests
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
     }
 
-    // J31: a player who cleared level 10101 ten times (20 exp each: level 2 at 200, NPlayerRankInfos),
-    // hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100 gold (NSysWeaponRankConsume) to
-    // rank 2; the next would pass the player's level: the tip, nothing sent.
+    // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
+    // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
+    // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
+    // Its holy stone takes three exp items (100 exp each) for 300 gold to rank 3 (NSysWeaponRankSolution).
     [Fact]
     public void WeaponRankRisesToThePlayersLevel()
     {
         NextPlayer(player =>
         {
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < 20; i++)
                 player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
+            lock (Field(player, "m_lock"))
+                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 880110, 3 });
         });
         string log = Logged(DataFolder(), "alice", null, 440,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
-            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/RankUpButton@300");
+            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320",
+            "UIMainWeapon/StoneRankUpButton@340");
 
-        Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
-        Assert.Equal(1, Count(log, "GameServer: WeaponRankUp actor="));
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=1900", log);
-        Assert.Equal(2, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
-        Assert.Equal(1900, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
+        Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
+        Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
+        Assert.Equal(2, Count(log, "GameServer: WeaponRankUp actor="));
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=2900", log);
+        Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=2800", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40002 exp=300 rank=3 gold=2500", log);
+        Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
+        Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.HolyStone).Rank);
+        Assert.Equal(2500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880110));
+        Assert.Equal("Rank 3", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
         Assert.Equal("The weapon has reached its rank cap.", TipText());
     }
 
@@ -315,8 +337,8 @@ public class HeroesTests
     }
 
     // J30: hero 1001's card: its first slot's sword is equipped (UIEquipment, EquipItem); its second slot's
-    // item needs hero level 5: the tip, nothing sent; the one-key equip fills the slots the two swords left
-    // can (OnePieceEquipItem: 3 and 4).
+    // item needs hero level 5: the tip, nothing sent; the one-key equip, once its preview names the two swords
+    // left (OnePieceEquipItemPre), fills the slots they can (OnePieceEquipItem: 3 and 4).
     [Fact]
     public void ItemsAreEquippedOneByOneAndAtOnce()
     {
@@ -327,6 +349,7 @@ public class HeroesTests
 
         Assert.Contains("GameServer: EquipItem card=1 seq=1 item=10001 left=2", log);
         Assert.Equal(1, Count(log, "GameServer: EquipItem card="));
+        Assert.Contains("GameServer: OnePieceEquipItemPre card=1 items=10001x2 gold=0", log);
         Assert.Contains("GameServer: OnePieceEquipItem card=1 seqs=3,4 worn=1,3,4", log);
         Assert.Equal(new[] { 1, 3, 4 }, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(10001));
@@ -359,7 +382,8 @@ public class HeroesTests
     // J30: a player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
     // the server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
     // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part, whose quick buy
-    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds).
+    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds); the part then shows its
+    // compose button (nothing left to buy), which makes the helm of the scale (ComposeItem).
     [Fact]
     public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
     {
@@ -373,15 +397,19 @@ public class HeroesTests
         });
         string log = Logged(DataFolder(), "alice", null, 400,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260",
-            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350");
+            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350",
+            "UIEquipment/ComposePanel/ComposeButton@370");
 
         Assert.Contains("GameServer: QuickEquipItem refused with error 2", log);
         Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
         Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Contains("Not enough diamonds. Top up now?", MessageText());
         Assert.Contains("GameServer: QuickBuyItem item=10002 bought=30003x1 rmb=0", log);
-        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
-        Assert.Equal("Dragon Scale x1", TipText());
+        Assert.Equal(1, Count(log, "GameServer: QuickBuyItem item="));
+        Assert.Contains("GameServer: ComposeItem item=10002 held=1 used=30003 gold=900", log);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
+        Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(10002));
+        Assert.Equal("Item composed.", TipText());
     }
 
     // J30: the quick equip's refusal for lack of diamonds changes nothing: the held swords stay in the bag,
@@ -396,6 +424,21 @@ public class HeroesTests
         Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10001).Count);
         Assert.Equal(30, player.PlayerInfo().Rmb);
         Assert.Empty(player.CommonUserData(LevelType.NORMAL).CardInfos.OwnedCardInfoList.First(c => c.Id == 1).EquipedItemSeq.SeqList);
+    }
+
+    // J30: the compose is refused with the game's codes: without its material (55), and with it but short of
+    // the COMPOSE_GOLD (11); the bag stays as it was.
+    [Fact]
+    public void ComposeIsRefusedWithoutItsMaterialOrGold()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal(55, Assert.Throws<RpcRefused>(() => player.ComposeItem(10002)).Code);
+        player.QuickBuyItem(10002);
+        typeof(Player).GetField("m_gold", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, 99);
+
+        Assert.Equal(11, Assert.Throws<RpcRefused>(() => player.ComposeItem(10002)).Code);
+        Assert.Equal(1, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 30003).Count);
+        Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10002).Count);
     }
 
     // J29: exp potions stop at the player level's ACTOR_LEVEL_MAX (here 2), one exp short of the next level,
