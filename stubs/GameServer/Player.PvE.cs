@@ -42,8 +42,8 @@ public partial class Player
     /// <summary>
     /// Clears a level the player has cleared before, the asked number of times at once: each time costs a
     /// ticket and the level's hearts (HEART_REQ), and gives its EXP and GOLD; the day's plays go up (a
-    /// nightmare level's, the day's nightmare plays). A level never cleared, or too few tickets or hearts,
-    /// is refused.
+    /// nightmare level's, the day's nightmare plays). A level never cleared, a nightmare level past the day's
+    /// plays, or too few tickets or hearts, is refused.
     /// </summary>
     public LevelMopUpResponse LevelMopUp(LevelMopUpRequest request)
     {
@@ -58,6 +58,7 @@ public partial class Player
             {
                 throw new RpcRefused(ErrorLevelLimited);
             }
+            NightmareTries(levelId, times);
             if (m_sweepItems < times || Heart(now) < hearts)
             {
                 throw new RpcRefused(ErrorNoItems);
@@ -88,6 +89,16 @@ public partial class Player
             builder.PlayerInfo = PlayerInfo();
             builder.SyncHeart = SyncHeart();
             return builder.Build();
+        }
+    }
+
+    // A nightmare level's plays share the day's count (config level_limit_times_nightmare): past it, refused.
+    private void NightmareTries(int levelId, int times)
+    {
+        if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare
+            && m_nightmareDailyCount + times > ConfigInt("level_limit_times_nightmare"))
+        {
+            throw new RpcRefused(ErrorOverLimit);
         }
     }
 
@@ -501,6 +512,31 @@ public partial class Player
                 + " stars=" + stars + " result=" + (result ? "true" : "false") + " rmb=" + m_rmb);
             CreateGuildResponse res = CreateGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
             return GetChapterStarAwardResponse.CreateBuilder().SetRes(res).SetResult(result).SetSyncData(StarAwardData()).Build();
+        }
+    }
+
+    /// <summary>
+    /// Gives a chapter's award (NSysChapterAward: the row on the chapter's last level, "type,id,count;" gold and
+    /// diamonds) once that level is cleared; a level with no award, not cleared or rewarded before is refused.
+    /// </summary>
+    public RewardChapterAwardResponse RewardChapterAward(int levelId)
+    {
+        lock (m_lock)
+        {
+            Dictionary<string, string> award = null;
+            foreach (Dictionary<string, string> row in ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysChapterAward.bytes")).Values)
+            {
+                if (row["LEVEL_ID"] == levelId.ToString()) award = row;
+            }
+            LevelData data;
+            if (award == null || !m_levels.TryGetValue(levelId, out data) || data.Star == 0 || data.RewardedChapter)
+            {
+                throw new RpcRefused(ErrorLevelLimited);
+            }
+            GiveAwards(award["AWARD"], 2);
+            m_levels[levelId] = data.ToBuilder().SetRewardedChapter(true).Build();
+            Console.WriteLine("GameServer: RewardChapterAward level=" + levelId + " gold=" + m_gold + " rmb=" + m_rmb);
+            return RewardChapterAwardResponse.CreateBuilder().SetRes(AcceptMailResponse.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
         }
     }
 

@@ -154,10 +154,16 @@ public partial class Player
 
     private int CloisterMaxCalls()
     {
+        return ConfigInt("cloisterActorMaxCount");
+    }
+
+    // A number of the client's config.bytes ("key:value" lines); a missing key reads 0.
+    private int ConfigInt(string key)
+    {
         string config = System.IO.Path.Combine(m_dataDir, "Resources/Text/config.bytes");
         foreach (string line in System.IO.File.ReadAllLines(config))
         {
-            if (line.StartsWith("cloisterActorMaxCount:")) return int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
+            if (line.StartsWith(key + ":")) return int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
         }
         return 0;
     }

@@ -382,6 +382,7 @@ public partial class Player
     {
         lock (m_lock)
         {
+            NightmareTries(levelId, 1);
             int now = NowSeconds();
             int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
             // Bought hearts are spent first.

@@ -248,6 +248,9 @@ static class Program
             case "GetChapterStarAward":
                 reply = s_player.GetChapterStarAward(GetChapterStarAwardRequest.ParseFrom(request));
                 break;
+            case "RewardChapterAward":
+                reply = s_player.RewardChapterAward(RewardChapterAwardRequest.ParseFrom(request).LevelId);
+                break;
             case "SyncCloister":
                 reply = s_player.SyncCloister();
                 break;

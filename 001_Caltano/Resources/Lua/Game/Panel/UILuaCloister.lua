@@ -1,6 +1,6 @@
 -- Game.Panel.UILuaCloister: the cloister: the highest rank passed; the fight button picks the cloister
 -- team for the rank above it (whose recorded team is the enemy); the mop-up button picks a team for it
--- (any hero: the power asked is 1) and passes it without the fight.
+-- (any hero: the power asked is 1) and passes it without the fight; past the last rank, a tip.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaCloister = {}
 
@@ -25,8 +25,13 @@ function UILuaCloister:OnFight()
 end
 
 function UILuaCloister:OnMopUp()
+    local rank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
+    if NGlobal.MGame.CloisterPackage:GetItem(rank - 1) == nil then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("cloister_all_passed"))
+        return
+    end
     NGlobal.MGame.SelectLevelType = CloisterLevelType
-    NGlobal.MGame.SelectCloisterRank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
+    NGlobal.MGame.SelectCloisterRank = rank
     NToLuaInterface.RequestCloisterPlayerTeam(MopUpPower)
 end
 
