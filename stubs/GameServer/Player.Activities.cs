@@ -462,14 +462,14 @@ public partial class Player
 
     /// <summary>
     /// Gives a ranking award (NSysRankingAward: "type,id,count;" gold and diamonds) once, when the player's
-    /// rank in its ranking lies in the award's ranks; else refuses (error 1).
+    /// rank in its ranking lies in the award's ranks (the tower's: its points reach them); else refuses (error 1).
     /// </summary>
     public RewardRankingAwardResponse RewardRankingAward(int awardId, int type)
     {
         lock (m_lock)
         {
             int rank = RankingRows(type).Find(row => row.UserId == m_userId).Ranking;
-            if (!WaitingRankingAwards(type).Contains(awardId))
+            if (!(type == 2 ? TowerAwards() : WaitingRankingAwards(type)).Contains(awardId))
             {
                 throw new RpcRefused(1);
             }

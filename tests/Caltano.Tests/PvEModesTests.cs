@@ -34,7 +34,7 @@ public class PvEModesTests
     private static string SweepsOpen()
     {
         string vip = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysVipFunction.bytes"));
-        return DataFolder(("NSysVipFunction", vip.Replace("0@3@0@0\n", "0@3@0@1\n0@4@0@1\n")));
+        return DataFolder(("NSysVipFunction", vip.Replace("0@3@0@0\n", "0@3@0@1\n").Replace("0@4@0@0\n", "0@4@0@1\n")));
     }
 
     private static string[] Taps(string[] first, params string[] more)
@@ -47,7 +47,8 @@ public class PvEModesTests
 
     // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
     // panel shows the clear's experience and gold, and the client's level counts the day's play; the
-    // panel's close goes back to the level info, whose second sweep opens the panel again.
+    // panel's close goes back to the level info, whose second sweep opens the panel again. The story map's
+    // star box counts the star of the cleared 10101.
     [Fact]
     public void MopUpOfAClearedLevelShowsItsRewards()
     {
@@ -61,6 +62,7 @@ public class PvEModesTests
         Assert.Equal("100", Label("UIRaidsPanel/Scroll/Raid0/Gold"));
         Assert.Equal(2, NGlobal.MGame.LevelDataByLevelId(10101).DailyCount);
         Assert.Equal(3, NGlobal.MGame.StuffInfoPackage.SDCount());
+        Assert.Equal(1, NGlobal.MGame.LevelInfoPackage.LevelCompleteStarCount(1));
     }
 
     // J20: the mop-up that uses every try left finds none on a level with no daily tries: the game's
@@ -124,17 +126,28 @@ public class PvEModesTests
 
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
     // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3). The level is
-    // played by the auto button and won; back on the nightmare map one try of the day is used.
+    // played by the auto button and won with 3 stars; back on the nightmare map one try of the day is used,
+    // the chapter's award (NSysChapterAward on its last level) is taken and the star box counts the stars.
+    // The two tries left are swept at once; the fourth try, a sweep, is refused with the game's text.
     [Fact]
     public void NightmareLevelFromItsMapUsesOneOfTheDaysTries()
     {
-        string output = Logged(DataFolder(), "alice", null, 1420, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
+        string output = Logged(SweepsOpen(), "alice", null, 1680, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
             "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
-            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIProfit/CloseButton@1360");
+            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIProfit/CloseButton@1360",
+            "UILuaCommonReward/OkButton@1420", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1460",
+            "UILevelInfo/MopUpThreeButton@1500", "UIRaidsPanel/CloseButton@1560", "UILevelInfo/MopUpOneButton@1600");
+        File.WriteAllText("/tmp/h33nm.log", output);
         Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
+        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1300", output);
+        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(1, NGlobal.MGame.playerInfo.Level);
+        Assert.Equal("3/9", Label("UILevelMap/StarBox/Count"));
+        Assert.Contains("GameServer: LevelMopUp level=30101 times=2", output);
+        Assert.Equal(1, output.Split("GameServer: LevelMopUp").Length - 1);
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
-        Assert.Equal(1, NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount);
-        Assert.Equal("Nightmare tries left today: 2", Label("UILevelMap/TotalLimitTimes"));
+        Assert.Equal(3, NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount);
+        Assert.Equal("No tries left for this level today.", Tip());
     }
 
     // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
@@ -149,26 +162,28 @@ public class PvEModesTests
 
     // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
     // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
-    // the layer above, and the tower's rank award of one point (its dot). Layer 3 is skipped (its level's
+    // the layer above, and the tower's rank award of one point (its dot), taken by the award button. Layer 3 is skipped (its level's
     // gold, layer 4); layer 4, past the tower's rows, cannot be: the game's tip, and no request.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
         string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
-            "UILuaPata/BoxButton@1300", "UILuaPata/SkipButton@1340", "UILuaPata/SkipButton@1380");
+            "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/SkipButton@1380");
+        File.WriteAllText("/tmp/h33tw.log", output);
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
         Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1550 now layer=3", output);
         Assert.Contains("GameServer: SyncRankingAward type 2: 1 awards", output);
-        Assert.Contains("GameServer: DemonTowerSkipLayer layer=3 level=34002 gold=1600 now layer=4", output);
+        Assert.Contains("GameServer: DemonTowerSkipLayer layer=3 level=34002 gold=1700 now layer=4", output);
         Assert.Equal(1, output.Split("DemonTowerSkipLayer layer=").Length - 1);
         Assert.Equal(4, NGlobal.MGame.PataPackage.curLayer);
         Assert.Equal("4", Label("UILuaPata/Layer"));
         Assert.Equal("This layer cannot be skipped.", Tip());
-        Assert.True(NGlobal.MGame.PataPackage.DemonTowerDot);
-        Assert.Equal(1600, NGlobal.MGame.playerInfo.Gold);
+        Assert.Contains("GameServer: RewardRankingAward 5 for rank", output);
+        Assert.False(NGlobal.MGame.PataPackage.DemonTowerDot);
+        Assert.Equal(1700, NGlobal.MGame.playerInfo.Gold);
     }
 
     // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
@@ -265,6 +280,27 @@ public class PvEModesTests
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.CloisterStart(2)).Code);
         player.StartJungling(1);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardJunglingAward(1)).Code);
+        LevelEndRequest nightmare = LevelEndRequest.CreateBuilder().SetLevelId(30101).SetLevelClear(true).SetTotalCount(5).Build();
+        for (int i = 0; i < 3; i++)
+        {
+            player.LevelEnd(nightmare);
+        }
+        Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardChapterAward(10201)).Code);
+    }
+
+    // J20: the story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
+    // within the rank table.
+    [Fact]
+    public void StoryClearsReachChapterTwosRank()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        LevelEndRequest win = LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build();
+        for (int i = 0; i < 100 && player.PlayerInfo().Level < 10; i++)
+        {
+            player.LevelEnd(win);
+        }
+        Assert.Equal(10, player.PlayerInfo().Level);
     }
 
     // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the

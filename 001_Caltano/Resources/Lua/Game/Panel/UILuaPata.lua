@@ -1,12 +1,15 @@
 -- Game.Panel.UILuaPata: the demon tower: the layer the player stands on; the fight
 -- button picks the tower team for that layer's level, the box button opens a box layer's box, the skip
--- button passes a layer the server offers to skip (IsSkip) without its fight.
+-- button passes a layer the server offers to skip (IsSkip) without its fight, the award button takes a
+-- rank award.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaPata = {}
 
 -- The tower's team (PlayerTeamIndex.PTIndex_PVE_DEMONTOWER) and level type (LevelType.LT_DemonTower).
 local TowerTeam = 0
 local TowerLevelType = 34
+-- The tower's ranking (RankingType 2).
+local TowerRanking = 2
 
 function UILuaPata:OpenPanel(data)
     OpenLuaPanels.UILuaPata = self
@@ -33,6 +36,24 @@ function UILuaPata:OnSkip()
     NToLuaInterface.RequestDemonTowerSkipLayers(function()
         self:Show()
     end)
+end
+
+-- The award button takes a tower rank award the sync lists (NSysRankingAward RANKING_TYPE 2), then syncs
+-- the awards again (the lobby's dot).
+function UILuaPata:OnAward()
+    local awards = NGlobal.SysRankingAwardList:GetRankAwardsByType(TowerRanking)
+    local waiting = NGlobal.MGame.PataPackage.SyncPataAwardsId
+    for i = 0, awards.Count - 1 do
+        local id = awards[i].ID
+        if waiting:ContainsKey(id) then
+            NToLuaInterface.RequestGetRankAwards(id, TowerRanking, function()
+                NToLuaInterface.RequestDemonTowerSync2(function()
+                    self:Show()
+                end)
+            end)
+            return
+        end
+    end
 end
 
 function UILuaPata:OnFight()
