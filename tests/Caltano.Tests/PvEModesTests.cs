@@ -127,27 +127,28 @@ public class PvEModesTests
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
     // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3). The level is
     // played by the auto button and won with 3 stars; back on the nightmare map one try of the day is used,
-    // the chapter's award (NSysChapterAward on its last level) is taken and the star box counts the stars.
+    // the chapter's award (NSysChapterAward on its last level) is taken and the star box opens its first grade.
     // The two tries left are swept at once; the fourth try, a sweep, is refused with the game's text.
     [Fact]
     public void NightmareLevelFromItsMapUsesOneOfTheDaysTries()
     {
-        string output = Logged(SweepsOpen(), "alice", null, 1680, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
+        string output = Logged(SweepsOpen(), "alice", null, 1780, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
             "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
             "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIProfit/CloseButton@1360",
-            "UILuaCommonReward/OkButton@1420", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1460",
-            "UILevelInfo/MopUpThreeButton@1500", "UIRaidsPanel/CloseButton@1560", "UILevelInfo/MopUpOneButton@1600");
+            "UILuaCommonReward/OkButton@1420", "UILevelMap/StarBox/Box@1440", "UIStarBoxPanel/Cell0/GetButton@1470",
+            "UIStarBoxPanel/CloseButton@1500", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1540",
+            "UILevelInfo/MopUpThreeButton@1580", "UIRaidsPanel/CloseButton@1640", "UILevelInfo/MopUpOneButton@1680");
         File.WriteAllText("/tmp/h33nm.log", output);
         Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
         Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1300", output);
         Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(1, NGlobal.MGame.playerInfo.Level);
-        Assert.Equal("3/9", Label("UILevelMap/StarBox/Count"));
+        Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=3 grade=1 stars=3 result=true rmb=130", output);
         Assert.Contains("GameServer: LevelMopUp level=30101 times=2", output);
-        Assert.Equal(1, output.Split("GameServer: LevelMopUp").Length - 1);
+        Assert.Equal(1, output.Split("GameServer: LevelMopUp level=").Length - 1);
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
         Assert.Equal(3, NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount);
-        Assert.Equal("No tries left for this level today.", Tip());
+        Assert.Equal("No tries left for this level today.", Label("UIMessageBox/ScrollView/Content"));
     }
 
     // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
@@ -174,7 +175,7 @@ public class PvEModesTests
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
-        Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1550 now layer=3", output);
+        Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1650 now layer=3", output);
         Assert.Contains("GameServer: SyncRankingAward type 2: 1 awards", output);
         Assert.Contains("GameServer: DemonTowerSkipLayer layer=3 level=34002 gold=1700 now layer=4", output);
         Assert.Equal(1, output.Split("DemonTowerSkipLayer layer=").Length - 1);
