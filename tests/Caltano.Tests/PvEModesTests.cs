@@ -138,7 +138,6 @@ public class PvEModesTests
             "UILuaCommonReward/OkButton@1420", "UILevelMap/StarBox/Box@1440", "UIStarBoxPanel/Cell0/GetButton@1470",
             "UIStarBoxPanel/CloseButton@1500", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1540",
             "UILevelInfo/MopUpThreeButton@1580", "UIRaidsPanel/CloseButton@1640", "UILevelInfo/MopUpOneButton@1680");
-        File.WriteAllText("/tmp/h33nm.log", output);
         Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
         Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1300", output);
         Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
@@ -162,16 +161,16 @@ public class PvEModesTests
     }
 
     // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
-    // higher; back in the lobby the tower's panel shows layer 2, a box layer, whose box gives its gold and
-    // the layer above, and the tower's rank award of one point (its dot), taken by the award button. Layer 3 is skipped (its level's
-    // gold, layer 4); layer 4, past the tower's rows, cannot be: the game's tip, and no request.
+    // higher; back in the lobby the tower's panel shows layer 2 and the tower's rank award of one point (its
+    // dot), which the award button takes (the dot goes); layer 2 is a box layer, whose box gives its gold and
+    // the layer above. Layer 3 is skipped (its level's gold, layer 4); layer 4, past the tower's rows, cannot
+    // be: the game's tip, and no request.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
         string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
             "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/SkipButton@1380");
-        File.WriteAllText("/tmp/h33tw.log", output);
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
@@ -431,16 +430,16 @@ public class PvEModesTests
         Assert.DoesNotContain("GodRoadStart", output);
     }
 
-    // J23, J24: the task panel's go button of an auto jungling task (TYPE 150) and of a cloister task
-    // (TYPE 193), the only task of the data: Lua GotoAutoJunging and GotoCloister open their panels.
+    // J23, J24: the task panel's go button of the shipped auto jungling task (TYPE 150) and cloister task
+    // (TYPE 193), each the only task of the data: Lua GotoAutoJunging and GotoCloister open their panels.
     [Theory]
-    [InlineData(150, "UILuaAutoJungling")]
-    [InlineData(193, "UILuaCloister")]
-    public void TaskGoButtonOpensItsPanel(int type, string panel)
+    [InlineData("150", "UILuaAutoJungling")]
+    [InlineData("193", "UILuaCloister")]
+    public void TaskGoButtonOpensItsPanel(string type, string panel)
     {
-        string head = File.ReadAllLines(Path.Combine(ResourcesFolder(), "Text", "NSysActivity.bytes"))[0];
-        string task = "1001@1@task_name_1001@task@0@0@task_desc_1001@0@0@0@" + type
-            + "@1@1@2020-01-01 00:00:00@2037-12-31 00:00:00@00:00:00@23:59:59@2@0@100";
+        string[] tasks = File.ReadAllLines(Path.Combine(ResourcesFolder(), "Text", "NSysActivity.bytes"));
+        string head = tasks[0];
+        string task = Array.Find(tasks, line => line.Split('@')[10] == type);
         Logged(DataFolder(("NSysActivity", head + "\n" + task + "\n")), "alice", null, 330, "UILobbyMenu/MessionTab@220",
             "UIMession/Table/Cell/GotoButton@260");
         Assert.NotNull(GameObject.Find(Panels + panel));
