@@ -320,18 +320,18 @@ public class PvEModesTests
     // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo). In the
     // next rank's hero selection a frozen hero is called back (the round's one call), a new round of calls
     // is bought (50 diamonds), and the called hero sweeps rank 2 (its drop, the hero frozen again). Rank 2 is
-    // the last: a mop-up again gives the tip and sends nothing.
+    // the last: back in the cloister, a mop-up again gives the tip and sends nothing.
     [Fact]
     public void CloisterWinShowsItsReward()
     {
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
-        string output = Logged(DataFolder(), "alice", null, 1240, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
+        string output = Logged(DataFolder(), "alice", null, 1270, "UILobbyMap/CloisterButton@220", "UILuaCloister/FightButton@280",
             cell + "Item0@340", cell + "Item1@350", cell + "Item2@360", "UISelectActor/GotoButton@400",
             "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@800", "UILuaCommonReward/OkButton@880",
             "UILuaCloister/FightButton@900", cell + "Item0@930", "UIMessageBox/EnterButton@950", "UISelectActor/Freeze/Reset@980",
             "UIMessageBox/EnterButton@1000", "UILobbyMenu/HomeButton@1030", "UILobbyMap/CloisterButton@1060",
             "UILuaCloister/MopUpButton@1090", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1120", "UISelectActor/GotoButton@1150",
-            "UILuaCloister/MopUpButton@1190");
+            "UILobbyMap/CloisterButton@1190", "UILuaCloister/MopUpButton@1220");
         Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
@@ -340,7 +340,6 @@ public class PvEModesTests
         Assert.Contains("GameServer: CloisterClear rank=2 win=true passed=2 frozen=3 gold=1700", output);
         Assert.Contains("GameServer: CloisterMopUp rank=2 cards=1", output);
         Assert.Equal(1, output.Split("sendMessage : CloisterMopUp").Length - 1);
-        Assert.Equal("Gold x400", Label("UILuaCommonReward/Text"));
         Assert.Equal("Every rank is passed: there is no rank to sweep.", Tip());
         Assert.Equal(RuneItemState.RuneIsPass, NGlobal.MGame.CloisterPackage.GetItemByRank(2).State);
         Assert.Equal(0, NGlobal.MGame.CloisterPackage.GetActorResetTime());

@@ -10,6 +10,7 @@ local CloisterLevelType = 15
 local CloisterLevelId = 150001
 local CloisterTeam = 1
 local MopUpPower = 1
+local RankCanPass = 2
 
 function UILuaCloister:OpenPanel(data)
     OpenLuaPanels.UILuaCloister = self
@@ -25,8 +26,15 @@ function UILuaCloister:OnFight()
 end
 
 function UILuaCloister:OnMopUp()
-    local rank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
-    if NGlobal.MGame.CloisterPackage:GetItem(rank - 1) == nil then
+    -- The rank open to a fight (RuneItemState.RuneIsCanPass); past the last rank there is none.
+    local cloister = NGlobal.MGame.CloisterPackage
+    local rank = nil
+    for i = cloister:GetCount() - 1, 0, -1 do
+        if cloister:GetItem(i).State == RankCanPass then
+            rank = i + 1
+        end
+    end
+    if rank == nil then
         NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("cloister_all_passed"))
         return
     end
