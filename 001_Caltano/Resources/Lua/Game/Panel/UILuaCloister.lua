@@ -1,6 +1,6 @@
 -- Game.Panel.UILuaCloister: the cloister: the highest rank passed; the fight button picks the cloister
 -- team for the rank above it (whose recorded team is the enemy); the mop-up button picks a team for it
--- (any hero: the power asked is 1) and passes it without the fight.
+-- (any hero: the power asked is 1) and passes it without the fight; past the last rank, a tip.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaCloister = {}
 
@@ -10,6 +10,7 @@ local CloisterLevelType = 15
 local CloisterLevelId = 150001
 local CloisterTeam = 1
 local MopUpPower = 1
+local RankCanPass = 2
 
 function UILuaCloister:OpenPanel(data)
     OpenLuaPanels.UILuaCloister = self
@@ -25,8 +26,20 @@ function UILuaCloister:OnFight()
 end
 
 function UILuaCloister:OnMopUp()
+    -- The rank open to a fight (RuneItemState.RuneIsCanPass); past the last rank there is none.
+    local cloister = NGlobal.MGame.CloisterPackage
+    local rank = nil
+    for i = cloister:GetCount() - 1, 0, -1 do
+        if cloister:GetItem(i).State == RankCanPass then
+            rank = i + 1
+        end
+    end
+    if rank == nil then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("cloister_all_passed"))
+        return
+    end
     NGlobal.MGame.SelectLevelType = CloisterLevelType
-    NGlobal.MGame.SelectCloisterRank = NGlobal.MGame.CloisterPackage:GetMaxPassIndex() + 1
+    NGlobal.MGame.SelectCloisterRank = rank
     NToLuaInterface.RequestCloisterPlayerTeam(MopUpPower)
 end
 
