@@ -1,6 +1,6 @@
 // Stand-in for the game server's runes: the player's runes (NSysItemInfos TYPE 7) and unappraised runes
 // (TYPE 6), their appraisal, a rune put in a hero's slot (or covering the one in it) and its level up
-// (NSysRuneAttr).
+// (NSysRuneAttr), or quick level up (rune strength materials, COMSUME_TYPE 5, bought for diamonds).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +10,7 @@ public partial class Player
 {
     private const int ItemTypeRune = 7;
     private const int ItemTypeUnappraisedRune = 6;
+    private const int ConsumeTypeRuneMaterial = 5;
     // The runes in the heroes' slots: "card,quality,sequence" to the rune's item, and to its exp.
     private readonly Dictionary<string, int> m_putRunes = new Dictionary<string, int>();
     private readonly Dictionary<string, int> m_putRuneExp = new Dictionary<string, int>();
@@ -155,6 +156,45 @@ public partial class Player
             Console.WriteLine("GameServer: RunePutActor actor=" + card.ActorId + " slot=" + request.SlotQuality + "/" + request.SlotSeq
                 + " rune=" + request.ItemId + " left=" + stuff.Count + (covered != 0 ? " covered=" + covered : ""));
             return builder.AddStuffInfo(stuff).Build();
+        }
+    }
+
+    /// <summary>
+    /// A put rune's quick level up to its next rank: the exp it lacks (NSysRuneAttr EXP) is made of the first
+    /// rune strength material (COMSUME_TYPE 5, its COMSUME_VALUE exp), bought for its RMB_VALUE diamonds, the
+    /// bag untouched. Refused with an empty slot or at the top rank (55), or short of diamonds (2).
+    /// </summary>
+    public QuickRuneLevelUpResponse QuickRuneLevelUp(QuickRuneLevelUpRequest request)
+    {
+        lock (m_lock)
+        {
+            string slot = request.OwnerCardId + "," + request.SlotQuality + "," + request.SlotSeq;
+            OwnedCardInfo card = Card(request.OwnerCardId);
+            int material = 0;
+            foreach (int id in m_itemTable.Keys)
+            {
+                if (material == 0 && Column(m_itemTable, id, "COMSUME_TYPE") == ConsumeTypeRuneMaterial && Column(m_itemTable, id, "COMSUME_VALUE") > 0
+                    && Column(m_itemTable, id, "RMB_VALUE") != 999999) material = id;
+            }
+            if (card == null || !m_putRunes.ContainsKey(slot) || material == 0) throw new RpcRefused(ErrorNoItems);
+            int rune = m_putRunes[slot];
+            int exp;
+            m_putRuneExp.TryGetValue(slot, out exp);
+            int next = RuneRank(rune, exp) + 1;
+            if (RuneRank(rune, int.MaxValue) < next) throw new RpcRefused(ErrorNoItems);
+            int need = RuneAttr(rune, next, "EXP") - exp;
+            int value = Column(m_itemTable, material, "COMSUME_VALUE");
+            int count = (need + value - 1) / value;
+            int price = count * Column(m_itemTable, material, "RMB_VALUE");
+            if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            m_rmb -= price;
+            exp += count * value;
+            m_putRuneExp[slot] = exp;
+            int rank = RuneRank(rune, exp);
+            Console.WriteLine("GameServer: QuickRuneLevelUp actor=" + card.ActorId + " slot=" + request.SlotQuality + "/" + request.SlotSeq
+                + " rune=" + rune + " bought=" + material + "x" + count + " exp=" + exp + " rank=" + rank + " rmb=" + m_rmb);
+            return QuickRuneLevelUpResponse.CreateBuilder().SetCardInfo(card).SetPlayerInfo(PlayerInfo())
+                .SetRuneStuffInfo(RuneStuffInfo.CreateBuilder().SetItemId(rune).SetRank(rank).SetExp(exp)).Build();
         }
     }
 }

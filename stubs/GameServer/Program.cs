@@ -569,6 +569,9 @@ static class Program
             case "RuneLevelUp":
                 reply = s_player.RuneLevelUp(RuneLevelUpRequest.ParseFrom(request));
                 break;
+            case "QuickRuneLevelUp":
+                reply = s_player.QuickRuneLevelUp(QuickRuneLevelUpRequest.ParseFrom(request));
+                break;
             case "EquipItem":
                 EquipItemRequest equip = EquipItemRequest.ParseFrom(request);
                 reply = s_player.EquipItem(equip.PlayerActorId, equip.Seq);

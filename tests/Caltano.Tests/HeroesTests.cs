@@ -190,6 +190,8 @@ public class HeroesTests
     // J32: the lobby map's rune button (Lua OpenMainRunePanel); one of the player's two runes 50001 (one added
     // here) goes into the first hero's first slot (RunePutActor); a second put finds no slot that can take a
     // rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the first comes back.
+    // A quick level up (RequestQuickRuneLevelUpRPC) buys the 100 exp to rank 2 as one rune strength material
+    // (880120, 10 diamonds); at the top rank the next shows the tip, nothing sent.
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
@@ -199,7 +201,8 @@ public class HeroesTests
                 typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 50001, 1 });
         });
         string log = Logged(DataFolder(), "alice", null, 420,
-            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300");
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300",
+            "UILuaMainRune/QuickLevelUpButton@320", "UILuaMainRune/QuickLevelUpButton@340");
 
         Assert.Equal(2, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
@@ -208,7 +211,10 @@ public class HeroesTests
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(50001));
         Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
-        Assert.Equal("Not enough items.", TipText());
+        Assert.Equal(1, Count(log, "GameServer: QuickRuneLevelUp actor="));
+        Assert.Contains("GameServer: QuickRuneLevelUp actor=1001 slot=10/1 rune=50001 bought=880120x1 exp=100 rank=2 rmb=90", log);
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("This rune has reached its top rank.", TipText());
     }
 
     // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.

@@ -3,7 +3,8 @@
 -- when the rune package says a rune can be put; else the tip shows and nothing is sent. The rune in it
 -- levels up with the first held rune as its material while the rune package says it can (below the max
 -- rank of NSysRuneAttr); else the tip. The appraisal button opens the appraisal of the first kind; the
--- cover button puts another held rune in place of the slot's.
+-- cover button puts another held rune in place of the slot's; the quick level up raises the rune a rank for
+-- the diamonds of the rune strength materials it lacks (the server's), under the same rank check.
 local UILuaMainRune = {}
 
 local Sequence = 1
@@ -18,6 +19,7 @@ function UILuaMainRune:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function() self:LevelUp() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function() OpenCheckupRunePanel(0) end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[4], function() self:CoverRune() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[5], function() self:QuickLevelUp() end)
     end
     self:Show()
 end
@@ -66,6 +68,14 @@ function UILuaMainRune:LevelUp()
         end
     end
     NToLuaInterface.RuneLevelUpRequest(self.actorId, self.quality, Sequence, function() self:Show() end)
+end
+
+function UILuaMainRune:QuickLevelUp()
+    if not NGlobal.MGame.RunePackage:CanUpdate(self.actorId, self.quality, Sequence) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("rune_rank_cap"))
+        return
+    end
+    NToLuaInterface.RequestQuickRuneLevelUpRPC(self.actorId, self.quality, Sequence, function() self:Show() end)
 end
 
 return UILuaMainRune
