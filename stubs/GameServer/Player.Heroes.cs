@@ -516,6 +516,45 @@ public partial class Player
     }
 
     /// <summary>
+    /// A hero's extra property (its n-th of NSysActorInfos EXTRA_PROPERTIES, the card's extraProperty n level)
+    /// one rank up: the NSysExtraPropertyConfig row of the next rank takes CONSUME_STONE of the hero's stones and
+    /// CONSUME_GOLD gold. Refused past the rows or RANK_LIMIT, or short of stones (55) or gold (11).
+    /// </summary>
+    public LevelUpExtraPropertyResponse LevelUpExtraProperty(int cardId, int extraProId)
+    {
+        lock (m_lock)
+        {
+            OwnedCardInfo.Builder card = CardById(cardId).ToBuilder();
+            Dictionary<string, string> actor;
+            string ids;
+            int index = -1;
+            if (m_actorTable.TryGetValue(card.ActorId, out actor) && actor.TryGetValue("EXTRA_PROPERTIES", out ids))
+                index = Array.IndexOf(ids.Split(';'), extraProId.ToString());
+            int level = index == 0 ? card.ExtraProperty1Level : index == 1 ? card.ExtraProperty2Level : card.ExtraProperty3Level;
+            Dictionary<string, string> row = null;
+            foreach (Dictionary<string, string> config in ReadRows(Path.Combine(m_dataDir, "Resources/Text/NSysExtraPropertyConfig.bytes")))
+            {
+                if (config["EXTRA_PROPERTY_ID"] == extraProId.ToString() && config["RANK"] == (level + 1).ToString()) row = config;
+            }
+            int limit = Column(ReadTable(Path.Combine(m_dataDir, "Resources/Text/NSysExtraPropertyInfo.bytes")), extraProId, "RANK_LIMIT");
+            if (index < 0 || index > 2 || row == null || level >= limit) throw new RpcRefused(ErrorNoItems);
+            int stoneItem = StoneItemId(card.ActorId);
+            if (StuffByItemId(stoneItem).Count < int.Parse(row["CONSUME_STONE"])) throw new RpcRefused(ErrorNoItems);
+            TakeGold(int.Parse(row["CONSUME_GOLD"]));
+            StuffInfo stuff = TakeStuff(stoneItem, int.Parse(row["CONSUME_STONE"]));
+            if (index == 0) card.ExtraProperty1Level = level + 1;
+            else if (index == 1) card.ExtraProperty2Level = level + 1;
+            else card.ExtraProperty3Level = level + 1;
+            ReplaceCard(card.Build());
+            Console.WriteLine("GameServer: LevelUpExtraProperty card=" + card.Id + " property=" + extraProId + " rank=" + (level + 1)
+                + " stones left=" + stuff.Count + " gold=" + m_gold);
+            // As the star up: no universal stone is spent, the master stone the client stores is the hero's own.
+            return LevelUpExtraPropertyResponse.CreateBuilder().SetOwnedCardInfo(card.Build()).SetGhostStone(stuff)
+                .SetMasterGhostStone(stuff).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    /// <summary>
     /// The next quality (10, 20, ... 50) for a card that wears all six items; they are used up.
     /// </summary>
     public QualityUpResponse QualityUp(int cardId)

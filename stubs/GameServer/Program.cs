@@ -569,6 +569,10 @@ static class Program
             case "RuneLevelUp":
                 reply = s_player.RuneLevelUp(RuneLevelUpRequest.ParseFrom(request));
                 break;
+            case "LevelUpExtraProperty":
+                LevelUpExtraPropertyRequest extra = LevelUpExtraPropertyRequest.ParseFrom(request);
+                reply = s_player.LevelUpExtraProperty(extra.PlayerActorId, extra.ExtraProId);
+                break;
             case "QuickRuneLevelUp":
                 reply = s_player.QuickRuneLevelUp(QuickRuneLevelUpRequest.ParseFrom(request));
                 break;

@@ -100,20 +100,27 @@ public class HeroesTests
 
     // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
     // wears its six items: QualityUp, the items fly to the card (UICardQualityUp), then the result panel.
+    // Hero 1001's first extra property (NToLuaInterface.RequestExtraPropertyLevelUp) rises to its RANK_LIMIT 2
+    // for its NSysExtraPropertyConfig stones and gold; a third tap shows the tip, nothing sent.
     [Fact]
     public void QualityRisesOnceAllSixItemsAreWorn()
     {
-        string log = Logged(DataFolder(), "alice", null, 510,
+        string log = Logged(DataFolder(), "alice", null, 570,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QualityUpButton@260",
-            CardInfo + "ReturnButton@270", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@290",
-            CardInfo + "QualityUpButton@310", "UIQualityUp/NextButton@370");
+            CardInfo + "ExtraPropertyButton@280", CardInfo + "ExtraPropertyButton@300", CardInfo + "ExtraPropertyButton@320",
+            CardInfo + "ReturnButton@330", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@350",
+            CardInfo + "QualityUpButton@370", "UIQualityUp/NextButton@430");
 
         Assert.Equal(1, Count(log, "GameServer: QualityUp card="));
         Assert.Contains("GameServer: QualityUp card=2 quality=20", log);
         Assert.Equal(20, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1002).Quality);
         Assert.Equal(10, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Quality);
         Assert.True(UnityEngine.GameObject.Find(Panels + "UIQualityUp/Second").activeSelf);
-        Assert.Equal("Not enough items.", TipText());
+        Assert.Equal(2, Count(log, "GameServer: LevelUpExtraProperty card="));
+        Assert.Contains("GameServer: LevelUpExtraProperty card=1 property=1 rank=1 stones left=14 gold=900", log);
+        Assert.Contains("GameServer: LevelUpExtraProperty card=1 property=1 rank=2 stones left=12 gold=700", log);
+        Assert.Equal(2, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).ExtraProperty1Level);
+        Assert.Equal("This property has reached its rank cap.", TipText());
     }
 
     // J30: the consume tab, the first consumable (ten talent items) used once (the panel's count follows); the stuff tab, the first item (three swords): its sell panel, one more,

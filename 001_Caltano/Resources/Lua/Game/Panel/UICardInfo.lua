@@ -23,6 +23,7 @@ function UICardInfo:OpenPanel(intent)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[12], function() self:OneKeyEquip() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[13], function() self:QuickEquip() end)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[14], function() self:BuyExp() end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[15], function() self:ExtraProperty() end)
     end
     self:Show()
 end
@@ -53,6 +54,7 @@ function UICardInfo:Show()
         end
     end
     self.script:Push("_cardEquips", equips)
+    self.script:Push("_cardExtra", "Extra " .. card.ExtraProperty1Level)
 end
 
 -- The exp potions the player holds open the add-exp panel for this card's list.
@@ -182,6 +184,18 @@ function UICardInfo:QuickEquip()
         return
     end
     NToLuaInterface.RequestQuickEquipItem(self.actorId, function() self:Show() end)
+end
+
+-- The hero's first extra property (NSysActorInfos EXTRA_PROPERTIES) one rank up, for the stones and gold of
+-- its NSysExtraPropertyConfig row (the server's); at its RANK_LIMIT, the tip and nothing is sent.
+function UICardInfo:ExtraProperty()
+    local card = self:Card()
+    local id = NGlobal.SysActorList:ExtraPropertyIdByIndex(self.actorId, 1)
+    if card.ExtraProperty1Level >= NGlobal.SysExtraPropertyInfoList:GetRankLimitById(id) then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("extra_property_cap"))
+        return
+    end
+    NToLuaInterface.RequestExtraPropertyLevelUp(card.Id, id, function() self:Show() end)
 end
 
 return UICardInfo
