@@ -572,6 +572,13 @@ static class Program
             case "RuneLevelUp":
                 reply = s_player.RuneLevelUp(RuneLevelUpRequest.ParseFrom(request));
                 break;
+            case "LevelUpExtraProperty":
+                LevelUpExtraPropertyRequest extra = LevelUpExtraPropertyRequest.ParseFrom(request);
+                reply = s_player.LevelUpExtraProperty(extra.PlayerActorId, extra.ExtraProId);
+                break;
+            case "QuickRuneLevelUp":
+                reply = s_player.QuickRuneLevelUp(QuickRuneLevelUpRequest.ParseFrom(request));
+                break;
             case "EquipItem":
                 EquipItemRequest equip = EquipItemRequest.ParseFrom(request);
                 reply = s_player.EquipItem(equip.PlayerActorId, equip.Seq);

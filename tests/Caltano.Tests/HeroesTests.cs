@@ -100,20 +100,27 @@ public class HeroesTests
 
     // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
     // wears its six items: QualityUp, the items fly to the card (UICardQualityUp), then the result panel.
+    // Hero 1001's first extra property (NToLuaInterface.RequestExtraPropertyLevelUp) rises to its RANK_LIMIT 2
+    // for its NSysExtraPropertyConfig stones and gold; a third tap shows the tip, nothing sent.
     [Fact]
     public void QualityRisesOnceAllSixItemsAreWorn()
     {
-        string log = Logged(DataFolder(), "alice", null, 510,
+        string log = Logged(DataFolder(), "alice", null, 570,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QualityUpButton@260",
-            CardInfo + "ReturnButton@270", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@290",
-            CardInfo + "QualityUpButton@310", "UIQualityUp/NextButton@370");
+            CardInfo + "ExtraPropertyButton@280", CardInfo + "ExtraPropertyButton@300", CardInfo + "ExtraPropertyButton@320",
+            CardInfo + "ReturnButton@330", "UICardPackage/Cards/Table/Cell0(Clone)/Card2@350",
+            CardInfo + "QualityUpButton@370", "UIQualityUp/NextButton@430");
 
         Assert.Equal(1, Count(log, "GameServer: QualityUp card="));
         Assert.Contains("GameServer: QualityUp card=2 quality=20", log);
         Assert.Equal(20, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1002).Quality);
         Assert.Equal(10, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Quality);
         Assert.True(UnityEngine.GameObject.Find(Panels + "UIQualityUp/Second").activeSelf);
-        Assert.Equal("Not enough items.", TipText());
+        Assert.Equal(2, Count(log, "GameServer: LevelUpExtraProperty card="));
+        Assert.Contains("GameServer: LevelUpExtraProperty card=1 property=1 rank=1 stones left=14 gold=900", log);
+        Assert.Contains("GameServer: LevelUpExtraProperty card=1 property=1 rank=2 stones left=12 gold=700", log);
+        Assert.Equal(2, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).ExtraProperty1Level);
+        Assert.Equal("This property has reached its rank cap.", TipText());
     }
 
     // J30: the consume tab, the first consumable (ten talent items) used once (the panel's count follows); the stuff tab, the first item (three swords): its sell panel, one more,
@@ -190,6 +197,8 @@ public class HeroesTests
     // J32: the lobby map's rune button (Lua OpenMainRunePanel); one of the player's two runes 50001 (one added
     // here) goes into the first hero's first slot (RunePutActor); a second put finds no slot that can take a
     // rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the first comes back.
+    // A quick level up (RequestQuickRuneLevelUpRPC) buys the 100 exp to rank 2 as one rune strength material
+    // (880120, 10 diamonds); at the top rank the next shows the tip, nothing sent.
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
@@ -199,7 +208,8 @@ public class HeroesTests
                 typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 50001, 1 });
         });
         string log = Logged(DataFolder(), "alice", null, 420,
-            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300");
+            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300",
+            "UILuaMainRune/QuickLevelUpButton@320", "UILuaMainRune/QuickLevelUpButton@340");
 
         Assert.Equal(2, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
@@ -208,7 +218,10 @@ public class HeroesTests
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(50001));
         Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
-        Assert.Equal("Not enough items.", TipText());
+        Assert.Equal(1, Count(log, "GameServer: QuickRuneLevelUp actor="));
+        Assert.Contains("GameServer: QuickRuneLevelUp actor=1001 slot=10/1 rune=50001 bought=880120x1 exp=100 rank=2 rmb=90", log);
+        Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Rank").GetComponent<UILabel>().text);
+        Assert.Equal("This rune has reached its top rank.", TipText());
     }
 
     // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
