@@ -742,6 +742,7 @@ public partial class Player
                     .AddInfo(LimitedActivity(1, 1, now)).AddInfo(LimitedActivity(2, 2, now)).Build();
             }
             builder.PurchaseGetHero = PurchaseGetHero();
+            builder.DayPurchase = DayPurchase();
             builder.AddRangeMonthPacket(MonthPackets());
             builder.FacebookShare = FacebookShare();
             Console.WriteLine("GameServer: SyncEvent, the limited-time activity ends in " + Math.Max(0, m_limitedActivityEnd - now) + " s");
@@ -980,6 +981,59 @@ public partial class Player
             builder.CommonRes = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
             Console.WriteLine("GameServer: CeremonyGetReward " + id + ": " + builder.Result + ", gold " + m_gold + ", diamonds " + m_rmb);
             return builder.Build();
+        }
+    }
+}
+
+public partial class Player
+{
+    // The day's top-up reward (the events' dayPurchase): gold for the diamonds topped up today reaching its
+    // target, taken once a day. The day of the diamonds counted and of the take (days since 1970).
+    private const int DayTopUpItem = 101;
+    private const int DayTopUpTarget = 300;
+    private const int DayTopUpGold = 300;
+    private int m_dayTopUp = 0;
+    private int m_dayTopUpDay = -1;
+    private int m_dayTopUpTakenDay = -1;
+
+    private void AddDayTopUp(int diamonds)
+    {
+        if (m_dayTopUpDay != Today()) m_dayTopUp = 0;
+        m_dayTopUpDay = Today();
+        m_dayTopUp += diamonds;
+    }
+
+    // As the client reads the offer: the need is the first reward's count, the progress TodayPurchaseValue.
+    private SyncEventContinueDay0 DayTopUpItem0()
+    {
+        return SyncEventContinueDay0.CreateBuilder().SetId(DayTopUpItem).SetTodayPurchaseValue(m_dayTopUpDay == Today() ? m_dayTopUp : 0)
+            .SetIsBuy(m_dayTopUpTakenDay == Today()).AddGetReward(Award(CommonAwardType.GOLD, DayTopUpGold))
+            .AddCostReward(Award(CommonAwardType.RMB, DayTopUpTarget)).Build();
+    }
+
+    private SyncEventContinueDay DayPurchase()
+    {
+        return SyncEventContinueDay.CreateBuilder().SetTitle("Daily top-up").SetStartTime(m_roleCreateTimestamp)
+            .SetEndTime(m_roleCreateTimestamp + 7 * 86400L).AddItems(DayTopUpItem0()).Build();
+    }
+
+    /// <summary>
+    /// Takes an event offer's item: the day's top-up reward once the diamonds topped up today reach its target
+    /// (else 753), once a day (else 754).
+    /// </summary>
+    public EventRewardResponse EventReward(int eventId)
+    {
+        lock (m_lock)
+        {
+            SyncEventContinueDay0 item = DayTopUpItem0();
+            if (eventId != DayTopUpItem) throw new RpcRefused((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR);
+            if (item.IsBuy) throw new RpcRefused((int)ErrorCode.EVENT_HAVE_GET_REWARD);
+            if (item.TodayPurchaseValue < DayTopUpTarget) throw new RpcRefused((int)ErrorCode.EVENT_NOT_UP_TO_THE_STANDARD);
+            GiveAward(CommonAwardType.GOLD, DayTopUpGold);
+            m_dayTopUpTakenDay = Today();
+            Console.WriteLine("GameServer: EventReward " + eventId + " for " + item.TodayPurchaseValue + " diamonds topped up today: gold " + m_gold);
+            return EventRewardResponse.CreateBuilder().SetContinueDayItems(DayTopUpItem0())
+                .SetRewardRes(CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo())).Build();
         }
     }
 }

@@ -472,6 +472,7 @@ public partial class Player
                 if (Value(Product(productId), "PRODUCT_TYPE") == ProductTypeMonthly) m_monthCardDays[productId] = MonthCardDays;
                 m_rmb += Value(Product(productId), "DIAMOND");
                 m_rechargedDiamonds += Value(Product(productId), "DIAMOND");
+                AddDayTopUp(Value(Product(productId), "DIAMOND"));
                 // The VIP level is the highest of NSysVip whose RMB the topped-up diamonds reach.
                 foreach (Dictionary<string, string> row in m_vipTable.Values)
                 {

@@ -721,6 +721,9 @@ static class Program
             case "GetPlayerEventReward":
                 reply = s_player.GetPlayerEventReward(GetPlayerEventRewardRequest.ParseFrom(request).Id);
                 break;
+            case "EventReward":
+                reply = s_player.EventReward(EventRewardRequest.ParseFrom(request).EventId);
+                break;
             case "UpdateAPVPPlayerTeam":
                 // Its caller reads no reply.
                 s_player.UpdateAPVPPlayerTeam(UpdateAPVPPlayerTeamRequest.ParseFrom(request));

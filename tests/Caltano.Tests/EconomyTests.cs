@@ -373,7 +373,8 @@ public class EconomyTests
     // The events panel offers the Facebook share: the SDK (not signed in) fails it, the game's tip says
     // so and the server is not told; its reward is refused with the game's code. With the store stand-in
     // set by this test to answer paid, the month card bought there (300 diamonds) gives its day's 100
-    // diamonds once, a second tap only shows the tip; the top-up makes the first-purchase reward
+    // diamonds once, a second tap only shows the tip; the top-up reaches the day's top-up reward (300 gold,
+    // taken by EventReward once, the offer then taken) and makes the first-purchase reward
     // takeable (the server gives it, the lobby's button goes) and reaches the accumulated top-up's
     // target (300): its hero is taken once.
     [Fact]
@@ -386,7 +387,7 @@ public class EconomyTests
             log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
                 "UIAllActivityPanel/ShareRewardButton@250", "UIMessageBox/CenterButton@270", "UIAllActivityPanel/MonthCardBuyButton@280",
                 "UIMessageBox/CancelButton@300", "UIAllActivityPanel/MonthCardTakeButton@340", "UIAllActivityPanel/MonthCardTakeButton@360",
-                "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
+                "UIAllActivityPanel/DayTopUpTakeButton@362", "UIAllActivityPanel/DayTopUpTakeButton@378", "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
                 AddUpPanel + "@460", "UIAddUpPutchaseGetHero/TakeButton@480", "UIAddUpPutchaseGetHero/TakeButton@510");
         }
         finally
@@ -398,7 +399,11 @@ public class EconomyTests
         Assert.Contains("GameServer: GetFacebookShareReward refused with error 110120", log);
         Assert.Contains("GameServer: GetMonthPacket month_card_1: days left 29: gold=1000 diamonds=500", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetMonthPacket"));
-        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3000, diamonds 550", log);
+        Assert.Contains("GameServer: EventReward 101 for 300 diamonds topped up today: gold 1300", log);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : EventReward"));
+        Assert.True(NGlobal.MGame.ActivityPackage.GetAllPlayerEvent().Cast<SArrayAllActivityData>()
+            .Single(e => e.isEventState == (int)EInnerEventType.EIET_DayCharge).syncDayPurchase.GetItems(0).IsBuy);
+        Assert.Contains("GameServer: GetPlayerEventReward 3: ACTIVITY_ERROR_OK, gold 3300, diamonds 550", log);
         Assert.Equal("Reward taken: Gold x2000, Diamonds x50", Label("UIFirstPurchases/State"));
         Assert.False(NGlobal.MGame.ActivityPackage.IsFirstPurchaseIsShow);
         Assert.Null(UnityEngine.GameObject.Find(Panels + FirstPurchaseButton));
@@ -422,6 +427,18 @@ public class EconomyTests
         Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.GetMonthPacket(8)));
         SyncMonthPacketResponse card = player.SyncEvent().MonthPacketList.Single();
         Assert.Equal((true, 29), (card.IsGainToday, card.RemainDays));
+    }
+
+    // The day's top-up reward is refused before the diamonds topped up today reach its target, then given once.
+    [Fact]
+    public void DayTopUpRewardOnceTheTargetIsReached()
+    {
+        Player player = NewPlayer();
+        Assert.Equal((int)ErrorCode.EVENT_NOT_UP_TO_THE_STANDARD, Refused(() => player.EventReward(101)));
+        player.CreatePurchaseOrder("order-1", "month_card_1");
+        player.ProductReceipt("month_card_1", "token-1");
+        Assert.True(player.EventReward(101).ContinueDayItems.IsBuy);
+        Assert.Equal((int)ErrorCode.EVENT_HAVE_GET_REWARD, Refused(() => player.EventReward(101)));
     }
 
     // The Facebook share's reward is refused with the game's codes before the share and once taken.

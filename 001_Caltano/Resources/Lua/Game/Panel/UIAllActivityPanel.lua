@@ -1,7 +1,8 @@
 -- Game.Panel.UIAllActivityPanel: the player's events (GetPlayerEvent, with SyncEvent and SyncOperActivity),
 -- each as its name and progress (the event's target against its table target); a row takes a finished
 -- event's reward (GetPlayerEventReward). The synced month card (its buy and its day's reward) and the
--- Facebook share (the share through the SDK, then its reward) are offered below.
+-- Facebook share (the share through the SDK, then its reward) are offered below, and the day's top-up reward
+-- (the synced day purchase's item, taken by EventReward).
 local UIAllActivityPanel = {}
 
 local EventType = 20
@@ -32,6 +33,9 @@ function UIAllActivityPanel:OpenPanel(data)
         NLuaToUnity.AddUiButtonClickEventHandler(objects[7], function()
             self:TakeMonthCard()
         end)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[8], function()
+            self:TakeDayTopUp()
+        end)
     end
     NToLuaInterface.RequestActivityEvent(true, function()
         self:Refresh()
@@ -52,18 +56,26 @@ function UIAllActivityPanel:Refresh()
     -- The synced activities: EInnerEventType EIET_CustomTimeLimit (3) the month card, EIET_CustomFacebookShare (5).
     self.monthCard = nil
     self.share = nil
+    self.dayTopUp = nil
     local all = NGlobal.MGame.ActivityPackage:GetAllPlayerEvent()
     for i = 0, all.Count - 1 do
         if all[i].isEventState == 3 then
             self.monthCard = all[i].syncMonthPacketResponse
         elseif all[i].isEventState == 5 then
             self.share = all[i].syncFacebookShareActivityResponse
+        elseif all[i].isEventState == 7 and all[i].syncDayPurchase.ItemsCount > 0 then
+            -- EIET_DayCharge: the day purchase's item, its need the first reward's count as the package reads it.
+            self.dayTopUp = all[i].syncDayPurchase:GetItems(0)
         end
     end
     local card = self.monthCard
     self.script:Push("_monthCard", card == nil and "" or string.format("%s: %s a day, %d days left%s", card.Title,
         AwardListText(NGlobal.MGame.ProductPackage:GetMonthPacketRewardDatas(card)), card.RemainDays,
         card.IsGainToday and " (taken today)" or ""))
+    local item = self.dayTopUp
+    self.script:Push("_dayTopUp", item == nil and "" or string.format("Top up %d diamonds today: %d/%d, Gold x%d%s",
+        item:GetCostReward(0).StuffItemCount, item.TodayPurchaseValue, item:GetCostReward(0).StuffItemCount,
+        item:GetGetReward(0).StuffItemCount, item.IsBuy and " (taken)" or ""))
     self.script:Push("_share", self.share == nil and "" or self.share.Title .. ": "
         .. AwardListText(NGlobal.MGame.ActivityPackage:GetFacebookRewardsList()))
 end
@@ -103,6 +115,20 @@ function UIAllActivityPanel:TakeMonthCard()
     end
     NToLuaInterface.GetMonthPacketRewards(card.Type, function(rewards)
         self.script:Push("_reward", AwardListText(rewards))
+        NToLuaInterface.RequestActivityEvent(true, function()
+            self:Refresh()
+        end)
+    end)
+end
+
+function UIAllActivityPanel:TakeDayTopUp()
+    local item = self.dayTopUp
+    if item == nil or item.IsBuy then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("activity_HaveGotRewards"))
+        return
+    end
+    NToLuaInterface.RequestEventRewards(item.Id, function()
+        self.script:Push("_reward", string.format("Gold x%d", item:GetGetReward(0).StuffItemCount))
         NToLuaInterface.RequestActivityEvent(true, function()
             self:Refresh()
         end)
