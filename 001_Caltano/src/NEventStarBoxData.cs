@@ -26,12 +26,12 @@ public class NEventStarBoxData : NTreeLeaf {
 
 	private void ShowCurPanelStar(int chapter, int _type) {
 		int currentLevelByType = 0;
-		// Type 1 is normal, 2 elite and 3 nightmare; other types count zero stars.
+		// Type 1 is normal, 2 elite and 17 nightmare; other types count zero stars.
 		if (_type == 1) {
 			currentLevelByType = NGlobal.MGame.LevelInfoPackage.LevelCompleteStarCount(chapter);
 		} else if (_type == 2) {
 			currentLevelByType = NGlobal.MGame.LevelElitePackage.LevelCompleteStarCount(chapter);
-		} else if (_type == (int)LevelType.LevelTypeLevelNightmare) {
+		} else if (_type == 17) {
 			currentLevelByType = NGlobal.MGame.LevelNightmarePackage.LevelCompleteStarCount(chapter);
 		}
 		bool isShow = false;

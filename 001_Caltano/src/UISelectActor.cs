@@ -836,7 +836,7 @@ public class UISelectActor : NViewBase
         {
             // The daily count for this map type is compared with its configured limit before a
             // start is allowed.
-            if (map != null && map.type == (int)LevelType.LevelTypeLevelNightmare)
+            if (map != null && map.type == 17)
             {
                 int nightmareTimesLimit = NGlobal.SysConfig.GetIntConfigValue("level_limit_times_nightmare");
                 if (NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount >= nightmareTimesLimit)

@@ -126,7 +126,7 @@ public class EconomyTests
     [Fact]
     public void LevelWithTooFewHeartsOpensTheBuyDialogAndBoughtHeartsStartIt()
     {
-        string map = Table("NMapInfos").Replace("2001;2002@1@1@1@1@6@", "2001;2002@1@1@1@1@70@");
+        string map = Table("NMapInfos").Replace("2001;2002@1@1@1@0@6@", "2001;2002@1@1@1@0@70@");
         string log = Logged(DataFolder(("NMapInfos", map)), "alice", null, 500, "UILobbyMap/LevelMapButton@220",
             "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
             "UIMessageBox/CenterButton@380", "UIMessageBox/EnterButton@420", "UILevelInfo/StartButton@460");

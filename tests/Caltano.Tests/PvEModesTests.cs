@@ -142,7 +142,7 @@ public class PvEModesTests
         Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1300", output);
         Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(1, NGlobal.MGame.playerInfo.Level);
-        Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=3 grade=1 stars=3 result=true rmb=130", output);
+        Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=17 grade=1 stars=3 result=true rmb=130", output);
         Assert.Contains("GameServer: LevelMopUp level=30101 times=2", output);
         Assert.Equal(1, output.Split("GameServer: LevelMopUp level=").Length - 1);
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
