@@ -34,6 +34,8 @@ public partial class Player
         // The donations to the guild's exp, the newest first.
         public readonly List<GuildOneDonateBuffLog> DonateExpLog = new List<GuildOneDonateBuffLog>();
         public readonly Dictionary<long, GuildPvePlayerDamage> BossDamages = new Dictionary<long, GuildPvePlayerDamage>();
+        // The heroes other members lent as mercenaries (member's user id, actor id).
+        public readonly Dictionary<long, int> LentActors = new Dictionary<long, int>();
     }
 
     private class RedPacket
@@ -68,6 +70,8 @@ public partial class Player
     private int m_donateBuffExp = 0;
     private readonly List<int> m_welfareSteps = new List<int>();
     private readonly List<MyMercenaryInfo> m_mercenaries = new List<MyMercenaryInfo>();
+    // The mercenary hired for each mode (the tower's, the god road's).
+    private readonly Dictionary<GuildMercenaryIndex, MercenaryInfo> m_hiredMercenaries = new Dictionary<GuildMercenaryIndex, MercenaryInfo>();
     private int m_nextRedPacketId = 1;
     private const int GuildBossLevelId = 90101;
     private Dictionary<int, Dictionary<string, string>> m_monsterTable;
@@ -108,6 +112,7 @@ public partial class Player
         Guild wolves = new Guild { Id = 101, Name = "Iron Wolves", Note = "Hunt together.", Level = 2, Exp = 120 };
         wolves.Members.Add(StandInMember(20001, "Greymane", 12, GuildRole.GuildRoleArchduke));
         wolves.Members.Add(StandInMember(20002, "Fenra", 8, GuildRole.Elder));
+        wolves.LentActors[20001] = s_startActorIds[1];
         Guild oaks = new Guild { Id = 102, Name = "Silver Oaks", Note = "Ask to join.", ApplyType = GuildApplyType.NOTIFY_JOIN };
         oaks.Members.Add(StandInMember(20003, "Elmwood", 15, GuildRole.GuildRoleArchduke));
         foreach (Guild guild in new[] { wolves, oaks })
@@ -964,15 +969,55 @@ public partial class Player
     {
         lock (m_lock)
         {
-            MyGuildOrRefuse();
+            Guild guild = MyGuildOrRefuse();
             ShowGuildMercenaryResponse.Builder builder = ShowGuildMercenaryResponse.CreateBuilder();
             foreach (MyMercenaryInfo lent in m_mercenaries)
             {
                 builder.AddMercenaryInfo(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(m_cards.First(c => c.Id == lent.OwnedCardId))
                     .SetOwnerName(m_nickName).SetPayGold(0).SetIsMercenary(false));
             }
+            builder.AddRangeMercenaryInfo(MembersMercenaries(guild));
             Console.WriteLine("GameServer: ShowGuildMercenary mercenaries=" + builder.MercenaryInfoCount);
             return builder.Build();
+        }
+    }
+
+    // The cards other members lent: a card of the hero with the member's user id as its id; the tables
+    // give no price.
+    private List<MercenaryInfo> MembersMercenaries(Guild guild)
+    {
+        var list = new List<MercenaryInfo>();
+        foreach (var lent in guild.LentActors)
+        {
+            GuildMember member = guild.Members.FirstOrDefault(m => m.UserId == lent.Key);
+            if (member == null) continue;
+            OwnedCardInfo card = NewCard((int)lent.Key, lent.Value).ToBuilder().SetUserId(lent.Key).Build();
+            list.Add(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(card).SetOwnerName(member.Name).SetPayGold(0).SetIsMercenary(false).Build());
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Another member's lent card hired for one mode from the hero selection: its price is paid (to its
+    /// owner's earnings); a card the guild does not offer, or a second hire for the same mode, is refused.
+    /// </summary>
+    public EmployMercenaryResponse EmployMercenary(EmployMercenaryRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            MercenaryInfo offered = MembersMercenaries(guild).FirstOrDefault(m => m.OwnedCardInfo.Id == request.OwnedCardId
+                && m.OwnedCardInfo.UserId == request.OwnedCardUserId);
+            if (offered == null || m_hiredMercenaries.ContainsKey(request.FunctionId) || m_gold < offered.PayGold)
+            {
+                throw new RpcRefused((int)ErrorCode.MERCENARY_CANNOT_EMPLOY);
+            }
+            MercenaryInfo hired = offered.ToBuilder().SetIsMercenary(true).Build();
+            m_hiredMercenaries[request.FunctionId] = hired;
+            m_gold -= hired.PayGold;
+            Console.WriteLine("GameServer: EmployMercenary card=" + request.OwnedCardId + " owner=" + hired.OwnerName
+                + " mode=" + request.FunctionId + " gold=" + m_gold);
+            return EmployMercenaryResponse.CreateBuilder().SetInfo(hired).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 

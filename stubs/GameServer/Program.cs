@@ -366,6 +366,9 @@ static class Program
             case "BackMercenary":
                 reply = s_player.BackMercenary(BackMercenaryRequest.ParseFrom(request).OwnedCardId);
                 break;
+            case "EmployMercenary":
+                reply = s_player.EmployMercenary(EmployMercenaryRequest.ParseFrom(request));
+                break;
             case "GuildLevel":
                 reply = s_player.GuildLevel();
                 break;

@@ -16,10 +16,15 @@ public class GuildTests
     // text, paths under UI Root/Camera/Panels); the run's log (the game's and the server stand-in's).
     private static string Played(string until, int frames, params string[] inputs)
     {
+        return PlayedIn(DataFolder(), until, frames, inputs);
+    }
+
+    private static string PlayedIn(string data, string until, int frames, params string[] inputs)
+    {
         var taps = new List<string>();
         foreach (string input in inputs)
             taps.Add(input.Contains("=") ? "--type " + Panels + input : input);
-        return Logged(DataFolder(), "alice", until, frames, taps.ToArray());
+        return Logged(data, "alice", until, frames, taps.ToArray());
     }
 
     private static string Label(string path)
@@ -104,18 +109,23 @@ public class GuildTests
     // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused. The quick
     // donation buys the exp to the next step with diamonds (one a 5 exp); the lent card is called back from the
     // mercenaries' panel; the red-packet ranking lists the player's share, the output ranking the leader's boss fight;
-    // the day's donation to the guild's exp (its first step, 600 gold) raises it.
+    // the day's donation to the guild's exp (its first step, 600 gold) raises it. With the mercenaries open from
+    // level 1 (MercenaryRequestLevel), the tower's hero selection offers the leader's lent card, which the player hires.
     [Fact]
     public void GuildEconomyFromTheGuildPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 540, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
-            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300",
-            page + "DonateButton@320", page + "BuffButton@340", "UIGuildBuff/DonateButton@360", page + "WelfareButton@380",
-            page + "RedPacketButton@400", page + "GainRedPacketButton@420", page + "MercenaryButton@440",
-            "UIGuildBuff/DonateButton@460", "UIGuildBuff/QuickDonateButton@470", page + "MercenariesButton@480",
-            "UIGuildMercenary/BackButton@490", page + "RedPacketRankingButton@500", page + "OutputRankingButton@510",
-            page + "DonateExpButton@520", "UIGuildDonationExp/DonateButton@530");
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
+        string data = DataFolder(("config", config.Replace("MercenaryRequestLevel:10", "MercenaryRequestLevel:1")));
+        string log = PlayedIn(data, null, 660, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "DonateButton@300", "UILobbyMap/PataButton@310",
+            "UILuaPata/FightButton@340", "UISelectActor/ActorList/Mercenary@370", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@390",
+            "UIMessageBox/EnterButton@405", "UILobbyMap/GuildButton@420",
+            page + "DonateButton@440", page + "BuffButton@460", "UIGuildBuff/DonateButton@480", page + "WelfareButton@500",
+            page + "RedPacketButton@520", page + "GainRedPacketButton@540", page + "MercenaryButton@560",
+            "UIGuildBuff/DonateButton@580", "UIGuildBuff/QuickDonateButton@590", page + "MercenariesButton@600",
+            "UIGuildMercenary/BackButton@610", page + "RedPacketRankingButton@620", page + "OutputRankingButton@630",
+            page + "DonateExpButton@640", "UIGuildDonationExp/DonateButton@650");
         Assert.Contains("GameServer: Donate 600 gold to Greymane gold=400 guildExp=130", log);
         Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : Donate"));
         Assert.True(NViewContainerBase.Instance.IsMessageOpen());
@@ -131,7 +141,7 @@ public class GuildTests
         Assert.Equal("1100", Label("UIGuildBuff/Gold"));
         Assert.Equal("10", Label("UIGuildBuff/Rmb"));
         Assert.Equal("0", Label("UIGuildMercenary/Mine"));
-        Assert.Equal("1", Label("UIGuildMercenary/GuildMercenaries"));
+        Assert.Equal("2", Label("UIGuildMercenary/GuildMercenaries"));
         Assert.Contains("GameServer: BackMercenary card=1 employGold=0 lent=0", log);
         Assert.Equal("alice 10", Label("UIGainRedBagRankingList/First"));
         Assert.Equal("Greymane 100%", Label("UIOutputRankingList/First"));
@@ -143,6 +153,7 @@ public class GuildTests
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GMI_TYPE_PVE_DEMONTOWER gold=400", log);
     }
 
     // J44: in the stand-in guild the player joined as a normal member, the leader's calls are refused: a role

@@ -35,9 +35,22 @@ function UILuaPata:OnSkip()
     end)
 end
 
+-- As the game's god road entry does: from MercenaryRequestLevel a guild member gets the guild's mercenaries
+-- (GuildMercenaryIndex.DEMONTOWER_MER) into the tower's list the hero selection offers, then the team.
 function UILuaPata:OnFight()
     NGlobal.MGame.SelectLevelType = TowerLevelType
-    NToLuaInterface.RequestPlayerTeam(TowerTeam, false)
+    NGlobal.MGame:ClearDemonTowerMercenaryInfo()
+    local player = NGlobal.MGame.playerInfo
+    if player.GuildId ~= 0 and player.Level >= NGlobal.SysConfig:GetIntConfigValue("MercenaryRequestLevel") then
+        NToLuaInterface.RequestAllMercenaryInfo(3, function(list)
+            for i = 0, list.Count - 1 do
+                NGlobal.MGame:AddDemonTowerMercenaryInfo(list[i])
+            end
+            NToLuaInterface.RequestPlayerTeam(TowerTeam, false)
+        end)
+    else
+        NToLuaInterface.RequestPlayerTeam(TowerTeam, false)
+    end
 end
 
 return UILuaPata
