@@ -998,8 +998,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// Another member's lent card hired for one mode from the hero selection: its price is paid (to its
-    /// owner's earnings); a card the guild does not offer, or a second hire for the same mode, is refused.
+    /// Another member's lent card hired for one mode from the hero selection, at its price (the tables give
+    /// none); a card the guild does not offer, or a second hire for the same mode, is refused.
     /// </summary>
     public EmployMercenaryResponse EmployMercenary(EmployMercenaryRequest request)
     {
@@ -1008,7 +1008,7 @@ public partial class Player
             Guild guild = MyGuildOrRefuse();
             MercenaryInfo offered = MembersMercenaries(guild).FirstOrDefault(m => m.OwnedCardInfo.Id == request.OwnedCardId
                 && m.OwnedCardInfo.UserId == request.OwnedCardUserId);
-            if (offered == null || m_hiredMercenaries.ContainsKey(request.FunctionId) || m_gold < offered.PayGold)
+            if (offered == null || m_hiredMercenaries.ContainsKey(request.FunctionId))
             {
                 throw new RpcRefused((int)ErrorCode.MERCENARY_CANNOT_EMPLOY);
             }

@@ -174,6 +174,22 @@ public class GuildTests
         Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build()));
     }
 
+    // J45: a guild's mercenary is hired once for each mode: with no guild it is refused; in the guild a second
+    // hire for the tower and a card the guild does not offer are refused with the game's code.
+    [Fact]
+    public void GuildMercenaryIsHiredOncePerModeAndOnlyFromTheGuild()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        EmployMercenaryRequest Hire(GuildMercenaryIndex mode, int card) =>
+            EmployMercenaryRequest.CreateBuilder().SetFunctionId(mode).SetOwnedCardId(card).SetOwnedCardUserId(card).Build();
+        Assert.Throws<RpcRefused>(() => player.EmployMercenary(Hire(GuildMercenaryIndex.GMI_TYPE_PVE_DEMONTOWER, 20001)));
+        player.UserGuildApply(101);
+        Assert.True(player.EmployMercenary(Hire(GuildMercenaryIndex.GMI_TYPE_PVE_DEMONTOWER, 20001)).Info.IsMercenary);
+        Assert.Equal((int)ErrorCode.MERCENARY_CANNOT_EMPLOY, Assert.Throws<RpcRefused>(() => player.EmployMercenary(Hire(GuildMercenaryIndex.GMI_TYPE_PVE_DEMONTOWER, 20001))).Code);
+        Assert.Equal((int)ErrorCode.MERCENARY_CANNOT_EMPLOY, Assert.Throws<RpcRefused>(() => player.EmployMercenary(Hire(GuildMercenaryIndex.GMI_TYPE_GODROAD, 20002))).Code);
+        Assert.Equal("Greymane", player.EmployMercenary(Hire(GuildMercenaryIndex.GMI_TYPE_GODROAD, 20001)).Info.OwnerName);
+    }
+
     // J45: a new guild (rank 1) may not publish the level its rank 2 opens; its level is published once a day
     // and its tries bought up to guild_buy_level_max_count. A normal member of the stand-in guild publishes none.
     [Fact]
