@@ -823,7 +823,11 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse();
             GuildMember applicant = s_guildless.FirstOrDefault(m => m.UserId == request.UserId);
-            if (MyRole(guild) == GuildRole.Normal || applicant == null || !guild.Applicants.Remove(request.UserId))
+            if (MyRole(guild) == GuildRole.Normal)
+            {
+                throw new RpcRefused((int)ErrorCode.GUILD_NOT_HAVE_RIGHT);
+            }
+            if (applicant == null || !guild.Applicants.Remove(request.UserId))
             {
                 throw new RpcRefused(1);
             }
@@ -893,7 +897,7 @@ public partial class Player
             Guild guild = MyGuildOrRefuse();
             if (MyRole(guild) != GuildRole.GuildRoleArchduke)
             {
-                throw new RpcRefused(1);
+                throw new RpcRefused((int)ErrorCode.GUILD_NOT_HAVE_RIGHT);
             }
             long wait = m_guildMailTime + GuildMailSeconds - NowSeconds();
             if (wait <= 0)
@@ -918,10 +922,13 @@ public partial class Player
         lock (m_lock)
         {
             Guild guild = MyGuildOrRefuse();
-            if (MyRole(guild) != GuildRole.GuildRoleArchduke || string.IsNullOrEmpty(info.Name)
-                || m_guilds.Values.Any(g => g != guild && g.Name == info.Name))
+            if (MyRole(guild) != GuildRole.GuildRoleArchduke)
             {
-                throw new RpcRefused(1);
+                throw new RpcRefused((int)ErrorCode.GUILD_NOT_HAVE_RIGHT);
+            }
+            if (string.IsNullOrEmpty(info.Name) || m_guilds.Values.Any(g => g != guild && g.Name == info.Name))
+            {
+                throw new RpcRefused((int)ErrorCode.GUILD_NAME_REPEAT);
             }
             guild.Name = info.Name;
             guild.Icon = info.Icon;
@@ -1081,9 +1088,17 @@ public partial class Player
         lock (m_lock)
         {
             Guild guild = MyGuildOrRefuse();
-            if (MyRole(guild) == GuildRole.Normal || guild.PublishedLevelId != 0 || !OpenGuildLevels(guild).Contains(levelId))
+            if (MyRole(guild) == GuildRole.Normal)
             {
-                throw new RpcRefused(1);
+                throw new RpcRefused((int)ErrorCode.GUILD_NOT_HAVE_RIGHT);
+            }
+            if (guild.PublishedLevelId != 0)
+            {
+                throw new RpcRefused((int)ErrorCode.GUILD_LEVEL_HAD_PUBLISH);
+            }
+            if (!OpenGuildLevels(guild).Contains(levelId))
+            {
+                throw new RpcRefused((int)ErrorCode.LEVEL_RANK_LIMITED);
             }
             guild.PublishedLevelId = levelId;
             guild.BossLevelId = levelId;
@@ -1103,9 +1118,17 @@ public partial class Player
             Guild guild = MyGuildOrRefuse();
             LevelData data = GuildLevelData(guild.PublishedLevelId);
             int cost = PurchaseCost(PurchaseGuildLevel, data.DailyBuyCount);
-            if (guild.PublishedLevelId == 0 || data.DailyBuyCount >= m_guildBuyLevelMax || m_rmb < cost)
+            if (guild.PublishedLevelId == 0)
             {
-                throw new RpcRefused(1);
+                throw new RpcRefused((int)ErrorCode.GUILD_LEVEL_NOT_PUBLISH);
+            }
+            if (data.DailyBuyCount >= m_guildBuyLevelMax)
+            {
+                throw new RpcRefused((int)ErrorCode.NOT_BUY_MORE);
+            }
+            if (m_rmb < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
             }
             m_rmb -= cost;
             m_levels[data.LevelId] = data = data.ToBuilder().SetDailyBuyCount(data.DailyBuyCount + 1).Build();

@@ -170,8 +170,8 @@ public class GuildTests
         Assert.Equal(3, player.GuildMemberList().GuildMemberCount);
         Assert.Equal(GuildRole.Elder, player.GuildMemberList().GuildMemberList.Single(m => m.UserId == 20002).GuildRole);
         Assert.Equal(101, player.GuildDismiss().PlayerInfo.GuildId);
-        Assert.Throws<RpcRefused>(() => player.ApproveApply(ApproveApplyRequest.CreateBuilder().SetUserId(20004).SetResult(true).Build()));
-        Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build()));
+        Assert.Equal((int)ErrorCode.GUILD_NOT_HAVE_RIGHT, Assert.Throws<RpcRefused>(() => player.ApproveApply(ApproveApplyRequest.CreateBuilder().SetUserId(20004).SetResult(true).Build())).Code);
+        Assert.Equal((int)ErrorCode.GUILD_NOT_HAVE_RIGHT, Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build())).Code);
     }
 
     // J45: a guild's mercenary is hired once for each mode: with no guild it is refused; in the guild a second
@@ -197,18 +197,18 @@ public class GuildTests
     {
         Player member = new Player(FreePort(), DataFolder());
         member.UserGuildApply(101);
-        Assert.Throws<RpcRefused>(() => member.PublishGuildLevel(90101));
+        Assert.Equal((int)ErrorCode.GUILD_NOT_HAVE_RIGHT, Assert.Throws<RpcRefused>(() => member.PublishGuildLevel(90101)).Code);
         Player leader = new Player(FreePort(), DataFolder());
         leader.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Night Owls").Build());
-        Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90102));
-        Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel());
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90102)).Code);
+        Assert.Equal((int)ErrorCode.GUILD_LEVEL_NOT_PUBLISH, Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel()).Code);
         Assert.Equal(90101, leader.PublishGuildLevel(90101).PublishLevelData.LevelId);
-        Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90101));
+        Assert.Equal((int)ErrorCode.GUILD_LEVEL_HAD_PUBLISH, Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90101)).Code);
         leader.BuyGuildLevel();
         BuyGuildLevelResponse second = leader.BuyGuildLevel();
         Assert.Equal(2, second.PublishLevelData.DailyBuyCount);
         Assert.Equal(40, second.CommonRes.PlayerInfo.Rmb);
-        Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel());
+        Assert.Equal((int)ErrorCode.NOT_BUY_MORE, Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel()).Code);
     }
 
     private static GuildDonateBuffRequest BuffDonation(int itemId, int count)
