@@ -170,7 +170,8 @@ public class PvEModesTests
     {
         string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
-            "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/SkipButton@1380");
+            "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/StanceButton@1360",
+            "UILuaPata/SkipButton@1380");
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
@@ -184,6 +185,12 @@ public class PvEModesTests
         Assert.Contains("GameServer: RewardRankingAward 5 for rank", output);
         Assert.False(NGlobal.MGame.PataPackage.DemonTowerDot);
         Assert.Equal(1700, NGlobal.MGame.playerInfo.Gold);
+        string cards = NGlobal.MGame.GetPlayerTeam((PlayerTeamIndex)0).PlayerCardIds;
+        string[] ids = cards.Split(';', StringSplitOptions.RemoveEmptyEntries);
+        Array.Reverse(ids);
+        string stance = string.Join(";", ids) + ";";
+        Assert.Equal(stance, Label("UILuaPata/Stance"));
+        Assert.Equal(stance, NGlobal.MGame.GetPlayerTeam((PlayerTeamIndex)0).PositionInfos);
     }
 
     // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the

@@ -1,7 +1,7 @@
 -- Game.Panel.UILuaPata: the demon tower: the layer the player stands on; the fight
 -- button picks the tower team for that layer's level, the box button opens a box layer's box, the skip
 -- button passes a layer the server offers to skip (IsSkip) without its fight, the award button takes a
--- rank award.
+-- rank award, the stance button turns the tower team's stance round.
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaPata = {}
 
@@ -72,6 +72,18 @@ function UILuaPata:OnFight()
     else
         NToLuaInterface.RequestPlayerTeam(TowerTeam, false)
     end
+end
+
+-- The stance button: the tower team's cards back to front, in the game's stance form "a;b;c;", kept on the
+-- team by UpdatePlayerTeam; the panel shows the stance the team now has.
+function UILuaPata:OnStance()
+    local stance = ""
+    for id in string.gmatch(NGlobal.MGame:GetPlayerTeam(TowerTeam).PlayerCardIds, "[^;]+") do
+        stance = id .. ";" .. stance
+    end
+    NToLuaInterface.RequestUpdateTeamStance(TowerTeam, stance, function()
+        self.script:Push("Stance", NGlobal.MGame:GetPlayerTeam(TowerTeam).PositionInfos)
+    end)
 end
 
 return UILuaPata
