@@ -37,15 +37,16 @@ public class UIBecomeLevel : NViewBase
     public void SelectBecome(int index)
     {
         Become become = NGlobal.MGame.BecomePackage.GetBecomeData((int)m_becomeIds[index]);
-        // No tries left today: the game's tip, as its difficulty cells give it (NDifficultyTableCell).
-        if (NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(become.BecomeId) <= 0)
-        {
-            NContainerLobby.Instance.OpenTips(423);
-            return;
-        }
         // The level type first: any other type clears the selected become.
         NGlobal.MGame.SelectLevelType = LevelType.BECOME;
         NGlobal.MGame.SelectBecomeID = become.BecomeId;
+        // No tries left today: the become's difficulties, whose cells give the game's tip and whose buy button
+        // buys the tries again (UIDifficultySelect.ResetNumber).
+        if (NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(become.BecomeId) <= 0)
+        {
+            NContainerLobby.Instance.OverLayerView("UIDifficultySelect", new NIntent());
+            return;
+        }
         NGlobal.MGame.SelectLevelID = become.SysLevelIdList[0];
         NRequest.RequestPlayerTeam(PlayerTeamIndex.PTIndex_ChangeFive, false);
     }

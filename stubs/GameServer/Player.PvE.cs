@@ -633,13 +633,49 @@ public partial class Player
     // Become levels: the becomes (SysBecomeConfig: SYS_LEVEL_ID, DAILY_COUNT) and the day's plays of each.
     private Dictionary<int, Dictionary<string, string>> m_becomeTable;
     private readonly Dictionary<int, int> m_becomePlays = new Dictionary<int, int>();
+    private readonly Dictionary<int, int> m_becomeBuys = new Dictionary<int, int>();
     private int m_becomeLevelId = -1;
+    // SysPurchaseConfig's TYPE and NSysVipFunction's TYPE (VFT_EliteCountChallenge) of a become's bought tries.
+    private const int PurchaseBecomeTries = 10;
+    private const int VipBecomeTries = 3;
 
     private BecomeDailyCount BecomeCount(int becomeId)
     {
-        int plays;
+        int plays, buys;
         m_becomePlays.TryGetValue(becomeId, out plays);
-        return BecomeDailyCount.CreateBuilder().SetBecomeId(becomeId).SetBecomeDailyCount_(plays).SetBecomeBuyDailyCount(0).Build();
+        m_becomeBuys.TryGetValue(becomeId, out buys);
+        return BecomeDailyCount.CreateBuilder().SetBecomeId(becomeId).SetBecomeDailyCount_(plays).SetBecomeBuyDailyCount(buys).Build();
+    }
+
+    /// <summary>
+    /// Buys a become's tries of the day again: its plays start again and the buy is counted. An unknown become,
+    /// past the VIP level's buys, or too few diamonds is refused.
+    /// </summary>
+    public BuyBecomePlayNumResponse BuyBecomePlayNum(int becomeId)
+    {
+        lock (m_lock)
+        {
+            if (!m_becomeTable.ContainsKey(becomeId))
+            {
+                throw new RpcRefused(ErrorLevelLimited);
+            }
+            int buys;
+            m_becomeBuys.TryGetValue(becomeId, out buys);
+            if (buys >= VipCount(VipBecomeTries))
+            {
+                throw new RpcRefused(ErrorVipLess);
+            }
+            int cost = PurchaseCost(PurchaseBecomeTries, buys);
+            if (m_rmb < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            }
+            m_rmb -= cost;
+            m_becomePlays[becomeId] = 0;
+            m_becomeBuys[becomeId] = buys + 1;
+            Console.WriteLine("GameServer: BuyBecomePlayNum become=" + becomeId + " bought=" + (buys + 1) + " cost=" + cost + " rmb=" + m_rmb);
+            return BuyBecomePlayNumResponse.CreateBuilder().SetBecomeDailyCount(BecomeCount(becomeId)).SetPlayerInfo(PlayerInfo()).Build();
+        }
     }
 
     /// <summary>

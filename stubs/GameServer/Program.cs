@@ -275,6 +275,9 @@ static class Program
             case "BecomeEnd":
                 reply = s_player.BecomeEnd(BecomeEndRequest.ParseFrom(request));
                 break;
+            case "BuyBecomePlayNum":
+                reply = s_player.BuyBecomePlayNum(BuyBecomePlayNumRequest.ParseFrom(request).BecomeId);
+                break;
             case "SyncDemonTower":
                 reply = s_player.SyncDemonTower();
                 break;

@@ -249,15 +249,19 @@ public class PvEModesTests
         Assert.Equal("Hero trial 1/2", Label("UIBecomeLevel/Item0/Label"));
     }
 
-    // J21: a become with no tries left today: its item gives the game's tip, and no team or level is asked for.
+    // J21: a become with no tries left today: its item opens the become's difficulties (UIDifficultySelect),
+    // and no team or level is asked for; their buy button buys the tries again for VIP 0's one buy
+    // (NSysVipFunction TYPE 3) at SysPurchaseConfig's price (TYPE 10), and the game's tip says so.
     [Fact]
-    public void BecomeWithNoTriesLeftShowsTheTipAndSendsNothing()
+    public void BecomeWithNoTriesLeftBuysTheTriesAgain()
     {
         string becomes = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "SysBecomeConfig.bytes"));
-        string output = Logged(DataFolder(("SysBecomeConfig", becomes.Replace("@2\n", "@0\n"))), "alice", TipShown, 340,
-            "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280");
-        Assert.Equal("No tries left today.", Tip());
+        string output = Logged(DataFolder(("SysBecomeConfig", becomes.Replace("@2\n", "@0\n"))), "alice", null, 380,
+            "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280", "UIDifficultySelect/BuyButton@310", "UIMessageBox/EnterButton@330");
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UIBecomeLevel/Item0")));
+        Assert.Contains("GameServer: BuyBecomePlayNum become=" + BecomeToday() + " bought=1 cost=20 rmb=80", output);
+        Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeDailyCount(BecomeToday()).BecomeBuyDailyCount);
+        Assert.Equal("Hearts bought.", Tip());
     }
 
     // J20-J24: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
