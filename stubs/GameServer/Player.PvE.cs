@@ -771,10 +771,21 @@ public partial class Player
         return builder.Build();
     }
 
-    public GodRoadResponse GodRoad()
+    /// <summary>
+    /// The god road's data; a reset first starts a new road: layer 1, no layer passed, no box taken (the client
+    /// clears its god road team and mercenaries).
+    /// </summary>
+    public GodRoadResponse GodRoad(bool reset)
     {
         lock (m_lock)
         {
+            if (reset)
+            {
+                m_godRoadLayer = 1;
+                m_godRoadBest = 1;
+                m_godRoadBoxTaken = false;
+                Console.WriteLine("GameServer: GodRoad reset layer=" + m_godRoadLayer + " best=" + m_godRoadBest);
+            }
             return GodRoadData();
         }
     }

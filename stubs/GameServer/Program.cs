@@ -660,7 +660,7 @@ static class Program
                 reply = s_player.PracticeLevelEnd(PracticeLevelEndRequest.ParseFrom(request));
                 break;
             case "GodRoad":
-                reply = s_player.GodRoad();
+                reply = s_player.GodRoad(GodRoadRequest.ParseFrom(request).Isreset);
                 break;
             case "GodRoadStart":
                 reply = s_player.GodRoadStart();

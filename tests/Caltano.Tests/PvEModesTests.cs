@@ -34,7 +34,7 @@ public class PvEModesTests
     private static string SweepsOpen()
     {
         string vip = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysVipFunction.bytes"));
-        return DataFolder(("NSysVipFunction", vip.Replace("0@3@0@0\n", "0@3@0@1\n").Replace("0@4@0@0\n", "0@4@0@1\n")));
+        return DataFolder(("NSysVipFunction", vip.Replace("0@3@1@0\n", "0@3@1@1\n").Replace("0@4@0@0\n", "0@4@0@1\n")));
     }
 
     private static string[] Taps(string[] first, params string[] more)
@@ -386,7 +386,7 @@ public class PvEModesTests
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.DemonTowerSkipLayer()).Code);
         Assert.Throws<RpcRefused>(() => player.GodRoadMopUp(2));
         Assert.Throws<RpcRefused>(() => player.GodRoadBoxReward());
-        Assert.Equal(0, player.GodRoad().RewardGoldNumsCount);
+        Assert.Equal(0, player.GodRoad(false).RewardGoldNumsCount);
     }
 
     // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
@@ -405,14 +405,15 @@ public class PvEModesTests
     // J23: the god road's first layer against its recorded team (one hero, a fifth of its health left),
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
     // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
-    // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken): a
-    // second box shows the game's tip and sends nothing.
+    // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken); the
+    // reset starts a new road at layer 1, whose box shows the game's tip and sends nothing.
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
         string output = Logged(DataFolder(), "alice", TipShown, 1060, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
             "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800",
-            "UILuaGodRoad/BoxButton@860", "UILuaCommonReward/OkButton@880", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaCommonReward/OkButton@990", "UILuaGodRoad/BoxButton@1010");
+            "UILuaGodRoad/BoxButton@860", "UILuaCommonReward/OkButton@880", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaCommonReward/OkButton@990",
+            "UILuaGodRoad/ResetButton@1000", "UILuaGodRoad/BoxButton@1010");
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
@@ -422,8 +423,9 @@ public class PvEModesTests
         Assert.Equal(1, output.Split("GodRoadBoxReward layer=").Length - 1);
         Assert.Equal("There is no box to open.", Tip());
         Assert.Equal(1200, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(2, NGlobal.MGame.godRoadCacheData.CurrentItem);
-        Assert.Equal("2", Label("UILuaGodRoad/Layer"));
+        Assert.Contains("GameServer: GodRoad reset layer=1 best=1", output);
+        Assert.Equal(1, NGlobal.MGame.godRoadCacheData.CurrentItem);
+        Assert.Equal("1", Label("UILuaGodRoad/Layer"));
     }
 
     // J23: a hero taken out of the god road team: the team is not full, the game's tip, and no fight is

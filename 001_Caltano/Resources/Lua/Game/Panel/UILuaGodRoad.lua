@@ -1,7 +1,8 @@
 -- Game.Panel.UILuaGodRoad: the god road: the layer the player stands on; the fight button picks the god
 -- road team against the layer's recorded team; the box button takes the box of the last layer passed, the
 -- change button starts the road again from layer 1, the mop-up button passes again the layers passed
--- before (up to the best layer: one box gold, RewardGoldNums, per layer passed).
+-- before (up to the best layer: one box gold, RewardGoldNums, per layer passed); the reset button starts a
+-- new road (RequestGodRoad with its reset).
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaGodRoad = {}
 
@@ -35,6 +36,12 @@ function UILuaGodRoad:OnChange()
         return
     end
     NToLuaInterface.RequestGodRoadChangeLayer(function()
+        self:Show()
+    end)
+end
+
+function UILuaGodRoad:OnReset()
+    NToLuaInterface.RequestGodRoad(true, function()
         self:Show()
     end)
 end
