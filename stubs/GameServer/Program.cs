@@ -275,6 +275,9 @@ static class Program
             case "BecomeEnd":
                 reply = s_player.BecomeEnd(BecomeEndRequest.ParseFrom(request));
                 break;
+            case "BuyBecomePlayNum":
+                reply = s_player.BuyBecomePlayNum(BuyBecomePlayNumRequest.ParseFrom(request).BecomeId);
+                break;
             case "SyncDemonTower":
                 reply = s_player.SyncDemonTower();
                 break;
@@ -657,7 +660,7 @@ static class Program
                 reply = s_player.PracticeLevelEnd(PracticeLevelEndRequest.ParseFrom(request));
                 break;
             case "GodRoad":
-                reply = s_player.GodRoad();
+                reply = s_player.GodRoad(GodRoadRequest.ParseFrom(request).Isreset);
                 break;
             case "GodRoadStart":
                 reply = s_player.GodRoadStart();
