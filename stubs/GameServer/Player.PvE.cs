@@ -546,7 +546,10 @@ public partial class Player
     private readonly List<int> m_cloisterPassed = new List<int>();
     private readonly List<int> m_cloisterFrozen = new List<int>();
     private int m_cloisterRank = -1;
+    private readonly Dictionary<int, int> m_cloisterResets = new Dictionary<int, int>();
     private Dictionary<int, Dictionary<string, string>> m_cloisterDropTable;
+    // NSysVipFunction's TYPE of a rank's resets (NDataCloisterPackage.GetItemResetMaxCount).
+    private const int VipCloisterResets = 21;
 
     private CloisterItemMessage CloisterItem(int rank)
     {
@@ -556,7 +559,9 @@ public partial class Player
         PlayerInfo player = com.norbelio.common.proto.client.PlayerInfo.CreateBuilder().SetUserId(userId).SetNickName("Keeper" + rank).SetLevel(rank).Build();
         RuneItemState state = m_cloisterPassed.Contains(rank) ? RuneItemState.RuneIsPass
             : rank == 1 || m_cloisterPassed.Contains(rank - 1) ? RuneItemState.RuneIsCanPass : RuneItemState.RuneIsUnlock;
-        return CloisterItemMessage.CreateBuilder().SetPlayerInfo(player).AddOwnedCardInfos(card).SetState(state).SetResetTime(0).Build();
+        int resets;
+        m_cloisterResets.TryGetValue(rank, out resets);
+        return CloisterItemMessage.CreateBuilder().SetPlayerInfo(player).AddOwnedCardInfos(card).SetState(state).SetResetTime(resets).Build();
     }
 
     public SyncCloisterResponse SyncCloister()
@@ -616,9 +621,10 @@ public partial class Player
             if (request.Result && !m_cloisterPassed.Contains(rank))
             {
                 m_cloisterPassed.Add(rank);
+                string resets = CloisterItem(rank).ResetTime.ToString();
                 foreach (Dictionary<string, string> row in m_cloisterDropTable.Values)
                 {
-                    if (row["CHAPTER"] == rank.ToString() && row["LEVEL"] == "0" && row["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString())
+                    if (row["CHAPTER"] == rank.ToString() && row["LEVEL"] == resets && row["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString())
                     {
                         m_gold += int.Parse(row["AWARD_COUNT_1"]);
                     }
@@ -627,6 +633,30 @@ public partial class Player
             Console.WriteLine("GameServer: CloisterClear rank=" + rank + " win=" + (request.Result ? "true" : "false")
                 + " passed=" + m_cloisterPassed.Count + " frozen=" + m_cloisterFrozen.Count + " gold=" + m_gold);
             return CloisterClearResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetResult(true).SetRuneItem(CloisterItem(rank)).Build();
+        }
+    }
+
+    /// <summary>
+    /// Resets a passed rank: it can be fought again, for the drop of its resets (NSysCloisterDropItem's LEVEL).
+    /// A rank not passed is refused, and so is a reset past the VIP level's resets of a rank.
+    /// </summary>
+    public ResetCloisterMessageResponse ResetCloisterMessage(int layer)
+    {
+        lock (m_lock)
+        {
+            if (!m_cloisterPassed.Contains(layer))
+            {
+                throw new RpcRefused(ErrorLevelLimited);
+            }
+            int resets = CloisterItem(layer).ResetTime;
+            if (resets >= VipCount(VipCloisterResets))
+            {
+                throw new RpcRefused(ErrorVipLess);
+            }
+            m_cloisterPassed.Remove(layer);
+            m_cloisterResets[layer] = resets + 1;
+            Console.WriteLine("GameServer: ResetCloisterMessage rank=" + layer + " resets=" + (resets + 1));
+            return ResetCloisterMessageResponse.CreateBuilder().SetItem(CloisterItem(layer)).SetPlayerInfo(PlayerInfo()).Build();
         }
     }
 

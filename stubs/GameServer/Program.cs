@@ -266,6 +266,9 @@ static class Program
             case "CloisterFreezeActor":
                 reply = s_player.CloisterFreezeActor(CloisterFreezeActorRequest.ParseFrom(request));
                 break;
+            case "ResetCloisterMessage":
+                reply = s_player.ResetCloisterMessage(ResetCloisterMessageRequest.ParseFrom(request).Layer);
+                break;
             case "CloisterFreezeActorBuyTime":
                 reply = s_player.CloisterFreezeActorBuyTime();
                 break;

@@ -331,7 +331,8 @@ public class PvEModesTests
     // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo). In the
     // next rank's hero selection a frozen hero is called back (the round's one call), a new round of calls
     // is bought (50 diamonds), and the called hero sweeps rank 2 (its drop, the hero frozen again). Rank 2 is
-    // the last: back in the cloister, a mop-up again gives the tip and sends nothing.
+    // the last: back in the cloister, a mop-up again gives the tip and sends nothing; the reset button opens
+    // rank 2 to a fight again.
     [Fact]
     public void CloisterWinShowsItsReward()
     {
@@ -342,7 +343,7 @@ public class PvEModesTests
             "UILuaCloister/FightButton@900", cell + "Item0@930", "UIMessageBox/EnterButton@950", "UISelectActor/Freeze/Reset@980",
             "UIMessageBox/EnterButton@1000", "UILobbyMenu/HomeButton@1030", "UILobbyMap/CloisterButton@1060",
             "UILuaCloister/MopUpButton@1090", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1120", "UISelectActor/GotoButton@1150",
-            "UILobbyMap/CloisterButton@1190", "UILuaCloister/MopUpButton@1220");
+            "UILobbyMap/CloisterButton@1190", "UILuaCloister/MopUpButton@1220", "UILuaCloister/ResetButton@1240");
         Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
@@ -352,7 +353,9 @@ public class PvEModesTests
         Assert.Contains("GameServer: CloisterMopUp rank=2 cards=1", output);
         Assert.Equal(1, output.Split("sendMessage : CloisterMopUp").Length - 1);
         Assert.Equal("Every rank is passed: there is no rank to sweep.", Tip());
-        Assert.Equal(RuneItemState.RuneIsPass, NGlobal.MGame.CloisterPackage.GetItemByRank(2).State);
+        Assert.Contains("GameServer: ResetCloisterMessage rank=2 resets=1", output);
+        Assert.Equal(RuneItemState.RuneIsCanPass, NGlobal.MGame.CloisterPackage.GetItemByRank(2).State);
+        Assert.Equal(1, NGlobal.MGame.CloisterPackage.GetItemByRank(2).ResetTime);
         Assert.Equal(0, NGlobal.MGame.CloisterPackage.GetActorResetTime());
         Assert.Equal(1, NGlobal.MGame.CloisterPackage.GetFreezeActorBuyTime());
         Assert.Subset(new System.Collections.Generic.HashSet<int>(NGlobal.MGame.CloisterPackage.GetFreezeIdList()),
@@ -379,6 +382,24 @@ public class PvEModesTests
         Assert.Equal(new[] { 3 }, cloister.FreezePlayerCardIdsList);
         Assert.Equal(1, cloister.ActorResetTime);
         Assert.Equal(50, player.PlayerInfo().Rmb);
+    }
+
+    // J23: a rank is reset only once passed, and within the VIP level's resets of a rank (NSysVipFunction
+    // TYPE 21: one at VIP 0); its next win gives the drop of its resets (NSysCloisterDropItem LEVEL 1).
+    [Fact]
+    public void CloisterResetReopensAPassedRankWithinTheVipResets()
+    {
+        Player player = new Player(FreePort(), DataFolder());
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.ResetCloisterMessage(1)).Code);
+        player.UpdatePlayerTeam(UpdatePlayerTeamRequest.CreateBuilder().SetPlayerTeamIndex(PlayerTeamIndex.PTI_Cloister).SetPlayerCardIds("").Build());
+        CloisterClearRequest win = CloisterClearRequest.CreateBuilder().SetResult(true).Build();
+        player.CloisterStart(1);
+        player.CloisterClear(win);
+        Assert.Equal(RuneItemState.RuneIsCanPass, player.ResetCloisterMessage(1).Item.State);
+        int gold = player.PlayerInfo().Gold;
+        player.CloisterStart(1);
+        Assert.Equal(gold + 350, player.CloisterClear(win).PlayerInfo.Gold);
+        Assert.Equal((int)ErrorCode.VIP_LESS, Assert.Throws<RpcRefused>(() => player.ResetCloisterMessage(1)).Code);
     }
 
     // J22, J23: the tower skips a fight layer only (its box layer is refused), and the god road sweeps only
