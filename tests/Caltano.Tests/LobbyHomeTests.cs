@@ -245,8 +245,11 @@ public class LobbyHomeTests
         }
         finally
         {
-            // The channel (a static of the process) keeps the channel's user; a later run starts as a new app.
+            // The channel and its user are statics of the process; a later run starts as a new app, signed out.
             typeof(NManagerChannel).GetField("_channelImpl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            foreach (string name in new[] { "m_uid", "m_ext" })
+                typeof(NSoutheastSDKChannel).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+            typeof(NSoutheastSDKChannel).GetField("m_isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
     }
 }
