@@ -551,6 +551,13 @@ public partial class Player
     // NSysVipFunction's TYPE of a rank's resets (NDataCloisterPackage.GetItemResetMaxCount).
     private const int VipCloisterResets = 21;
 
+    private int CloisterResets(int rank)
+    {
+        int resets;
+        m_cloisterResets.TryGetValue(rank, out resets);
+        return resets;
+    }
+
     private CloisterItemMessage CloisterItem(int rank)
     {
         long userId = 30000 + rank;
@@ -559,9 +566,7 @@ public partial class Player
         PlayerInfo player = com.norbelio.common.proto.client.PlayerInfo.CreateBuilder().SetUserId(userId).SetNickName("Keeper" + rank).SetLevel(rank).Build();
         RuneItemState state = m_cloisterPassed.Contains(rank) ? RuneItemState.RuneIsPass
             : rank == 1 || m_cloisterPassed.Contains(rank - 1) ? RuneItemState.RuneIsCanPass : RuneItemState.RuneIsUnlock;
-        int resets;
-        m_cloisterResets.TryGetValue(rank, out resets);
-        return CloisterItemMessage.CreateBuilder().SetPlayerInfo(player).AddOwnedCardInfos(card).SetState(state).SetResetTime(resets).Build();
+        return CloisterItemMessage.CreateBuilder().SetPlayerInfo(player).AddOwnedCardInfos(card).SetState(state).SetResetTime(CloisterResets(rank)).Build();
     }
 
     public SyncCloisterResponse SyncCloister()
@@ -621,7 +626,7 @@ public partial class Player
             if (request.Result && !m_cloisterPassed.Contains(rank))
             {
                 m_cloisterPassed.Add(rank);
-                string resets = CloisterItem(rank).ResetTime.ToString();
+                string resets = CloisterResets(rank).ToString();
                 foreach (Dictionary<string, string> row in m_cloisterDropTable.Values)
                 {
                     if (row["CHAPTER"] == rank.ToString() && row["LEVEL"] == resets && row["AWARD_TYPE_1"] == ((int)CommonAwardType.GOLD).ToString())
@@ -648,7 +653,7 @@ public partial class Player
             {
                 throw new RpcRefused(ErrorLevelLimited);
             }
-            int resets = CloisterItem(layer).ResetTime;
+            int resets = CloisterResets(layer);
             if (resets >= VipCount(VipCloisterResets))
             {
                 throw new RpcRefused(ErrorVipLess);
