@@ -83,9 +83,10 @@ public class CoopLeaveTests
         }
         string run = log.ToString();
 
-        Assert.Matches("GameServer: game connection of bob closed, room=12345678 members=2\nGameServer: push #ClientCloseConnectData to user \\d+\n", run);
+        // The server's lines are written from its own threads: a line of Alice's run may come between them.
+        Assert.Matches("GameServer: game connection of bob closed, room=12345678 members=2\n(.*\n)*?GameServer: push #ClientCloseConnectData to user \\d+\n", run);
         Assert.Contains("CheckUserInfoList! player exit", run);
-        Assert.Matches("GameServer: co-op room 12345678 timed out, owner=dora\nGameServer: push #TimeOutPushData to user \\d+\n", run);
+        Assert.Matches("GameServer: co-op room 12345678 timed out, owner=dora\n(.*\n)*?GameServer: push #TimeOutPushData to user \\d+\n", run);
         Assert.Contains("CheckUserInfoList! roomer exit", run);
         Assert.True(run.IndexOf("player exit") < run.IndexOf("timed out"));
         Assert.Equal("The room has been closed.", Text("UIMessageBox/ScrollView/Content"));
