@@ -121,6 +121,8 @@ public class UIPlayerSetting : NViewBase
                                                {
                                                    inputPanel.SetActive(false);
                                                    NViewContainerBase.Instance.BackView();
+                                                   // The code's reward is given by the server: the player's data is asked again.
+                                                   NRequest.GetPlayerInfoRequest(delegate { });
                                                });
             }
         }

@@ -157,6 +157,18 @@ public partial class Player
         }
     }
 
+    /// <summary>
+    /// The player's data as the server holds it (after a gift code, its diamonds), with the god road's.
+    /// </summary>
+    public GetPlayerInfoResponse GetPlayerInfo()
+    {
+        lock (m_lock)
+        {
+            Console.WriteLine("GameServer: GetPlayerInfo rmb=" + m_rmb);
+            return GetPlayerInfoResponse.CreateBuilder().SetPlayerInfoError(0).SetPlayerInfo(PlayerInfo()).SetGodroad(GodRoad(false)).Build();
+        }
+    }
+
     // The first-use push prompts the player has been shown (bit i: EFirstPushState i), as SetPushState
     // last sent them; the login data gives them back.
     private string m_pushTags = string.Empty;

@@ -164,13 +164,14 @@ public partial class Player
     }
 
     /// <summary>
-    /// Logs the player in under the given name (kept if empty) and starts a new session token.
+    /// Logs the player in and starts a new session token; its first login gives it the name (if not
+    /// empty), which a rename changes.
     /// </summary>
     public LoginResponse Login(string name)
     {
         lock (m_lock)
         {
-            if (!string.IsNullOrEmpty(name))
+            if (!string.IsNullOrEmpty(name) && m_token.Length == 0)
             {
                 m_nickName = name;
             }

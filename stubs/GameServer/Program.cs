@@ -505,6 +505,9 @@ static class Program
                 ActivationCodeRequest code = ActivationCodeRequest.ParseFrom(request);
                 reply = s_player.ActivationCode(code.HasActivationCode ? code.ActivationCode : code.Code);
                 break;
+            case "GetPlayerInfo":
+                reply = s_player.GetPlayerInfo();
+                break;
             case "UseConsumeItem":
                 reply = s_player.UseConsumeItem(UseConsumeItemRequest.ParseFrom(request));
                 break;
@@ -962,6 +965,10 @@ static class Program
         if (path == "/login/guest/guestlogin")
         {
             return "code=0&ext=guest-" + query["guest"];
+        }
+        if (path == "/login/facebook/facebooklogin")
+        {
+            return "code=0&ext=fb-" + query["accessToken"];
         }
         if (path == "/mail")
         {

@@ -1,4 +1,5 @@
-// Stand-in for the Facebook Unity SDK's FB, AccessToken, IFacebookCallbackHandler: nobody is signed in here.
+// Stand-in for the Facebook Unity SDK's FB, AccessToken, IFacebookCallbackHandler: nobody is signed in here;
+// only a test's own call to SignsInAs makes a sign-in succeed, as that account.
 using System;
 using System.Collections.Generic;
 
@@ -16,11 +17,24 @@ namespace Facebook.Unity
         public string TokenString { get; private set; }
 
         public string UserId { get; private set; }
+
+        internal AccessToken(string tokenString, string userId)
+        {
+            TokenString = tokenString;
+            UserId = userId;
+        }
     }
 
     public static class FB
     {
         private const string NotSignedIn = "Facebook sign-in is not available on this device";
+        private static AccessToken s_account;
+
+        // For tests only: the next sign-ins succeed as this account (null: they fail, the default).
+        public static void SignsInAs(string userId, string token)
+        {
+            s_account = userId != null ? new AccessToken(token, userId) : null;
+        }
 
         public static bool IsInitialized { get; private set; }
 
@@ -41,6 +55,16 @@ namespace Facebook.Unity
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
+            if (s_account != null)
+            {
+                UnityEngine.Debug.Log("FB.LogInWithReadPermissions: signed in as " + s_account.UserId);
+                AccessToken.CurrentAccessToken = s_account;
+                if (callback != null)
+                {
+                    callback(new Result(null) { RawResult = "{\"user_id\":\"" + s_account.UserId + "\"}" });
+                }
+                return;
+            }
             UnityEngine.Debug.Log("FB.LogInWithReadPermissions: " + NotSignedIn);
             if (callback != null)
             {
@@ -88,9 +112,9 @@ namespace Facebook.Unity
 
             public string Error { get; private set; }
             public IDictionary<string, object> ResultDictionary { get; private set; }
-            public string RawResult { get { return null; } }
+            public string RawResult { get; set; }
             public bool Cancelled { get { return false; } }
-            public AccessToken AccessToken { get { return null; } }
+            public AccessToken AccessToken { get { return RawResult != null ? s_account : null; } }
             public string PostId { get { return null; } }
         }
     }

@@ -85,7 +85,7 @@ public static class PlayerRun
     {
         var args = new List<string> { "--scene", "SMain", "--frames", frames.ToString(), "--data", data,
             "--pref", "ServerListUrl=http://127.0.0.1:" + httpPort + "/", "--pref", "MyIpUrl=http://127.0.0.1:" + httpPort + "/myip",
-            "--pref", "NoticeUrl=http://127.0.0.1:" + httpPort + "/notice.txt",
+            "--pref", "NoticeUrl=http://127.0.0.1:" + httpPort + "/notice.txt", "--pref", "OauthLoginUrl=http://127.0.0.1:" + httpPort,
             "--click", Panels + "UILoginUI/GuestButton@100",
             "--type", Panels + "UILoginGame/NameInput=" + name + "@101",
             "--click", Panels + "UILoginGame/LoginButton@102" };

@@ -41,18 +41,21 @@ public class ProfileServicesTests
 
     // The head opens the profile. An empty name is stopped by the client; a name with a banned word
     // (filterkey.bytes) is refused by the server; a random name (randomname_English.bytes) is taken
-    // and costs the diamonds. The default frame is set at the server; the VIP frame, without VIP,
-    // shows the game's tip and sends nothing.
+    // and costs the diamonds. The default frame is set at the server; a hero's picture
+    // (UILuaChangeIcon) too. A new login keeps the new name, picture and frame; the VIP frame,
+    // without VIP, shows the game's tip and sends nothing.
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
     {
-        string log = Played(DataFolder(), 440,
+        string log = Played(DataFolder(), 640,
             "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/ChangeNameButton@230",
             Name + "EnterButton@240",
             Name + "NameInput=damnfool@250", Name + "EnterButton@260", "UIMessageBox/EnterButton@270",
             Name + "RandomButton@300", Name + "EnterButton@310", "UIMessageBox/EnterButton@320",
             "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/DefaultButton@370",
-            "UIPlayerInfoPanel/ChangeKuangButton@400", "UIChangeIconBg/VipButton@420");
+            "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icon1@410",
+            "--open SLogin@420", "UILoginUI/GuestButton@430", "UILoginGame/NameInput=alice@431", "UILoginGame/LoginButton@432",
+            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
         string name = NGlobal.MGame.NickName;
@@ -62,6 +65,9 @@ public class ProfileServicesTests
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1001 kuang=c2bgk1"));
         Assert.Equal("c2bgk1", NGlobal.MGame.IconKuang);
         Assert.Equal("This frame needs VIP level 1.", LastTip());
+        Assert.Equal(2, Count(log, "GameServer: Login from user"));
+        Assert.Equal("1002", NGlobal.MGame.IconName);
+        Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk1"));
     }
 
     // Music off in the settings saves the mask (PlayerPrefs "set") at once; the account binding, not

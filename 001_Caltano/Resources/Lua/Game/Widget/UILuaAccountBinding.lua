@@ -1,6 +1,6 @@
--- Game.Widget.UILuaAccountBinding: the settings' account binding. The guest account is bound to the
--- Facebook account the channel is signed in with (NManagerChannel's UserId and Ext), once the server
--- says that account is free; then the game logs in with it.
+-- Game.Widget.UILuaAccountBinding: the settings' account binding. The channel signs in with Facebook
+-- (NManagerChannel.BindingAccount); the guest account is bound to that account (its uid, and the
+-- channel's Ext), once the server says it is free; then the game logs in with it.
 local UILuaAccountBinding = {}
 
 local function Tip(text)
@@ -9,25 +9,26 @@ end
 
 function UILuaAccountBinding:Bind()
     local channel = NManagerChannel.Instance
-    local xdId = channel.UserId
-    local ext = channel.Ext
-    if NToLuaInterface.GetStrLength(xdId) == 0 then
-        Tip(NManagerLanguage.TextByKeyAndValue("binding_not_signed_in"))
-        return
-    end
-    local guestId = NManagerPlatform.Instance:GetUUId()
-    NToLuaInterface.RequestCheckBindingAccount(xdId, ext, guestId, function(canBind, name)
-        if not canBind then
-            Tip(NManagerLanguage.TextByKeyAndValue("binding_taken", name))
+    channel:BindingAccount(function(signedIn, xdId)
+        if not signedIn or NToLuaInterface.GetStrLength(xdId) == 0 then
+            Tip(NManagerLanguage.TextByKeyAndValue("binding_not_signed_in"))
             return
         end
-        NToLuaInterface.RequestBindingFBAccount(xdId, ext, guestId, function(result)
-            if not result then
-                Tip(NManagerLanguage.TextByKeyAndValue("binding_failed"))
+        local ext = channel.Ext
+        local guestId = NManagerPlatform.Instance:GetUUId()
+        NToLuaInterface.RequestCheckBindingAccount(xdId, ext, guestId, function(canBind, name)
+            if not canBind then
+                Tip(NManagerLanguage.TextByKeyAndValue("binding_taken", name))
                 return
             end
-            NToLuaInterface.RequestXDLogin(xdId, ext, function()
-                Tip(NManagerLanguage.TextByKeyAndValue("binding_ok"))
+            NToLuaInterface.RequestBindingFBAccount(xdId, ext, guestId, function(result)
+                if not result then
+                    Tip(NManagerLanguage.TextByKeyAndValue("binding_failed"))
+                    return
+                end
+                NToLuaInterface.RequestXDLogin(xdId, ext, function()
+                    Tip(NManagerLanguage.TextByKeyAndValue("binding_ok"))
+                end)
             end)
         end)
     end)
