@@ -69,7 +69,7 @@ public partial class NRequest
             NGlobal.MGame.godRoadCacheData = reply.Godroad;
             callback();
 
-        }));
+        }), com.norbelio.common.proto.client.GetPlayerInfoRequest.CreateBuilder().Build());
     }
     /// <summary>
     /// Error 0 stores the data and calls callback. Error 1 stores the version and calls

@@ -70,14 +70,15 @@ public class ProfileServicesTests
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk1"));
     }
 
-    // Music off in the settings saves the mask (PlayerPrefs "set") at once; the account binding, not
-    // signed in with Facebook, sends nothing; a short gift code is
+    // Music and sound off and a push on in the settings save the mask (PlayerPrefs "set") at once, and the
+    // UI sounds stop; the account binding, Facebook not signing in, sends nothing; a short gift code is
     // stopped by the client, a wrong one refused by the server, a known one redeemed, which closes the
-    // settings: the mask goes to the server and the push tags are set from it (bits 0-8, t_<lang>_<bit>).
+    // settings and shows its diamonds on the bar: the mask goes to the server and the push tags are set
+    // from it (bits 0-8, t_<lang>_<bit>).
     // Then the language list sets German and its texts are loaded, and the random name takes a German
-    // one (randomname_German.bytes). A restart with German logs in and shows German tips; signed in
-    // with Facebook there (the test's own setting of the channel's account), the binding checks the
-    // account, binds it and logs in with it, still the same player.
+    // one (randomname_German.bytes). A restart with German logs in, its sounds still off, and shows
+    // German tips; with the Facebook stand-in signing in (the test's own setting), the binding checks
+    // that account, binds it and logs in with it, still the same player.
     [Fact]
     public void SettingsSaveMusicOffRedeemAGiftCodeAndSetTheLanguage()
     {
@@ -87,32 +88,39 @@ public class ProfileServicesTests
         {
             string log = Played(data, 420,
                 "UILobbyPlayer/OpenPlayerInfoPanel@260", "UIPlayerInfoPanel/SettingButton@270",
-                "UIPlayerSetting/MusicButton@280", "UIPlayerSetting/BindButton@285", "UIPlayerSetting/RewardButton@290",
+                "UIPlayerSetting/MusicButton@280", "UIPlayerSetting/SoundButton@281", "UIPlayerSetting/GuildFightPushButton@282",
+                "UIPlayerSetting/BindButton@285", "UIPlayerSetting/RewardButton@290",
                 Code + "CodeInput=ABC@300", Code + "EnterButton@305",
                 Code + "CodeInput=WRONGCODE1@310", Code + "EnterButton@315",
                 Code + "CodeInput=WELCOME001@340", Code + "EnterButton@345",
                 "UIPlayerInfoPanel/SettingButton@370", "UIPlayerSetting/LanguageButton@380",
                 "UILuaChangeLanguage/German@390", "UIPlayerInfoPanel/ChangeNameButton@400", Name + "RandomButton@410");
             string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
-            // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4) and music (bit 15).
-            Assert.Contains("i\tset\t" + 0xF7FE3, prefs);
-            Assert.Contains("GameServer: Setting " + 0xF7FE3, log);
-            Assert.Contains("setTagsAndAlias(\"t_10_1,t_10_2,t_10_32,t_10_64,t_10_128,t_10_256\", \"u_1_10001\")", log);
+            // The default mask 0xFFFFF less the three pushes it turns off (bits 2-4), music and sound (bits
+            // 15, 16), the guild fight's push (bit 4) on again.
+            Assert.Contains("i\tset\t" + 0xE7FF3, prefs);
+            Assert.Contains("GameServer: Setting " + 0xE7FF3, log);
+            Assert.Contains("setTagsAndAlias(\"t_10_1,t_10_2,t_10_16,t_10_32,t_10_64,t_10_128,t_10_256\", \"u_1_10001\")", log);
+            Assert.False(NManagerSoundEffect.Instance.OpenSound);
             Assert.DoesNotContain("ActivationCode 'ABC'", log);
             Assert.Contains("Player: clicked " + Panels + "UIPlayerSetting/BindButton", log);
             Assert.DoesNotContain("BindingAccount", log);
             Assert.Contains("GameServer: ActivationCode 'WRONGCODE1' -> refused", log);
             Assert.Contains("GameServer: ActivationCode 'WELCOME001' -> redeemed", log);
+            Assert.Contains("GameServer: GetPlayerInfo rmb=150", log);
+            Assert.Equal("150", UnityEngine.GameObject.Find(Panels + "UILobbyPlayer/RmbButton/Rmb").GetComponent<UILabel>().text);
             Assert.Contains("i\tLanguage\t15", prefs);
             Assert.Equal("An", NManagerLanguage.TextByKeyAndValue(533));
             Assert.Matches("^(Tapfer|Flink|Still)(Anna|Bernd|Kai)$", UnityEngine.GameObject.Find(Panels + Name + "NameInput").GetComponent<UIInput>().value);
 
-            SignIn("fb-42", "token");
+            Facebook.Unity.FB.SignsInAs("fb-42", "token");
             log = Played(data, 300, "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/SettingButton@230",
                 "UIPlayerSetting/BindButton@235",
                 "UIPlayerSetting/RewardButton@260", Code + "CodeInput=ABC@270", Code + "EnterButton@275");
             Assert.Contains("Language : German", log);
+            Assert.False(NManagerSoundEffect.Instance.OpenSound);
             Assert.Contains("GameServer: CheckBindingAccount account=fb-42 guest=", log);
+            Assert.Contains("GameServer: HTTP /login/facebook/facebooklogin?accessToken=token", log);
             Assert.Contains("GameServer: BindingFBAccount account=fb-42 result=True, name alice", log);
             Assert.Equal(2, Count(log, "GameServer: Login from user"));
             Assert.Equal("alice", NGlobal.MGame.NickName);
@@ -122,15 +130,12 @@ public class ProfileServicesTests
         {
             // So that a later run in this process reads its own mask, and starts signed out.
             ForgetSettings();
-            SignIn(string.Empty, string.Empty);
+            Facebook.Unity.FB.SignsInAs(null, null);
+            Facebook.Unity.FB.LogOut();
+            foreach (string field in new[] { "m_uid", "m_ext" })
+                typeof(NSoutheastSDKChannel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+            typeof(NSoutheastSDKChannel).GetField("m_isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
-    }
-
-    // The channel's Facebook account (NSoutheastSDKChannel's, static in the process), as a sign-in sets it.
-    private static void SignIn(string account, string ext)
-    {
-        typeof(NSoutheastSDKChannel).GetField("m_uid", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, account);
-        typeof(NSoutheastSDKChannel).GetField("m_ext", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ext);
     }
 
     // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
