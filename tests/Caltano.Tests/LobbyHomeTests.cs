@@ -228,20 +228,27 @@ public class LobbyHomeTests
 
     // J11: the channel login through Facebook, not signed in on this device: the game's tip, and the
     // login panel stays. The channel's guest login then asks the stand-in (PlayerPrefs OauthLoginUrl)
-    // and goes on to the login and the lobby.
+    // and goes on to the login and the lobby. There the settings' binding signs in with Facebook,
+    // which fails: the guest is not bound to itself.
     [Fact]
     public void TheChannelLoginFailsWithItsTip()
     {
         try
         {
-            string log = Run(DataFolder(), new string[0], null, "--frames", "500", "--pref", "OauthLoginUrl=http://127.0.0.1:HTTP_PORT",
+            string log = Run(DataFolder(), new string[0], null, "--frames", "520", "--pref", "OauthLoginUrl=http://127.0.0.1:HTTP_PORT",
                 "--click", Panels + "UILoginUI/LoginButton@150", "--click", Panels + "UILoginChannel/FacebookButton@200",
                 "--click", Panels + "UILoginUI/LoginButton@260", "--click", Panels + "UILoginChannel/GuestButton@300",
                 "--type", Panels + "UILoginGame/NameInput=bob@310", "--click", Panels + "UILoginGame/LoginButton@320",
-                "--until", "NContainerLobby.Instance.LoadFinish");
+                "--click", Panels + "UILobbyPlayer/OpenPlayerInfoPanel@490", "--click", Panels + "UIPlayerInfoPanel/SettingButton@500",
+                "--click", Panels + "UIPlayerSetting/BindButton@510");
             Assert.Contains("result : code=201&msg=Login Error", log);
             Assert.Contains("GameServer: HTTP /login/guest/guestlogin?guest=", log);
             Assert.True(NViewContainerBase.Instance is NContainerLobby);
+            // Facebook's button and the binding each sign in.
+            Assert.Contains("Player: clicked " + Panels + "UIPlayerSetting/BindButton", log);
+            Assert.Equal(2, log.Split("FB.LogInWithReadPermissions").Length - 1);
+            Assert.DoesNotContain("BindingAccount", log);
+            Assert.DoesNotContain("BindingFBAccount", log);
         }
         finally
         {
