@@ -380,10 +380,12 @@ public partial class Player
             Guild guild = MyGuildOrRefuse();
             GuildMember member = Member(guild, request.UserId);
             int cost = Column(m_guildDonateTable, 1, "CONSUME_COUNT");
-            if (member == null || request.Type != DonateType.DONATE_GOLD || m_gold < cost)
+            if (member == null || request.Type != DonateType.DONATE_GOLD)
             {
                 throw new RpcRefused(1);
             }
+            if (member.UserId == m_userId) throw new RpcRefused((int)ErrorCode.GUILD_ISSELF);
+            if (m_gold < cost) throw new RpcRefused(ErrorNoGold);
             m_gold -= cost;
             AddGuildExp(guild, Column(m_guildDonateTable, 1, "ADD_GUILD_EXP"));
             guild.Members[guild.Members.IndexOf(member)] = member.ToBuilder().SetDonatedCount(member.DonatedCount + 1)
@@ -790,6 +792,7 @@ public partial class Player
         StandInMember(20005, "Birch", 4, GuildRole.Normal) };
     private long m_guildMailTime = 0;
     private int m_donateExpToday = 0;
+    private int m_donateExpDay = 0;
     private int m_beDonateTaken = 0;
     private const int GuildMailSeconds = 3600;
 
@@ -1202,10 +1205,14 @@ public partial class Player
             int row = m_guildDonateTable.Keys.FirstOrDefault(id => Column(m_guildDonateTable, id, "STEP") == step);
             int cost = Column(m_guildDonateTable, row, "CONSUME_COUNT");
             bool gold = Column(m_guildDonateTable, row, "CONSUME_TYPE") == (int)CommonAwardType.GOLD;
-            if (row == 0 || m_donateExpToday > 0 || (gold ? m_gold : m_rmb) < cost)
+            if (m_donateExpDay != Today()) m_donateExpToday = 0;
+            if (row == 0)
             {
                 throw new RpcRefused(1);
             }
+            if (m_donateExpToday > 0) throw new RpcRefused((int)ErrorCode.GUILD_DONATE_EXP_OVER_TIME_LIMIT);
+            if ((gold ? m_gold : m_rmb) < cost) throw new RpcRefused(gold ? ErrorNoGold : 2);
+            m_donateExpDay = Today();
             if (gold) m_gold -= cost; else m_rmb -= cost;
             m_donateExpToday++;
             AddGuildExp(guild, Column(m_guildDonateTable, row, "ADD_GUILD_EXP"));

@@ -40,18 +40,22 @@ public class GuildTests
     // leader edits the notice, fetches members and the log, which the page lists. Of the two applications
     // the new guild draws, the leader approves one and refuses the other, makes the new member an elder,
     // removes it, renames the guild, mails the members (the next mail waits an hour), publishes the guild level its
-    // rank opened and buys a try of it (purchase type 20), and dismisses the guild.
+    // rank opened and buys a try of it (purchase type 20), and dismisses the guild. A try bought before a level is
+    // published gives a tip; the leader's donation to itself and a second exp donation in a day are refused with the
+    // game's codes.
     [Fact]
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(Tip, 510, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+        string log = Played(null, 500, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
             page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
             "UILuaApplyGuid/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
             "UILuaMemberManager/RemoveButton@420", page + "SettingsButton@430", "UILuaGuildManager/NameInput=Night Hawks@440",
-            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "PublishButton@470",
+            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "BuyLevelButton@462",
+            page + "DonateButton@464", page + "DonateExpButton@466", "UIGuildDonationExp/DonateButton@467",
+            "UIGuildDonationExp/DonateButton@468", page + "PublishButton@470",
             page + "BuyLevelButton@480", "UILuaGuildManager/DismissButton@490");
         Assert.Contains("GameServer: GuildApplyList guild=103 applicants=2", log);
         Assert.Contains("GameServer: ApproveApply Rowan result=True members=2", log);
@@ -65,6 +69,11 @@ public class GuildTests
         Assert.Contains("GameServer: BuyGuildLevel level=90101 bought=1 rmb=80", log);
         Assert.Equal("90101", Label(page + "Published"));
         Assert.Equal("1", Label(page + "LevelBuys"));
+        Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : BuyGuildLevel"));
+        Assert.DoesNotContain("UILuaMainGuildMember.lua", log);
+        Assert.Contains("GameServer: Donate refused with error " + (int)ErrorCode.GUILD_ISSELF, log);
+        Assert.Contains("GameServer: GuildDonateExp step=1 guildExp=10 gold=400", log);
+        Assert.Contains("GameServer: GuildDonateExp refused with error " + (int)ErrorCode.GUILD_DONATE_EXP_OVER_TIME_LIMIT, log);
         Assert.Contains("GameServer: GuildDismiss guild=103 result=True", log);
         Assert.Equal("0", Label("UILuaApplyGuid/Applicants"));
         Assert.Equal("1", Label("UILuaMemberManager/MemberCount"));
@@ -217,7 +226,8 @@ public class GuildTests
     }
 
     // J45: the server stand-in's buff donation refuses an item with no guild buff exp and more items than the bag
-    // holds, taking none; the bag's own are taken and the first step's reward paid.
+    // holds, taking none; the bag's own are taken and the first step's reward paid. A donation to the guild's exp
+    // without the gold for it is refused with the game's gold code.
     [Fact]
     public void BuffDonationTakesOnlyItemsTheBagHolds()
     {
@@ -230,6 +240,15 @@ public class GuildTests
         Assert.Equal(new[] { 1 }, donated.GainRewardStepsList);
         Assert.Equal(1100, donated.CommonRes.PlayerInfo.Gold);
         Assert.Equal(100, donated.MyGuildBuffInfo.DonateExp);
+        player.Donate(DonateRequest.CreateBuilder().SetUserId(20001).SetType(DonateType.DONATE_GOLD).Build());
+        Assert.Equal(11, Assert.Throws<RpcRefused>(() => player.GuildDonateExp(1)).Code);
+    }
+
+    private static string TipText()
+    {
+        var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        return tips.GetComponentsInChildren<UILabel>(true)[0].text;
     }
 
     private static bool TipShown()

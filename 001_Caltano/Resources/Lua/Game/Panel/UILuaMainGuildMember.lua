@@ -138,6 +138,11 @@ end
 function UILuaMainGuildMember:OnBuyLevel()
     local levels = NGlobal.MGame.GuildPackage.GuildLevelPackage
     levels:RequestBuyLevelCount(function(bought)
+        if not bought then
+            local key = levels:IsPublishedToday() and "guild_level_buy_max" or "guild_level_not_publish"
+            NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(key))
+            return
+        end
         self.script:Push("LevelBuys", levels:GetLevelData(levels.PublishLevel).DailyBuyCount)
         self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
     end)
