@@ -1,7 +1,10 @@
 // Stand-in for the game server's guild war: the player's guild signs up, enters a war with another guild on
 // the map of the guild-battle tables (forts and roads), moves its army along the roads; the war's events are
 // numbered in order and pushed; the army garrisons forts (taking them), is recalled and sped up, calls its
-// guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score.
+// guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score. On the
+// first entry the player sets the army from the heroes it holds; the other guild's leader garrisons its born fort
+// with an army the player may fight. A fort's full info, and the guilds' and players' reports (the news, and after
+// the end the war's report) are answered from the war in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +35,9 @@ public partial class Player
     private Dictionary<int, Dictionary<string, string>> m_warConfig;
     // The player's army, and the guild holding each fort taken; the war is over once its end is confirmed.
     private GuildBattleOneArmyInfo m_warArmy;
+    // The other guild's leader's army, garrisoned at its born fort; the players' war scores, kills and deaths.
+    private GuildBattleOneArmyInfo m_enemyArmy;
+    private int m_warMyScore, m_warEnemyScore, m_warKills, m_warDeaths;
     private readonly Dictionary<int, int> m_warOwners = new Dictionary<int, int>();
     private bool m_warOver;
 
@@ -136,23 +142,52 @@ public partial class Player
         return msg.EventId;
     }
 
-    private GuildBattleOneArmyInfo WarArmy()
+    // An army of the player's heroes (actor ids) the request names, each the player's card of that hero with its
+    // strength; null when a hero is not the player's or named twice.
+    private GuildBattleOneArmyInfo WarArmy(GuildBattleOneArmyInfo request)
     {
         GuildBattleOneArmyAllHeroInfo.Builder heroes = GuildBattleOneArmyAllHeroInfo.CreateBuilder();
         int fight = 0;
-        foreach (OwnedCardInfo card in m_cards.Take(3))
+        var heroIds = request.AllHeroInfo.HeroInfoList.Select(hero => hero.HeroId).ToList();
+        if (heroIds.Count == 0 || heroIds.Distinct().Count() != heroIds.Count) return null;
+        foreach (int heroId in heroIds)
         {
-            int fightNum = Column(m_actorTable, card.ActorId, "FIGHT_NUM") > 0 ? Column(m_actorTable, card.ActorId, "FIGHT_NUM") : 100;
-            heroes.AddHeroInfo(GuildBattleOneArmyHeroInfo.CreateBuilder().SetHeroId(card.Id).SetFightNum(fightNum).SetStar(1).SetQuality(1).SetRank(1));
-            fight += fightNum;
+            OwnedCardInfo card = m_cards.FirstOrDefault(c => c.ActorId == heroId);
+            if (card == null) return null;
+            heroes.AddHeroInfo(GuildBattleOneArmyHeroInfo.CreateBuilder().SetHeroId(card.ActorId).SetFightNum(card.FightNum).SetStar(card.Star)
+                .SetQuality(card.Quality).SetRank(card.Level));
+            fight += card.FightNum;
         }
-        return GuildBattleOneArmyInfo.CreateBuilder().SetNumber(1).SetAllHeroInfo(heroes).SetCurrentFightNum(fight)
+        return GuildBattleOneArmyInfo.CreateBuilder().SetNumber(request.Number).SetAllHeroInfo(heroes).SetCurrentFightNum(fight)
             .SetState(GuildBattleArmyState.EGBAS_FIGHT).SetPointId(0).Build();
     }
 
+    // A fort: the guild holding it and the armies garrisoned there (the player's, the other guild's leader's).
+    private GuildBattleOnePointInfo WarPointInfo(int point)
+    {
+        Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
+        GuildBattleGarrisonInfo.Builder garrisons = GuildBattleGarrisonInfo.CreateBuilder();
+        if (m_warArmy != null && m_warArmy.State == GuildBattleArmyState.EGBAS_INPOINT && m_warArmy.PointId == point)
+            garrisons.AddGarrisonInfo(GuildBattleOneGarrisonInfo.CreateBuilder().SetArmyId(m_warArmy.Number).SetArmyInfo(m_warArmy).SetUserInfo(MyWarUser()));
+        if (EnemyGarrison(point) != null)
+            garrisons.AddGarrisonInfo(GuildBattleOneGarrisonInfo.CreateBuilder().SetArmyId(m_enemyArmy.Number).SetArmyInfo(m_enemyArmy)
+                .SetUserInfo(WarUser(enemy, enemy.Members[0], EnemyZoneId)));
+        GuildBattleOnePointInfo.Builder info = GuildBattleOnePointInfo.CreateBuilder().SetPointId(point).SetGarrisonInfo(garrisons);
+        if (m_warOwners.ContainsKey(point) && m_warOwners[point] == guild.Id) info.SetOccupyGuildId(guild.Id).SetOccupyZoneId(OwnZoneId).SetOccupyUserName(m_nickName);
+        if (m_warOwners.ContainsKey(point) && m_warOwners[point] == enemy.Id) info.SetOccupyGuildId(enemy.Id).SetOccupyZoneId(EnemyZoneId).SetOccupyUserName(enemy.Members[0].Name);
+        return info.Build();
+    }
+
+    // The other guild's leader's army garrisoned at the fort, null when none is.
+    private GuildBattleOneArmyInfo EnemyGarrison(int point)
+    {
+        return m_enemyArmy != null && m_enemyArmy.State == GuildBattleArmyState.EGBAS_INPOINT && m_enemyArmy.PointId == point ? m_enemyArmy : null;
+    }
+
     /// <summary>
-    /// Entering the war of a signed-up guild: on the first entry the other guild's leader and the player
-    /// come onto the map at their born forts (the first and last of the map), each an event.
+    /// Entering the war of a signed-up guild: on the first entry the other guild's leader comes onto the map at its
+    /// born fort (the map's last), an event, its army (ten to its rank) garrisoned there. The player
+    /// is not listed until it has set its army (SelfState 1, then 2).
     /// </summary>
     public GuildBattleEnterGameResponse GuildBattleEnterGame()
     {
@@ -166,36 +201,30 @@ public partial class Player
             Guild enemy = EnemyGuild();
             List<int> points = WarPointIds();
             int bornPoint = points.First(), enemyBornPoint = points.Last();
-            if (!m_warPositions.ContainsKey(m_userId))
+            UniqueUserInfo enemyUser = WarUser(enemy, enemy.Members[0], EnemyZoneId);
+            if (!m_warPositions.ContainsKey(enemyUser.UserId))
             {
-                m_warArmy = WarArmy();
                 m_warOwners[bornPoint] = guild.Id;
                 m_warOwners[enemyBornPoint] = enemy.Id;
-                foreach (var entry in new[] { (enemy, enemy.Members[0], EnemyZoneId, enemyBornPoint), (guild, Member(guild, m_userId), OwnZoneId, bornPoint) })
-                {
-                    UniqueUserInfo user = WarUser(entry.Item1, entry.Item2, entry.Item3);
-                    if (m_warPositions.ContainsKey(user.UserId)) continue;
-                    m_warPositions[user.UserId] = GuildBattlePlayerPosition.CreateBuilder().SetUserInfo(user)
-                        .SetState(1).SetPointId(entry.Item4).Build();
-                    AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_New_Player_Enter)
-                        .SetPlayerEnterParam(GuildBattleEventNewPlayerEnter.CreateBuilder().SetUserInfo(user)));
-                }
+                m_warPositions[enemyUser.UserId] = GuildBattlePlayerPosition.CreateBuilder().SetUserInfo(enemyUser).SetState(1).SetPointId(enemyBornPoint).Build();
+                m_enemyArmy = GuildBattleOneArmyInfo.CreateBuilder().SetNumber(1).SetAllHeroInfo(GuildBattleOneArmyAllHeroInfo.CreateBuilder())
+                    .SetCurrentFightNum(enemyUser.UserRank * 10).SetState(GuildBattleArmyState.EGBAS_INPOINT).SetPointId(enemyBornPoint).Build();
+                AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_New_Player_Enter)
+                    .SetPlayerEnterParam(GuildBattleEventNewPlayerEnter.CreateBuilder().SetUserInfo(enemyUser)));
             }
             GuildBattleAllPointInfo.Builder allPoints = GuildBattleAllPointInfo.CreateBuilder();
             foreach (int point in points)
             {
-                GuildBattleOnePointInfo.Builder info = GuildBattleOnePointInfo.CreateBuilder().SetPointId(point)
-                    .SetGarrisonInfo(GuildBattleGarrisonInfo.CreateBuilder());
-                if (m_warOwners.ContainsKey(point) && m_warOwners[point] == guild.Id) info.SetOccupyGuildId(guild.Id).SetOccupyZoneId(OwnZoneId).SetOccupyUserName(m_nickName);
-                if (m_warOwners.ContainsKey(point) && m_warOwners[point] == enemy.Id) info.SetOccupyGuildId(enemy.Id).SetOccupyZoneId(EnemyZoneId).SetOccupyUserName(enemy.Members[0].Name);
-                allPoints.AddOnePointInfo(info);
+                allPoints.AddOnePointInfo(WarPointInfo(point));
             }
             GuildBattleAllPlayerPositionInfo.Builder positions = GuildBattleAllPlayerPositionInfo.CreateBuilder();
             positions.AddRangeOnePlayerPosition(m_warPositions.Values);
             Console.WriteLine("GameServer: GuildBattleEnterGame guild=" + guild.Id + " enemy=" + enemy.Id + " points=" + points.Count
                 + " players=" + m_warPositions.Count + " lastEvent=" + m_warEvents.Count);
+            GuildBattleOneUserAllArmyInfo.Builder armies = GuildBattleOneUserAllArmyInfo.CreateBuilder();
+            if (m_warArmy != null) armies.AddArmyInfo(m_warArmy);
             return GuildBattleEnterGameResponse.CreateBuilder()
-                .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(m_warArmy))
+                .SetAllArmyInfo(armies)
                 .SetAllPlayerPositionInfo(positions).SetAllPointInfo(allPoints)
                 .SetBornPoint(bornPoint).SetEnemyBornPoint(enemyBornPoint)
                 .SetCurrentScoreInfo(WarScore())
@@ -204,8 +233,35 @@ public partial class Player
                 .SetEnemyGuildIcon(enemy.Icon).SetEnemyGuildIconBorder(enemy.IconKuang)
                 .SetMyGuildIcon(guild.Icon).SetMyGuildIconBorder(guild.IconKuang)
                 .SetLastEventId(m_warEvents.Count)
-                .SetSelfState(2)
+                .SetSelfState(m_warArmy != null ? 2 : 1)
                 .SetUserInfo(MyWarUser()).Build();
+        }
+    }
+
+    /// <summary>
+    /// The player's army set from the heroes it holds (the stand-in's player has one army); the first set brings the
+    /// player onto the map at its born fort, an event. Heroes it does not hold, more armies or a second set are not taken.
+    /// </summary>
+    public GuildBattleSetBattleArmyResponse GuildBattleSetBattleArmy(GuildBattleSetBattleArmyRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse();
+            GuildBattleOneArmyInfo army = request.ArmyInfoCount == 1 ? WarArmy(request.ArmyInfoList[0]) : null;
+            if (m_warOver || m_warArmy != null || army == null || !m_warGuilds.Contains(guild.Id))
+            {
+                Console.WriteLine("GameServer: GuildBattleSetBattleArmy armies=" + request.ArmyInfoCount + " success=False");
+                return GuildBattleSetBattleArmyResponse.CreateBuilder().SetIsSuccess(false).Build();
+            }
+            m_warArmy = army;
+            UniqueUserInfo user = MyWarUser();
+            m_warPositions[m_userId] = GuildBattlePlayerPosition.CreateBuilder().SetUserInfo(user).SetState(1).SetPointId(WarPointIds().First()).Build();
+            int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_New_Player_Enter)
+                .SetPlayerEnterParam(GuildBattleEventNewPlayerEnter.CreateBuilder().SetUserInfo(user)));
+            Console.WriteLine("GameServer: GuildBattleSetBattleArmy army=" + army.Number + " heroes="
+                + string.Join(",", army.AllHeroInfo.HeroInfoList.Select(h => h.HeroId)) + " fight=" + army.CurrentFightNum + " event=" + eventId);
+            return GuildBattleSetBattleArmyResponse.CreateBuilder().SetIsSuccess(true).SetEventId(eventId)
+                .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(m_warArmy)).Build();
         }
     }
 
@@ -213,7 +269,7 @@ public partial class Player
     {
         int mine = m_warScores.ContainsKey(m_guildId) ? m_warScores[m_guildId] : 0;
         int theirs = m_warScores.ContainsKey(EnemyGuild().Id) ? m_warScores[EnemyGuild().Id] : 0;
-        return GuildBattleCurrentScore.CreateBuilder().SetMyGuildScore(mine).SetEnemyGuildScore(theirs).SetMyScore(0).Build();
+        return GuildBattleCurrentScore.CreateBuilder().SetMyGuildScore(mine).SetEnemyGuildScore(theirs).SetMyScore(m_warMyScore).Build();
     }
 
     // A move along a road, from now to its distance in seconds later (milliseconds, as the client counts); on
@@ -261,7 +317,7 @@ public partial class Player
         lock (m_lock)
         {
             GuildBattlePlayerPosition enemy = m_warPositions.Values.FirstOrDefault(p => p.UserInfo.ZoneId == EnemyZoneId);
-            if (enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
+            if (m_warOver || enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
             GuildBattleEventMove move = WarMove(enemy.UserInfo.UserId, enemy.PointId, point);
             AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Move).SetMoveParam(move));
             msg = m_warEvents.Last();
@@ -331,6 +387,7 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse();
             MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_FIGHT, request.PointId);
+            if (EnemyGarrison(request.PointId) != null) throw new RpcRefused(1);
             m_warArmy = m_warArmy.ToBuilder().SetState(GuildBattleArmyState.EGBAS_INPOINT).SetPointId(request.PointId).Build();
             var arrange = GuildBattleEventArrange.CreateBuilder().SetArmyId(request.ArmyId).SetPointId(request.PointId).SetUserInfo(m_warPositions[m_userId].UserInfo);
             bool taken = !m_warOwners.ContainsKey(request.PointId) || m_warOwners[request.PointId] != guild.Id;
@@ -391,8 +448,7 @@ public partial class Player
     }
 
     /// <summary>
-    /// A player of the war and its armies: the player's own, or the other guild's leader's one army (its
-    /// strength a hundred to its rank).
+    /// A player of the war and its armies: the player's own, or the other guild's leader's one army.
     /// </summary>
     public GetGuildBattleOneUserAllInfoResponse GetGuildBattleOneUserAllInfo(GetGuildBattleOneUserAllInfoRequest request)
     {
@@ -403,9 +459,7 @@ public partial class Player
             {
                 throw new RpcRefused(1);
             }
-            GuildBattleOneArmyInfo army = request.UserId == m_userId ? m_warArmy : GuildBattleOneArmyInfo.CreateBuilder().SetNumber(1)
-                .SetAllHeroInfo(GuildBattleOneArmyAllHeroInfo.CreateBuilder()).SetCurrentFightNum(player.UserInfo.UserRank * 100)
-                .SetState(GuildBattleArmyState.EGBAS_FIGHT).SetPointId(0).Build();
+            GuildBattleOneArmyInfo army = request.UserId == m_userId ? m_warArmy : m_enemyArmy;
             Console.WriteLine("GameServer: GetGuildBattleOneUserAllInfo " + player.UserInfo.NickName + " armies=1 fight=" + army.CurrentFightNum);
             return GetGuildBattleOneUserAllInfoResponse.CreateBuilder().SetUserInfo(player.UserInfo)
                 .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(army)).Build();
@@ -440,6 +494,120 @@ public partial class Player
             Console.WriteLine("GameServer: GuildBattleEnd guild=" + guild.Id + " finished=" + m_warOver + " score=" + score.MyGuildScore + ":" + score.EnemyGuildScore);
             GuildBattleEndResponse.Builder builder = GuildBattleEndResponse.CreateBuilder().SetIsFinish(m_warOver);
             if (m_warOver) builder.SetResult(GuildBattleEventFinish.CreateBuilder());
+            return builder.Build();
+        }
+    }
+    // Seconds a beaten army takes to recover.
+    private const int WarRecoverSeconds = 60;
+
+    /// <summary>
+    /// The player's army, in the field at the fort it stands at, fights the other guild's army garrisoned there: the
+    /// stronger wins and keeps the difference, the beaten army is dead until it recovers. A won fight takes the fort
+    /// (the guild scores its OCCUPY_SCORE) and garrisons the army there; each side's player scores the config's
+    /// fight_success_gain_person_score or fight_fail_gain_person_score.
+    /// </summary>
+    public GuildBattleFightResponse GuildBattleFight(GuildBattleFightRequest request)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
+            GuildBattleOneArmyInfo mine = MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_FIGHT, request.PointId);
+            GuildBattleOneArmyInfo theirs = EnemyGarrison(request.PointId);
+            if (theirs == null || request.DefenceUserId != enemy.Members[0].UserId || request.DefenceArmyId != theirs.Number || request.DefenceZoneId != EnemyZoneId)
+            {
+                throw new RpcRefused(1);
+            }
+            bool win = mine.CurrentFightNum > theirs.CurrentFightNum;
+            int remain = Math.Abs(mine.CurrentFightNum - theirs.CurrentFightNum);
+            long now = NowSeconds() * 1000L, recover = now + WarRecoverSeconds * 1000L;
+            int success = WarConfig("fight_success_gain_person_score"), fail = WarConfig("fight_fail_gain_person_score");
+            var fight = GuildBattleEventFight.CreateBuilder().SetPointId(request.PointId).SetChallengerInfo(MyWarUser()).SetChallengerArmyId(mine.Number)
+                .SetDefenderInfo(WarUser(enemy, enemy.Members[0], EnemyZoneId)).SetDefenderArmyId(theirs.Number).SetIsChallengerWin(win)
+                .SetRemainFightNum(remain).SetIsChangePointState(win).SetDeadTime(now).SetRecoverTime(recover);
+            GuildBattleOneArmyInfo.Builder dead = (win ? theirs : mine).ToBuilder().SetState(GuildBattleArmyState.EGBAS_DEAD).SetCurrentFightNum(0)
+                .SetDeadTime(now).SetRecoverTime(recover).SetPointId(win ? -1 : mine.PointId);
+            if (win)
+            {
+                m_enemyArmy = dead.Build();
+                m_warArmy = mine.ToBuilder().SetCurrentFightNum(remain).SetState(GuildBattleArmyState.EGBAS_INPOINT).SetPointId(request.PointId).Build();
+                m_warOwners[request.PointId] = guild.Id;
+                int pointRow = m_warPoints.Keys.First(id => Column(m_warPoints, id, "MAP_ID") == GuildWarMapId && Column(m_warPoints, id, "POINT_ID") == request.PointId);
+                m_warScores[guild.Id] = (m_warScores.ContainsKey(guild.Id) ? m_warScores[guild.Id] : 0) + Column(m_warPoints, pointRow, "OCCUPY_SCORE");
+                m_warMyScore += success;
+                m_warEnemyScore += fail;
+                m_warKills++;
+            }
+            else
+            {
+                m_warArmy = dead.Build();
+                m_enemyArmy = theirs.ToBuilder().SetCurrentFightNum(remain).Build();
+                m_warMyScore += fail;
+                m_warEnemyScore += success;
+                m_warDeaths++;
+            }
+            int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Fight).SetFightParam(fight));
+            Console.WriteLine("GameServer: GuildBattleFight point=" + request.PointId + " army=" + mine.Number + " defender=" + enemy.Members[0].Name
+                + " event=" + eventId + " win=" + win + " remain=" + remain + " score=" + m_warScores[guild.Id] + " myScore=" + m_warMyScore);
+            return GuildBattleFightResponse.CreateBuilder().SetEventId(eventId).SetFightResult(fight).Build();
+        }
+    }
+
+    /// <summary>
+    /// A fort of the war's map: the guild holding it and the armies garrisoned there.
+    /// </summary>
+    public GuildBattleGetOnePointFullInfoResponse GuildBattleGetOnePointFullInfo(int pointId)
+    {
+        lock (m_lock)
+        {
+            if (!WarPointIds().Contains(pointId)) throw new RpcRefused(1);
+            GuildBattleOnePointInfo info = WarPointInfo(pointId);
+            Console.WriteLine("GameServer: GuildBattleGetOnePointFullInfo point=" + pointId + " occupant=" + info.OccupyUserName
+                + " garrisons=" + info.GarrisonInfo.GarrisonInfoCount);
+            return GuildBattleGetOnePointFullInfoResponse.CreateBuilder().SetInfo(info).Build();
+        }
+    }
+
+    private GuildBattleReport WarGuildReport(Guild guild, int zoneId, GuildBattleOneArmyInfo army, int kills)
+    {
+        int score = m_warScores.ContainsKey(guild.Id) ? m_warScores[guild.Id] : 0;
+        int other = m_warScores.Where(e => e.Key != guild.Id && m_guilds.ContainsKey(e.Key)).Select(e => e.Value).DefaultIfEmpty(0).Max();
+        return GuildBattleReport.CreateBuilder().SetZoneId(zoneId).SetGuildId(guild.Id).SetGuildLevel(guild.Level).SetGuildName(guild.Name)
+            .SetRanking(score >= other ? 1 : 2).SetGuildScore(score).SetIcon(guild.Icon).SetIconBorder(guild.IconKuang)
+            .SetGuildheroTotalFightNum(army != null ? army.CurrentFightNum : 0).SetOccupiedPointCount(m_warOwners.Values.Count(id => id == guild.Id))
+            .SetKillCount(kills).SetIsWin(m_warOver && score >= other).Build();
+    }
+
+    private GuildBattlePersonalReport WarPersonalReport(GuildMember member, int score, int kills, int deaths, GuildBattleOneArmyInfo army, int points)
+    {
+        return GuildBattlePersonalReport.CreateBuilder().SetUserId(member.UserId).SetUserLevel(member.Rank).SetUserName(member.Name)
+            .SetRanking(score >= Math.Max(m_warMyScore, m_warEnemyScore) ? 1 : 2).SetScore(score).SetKillCount(kills).SetDeadCount(deaths)
+            .SetFightNum(FightNum.CreateBuilder().SetAllFightingNum(army != null ? army.CurrentFightNum : 0)).SetOccupiedPoint(points).Build();
+    }
+
+    /// <summary>
+    /// The war's report: both guilds' (scores, forts held, kills, the winner once the war is over), the player's own
+    /// and the MVP's (the player of the higher war score). A poll (after the end) gets it only once the war is over.
+    /// </summary>
+    public GetGuildBattleReportResponse GetGuildBattleReport(bool isPolling)
+    {
+        lock (m_lock)
+        {
+            Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
+            GetGuildBattleReportResponse.Builder builder = GetGuildBattleReportResponse.CreateBuilder();
+            if ((isPolling && !m_warOver) || !m_warGuilds.Contains(guild.Id))
+            {
+                Console.WriteLine("GameServer: GetGuildBattleReport polling=" + isPolling + " report=False");
+                return builder.Build();
+            }
+            GuildBattlePersonalReport mine = WarPersonalReport(Member(guild, m_userId), m_warMyScore, m_warKills, m_warDeaths, m_warArmy,
+                m_warOwners.Values.Count(id => id == guild.Id));
+            GuildBattlePersonalReport theirs = WarPersonalReport(enemy.Members[0], m_warEnemyScore, m_warDeaths, m_warKills, m_enemyArmy,
+                m_warOwners.Values.Count(id => id == enemy.Id));
+            GuildBattlePersonalReport mvp = m_warMyScore >= m_warEnemyScore ? mine : theirs;
+            builder.SetMyGuildReport(WarGuildReport(guild, OwnZoneId, m_warArmy, m_warKills)).SetEmemyGuildReport(WarGuildReport(enemy, EnemyZoneId, m_enemyArmy, m_warDeaths))
+                .SetMyReport(mine).SetMvpReport(mvp);
+            Console.WriteLine("GameServer: GetGuildBattleReport polling=" + isPolling + " report=True finished=" + m_warOver
+                + " score=" + builder.MyGuildReport.GuildScore + ":" + builder.EmemyGuildReport.GuildScore + " mvp=" + mvp.UserName + " " + mvp.Score);
             return builder.Build();
         }
     }

@@ -471,6 +471,18 @@ static class Program
             case "GuildBattleEnd":
                 reply = s_player.GuildBattleEnd();
                 break;
+            case "GuildBattleSetBattleArmy":
+                reply = s_player.GuildBattleSetBattleArmy(GuildBattleSetBattleArmyRequest.ParseFrom(request));
+                break;
+            case "GuildBattleFight":
+                reply = s_player.GuildBattleFight(GuildBattleFightRequest.ParseFrom(request));
+                break;
+            case "GuildBattleGetOnePointFullInfo":
+                reply = s_player.GuildBattleGetOnePointFullInfo(GuildBattleGetOnePointFullInfoRequest.ParseFrom(request).PointId);
+                break;
+            case "GetGuildBattleReport":
+                reply = s_player.GetGuildBattleReport(GetGuildBattleReportRequest.ParseFrom(request).IsPolling);
+                break;
             case "CardInfoList":
                 reply = s_player.CardInfoList();
                 break;

@@ -338,27 +338,37 @@ public class GuildTests
 
     private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
     private const string FortInfo = "UILuaGuildBattleFortInfo/";
+    private const string TeamEdit = "UILuaGuildWarTeamEditPanel/";
 
     // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
-    // its three forts by the map table's names, each guild's army at its born fort. On the fort panel the army
+    // its three forts by the map table's names, each guild's army at its born fort. The first entry opens the team
+    // edit, where the player's first and third heroes make the army (event 2, the player enters); the fort panel
+    // shows the fort's full info. On the fort panel the army
     // garrisons its own fort (event 3, no fort taken), calls the guild to it and is recalled (event 4). It
     // marches along the road to the middle fort (event 5); when it arrives, the other guild's army marches there
     // a second later (event 6, pushed). The second march, on to the last fort (event 7), is sped up by the war's
     // speed-up item, one of the bag's two (event 8, there at once); the other army answers (event 9); both end
     // there, the map's MyFort following the player's. The ranking puts the other guild first. The other army's
-    // player is looked at; the army garrisons the other guild's fort, takes it (event 10) and its 800 points
-    // reach the win score: the server confirms the war's end and the map shows the result. An event id that
-    // skips one is not applied and the events after the last applied are fetched again.
+    // player is looked at, and the news shows the guilds' scores; the army fights the other guild's army garrisoned
+    // at its fort, wins and takes the fort (event 10), whose 800 points reach the win score: the server confirms
+    // the war's end and the map shows the result. Three seconds later the war's report comes, the result panel shows
+    // both guilds' reports and the MVP, and the polling stops. An event id that skips one is not applied and the
+    // events after the last applied are fetched again.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
-        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/FortInfoButton@350", FortInfo + "ArrangeButton@360",
+        var taps = new List<string>(s_warTaps) { TeamEdit + "Hero1@344", TeamEdit + "Hero2@345", TeamEdit + "Hero3@346",
+            TeamEdit + "Hero2@347", TeamEdit + "SaveButton@348", "UIGuildMapPanel/FortInfoButton@350", FortInfo + "ArrangeButton@360",
             FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", Forts + "3@560",
             "UIGuildMapPanel/SpeedUpButton@570", "UIGuildMapPanel/RankingButton@730", FortInfo + "PlayerButton@740",
-            FortInfo + "ArrangeButton@750" };
-        string log = Played("NContainerGuildFight.Instance.m_isFinish", 800, taps.ToArray());
+            "UIGuildMapPanel/NewsButton@745", FortInfo + "FightButton@750" };
+        string log = Played(null, 865, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
-        Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
+        Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=1 lastEvent=1", log);
+        Assert.Equal("Heroes: 1001, 1003", Label(TeamEdit + "Heroes"));
+        Assert.Contains("GameServer: GuildBattleSetBattleArmy army=1 heroes=1001,1003 fight=300 event=2", log);
+        Assert.Equal("Army 1: strength 300", Label(TeamEdit + "Army"));
+        Assert.Contains("GameServer: GuildBattleGetOnePointFullInfo point=1 occupant=alice garrisons=0", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
@@ -397,13 +407,25 @@ public class GuildTests
         Assert.Equal("200", Label("UIGuildFightScorePanel/MyScore"));
 
         Assert.Equal("Elmwood", Label(FortInfo + "Player"));
-        Assert.Equal("Army 1: strength 1500", Label(FortInfo + "PlayerArmies"));
-        Assert.Contains("GameServer: GuildBattleArrange point=3 army=1 event=10 taken=True score=1000", log);
+        Assert.Equal("Army 1: strength 150", Label(FortInfo + "PlayerArmies"));
+        Assert.Equal("Iron Wolves 200 : 300 Silver Oaks", Label("UIGuildMapPanel/News"));
+        Assert.Contains("GameServer: GuildBattleFight point=3 army=1 defender=Elmwood event=10 win=True remain=150 score=1000 myScore=50", log);
+        Assert.Equal("You won the fight. Strength left: 150", Label(FortInfo + "FightResult"));
         Assert.Equal("East Keep", Label(FortInfo + "FortName"));
         Assert.Equal("alice", Label(FortInfo + "Occupant"));
-        Assert.StartsWith("Army 1: strength ", Label(FortInfo + "Garrison"));
+        Assert.Equal("alice: army 1", Label(FortInfo + "Garrisons"));
+        Assert.Equal("Army 1: strength 150", Label(FortInfo + "Garrison"));
         Assert.Contains("GameServer: GuildBattleEnd guild=101 finished=True score=1000:300", log);
         Assert.Equal("Iron Wolves won the war 1000 : 300.", Label("UIGuildMapPanel/Result"));
+        Assert.Single(log.Split('\n'), line => line.Contains("GetGuildBattleReport polling=True report=True finished=True score=1000:300 mvp=alice 50"));
+        Assert.Equal(-1f, (float)typeof(NContainerGuildFight).GetField("m_getReporttime", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NContainerGuildFight.Instance));
+        Assert.Equal("Iron Wolves: 1000 points, 2 forts, 1 kills", Label("UIGuildResult/MyGuild"));
+        Assert.Equal("Silver Oaks: 300 points, 0 forts, 0 kills", Label("UIGuildResult/EnemyGuild"));
+        Assert.Equal("Iron Wolves won the war 1000 : 300.", Label("UIGuildResult/Winner"));
+        Assert.Equal("alice 50", Label("UIGuildResult/Mine"));
+        Assert.Equal("MVP: alice (50 points)", Label("UIGuildResult/Mvp"));
+        Assert.DoesNotContain("guild war event 11", log);
 
         TextWriter console = Console.Out;
         var refetch = new StringWriter();

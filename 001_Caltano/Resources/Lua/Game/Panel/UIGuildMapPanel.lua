@@ -4,7 +4,8 @@
 -- ranking button shows the scores, the fort button the fort panel (UILuaGuildBattleFortInfo); the speed-up
 -- button spends the war's speed-up item (config guild_speed_up_item) on the army's march. Each change of the
 -- guild scores asks the server whether the war has ended; when it has, the scores are fetched and the
--- result shown.
+-- result shown. The news button shows the guilds' scores of the war's report (GetGuildBattleReport); the war's
+-- report after the end opens the result panel (UIGuildResult).
 local UIGuildMapPanel = {}
 
 function UIGuildMapPanel:FortRoot()
@@ -45,6 +46,9 @@ function UIGuildMapPanel:OnStart()
         else
             guilds:RequestGuildBattleEnd()
         end
+    end)
+    self.script:RegisterEvent("_guildBattleFinishReport", function(report)
+        NViewContainerBase.Instance:OverLayerView("UIGuildResult", nil)
     end)
     self.script:RegisterEvent("_guildBattleFinish", function(finish)
         self.finished = true
@@ -88,6 +92,16 @@ function UIGuildMapPanel:OnSpeedUp()
     else
         NGlobal.MGame.FightPlayerPackage:RequestGuildBattleUseSpeedUpItem(item)
     end
+end
+
+function UIGuildMapPanel:OnNews()
+    local war = NGlobal.MGame.GuildPackage.GuildWarPackage
+    war:GuildWarViewNewsRequest(function()
+        if war.IsReport then
+            local mine, theirs = war.MyGuildReport, war.EmemyGuildReport
+            self.script:Push("News", NManagerLanguage.TextByKeyAndValue("guild_war_news", mine.GuildName, mine.GuildScore, theirs.GuildScore, theirs.GuildName))
+        end
+    end)
 end
 
 function UIGuildMapPanel:OnRanking()

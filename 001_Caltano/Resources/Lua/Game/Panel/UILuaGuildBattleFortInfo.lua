@@ -1,7 +1,9 @@
 -- Game.Panel.UILuaGuildBattleFortInfo: the guild war's fort where the player's army stands: its name, the
 -- occupier, the player's army garrisoned there; the army garrisons the fort (GuildBattleArrange) or is
 -- recalled to the field (GuildBattleRecall), the guild is called to it (GuildBattleRequestSupport), and the
--- armies of another player at the fort are shown (GetGuildBattleOneUserAllInfo).
+-- armies of another player at the fort are shown (GetGuildBattleOneUserAllInfo). The fort's full info
+-- (GuildBattleGetOnePointFullInfo) lists the armies garrisoned there; the army fights the other guild's
+-- (GuildBattleFight) and the fight's result is shown.
 local UILuaGuildBattleFortInfo = {}
 
 local function Tip(key, ...)
@@ -35,11 +37,21 @@ function UILuaGuildBattleFortInfo:Show()
     self.script:Push("Occupant", NGlobal.MGame.BattlePointPackage:GetPointInfoById(fort).OccupyUserName)
     local army = self:GarrisonArmy(fort)
     self.script:Push("Garrison", army ~= nil and NManagerLanguage.TextByKeyAndValue("guild_war_army", army.Number, army.CurrentFightNum) or "")
+    local lines = {}
+    local garrisons = NGlobal.MGame.BattlePointPackage:GetPointInfoById(fort).GarrisonInfo
+    for i = 0, garrisons.GarrisonInfoCount - 1 do
+        local garrison = garrisons:GetGarrisonInfo(i)
+        table.insert(lines, NManagerLanguage.TextByKeyAndValue("guild_war_garrison", garrison.UserInfo.NickName, garrison.ArmyId))
+    end
+    self.script:Push("Garrisons", table.concat(lines, ", "))
 end
 
 function UILuaGuildBattleFortInfo:OpenPanel(data)
     OpenLuaPanels.UILuaGuildBattleFortInfo = self
     self:Show()
+    NGlobal.MGame.BattlePointPackage:GuildBattleGetOnePointFullInfoReq(self:Fort(), function()
+        self:Show()
+    end)
 end
 
 function UILuaGuildBattleFortInfo:OnArrange()
@@ -94,6 +106,32 @@ function UILuaGuildBattleFortInfo:OnPlayer()
         end
     end
     Tip("guild_war_no_player")
+end
+
+-- The army fights the first army of the other guild garrisoned at the fort.
+function UILuaGuildBattleFortInfo:OnFight()
+    local fort = self:Fort()
+    local players = NGlobal.MGame.FightPlayerPackage
+    if not players:IsSelfHaveAttackableArmy() then
+        Tip("guild_war_no_army")
+        return
+    end
+    local army = players:GetSelfAttackableArmyInfo():get_Item(0)
+    local garrisons = NGlobal.MGame.BattlePointPackage:GetPointInfoById(fort).GarrisonInfo
+    for i = 0, garrisons.GarrisonInfoCount - 1 do
+        local garrison = garrisons:GetGarrisonInfo(i)
+        if garrison.UserInfo.GuildId ~= NGlobal.MGame.FightGuildPackage.SelfGuildId then
+            local war = NGlobal.MGame.GuildPackage.GuildWarPackage
+            war:GetGuildBattleFightRequest(fort, army.Number, garrison.UserInfo.UserId, garrison.ArmyId, garrison.UserInfo.ZoneId, function()
+                local result = war.GuildBattleFightData
+                self.script:Push("FightResult", war.IsMyWin and NManagerLanguage.TextByKeyAndValue("guild_war_fight_won", result.RemainFightNum)
+                    or NManagerLanguage.TextByKeyAndValue("guild_war_fight_lost"))
+                self:Show()
+            end)
+            return
+        end
+    end
+    Tip("guild_war_no_enemy")
 end
 
 return UILuaGuildBattleFortInfo
