@@ -38,6 +38,8 @@ public partial class Player
     // The other guild's leader's army, garrisoned at its born fort; the players' war scores, kills and deaths.
     private GuildBattleOneArmyInfo m_enemyArmy;
     private int m_warMyScore, m_warEnemyScore, m_warKills, m_warDeaths;
+    // When the player's army was beaten (seconds).
+    private int m_warArmyDeadAt;
     private readonly Dictionary<int, int> m_warOwners = new Dictionary<int, int>();
     private bool m_warOver;
 
@@ -367,6 +369,12 @@ public partial class Player
     // The player's army of the request, refused unless it stands in the given state (and fort, when given).
     private GuildBattleOneArmyInfo MyWarArmy(int armyId, GuildBattleArmyState state, int pointId)
     {
+        // A beaten army is back in the field, at its heroes' strength, once its recover time has passed.
+        if (m_warArmy != null && m_warArmy.State == GuildBattleArmyState.EGBAS_DEAD && NowSeconds() - m_warArmyDeadAt >= WarRecoverSeconds)
+        {
+            m_warArmy = m_warArmy.ToBuilder().SetState(GuildBattleArmyState.EGBAS_FIGHT).SetPointId(0)
+                .SetCurrentFightNum(m_warArmy.AllHeroInfo.HeroInfoList.Sum(hero => hero.FightNum)).Build();
+        }
         GuildBattlePlayerPosition me;
         if (m_warOver || m_warArmy == null || m_warArmy.Number != armyId || m_warArmy.State != state
             || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 1 || me.PointId != pointId
@@ -497,7 +505,7 @@ public partial class Player
             return builder.Build();
         }
     }
-    // Seconds a beaten army takes to recover.
+    // Seconds a beaten army takes to recover (the fight's DeadTime is the seconds since, RecoverTime these).
     private const int WarRecoverSeconds = 60;
 
     /// <summary>
@@ -519,13 +527,12 @@ public partial class Player
             }
             bool win = mine.CurrentFightNum > theirs.CurrentFightNum;
             int remain = Math.Abs(mine.CurrentFightNum - theirs.CurrentFightNum);
-            long now = NowSeconds() * 1000L, recover = now + WarRecoverSeconds * 1000L;
             int success = WarConfig("fight_success_gain_person_score"), fail = WarConfig("fight_fail_gain_person_score");
             var fight = GuildBattleEventFight.CreateBuilder().SetPointId(request.PointId).SetChallengerInfo(MyWarUser()).SetChallengerArmyId(mine.Number)
                 .SetDefenderInfo(WarUser(enemy, enemy.Members[0], EnemyZoneId)).SetDefenderArmyId(theirs.Number).SetIsChallengerWin(win)
-                .SetRemainFightNum(remain).SetIsChangePointState(win).SetDeadTime(now).SetRecoverTime(recover);
+                .SetRemainFightNum(remain).SetIsChangePointState(win).SetDeadTime(0).SetRecoverTime(WarRecoverSeconds);
             GuildBattleOneArmyInfo.Builder dead = (win ? theirs : mine).ToBuilder().SetState(GuildBattleArmyState.EGBAS_DEAD).SetCurrentFightNum(0)
-                .SetDeadTime(now).SetRecoverTime(recover).SetPointId(win ? -1 : mine.PointId);
+                .SetDeadTime(0).SetRecoverTime(WarRecoverSeconds).SetPointId(win ? -1 : mine.PointId);
             if (win)
             {
                 m_enemyArmy = dead.Build();
@@ -540,6 +547,7 @@ public partial class Player
             else
             {
                 m_warArmy = dead.Build();
+                m_warArmyDeadAt = NowSeconds();
                 m_enemyArmy = theirs.ToBuilder().SetCurrentFightNum(remain).Build();
                 m_warMyScore += fail;
                 m_warEnemyScore += success;

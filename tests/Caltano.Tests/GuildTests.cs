@@ -260,7 +260,8 @@ public class GuildTests
 
     // J47: the server stand-in refuses the army's orders it cannot follow (code 1): a recall with no army
     // garrisoned, a garrison away from the army's fort, a speed-up with no march; support for a fort the guild
-    // does not hold is not granted, and the war does not end before a guild reaches the win score.
+    // does not hold is not granted, and the war does not end before a guild reaches the win score. An army of a hero
+    // the player does not hold is not set.
     [Fact]
     public void GuildWarRefusesOrdersTheArmyCannotFollow()
     {
@@ -275,6 +276,8 @@ public class GuildTests
         Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.GuildBattleUseSpeedUpItem(880100)).Code);
         Assert.False(player.GuildBattleRequestSupport(3).IsSuccess);
         Assert.False(player.GuildBattleEnd().IsFinish);
+        Assert.False(player.GuildBattleSetBattleArmy(GuildBattleSetBattleArmyRequest.CreateBuilder().AddArmyInfo(GuildBattleOneArmyInfo.CreateBuilder()
+            .SetNumber(1).SetAllHeroInfo(GuildBattleOneArmyAllHeroInfo.CreateBuilder().AddHeroInfo(GuildBattleOneArmyHeroInfo.CreateBuilder().SetHeroId(9999)))).Build()).IsSuccess);
     }
 
     // J48: with chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
