@@ -40,18 +40,22 @@ public class GuildTests
     // leader edits the notice, fetches members and the log, which the page lists. Of the two applications
     // the new guild draws, the leader approves one and refuses the other, makes the new member an elder,
     // removes it, renames the guild, mails the members (the next mail waits an hour), publishes the guild level its
-    // rank opened and buys a try of it (purchase type 20), and dismisses the guild.
+    // rank opened and buys a try of it (purchase type 20), and dismisses the guild. A try bought before a level is
+    // published gives a tip; the leader's donation to itself and a second exp donation in a day are refused with the
+    // game's codes.
     [Fact]
     public void GuildCreatedFromTheLobbyShowsOnItsPage()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(Tip, 510, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+        string log = Played(null, 500, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
             page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
             "UILuaApplyGuid/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
             "UILuaMemberManager/RemoveButton@420", page + "SettingsButton@430", "UILuaGuildManager/NameInput=Night Hawks@440",
-            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "PublishButton@470",
+            "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "BuyLevelButton@462",
+            page + "DonateButton@464", page + "DonateExpButton@466", "UIGuildDonationExp/DonateButton@467",
+            "UIGuildDonationExp/DonateButton@468", page + "PublishButton@470",
             page + "BuyLevelButton@480", "UILuaGuildManager/DismissButton@490");
         Assert.Contains("GameServer: GuildApplyList guild=103 applicants=2", log);
         Assert.Contains("GameServer: ApproveApply Rowan result=True members=2", log);
@@ -65,6 +69,11 @@ public class GuildTests
         Assert.Contains("GameServer: BuyGuildLevel level=90101 bought=1 rmb=80", log);
         Assert.Equal("90101", Label(page + "Published"));
         Assert.Equal("1", Label(page + "LevelBuys"));
+        Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : BuyGuildLevel"));
+        Assert.DoesNotContain("UILuaMainGuildMember.lua", log);
+        Assert.Contains("GameServer: Donate refused with error " + (int)ErrorCode.GUILD_ISSELF, log);
+        Assert.Contains("GameServer: GuildDonateExp step=1 guildExp=10 gold=400", log);
+        Assert.Contains("GameServer: GuildDonateExp refused with error " + (int)ErrorCode.GUILD_DONATE_EXP_OVER_TIME_LIMIT, log);
         Assert.Contains("GameServer: GuildDismiss guild=103 result=True", log);
         Assert.Equal("0", Label("UILuaApplyGuid/Applicants"));
         Assert.Equal("1", Label("UILuaMemberManager/MemberCount"));
@@ -217,7 +226,8 @@ public class GuildTests
     }
 
     // J45: the server stand-in's buff donation refuses an item with no guild buff exp and more items than the bag
-    // holds, taking none; the bag's own are taken and the first step's reward paid.
+    // holds, taking none; the bag's own are taken and the first step's reward paid. A donation to the guild's exp
+    // without the gold for it is refused with the game's gold code.
     [Fact]
     public void BuffDonationTakesOnlyItemsTheBagHolds()
     {
@@ -230,6 +240,15 @@ public class GuildTests
         Assert.Equal(new[] { 1 }, donated.GainRewardStepsList);
         Assert.Equal(1100, donated.CommonRes.PlayerInfo.Gold);
         Assert.Equal(100, donated.MyGuildBuffInfo.DonateExp);
+        player.Donate(DonateRequest.CreateBuilder().SetUserId(20001).SetType(DonateType.DONATE_GOLD).Build());
+        Assert.Equal(11, Assert.Throws<RpcRefused>(() => player.GuildDonateExp(1)).Code);
+    }
+
+    private static string TipText()
+    {
+        var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NViewContainerBase.Instance);
+        return tips.GetComponentsInChildren<UILabel>(true)[0].text;
     }
 
     private static bool TipShown()
@@ -241,7 +260,8 @@ public class GuildTests
 
     // J47: the server stand-in refuses the army's orders it cannot follow (code 1): a recall with no army
     // garrisoned, a garrison away from the army's fort, a speed-up with no march; support for a fort the guild
-    // does not hold is not granted, and the war does not end before a guild reaches the win score.
+    // does not hold is not granted, and the war does not end before a guild reaches the win score. An army of a hero
+    // the player does not hold is not set.
     [Fact]
     public void GuildWarRefusesOrdersTheArmyCannotFollow()
     {
@@ -256,6 +276,8 @@ public class GuildTests
         Assert.Equal(1, Assert.Throws<RpcRefused>(() => player.GuildBattleUseSpeedUpItem(880100)).Code);
         Assert.False(player.GuildBattleRequestSupport(3).IsSuccess);
         Assert.False(player.GuildBattleEnd().IsFinish);
+        Assert.False(player.GuildBattleSetBattleArmy(GuildBattleSetBattleArmyRequest.CreateBuilder().AddArmyInfo(GuildBattleOneArmyInfo.CreateBuilder()
+            .SetNumber(1).SetAllHeroInfo(GuildBattleOneArmyAllHeroInfo.CreateBuilder().AddHeroInfo(GuildBattleOneArmyHeroInfo.CreateBuilder().SetHeroId(9999)))).Build()).IsSuccess);
     }
 
     // J48: with chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
@@ -319,27 +341,37 @@ public class GuildTests
 
     private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
     private const string FortInfo = "UILuaGuildBattleFortInfo/";
+    private const string TeamEdit = "UILuaGuildWarTeamEditPanel/";
 
     // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
-    // its three forts by the map table's names, each guild's army at its born fort. On the fort panel the army
+    // its three forts by the map table's names, each guild's army at its born fort. The first entry opens the team
+    // edit, where the player's first and third heroes make the army (event 2, the player enters); the fort panel
+    // shows the fort's full info. On the fort panel the army
     // garrisons its own fort (event 3, no fort taken), calls the guild to it and is recalled (event 4). It
     // marches along the road to the middle fort (event 5); when it arrives, the other guild's army marches there
     // a second later (event 6, pushed). The second march, on to the last fort (event 7), is sped up by the war's
     // speed-up item, one of the bag's two (event 8, there at once); the other army answers (event 9); both end
     // there, the map's MyFort following the player's. The ranking puts the other guild first. The other army's
-    // player is looked at; the army garrisons the other guild's fort, takes it (event 10) and its 800 points
-    // reach the win score: the server confirms the war's end and the map shows the result. An event id that
-    // skips one is not applied and the events after the last applied are fetched again.
+    // player is looked at, and the news shows the guilds' scores; the army fights the other guild's army garrisoned
+    // at its fort, wins and takes the fort (event 10), whose 800 points reach the win score: the server confirms
+    // the war's end and the map shows the result. Three seconds later the war's report comes, the result panel shows
+    // both guilds' reports and the MVP, and the polling stops. An event id that skips one is not applied and the
+    // events after the last applied are fetched again.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
-        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/FortInfoButton@350", FortInfo + "ArrangeButton@360",
+        var taps = new List<string>(s_warTaps) { TeamEdit + "Hero1@344", TeamEdit + "Hero2@345", TeamEdit + "Hero3@346",
+            TeamEdit + "Hero2@347", TeamEdit + "SaveButton@348", "UIGuildMapPanel/FortInfoButton@350", FortInfo + "ArrangeButton@360",
             FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", Forts + "3@560",
             "UIGuildMapPanel/SpeedUpButton@570", "UIGuildMapPanel/RankingButton@730", FortInfo + "PlayerButton@740",
-            FortInfo + "ArrangeButton@750" };
-        string log = Played("NContainerGuildFight.Instance.m_isFinish", 800, taps.ToArray());
+            "UIGuildMapPanel/NewsButton@745", FortInfo + "FightButton@750" };
+        string log = Played(null, 865, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
-        Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
+        Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=1 lastEvent=1", log);
+        Assert.Equal("Heroes: 1001, 1003", Label(TeamEdit + "Heroes"));
+        Assert.Contains("GameServer: GuildBattleSetBattleArmy army=1 heroes=1001,1003 fight=300 event=2", log);
+        Assert.Equal("Army 1: strength 300", Label(TeamEdit + "Army"));
+        Assert.Contains("GameServer: GuildBattleGetOnePointFullInfo point=1 occupant=alice garrisons=0", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
@@ -378,13 +410,25 @@ public class GuildTests
         Assert.Equal("200", Label("UIGuildFightScorePanel/MyScore"));
 
         Assert.Equal("Elmwood", Label(FortInfo + "Player"));
-        Assert.Equal("Army 1: strength 1500", Label(FortInfo + "PlayerArmies"));
-        Assert.Contains("GameServer: GuildBattleArrange point=3 army=1 event=10 taken=True score=1000", log);
+        Assert.Equal("Army 1: strength 150", Label(FortInfo + "PlayerArmies"));
+        Assert.Equal("Iron Wolves 200 : 300 Silver Oaks", Label("UIGuildMapPanel/News"));
+        Assert.Contains("GameServer: GuildBattleFight point=3 army=1 defender=Elmwood event=10 win=True remain=150 score=1000 myScore=50", log);
+        Assert.Equal("You won the fight. Strength left: 150", Label(FortInfo + "FightResult"));
         Assert.Equal("East Keep", Label(FortInfo + "FortName"));
         Assert.Equal("alice", Label(FortInfo + "Occupant"));
-        Assert.StartsWith("Army 1: strength ", Label(FortInfo + "Garrison"));
+        Assert.Equal("alice: army 1", Label(FortInfo + "Garrisons"));
+        Assert.Equal("Army 1: strength 150", Label(FortInfo + "Garrison"));
         Assert.Contains("GameServer: GuildBattleEnd guild=101 finished=True score=1000:300", log);
         Assert.Equal("Iron Wolves won the war 1000 : 300.", Label("UIGuildMapPanel/Result"));
+        Assert.Single(log.Split('\n'), line => line.Contains("GetGuildBattleReport polling=True report=True finished=True score=1000:300 mvp=alice 50"));
+        Assert.Equal(-1f, (float)typeof(NContainerGuildFight).GetField("m_getReporttime", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NContainerGuildFight.Instance));
+        Assert.Equal("Iron Wolves: 1000 points, 2 forts, 1 kills", Label("UIGuildResult/MyGuild"));
+        Assert.Equal("Silver Oaks: 300 points, 0 forts, 0 kills", Label("UIGuildResult/EnemyGuild"));
+        Assert.Equal("Iron Wolves won the war 1000 : 300.", Label("UIGuildResult/Winner"));
+        Assert.Equal("alice 50", Label("UIGuildResult/Mine"));
+        Assert.Equal("MVP: alice (50 points)", Label("UIGuildResult/Mvp"));
+        Assert.DoesNotContain("guild war event 11", log);
 
         TextWriter console = Console.Out;
         var refetch = new StringWriter();
