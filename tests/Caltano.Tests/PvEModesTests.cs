@@ -164,14 +164,15 @@ public class PvEModesTests
     // higher; back in the lobby the tower's panel shows layer 2 and the tower's rank award of one point (its
     // dot), which the award button takes (the dot goes); layer 2 is a box layer, whose box gives its gold and
     // the layer above. Layer 3 is skipped (its level's gold, layer 4); layer 4, past the tower's rows, cannot
-    // be: the game's tip, and no request.
+    // be, and has no fight: the tips, and no request. The stance before any fight (no tower team yet) gives its tip.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
-            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
+        string output = Logged(DataFolder(), "alice", null, 1440, "UILobbyMap/PataButton@220", "UILuaPata/StanceButton@250",
+            "UILuaPata/FightButton@280", "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
             "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/StanceButton@1360",
-            "UILuaPata/SkipButton@1380");
+            "UILuaPata/SkipButton@1380", "UILuaPata/FightButton@1400");
+        Assert.DoesNotContain("UILuaPata.lua", output);
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
@@ -181,7 +182,8 @@ public class PvEModesTests
         Assert.Equal(1, output.Split("DemonTowerSkipLayer layer=").Length - 1);
         Assert.Equal(4, NGlobal.MGame.PataPackage.curLayer);
         Assert.Equal("4", Label("UILuaPata/Layer"));
-        Assert.Equal("This layer cannot be skipped.", Tip());
+        Assert.Equal("This layer has no fight.", Tip());
+        Assert.Equal(1, output.Split("GameServer: DemonTowerStart layer=").Length - 1);
         Assert.Contains("GameServer: RewardRankingAward 5 for rank", output);
         Assert.False(NGlobal.MGame.PataPackage.DemonTowerDot);
         Assert.Equal(1700, NGlobal.MGame.playerInfo.Gold);

@@ -58,7 +58,12 @@ end
 
 -- As the game's god road entry does: from MercenaryRequestLevel a guild member gets the guild's mercenaries
 -- (GuildMercenaryIndex.DEMONTOWER_MER) into the tower's list the hero selection offers, then the team.
+-- A layer with no level (a box layer, or past the last NSysDemonTower row) has no fight.
 function UILuaPata:OnFight()
+    if NGlobal.SysDemonTowerList:GetLevelIdByLayer(NGlobal.MGame.PataPackage.curLayer) == 0 then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("pata_no_fight"))
+        return
+    end
     NGlobal.MGame.SelectLevelType = TowerLevelType
     NGlobal.MGame:ClearDemonTowerMercenaryInfo()
     local player = NGlobal.MGame.playerInfo
@@ -75,8 +80,13 @@ function UILuaPata:OnFight()
 end
 
 -- The stance button: the tower team's cards back to front, in the game's stance form "a;b;c;", kept on the
--- team by UpdatePlayerTeam; the panel shows the stance the team now has.
+-- team by UpdatePlayerTeam; the panel shows the stance the team now has. The team is known once the fight
+-- button asked it.
 function UILuaPata:OnStance()
+    if NGlobal.MGame:GetPlayerTeam(TowerTeam) == nil then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("pata_no_team"))
+        return
+    end
     local stance = ""
     for id in string.gmatch(NGlobal.MGame:GetPlayerTeam(TowerTeam).PlayerCardIds, "[^;]+") do
         stance = id .. ";" .. stance
