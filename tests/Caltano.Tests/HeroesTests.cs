@@ -394,9 +394,10 @@ public class HeroesTests
 
     // J30: a player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
     // the server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
-    // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part, whose quick buy
-    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds); the part then shows its
-    // compose button (nothing left to buy), which makes the helm of the scale (ComposeItem).
+    // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part; its material, the
+    // scale, opens the scale's compose of two materials, whose quick buy (Lua Panel_QuickItemClick) buys them
+    // for their RMB_VALUE (0 diamonds); the part then shows its compose button (nothing left to buy), which
+    // makes the scale (ComposeItem), and the part goes back to the helm, made of the scale.
     [Fact]
     public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
     {
@@ -408,18 +409,20 @@ public class HeroesTests
                 ((List<StuffInfo>)Field(player, "m_stuff")).RemoveAll(stuff => stuff.ItemId == 10001 || stuff.ItemId == 21001 || stuff.ItemId == 10002);
             }
         });
-        string log = Logged(DataFolder(), "alice", null, 400,
+        string log = Logged(DataFolder(), "alice", null, 420,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260",
-            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350",
-            "UIEquipment/ComposePanel/ComposeButton@370");
+            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/Stuff0@335",
+            "UIEquipment/ComposePanel/QuickBuyButton@350", "UIEquipment/ComposePanel/ComposeButton@370",
+            "UIEquipment/ComposePanel/ComposeButton@390");
 
         Assert.Contains("GameServer: QuickEquipItem refused with error 2", log);
         Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
         Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Contains("Not enough diamonds. Top up now?", MessageText());
-        Assert.Contains("GameServer: QuickBuyItem item=10002 bought=30003x1 rmb=0", log);
+        Assert.Contains("GameServer: QuickBuyItem item=30003 bought=30001x1,30002x1 rmb=0", log);
         Assert.Equal(1, Count(log, "GameServer: QuickBuyItem item="));
-        Assert.Contains("GameServer: ComposeItem item=10002 held=1 used=30003 gold=900", log);
+        Assert.Contains("GameServer: ComposeItem item=30003 held=1 used=30001,30002 gold=900", log);
+        Assert.Contains("GameServer: ComposeItem item=10002 held=1 used=30003 gold=800", log);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(10002));
         Assert.Equal("Item composed.", TipText());
