@@ -173,7 +173,7 @@ public class EconomyTests
     }
 
     // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
-    // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed, and a second tap
+    // (VIP 0: 500 gold, a potion, a rune and three holy stone exp items) reaches the player once the reward box is closed, and a second tap
     // only shows the game's tip; the gift pack,
     // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for; the lobby's VIP
     // welfare lists the gift packs.
@@ -186,7 +186,7 @@ public class EconomyTests
         Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
-        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);
+        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=3", log);
         Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetVipDailyAward"));

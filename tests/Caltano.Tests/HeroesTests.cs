@@ -194,32 +194,34 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J32: the lobby map's rune button (Lua OpenMainRunePanel); one of the player's two runes 50001 (one added
-    // here) goes into the first hero's first slot (RunePutActor); a second put finds no slot that can take a
-    // rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the first comes back.
-    // A quick level up (RequestQuickRuneLevelUpRPC) buys the 100 exp to rank 2 as one rune strength material
-    // (880120, 10 diamonds); at the top rank the next shows the tip, nothing sent.
+    // J32: the VIP daily award gives a second rune 50001 (NSysVipAward); hero 1004 is summoned and takes an exp
+    // potion, which puts it first of the heroes. The lobby map's rune button (Lua OpenMainRunePanel); one of the
+    // two runes goes into hero 1004's first slot (RunePutActor, NSysRuneOpenSlot); a second put finds no slot
+    // that can take a rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the
+    // first comes back. A quick level up (RequestQuickRuneLevelUpRPC) buys the 100 exp to rank 2 as one rune
+    // strength material (880120, 10 diamonds); at the top rank the next shows the tip, nothing sent.
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
-        NextPlayer(player =>
-        {
-            lock (Field(player, "m_lock"))
-                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 50001, 1 });
-        });
-        string log = Logged(DataFolder(), "alice", null, 420,
-            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300",
-            "UILuaMainRune/QuickLevelUpButton@320", "UILuaMainRune/QuickLevelUpButton@340");
+        string log = Logged(DataFolder(), "alice", null, 520,
+            "UILobbyMap/OpenVipPrivileges@220", "UILuaVIPPanel/DailyAwardButton@240", "UILuaCommonReward/OkButton@260",
+            "UILobbyMenu/CardTab@270", "UICardPackage/Cards/Table/Cell0/Card0@280", "UIMessageBox/EnterButton@290",
+            "UIGetNewActor/CloseButton@300", "UICardPackage/Cards/Table/Cell0(Clone)/Card3@320", CardInfo + "AddExpButton@335",
+            "UIAddExp/Heroes/Table/Cell0(Clone)/Hero1@350", "UIAddExp/ReturnButton@365", "UILobbyMenu/HomeButton@380",
+            "UILobbyMap/RuneButton@395", "UILuaMainRune/PutButton@420", "UILuaMainRune/PutButton@440", "UILuaMainRune/CoverButton@455",
+            "UILuaMainRune/QuickLevelUpButton@470", "UILuaMainRune/QuickLevelUpButton@485");
 
+        Assert.Contains("GameServer: UseConsumeItem item=880010 count=1 card=4 left=4", log);
+        Assert.DoesNotContain("Rune slot info is not filled", log);
         Assert.Equal(2, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
-        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1", log);
-        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1 covered=50001", log);
+        Assert.Contains("GameServer: RunePutActor actor=1004 slot=10/1 rune=50001 left=1", log);
+        Assert.Contains("GameServer: RunePutActor actor=1004 slot=10/1 rune=50001 left=1 covered=50001", log);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(50001));
-        Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
+        Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1004, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
         Assert.Equal(1, Count(log, "GameServer: QuickRuneLevelUp actor="));
-        Assert.Contains("GameServer: QuickRuneLevelUp actor=1001 slot=10/1 rune=50001 bought=880120x1 exp=100 rank=2 rmb=90", log);
+        Assert.Contains("GameServer: QuickRuneLevelUp actor=1004 slot=10/1 rune=50001 bought=880120x1 exp=100 rank=2 rmb=90", log);
         Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Rank").GetComponent<UILabel>().text);
         Assert.Equal("This rune has reached its top rank.", TipText());
     }
@@ -248,7 +250,8 @@ public class HeroesTests
     // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
     // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
     // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
-    // Its holy stone takes three exp items (100 exp each) for 300 gold to rank 3 (NSysWeaponRankSolution).
+    // Its holy stone takes three exp items (100 exp each; the VIP daily award's, NSysVipAward) for 300 gold to
+    // rank 3 (NSysWeaponRankSolution).
     [Fact]
     public void WeaponRankRisesToThePlayersLevel()
     {
@@ -256,23 +259,22 @@ public class HeroesTests
         {
             for (int i = 0; i < 20; i++)
                 player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
-            lock (Field(player, "m_lock"))
-                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 880110, 3 });
         });
-        string log = Logged(DataFolder(), "alice", null, 440,
-            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
-            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320",
-            "UIMainWeapon/StoneRankUpButton@340");
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/OpenVipPrivileges@220", "UILuaVIPPanel/DailyAwardButton@240", "UILuaCommonReward/OkButton@260",
+            "UILobbyMenu/CardTab@280", "UICardPackage/Cards/Table/Cell0/Card2@300", CardInfo + "WeaponButton@320",
+            "UIMainWeapon/RankUpButton@340", "UIMainWeapon/QuickRankUpButton@360", "UIMainWeapon/RankUpButton@380",
+            "UIMainWeapon/StoneRankUpButton@400");
 
         Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
         Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
         Assert.Equal(2, Count(log, "GameServer: WeaponRankUp actor="));
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=2900", log);
-        Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=2800", log);
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40002 exp=300 rank=3 gold=2500", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=3400", log);
+        Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=3300", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40002 exp=300 rank=3 gold=3000", log);
         Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
         Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.HolyStone).Rank);
-        Assert.Equal(2500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(3000, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880110));
         Assert.Equal("Rank 3", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
         Assert.Equal("The weapon has reached its rank cap.", TipText());
