@@ -68,34 +68,41 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J29: the card package's first card is hero 1004, whose stones are enough to summon it: the
-    // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model and
-    // texts; closed, the new hero's card opens its weapon (its item's row in NSysItemInfos). The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
+    // J29: the hero selection opened once (the level's team of the three heroes), then the card package's first
+    // card, hero 1004, whose stones are enough to summon it: the dialog asks for its gold, the confirm sends
+    // CallCard, and the new hero's panel shows its model and texts. The selection opened again in the same session
+    // (its team kept from the first) lists the new hero and opens the fourth slot: the hero picked, the start sends
+    // the four. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig), and
+    // the new hero's card opens its weapon (its item's row in NSysItemInfos).
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
         string data = DataFolder();
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
-        string log = InProcess(HostOptions(data, httpPort, "alice", 400,
-            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
-                "UIGetNewActor/CloseButton@280", "UICardPackage/Cards/Table/Cell0(Clone)/Card3@300", CardInfo + "WeaponButton@320" }));
+        string log = InProcess(HostOptions(data, httpPort, "alice", 560,
+            new[] { "UILobbyMap/LevelMapButton@220", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@250", "UILevelInfo/StartButton@280",
+                "UILobbyMenu/CardTab@310", "UICardPackage/Cards/Table/Cell0/Card0@330", "UIMessageBox/EnterButton@350",
+                "UIGetNewActor/CloseButton@370", "UILobbyMenu/HomeButton@390", "UILobbyMap/LevelMapButton@400",
+                "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@420", "UILevelInfo/StartButton@440",
+                "UISelectActor/ActorList/Table/Cell0(Clone)/Item3@470", "UISelectActor/GotoButton@490" }));
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
         Assert.Null(NGlobal.MActor.CardInfoPackage.GetWantedCardInfo(1004));
-        Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
-        Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
+        Assert.Equal(1, Count(log, "GameServer: PlayerTeam from user"));
+        Assert.Contains("GameServer: LevelStart level=10101 cards=4", log);
         foreach (string key in new[] { "529", "2602", "11004" }) Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", log);
         foreach (string table in new[] { "NSysActorStarConfig", "NSysExtraPropertyInfo", "NSysExtraPropertyConfig", "NSysItemConfigs",
             "NSysWeaponQualityProperty", "NSysWeaponRankProperty", "NSysWeaponRankSolution", "NSysWeaponStarProperty" })
             Assert.DoesNotContain("Load CSV Error Path : Text/" + table + ".bytes", log);
 
-        List<string> again = HostOptions(data, httpPort, "alice", 300, new string[0]);
-        again.AddRange(new[] { "--until", "NContainerLobby.Instance.LoadFinish" });
-        log = InProcess(again);
+        log = InProcess(HostOptions(data, httpPort, "alice", 300,
+            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", CardInfo + "WeaponButton@260" }));
         Assert.DoesNotContain("create weaponItem failed", log);
+        Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
         Assert.NotNull(NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1004, WeaponType.SpecialWeapon));
+        Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
     }
 
     // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
