@@ -68,34 +68,41 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J29: the card package's first card is hero 1004, whose stones are enough to summon it: the
-    // dialog asks for its gold, the confirm sends CallCard, and the new hero's panel shows its model and
-    // texts; closed, the new hero's card opens its weapon (its item's row in NSysItemInfos). The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig).
+    // J29: the hero selection opened once (the level's team of the three heroes), then the card package's first
+    // card, hero 1004, whose stones are enough to summon it: the dialog asks for its gold, the confirm sends
+    // CallCard, and the new hero's panel shows its model and texts. The selection opened again in the same session
+    // (its team kept from the first) lists the new hero and opens the fourth slot: the hero picked, the start sends
+    // the four. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig), and
+    // the new hero's card opens its weapon (its item's row in NSysItemInfos).
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
         string data = DataFolder();
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
-        string log = InProcess(HostOptions(data, httpPort, "alice", 400,
-            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
-                "UIGetNewActor/CloseButton@280", "UICardPackage/Cards/Table/Cell0(Clone)/Card3@300", CardInfo + "WeaponButton@320" }));
+        string log = InProcess(HostOptions(data, httpPort, "alice", 560,
+            new[] { "UILobbyMap/LevelMapButton@220", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@250", "UILevelInfo/StartButton@280",
+                "UILobbyMenu/CardTab@310", "UICardPackage/Cards/Table/Cell0/Card0@330", "UIMessageBox/EnterButton@350",
+                "UIGetNewActor/CloseButton@370", "UILobbyMenu/HomeButton@390", "UILobbyMap/LevelMapButton@400",
+                "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@420", "UILevelInfo/StartButton@440",
+                "UISelectActor/ActorList/Table/Cell0(Clone)/Item3@470", "UISelectActor/GotoButton@490" }));
 
         Assert.Contains("GameServer: CallCard actor=1004 card=4 gold=500", log);
         Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1004));
         Assert.Null(NGlobal.MActor.CardInfoPackage.GetWantedCardInfo(1004));
-        Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
-        Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
+        Assert.Equal(1, Count(log, "GameServer: PlayerTeam from user"));
+        Assert.Contains("GameServer: LevelStart level=10101 cards=4", log);
         foreach (string key in new[] { "529", "2602", "11004" }) Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", log);
         foreach (string table in new[] { "NSysActorStarConfig", "NSysExtraPropertyInfo", "NSysExtraPropertyConfig", "NSysItemConfigs",
             "NSysWeaponQualityProperty", "NSysWeaponRankProperty", "NSysWeaponRankSolution", "NSysWeaponStarProperty" })
             Assert.DoesNotContain("Load CSV Error Path : Text/" + table + ".bytes", log);
 
-        List<string> again = HostOptions(data, httpPort, "alice", 300, new string[0]);
-        again.AddRange(new[] { "--until", "NContainerLobby.Instance.LoadFinish" });
-        log = InProcess(again);
+        log = InProcess(HostOptions(data, httpPort, "alice", 300,
+            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", CardInfo + "WeaponButton@260" }));
         Assert.DoesNotContain("create weaponItem failed", log);
+        Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
         Assert.NotNull(NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1004, WeaponType.SpecialWeapon));
+        Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
     }
 
     // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
@@ -194,32 +201,34 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J32: the lobby map's rune button (Lua OpenMainRunePanel); one of the player's two runes 50001 (one added
-    // here) goes into the first hero's first slot (RunePutActor); a second put finds no slot that can take a
-    // rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the first comes back.
-    // A quick level up (RequestQuickRuneLevelUpRPC) buys the 100 exp to rank 2 as one rune strength material
-    // (880120, 10 diamonds); at the top rank the next shows the tip, nothing sent.
+    // J32: the VIP daily award gives a second rune 50001 (NSysVipAward); hero 1004 is summoned and takes an exp
+    // potion, which puts it first of the heroes. The lobby map's rune button (Lua OpenMainRunePanel); one of the
+    // two runes goes into hero 1004's first slot (RunePutActor, NSysRuneOpenSlot); a second put finds no slot
+    // that can take a rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the
+    // first comes back. A quick level up (RequestQuickRuneLevelUpRPC) buys the 100 exp to rank 2 as one rune
+    // strength material (880120, 10 diamonds); at the top rank the next shows the tip, nothing sent.
     [Fact]
     public void RuneIsPutOnAHeroWhileASlotCanTakeIt()
     {
-        NextPlayer(player =>
-        {
-            lock (Field(player, "m_lock"))
-                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 50001, 1 });
-        });
-        string log = Logged(DataFolder(), "alice", null, 420,
-            "UILobbyMap/RuneButton@220", "UILuaMainRune/PutButton@250", "UILuaMainRune/PutButton@280", "UILuaMainRune/CoverButton@300",
-            "UILuaMainRune/QuickLevelUpButton@320", "UILuaMainRune/QuickLevelUpButton@340");
+        string log = Logged(DataFolder(), "alice", null, 520,
+            "UILobbyMap/OpenVipPrivileges@220", "UILuaVIPPanel/DailyAwardButton@240", "UILuaCommonReward/OkButton@260",
+            "UILobbyMenu/CardTab@270", "UICardPackage/Cards/Table/Cell0/Card0@280", "UIMessageBox/EnterButton@290",
+            "UIGetNewActor/CloseButton@300", "UICardPackage/Cards/Table/Cell0(Clone)/Card3@320", CardInfo + "AddExpButton@335",
+            "UIAddExp/Heroes/Table/Cell0(Clone)/Hero1@350", "UIAddExp/ReturnButton@365", "UILobbyMenu/HomeButton@380",
+            "UILobbyMap/RuneButton@395", "UILuaMainRune/PutButton@420", "UILuaMainRune/PutButton@440", "UILuaMainRune/CoverButton@455",
+            "UILuaMainRune/QuickLevelUpButton@470", "UILuaMainRune/QuickLevelUpButton@485");
 
+        Assert.Contains("GameServer: UseConsumeItem item=880010 count=1 card=4 left=4", log);
+        Assert.DoesNotContain("Rune slot info is not filled", log);
         Assert.Equal(2, Count(log, "GameServer: RunePutActor actor="));
         Assert.DoesNotContain("RunePutActor refused", log);
-        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1", log);
-        Assert.Contains("GameServer: RunePutActor actor=1001 slot=10/1 rune=50001 left=1 covered=50001", log);
+        Assert.Contains("GameServer: RunePutActor actor=1004 slot=10/1 rune=50001 left=1", log);
+        Assert.Contains("GameServer: RunePutActor actor=1004 slot=10/1 rune=50001 left=1 covered=50001", log);
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(50001));
-        Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1001, 10, 1).ItemId);
+        Assert.Equal(50001, NGlobal.MGame.RunePackage.GetRuneInfo(1004, 10, 1).ItemId);
         Assert.Equal("Rune 50001", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Slot").GetComponent<UILabel>().text);
         Assert.Equal(1, Count(log, "GameServer: QuickRuneLevelUp actor="));
-        Assert.Contains("GameServer: QuickRuneLevelUp actor=1001 slot=10/1 rune=50001 bought=880120x1 exp=100 rank=2 rmb=90", log);
+        Assert.Contains("GameServer: QuickRuneLevelUp actor=1004 slot=10/1 rune=50001 bought=880120x1 exp=100 rank=2 rmb=90", log);
         Assert.Equal("Rank 2", UnityEngine.GameObject.Find(Panels + "UILuaMainRune/Rank").GetComponent<UILabel>().text);
         Assert.Equal("This rune has reached its top rank.", TipText());
     }
@@ -248,7 +257,8 @@ public class HeroesTests
     // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
     // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
     // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
-    // Its holy stone takes three exp items (100 exp each) for 300 gold to rank 3 (NSysWeaponRankSolution).
+    // Its holy stone takes three exp items (100 exp each; the VIP daily award's, NSysVipAward) for 300 gold to
+    // rank 3 (NSysWeaponRankSolution).
     [Fact]
     public void WeaponRankRisesToThePlayersLevel()
     {
@@ -256,23 +266,22 @@ public class HeroesTests
         {
             for (int i = 0; i < 20; i++)
                 player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
-            lock (Field(player, "m_lock"))
-                typeof(Player).GetMethod("AddStuff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(player, new object[] { 880110, 3 });
         });
-        string log = Logged(DataFolder(), "alice", null, 440,
-            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card2@240", CardInfo + "WeaponButton@260",
-            "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320",
-            "UIMainWeapon/StoneRankUpButton@340");
+        string log = Logged(DataFolder(), "alice", null, 500,
+            "UILobbyMap/OpenVipPrivileges@220", "UILuaVIPPanel/DailyAwardButton@240", "UILuaCommonReward/OkButton@260",
+            "UILobbyMenu/CardTab@280", "UICardPackage/Cards/Table/Cell0/Card2@300", CardInfo + "WeaponButton@320",
+            "UIMainWeapon/RankUpButton@340", "UIMainWeapon/QuickRankUpButton@360", "UIMainWeapon/RankUpButton@380",
+            "UIMainWeapon/StoneRankUpButton@400");
 
         Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
         Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
         Assert.Equal(2, Count(log, "GameServer: WeaponRankUp actor="));
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=2900", log);
-        Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=2800", log);
-        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40002 exp=300 rank=3 gold=2500", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=3400", log);
+        Assert.Contains("GameServer: WeaponQuickRankUp actor=1002 item=40001 rank=3 gold=3300", log);
+        Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40002 exp=300 rank=3 gold=3000", log);
         Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.SpecialWeapon).Rank);
         Assert.Equal(3, NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1002, WeaponType.HolyStone).Rank);
-        Assert.Equal(2500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(3000, NGlobal.MGame.playerInfo.Gold);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880110));
         Assert.Equal("Rank 3", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Rank").GetComponent<UILabel>().text);
         Assert.Equal("The weapon has reached its rank cap.", TipText());
@@ -394,9 +403,10 @@ public class HeroesTests
 
     // J30: a player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
     // the server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
-    // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part, whose quick buy
-    // (Lua Panel_QuickItemClick) buys the scale for its RMB_VALUE (0 diamonds); the part then shows its
-    // compose button (nothing left to buy), which makes the helm of the scale (ComposeItem).
+    // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part; its material, the
+    // scale, opens the scale's compose of two materials, whose quick buy (Lua Panel_QuickItemClick) buys them
+    // for their RMB_VALUE (0 diamonds); the part then shows its compose button (nothing left to buy), which
+    // makes the scale (ComposeItem), and the part goes back to the helm, made of the scale.
     [Fact]
     public void QuickEquipWithoutTheDiamondsShowsTheTopUpDialog()
     {
@@ -408,18 +418,20 @@ public class HeroesTests
                 ((List<StuffInfo>)Field(player, "m_stuff")).RemoveAll(stuff => stuff.ItemId == 10001 || stuff.ItemId == 21001 || stuff.ItemId == 10002);
             }
         });
-        string log = Logged(DataFolder(), "alice", null, 400,
+        string log = Logged(DataFolder(), "alice", null, 420,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "QuickEquipButton@260",
-            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/QuickBuyButton@350",
-            "UIEquipment/ComposePanel/ComposeButton@370");
+            CardInfo + "Equip2@290", "UIEquipment/RuleButton@320", "UIEquipment/ComposePanel/Stuff0@335",
+            "UIEquipment/ComposePanel/QuickBuyButton@350", "UIEquipment/ComposePanel/ComposeButton@370",
+            "UIEquipment/ComposePanel/ComposeButton@390");
 
         Assert.Contains("GameServer: QuickEquipItem refused with error 2", log);
         Assert.DoesNotContain("GameServer: QuickEquipItem card=", log);
         Assert.Empty(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).EquipedItemSeq.SeqList);
         Assert.Contains("Not enough diamonds. Top up now?", MessageText());
-        Assert.Contains("GameServer: QuickBuyItem item=10002 bought=30003x1 rmb=0", log);
+        Assert.Contains("GameServer: QuickBuyItem item=30003 bought=30001x1,30002x1 rmb=0", log);
         Assert.Equal(1, Count(log, "GameServer: QuickBuyItem item="));
-        Assert.Contains("GameServer: ComposeItem item=10002 held=1 used=30003 gold=900", log);
+        Assert.Contains("GameServer: ComposeItem item=30003 held=1 used=30001,30002 gold=900", log);
+        Assert.Contains("GameServer: ComposeItem item=10002 held=1 used=30003 gold=800", log);
         Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(30003));
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(10002));
         Assert.Equal("Item composed.", TipText());
