@@ -404,8 +404,9 @@ public partial class Player
     private const int VipLevelTries = 2;
 
     // Refusals of the PvE modes' plays, by the game's codes the client has texts for (NNetErrorImpl):
-    // GAME_LEVEL_OVER_LIMIT_NUM, LEVEL_RANK_LIMITED and VIP_LESS.
-    private const int ErrorOverLimit = (int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM;
+    // LEVEL_RANK_LIMITED and VIP_LESS. The game reads 11 as a lack of gold, so a day's plays used up are
+    // refused as a play the level does not allow now (LEVEL_RANK_LIMITED).
+    private const int ErrorOverLimit = (int)ErrorCode.LEVEL_RANK_LIMITED;
     private const int ErrorLevelLimited = (int)ErrorCode.LEVEL_RANK_LIMITED;
     private const int ErrorVipLess = (int)ErrorCode.VIP_LESS;
 

@@ -275,6 +275,7 @@ public partial class Player
             builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = ActorWeapons();
             builder.LevelInfos = LevelData(levelType);
+            builder.NightmareDailyCount = m_nightmareDailyCount;
             builder.ConfigInfos = ActivityConfig();
             AddPvEUserData(builder);
             builder.TaskInfos = TaskInfos();

@@ -45,6 +45,21 @@ public class PvEModesTests
         return taps;
     }
 
+    // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
+    private static void NextPlayer(Action<Player> setup)
+    {
+        FieldInfo player = Assembly.Load("GameServer").GetType("Program").GetField("s_first", BindingFlags.NonPublic | BindingFlags.Static);
+        player.SetValue(null, null);
+        var setter = new System.Threading.Thread(() =>
+        {
+            object made;
+            while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
+            setup((Player)made);
+        });
+        setter.IsBackground = true;
+        setter.Start();
+    }
+
     // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
     // panel shows the clear's experience and gold, and the client's level counts the day's play; the
     // panel's close goes back to the level info, whose second sweep opens the panel again. The story map's
@@ -125,29 +140,43 @@ public class PvEModesTests
     }
 
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
-    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3). The level is
-    // played by the auto button and won with 3 stars; back on the nightmare map one try of the day is used,
-    // the chapter's award (NSysChapterAward on its last level) is taken and the star box opens its first grade.
-    // The two tries left are swept at once; the fourth try, a sweep, is refused with the game's text.
+    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3), one of them
+    // used by a lost fight before this login. The level is played by the auto button and won with 3 stars,
+    // whose exp raises the player's rank (80 exp from four earlier clears, rank 2 at 100): back in the lobby
+    // the rank-up panel shows rank 2, and its close goes on to the nightmare map, where the chapter's award
+    // (NSysChapterAward on its last level) is taken and the star box opens its first grade. The try left is
+    // swept; the fourth try, a sweep, is refused with the game's text.
     [Fact]
     public void NightmareLevelFromItsMapUsesOneOfTheDaysTries()
     {
-        string output = Logged(SweepsOpen(), "alice", null, 1780, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
+        NextPlayer(player =>
+        {
+            for (int i = 0; i < 4; i++)
+                player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
+            player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(30101).SetLevelClear(false).Build());
+        });
+        string output = Logged(SweepsOpen(), "alice", null, 1860, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
             "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
-            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIProfit/CloseButton@1360",
-            "UILuaCommonReward/OkButton@1420", "UILevelMap/StarBox/Box@1440", "UIStarBoxPanel/Cell0/GetButton@1470",
-            "UIStarBoxPanel/CloseButton@1500", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1540",
-            "UILevelInfo/MopUpThreeButton@1580", "UIRaidsPanel/CloseButton@1640", "UILevelInfo/MopUpOneButton@1680");
+            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIPlayerLevelUp/CloseButton@1360",
+            "UIProfit/CloseButton@1400",
+            "UILuaCommonReward/OkButton@1500", "UILevelMap/StarBox/Box@1520", "UIStarBoxPanel/Cell0/GetButton@1550",
+            "UIStarBoxPanel/CloseButton@1580", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1620",
+            "UILevelInfo/MopUpThreeButton@1660", "UIRaidsPanel/CloseButton@1720", "UILevelInfo/MopUpOneButton@1760");
         Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
-        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1300", output);
-        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(1, NGlobal.MGame.playerInfo.Level);
+        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1700", output);
+        Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
+        Transform levelUp = GameObject.Find(Panels.TrimEnd('/')).transform.Find("UIPlayerLevelUp");
+        Assert.Equal("Lv.2", levelUp.Find("Level").GetComponent<UILabel>().text);
+        Assert.Equal("10", levelUp.Find("CardMaxLevel/Before").GetComponent<UILabel>().text);
+        Assert.Equal("20", levelUp.Find("CardMaxLevel/After").GetComponent<UILabel>().text);
+        Assert.False(levelUp.gameObject.activeSelf);
         Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=17 grade=1 stars=3 result=true rmb=130", output);
-        Assert.Contains("GameServer: LevelMopUp level=30101 times=2", output);
+        Assert.Contains("GameServer: LevelMopUp level=30101 times=1", output);
         Assert.Equal(1, output.Split("GameServer: LevelMopUp level=").Length - 1);
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
         Assert.Equal(3, NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount);
-        Assert.Equal("No tries left for this level today.", Label("UIMessageBox/ScrollView/Content"));
+        Assert.Equal("This level is not open for that yet.", Tip());
     }
 
     // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
