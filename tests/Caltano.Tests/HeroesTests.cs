@@ -245,8 +245,8 @@ public class HeroesTests
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
     }
 
-    // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
-    // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
+    // J31: a player who cleared level 10101 twenty times (20 exp each: level 5 at 400, NPlayerRankInfos; its
+    // team's cards level 3, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
     // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
     // Its holy stone takes three exp items (100 exp each) for 300 gold to rank 3 (NSysWeaponRankSolution).
     [Fact]
@@ -264,7 +264,7 @@ public class HeroesTests
             "UIMainWeapon/RankUpButton@280", "UIMainWeapon/QuickRankUpButton@300", "UIMainWeapon/RankUpButton@320",
             "UIMainWeapon/StoneRankUpButton@340");
 
-        Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
+        Assert.Equal(5, NGlobal.MGame.playerInfo.Level);
         Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
         Assert.Equal(2, Count(log, "GameServer: WeaponRankUp actor="));
         Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=2900", log);

@@ -301,8 +301,8 @@ public class PvEModesTests
     }
 
     // J20-J24: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
-    // never cleared, a cloister rank still locked and a cave's reward taken early (LEVEL_RANK_LIMITED), and a
-    // become's third start of the day (GAME_LEVEL_OVER_LIMIT_NUM).
+    // never cleared, a cloister rank still locked, a cave's reward taken early, a become's third start of the
+    // day and a nightmare start past the day's tries (LEVEL_RANK_LIMITED; the game reads 11 as gold).
     [Fact]
     public void RefusedPlaysUseTheGamesCodes()
     {
@@ -316,7 +316,7 @@ public class PvEModesTests
             player.BecomeStart(start);
             player.BecomeEnd(win);
         }
-        Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.BecomeStart(start)).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.BecomeStart(start)).Code);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.CloisterStart(2)).Code);
         player.StartJungling(1);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardJunglingAward(1)).Code);
@@ -325,22 +325,41 @@ public class PvEModesTests
         {
             player.LevelEnd(nightmare);
         }
-        Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardChapterAward(10201)).Code);
     }
 
     // J20: the story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
-    // within the rank table.
+    // within a day's hearts (the 60 a player holds and one every 6 minutes: 300), and 10201 is won with 3 stars.
+    // The story map then opens on chapter 2 and gives its award (NSysChapterAward on 10201); its star box opens
+    // chapter 2's first grade, and its level 10201 opens its level info.
     [Fact]
     public void StoryClearsReachChapterTwosRank()
     {
-        Player player = new Player(FreePort(), DataFolder());
-        LevelEndRequest win = LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build();
-        for (int i = 0; i < 100 && player.PlayerInfo().Level < 10; i++)
+        int hearts = 0;
+        NextPlayer(player =>
         {
-            player.LevelEnd(win);
-        }
-        Assert.Equal(10, player.PlayerInfo().Level);
+            LevelEndRequest win = LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build();
+            for (int i = 0; i < 100 && player.PlayerInfo().Level < 10; i++)
+            {
+                hearts += 6;
+                player.LevelStart(10101);
+                player.LevelEnd(win);
+            }
+            hearts += 6;
+            player.LevelStart(10201);
+            player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10201).SetLevelClear(true).SetTotalCount(5).Build());
+        });
+        string output = Logged(DataFolder(), "alice", null, 460, "UILobbyMap/LevelMapButton@220", "UILuaCommonReward/OkButton@300",
+            "UILevelMap/StarBox/Box@320", "UIStarBoxPanel/Cell0/GetButton@350", "UIStarBoxPanel/CloseButton@380",
+            "UILevelMap/Chapters/ChapterItem1(Clone)/Level1@400");
+        Assert.Equal(10, NGlobal.MGame.playerInfo.Level);
+        Assert.True(hearts <= 60 + 24 * 60 / 6, hearts + " hearts");
+        Assert.Contains("GameServer: RewardChapterAward level=10201", output);
+        Assert.Contains("GameServer: GetChapterStarAward chapter=2 type=1 grade=1 stars=3 result=true", output);
+        Assert.Equal("Chapter 2", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILevelMap/Title").GetComponent<UILabel>().text);
+        Assert.Equal(10201, NGlobal.MGame.SelectLevelID);
+        Assert.NotNull(GameObject.Find(Panels + "UILevelInfo/StartButton"));
     }
 
     // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
