@@ -123,7 +123,7 @@ public class LobbyHomeTests
             "--click", Panels + "UILobbyMap/TempEventButton@325");
         Assert.Equal("alice", Text("UILobbyPlayer/Name"));
         Assert.Equal("1", Text("UILobbyPlayer/Level"));
-        Assert.Equal("0/200", Text("UILobbyPlayer/Exp"));
+        Assert.Equal("0/100", Text("UILobbyPlayer/Exp"));
         Assert.Equal("1000", Text("UILobbyPlayer/GoldButton/Gold"));
         Assert.Equal("100", Text("UILobbyPlayer/RmbButton/Rmb"));
         Assert.Equal("60 / 60", Text("UILobbyPlayer/HeartButton/Heart"));
