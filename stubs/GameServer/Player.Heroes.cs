@@ -341,6 +341,17 @@ public partial class Player
         return m_rmb < rmb ? null : list;
     }
 
+    // Whether a talent step's gold (item 0) is more than the player holds: refused as a lack of gold.
+    private bool GoldShort(string costs)
+    {
+        foreach (string cost in costs.Split(';'))
+        {
+            string[] parts = cost.Split(',');
+            if (parts[1] == "0" && int.Parse(parts[2]) > m_gold) return true;
+        }
+        return false;
+    }
+
     private void PayTalentCosts(List<int[]> costs, TalentAddPointResponse.Builder builder)
     {
         foreach (int[] cost in costs)
@@ -382,7 +393,7 @@ public partial class Player
                 talent = talent.ToBuilder().SetRank(talent.Rank + 1).Build();
                 added++;
             }
-            if (added == 0) throw new RpcRefused(ErrorNoItems);
+            if (added == 0) throw new RpcRefused(GoldShort(attr["STRENGTH"]) ? ErrorNoGold : ErrorNoItems);
             m_talents[sysTalentId] = talent;
             Console.WriteLine("GameServer: " + (quick ? "TalentQuick" : "Talent") + (all ? "AddAllPoint" : "AddPoint") + " talent=" + sysTalentId
                 + " rank=" + talent.Rank + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
@@ -400,7 +411,7 @@ public partial class Player
             PlayerTalentInfo0 talent = Talent(sysTalentId);
             Dictionary<string, string> attr = TalentAttr(talent);
             List<int[]> costs = TalentCosts(attr["ADVANCED"], quick);
-            if (talent.Rank < int.Parse(attr["RANK"]) || costs == null) throw new RpcRefused(ErrorNoItems);
+            if (talent.Rank < int.Parse(attr["RANK"]) || costs == null) throw new RpcRefused(GoldShort(attr["ADVANCED"]) ? ErrorNoGold : ErrorNoItems);
             TalentAddPointResponse.Builder builder = TalentAddPointResponse.CreateBuilder();
             PayTalentCosts(costs, builder);
             talent = talent.ToBuilder().SetQuality(talent.Quality + 1).SetRank(0).Build();

@@ -152,18 +152,21 @@ public class HeroesTests
     // J33: the talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
     // of three (two more), one more at the cap, which shows the tip and sends nothing, and the advance to
     // quality 2 (500 gold, five items), back to rank 0; a quick point there (200 gold, the last two items).
+    // Another quick point, without the gold, is refused for it (11): the game's text says so.
     [Fact]
     public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
-        string log = Logged(DataFolder(), "alice", null, 440, "UILobbyMenu/TalentTab@220",
+        string log = Logged(DataFolder(), "alice", null, 460, "UILobbyMenu/TalentTab@220",
             "UILuaTalent/AddPointButton@240", "UILuaTalent/AddAllButton@260", "UILuaTalent/AddPointButton@280",
-            "UILuaTalent/AdvanceButton@300", "UILuaTalent/QuickAddPointButton@320");
+            "UILuaTalent/AdvanceButton@300", "UILuaTalent/QuickAddPointButton@320", "UILuaTalent/QuickAddPointButton@340");
 
         Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=1 gold=900", log);
         Assert.Contains("GameServer: TalentAddAllPoint talent=890001 rank=3 gold=700", log);
         Assert.Equal(1, Count(log, "GameServer: TalentAddPoint talent="));
         Assert.Contains("GameServer: TalentAdvanced talent=890001 quality=2 gold=200", log);
         Assert.Contains("GameServer: TalentQuickAddPoint talent=890001 rank=1 gold=0 rmb=100", log);
+        Assert.Contains("GameServer: TalentQuickAddPoint refused with error 11", log);
+        Assert.Equal("Not enough gold.", UnityEngine.GameObject.Find(Panels + "UIMessageBox/ScrollView/Content").GetComponent<UILabel>().text);
         PlayerTalentInfo0 talent = NGlobal.MGame.TalentPackage.GetPlayerTalentInfoBySysTalentID(890001);
         Assert.Equal(2, talent.Quality);
         Assert.Equal(1, talent.Rank);
