@@ -92,9 +92,22 @@ public partial class Player
         }
     }
 
+    // The day's nightmare plays start again once the day they were counted in has ended.
+    private int m_nightmareDay = 0;
+
+    private void NightmareToday()
+    {
+        if (Day() != m_nightmareDay)
+        {
+            m_nightmareDailyCount = 0;
+            m_nightmareDay = Day();
+        }
+    }
+
     // A nightmare level's plays share the day's count (config level_limit_times_nightmare): past it, refused.
     private void NightmareTries(int levelId, int times)
     {
+        NightmareToday();
         if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare
             && m_nightmareDailyCount + times > ConfigInt("level_limit_times_nightmare"))
         {

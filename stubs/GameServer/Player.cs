@@ -275,6 +275,7 @@ public partial class Player
             builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = ActorWeapons();
             builder.LevelInfos = LevelData(levelType);
+            NightmareToday();
             builder.NightmareDailyCount = m_nightmareDailyCount;
             builder.ConfigInfos = ActivityConfig();
             AddPvEUserData(builder);
@@ -429,6 +430,7 @@ public partial class Player
             m_levels[levelId] = data.Build();
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
             {
+                NightmareToday();
                 m_nightmareDailyCount++;
             }
 

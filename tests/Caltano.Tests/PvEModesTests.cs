@@ -327,6 +327,11 @@ public class PvEModesTests
         }
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardChapterAward(10201)).Code);
+        // The day's end starts the nightmare's tries again (a day of one second).
+        player.DaySeconds = 1;
+        System.Threading.Thread.Sleep(1100);
+        player.LevelStart(30101);
+        Assert.Equal(0, player.CommonUserData(LevelType.NightMare).NightmareDailyCount);
     }
 
     // J20: the story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
