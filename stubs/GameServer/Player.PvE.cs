@@ -92,9 +92,22 @@ public partial class Player
         }
     }
 
+    // The day's nightmare plays start again once the day they were counted in has ended.
+    private int m_nightmareDay = 0;
+
+    private void NightmareToday()
+    {
+        if (Day() != m_nightmareDay)
+        {
+            m_nightmareDailyCount = 0;
+            m_nightmareDay = Day();
+        }
+    }
+
     // A nightmare level's plays share the day's count (config level_limit_times_nightmare): past it, refused.
     private void NightmareTries(int levelId, int times)
     {
+        NightmareToday();
         if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare
             && m_nightmareDailyCount + times > ConfigInt("level_limit_times_nightmare"))
         {
@@ -404,8 +417,9 @@ public partial class Player
     private const int VipLevelTries = 2;
 
     // Refusals of the PvE modes' plays, by the game's codes the client has texts for (NNetErrorImpl):
-    // GAME_LEVEL_OVER_LIMIT_NUM, LEVEL_RANK_LIMITED and VIP_LESS.
-    private const int ErrorOverLimit = (int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM;
+    // LEVEL_RANK_LIMITED and VIP_LESS. The game reads 11 as a lack of gold, so a day's plays used up are
+    // refused as a play the level does not allow now (LEVEL_RANK_LIMITED).
+    private const int ErrorOverLimit = (int)ErrorCode.LEVEL_RANK_LIMITED;
     private const int ErrorLevelLimited = (int)ErrorCode.LEVEL_RANK_LIMITED;
     private const int ErrorVipLess = (int)ErrorCode.VIP_LESS;
 

@@ -276,6 +276,8 @@ public partial class Player
             builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = ActorWeapons();
             builder.LevelInfos = LevelData(levelType);
+            NightmareToday();
+            builder.NightmareDailyCount = m_nightmareDailyCount;
             builder.ConfigInfos = ActivityConfig();
             AddPvEUserData(builder);
             builder.TaskInfos = TaskInfos();
@@ -429,6 +431,7 @@ public partial class Player
             m_levels[levelId] = data.Build();
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
             {
+                NightmareToday();
                 m_nightmareDailyCount++;
             }
 

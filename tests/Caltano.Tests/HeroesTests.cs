@@ -159,18 +159,21 @@ public class HeroesTests
     // J33: the talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
     // of three (two more), one more at the cap, which shows the tip and sends nothing, and the advance to
     // quality 2 (500 gold, five items), back to rank 0; a quick point there (200 gold, the last two items).
+    // Another quick point, without the gold, is refused for it (11): the game's text says so.
     [Fact]
     public void TalentPointsAreAddedToTheCapThenTheTalentAdvances()
     {
-        string log = Logged(DataFolder(), "alice", null, 440, "UILobbyMenu/TalentTab@220",
+        string log = Logged(DataFolder(), "alice", null, 460, "UILobbyMenu/TalentTab@220",
             "UILuaTalent/AddPointButton@240", "UILuaTalent/AddAllButton@260", "UILuaTalent/AddPointButton@280",
-            "UILuaTalent/AdvanceButton@300", "UILuaTalent/QuickAddPointButton@320");
+            "UILuaTalent/AdvanceButton@300", "UILuaTalent/QuickAddPointButton@320", "UILuaTalent/QuickAddPointButton@340");
 
         Assert.Contains("GameServer: TalentAddPoint talent=890001 rank=1 gold=900", log);
         Assert.Contains("GameServer: TalentAddAllPoint talent=890001 rank=3 gold=700", log);
         Assert.Equal(1, Count(log, "GameServer: TalentAddPoint talent="));
         Assert.Contains("GameServer: TalentAdvanced talent=890001 quality=2 gold=200", log);
         Assert.Contains("GameServer: TalentQuickAddPoint talent=890001 rank=1 gold=0 rmb=100", log);
+        Assert.Contains("GameServer: TalentQuickAddPoint refused with error 11", log);
+        Assert.Equal("Not enough gold.", UnityEngine.GameObject.Find(Panels + "UIMessageBox/ScrollView/Content").GetComponent<UILabel>().text);
         PlayerTalentInfo0 talent = NGlobal.MGame.TalentPackage.GetPlayerTalentInfoBySysTalentID(890001);
         Assert.Equal(2, talent.Quality);
         Assert.Equal(1, talent.Rank);
@@ -254,8 +257,8 @@ public class HeroesTests
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
     }
 
-    // J31: a player who cleared level 10101 twenty times (20 exp each: level 3 at 400, NPlayerRankInfos; its
-    // team's cards too, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
+    // J31: a player who cleared level 10101 twenty times (20 exp each: level 5 at 400, NPlayerRankInfos; its
+    // team's cards level 3, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
     // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
     // Its holy stone takes three exp items (100 exp each; the VIP daily award's, NSysVipAward) for 300 gold to
     // rank 3 (NSysWeaponRankSolution).
@@ -273,7 +276,7 @@ public class HeroesTests
             "UIMainWeapon/RankUpButton@340", "UIMainWeapon/QuickRankUpButton@360", "UIMainWeapon/RankUpButton@380",
             "UIMainWeapon/StoneRankUpButton@400");
 
-        Assert.Equal(3, NGlobal.MGame.playerInfo.Level);
+        Assert.Equal(5, NGlobal.MGame.playerInfo.Level);
         Assert.Equal(3, NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1001).Level);
         Assert.Equal(2, Count(log, "GameServer: WeaponRankUp actor="));
         Assert.Contains("GameServer: WeaponRankUp actor=1002 item=40001 rank=2 gold=3400", log);

@@ -45,6 +45,21 @@ public class PvEModesTests
         return taps;
     }
 
+    // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
+    private static void NextPlayer(Action<Player> setup)
+    {
+        FieldInfo player = Assembly.Load("GameServer").GetType("Program").GetField("s_first", BindingFlags.NonPublic | BindingFlags.Static);
+        player.SetValue(null, null);
+        var setter = new System.Threading.Thread(() =>
+        {
+            object made;
+            while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
+            setup((Player)made);
+        });
+        setter.IsBackground = true;
+        setter.Start();
+    }
+
     // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
     // panel shows the clear's experience and gold, and the client's level counts the day's play; the
     // panel's close goes back to the level info, whose second sweep opens the panel again. The story map's
@@ -125,29 +140,43 @@ public class PvEModesTests
     }
 
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
-    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3). The level is
-    // played by the auto button and won with 3 stars; back on the nightmare map one try of the day is used,
-    // the chapter's award (NSysChapterAward on its last level) is taken and the star box opens its first grade.
-    // The two tries left are swept at once; the fourth try, a sweep, is refused with the game's text.
+    // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3), one of them
+    // used by a lost fight before this login. The level is played by the auto button and won with 3 stars,
+    // whose exp raises the player's rank (80 exp from four earlier clears, rank 2 at 100): back in the lobby
+    // the rank-up panel shows rank 2, and its close goes on to the nightmare map, where the chapter's award
+    // (NSysChapterAward on its last level) is taken and the star box opens its first grade. The try left is
+    // swept; the fourth try, a sweep, is refused with the game's text.
     [Fact]
     public void NightmareLevelFromItsMapUsesOneOfTheDaysTries()
     {
-        string output = Logged(SweepsOpen(), "alice", null, 1780, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
+        NextPlayer(player =>
+        {
+            for (int i = 0; i < 4; i++)
+                player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
+            player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(30101).SetLevelClear(false).Build());
+        });
+        string output = Logged(SweepsOpen(), "alice", null, 1860, "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Nightmare@280",
             "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
-            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIProfit/CloseButton@1360",
-            "UILuaCommonReward/OkButton@1420", "UILevelMap/StarBox/Box@1440", "UIStarBoxPanel/Cell0/GetButton@1470",
-            "UIStarBoxPanel/CloseButton@1500", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1540",
-            "UILevelInfo/MopUpThreeButton@1580", "UIRaidsPanel/CloseButton@1640", "UILevelInfo/MopUpOneButton@1680");
+            "UIPlayerControl/AutoAttack@540", "UIAnylizeData/BackButton@1280", "UIPlayerLevelUp/CloseButton@1360",
+            "UIProfit/CloseButton@1400",
+            "UILuaCommonReward/OkButton@1500", "UILevelMap/StarBox/Box@1520", "UIStarBoxPanel/Cell0/GetButton@1550",
+            "UIStarBoxPanel/CloseButton@1580", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1620",
+            "UILevelInfo/MopUpThreeButton@1660", "UIRaidsPanel/CloseButton@1720", "UILevelInfo/MopUpOneButton@1760");
         Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
-        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1300", output);
-        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(1, NGlobal.MGame.playerInfo.Level);
+        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1700", output);
+        Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
+        Transform levelUp = GameObject.Find(Panels.TrimEnd('/')).transform.Find("UIPlayerLevelUp");
+        Assert.Equal("Lv.2", levelUp.Find("Level").GetComponent<UILabel>().text);
+        Assert.Equal("10", levelUp.Find("CardMaxLevel/Before").GetComponent<UILabel>().text);
+        Assert.Equal("20", levelUp.Find("CardMaxLevel/After").GetComponent<UILabel>().text);
+        Assert.False(levelUp.gameObject.activeSelf);
         Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=17 grade=1 stars=3 result=true rmb=130", output);
-        Assert.Contains("GameServer: LevelMopUp level=30101 times=2", output);
+        Assert.Contains("GameServer: LevelMopUp level=30101 times=1", output);
         Assert.Equal(1, output.Split("GameServer: LevelMopUp level=").Length - 1);
         Assert.Equal(LevelType.NightMare, NGlobal.MGame.SelectLevelType);
         Assert.Equal(3, NGlobal.MGame.LevelNightmarePackage.NightmareDailyCount);
-        Assert.Equal("No tries left for this level today.", Label("UIMessageBox/ScrollView/Content"));
+        Assert.Equal("This level is not open for that yet.", Tip());
     }
 
     // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
@@ -274,8 +303,8 @@ public class PvEModesTests
     }
 
     // J20-J24: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
-    // never cleared, a cloister rank still locked and a cave's reward taken early (LEVEL_RANK_LIMITED), and a
-    // become's third start of the day (GAME_LEVEL_OVER_LIMIT_NUM).
+    // never cleared, a cloister rank still locked, a cave's reward taken early, a become's third start of the
+    // day and a nightmare start past the day's tries (LEVEL_RANK_LIMITED; the game reads 11 as gold).
     [Fact]
     public void RefusedPlaysUseTheGamesCodes()
     {
@@ -289,7 +318,7 @@ public class PvEModesTests
             player.BecomeStart(start);
             player.BecomeEnd(win);
         }
-        Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.BecomeStart(start)).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.BecomeStart(start)).Code);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.CloisterStart(2)).Code);
         player.StartJungling(1);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardJunglingAward(1)).Code);
@@ -298,22 +327,46 @@ public class PvEModesTests
         {
             player.LevelEnd(nightmare);
         }
-        Assert.Equal((int)ErrorCode.GAME_LEVEL_OVER_LIMIT_NUM, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
+        Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardChapterAward(10201)).Code);
+        // The day's end starts the nightmare's tries again (a day of one second).
+        player.DaySeconds = 1;
+        System.Threading.Thread.Sleep(1100);
+        player.LevelStart(30101);
+        Assert.Equal(0, player.CommonUserData(LevelType.NightMare).NightmareDailyCount);
     }
 
     // J20: the story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
-    // within the rank table.
+    // within a day's hearts (the 60 a player holds and one every 6 minutes: 300), and 10201 is won with 3 stars.
+    // The story map then opens on chapter 2 and gives its award (NSysChapterAward on 10201); its star box opens
+    // chapter 2's first grade, and its level 10201 opens its level info.
     [Fact]
     public void StoryClearsReachChapterTwosRank()
     {
-        Player player = new Player(FreePort(), DataFolder());
-        LevelEndRequest win = LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build();
-        for (int i = 0; i < 100 && player.PlayerInfo().Level < 10; i++)
+        int hearts = 0;
+        NextPlayer(player =>
         {
-            player.LevelEnd(win);
-        }
-        Assert.Equal(10, player.PlayerInfo().Level);
+            LevelEndRequest win = LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build();
+            for (int i = 0; i < 100 && player.PlayerInfo().Level < 10; i++)
+            {
+                hearts += 6;
+                player.LevelStart(10101);
+                player.LevelEnd(win);
+            }
+            hearts += 6;
+            player.LevelStart(10201);
+            player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10201).SetLevelClear(true).SetTotalCount(5).Build());
+        });
+        string output = Logged(DataFolder(), "alice", null, 460, "UILobbyMap/LevelMapButton@220", "UILuaCommonReward/OkButton@300",
+            "UILevelMap/StarBox/Box@320", "UIStarBoxPanel/Cell0/GetButton@350", "UIStarBoxPanel/CloseButton@380",
+            "UILevelMap/Chapters/ChapterItem1(Clone)/Level1@400");
+        Assert.Equal(10, NGlobal.MGame.playerInfo.Level);
+        Assert.True(hearts <= 60 + 24 * 60 / 6, hearts + " hearts");
+        Assert.Contains("GameServer: RewardChapterAward level=10201", output);
+        Assert.Contains("GameServer: GetChapterStarAward chapter=2 type=1 grade=1 stars=3 result=true", output);
+        Assert.Equal("Chapter 2", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILevelMap/Title").GetComponent<UILabel>().text);
+        Assert.Equal(10201, NGlobal.MGame.SelectLevelID);
+        Assert.NotNull(GameObject.Find(Panels + "UILevelInfo/StartButton"));
     }
 
     // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
