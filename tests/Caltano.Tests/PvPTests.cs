@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using com.norbelio.common.proto.client;
 using System.Reflection;
@@ -103,22 +104,47 @@ public class PvPTests
         return GameObject.Find(Panels).transform.Find(path).GetComponent<UILabel>().text;
     }
 
+    // Logged, with what the run logs as errors (the engine's Debug.LogError, on the error console).
+    private static string LoggedWithErrors(out string errors, string data, string name, string until, int frames, params string[] taps)
+    {
+        TextWriter console = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(TextWriter.Synchronized(log));
+        try
+        {
+            return PlayerRun.Logged(data, name, until, frames, taps);
+        }
+        finally
+        {
+            Console.SetError(console);
+            errors = log.ToString();
+        }
+    }
+
     private const string ArenaFight0 = "UILuaAPVPPanel/Opponent0/FightButton";
 
     // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
     // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
     // whose close button leads back to the arena, where a second fight before the wait after the first
-    // is over shows the tip and sends nothing. Before that, the arena's history, team and stance buttons.
+    // is over shows the tip and sends nothing. Before the fight the stance button places the first team's
+    // hero; after it, the arena's history and team buttons.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
-            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280",
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
+            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/StanceButton@265", ArenaFight0 + "@280",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
-            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/StanceButton@1265", ArenaFight0 + "@1270");
+            "UILuaAPVPPanel/TeamButton@1260", ArenaFight0 + "@1270");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
+        // The stance button set the first attack team's hero on the grid's back row (place 4 of NManagerGame.AttackPos),
+        // where the fight placed it; the fight's map has its music.
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=1;|2;|3; stances=4;||", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
+        Assert.Equal(4, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
+        Assert.Equal(new Vector3(-2.4f, 0, -7.6f), NGlobal.MGame.AttackPos[4]);
+        Assert.DoesNotContain("has no NormalBGM", errors);
+        Assert.DoesNotContain("has no BossBGM", errors);
         Assert.Contains("Turn 2 of phase 1", output);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
@@ -129,9 +155,8 @@ public class PvPTests
         Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
         Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
         Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=||", output);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=2;||", output);
-        Assert.Equal("2;", arena.Find("Team").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=4;||", output);
+        Assert.Equal("2;|3;|1;", arena.Find("Team").GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
     }

@@ -1,6 +1,6 @@
 -- Game.Panel.UILuaAPVPPanel: the arena; the player's rank, three opponents with their fight buttons,
 -- the button that swaps the opponents, the history button (the fights, the last one shown), the team button
--- (the attack teams turned by one) and the stance button (the first attack team's stance: its cards in order).
+-- (the attack teams turned by one) and the stance button (the first attack team's stance: its cards' places on the grid).
 local UILuaAPVPPanel = {}
 local current = nil
 
@@ -65,9 +65,16 @@ function APVPPanelTeam()
     end)
 end
 
--- The stance button: the first attack team's (PlayerTeamIndex PTI_ATTACK_TEAM 43) stance, its cards in order.
+-- The stance button: the first attack team's (PlayerTeamIndex PTI_ATTACK_TEAM 43) stance, its cards in order
+-- on the grid's back row (NManagerGame.AttackPos: place = row * column_count + column).
 function APVPPanelStance()
-    local stance = NGlobal.MGame.APvpPackage:GetAttackPlayerTeam(1)
+    local columns = NGlobal.SysConfig:GetIntConfigValue("column_count")
+    local stance = ""
+    local place = columns
+    for id in string.gmatch(NGlobal.MGame.APvpPackage:GetAttackPlayerTeam(1), "[^;]+") do
+        stance = stance .. place .. ";"
+        place = place + 1
+    end
     NToLuaInterface.UpdateAPVPPlayerStance(43, stance, function()
         current.script:Push("_apvpTeam", stance)
     end)
