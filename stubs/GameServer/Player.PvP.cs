@@ -27,15 +27,21 @@ public partial class Player
     private string m_competitionSign;
     private Rival m_competing;
     private readonly List<CompetitionHistory> m_competitionHistory = new List<CompetitionHistory>();
+    // After a challenge the next waits CompetitionWaitSeconds, unless the wait is bought off.
+    private const int CompetitionWaitSeconds = 600;
+    private int m_competitionWaitEnd = 0;
     // The day's free challenges: the client's config Free_Competition_num.
     private int FreeCompetitionNum
     {
-        get
-        {
-            string line = Array.Find(System.IO.File.ReadAllLines(System.IO.Path.Combine(m_dataDir, "Resources/Text/config.bytes")),
-                l => l.StartsWith("Free_Competition_num:"));
-            return line == null ? 0 : int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
-        }
+        get { return ConfigValue("Free_Competition_num"); }
+    }
+
+    // A number of the client's config.bytes, 0 without the key.
+    private int ConfigValue(string key)
+    {
+        string line = Array.Find(System.IO.File.ReadAllLines(System.IO.Path.Combine(m_dataDir, "Resources/Text/config.bytes")),
+            l => l.StartsWith(key + ":"));
+        return line == null ? 0 : int.Parse(line.Substring(line.IndexOf(':') + 1).Trim());
     }
     private const int CompetitionOverFreeTime = (int)ErrorCode.COMPETITION_OVER_FREE_TIME;
 
@@ -109,7 +115,7 @@ public partial class Player
             OpenCompetitionResponse.Builder builder = OpenCompetitionResponse.CreateBuilder();
             builder.Ranking = m_ranking;
             builder.CompetitionedNum = m_competitionedNum;
-            builder.LastSec = 0;
+            builder.LastSec = CompetitionWait();
             builder.TodayBuyCount = m_competitionBuyCount;
             builder.DailyFreshCount = m_competitionFreshCount;
             builder.AddRangeCompetitors(Competitors());
@@ -179,9 +185,43 @@ public partial class Player
         }
     }
 
+    private int CompetitionWait()
+    {
+        return Math.Max(0, m_competitionWaitEnd - NowSeconds());
+    }
+
+    // NSysVipFunction's TYPE of buying off the wait (VipFunctionType.VFT_SingleCooldown): open from the
+    // first VIP level whose row has UN_LOCK 1.
+    private const int VipSingleCooldown = 0;
+
+    /// <summary>
+    /// Buys off the wait after a challenge for the config's buyTimePrice diamonds; refused below the VIP
+    /// level that unlocks it, or with too few diamonds.
+    /// </summary>
+    public BuyTimeCompetitionResponse BuyTimeCompetition()
+    {
+        lock (m_lock)
+        {
+            int cost = ConfigValue("buyTimePrice");
+            if (!m_vipFunctionTable.Exists(row => Value(row, "VIP_LEVEL") == m_vipLevel && Value(row, "TYPE") == VipSingleCooldown && Value(row, "UN_LOCK") == 1))
+            {
+                throw new RpcRefused((int)ErrorCode.VIP_LESS);
+            }
+            if (m_rmb < cost)
+            {
+                throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            }
+            m_rmb -= cost;
+            m_competitionWaitEnd = 0;
+            Console.WriteLine("GameServer: BuyTimeCompetition cost=" + cost + " rmb=" + m_rmb);
+            return BuyTimeCompetitionResponse.CreateBuilder().SetLastSec(0).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
     /// <summary>
     /// A fight of the attack team against a rival's defence team; refused once the day's free
-    /// challenges are spent, or when the rival's rank has changed since the client saw it.
+    /// challenges are spent, during the wait after the last one, or when the rival's rank has changed
+    /// since the client saw it.
     /// </summary>
     public StartCompetitionResponse StartCompetition(StartCompetitionRequest request)
     {
@@ -192,7 +232,7 @@ public partial class Player
                 throw new RpcRefused(CompetitionOverFreeTime);
             }
             Rival rival = Rivals().Find(r => r.UserId == request.CompetitorUserId);
-            if (rival == null || rival.Ranking != request.CompetitorRanking)
+            if (rival == null || rival.Ranking != request.CompetitorRanking || CompetitionWait() > 0)
             {
                 throw new RpcRefused((int)ErrorCode.COMPETITION_NOT_COOL_DOWN);
             }
@@ -225,6 +265,7 @@ public partial class Player
             }
             m_competing = null;
             m_competitionedNum++;
+            m_competitionWaitEnd = NowSeconds() + CompetitionWaitSeconds;
             bool win = request.CompetitionSuccess;
             int old = m_ranking;
             Competitor before = Competitor(rival);

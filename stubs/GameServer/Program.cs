@@ -706,6 +706,9 @@ static class Program
             case "BuyCountCompetition":
                 reply = s_player.BuyCountCompetition();
                 break;
+            case "BuyTimeCompetition":
+                reply = s_player.BuyTimeCompetition();
+                break;
             case "StartCompetition":
                 reply = s_player.StartCompetition(StartCompetitionRequest.ParseFrom(request));
                 break;

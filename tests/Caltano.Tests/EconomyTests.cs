@@ -202,7 +202,7 @@ public class EconomyTests
     {
         string log = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 400,
             "UILobbyMap/LevelMapButton@220", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/MopUpOneButton@340");
-        Assert.Equal("Sweeping opens at VIP 1.", TipText());
+        Assert.Equal("This opens at VIP 1.", TipText());
         Assert.DoesNotContain("sendMessage : MopUp", log);
     }
 

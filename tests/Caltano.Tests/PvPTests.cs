@@ -15,13 +15,15 @@ public class PvPTests
 
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
     // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
-    // fight; its replay plays the recorded fight to the same end and sends no end of its own.
+    // fight; its replay plays the recorded fight to the same end and sends no end of its own. Back on the
+    // ladder, the wait the challenge left is not bought off at VIP 0.
     [Fact]
     public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1335, Ladder, FightRank15,
+        string output = Logged(DataFolder(), "alice", null, 1420, Ladder, FightRank15,
             "UIAnylizeData/BackButton@840", "UIProfit/CloseButton@900", "UIPVPPanel/Tabs/HistoryTab@910",
-            "UIPVPPanel/Content2/History/Cell0/ReplayButton@930");
+            "UIPVPPanel/Content2/History/Cell0/ReplayButton@930", "UIVideoResult/Anchor/ExitButton@1340", "UILobbyMap/PVPButton@1380",
+            "UIPVPPanel/Content1/Reset@1400", "UIMessageBox/EnterButton@1405");
         Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
@@ -32,6 +34,15 @@ public class PvPTests
         Assert.Contains(":UIVideoResult", replay);
         Assert.DoesNotContain("EndCompetition", replay);
         Assert.DoesNotContain("LevelEnd", replay);
+        // Back on the ladder, the challenge left its wait: the reset button offers to buy it off (config buyTimePrice), which
+        // VIP 0 may not (NSysVipFunction TYPE 0 opens at VIP 1): the game's tip, and nothing is asked for.
+        Assert.True(GameObject.Find(Panels).transform.Find("UIPVPPanel/Content1/Reset").gameObject.activeSelf);
+        Assert.Matches("^Next challenge in 0[0-9]:[0-9][0-9]$", Label("UIPVPPanel/Content1/Reset/Timer"));
+        FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal("Buy off the wait for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
+        FieldInfo tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal("This opens at VIP 1.", ((NUITips)tips.GetValue(NViewContainerBase.Instance)).m_adaptive.m_label.text);
+        Assert.DoesNotContain("BuyTimeCompetition", output);
     }
 
     // The refresh button asks for new opponents (FreshCompetition: the first free, the second at the purchase
@@ -83,6 +94,34 @@ public class PvPTests
         Assert.Equal(-1, first.CompetitionedNum);
         Assert.Equal(1, first.TodayBuyCount);
         Assert.Equal((int)ErrorCode.COMPETITION_IN_FREE_TIME, Assert.Throws<RpcRefused>(() => player.BuyCountCompetition()).Code);
+    }
+
+    // A challenge leaves a wait (600 s) in which no other is taken; it is bought off for the config's
+    // buyTimePrice once the VIP level opens it (NSysVipFunction TYPE 0), and refused below it.
+    [Fact]
+    public void ChallengeWaitIsBoughtOffWithinTheVipLevel()
+    {
+        foreach (bool open in new[] { false, true })
+        {
+            string vip = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysVipFunction.bytes"));
+            Player player = new Player(FreePort(), open ? DataFolder(("NSysVipFunction", vip.Replace("0@0@0@0\n", "0@0@0@1\n"))) : DataFolder());
+            StartCompetitionRequest rival3 = StartCompetitionRequest.CreateBuilder().SetCompetitorUserId(20003).SetCompetitorRanking(15).Build();
+            string sign = player.StartCompetition(rival3).CompetitionSign;
+            player.EndCompetition(EndCompetitionRequest.CreateBuilder().SetCompetitionSign(sign).SetCompetitionSuccess(true).Build());
+            Assert.InRange(player.OpenCompetition().LastSec, 599, 600);
+            StartCompetitionRequest rival2 = StartCompetitionRequest.CreateBuilder().SetCompetitorUserId(20002).SetCompetitorRanking(10).Build();
+            Assert.Equal((int)ErrorCode.COMPETITION_NOT_COOL_DOWN, Assert.Throws<RpcRefused>(() => player.StartCompetition(rival2)).Code);
+            if (!open)
+            {
+                Assert.Equal((int)ErrorCode.VIP_LESS, Assert.Throws<RpcRefused>(() => player.BuyTimeCompetition()).Code);
+                continue;
+            }
+            BuyTimeCompetitionResponse bought = player.BuyTimeCompetition();
+            Assert.Equal(0, bought.LastSec);
+            Assert.Equal(50, bought.PlayerInfo.Rmb);
+            Assert.Equal(0, player.OpenCompetition().LastSec);
+            player.StartCompetition(rival2);
+        }
     }
 
     // A refresh past the free one costs the purchase table's gold price; without the gold it is refused.
