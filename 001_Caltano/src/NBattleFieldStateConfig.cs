@@ -273,11 +273,11 @@ public sealed class NBattleFieldStateConfig
     {
         bool bIsContinue = false;
 
-        // Bit 32 marks modes where either side can be wiped out. APvP hands the decision to its
-        // own multi-phase check.
+        // Bit 32 marks modes where either side can be wiped out. APvP and its replay hand the
+        // decision to its own multi-phase check.
         if (((int)m_eGameType & 32) > 0)
         {
-            if (m_eGameType == EGameType.EGT_APVP)
+            if (m_eGameType == EGameType.EGT_APVP || m_eGameType == EGameType.EGT_APVPVideo)
             {
                 NAPVPState pStage = NGlobal.MBattleField.BattleFieldState as NAPVPState;
                 bIsContinue = pStage.Adjudgment();

@@ -25,6 +25,7 @@ public partial class NRequest
         // a second end request after success sends an empty sign.
         pBuilder.CompetitionSign = _competitionSign;
         pBuilder.Result = bWin;
+        pBuilder.Video = pVideo;
         
         NetCallbackMessage pMessage = new NetCallbackMessage(pResults =>
         {

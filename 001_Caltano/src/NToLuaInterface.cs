@@ -1815,6 +1815,52 @@ public class NToLuaInterface
             callback.Call();
         });
     }
+
+    /// <summary>
+    /// Replays an arena history's fight (EGT_APVPVideo), as NHistoryListCell.PlayVideo does a ladder's;
+    /// without its video, tip 785.
+    /// </summary>
+    public static void PlayAPVPVideo(APvpHistory history)
+    {
+        if (history.HasVideo && !history.Video.Data.IsEmpty)
+        {
+            Dictionary<string, object> dict = new Dictionary<string, object>();
+            dict.Add("Data", history.Video.Data.ToStringUtf8());
+            dict.Add("Result", history.Result == 1);
+            dict.Add("Host", history.UserCompetitor.UserId.Equals(NGlobal.MGame.playerInfo.UserId));
+            dict.Add("AttackName", history.UserCompetitor.UserName);
+            dict.Add("AttackLevel", history.UserCompetitor.UserLevel);
+            dict.Add("AttackAvatar", history.UserCompetitor.Icon);
+            dict.Add("AttackQuality", history.UserCompetitor.IconKuang);
+            dict.Add("AttackFrame", history.UserCompetitor.IconKuang);
+            dict.Add("AttackIcon", history.UserCompetitor.Icon);
+            dict.Add("AttackLv", history.UserCompetitor.UserLevel);
+            dict.Add("DefenceName", history.Competitor.UserName);
+            dict.Add("DefenceLevel", history.Competitor.UserLevel);
+            dict.Add("DefenceAvatar", history.Competitor.Icon);
+            dict.Add("DefenceQuality", history.Competitor.IconKuang);
+            dict.Add("DefenceFrame", history.Competitor.IconKuang);
+            dict.Add("DefenceIcon", history.Competitor.Icon);
+            dict.Add("DefenceLv", history.Competitor.UserLevel);
+            dict.Add("AttackTeamCount", new List<int>(history.Video.AttackTeamCountList).ToArray());
+            dict.Add("DefenceTeamCount", new List<int>(history.Video.DefenceTeamCountList).ToArray());
+            NGlobal.MGame.SelectLevelID = NConstValue.PVPLevelID;
+            NGlobal.MGame.SelectLevelType = LevelType.PVP_DUEL;
+            NRequest.StartGame(new LevelSceneData
+            {
+                playerCardInfo = new List<OwnedCardInfo>(history.Video.AttackList),
+                enemyPlayerCardInfo = new List<OwnedCardInfo>(history.Video.DefenceList),
+                playerCardStanceIndex = new List<int>(history.Video.AttackStanceList),
+                enemyCardStanceIndex = new List<int>(history.Video.DefenceStanceList),
+                gameType = EGameType.EGT_APVPVideo,
+                dict = dict
+            });
+        }
+        else
+        {
+            NContainerLobby.Instance.OpenTips(785);
+        }
+    }
     #endregion
 
     #region 累计充值

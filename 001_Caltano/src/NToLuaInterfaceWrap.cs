@@ -132,6 +132,7 @@ public class NToLuaInterfaceWrap
 			new LuaMethod("RequestBuyCount", new LuaInterface.LuaCSFunction(RequestBuyCount)),
 			new LuaMethod("RequestAPvpReplace", new LuaInterface.LuaCSFunction(RequestAPvpReplace)),
 			new LuaMethod("RequestAPvpCompetitiorHistoryList", new LuaInterface.LuaCSFunction(RequestAPvpCompetitiorHistoryList)),
+			new LuaMethod("PlayAPVPVideo", new LuaInterface.LuaCSFunction(PlayAPVPVideo)),
 			new LuaMethod("GetCumulativeRewardsRequest", new LuaInterface.LuaCSFunction(GetCumulativeRewardsRequest)),
 			new LuaMethod("RequestGetRealTimeRankingList", new LuaInterface.LuaCSFunction(RequestGetRealTimeRankingList)),
 			new LuaMethod("LimitTimeActivityLottoRequest", new LuaInterface.LuaCSFunction(LimitTimeActivityLottoRequest)),
@@ -1301,6 +1302,15 @@ public class NToLuaInterfaceWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		LuaFunction arg0 = LuaScriptMgr.GetLuaFunction(L, 1);
 		NToLuaInterface.RequestAPvpCompetitiorHistoryList(arg0);
+		return 0;
+	}
+
+	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
+	private static int PlayAPVPVideo(System.IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 1);
+		com.norbelio.common.proto.client.APvpHistory arg0 = (com.norbelio.common.proto.client.APvpHistory)LuaScriptMgr.GetNetObject(L, 1, typeof(com.norbelio.common.proto.client.APvpHistory));
+		NToLuaInterface.PlayAPVPVideo(arg0);
 		return 0;
 	}
 

@@ -59,7 +59,15 @@ public class NVideo
 		get
 		{
 			APVPVideo.Builder p = APVPVideo.CreateBuilder();
-			
+			// The three teams of each side, their counts and stances, as the fight was started with.
+			LevelSceneData pScene = NGlobal.MBattleField.LevelSceneData;
+			p.AddRangeAttack(pScene.playerCardInfo);
+			p.AddRangeDefence(pScene.enemyPlayerCardInfo);
+			p.AddRangeAttackTeamCount(pScene.dict["AttackTeamCount"] as int[]);
+			p.AddRangeDefenceTeamCount(pScene.dict["DefenceTeamCount"] as int[]);
+			p.AddRangeAttackStance(pScene.playerCardStanceIndex);
+			p.AddRangeDefenceStance(pScene.enemyCardStanceIndex);
+			p.Data = Google.ProtocolBuffers.ByteString.CopyFrom(m_pList.ToString(), System.Text.Encoding.UTF8);
 			return p.Build();
 		}
 

@@ -471,7 +471,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// An arena fight's end: a win takes the rival's arena rank when it is better.
+    /// An arena fight's end: a win takes the rival's arena rank when it is better; the fight goes into
+    /// the history with its video.
     /// </summary>
     public EndAPVPResponse EndAPVP(EndAPVPRequest request)
     {
@@ -491,10 +492,11 @@ public partial class Player
                 m_apvpRanking = rival.Ranking + 20;
             }
             Console.WriteLine("GameServer: EndAPVP against " + rival.Name + " win=" + (request.Result ? "true" : "false")
-                + " rank " + old + " -> " + m_apvpRanking);
+                + " rank " + old + " -> " + m_apvpRanking + " video " + request.Video.Data.Length + " bytes");
             m_apvpHistory.Insert(0, APvpHistory.CreateBuilder().SetUserCompetitor(com.norbelio.common.proto.client.APVPCompetitor.CreateBuilder().SetUserId(m_userId)
                 .SetUserName(m_nickName).SetUserLevel(m_level).SetCurrentRank(m_apvpRanking)).SetCompetitor(Competitor(rival))
-                .SetResult(request.Result ? 1 : 0).SetRankingUpOrDown(old - m_apvpRanking).SetCompetitionedTime(NowSeconds()).SetIsDisplay(false).Build());
+                .SetResult(request.Result ? 1 : 0).SetRankingUpOrDown(old - m_apvpRanking).SetCompetitionedTime(NowSeconds())
+                .SetIsDisplay(!request.Video.Data.IsEmpty).SetVideo(request.Video).Build());
             EndAPVPResponse.Builder builder = EndAPVPResponse.CreateBuilder();
             builder.APVPNum = m_apvpNum;
             builder.PlayerInfo = PlayerInfo();

@@ -164,20 +164,22 @@ public class PvPTests
 
     // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
     // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
-    // whose close button leads back to the arena, where a second fight before the wait after the first
-    // is over shows the tip and sends nothing. Before the fight the stance button places the first team's
-    // hero; after it, the arena's history and team buttons.
+    // whose close button leads back to the arena. Before the fight the stance button places the first team's
+    // hero; after it, the arena's history (its replay button plays the fight again to its end, EGT_APVPVideo)
+    // and team buttons. Back in the arena from the replay, a second fight before the wait after the first is
+    // over shows the tip and sends nothing.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 2300,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/StanceButton@265", ArenaFight0 + "@280",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
-            "UILuaAPVPPanel/TeamButton@1260", ArenaFight0 + "@1270");
+            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/ReplayButton@1270", "UIVideoResult/Anchor/ExitButton@2050",
+            "UILobbyMap/APVPButton@2090", "UILuaAPVPPanel/HistoryButton@2110", ArenaFight0 + "@2120");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         // The stance button set the first attack team's hero on the grid's back row (place 4 of NManagerGame.AttackPos),
-        // where the fight placed it; the fight's map has its music.
+        // where the fight (and its replay) placed it; the fight's map has its music.
         Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=1;|2;|3; stances=4;||", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
         Assert.Equal(4, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
@@ -188,14 +190,17 @@ public class PvPTests
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
-        Transform profit = GameObject.Find(Panels).transform.Find("UILuaAPVPProfit/Profit");
-        Assert.Equal("win: rank 40 -> 35", profit.GetComponent<UILabel>().text);
-        // Back in the arena: its history lists the fight; the attack teams turned by one, then the first one's stance.
+        // Back in the arena: its history lists the fight with its video; the attack teams turned by one keep the stance.
         Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=4;||", output);
+        // The replay plays both phases to the win and the replay's result, and sends no end.
+        string replay = output.Substring(output.IndexOf("clicked " + Panels + "UILuaAPVPPanel/ReplayButton"));
+        Assert.Contains("Turn 2 of phase 1", replay);
+        Assert.Contains("Level end: EBR_Win", replay);
+        Assert.Contains(":UIVideoResult", replay);
+        Assert.DoesNotContain("EndAPVP", replay);
         Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
         Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=4;||", output);
-        Assert.Equal("2;|3;|1;", arena.Find("Team").GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
     }

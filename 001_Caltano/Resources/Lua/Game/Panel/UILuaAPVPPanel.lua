@@ -1,5 +1,6 @@
 -- Game.Panel.UILuaAPVPPanel: the arena; the player's rank, three opponents with their fight buttons,
--- the button that swaps the opponents, the history button (the fights, the last one shown), the team button
+-- the button that swaps the opponents, the history button (the fights, the last one shown; the replay button
+-- plays it again), the team button
 -- (the attack teams turned by one) and the stance button (the first attack team's stance: its cards' places on the grid).
 local UILuaAPVPPanel = {}
 local current = nil
@@ -54,6 +55,14 @@ function APVPPanelHistory()
         end
         current.script:Push("_apvpHistory", text)
     end)
+end
+
+-- The replay button: the history's fight shown (the last one) played again.
+function APVPPanelReplay()
+    local list = NGlobal.MGame.APvpPackage:GetAPvpHistoryList()
+    if list.Count > 0 then
+        NToLuaInterface.PlayAPVPVideo(list[0])
+    end
 end
 
 -- The team button: the three attack teams (APTT_ATTACK 1) turned by one.

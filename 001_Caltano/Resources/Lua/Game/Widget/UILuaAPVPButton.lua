@@ -21,6 +21,10 @@ function UILuaAPVPButton:History()
     APVPPanelHistory()
 end
 
+function UILuaAPVPButton:Replay()
+    APVPPanelReplay()
+end
+
 function UILuaAPVPButton:Team()
     APVPPanelTeam()
 end
