@@ -94,7 +94,7 @@ public class PvEModesTests
     private static string EliteWithNoTries()
     {
         string map = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NMapInfos.bytes"));
-        return DataFolder(("NMapInfos", map.Replace("@6@20@100@@@1\n", "@6@20@100@@@0\n")));
+        return DataFolder(("NMapInfos", map.Replace("@6@20@100@battle@boss@1\n", "@6@20@100@battle@boss@0\n")));
     }
 
     private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280",
