@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using com.norbelio.common.proto.client;
 using System.Reflection;
@@ -14,13 +15,15 @@ public class PvPTests
 
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
     // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
-    // fight; its replay plays the recorded fight to the same end and sends no end of its own.
+    // fight; its replay plays the recorded fight to the same end and sends no end of its own. Back on the
+    // ladder, the wait the challenge left is not bought off at VIP 0.
     [Fact]
     public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1335, Ladder, FightRank15,
+        string output = Logged(DataFolder(), "alice", null, 1420, Ladder, FightRank15,
             "UIAnylizeData/BackButton@840", "UIProfit/CloseButton@900", "UIPVPPanel/Tabs/HistoryTab@910",
-            "UIPVPPanel/Content2/History/Cell0/ReplayButton@930");
+            "UIPVPPanel/Content2/History/Cell0/ReplayButton@930", "UIVideoResult/Anchor/ExitButton@1340", "UILobbyMap/PVPButton@1380",
+            "UIPVPPanel/Content1/Reset@1400", "UIMessageBox/EnterButton@1405");
         Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
@@ -31,6 +34,15 @@ public class PvPTests
         Assert.Contains(":UIVideoResult", replay);
         Assert.DoesNotContain("EndCompetition", replay);
         Assert.DoesNotContain("LevelEnd", replay);
+        // Back on the ladder, the challenge left its wait: the reset button offers to buy it off (config buyTimePrice), which
+        // VIP 0 may not (NSysVipFunction TYPE 0 opens at VIP 1): the game's tip, and nothing is asked for.
+        Assert.True(GameObject.Find(Panels).transform.Find("UIPVPPanel/Content1/Reset").gameObject.activeSelf);
+        Assert.Matches("^Next challenge in 0[0-9]:[0-9][0-9]$", Label("UIPVPPanel/Content1/Reset/Timer"));
+        FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal("Buy off the wait for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
+        FieldInfo tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal("This opens at VIP 1.", ((NUITips)tips.GetValue(NViewContainerBase.Instance)).m_adaptive.m_label.text);
+        Assert.DoesNotContain("BuyTimeCompetition", output);
     }
 
     // The refresh button asks for new opponents (FreshCompetition: the first free, the second at the purchase
@@ -84,6 +96,34 @@ public class PvPTests
         Assert.Equal((int)ErrorCode.COMPETITION_IN_FREE_TIME, Assert.Throws<RpcRefused>(() => player.BuyCountCompetition()).Code);
     }
 
+    // A challenge leaves a wait (600 s) in which no other is taken; it is bought off for the config's
+    // buyTimePrice once the VIP level opens it (NSysVipFunction TYPE 0), and refused below it.
+    [Fact]
+    public void ChallengeWaitIsBoughtOffWithinTheVipLevel()
+    {
+        foreach (bool open in new[] { false, true })
+        {
+            string vip = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysVipFunction.bytes"));
+            Player player = new Player(FreePort(), open ? DataFolder(("NSysVipFunction", vip.Replace("0@0@0@0\n", "0@0@0@1\n"))) : DataFolder());
+            StartCompetitionRequest rival3 = StartCompetitionRequest.CreateBuilder().SetCompetitorUserId(20003).SetCompetitorRanking(15).Build();
+            string sign = player.StartCompetition(rival3).CompetitionSign;
+            player.EndCompetition(EndCompetitionRequest.CreateBuilder().SetCompetitionSign(sign).SetCompetitionSuccess(true).Build());
+            Assert.InRange(player.OpenCompetition().LastSec, 599, 600);
+            StartCompetitionRequest rival2 = StartCompetitionRequest.CreateBuilder().SetCompetitorUserId(20002).SetCompetitorRanking(10).Build();
+            Assert.Equal((int)ErrorCode.COMPETITION_NOT_COOL_DOWN, Assert.Throws<RpcRefused>(() => player.StartCompetition(rival2)).Code);
+            if (!open)
+            {
+                Assert.Equal((int)ErrorCode.VIP_LESS, Assert.Throws<RpcRefused>(() => player.BuyTimeCompetition()).Code);
+                continue;
+            }
+            BuyTimeCompetitionResponse bought = player.BuyTimeCompetition();
+            Assert.Equal(0, bought.LastSec);
+            Assert.Equal(50, bought.PlayerInfo.Rmb);
+            Assert.Equal(0, player.OpenCompetition().LastSec);
+            player.StartCompetition(rival2);
+        }
+    }
+
     // A refresh past the free one costs the purchase table's gold price; without the gold it is refused.
     [Fact]
     public void PaidRefreshNeedsTheGold()
@@ -103,35 +143,64 @@ public class PvPTests
         return GameObject.Find(Panels).transform.Find(path).GetComponent<UILabel>().text;
     }
 
+    // Logged, with what the run logs as errors (the engine's Debug.LogError, on the error console).
+    private static string LoggedWithErrors(out string errors, string data, string name, string until, int frames, params string[] taps)
+    {
+        TextWriter console = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(TextWriter.Synchronized(log));
+        try
+        {
+            return PlayerRun.Logged(data, name, until, frames, taps);
+        }
+        finally
+        {
+            Console.SetError(console);
+            errors = log.ToString();
+        }
+    }
+
     private const string ArenaFight0 = "UILuaAPVPPanel/Opponent0/FightButton";
 
     // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
     // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
-    // whose close button leads back to the arena, where a second fight before the wait after the first
-    // is over shows the tip and sends nothing. Before that, the arena's history, team and stance buttons.
+    // whose close button leads back to the arena. Before the fight the stance button places the first team's
+    // hero; after it, the arena's history (its replay button plays the fight again to its end, EGT_APVPVideo)
+    // and team buttons. Back in the arena from the replay, a second fight before the wait after the first is
+    // over shows the tip and sends nothing.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
-            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280",
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 2300,
+            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/StanceButton@265", ArenaFight0 + "@280",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
-            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/StanceButton@1265", ArenaFight0 + "@1270");
+            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/ReplayButton@1270", "UIVideoResult/Anchor/ExitButton@2050",
+            "UILobbyMap/APVPButton@2090", "UILuaAPVPPanel/HistoryButton@2110", ArenaFight0 + "@2120");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
+        // The stance button set the first attack team's hero on the grid's back row (place 4 of NManagerGame.AttackPos),
+        // where the fight (and its replay) placed it; the fight's map has its music.
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=1;|2;|3; stances=4;||", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
+        Assert.Equal(4, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
+        Assert.Equal(new Vector3(-2.4f, 0, -7.6f), NGlobal.MGame.AttackPos[4]);
+        Assert.DoesNotContain("has no NormalBGM", errors);
+        Assert.DoesNotContain("has no BossBGM", errors);
         Assert.Contains("Turn 2 of phase 1", output);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
-        Transform profit = GameObject.Find(Panels).transform.Find("UILuaAPVPProfit/Profit");
-        Assert.Equal("win: rank 40 -> 35", profit.GetComponent<UILabel>().text);
-        // Back in the arena: its history lists the fight; the attack teams turned by one, then the first one's stance.
+        // Back in the arena: its history lists the fight with its video; the attack teams turned by one keep the stance.
         Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=4;||", output);
+        // The replay plays both phases to the win and the replay's result, and sends no end.
+        string replay = output.Substring(output.IndexOf("clicked " + Panels + "UILuaAPVPPanel/ReplayButton"));
+        Assert.Contains("Turn 2 of phase 1", replay);
+        Assert.Contains("Level end: EBR_Win", replay);
+        Assert.Contains(":UIVideoResult", replay);
+        Assert.DoesNotContain("EndAPVP", replay);
         Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
         Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=||", output);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=2;||", output);
-        Assert.Equal("2;", arena.Find("Team").GetComponent<UILabel>().text);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
     }

@@ -1,6 +1,7 @@
 -- Game.Panel.UILuaAPVPPanel: the arena; the player's rank, three opponents with their fight buttons,
--- the button that swaps the opponents, the history button (the fights, the last one shown), the team button
--- (the attack teams turned by one) and the stance button (the first attack team's stance: its cards in order).
+-- the button that swaps the opponents, the history button (the fights, the last one shown; the replay button
+-- plays it again), the team button
+-- (the attack teams turned by one) and the stance button (the first attack team's stance: its cards' places on the grid).
 local UILuaAPVPPanel = {}
 local current = nil
 
@@ -56,6 +57,14 @@ function APVPPanelHistory()
     end)
 end
 
+-- The replay button: the history's fight shown (the last one) played again.
+function APVPPanelReplay()
+    local list = NGlobal.MGame.APvpPackage:GetAPvpHistoryList()
+    if list.Count > 0 then
+        NToLuaInterface.PlayAPVPVideo(list[0])
+    end
+end
+
 -- The team button: the three attack teams (APTT_ATTACK 1) turned by one.
 function APVPPanelTeam()
     local package = NGlobal.MGame.APvpPackage
@@ -65,9 +74,16 @@ function APVPPanelTeam()
     end)
 end
 
--- The stance button: the first attack team's (PlayerTeamIndex PTI_ATTACK_TEAM 43) stance, its cards in order.
+-- The stance button: the first attack team's (PlayerTeamIndex PTI_ATTACK_TEAM 43) stance, its cards in order
+-- on the grid's back row (NManagerGame.AttackPos: place = row * column_count + column).
 function APVPPanelStance()
-    local stance = NGlobal.MGame.APvpPackage:GetAttackPlayerTeam(1)
+    local columns = NGlobal.SysConfig:GetIntConfigValue("column_count")
+    local stance = ""
+    local place = columns
+    for id in string.gmatch(NGlobal.MGame.APvpPackage:GetAttackPlayerTeam(1), "[^;]+") do
+        stance = stance .. place .. ";"
+        place = place + 1
+    end
     NToLuaInterface.UpdateAPVPPlayerStance(43, stance, function()
         current.script:Push("_apvpTeam", stance)
     end)
