@@ -1020,13 +1020,13 @@ namespace com.norbelio.common.proto.client
         GODROAD_MER = 2,
         DEMONTOWER_MER = 3,
         GMI_TYPE_NORMAL = 4,
-        GMI_TYPE_PVE_DEMONTOWER = 5,
-        GMI_TYPE_GODROAD = 6,
-        DemonTower = 7,
-        GodTower = 8,
-        GM_GODROAD = 9,
-        GUILD_MERCENARY_EMON = 10,
-        GUILD_MERCENARY_GOD = 11,
+        GMI_TYPE_PVE_DEMONTOWER = 3,
+        GMI_TYPE_GODROAD = 2,
+        DemonTower = 3,
+        GodTower = 2,
+        GM_GODROAD = 2,
+        GUILD_MERCENARY_EMON = 3,
+        GUILD_MERCENARY_GOD = 2,
     }
 
     /// <summary>

@@ -970,21 +970,32 @@ public partial class Player
     }
 
     /// <summary>
-    /// The guild's mercenaries: the cards its members lent (the player's own among them).
+    /// The guild's mercenaries: the cards its members lent (the player's own among them), the one hired for
+    /// the mode asked marked hired; outside a guild none.
     /// </summary>
-    public ShowGuildMercenaryResponse ShowGuildMercenary()
+    public ShowGuildMercenaryResponse ShowGuildMercenary(GuildMercenaryIndex index)
     {
         lock (m_lock)
         {
-            Guild guild = MyGuildOrRefuse();
+            Guild guild = MyGuild();
             ShowGuildMercenaryResponse.Builder builder = ShowGuildMercenaryResponse.CreateBuilder();
+            if (guild == null)
+            {
+                return builder.Build();
+            }
             foreach (MyMercenaryInfo lent in m_mercenaries)
             {
                 builder.AddMercenaryInfo(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(m_cards.First(c => c.Id == lent.OwnedCardId))
                     .SetOwnerName(m_nickName).SetPayGold(0).SetIsMercenary(false));
             }
-            builder.AddRangeMercenaryInfo(MembersMercenaries(guild));
-            Console.WriteLine("GameServer: ShowGuildMercenary mercenaries=" + builder.MercenaryInfoCount);
+            MercenaryInfo hired;
+            m_hiredMercenaries.TryGetValue(index, out hired);
+            foreach (MercenaryInfo offered in MembersMercenaries(guild))
+            {
+                bool isHired = hired != null && hired.OwnedCardInfo.Id == offered.OwnedCardInfo.Id && hired.OwnedCardInfo.UserId == offered.OwnedCardInfo.UserId;
+                builder.AddMercenaryInfo(isHired ? hired : offered);
+            }
+            Console.WriteLine("GameServer: ShowGuildMercenary index=" + (int)index + " mercenaries=" + builder.MercenaryInfoCount + " hired=" + (hired != null));
             return builder.Build();
         }
     }
@@ -1026,6 +1037,18 @@ public partial class Player
                 + " mode=" + request.FunctionId + " gold=" + m_gold);
             return EmployMercenaryResponse.CreateBuilder().SetInfo(hired).SetPlayerInfo(PlayerInfo()).Build();
         }
+    }
+
+    // The mercenary hired for a mode, when the mode's team holds its card.
+    private List<OwnedCardInfo> HiredCards(GuildMercenaryIndex mode, PlayerTeamIndex team)
+    {
+        var cards = new List<OwnedCardInfo>();
+        MercenaryInfo hired;
+        if (m_hiredMercenaries.TryGetValue(mode, out hired) && m_teams[TeamId(team)].CardIds.Split(';').Contains(hired.OwnedCardInfo.Id.ToString()))
+        {
+            cards.Add(hired.OwnedCardInfo);
+        }
+        return cards;
     }
 
     /// <summary>

@@ -142,6 +142,7 @@ public partial class Player
             }
             m_playingLevelId = levelId;
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTI_DemonTower);
+            cards.AddRange(HiredCards(GuildMercenaryIndex.DEMONTOWER_MER, PlayerTeamIndex.PTI_DemonTower));
             Console.WriteLine("GameServer: DemonTowerStart layer=" + m_towerLayer + " level=" + levelId + " cards=" + cards.Count);
             LevelStartResponse start = LevelStartResponse.CreateBuilder().AddRangeOwnedCardInfo(cards).SetSyncHeart(SyncHeart()).Build();
             return DemonTowerStartResponse.CreateBuilder().SetLevelStart(start).SetBossHpMp(string.Empty).Build();
@@ -834,6 +835,7 @@ public partial class Player
         {
             m_godRoadPlaying = true;
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.PTIndex_GodRoad);
+            cards.AddRange(HiredCards(GuildMercenaryIndex.GODROAD_MER, PlayerTeamIndex.PTIndex_GodRoad));
             Console.WriteLine("GameServer: GodRoadStart layer=" + m_godRoadLayer + " cards=" + cards.Count);
             return GodRoadStartResponse.CreateBuilder().SetResult(true).AddRangeOwnedCardInfo(cards).Build();
         }

@@ -370,7 +370,7 @@ static class Program
                 reply = s_player.ShowMyMercenary();
                 break;
             case "ShowGuildMercenary":
-                reply = s_player.ShowGuildMercenary();
+                reply = s_player.ShowGuildMercenary(ShowGuildMercenaryRequest.ParseFrom(request).Index);
                 break;
             case "BackMercenary":
                 reply = s_player.BackMercenary(BackMercenaryRequest.ParseFrom(request).OwnedCardId);

@@ -438,11 +438,18 @@ public class PvEModesTests
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 1060, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
-            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800",
-            "UILuaGodRoad/BoxButton@860", "UILuaCommonReward/OkButton@880", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaCommonReward/OkButton@990",
-            "UILuaGodRoad/ResetButton@1000", "UILuaGodRoad/BoxButton@1010");
-        Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
+        string data = DataFolder(("config", config.Replace("MercenaryRequestLevel:10", "MercenaryRequestLevel:1")));
+        string output = Logged(data, "alice", TipShown, 1140, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILobbyMap/GodRoadButton@300", "UILuaGodRoad/FightButton@330",
+            "UISelectActor/ActorList/Mercenary@370", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@390", "UIMessageBox/EnterButton@405",
+            "UISelectActor/ActorList/Table/Cell0/Item0@420",
+            "UISelectActor/GotoButton@440", "UIPlayerControl/AutoAttack@520", "UIAnylizeData/BackButton@880",
+            "UILuaGodRoad/BoxButton@940", "UILuaCommonReward/OkButton@960", "UILuaGodRoad/ChangeButton@980", "UILuaGodRoad/MopUpButton@1040", "UILuaCommonReward/OkButton@1070",
+            "UILuaGodRoad/ResetButton@1080", "UILuaGodRoad/BoxButton@1090");
+        Assert.Contains("GameServer: ShowGuildMercenary index=2 mercenaries=1 hired=False", output);
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GODROAD_MER gold=1000", output);
+        Assert.Contains("GameServer: GodRoadStart layer=1 cards=4", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
         Assert.Contains("GameServer: GodRoadBoxReward layer=1 gold=1100", output);

@@ -6,10 +6,6 @@
 OpenLuaPanels = OpenLuaPanels or {}
 local UILuaGodRoad = {}
 
--- The god road's team (PlayerTeamIndex.PTIndex_GodRoad) and level type (LevelType.LT_GodRoad).
-local GodRoadTeam = 6
-local GodRoadLevelType = 32
-
 function UILuaGodRoad:OpenPanel(data)
     OpenLuaPanels.UILuaGodRoad = self
     self:Show()
@@ -58,9 +54,10 @@ function UILuaGodRoad:OnMopUp()
     end)
 end
 
+-- The game's god road entry: the level type, from MercenaryRequestLevel the guild's god road mercenaries,
+-- then the god road team.
 function UILuaGodRoad:OnFight()
-    NGlobal.MGame.SelectLevelType = GodRoadLevelType
-    NToLuaInterface.RequestPlayerTeam(GodRoadTeam, false)
+    NContainerLobby.Instance:EnterGodRoadLevel()
 end
 
 return UILuaGodRoad
