@@ -153,7 +153,7 @@ public class GuildTests
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
-        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GMI_TYPE_PVE_DEMONTOWER gold=400", log);
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=DEMONTOWER_MER gold=400", log);
     }
 
     // J44: in the stand-in guild the player joined as a normal member, the leader's calls are refused: a role

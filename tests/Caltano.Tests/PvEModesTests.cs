@@ -37,6 +37,16 @@ public class PvEModesTests
         return DataFolder(("NSysVipFunction", vip.Replace("0@3@1@0\n", "0@3@1@1\n").Replace("0@4@0@0\n", "0@4@0@1\n")));
     }
 
+    // A guild member (guild 101 joined from the lobby) with the guild's mercenaries open from level 1 (MercenaryRequestLevel).
+    private static readonly string[] s_guildJoinTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270" };
+
+    private static string MercenariesOpen()
+    {
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
+        return DataFolder(("config", config.Replace("MercenaryRequestLevel:10", "MercenaryRequestLevel:1")));
+    }
+
     private static string[] Taps(string[] first, params string[] more)
     {
         string[] taps = new string[first.Length + more.Length];
@@ -164,15 +174,22 @@ public class PvEModesTests
     // higher; back in the lobby the tower's panel shows layer 2 and the tower's rank award of one point (its
     // dot), which the award button takes (the dot goes); layer 2 is a box layer, whose box gives its gold and
     // the layer above. Layer 3 is skipped (its level's gold, layer 4); layer 4, past the tower's rows, cannot
-    // be: the game's tip, and no request.
+    // be: the game's tip, and no request. A guild member hires the guild's mercenary in the tower's hero selection;
+    // the selection opened again lists it as hired (no second hire), and it fights in the tower's team.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 1420, "UILobbyMap/PataButton@220", "UILuaPata/FightButton@280",
-            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
-            "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/StanceButton@1360",
-            "UILuaPata/SkipButton@1380");
-        Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
+        string output = Logged(MercenariesOpen(), "alice", TipShown, 1570, Taps(s_guildJoinTaps, "UILobbyMap/PataButton@300",
+            "UILuaPata/FightButton@330", "UISelectActor/ActorList/Mercenary@360", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@380",
+            "UIMessageBox/EnterButton@395", "UILobbyMenu/HomeButton@410", "UILobbyMap/PataButton@420", "UILuaPata/FightButton@440",
+            "UISelectActor/ActorList/Mercenary@470", "UISelectActor/ActorList/Table/Cell0/Item0@490",
+            "UISelectActor/GotoButton@510", "UIPlayerControl/AutoAttack@590", "UIAnylizeData/BackButton@1350",
+            "UILuaPata/AwardButton@1450", "UILuaPata/BoxButton@1470", "UILuaPata/SkipButton@1490", "UILuaPata/StanceButton@1510",
+            "UILuaPata/SkipButton@1530"));
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=DEMONTOWER_MER gold=1000", output);
+        Assert.Contains("GameServer: ShowGuildMercenary index=3 mercenaries=1 hired=True", output);
+        Assert.Equal(1, output.Split("sendMessage : EmployMercenary").Length - 1);
+        Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=4", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
         Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1650 now layer=3", output);
@@ -434,19 +451,17 @@ public class PvEModesTests
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
     // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
     // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken); the
-    // reset starts a new road at layer 1, whose box shows the game's tip and sends nothing.
+    // reset starts a new road at layer 1, whose box shows the game's tip and sends nothing. The fight goes through the
+    // game's god road entry: a guild member hires the guild's mercenary, which fights in the god road's team.
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
-        string data = DataFolder(("config", config.Replace("MercenaryRequestLevel:10", "MercenaryRequestLevel:1")));
-        string output = Logged(data, "alice", TipShown, 1140, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
-            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILobbyMap/GodRoadButton@300", "UILuaGodRoad/FightButton@330",
+        string output = Logged(MercenariesOpen(), "alice", TipShown, 1140, Taps(s_guildJoinTaps, "UILobbyMap/GodRoadButton@300", "UILuaGodRoad/FightButton@330",
             "UISelectActor/ActorList/Mercenary@370", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@390", "UIMessageBox/EnterButton@405",
             "UISelectActor/ActorList/Table/Cell0/Item0@420",
             "UISelectActor/GotoButton@440", "UIPlayerControl/AutoAttack@520", "UIAnylizeData/BackButton@880",
             "UILuaGodRoad/BoxButton@940", "UILuaCommonReward/OkButton@960", "UILuaGodRoad/ChangeButton@980", "UILuaGodRoad/MopUpButton@1040", "UILuaCommonReward/OkButton@1070",
-            "UILuaGodRoad/ResetButton@1080", "UILuaGodRoad/BoxButton@1090");
+            "UILuaGodRoad/ResetButton@1080", "UILuaGodRoad/BoxButton@1090"));
         Assert.Contains("GameServer: ShowGuildMercenary index=2 mercenaries=1 hired=False", output);
         Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GODROAD_MER gold=1000", output);
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=4", output);
