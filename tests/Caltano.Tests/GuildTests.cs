@@ -23,7 +23,7 @@ public class GuildTests
     {
         var taps = new List<string>();
         foreach (string input in inputs)
-            taps.Add(input.Contains("=") ? "--type " + Panels + input : input);
+            taps.Add(input.Contains("=") && !input.StartsWith("--") ? "--type " + Panels + input : input);
         return Logged(data, "alice", until, frames, taps.ToArray());
     }
 
@@ -317,6 +317,13 @@ public class GuildTests
         "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/WarButton@300",
         "UIGuildWarPanel/SignUpButton@320", "UIGuildWarPanel/EnterButton@340" };
 
+    // The game's managers outlive a run in this process: each war run reads its own settings mask.
+    private static void ForgetSettings()
+    {
+        if (NGlobal.MGame != null)
+            typeof(NManagerGame).GetField("m_setValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(NGlobal.MGame, -1);
+    }
+
     private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
     private const string FortInfo = "UILuaGuildBattleFortInfo/";
 
@@ -329,7 +336,8 @@ public class GuildTests
     // there, the map's MyFort following the player's. The ranking puts the other guild first. The other army's
     // player is looked at; the army garrisons the other guild's fort, takes it (event 10) and its 800 points
     // reach the win score: the server confirms the war's end and the map shows the result. An event id that
-    // skips one is not applied and the events after the last applied are fetched again.
+    // skips one is not applied and the events after the last applied are fetched again. The war's music plays with
+    // the settings' music on.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
@@ -337,12 +345,14 @@ public class GuildTests
             FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", Forts + "3@560",
             "UIGuildMapPanel/SpeedUpButton@570", "UIGuildMapPanel/RankingButton@730", FortInfo + "PlayerButton@740",
             FortInfo + "ArrangeButton@750" };
+        ForgetSettings();
         string log = Played("NContainerGuildFight.Instance.m_isFinish", 800, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
+        Assert.Equal("arena_normal", NContainerGuildFight.Instance.musicSource.clip.name);
         Assert.Contains("GameServer: GuildBattleArrange point=1 army=1 event=3 taken=False score=200", log);
         Assert.Contains("GameServer: GuildBattleRequestSupport point=1 guild=101 members=3 success=True", log);
         var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -404,12 +414,13 @@ public class GuildTests
 
     // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
     // their tips and send nothing; a tap on a fort no road joins to the army's fort shows the game's tip and
-    // sends no move.
+    // sends no move. With the settings' music off (Jp_Bgm) the war's music does not play.
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
-        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
+        var taps = new List<string>(s_warTaps) { "--pref set=" + (0xFFFE3 & ~0x8000), "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
             FortInfo + "RecallButton@354", Forts + "3@360" };
+        ForgetSettings();
         string log = Played(null, 380, taps.ToArray());
         Assert.Contains("clicked UI Root/Camera/Panels/" + FortInfo + "RecallButton", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleUseSpeedUpItem", log);
@@ -420,5 +431,6 @@ public class GuildTests
             .GetValue(NViewContainerBase.Instance);
         Assert.Equal("No road leads there from your army's fort.", tips.GetComponentInChildren<UILabel>().text);
         Assert.DoesNotContain("sendGameMessage : GuildBattleMoveArmy", log);
+        Assert.Null(NContainerGuildFight.Instance.musicSource.clip);
     }
 }
