@@ -452,7 +452,8 @@ public class PvEModesTests
     // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
     // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken); the
     // reset starts a new road at layer 1, whose box shows the game's tip and sends nothing. The fight goes through the
-    // game's god road entry: a guild member hires the guild's mercenary, which fights in the god road's team.
+    // game's god road entry (its level type the loading's god road title reads): a guild member hires the guild's
+    // mercenary, which fights in the god road's team.
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
@@ -465,6 +466,8 @@ public class PvEModesTests
         Assert.Contains("GameServer: ShowGuildMercenary index=2 mercenaries=1 hired=False", output);
         Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GODROAD_MER gold=1000", output);
         Assert.Contains("GameServer: GodRoadStart layer=1 cards=4", output);
+        // The level type the god road's entry set is the one its loading shows the god road's title for.
+        Assert.Equal(LevelType.LEVEL_TYPE_GODROAD, NGlobal.MGame.SelectLevelType);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
         Assert.Contains("GameServer: GodRoadBoxReward layer=1 gold=1100", output);
