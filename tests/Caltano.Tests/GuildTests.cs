@@ -23,7 +23,7 @@ public class GuildTests
     {
         var taps = new List<string>();
         foreach (string input in inputs)
-            taps.Add(input.Contains("=") ? "--type " + Panels + input : input);
+            taps.Add(input.Contains("=") && !input.StartsWith("--") ? "--type " + Panels + input : input);
         return Logged(data, "alice", until, frames, taps.ToArray());
     }
 
@@ -162,7 +162,7 @@ public class GuildTests
         Assert.Equal("1", Label(page + "RedPackets"));
         Assert.Equal("90", Label(page + "Rmb"));
         Assert.Equal("1", Label(page + "Mercenaries"));
-        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GMI_TYPE_PVE_DEMONTOWER gold=400", log);
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=DEMONTOWER_MER gold=400", log);
     }
 
     // J44: in the stand-in guild the player joined as a normal member, the leader's calls are refused: a role
@@ -339,6 +339,13 @@ public class GuildTests
         "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/WarButton@300",
         "UIGuildWarPanel/SignUpButton@320", "UIGuildWarPanel/EnterButton@340" };
 
+    // The game's managers outlive a run in this process: each war run reads its own settings mask.
+    private static void ForgetSettings()
+    {
+        if (NGlobal.MGame != null)
+            typeof(NManagerGame).GetField("m_setValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(NGlobal.MGame, -1);
+    }
+
     private const string Forts = "UIGuildMapPanel/Map/FortRoot/Forts/";
     private const string FortInfo = "UILuaGuildBattleFortInfo/";
     private const string TeamEdit = "UILuaGuildWarTeamEditPanel/";
@@ -356,7 +363,7 @@ public class GuildTests
     // at its fort, wins and takes the fort (event 10), whose 800 points reach the win score: the server confirms
     // the war's end and the map shows the result. Three seconds later the war's report comes, the result panel shows
     // both guilds' reports and the MVP, and the polling stops. An event id that skips one is not applied and the
-    // events after the last applied are fetched again.
+    // events after the last applied are fetched again. The war's music plays with the settings' music on.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
@@ -365,6 +372,7 @@ public class GuildTests
             FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", Forts + "3@560",
             "UIGuildMapPanel/SpeedUpButton@570", "UIGuildMapPanel/RankingButton@730", FortInfo + "PlayerButton@740",
             "UIGuildMapPanel/NewsButton@745", FortInfo + "FightButton@750" };
+        ForgetSettings();
         string log = Played(null, 865, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=1 lastEvent=1", log);
@@ -375,6 +383,7 @@ public class GuildTests
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
+        Assert.Equal("arena_normal", NContainerGuildFight.Instance.musicSource.clip.name);
         Assert.Contains("GameServer: GuildBattleArrange point=1 army=1 event=3 taken=False score=200", log);
         Assert.Contains("GameServer: GuildBattleRequestSupport point=1 guild=101 members=3 success=True", log);
         var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -448,12 +457,13 @@ public class GuildTests
 
     // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
     // their tips and send nothing; a tap on a fort no road joins to the army's fort shows the game's tip and
-    // sends no move.
+    // sends no move. With the settings' music off (Jp_Bgm) the war's music does not play.
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
-        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
+        var taps = new List<string>(s_warTaps) { "--pref set=" + (0xFFFE3 & ~0x8000), "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
             FortInfo + "RecallButton@354", Forts + "3@360" };
+        ForgetSettings();
         string log = Played(null, 380, taps.ToArray());
         Assert.Contains("clicked UI Root/Camera/Panels/" + FortInfo + "RecallButton", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleUseSpeedUpItem", log);
@@ -464,5 +474,6 @@ public class GuildTests
             .GetValue(NViewContainerBase.Instance);
         Assert.Equal("No road leads there from your army's fort.", tips.GetComponentInChildren<UILabel>().text);
         Assert.DoesNotContain("sendGameMessage : GuildBattleMoveArmy", log);
+        Assert.Null(NContainerGuildFight.Instance.musicSource.clip);
     }
 }

@@ -37,6 +37,16 @@ public class PvEModesTests
         return DataFolder(("NSysVipFunction", vip.Replace("0@3@1@0\n", "0@3@1@1\n").Replace("0@4@0@0\n", "0@4@0@1\n")));
     }
 
+    // A guild member (guild 101 joined from the lobby) with the guild's mercenaries open from level 1 (MercenaryRequestLevel).
+    private static readonly string[] s_guildJoinTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
+        "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270" };
+
+    private static string MercenariesOpen()
+    {
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
+        return DataFolder(("config", config.Replace("MercenaryRequestLevel:10", "MercenaryRequestLevel:1")));
+    }
+
     private static string[] Taps(string[] first, params string[] more)
     {
         string[] taps = new string[first.Length + more.Length];
@@ -194,15 +204,23 @@ public class PvEModesTests
     // dot), which the award button takes (the dot goes); layer 2 is a box layer, whose box gives its gold and
     // the layer above. Layer 3 is skipped (its level's gold, layer 4); layer 4, past the tower's rows, cannot
     // be, and has no fight: the tips, and no request. The stance before any fight (no tower team yet) gives its tip.
+    // A guild member hires the guild's mercenary in the tower's hero selection;
+    // the selection opened again lists it as hired (no second hire), and it fights in the tower's team.
     [Fact]
     public void DemonTowerWinAndBoxPutThePlayerLayersHigher()
     {
-        string output = Logged(DataFolder(), "alice", null, 1440, "UILobbyMap/PataButton@220", "UILuaPata/StanceButton@250",
-            "UILuaPata/FightButton@280", "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@1200",
-            "UILuaPata/AwardButton@1300", "UILuaPata/BoxButton@1320", "UILuaPata/SkipButton@1340", "UILuaPata/StanceButton@1360",
-            "UILuaPata/SkipButton@1380", "UILuaPata/FightButton@1400");
+        string output = Logged(MercenariesOpen(), "alice", null, 1590, Taps(s_guildJoinTaps, "UILobbyMap/PataButton@300",
+            "UILuaPata/StanceButton@315", "UILuaPata/FightButton@330", "UISelectActor/ActorList/Mercenary@360", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@380",
+            "UIMessageBox/EnterButton@395", "UILobbyMenu/HomeButton@410", "UILobbyMap/PataButton@420", "UILuaPata/FightButton@440",
+            "UISelectActor/ActorList/Mercenary@470", "UISelectActor/ActorList/Table/Cell0/Item0@490",
+            "UISelectActor/GotoButton@510", "UIPlayerControl/AutoAttack@590", "UIAnylizeData/BackButton@1350",
+            "UILuaPata/AwardButton@1450", "UILuaPata/BoxButton@1470", "UILuaPata/SkipButton@1490", "UILuaPata/StanceButton@1510",
+            "UILuaPata/SkipButton@1530", "UILuaPata/FightButton@1550"));
         Assert.DoesNotContain("UILuaPata.lua", output);
-        Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=3", output);
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=DEMONTOWER_MER gold=1000", output);
+        Assert.Contains("GameServer: ShowGuildMercenary index=3 mercenaries=1 hired=True", output);
+        Assert.Equal(1, output.Split("sendMessage : EmployMercenary").Length - 1);
+        Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=4", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
         Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1650 now layer=3", output);
@@ -489,15 +507,23 @@ public class PvEModesTests
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
     // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
     // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken); the
-    // reset starts a new road at layer 1, whose box shows the game's tip and sends nothing.
+    // reset starts a new road at layer 1, whose box shows the game's tip and sends nothing. The fight goes through the
+    // game's god road entry (its level type the loading's god road title reads): a guild member hires the guild's
+    // mercenary, which fights in the god road's team.
     [Fact]
     public void GodRoadWinPutsThePlayerOneLayerHigher()
     {
-        string output = Logged(DataFolder(), "alice", TipShown, 1060, "UILobbyMap/GodRoadButton@220", "UILuaGodRoad/FightButton@280",
-            "UISelectActor/GotoButton@360", "UIPlayerControl/AutoAttack@440", "UIAnylizeData/BackButton@800",
-            "UILuaGodRoad/BoxButton@860", "UILuaCommonReward/OkButton@880", "UILuaGodRoad/ChangeButton@900", "UILuaGodRoad/MopUpButton@960", "UILuaCommonReward/OkButton@990",
-            "UILuaGodRoad/ResetButton@1000", "UILuaGodRoad/BoxButton@1010");
-        Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", output);
+        string output = Logged(MercenariesOpen(), "alice", TipShown, 1140, Taps(s_guildJoinTaps, "UILobbyMap/GodRoadButton@300", "UILuaGodRoad/FightButton@330",
+            "UISelectActor/ActorList/Mercenary@370", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@390", "UIMessageBox/EnterButton@405",
+            "UISelectActor/ActorList/Table/Cell0/Item0@420",
+            "UISelectActor/GotoButton@440", "UIPlayerControl/AutoAttack@520", "UIAnylizeData/BackButton@880",
+            "UILuaGodRoad/BoxButton@940", "UILuaCommonReward/OkButton@960", "UILuaGodRoad/ChangeButton@980", "UILuaGodRoad/MopUpButton@1040", "UILuaCommonReward/OkButton@1070",
+            "UILuaGodRoad/ResetButton@1080", "UILuaGodRoad/BoxButton@1090"));
+        Assert.Contains("GameServer: ShowGuildMercenary index=2 mercenaries=1 hired=False", output);
+        Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=GODROAD_MER gold=1000", output);
+        Assert.Contains("GameServer: GodRoadStart layer=1 cards=4", output);
+        // The level type the god road's entry set is the one its loading shows the god road's title for.
+        Assert.Equal(LevelType.LEVEL_TYPE_GODROAD, NGlobal.MGame.SelectLevelType);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
         Assert.Contains("GameServer: GodRoadBoxReward layer=1 gold=1100", output);
