@@ -1,5 +1,5 @@
 // Stand-in for the game server's side of members leaving a co-op room (MPVE): a guest's exit, the
-// owner's dismissal, a member whose game connection closes, and "--room-timeout SECONDS": a room with a
+// owner's dismissal, the owner's kick of a member, a member whose game connection closes, and "--room-timeout SECONDS": a room with a
 // guest that its owner has not started within that long of its last member change times out (its
 // owner does), and the room is closed.
 using System;
@@ -68,6 +68,34 @@ public partial class Player
             Console.WriteLine("GameServer: DismissRoom room=" + room.Id);
             LeaveCoopRoom(world, room, "#DismissPushData", () => dismissed);
             return DismissRoomResponse.CreateBuilder().SetDismissPushData(dismissed).Build();
+        }
+    }
+
+    // The owner kicks a member out: the member and the others are told whose kick it was.
+    public MPVEKickOutResponse MPVEKickOut(long userId)
+    {
+        World world = CoopWorld();
+        lock (world)
+        {
+            CoopRoom room = m_coopRoom;
+            if (room == null)
+            {
+                throw new RpcRefused((int)ErrorCode.ROOM_NOT_EXIST);
+            }
+            if (room.Owner != this)
+            {
+                throw new RpcRefused((int)ErrorCode.ROOM_NOT_OWNER);
+            }
+            Player member = room.Members.Find(m => m.m_userId == userId && m != this);
+            if (member == null)
+            {
+                throw new RpcRefused((int)ErrorCode.ROOM_NO_MEMBER);
+            }
+            MPVEKickOutResponse kicked = MPVEKickOutResponse.CreateBuilder().SetUserId(userId).Build();
+            Console.WriteLine("GameServer: MPVEKickOut room=" + room.Id + " user=" + member.m_nickName + " members=" + (room.Members.Count - 1));
+            Program.Push("#MPVEKickOutResponse", kicked, userId, true);
+            member.LeaveCoopRoom(world, room, "#MPVEKickOutResponse", () => kicked);
+            return kicked;
         }
     }
 

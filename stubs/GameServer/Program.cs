@@ -805,6 +805,9 @@ static class Program
             case "DismissRoom":
                 reply = s_player.DismissRoom(DismissRoomRequest.ParseFrom(request).RoomId);
                 break;
+            case "MPVEKickOut":
+                reply = s_player.MPVEKickOut(MPVEKickOutRequest.ParseFrom(request).UserId);
+                break;
             case "CreateRoom":
                 reply = s_player.CreateRoom(CreateRoomRequest.ParseFrom(request));
                 break;

@@ -92,7 +92,8 @@ public class CoopRoomTests
         return DataFolder(("NSysMonsterInfos", monsters), ("NSysPhaseInfos", phases));
     }
 
-    // Alice (a child process) creates a room on level 10101; Bob (here) enters it from the list. Once
+    // Alice (a child process) creates a room on level 10101; Bob (here) enters it from the list. Alice
+    // kicks him out (his card, the confirm box): Bob is told and back at the list, and enters again. Once
     // Bob is in, Alice starts: both load the level with the room's four heroes (Alice's and Bob's, in
     // turn). On her turn Alice sends a quick-chat line, which Bob's comment layer shows, and shoots;
     // her shot reaches Bob's fight, both fights end as won, and both ends reach the server (Alice's,
@@ -103,20 +104,24 @@ public class CoopRoomTests
         string data = OneMonsterData();
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
-        // Alice's start waits for Bob's slot, her chat line and shots for her turn's banner.
+        // Alice's kick waits for Bob's card, her start for his slot again (the room drops the slot within
+        // its second's poll), her chat line and shots for her turn's banner. Bob's OK waits for the kick's
+        // box, and he enters again.
         var alice = new List<string> { "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
             "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", "UISelectActor/GotoButton@340",
-            "UIOnLineTeam/Pos1@380", "UIOnLineTeam/StartButton@381", "UIStageType/MyTurn@600",
-            "UIPlayerControl/BarrageButton@601", "UIBarrageSelect/Barrage/Item0@602" };
-        for (int frame = 640; frame <= 820; frame += 30) alice.Add("--drag 640,200:648,360@" + frame);
+            "UIOnLineTeam/Pos1/Card@380", "UIMessageBox/EnterButton@381", "UIOnLineTeam/Pos1@440",
+            "UIOnLineTeam/StartButton@441", "UIStageType/MyTurn@660",
+            "UIPlayerControl/BarrageButton@661", "UIBarrageSelect/Barrage/Item0@662" };
+        for (int frame = 700; frame <= 880; frame += 30) alice.Add("--drag 640,200:648,360@" + frame);
         var bob = new List<string> { "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
             "UIOnLine/BecomeMode/EnterButton@260", "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@300",
-            "UISelectActor/GotoButton@340" };
+            "UISelectActor/GotoButton@340", "UIMessageBox/CenterButton@360",
+            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@361", "UISelectActor/GotoButton@400" };
 
         var aliceLog = new StringBuilder();
-        using (Process child = Child(HostOptions(data, httpPort, "alice", 1000, alice), aliceLog))
+        using (Process child = Child(HostOptions(data, httpPort, "alice", 1060, alice), aliceLog))
         {
-            string log = InProcess(HostOptions(data, httpPort, "bob", 1050, bob));
+            string log = InProcess(HostOptions(data, httpPort, "bob", 1110, bob));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
             Assert.True(child.ExitCode == 0, aliceLog.ToString());
@@ -124,6 +129,11 @@ public class CoopRoomTests
             string server = log.ToString();
             Assert.Contains("GameServer: CreateRoom room=12345678 level=10101 owner=alice", server);
             Assert.Contains("GameServer: EnterRoom room=12345678 owner=alice guest=bob members=2", server);
+            Assert.Contains("GameServer: MPVEKickOut room=12345678 user=bob members=1", server);
+            Assert.Matches("GameServer: push #MPVEKickOutResponse to user \\d+", server);
+            // Bob's OK on the kick's box (his host waits for the box) comes after the push.
+            Assert.True(server.IndexOf("clicked " + Panels + "UIMessageBox/CenterButton") > server.IndexOf("push #MPVEKickOutResponse"));
+            Assert.Equal(2, Regex.Matches(server, "EnterRoom room=12345678 owner=alice guest=bob members=2").Count);
             // The user ids go by the order of the logins, and the fight entries by the loads, which the two
             // processes race for.
             Assert.Contains("GameServer: StartRoomGame room=12345678 members=2", server);
