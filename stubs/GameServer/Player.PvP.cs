@@ -1,7 +1,7 @@
 // Stand-in for the game server's competition ladder and arena: the player's rank among a few small
 // stand-in players (its rivals, each with a defence team of the hero table's heroes), the day's
-// challenges and refreshes, fights against a rival's defence team and the history of them with their
-// videos; in the arena, best-of-three fights of three teams against a rival's three teams.
+// challenges and refreshes, fights against a rival's defence team (and their clocks) and the history of
+// them with their videos; in the arena, best-of-three fights of three teams against a rival's three teams.
 using System;
 using System.Collections.Generic;
 using com.norbelio.common.proto.client;
@@ -25,6 +25,7 @@ public partial class Player
     private int m_competitionFreshCount = 0;
     private int m_competitionBuyCount = 0;
     private string m_competitionSign;
+    private int m_competitionStart;
     private Rival m_competing;
     private readonly List<CompetitionHistory> m_competitionHistory = new List<CompetitionHistory>();
     // The day's free challenges: the client's config Free_Competition_num.
@@ -198,6 +199,7 @@ public partial class Player
             }
             m_competing = rival;
             m_competitionSign = Guid.NewGuid().ToString("N");
+            m_competitionStart = NowSeconds();
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.CompetitionTeam2);
             Console.WriteLine("GameServer: StartCompetition against " + rival.Name + " (rank " + rival.Ranking + ", "
                 + rival.Cards.Count + " heroes) with " + cards.Count + " heroes");
@@ -207,6 +209,21 @@ public partial class Player
             builder.AddRangeOwnedCardInfos(rival.Cards);
             builder.LastSec = 0;
             return builder.Build();
+        }
+    }
+
+    // The seconds since the fight of the sign started: the client's fight clock is set to them.
+    public SyncCompetitionSecResponse SyncCompetitionSec(string sign)
+    {
+        lock (m_lock)
+        {
+            if (m_competing == null || sign != m_competitionSign)
+            {
+                throw new RpcRefused(CompetitionOverFreeTime);
+            }
+            int elapsed = NowSeconds() - m_competitionStart;
+            Console.WriteLine("GameServer: SyncCompetitionSec lastSec=" + elapsed);
+            return SyncCompetitionSecResponse.CreateBuilder().SetLastSec(elapsed).Build();
         }
     }
 
@@ -273,6 +290,7 @@ public partial class Player
     private int m_apvpFreshCount = 0;
     private Rival m_apvpCompeting;
     private string m_apvpSign;
+    private int m_apvpStart;
 
     private APVPCompetitor APVPCompetitor(Rival rival)
     {
@@ -409,6 +427,7 @@ public partial class Player
             }
             m_apvpCompeting = rival;
             m_apvpSign = Guid.NewGuid().ToString("N");
+            m_apvpStart = NowSeconds();
             Console.WriteLine("GameServer: StartAPVP against " + rival.Name + " (rank " + request.CompetitorRank + ")");
             StartAPVPResponse.Builder builder = StartAPVPResponse.CreateBuilder();
             builder.CompetitionSign = m_apvpSign;
@@ -426,6 +445,21 @@ public partial class Player
             builder.CompetitorPositionInfo2 = string.Empty;
             builder.CompetitorPositionInfo3 = string.Empty;
             return builder.Build();
+        }
+    }
+
+    // The seconds since the arena fight of the sign started.
+    public SyncAPVPSecResponse SyncAPVPSec(string sign)
+    {
+        lock (m_lock)
+        {
+            if (m_apvpCompeting == null || sign != m_apvpSign)
+            {
+                throw new RpcRefused(CompetitionOverFreeTime);
+            }
+            int elapsed = NowSeconds() - m_apvpStart;
+            Console.WriteLine("GameServer: SyncAPVPSec lastSec=" + elapsed);
+            return SyncAPVPSecResponse.CreateBuilder().SetLastSec(elapsed).Build();
         }
     }
 

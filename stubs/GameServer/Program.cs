@@ -709,6 +709,9 @@ static class Program
             case "StartCompetition":
                 reply = s_player.StartCompetition(StartCompetitionRequest.ParseFrom(request));
                 break;
+            case "SyncCompetitionSec":
+                reply = s_player.SyncCompetitionSec(SyncCompetitionSecRequest.ParseFrom(request).CompetitionSign);
+                break;
             case "EndCompetition":
                 reply = s_player.EndCompetition(EndCompetitionRequest.ParseFrom(request));
                 break;
@@ -759,6 +762,9 @@ static class Program
                 break;
             case "StartAPVP":
                 reply = s_player.StartAPVP(StartAPVPRequest.ParseFrom(request));
+                break;
+            case "SyncAPVPSec":
+                reply = s_player.SyncAPVPSec(SyncAPVPSecRequest.ParseFrom(request).CompetitionSign);
                 break;
             case "EndAPVP":
                 reply = s_player.EndAPVP(EndAPVPRequest.ParseFrom(request));

@@ -15,6 +15,8 @@
 //   --key KEY@F           at frame F, presses the key (a KeyCode name, e.g. Escape); it is released at F+1
 //   --open SCENE@F        at frame F, loads the scene over the running game, as a developer loads one in the
 //                         editor (e.g. the dev scene SIpHost, which needs the managers SMain's start makes)
+//   --pause F:SECONDS     at frame F, the app goes to the background for SECONDS and comes back: the behaviours
+//                         of active objects get OnApplicationPause/OnApplicationFocus as from the Unity player
 //   --until EXPR          stops with success once a static member chain holds, e.g.
 //                         NContainerLobby.Instance.LoadFinish; running out of frames is then a failure
 using System;
@@ -34,6 +36,7 @@ public static class Program
         public Vector2[] Drag;
         public KeyCode Key;
         public string Scene;
+        public float Away;
         public bool Replayed;
     }
 
@@ -68,6 +71,10 @@ public static class Program
                     int keyFrame = int.Parse(value.Substring(keyAt + 1));
                     inputs.Add(new Input { Frame = keyFrame, Key = key, Text = "down" });
                     inputs.Add(new Input { Frame = keyFrame + 1, Key = key, Text = "up" });
+                    break;
+                case "--pause":
+                    string[] pause = value.Split(':');
+                    inputs.Add(new Input { Frame = int.Parse(pause[0]), Away = float.Parse(pause[1], CultureInfo.InvariantCulture) });
                     break;
                 case "--open":
                     int openAt = value.LastIndexOf('@');
@@ -245,6 +252,13 @@ public static class Program
 
     private static void Replay(Input input, Assembly game)
     {
+        if (input.Away > 0)
+        {
+            Console.WriteLine("Player: to the background for " + input.Away + " s");
+            PlayerLoop.Background(input.Away);
+            Console.WriteLine("Player: back from the background");
+            return;
+        }
         if (input.Scene != null)
         {
             Application.LoadLevel(input.Scene);

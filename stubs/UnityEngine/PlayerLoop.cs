@@ -186,6 +186,30 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
+        // The app goes to the background for the seconds given and comes back, as the Unity player tells the
+        // behaviours of active objects: OnApplicationPause(true) and OnApplicationFocus(false); then, the
+        // time away gone by (the player's clock moves on by it), OnApplicationFocus(true) and OnApplicationPause(false).
+        public static void Background(float seconds)
+        {
+            SendToActive("OnApplicationPause", true);
+            SendToActive("OnApplicationFocus", false);
+            System.Threading.Thread.Sleep((int)(seconds * 1000));
+            Time.AwayFor(seconds);
+            SendToActive("OnApplicationFocus", true);
+            SendToActive("OnApplicationPause", false);
+        }
+
+        private static void SendToActive(string message, bool value)
+        {
+            foreach (MonoBehaviour mb in s_behaviours.ToArray())
+            {
+                if (!mb.m_destroyed && mb.gameObject.activeInHierarchy)
+                {
+                    CallMessage(mb, message, value);
+                }
+            }
+        }
+
         private static void RunStarts()
         {
             bool again = true;

@@ -33,6 +33,12 @@ namespace UnityEngine
             get { return s_realtime; }
         }
 
+        // The app's time in the background: the player's clock moves on, its frames do not.
+        internal static void AwayFor(float seconds)
+        {
+            s_realtime += seconds;
+        }
+
         internal static void Advance(float step)
         {
             s_frameCount++;

@@ -140,18 +140,29 @@ public class LobbyHomeTests
     }
 
     // J08: a function above the player's level (talents at 10 here) shows its tip and opens nothing;
-    // the back key (Lua CanKeyBackPanel) closes the chapter map and returns to the home page.
+    // the back key (Lua CanKeyBackPanel) closes the chapter map and returns to the home page. Then the app
+    // goes to the background past the server's day end (a day of 10 s here) and past the chat's
+    // reconnection minutes (0 here): back in the lobby, the chat signs in again (GetLeanCloudChatInfo)
+    // and the day's end shows dialog 473, whose button goes back to SLogin.
     [Fact]
     public void ALockedTabShowsItsTipAndTheBackKeyReturnsHome()
     {
         string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes")) + "9@25@10@0\n";
-        string data = DataFolder(("NFunctionList", table));
-        Lobby(data, null, "--frames", "360", "--click", Panels + "UILobbyMenu/TalentTab@240",
-            "--click", Panels + "UILobbyMap/LevelMapButton@280", "--key", "Escape@320");
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
+            .Replace("chat_leancloud_reconnection_minute:5", "chat_leancloud_reconnection_minute:0");
+        string data = DataFolder(("NFunctionList", table), ("config", config));
+        var options = new List<string>(s_guestLogin) { "--frames", "360", "--click", Panels + "UILobbyMenu/TalentTab@240",
+            "--click", Panels + "UILobbyMap/LevelMapButton@280", "--key", "Escape@320", "--pause", "340:4" };
+        string log = Run(data, new[] { "--day-seconds", "10" }, null, options.ToArray());
         Assert.Equal("Talents open at a higher player level.", Text("UITips/Bubble/Label"));
         Assert.Null(Child("UILuaTalent"));
         Assert.False(Child("UILevelMap").activeSelf);
         Assert.Equal("PHomePage", Top());
+        string back = log.Substring(log.IndexOf("Player: to the background"));
+        Assert.Contains("leancloud overtime in background, so just reconnection", back);
+        Assert.Contains("GetLeanCloudChatInfo", back);
+        Assert.Equal("A new day has begun. Please log in again.", Text("UIMessageBox/ScrollView/Content"));
+        Assert.True(Child("UIMessageBox").activeSelf);
     }
 
     // J13: a mail sent in the lobby reaches the client as #SocketSyncPointPush and sets the mail
