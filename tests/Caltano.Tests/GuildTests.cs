@@ -404,13 +404,18 @@ public class GuildTests
 
     // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
     // their tips and send nothing; a tap on a fort no road joins to the army's fort shows the game's tip and
-    // sends no move.
+    // sends no move. Then the app goes to the background and back: the war is entered again.
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
         var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
-            FortInfo + "RecallButton@354", Forts + "3@360" };
+            FortInfo + "RecallButton@354", Forts + "3@360", "--pause 370:1" };
         string log = Played(null, 380, taps.ToArray());
+        string back = log.Substring(log.IndexOf("Player: to the background"));
+        Assert.Contains("AnySDKAnalytics.stopSession", back);
+        Assert.Contains("GuildBattleReEnterGameReq", back);
+        Assert.Contains("GameServer: GuildBattleEnterGame", back);
+        Assert.Contains("AnySDKAnalytics.startSession", back);
         Assert.Contains("clicked UI Root/Camera/Panels/" + FortInfo + "RecallButton", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleUseSpeedUpItem", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleRecall", log);

@@ -14,14 +14,18 @@ public class PvPTests
 
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
     // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
-    // fight; its replay plays the recorded fight to the same end and sends no end of its own.
+    // fight; its replay plays the recorded fight to the same end and sends no end of its own. The app
+    // goes to the background during the fight: its clock is synced with the server's on the way and back.
     [Fact]
     public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1335, Ladder, FightRank15,
+        string output = Logged(DataFolder(), "alice", null, 1335, Ladder, FightRank15, "--pause 480:1",
             "UIAnylizeData/BackButton@840", "UIProfit/CloseButton@900", "UIPVPPanel/Tabs/HistoryTab@910",
             "UIPVPPanel/Content2/History/Cell0/ReplayButton@930");
         Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
+        // The app in the background during the fight: going and back, the fight's clock is synced.
+        Assert.Matches("Player: back from the background(.*\n)*GameServer: SyncCompetitionSec lastSec=\\d+\n(.*\n)*GameServer: EndCompetition", output);
+        Assert.Equal(2, output.Split("GameServer: SyncCompetitionSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
         Assert.Equal(15, NGlobal.MGame.CompetionPackage.CurRank);
@@ -109,17 +113,19 @@ public class PvPTests
     // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
     // whose close button leads back to the arena, where a second fight before the wait after the first
     // is over shows the tip and sends nothing. Before that, the arena's history, team and stance buttons.
+    // The app goes to the background during the fight: its clock is synced on the way and back.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
         string output = Logged(DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 1500,
-            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280",
+            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", ArenaFight0 + "@280", "--pause 600:1",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
             "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/StanceButton@1265", ArenaFight0 + "@1270");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
         Assert.Contains("Turn 2 of phase 1", output);
+        Assert.Equal(2, output.Split("GameServer: SyncAPVPSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
