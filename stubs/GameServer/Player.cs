@@ -354,7 +354,8 @@ public partial class Player
             }
             team.CardIds = request.PlayerCardIds;
             team.Positions = request.PositionInfos;
-            Console.WriteLine("GameServer: team " + teamId + " = " + team.CardIds);
+            Console.WriteLine("GameServer: team " + teamId + " = " + team.CardIds
+                + (string.IsNullOrEmpty(team.Positions) ? "" : " positions=" + team.Positions));
         }
     }
 

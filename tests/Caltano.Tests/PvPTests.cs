@@ -41,18 +41,26 @@ public class PvPTests
     // table's 10 gold); with no free challenge left and no
     // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
     // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
-    // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken.
+    // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken. The
+    // defence team's hero choice opens the team's stance panel, whose swap keeps the new stance on the team.
     [Fact]
     public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
+        // The fourth hero is summoned first (its stones are enough, and 500 of the 1000 gold): the stance
+        // wants a full team.
         string output = Logged(DataFolder(("config", config)), "alice", null,
-            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", "UIPVPPanel/Content1/RefreshButton@250", FightRank15, "UIMessageBox/EnterButton@290",
-            "UIPVPPanel/Tabs/RuleTab@310", "UIPVPPanel/RankAwardsButton@320", "UICompetitionRankAwards/AwardButton@340");
+            560, "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
+            "UIGetNewActor/CloseButton@280", "UILobbyMenu/HomeButton@300", "UILobbyMap/PVPButton@320",
+            "UIPVPPanel/Content1/RefreshButton@340", "UIPVPPanel/Content1/RefreshButton@350",
+            "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@360", "UIMessageBox/EnterButton@390",
+            "UIPVPPanel/Tabs/RuleTab@410", "UIPVPPanel/RankAwardsButton@420", "UICompetitionRankAwards/AwardButton@440",
+            "UICompetitionRankAwards/CloseButton@450", "UIPVPPanel/Tabs/HistoryTab@460", "UIPVPPanel/Content2/ReformButton@470",
+            "UISelectActor/ChangeStance@500", "UICardStance/SwapButton@520");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
-        Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=1000", output);
-        Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=990", output);
+        Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=500", output);
+        Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=490", output);
         Assert.DoesNotContain("StartCompetition", output);
         FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
         Assert.Equal("Buy one more challenge for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
@@ -68,7 +76,11 @@ public class PvPTests
         Assert.Equal("200", Label("UIPVPPanel/Content0/Best2/Item0/Num"));
         Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
         Assert.Equal("Gold x50", Label("UICompetitionRankAwards/MyAward"));
-        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 1040", output);
+        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 540", output);
+        // The defence team's hero choice opens its stance panel; the swap keeps the stance on the team.
+        Assert.Matches("GameServer: team \\d+ = 1;2;3;4; positions=1;0;2;3;", output);
+        Assert.Equal("1;0;2;3;", Label("UICardStance/Stance"));
+        Assert.Equal("1;0;2;3;", NGlobal.MGame.GetPlayerTeam(PlayerTeamIndex.PTIndex_PVP_DEFENCE).PositionInfos);
     }
 
     // A challenge is bought only while none is left (the free ones spent, the bought one used), at the
