@@ -255,8 +255,10 @@ public static class Program
         if (input.Away > 0)
         {
             Console.WriteLine("Player: to the background for " + input.Away + " s");
-            PlayerLoop.Background(input.Away);
+            PlayerLoop.Background(true, input.Away);
+            System.Threading.Thread.Sleep((int)(input.Away * 1000));
             Console.WriteLine("Player: back from the background");
+            PlayerLoop.Background(false, input.Away);
             return;
         }
         if (input.Scene != null)

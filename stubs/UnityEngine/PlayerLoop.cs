@@ -186,14 +186,17 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        // The app goes to the background for the seconds given and comes back, as the Unity player tells the
-        // behaviours of active objects: OnApplicationPause(true) and OnApplicationFocus(false); then, the
-        // time away gone by (the player's clock moves on by it), OnApplicationFocus(true) and OnApplicationPause(false).
-        public static void Background(float seconds)
+        // The app goes to the background, as the Unity player tells the behaviours of active objects:
+        // OnApplicationPause(true) and OnApplicationFocus(false); and back after the seconds away (the
+        // player's clock moves on by them): OnApplicationFocus(true) and OnApplicationPause(false).
+        public static void Background(bool away, float seconds)
         {
-            SendToActive("OnApplicationPause", true);
-            SendToActive("OnApplicationFocus", false);
-            System.Threading.Thread.Sleep((int)(seconds * 1000));
+            if (away)
+            {
+                SendToActive("OnApplicationPause", true);
+                SendToActive("OnApplicationFocus", false);
+                return;
+            }
             Time.AwayFor(seconds);
             SendToActive("OnApplicationFocus", true);
             SendToActive("OnApplicationPause", false);
