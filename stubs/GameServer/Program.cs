@@ -727,6 +727,9 @@ static class Program
             case "StartCompetition":
                 reply = s_player.StartCompetition(StartCompetitionRequest.ParseFrom(request));
                 break;
+            case "SyncCompetitionSec":
+                reply = s_player.SyncCompetitionSec(SyncCompetitionSecRequest.ParseFrom(request).CompetitionSign);
+                break;
             case "EndCompetition":
                 reply = s_player.EndCompetition(EndCompetitionRequest.ParseFrom(request));
                 break;
@@ -778,6 +781,9 @@ static class Program
             case "StartAPVP":
                 reply = s_player.StartAPVP(StartAPVPRequest.ParseFrom(request));
                 break;
+            case "SyncAPVPSec":
+                reply = s_player.SyncAPVPSec(SyncAPVPSecRequest.ParseFrom(request).CompetitionSign);
+                break;
             case "EndAPVP":
                 reply = s_player.EndAPVP(EndAPVPRequest.ParseFrom(request));
                 break;
@@ -822,6 +828,9 @@ static class Program
                 break;
             case "DismissRoom":
                 reply = s_player.DismissRoom(DismissRoomRequest.ParseFrom(request).RoomId);
+                break;
+            case "MPVEKickOut":
+                reply = s_player.MPVEKickOut(MPVEKickOutRequest.ParseFrom(request).UserId);
                 break;
             case "CreateRoom":
                 reply = s_player.CreateRoom(CreateRoomRequest.ParseFrom(request));

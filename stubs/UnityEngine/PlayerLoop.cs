@@ -186,6 +186,33 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
+        // The app goes to the background, as the Unity player tells the behaviours of active objects:
+        // OnApplicationPause(true) and OnApplicationFocus(false); and back after the seconds away (the
+        // player's clock moves on by them): OnApplicationFocus(true) and OnApplicationPause(false).
+        public static void Background(bool away, float seconds)
+        {
+            if (away)
+            {
+                SendToActive("OnApplicationPause", true);
+                SendToActive("OnApplicationFocus", false);
+                return;
+            }
+            Time.AwayFor(seconds);
+            SendToActive("OnApplicationFocus", true);
+            SendToActive("OnApplicationPause", false);
+        }
+
+        private static void SendToActive(string message, bool value)
+        {
+            foreach (MonoBehaviour mb in s_behaviours.ToArray())
+            {
+                if (!mb.m_destroyed && mb.gameObject.activeInHierarchy)
+                {
+                    CallMessage(mb, message, value);
+                }
+            }
+        }
+
         private static void RunStarts()
         {
             bool again = true;

@@ -16,15 +16,19 @@ public class PvPTests
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
     // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
     // fight; its replay plays the recorded fight to the same end and sends no end of its own. Back on the
-    // ladder, the wait the challenge left is not bought off at VIP 0.
+    // ladder, the wait the challenge left is not bought off at VIP 0. The app goes to the background during the fight: its clock is synced with
+    // the server's on the way and back.
     [Fact]
     public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1420, Ladder, FightRank15,
+        string output = Logged(DataFolder(), "alice", null, 1420, Ladder, FightRank15, "--pause 480:1",
             "UIAnylizeData/BackButton@840", "UIProfit/CloseButton@900", "UIPVPPanel/Tabs/HistoryTab@910",
             "UIPVPPanel/Content2/History/Cell0/ReplayButton@930", "UIVideoResult/Anchor/ExitButton@1340", "UILobbyMap/PVPButton@1380",
             "UIPVPPanel/Content1/Reset@1400", "UIMessageBox/EnterButton@1405");
         Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
+        // The app in the background during the fight: going and back, the fight's clock is synced.
+        Assert.Matches("Player: back from the background(.*\n)*GameServer: SyncCompetitionSec lastSec=\\d+\n(.*\n)*GameServer: EndCompetition", output);
+        Assert.Equal(2, output.Split("GameServer: SyncCompetitionSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
         Assert.Equal(15, NGlobal.MGame.CompetionPackage.CurRank);
@@ -49,18 +53,26 @@ public class PvPTests
     // table's 10 gold); with no free challenge left and no
     // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
     // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
-    // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken.
+    // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken. The
+    // defence team's hero choice opens the team's stance panel, whose swap keeps the new stance on the team.
     [Fact]
     public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
+        // The fourth hero is summoned first (its stones are enough, and 500 of the 1000 gold): the stance
+        // wants a full team.
         string output = Logged(DataFolder(("config", config)), "alice", null,
-            360, Ladder, "UIPVPPanel/Content1/RefreshButton@240", "UIPVPPanel/Content1/RefreshButton@250", FightRank15, "UIMessageBox/EnterButton@290",
-            "UIPVPPanel/Tabs/RuleTab@310", "UIPVPPanel/RankAwardsButton@320", "UICompetitionRankAwards/AwardButton@340");
+            560, "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
+            "UIGetNewActor/CloseButton@280", "UILobbyMenu/HomeButton@300", "UILobbyMap/PVPButton@320",
+            "UIPVPPanel/Content1/RefreshButton@340", "UIPVPPanel/Content1/RefreshButton@350",
+            "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@360", "UIMessageBox/EnterButton@390",
+            "UIPVPPanel/Tabs/RuleTab@410", "UIPVPPanel/RankAwardsButton@420", "UICompetitionRankAwards/AwardButton@440",
+            "UICompetitionRankAwards/CloseButton@450", "UIPVPPanel/Tabs/HistoryTab@460", "UIPVPPanel/Content2/ReformButton@470",
+            "UISelectActor/ChangeStance@500", "UICardStance/SwapButton@520");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
-        Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=1000", output);
-        Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=990", output);
+        Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=500", output);
+        Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=490", output);
         Assert.DoesNotContain("StartCompetition", output);
         FieldInfo message = typeof(NViewContainerBase).GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance);
         Assert.Equal("Buy one more challenge for 50 diamonds?", ((NUIMessageBox)message.GetValue(NViewContainerBase.Instance)).contentLabel.text);
@@ -76,7 +88,11 @@ public class PvPTests
         Assert.Equal("200", Label("UIPVPPanel/Content0/Best2/Item0/Num"));
         Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
         Assert.Equal("Gold x50", Label("UICompetitionRankAwards/MyAward"));
-        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 1040", output);
+        Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 540", output);
+        // The defence team's hero choice opens its stance panel; the swap keeps the stance on the team.
+        Assert.Matches("GameServer: team \\d+ = 1;2;3;4; positions=1;0;2;3;", output);
+        Assert.Equal("1;0;2;3;", Label("UICardStance/Stance"));
+        Assert.Equal("1;0;2;3;", NGlobal.MGame.GetPlayerTeam(PlayerTeamIndex.PTIndex_PVP_DEFENCE).PositionInfos);
     }
 
     // A challenge is bought only while none is left (the free ones spent, the bought one used), at the
@@ -167,12 +183,13 @@ public class PvPTests
     // whose close button leads back to the arena. Before the fight the stance button places the first team's
     // hero; after it, the arena's history (its replay button plays the fight again to its end, EGT_APVPVideo)
     // and team buttons. Back in the arena from the replay, a second fight before the wait after the first is
-    // over shows the tip and sends nothing.
+    // over shows the tip and sends nothing. The app goes to the background during the fight: its clock is
+    // synced on the way and back.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
         string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 2300,
-            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/StanceButton@265", ArenaFight0 + "@280",
+            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/StanceButton@265", ArenaFight0 + "@280", "--pause 600:1",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
             "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/ReplayButton@1270", "UIVideoResult/Anchor/ExitButton@2050",
             "UILobbyMap/APVPButton@2090", "UILuaAPVPPanel/HistoryButton@2110", ArenaFight0 + "@2120");
@@ -187,6 +204,7 @@ public class PvPTests
         Assert.DoesNotContain("has no NormalBGM", errors);
         Assert.DoesNotContain("has no BossBGM", errors);
         Assert.Contains("Turn 2 of phase 1", output);
+        Assert.Equal(2, output.Split("GameServer: SyncAPVPSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
