@@ -167,11 +167,6 @@ public partial class Player
     private int m_signInAll = 0;
     private readonly List<int> m_signInAwardIds = new List<int>();
 
-    private static int Today()
-    {
-        return NowSeconds() / 86400;
-    }
-
     /// <summary>
     /// The ranking awards by ranking type as the client reads them: 3, the cumulative sign-in awards taken; 1, the
     /// awards of the player's rank not yet taken (a taken one leaves the list).

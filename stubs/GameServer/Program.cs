@@ -107,6 +107,7 @@ static class Program
                     {
                         t_player = Player.ForRequest(s_first, name, parts.Count > 1 ? parts[1] : new byte[0], userInfo);
                         s_player.CheckSession(name, userInfo);
+                        s_player.StartDay();
                         reply = Answer(name, parts);
                     }
                     catch (RpcRefused e)

@@ -185,15 +185,21 @@ public class ProfileServicesTests
 
     // The server's day (one second long here) ends while the player is in the lobby: the timer
     // worker's next pass, a minute on, finds it passed and shows dialog 473, whose button goes back
-    // to SLogin.
+    // to SLogin. The day's wish at the well counts no more after the day's end: logged in again, the
+    // well shows none made today, and the next wish is the day's first.
     [Fact]
     public void TheDaysEndInTheLobbyLeadsBackToTheLogin()
     {
-        string log = Played(DataFolder(), 2120, "server --day-seconds 1", "UIMessageBox/CenterButton@2060");
+        string log = Played(DataFolder(), 2220, "server --day-seconds 1", "UILobbyMap/OpenWishingWellPanel@220",
+            "UILuaWishingWell/ExchangeButton@250", "UIMessageBox/CenterButton@2060", "UILoginUI/GuestButton@2070",
+            "UILoginGame/NameInput=alice@2071", "UILoginGame/LoginButton@2072", "UILobbyMap/OpenWishingWellPanel@2160");
         Assert.Contains("GameServer: the day ends in 1 s", log);
         Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
         Assert.DoesNotContain("Player: no object at", log);
-        Assert.NotNull(NContainerLogin.Instance);
+        Assert.Contains("GameServer: UseWishingWell CAT_CONTESTSTONE wish 1 for 10 diamonds", log);
+        Assert.Contains("the daily counts start again", log);
+        Assert.Equal("Exchanges today: 0, next for 10 diamonds",
+            UnityEngine.GameObject.Find(Panels + "UILuaWishingWell/Info").GetComponent<UILabel>().text);
     }
 
     // The lobby's limited-time activity button (synced at login, ending 8 s later) shows its countdown
