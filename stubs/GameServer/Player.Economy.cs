@@ -282,6 +282,37 @@ public partial class Player
         }
     }
 
+    // The VIP shop's show: past the client's limits (config vip_shop_lv_limit, vip_shop_hearts_limit: the
+    // player's level and the hearts spent today) the shop shows for VipShopSeconds; the client asks once a day.
+    private const int VipShopSeconds = 2 * 60 * 60;
+    private int m_costHearts = 0;
+    private bool m_vipShopAsked;
+    private int m_vipShopEnd = 0;
+
+    // The shop's show as the login data gives it: the seconds it still shows, and whether it was asked today.
+    private SyncVipShop VipShopState()
+    {
+        int left = Math.Max(0, m_vipShopEnd - NowSeconds());
+        return SyncVipShop.CreateBuilder().SetEndSecs(left).SetIsShow(left > 0).SetIsSendToday(m_vipShopAsked).Build();
+    }
+
+    /// <summary>
+    /// Whether the VIP shop shows: once a day, a player past both limits has it shown for VipShopSeconds.
+    /// </summary>
+    public VipShopShowResponse VipShopShow()
+    {
+        lock (m_lock)
+        {
+            bool shows = m_level >= ConfigInt("vip_shop_lv_limit") && m_costHearts >= ConfigInt("vip_shop_hearts_limit");
+            if (shows && !m_vipShopAsked) m_vipShopEnd = NowSeconds() + VipShopSeconds;
+            m_vipShopAsked = true;
+            int left = Math.Max(0, m_vipShopEnd - NowSeconds());
+            Console.WriteLine("GameServer: VipShopShow level=" + m_level + " hearts spent=" + m_costHearts
+                + (left > 0 ? ": the VIP shop shows for " + left + " s" : ": the VIP shop does not show"));
+            return VipShopShowResponse.CreateBuilder().SetEndSecs(left).Build();
+        }
+    }
+
     public VipInfo VipInfo()
     {
         return com.norbelio.common.proto.client.VipInfo.CreateBuilder().SetVipLevel(m_vipLevel).Build();

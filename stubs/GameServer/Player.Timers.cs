@@ -42,6 +42,8 @@ public partial class Player
             m_buyHeartCount = 0;
             m_shopRefreshCount = 0;
             m_vipDailyAwardLevel = -1;
+            m_costHearts = 0;
+            m_vipShopAsked = false;
             m_lottoFreeTaken = 0;
             m_limitedFreeDraws.Clear();
             m_nightmareDailyCount = 0;

@@ -242,6 +242,7 @@ public partial class Player
         builder.Heart = Heart(now);
         builder.MaxHeart = m_maxHeart;
         builder.DailyCurrentCount = m_buyHeartCount;
+        builder.CostHearts = m_costHearts;
         builder.CurrentTime = now;
         builder.HeartFullTime = Math.Max(m_heartFullTime, now);
         return builder.Build();
@@ -283,6 +284,7 @@ public partial class Player
             builder.IsFirstPushStr = m_pushTags;
             CeremonyFields(builder);
             builder.RewardedVipDaily = m_vipDailyAwardLevel;
+            builder.SyncVipShop = VipShopState();
             builder.WishingWellInfo = WishingWellInfo();
             return builder.Build();
         }
@@ -377,6 +379,7 @@ public partial class Player
             int now = NowSeconds();
             int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
             // Bought hearts are spent first.
+            m_costHearts += cost;
             int bought = Math.Min(m_heartBought, cost);
             m_heartBought -= bought;
             m_heartFullTime = Math.Max(m_heartFullTime, now) + (cost - bought) * HeartCdSeconds;

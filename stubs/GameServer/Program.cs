@@ -617,6 +617,9 @@ static class Program
             case "BuyVipGiftPacks":
                 reply = s_player.BuyVipGiftPacks(BuyVipGiftPacksRequest.ParseFrom(request).VipRank);
                 break;
+            case "VipShopShow":
+                reply = s_player.VipShopShow();
+                break;
             case "SyncConfig":
                 reply = s_player.SyncConfig();
                 break;

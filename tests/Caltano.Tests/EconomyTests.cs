@@ -371,7 +371,7 @@ public class EconomyTests
     private const string AddUpPanel = "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel";
 
     // The events panel offers the Facebook share: the SDK (not signed in) fails it, the game's tip says
-    // so and the server is not told; its reward is refused with the game's code. With the store stand-in
+    // so and the server is not told; its reward is refused with the game's code, and its text shows. With the store stand-in
     // set by this test to answer paid, the month card bought there (300 diamonds) gives its day's 100
     // diamonds once, a second tap only shows the tip; the top-up reaches the day's top-up reward (300 gold,
     // taken by EventReward once, the offer then taken) and makes the first-purchase reward
@@ -385,7 +385,7 @@ public class EconomyTests
         try
         {
             log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
-                "UIAllActivityPanel/ShareRewardButton@250", "UIMessageBox/CenterButton@270", "UIAllActivityPanel/MonthCardBuyButton@280",
+                "UIAllActivityPanel/ShareRewardButton@250", "UIAllActivityPanel/MonthCardBuyButton@280",
                 "UIMessageBox/CancelButton@300", "UIAllActivityPanel/MonthCardTakeButton@340", "UIAllActivityPanel/MonthCardTakeButton@360",
                 "UIAllActivityPanel/DayTopUpTakeButton@362", "UIAllActivityPanel/DayTopUpTakeButton@378", "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
                 AddUpPanel + "@460", "UIAddUpPutchaseGetHero/TakeButton@480", "UIAddUpPutchaseGetHero/TakeButton@510");
@@ -397,6 +397,7 @@ public class EconomyTests
         Assert.Contains("FB.ShareLink https://www.facebook.com/", log);
         Assert.DoesNotContain("sendMessage : NoticeServerDoFacebookShare", log);
         Assert.Contains("GameServer: GetFacebookShareReward refused with error 110120", log);
+        Assert.DoesNotContain("error_code_110120 is not find", log);
         Assert.Contains("GameServer: GetMonthPacket month_card_1: days left 29: gold=1000 diamonds=500", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetMonthPacket"));
         Assert.Contains("GameServer: EventReward 101 for 300 diamonds topped up today: gold 1300", log);
@@ -495,7 +496,8 @@ public class EconomyTests
     }
 
     // The lobby's entries: the recharge centre (shown after ShowPackagePush while no blessing pack is
-    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund and
+    // open to the player's level: the shop's first page), the VIP shop (page 29; past its limits, here
+    // level 1 and no hearts spent, the login asks whether it shows, and its box says so), the growth fund and
     // the accumulated top-up offer (from the events' sync). With the store stand-in set by this test to
     // answer paid, the bought fund's tier of level 1 is claimed once; a second tap only shows the tip.
     [Fact]
@@ -505,7 +507,10 @@ public class EconomyTests
         string log;
         try
         {
-            log = Logged(ShopOpen(), "alice", null, 600, "UILobbyMap/RequestShowPackagePush@220",
+            string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes"));
+            string config = Table("config").Replace("vip_shop_lv_limit:10", "vip_shop_lv_limit:1").Replace("vip_shop_hearts_limit:100", "vip_shop_hearts_limit:0");
+            log = Logged(DataFolder(("NFunctionList", table.Replace("3@6@5@0\n", "")), ("config", config)), "alice", null, 600,
+                "UILobbyMap/RequestShowPackagePush@220",
                 "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
                 "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
                 "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/Tier0@520", "UIGrowingFundsPanel/Tier0@540",
@@ -517,6 +522,9 @@ public class EconomyTests
         }
         Assert.Contains("GameServer: ShowShopItems page=28", log);
         Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
+        Assert.Contains("GameServer: VipShopShow level=1 hearts spent=0: the VIP shop shows for 7200 s", log);
+        Assert.True(NGlobal.MGame.VipShopPackage.isSyncShow);
+        Assert.DoesNotContain("808 is not find", log);
         Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
         Assert.Contains("GameServer: GetGrowthFoundation tier 1: gold=1000 diamonds=200", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetGrowthFoundation"));

@@ -50,7 +50,7 @@ public class OnlineRoomTests
     }
 
     // A player with four heroes: the room-number input's OK with no number sends nothing; a room that
-    // does not exist is refused by the server (800); a room it creates, its leave button dismisses, and
+    // does not exist is refused by the server (800, the tip says so); a room it creates, its leave button dismisses, and
     // the online panel is back.
     [Fact]
     public void AMissingRoomIsRefusedAndTheOwnerDismissesItsRoom()
@@ -65,6 +65,8 @@ public class OnlineRoomTests
 
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendGameMessage : EnterMPVPRoom"));
         Assert.Contains("GameServer: EnterMPVPRoom refused with error 800", log);
+        Assert.Equal("This room does not exist.", ((NUITips)typeof(NViewContainerBase).GetField("m_tips", System.Reflection.BindingFlags.NonPublic
+            | System.Reflection.BindingFlags.Instance).GetValue(NViewContainerBase.Instance)).m_adaptive.m_label.text);
         Assert.Contains("GameServer: CreateMPVPRoom room=12345678 owner=carol", log);
         Assert.Contains("GameServer: DismissMPVPRoom room=12345678", log);
         Assert.NotNull(GameObject.Find(Panels + "UIOnLine"));

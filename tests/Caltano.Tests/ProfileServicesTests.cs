@@ -197,9 +197,9 @@ public class ProfileServicesTests
         Assert.Contains("Player: clicked " + Panels + "UIMessageBox/CenterButton", log);
         Assert.DoesNotContain("Player: no object at", log);
         Assert.Contains("GameServer: UseWishingWell CAT_CONTESTSTONE wish 1 for 10 diamonds", log);
-        Assert.Contains("the daily counts start again", log);
         Assert.Equal("Exchanges today: 0, next for 10 diamonds",
             UnityEngine.GameObject.Find(Panels + "UILuaWishingWell/Info").GetComponent<UILabel>().text);
+        Assert.Contains("the daily counts start again", log);
     }
 
     // The lobby's limited-time activity button (synced at login, ending 8 s later) shows its countdown
