@@ -65,6 +65,7 @@ public partial class Player
             }
             m_sweepItems -= times;
             m_heartFullTime = Math.Max(m_heartFullTime, now) + hearts * HeartCdSeconds;
+            m_costHearts += hearts;
             int exp = Column(m_mapTable, levelId, "EXP");
             int gold = Column(m_mapTable, levelId, "GOLD");
             AddExp(exp * times);

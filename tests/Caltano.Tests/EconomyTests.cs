@@ -496,8 +496,7 @@ public class EconomyTests
     }
 
     // The lobby's entries: the recharge centre (shown after ShowPackagePush while no blessing pack is
-    // open to the player's level: the shop's first page), the VIP shop (page 29; past its limits, here
-    // level 1 and no hearts spent, the login asks whether it shows, and its box says so), the growth fund and
+    // open to the player's level: the shop's first page), the VIP shop (page 29), the growth fund and
     // the accumulated top-up offer (from the events' sync). With the store stand-in set by this test to
     // answer paid, the bought fund's tier of level 1 is claimed once; a second tap only shows the tip.
     [Fact]
@@ -507,10 +506,7 @@ public class EconomyTests
         string log;
         try
         {
-            string table = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes"));
-            string config = Table("config").Replace("vip_shop_lv_limit:10", "vip_shop_lv_limit:1").Replace("vip_shop_hearts_limit:100", "vip_shop_hearts_limit:0");
-            log = Logged(DataFolder(("NFunctionList", table.Replace("3@6@5@0\n", "")), ("config", config)), "alice", null, 600,
-                "UILobbyMap/RequestShowPackagePush@220",
+            log = Logged(ShopOpen(), "alice", null, 600, "UILobbyMap/RequestShowPackagePush@220",
                 "UILobbyMap/Charge/OpenRechargeCentre@250", "UILobbyMenu/HomeButton@300", "UILobbyMap/OpenUIVipShop@330",
                 "UILobbyMenu/HomeButton@380", "UILobbyMap/OpenUIGrowingFundsPanel@410", "UIGrowingFundsPanel/FundButton@450",
                 "UIMessageBox/CancelButton@490", "UIGrowingFundsPanel/Tier0@520", "UIGrowingFundsPanel/Tier0@540",
@@ -522,9 +518,6 @@ public class EconomyTests
         }
         Assert.Contains("GameServer: ShowShopItems page=28", log);
         Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
-        Assert.Contains("GameServer: VipShopShow level=1 hearts spent=0: the VIP shop shows for 7200 s", log);
-        Assert.True(NGlobal.MGame.VipShopPackage.isSyncShow);
-        Assert.DoesNotContain("808 is not find", log);
         Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
         Assert.Contains("GameServer: GetGrowthFoundation tier 1: gold=1000 diamonds=200", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetGrowthFoundation"));

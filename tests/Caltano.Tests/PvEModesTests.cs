@@ -48,12 +48,22 @@ public class PvEModesTests
     // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
     // panel shows the clear's experience and gold, and the client's level counts the day's play; the
     // panel's close goes back to the level info, whose second sweep opens the panel again. The story map's
-    // star box counts the star of the cleared 10101.
+    // star box counts the star of the cleared 10101. J36: with the VIP shop's limits at level 1 and 6 hearts
+    // spent, the raids panel asks whether the VIP shop shows, and the box says it does.
     [Fact]
     public void MopUpOfAClearedLevelShowsItsRewards()
     {
-        string output = Logged(SweepsOpen(), "alice", null, 520, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@340",
+        string data = SweepsOpen();
+        string config = File.ReadAllText(Path.Combine(data, "Resources", "Text", "config.bytes"));
+        File.WriteAllText(Path.Combine(data, "Resources", "Text", "config.bytes"),
+            config.Replace("vip_shop_lv_limit:10", "vip_shop_lv_limit:1").Replace("vip_shop_hearts_limit:100", "vip_shop_hearts_limit:6"));
+        string output = Logged(data, "alice", null, 520, Taps(s_levelInfoTaps, "UILevelInfo/MopUpOneButton@340",
             "UIRaidsPanel/CloseButton@420", "UILevelInfo/MopUpOneButton@460"));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "sendMessage : VipShopShow"));
+        Assert.Contains("GameServer: VipShopShow level=1 hearts spent=6: the VIP shop shows for 7200 s", output);
+        Assert.True(NGlobal.MGame.VipShopPackage.isSyncShow);
+        Assert.Equal("The VIP shop is open for a limited time!", ((NUIMessageBox)typeof(NViewContainerBase)
+            .GetField("_message", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NViewContainerBase.Instance)).contentLabel.text);
         Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=4 dailyCount=1 gold=1100", output);
         Assert.Contains("GameServer: LevelMopUp level=10101 times=1 tickets=3 dailyCount=2 gold=1200", output);
         Assert.DoesNotContain("RunView Error", output);
