@@ -241,6 +241,31 @@ public partial class Player
         }
     }
 
+    // The gold items: NSysItemInfos TYPE 5 (a consumable) of COMSUME_TYPE 3, sold at the shop for gold.
+    private const int ItemTypeConsume = 5;
+    private const int ConsumeTypeGold = 3;
+
+    /// <summary>
+    /// Sells every gold item the player holds for its SOLD_GOLD each; the reply carries the emptied stacks.
+    /// </summary>
+    public SellGoldItemResponse SellGoldItem()
+    {
+        lock (m_lock)
+        {
+            SellGoldItemResponse.Builder builder = SellGoldItemResponse.CreateBuilder();
+            foreach (StuffInfo held in new List<StuffInfo>(m_stuff))
+            {
+                if (held.Count <= 0 || Column(m_itemTable, held.ItemId, "TYPE") != ItemTypeConsume
+                    || Column(m_itemTable, held.ItemId, "COMSUME_TYPE") != ConsumeTypeGold) continue;
+                m_gold += Column(m_itemTable, held.ItemId, "SOLD_GOLD") * held.Count;
+                Console.WriteLine("GameServer: SellGoldItem item=" + held.ItemId + " x" + held.Count + ": gold=" + m_gold);
+                builder.AddOwnedStuffInfo(TakeStuff(held.ItemId, held.Count));
+            }
+            if (builder.OwnedStuffInfoCount == 0) throw new RpcRefused(ErrorNoItems);
+            return builder.SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
     private static Dictionary<string, string> RowWhere(Dictionary<int, Dictionary<string, string>> table, string column, int value)
     {
         foreach (Dictionary<string, string> row in table.Values)

@@ -519,6 +519,9 @@ static class Program
             case "SellPlayerItem":
                 reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
                 break;
+            case "SellGoldItem":
+                reply = s_player.SellGoldItem();
+                break;
             case "ComposeChipItem":
                 reply = s_player.ComposeChipItem(ComposeChipItemRequest.ParseFrom(request));
                 break;

@@ -173,21 +173,24 @@ public class EconomyTests
     }
 
     // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
-    // (VIP 0: 500 gold and a potion) reaches the player once the reward box is closed, and a second tap
+    // (VIP 0: 500 gold, a potion and a gold bar) reaches the player once the reward box is closed, and a second tap
     // only shows the game's tip; the gift pack,
     // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for; the lobby's VIP
-    // welfare lists the gift packs.
+    // welfare lists the gift packs. The shop, opened with the gold bar held, offers to sell it, and sells it for 500 gold.
     [Fact]
     public void VipPanelListsTheLevelsAndGivesTheDailyAward()
     {
-        string log = Logged(DataFolder(), "alice", null, 400, "UILobbyMap/OpenVipPrivileges@220",
-            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILuaVIPPanel/DailyAwardButton@320",
-            "UILuaVIPPanel/GiftPackButton@340", "UILobbyMap/OpenVipWelfarePanel@360");
+        string log = Logged(ShopOpen(), "alice", null, 480, "UILobbyMap/OpenVipPrivileges@220",
+            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILobbyMap/OpenUIShop@310",
+            "UISellAllItemPanel/Content/SellButton@350", "UILobbyMap/OpenVipPrivileges@370", "UILuaVIPPanel/DailyAwardButton@400",
+            "UILuaVIPPanel/GiftPackButton@420", "UILobbyMap/OpenVipWelfarePanel@440");
         Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
-        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=1", log);
-        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=2", log);
+        Assert.Contains("GameServer: SellGoldItem item=880130 x1: gold=2000", log);
+        Assert.Equal(2000, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880130));
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetVipDailyAward"));
         Assert.Equal("This reward has been taken.", TipText());
