@@ -257,15 +257,21 @@ public class EconomyTests
     private static readonly string[] s_rechargeTaps = { "UILobbyMap/OpenRecharge@220", "UILuaVIPPanel/RechargeButton@260",
         "UIMessageBox/CancelButton@300" };
 
-    // The lobby's recharge button opens the VIP panel; its first product (60 diamonds), past the game's
-    // guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
+    // The lobby's recharge button opens the VIP panel, which offers each product of the store a row
+    // (NProductTableCell: their names, prices and diamonds); the second product (300 diamonds), past the
+    // game's guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
     // unpaid path shows its tip and sends no receipt.
     [Fact]
     public void PurchaseTheStoreLeavesUnpaidSendsNoReceipt()
     {
-        string log = Logged(DataFolder(), "alice", null, 340, s_rechargeTaps);
+        string log = Logged(DataFolder(), "alice", null, 340, s_rechargeTaps[0], "UILuaVIPPanel/Products/Cell0/Buy1/BuyButton@260",
+            s_rechargeTaps[2]);
+        Assert.Equal("300 Diamonds", Label("UILuaVIPPanel/Products/Cell0/Buy1/Name"));
+        Assert.Equal("US$4.99", Label("UILuaVIPPanel/Products/Cell0/Buy1/BuyButton/Price"));
+        Assert.Equal("Diamonds x300", Label("UILuaVIPPanel/Products/Cell0/Buy1/Desc2"));
+        Assert.Equal("Month card", Label("UILuaVIPPanel/Products/Cell0(Clone)/Buy0/Name"));
         Assert.Contains("GameServer: CreatePurchaseOrder", log);
-        Assert.Contains("GooglePlayBilling: purchase of diamonds_60 answered unpaid (code 202)", log);
+        Assert.Contains("GooglePlayBilling: purchase of diamonds_300 answered unpaid (code 202)", log);
         Assert.Equal("The purchase was cancelled.", TipText());
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
     }

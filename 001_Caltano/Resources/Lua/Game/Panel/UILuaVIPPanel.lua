@@ -1,5 +1,6 @@
 -- Game.Panel.UILuaVIPPanel: the player's VIP level, the levels from the VIP table with their price and
--- the functions they unlock (the VIP function table), and whether the level's gift pack is bought.
+-- the functions they unlock (the VIP function table), whether the level's gift pack is bought, and the
+-- store's products.
 local UILuaVIPPanel = {}
 
 -- The VIP functions the panel lists, by type.
@@ -32,6 +33,8 @@ function UILuaVIPPanel:Show()
     self.script:Push("_vipLevels", table.concat(lines, "\n"))
     local bought = NGlobal.MGame:GetVipGiftPacksState(level) == 1
     self.script:Push("_vipGiftPack", level < 1 and "Gift packs from VIP 1" or bought and "VIP " .. level .. " gift pack bought" or "VIP " .. level .. " gift pack on sale")
+    -- The store's products, a row each (NProductTableData).
+    self.script:Push("_refreshVipPanel", nil)
 end
 
 function UILuaVIPPanel:ClosePanel()
