@@ -99,11 +99,15 @@ public class EconomyTests
     }
 
     // Each exchange costs the purchase table's price of that exchange; the VIP table's count of the day
-    // (5 at VIP 0) caps them, and a continued use that would pass it is refused whole.
+    // (5 at VIP 0) caps them, and a continued use that would pass it is refused whole. The day's end (a
+    // second here) starts the day's counts again: the first exchange's price, and the VIP award again.
     [Fact]
     public void GoldExchangesCostMoreEachTimeUpToTheDailyCount()
     {
         Player player = NewPlayer();
+        player.DaySeconds = 1;
+        player.Login("alice");
+        player.GetVipDailyAward();
         BuyGoldResponse first = player.BuyGold(false);
         Assert.Equal(1100, first.BuyGoldList[0].GetGold);
         Assert.Equal(20, first.SyncBuyGold.Cost);
@@ -113,6 +117,11 @@ public class EconomyTests
         Assert.Equal(1300, second.BuyGoldList[0].GetGold);
         Assert.Equal(100 - 10 - 20, second.PlayerInfo.Rmb);
         Assert.Equal(40, second.SyncBuyGold.Cost);
+        System.Threading.Thread.Sleep(1100);
+        player.StartDay();
+        BuyGoldResponse next = player.BuyGold(false);
+        Assert.Equal((1100, 1), (next.BuyGoldList[0].GetGold, next.SyncBuyGold.BuyCount));
+        player.GetVipDailyAward();
     }
 
     private static string Table(string name)
