@@ -1,5 +1,6 @@
-// Stand-in for the game server's economy: shops, the diamond-to-gold exchange and hearts, purchases and
-// what they buy (the growth fund's claims, month cards), the wishing well and the Facebook share's reward,
+// Stand-in for the game server's economy: shops and the sale of gold items, the diamond-to-gold exchange
+// and hearts, the VIP shop's show, purchases and what they buy (the growth fund's claims, month cards), the
+// wishing well and the Facebook share's reward,
 // computed from the player's gold, diamonds and hearts and the client's own tables (shop pool, purchase
 // prices, VIP functions, products).
 using System;

@@ -378,8 +378,8 @@ public partial class Player
             NightmareTries(levelId, 1);
             int now = NowSeconds();
             int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
-            // Bought hearts are spent first.
             m_costHearts += cost;
+            // Bought hearts are spent first.
             int bought = Math.Min(m_heartBought, cost);
             m_heartBought -= bought;
             m_heartFullTime = Math.Max(m_heartFullTime, now) + (cost - bought) * HeartCdSeconds;
