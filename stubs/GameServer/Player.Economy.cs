@@ -1,5 +1,6 @@
-// Stand-in for the game server's economy: shops, the diamond-to-gold exchange and hearts, purchases and
-// what they buy (the growth fund's claims, month cards), the wishing well and the Facebook share's reward,
+// Stand-in for the game server's economy: shops and the sale of gold items, the diamond-to-gold exchange
+// and hearts, the VIP shop's show, purchases and what they buy (the growth fund's claims, month cards), the
+// wishing well and the Facebook share's reward,
 // computed from the player's gold, diamonds and hearts and the client's own tables (shop pool, purchase
 // prices, VIP functions, products).
 using System;
@@ -241,6 +242,31 @@ public partial class Player
         }
     }
 
+    // The gold items: NSysItemInfos TYPE 5 (a consumable) of COMSUME_TYPE 3, sold at the shop for gold.
+    private const int ItemTypeConsume = 5;
+    private const int ConsumeTypeGold = 3;
+
+    /// <summary>
+    /// Sells every gold item the player holds for its SOLD_GOLD each; the reply carries the emptied stacks.
+    /// </summary>
+    public SellGoldItemResponse SellGoldItem()
+    {
+        lock (m_lock)
+        {
+            SellGoldItemResponse.Builder builder = SellGoldItemResponse.CreateBuilder();
+            foreach (StuffInfo held in new List<StuffInfo>(m_stuff))
+            {
+                if (held.Count <= 0 || Column(m_itemTable, held.ItemId, "TYPE") != ItemTypeConsume
+                    || Column(m_itemTable, held.ItemId, "COMSUME_TYPE") != ConsumeTypeGold) continue;
+                m_gold += Column(m_itemTable, held.ItemId, "SOLD_GOLD") * held.Count;
+                Console.WriteLine("GameServer: SellGoldItem item=" + held.ItemId + " x" + held.Count + ": gold=" + m_gold);
+                builder.AddOwnedStuffInfo(TakeStuff(held.ItemId, held.Count));
+            }
+            if (builder.OwnedStuffInfoCount == 0) throw new RpcRefused(ErrorNoItems);
+            return builder.SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
     private static Dictionary<string, string> RowWhere(Dictionary<int, Dictionary<string, string>> table, string column, int value)
     {
         foreach (Dictionary<string, string> row in table.Values)
@@ -279,6 +305,37 @@ public partial class Player
             CommonRewardRes rewards = CommonRewardRes.CreateBuilder().SetPlayerInfo(PlayerInfo()).AddRangeOwnedStuffInfo(stuff)
                 .SetVipInfo(VipInfo()).Build();
             return GetVipDailyAwardResponse.CreateBuilder().SetRewards(rewards).Build();
+        }
+    }
+
+    // The VIP shop's show: past the client's limits (config vip_shop_lv_limit, vip_shop_hearts_limit: the
+    // player's level and the hearts spent today) the shop shows for VipShopSeconds; the client asks once a day.
+    private const int VipShopSeconds = 2 * 60 * 60;
+    private int m_costHearts = 0;
+    private bool m_vipShopAsked;
+    private int m_vipShopEnd = 0;
+
+    // The shop's show as the login data gives it: the seconds it still shows, and whether it was asked today.
+    private SyncVipShop VipShopState()
+    {
+        int left = Math.Max(0, m_vipShopEnd - NowSeconds());
+        return SyncVipShop.CreateBuilder().SetEndSecs(left).SetIsShow(left > 0).SetIsSendToday(m_vipShopAsked).Build();
+    }
+
+    /// <summary>
+    /// Whether the VIP shop shows: once a day, a player past both limits has it shown for VipShopSeconds.
+    /// </summary>
+    public VipShopShowResponse VipShopShow()
+    {
+        lock (m_lock)
+        {
+            bool shows = m_level >= ConfigInt("vip_shop_lv_limit") && m_costHearts >= ConfigInt("vip_shop_hearts_limit");
+            if (shows && !m_vipShopAsked) m_vipShopEnd = NowSeconds() + VipShopSeconds;
+            m_vipShopAsked = true;
+            int left = Math.Max(0, m_vipShopEnd - NowSeconds());
+            Console.WriteLine("GameServer: VipShopShow level=" + m_level + " hearts spent=" + m_costHearts
+                + (left > 0 ? ": the VIP shop shows for " + left + " s" : ": the VIP shop does not show"));
+            return VipShopShowResponse.CreateBuilder().SetEndSecs(left).Build();
         }
     }
 

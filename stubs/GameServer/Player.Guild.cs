@@ -792,7 +792,6 @@ public partial class Player
         StandInMember(20005, "Birch", 4, GuildRole.Normal) };
     private long m_guildMailTime = 0;
     private int m_donateExpToday = 0;
-    private int m_donateExpDay = 0;
     private int m_beDonateTaken = 0;
     private const int GuildMailSeconds = 3600;
 
@@ -1228,14 +1227,12 @@ public partial class Player
             int row = m_guildDonateTable.Keys.FirstOrDefault(id => Column(m_guildDonateTable, id, "STEP") == step);
             int cost = Column(m_guildDonateTable, row, "CONSUME_COUNT");
             bool gold = Column(m_guildDonateTable, row, "CONSUME_TYPE") == (int)CommonAwardType.GOLD;
-            if (m_donateExpDay != Today()) m_donateExpToday = 0;
             if (row == 0)
             {
                 throw new RpcRefused(1);
             }
             if (m_donateExpToday > 0) throw new RpcRefused((int)ErrorCode.GUILD_DONATE_EXP_OVER_TIME_LIMIT);
             if ((gold ? m_gold : m_rmb) < cost) throw new RpcRefused(gold ? ErrorNoGold : 2);
-            m_donateExpDay = Today();
             if (gold) m_gold -= cost; else m_rmb -= cost;
             m_donateExpToday++;
             AddGuildExp(guild, Column(m_guildDonateTable, row, "ADD_GUILD_EXP"));

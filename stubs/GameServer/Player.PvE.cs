@@ -65,6 +65,7 @@ public partial class Player
             }
             m_sweepItems -= times;
             m_heartFullTime = Math.Max(m_heartFullTime, now) + hearts * HeartCdSeconds;
+            m_costHearts += hearts;
             int exp = Column(m_mapTable, levelId, "EXP");
             int gold = Column(m_mapTable, levelId, "GOLD");
             AddExp(exp * times);
@@ -92,22 +93,9 @@ public partial class Player
         }
     }
 
-    // The day's nightmare plays start again once the day they were counted in has ended.
-    private int m_nightmareDay = 0;
-
-    private void NightmareToday()
-    {
-        if (Day() != m_nightmareDay)
-        {
-            m_nightmareDailyCount = 0;
-            m_nightmareDay = Day();
-        }
-    }
-
     // A nightmare level's plays share the day's count (config level_limit_times_nightmare): past it, refused.
     private void NightmareTries(int levelId, int times)
     {
-        NightmareToday();
         if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare
             && m_nightmareDailyCount + times > ConfigInt("level_limit_times_nightmare"))
         {

@@ -243,6 +243,7 @@ public partial class Player
         builder.Heart = Heart(now);
         builder.MaxHeart = m_maxHeart;
         builder.DailyCurrentCount = m_buyHeartCount;
+        builder.CostHearts = m_costHearts;
         builder.CurrentTime = now;
         builder.HeartFullTime = Math.Max(m_heartFullTime, now);
         return builder.Build();
@@ -276,7 +277,6 @@ public partial class Player
             builder.TalentInfo = TalentInfo();
             builder.ActorWeaponInfo = ActorWeapons();
             builder.LevelInfos = LevelData(levelType);
-            NightmareToday();
             builder.NightmareDailyCount = m_nightmareDailyCount;
             builder.ConfigInfos = ActivityConfig();
             AddPvEUserData(builder);
@@ -286,6 +286,7 @@ public partial class Player
             builder.IsFirstPushStr = m_pushTags;
             CeremonyFields(builder);
             builder.RewardedVipDaily = m_vipDailyAwardLevel;
+            builder.SyncVipShop = VipShopState();
             builder.WishingWellInfo = WishingWellInfo();
             return builder.Build();
         }
@@ -380,6 +381,7 @@ public partial class Player
             NightmareTries(levelId, 1);
             int now = NowSeconds();
             int cost = Math.Min(Heart(now), Column(m_mapTable, levelId, "HEART_REQ"));
+            m_costHearts += cost;
             // Bought hearts are spent first.
             int bought = Math.Min(m_heartBought, cost);
             m_heartBought -= bought;
@@ -432,8 +434,7 @@ public partial class Player
             m_levels[levelId] = data.Build();
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
             {
-                NightmareToday();
-                m_nightmareDailyCount++;
+                    m_nightmareDailyCount++;
             }
 
             LevelEndResponse.Builder builder = LevelEndResponse.CreateBuilder();

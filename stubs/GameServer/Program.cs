@@ -107,6 +107,7 @@ static class Program
                     {
                         t_player = Player.ForRequest(s_first, name, parts.Count > 1 ? parts[1] : new byte[0], userInfo);
                         s_player.CheckSession(name, userInfo);
+                        s_player.StartDay();
                         reply = Answer(name, parts);
                     }
                     catch (RpcRefused e)
@@ -533,6 +534,9 @@ static class Program
             case "SellPlayerItem":
                 reply = s_player.SellPlayerItem(SellPlayerItemRequest.ParseFrom(request));
                 break;
+            case "SellGoldItem":
+                reply = s_player.SellGoldItem();
+                break;
             case "ComposeChipItem":
                 reply = s_player.ComposeChipItem(ComposeChipItemRequest.ParseFrom(request));
                 break;
@@ -630,6 +634,9 @@ static class Program
                 break;
             case "BuyVipGiftPacks":
                 reply = s_player.BuyVipGiftPacks(BuyVipGiftPacksRequest.ParseFrom(request).VipRank);
+                break;
+            case "VipShopShow":
+                reply = s_player.VipShopShow();
                 break;
             case "SyncConfig":
                 reply = s_player.SyncConfig();

@@ -99,11 +99,15 @@ public class EconomyTests
     }
 
     // Each exchange costs the purchase table's price of that exchange; the VIP table's count of the day
-    // (5 at VIP 0) caps them, and a continued use that would pass it is refused whole.
+    // (5 at VIP 0) caps them, and a continued use that would pass it is refused whole. The day's end (a
+    // second here) starts the day's counts again: the first exchange's price, and the VIP award again.
     [Fact]
     public void GoldExchangesCostMoreEachTimeUpToTheDailyCount()
     {
         Player player = NewPlayer();
+        player.DaySeconds = 1;
+        player.Login("alice");
+        player.GetVipDailyAward();
         BuyGoldResponse first = player.BuyGold(false);
         Assert.Equal(1100, first.BuyGoldList[0].GetGold);
         Assert.Equal(20, first.SyncBuyGold.Cost);
@@ -113,6 +117,11 @@ public class EconomyTests
         Assert.Equal(1300, second.BuyGoldList[0].GetGold);
         Assert.Equal(100 - 10 - 20, second.PlayerInfo.Rmb);
         Assert.Equal(40, second.SyncBuyGold.Cost);
+        System.Threading.Thread.Sleep(1100);
+        player.StartDay();
+        BuyGoldResponse next = player.BuyGold(false);
+        Assert.Equal((1100, 1), (next.BuyGoldList[0].GetGold, next.SyncBuyGold.BuyCount));
+        player.GetVipDailyAward();
     }
 
     private static string Table(string name)
@@ -173,21 +182,25 @@ public class EconomyTests
     }
 
     // The lobby's VIP button opens the VIP panel with the levels and what they unlock; its daily award
-    // (VIP 0: 500 gold, a potion, a rune and three holy stone exp items) reaches the player once the reward box is closed, and a second tap
+    // (VIP 0: 500 gold, a potion, a rune, three holy stone exp items and a gold bar) reaches the player once the
+    // reward box is closed, and a second tap
     // only shows the game's tip; the gift pack,
     // from VIP 1, opens the game's "VIP too low" dialog at VIP 0 and is not asked for; the lobby's VIP
-    // welfare lists the gift packs.
+    // welfare lists the gift packs. The shop, opened with the gold bar held, offers to sell it, and sells it for 500 gold.
     [Fact]
     public void VipPanelListsTheLevelsAndGivesTheDailyAward()
     {
-        string log = Logged(DataFolder(), "alice", null, 400, "UILobbyMap/OpenVipPrivileges@220",
-            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILuaVIPPanel/DailyAwardButton@320",
-            "UILuaVIPPanel/GiftPackButton@340", "UILobbyMap/OpenVipWelfarePanel@360");
+        string log = Logged(ShopOpen(), "alice", null, 480, "UILobbyMap/OpenVipPrivileges@220",
+            "UILuaVIPPanel/DailyAwardButton@260", "UILuaCommonReward/OkButton@300", "UILobbyMap/OpenUIShop@310",
+            "UISellAllItemPanel/Content/SellButton@350", "UILobbyMap/OpenVipPrivileges@370", "UILuaVIPPanel/DailyAwardButton@400",
+            "UILuaVIPPanel/GiftPackButton@420", "UILobbyMap/OpenVipWelfarePanel@440");
         Assert.Equal("VIP 1 gift pack: 60 diamonds\nVIP 2 gift pack: 150 diamonds", Label("UILuaVipWelfare/GiftPacks"));
         Assert.Equal("VIP 0", Label("UILuaVIPPanel/VipLevel"));
         Assert.Equal("VIP 0: 0 diamonds\nVIP 1: 100 diamonds, unlocks sweep\nVIP 2: 500 diamonds", Label("UILuaVIPPanel/Levels"));
-        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=3", log);
-        Assert.Equal(1500, NGlobal.MGame.playerInfo.Gold);
+        Assert.Contains("GameServer: GetVipDailyAward vip=0: gold=1500 diamonds=100 items=4", log);
+        Assert.Contains("GameServer: SellGoldItem item=880130 x1: gold=2000", log);
+        Assert.Equal(2000, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(0, NGlobal.MGame.StuffInfoPackage.ItemCount(880130));
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(30001));
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetVipDailyAward"));
         Assert.Equal("This reward has been taken.", TipText());
@@ -254,15 +267,21 @@ public class EconomyTests
     private static readonly string[] s_rechargeTaps = { "UILobbyMap/OpenRecharge@220", "UILuaVIPPanel/RechargeButton@260",
         "UIMessageBox/CancelButton@300" };
 
-    // The lobby's recharge button opens the VIP panel; its first product (60 diamonds), past the game's
-    // guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
+    // The lobby's recharge button opens the VIP panel, which offers each product of the store a row
+    // (NProductTableCell: their names, prices and diamonds); the second product (300 diamonds), past the
+    // game's guest prompt, makes an order and goes to the store stand-in, which answers unpaid: the game's
     // unpaid path shows its tip and sends no receipt.
     [Fact]
     public void PurchaseTheStoreLeavesUnpaidSendsNoReceipt()
     {
-        string log = Logged(DataFolder(), "alice", null, 340, s_rechargeTaps);
+        string log = Logged(DataFolder(), "alice", null, 340, s_rechargeTaps[0], "UILuaVIPPanel/Products/Cell0/Buy1/BuyButton@260",
+            s_rechargeTaps[2]);
+        Assert.Equal("300 Diamonds", Label("UILuaVIPPanel/Products/Cell0/Buy1/Name"));
+        Assert.Equal("US$4.99", Label("UILuaVIPPanel/Products/Cell0/Buy1/BuyButton/Price"));
+        Assert.Equal("Diamonds x300", Label("UILuaVIPPanel/Products/Cell0/Buy1/Desc2"));
+        Assert.Equal("Month card", Label("UILuaVIPPanel/Products/Cell0(Clone)/Buy0/Name"));
         Assert.Contains("GameServer: CreatePurchaseOrder", log);
-        Assert.Contains("GooglePlayBilling: purchase of diamonds_60 answered unpaid (code 202)", log);
+        Assert.Contains("GooglePlayBilling: purchase of diamonds_300 answered unpaid (code 202)", log);
         Assert.Equal("The purchase was cancelled.", TipText());
         Assert.DoesNotContain("sendMessage : ProductReceipt", log);
     }
@@ -371,7 +390,7 @@ public class EconomyTests
     private const string AddUpPanel = "UILobbyMap/AddUpPurchase/OpenAddUpPurchasesGetHeroPanel";
 
     // The events panel offers the Facebook share: the SDK (not signed in) fails it, the game's tip says
-    // so and the server is not told; its reward is refused with the game's code. With the store stand-in
+    // so and the server is not told; its reward is refused with the game's code, and its text shows. With the store stand-in
     // set by this test to answer paid, the month card bought there (300 diamonds) gives its day's 100
     // diamonds once, a second tap only shows the tip; the top-up reaches the day's top-up reward (300 gold,
     // taken by EventReward once, the offer then taken) and makes the first-purchase reward
@@ -385,7 +404,7 @@ public class EconomyTests
         try
         {
             log = Logged(DataFolder(), "alice", null, 540, "UILobbyMap/OpenMainActivityPanel@220", "UIAllActivityPanel/ShareButton@240",
-                "UIAllActivityPanel/ShareRewardButton@250", "UIMessageBox/CenterButton@270", "UIAllActivityPanel/MonthCardBuyButton@280",
+                "UIAllActivityPanel/ShareRewardButton@250", "UIAllActivityPanel/MonthCardBuyButton@280",
                 "UIMessageBox/CancelButton@300", "UIAllActivityPanel/MonthCardTakeButton@340", "UIAllActivityPanel/MonthCardTakeButton@360",
                 "UIAllActivityPanel/DayTopUpTakeButton@362", "UIAllActivityPanel/DayTopUpTakeButton@378", "UIAllActivityPanel/CloseButton@380", FirstPurchaseButton + "@400", "UIFirstPurchases/TakeButton@430",
                 AddUpPanel + "@460", "UIAddUpPutchaseGetHero/TakeButton@480", "UIAddUpPutchaseGetHero/TakeButton@510");
@@ -397,6 +416,7 @@ public class EconomyTests
         Assert.Contains("FB.ShareLink https://www.facebook.com/", log);
         Assert.DoesNotContain("sendMessage : NoticeServerDoFacebookShare", log);
         Assert.Contains("GameServer: GetFacebookShareReward refused with error 110120", log);
+        Assert.DoesNotContain("error_code_110120 is not find", log);
         Assert.Contains("GameServer: GetMonthPacket month_card_1: days left 29: gold=1000 diamonds=500", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetMonthPacket"));
         Assert.Contains("GameServer: EventReward 101 for 300 diamonds topped up today: gold 1300", log);
