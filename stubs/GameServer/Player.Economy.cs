@@ -148,7 +148,7 @@ public partial class Player
             }
             else
             {
-                if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+                if (m_gold < price) throw new RpcRefused(ErrorNoGold);
                 m_gold -= price;
             }
             m_shopBought.Add(request.SysShopId);
@@ -444,7 +444,7 @@ public partial class Player
                 m_lottoFreeTaken++;
                 price = 0;
             }
-            if (m_gold < price) throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+            if (m_gold < price) throw new RpcRefused(ErrorNoGold);
             m_gold -= price;
             if (m_lottoNotice == null) m_lottoNotice = ReadRows(Path.Combine(m_dataDir, "Resources/Text/Lotto_Award_Notice.bytes"));
             string[] pool = m_lottoNotice.Find(r => Value(r, "LOTTO_TYPE") == PurchaseLottoGold)["AWARD"].Split(';', StringSplitOptions.RemoveEmptyEntries);

@@ -138,7 +138,7 @@ public partial class Player
             int cost = PurchaseCost(PurchaseFresh, m_competitionFreshCount);
             if (m_gold < cost)
             {
-                throw new RpcRefused((int)ErrorCode.GOLD_NOT_ENOUGH);
+                throw new RpcRefused(ErrorNoGold);
             }
             m_gold -= cost;
             m_competitionFreshCount++;
