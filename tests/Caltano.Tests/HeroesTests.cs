@@ -236,22 +236,6 @@ public class HeroesTests
         Assert.Equal("This rune has reached its top rank.", TipText());
     }
 
-    // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
-    private static void NextPlayer(System.Action<Player> setup)
-    {
-        System.Reflection.FieldInfo player = System.Reflection.Assembly.Load("GameServer").GetType("Program")
-            .GetField("s_first", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-        player.SetValue(null, null);
-        var setter = new System.Threading.Thread(() =>
-        {
-            object made;
-            while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
-            setup((Player)made);
-        });
-        setter.IsBackground = true;
-        setter.Start();
-    }
-
     private static object Field(Player player, string name)
     {
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);

@@ -162,4 +162,19 @@ public static class PlayerRun
         }
         return log.ToString();
     }
+
+    // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
+    public static void NextPlayer(Action<Player> setup)
+    {
+        FieldInfo player = Assembly.Load("GameServer").GetType("Program").GetField("s_first", BindingFlags.NonPublic | BindingFlags.Static);
+        player.SetValue(null, null);
+        var setter = new Thread(() =>
+        {
+            object made;
+            while ((made = player.GetValue(null)) == null) Thread.Sleep(1);
+            setup((Player)made);
+        });
+        setter.IsBackground = true;
+        setter.Start();
+    }
 }

@@ -55,21 +55,6 @@ public class PvEModesTests
         return taps;
     }
 
-    // The server stand-in's player of the next run, set up by the test as soon as the run's server has made it.
-    private static void NextPlayer(Action<Player> setup)
-    {
-        FieldInfo player = Assembly.Load("GameServer").GetType("Program").GetField("s_first", BindingFlags.NonPublic | BindingFlags.Static);
-        player.SetValue(null, null);
-        var setter = new System.Threading.Thread(() =>
-        {
-            object made;
-            while ((made = player.GetValue(null)) == null) System.Threading.Thread.Sleep(1);
-            setup((Player)made);
-        });
-        setter.IsBackground = true;
-        setter.Start();
-    }
-
     // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
     // panel shows the clear's experience and gold, and the client's level counts the day's play; the
     // panel's close goes back to the level info, whose second sweep opens the panel again. The story map's
@@ -357,9 +342,12 @@ public class PvEModesTests
         }
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.LevelStart(30101)).Code);
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => player.RewardChapterAward(10201)).Code);
-        // The day's end starts the nightmare's tries again (a day of one second).
+        // The day's end starts the nightmare's tries again (a day of one second from the login's day), at the
+        // new day's first request.
+        player.Login("alice");
         player.DaySeconds = 1;
         System.Threading.Thread.Sleep(1100);
+        player.StartDay();
         player.LevelStart(30101);
         Assert.Equal(0, player.CommonUserData(LevelType.NightMare).NightmareDailyCount);
     }
