@@ -258,7 +258,7 @@ public class EconomyTests
         Player player = NewPlayer();
         Assert.Equal(1000, player.Lotto(LottoRPCType.COMMON_LOTTO).PlayerInfo.Gold);
         Assert.Equal((int)ErrorCode.CLIENT_REQUEST_PARAM_ERROR, Refused(() => player.Lotto(LottoRPCType.COMMON_LOTTO)));
-        Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Refused(() => player.Lotto(LottoRPCType.COMMON_TEN_LOTTO)));
+        Assert.Equal(11 /* gold, as NNetErrorImpl reads it */, Refused(() => player.Lotto(LottoRPCType.COMMON_TEN_LOTTO)));
         LottoResponse one = player.Lotto(LottoRPCType.LRPT_NORMAL_ONE);
         Assert.Equal(0, one.PlayerInfo.Gold);
         Assert.Equal(1, one.LottoStuffCount + one.ShowNewCardCount);

@@ -151,7 +151,7 @@ public class PvPTests
             player.FreshCompetition();
         }
         Assert.Equal(0, player.FreshCompetition().PlayerInfo.Gold);
-        Assert.Equal((int)ErrorCode.GOLD_NOT_ENOUGH, Assert.Throws<RpcRefused>(() => player.FreshCompetition()).Code);
+        Assert.Equal(11 /* gold, as NNetErrorImpl reads it */, Assert.Throws<RpcRefused>(() => player.FreshCompetition()).Code);
     }
 
     private static string Label(string path)
