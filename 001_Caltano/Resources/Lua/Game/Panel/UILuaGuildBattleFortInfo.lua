@@ -54,14 +54,22 @@ function UILuaGuildBattleFortInfo:OpenPanel(data)
     end)
 end
 
-function UILuaGuildBattleFortInfo:OnArrange()
+-- The player's first army that can move, else the tip and nil.
+function UILuaGuildBattleFortInfo:AttackableArmy()
     local players = NGlobal.MGame.FightPlayerPackage
     if not players:IsSelfHaveAttackableArmy() then
         Tip("guild_war_no_army")
+        return nil
+    end
+    return players:GetSelfAttackableArmyInfo():get_Item(0)
+end
+
+function UILuaGuildBattleFortInfo:OnArrange()
+    local army = self:AttackableArmy()
+    if army == nil then
         return
     end
-    local army = players:GetSelfAttackableArmyInfo():get_Item(0)
-    players:RequestGuildBattleArrange(self:Fort(), army.Number, function()
+    NGlobal.MGame.FightPlayerPackage:RequestGuildBattleArrange(self:Fort(), army.Number, function()
         self:Show()
     end)
 end
@@ -111,12 +119,10 @@ end
 -- The army fights the first army of the other guild garrisoned at the fort.
 function UILuaGuildBattleFortInfo:OnFight()
     local fort = self:Fort()
-    local players = NGlobal.MGame.FightPlayerPackage
-    if not players:IsSelfHaveAttackableArmy() then
-        Tip("guild_war_no_army")
+    local army = self:AttackableArmy()
+    if army == nil then
         return
     end
-    local army = players:GetSelfAttackableArmyInfo():get_Item(0)
     local garrisons = NGlobal.MGame.BattlePointPackage:GetPointInfoById(fort).GarrisonInfo
     for i = 0, garrisons.GarrisonInfoCount - 1 do
         local garrison = garrisons:GetGarrisonInfo(i)
