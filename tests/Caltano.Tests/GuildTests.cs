@@ -322,6 +322,8 @@ public class GuildTests
         Assert.Contains("GameServer: SyncGuildPveBlood damage=140 bossHp=100/300", log);
         Assert.Contains("Level end: EBR_Win", log);
         Assert.Contains("GameServer: GuildPveLevelClear level=90101 bossHp=0 plays=1", log);
+        Assert.Equal("battle", ((AudioClip)typeof(NManagerAudio).GetField("m_pBGMClip", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(NGlobal.MAudio)).name);
     }
 
     // J46: the hero selection's start with no hero picked for the guild-boss team shows the game's tip

@@ -30,6 +30,7 @@ public class StartPathTests
         Assert.Contains("GameServer: HTTP /notice.txt", log);
         Assert.DoesNotContain("VipFunction table error", errorLog.ToString());
         Assert.DoesNotContain("is not find", errorLog.ToString());
+        Assert.DoesNotContain("Not allowed same key", errorLog.ToString());
     }
 
     [Fact]
