@@ -241,10 +241,14 @@ public partial class Player
             m_competitionSign = Guid.NewGuid().ToString("N");
             m_competitionStart = NowSeconds();
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.CompetitionTeam2);
+            string stance = m_teams[TeamId(PlayerTeamIndex.CompetitionTeam2)].Positions;
             Console.WriteLine("GameServer: StartCompetition against " + rival.Name + " (rank " + rival.Ranking + ", "
-                + rival.Cards.Count + " heroes) with " + cards.Count + " heroes");
+                + rival.Cards.Count + " heroes) with " + cards.Count + " heroes stance=" + stance);
             StartCompetitionResponse.Builder builder = StartCompetitionResponse.CreateBuilder();
             builder.CompetitionSign = m_competitionSign;
+            // The attack team's saved stance; a rival's defence team keeps none (its heroes on the default places).
+            builder.OwnerPositionInfo = stance;
+            builder.EmemyPositionInfo = string.Empty;
             builder.AddRangeOwnedCardInfo(cards);
             builder.AddRangeOwnedCardInfos(rival.Cards);
             builder.LastSec = 0;

@@ -9,23 +9,28 @@ using static PlayerRun;
 // The PvP jobs from the lobby, played by the host against the server stand-in.
 public class PvPTests
 {
-    private const string Ladder = "UILobbyMap/PVPButton@220";
+    private const string Ladder = "UILobbyMap/PVPButton@320";
     // The third opponent is the weakest rival (rank 15, one hero).
-    private const string FightRank15 = "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@260";
+    private const string FightRank15 = "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@400";
 
     // The ladder's fight against the rank-15 rival is won on the Level scene; the server swaps the
     // ranks, the profit panel leads back to the ladder with the new rank, whose history tab lists the
     // fight; its replay plays the recorded fight to the same end and sends no end of its own. Back on the
     // ladder, the wait the challenge left is not bought off at VIP 0. The app goes to the background during the fight: its clock is synced with
-    // the server's on the way and back.
+    // the server's on the way and back. Before the fight the attack team's stance panel puts its first card on place 5 of the
+    // grid, where the fight and its replay place the hero (a fourth hero is summoned first: the stance wants a full team).
     [Fact]
     public void LadderFightWinsTheRivalsRankAndReplaysFromTheHistory()
     {
-        string output = Logged(DataFolder(), "alice", null, 1420, Ladder, FightRank15, "--pause 480:1",
-            "UIAnylizeData/BackButton@840", "UIProfit/CloseButton@900", "UIPVPPanel/Tabs/HistoryTab@910",
-            "UIPVPPanel/Content2/History/Cell0/ReplayButton@930", "UIVideoResult/Anchor/ExitButton@1340", "UILobbyMap/PVPButton@1380",
-            "UIPVPPanel/Content1/Reset@1400", "UIMessageBox/EnterButton@1405");
-        Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 3 heroes", output);
+        string output = Logged(DataFolder(), "alice", null, 1560, "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240",
+            "UIMessageBox/EnterButton@260", "UIGetNewActor/CloseButton@280", "UILobbyMenu/HomeButton@300", Ladder,
+            "UIPVPPanel/AttackTeam/ReformButton@340", "UISelectActor/ChangeStance@360", "UICardStance/Card0@370", "UICardStance/Place5@375",
+            "UICardStance/CloseButton@380", "UISelectActor/GotoButton@390", FightRank15, "--pause 620:1",
+            "UIAnylizeData/BackButton@980", "UIProfit/CloseButton@1040", "UIPVPPanel/Tabs/HistoryTab@1050",
+            "UIPVPPanel/Content2/History/Cell0/ReplayButton@1070", "UIVideoResult/Anchor/ExitButton@1480", "UILobbyMap/PVPButton@1520",
+            "UIPVPPanel/Content1/Reset@1540", "UIMessageBox/EnterButton@1545");
+        Assert.Matches("GameServer: team \\d+ = 1;2;3;4; positions=5;1;2;3;", output);
+        Assert.Contains("GameServer: StartCompetition against Rival3 (rank 15, 1 heroes) with 4 heroes stance=5;1;2;3;", output);
         // The app in the background during the fight: going and back, the fight's clock is synced.
         Assert.Matches("Player: back from the background(.*\n)*GameServer: SyncCompetitionSec lastSec=\\d+\n(.*\n)*GameServer: EndCompetition", output);
         Assert.Equal(2, output.Split("GameServer: SyncCompetitionSec lastSec=").Length - 1);
@@ -38,6 +43,8 @@ public class PvPTests
         Assert.Contains(":UIVideoResult", replay);
         Assert.DoesNotContain("EndCompetition", replay);
         Assert.DoesNotContain("LevelEnd", replay);
+        // The replay's hero stood where the fight's did: the saved place 5 (NManagerGame.AttackPos, row 1, column 1).
+        Assert.Equal(new[] { 5, 1, 2, 3 }, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex);
         // Back on the ladder, the challenge left its wait: the reset button offers to buy it off (config buyTimePrice), which
         // VIP 0 may not (NSysVipFunction TYPE 0 opens at VIP 1): the game's tip, and nothing is asked for.
         Assert.True(GameObject.Find(Panels).transform.Find("UIPVPPanel/Content1/Reset").gameObject.activeSelf);
@@ -54,7 +61,7 @@ public class PvPTests
     // ticket, a fight button then offers to buy one at the purchase table's price, and no fight is asked
     // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
     // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken. The
-    // defence team's hero choice opens the team's stance panel, whose swap keeps the new stance on the team.
+    // defence team's hero choice opens the team's stance panel, where a card put on another's place keeps the new stance on the team.
     [Fact]
     public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
@@ -69,7 +76,7 @@ public class PvPTests
             "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@360", "UIMessageBox/EnterButton@390",
             "UIPVPPanel/Tabs/RuleTab@410", "UIPVPPanel/RankAwardsButton@420", "UICompetitionRankAwards/AwardButton@440",
             "UICompetitionRankAwards/CloseButton@450", "UIPVPPanel/Tabs/HistoryTab@460", "UIPVPPanel/Content2/ReformButton@470",
-            "UISelectActor/ChangeStance@500", "UICardStance/SwapButton@520");
+            "UISelectActor/ChangeStance@500", "UICardStance/Card1@520", "UICardStance/Place0@530");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
         Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=500", output);
         Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=490", output);
@@ -89,9 +96,11 @@ public class PvPTests
         Assert.Equal("My rank: 20", Label("UICompetitionRankAwards/MyRank"));
         Assert.Equal("Gold x50", Label("UICompetitionRankAwards/MyAward"));
         Assert.Contains("GameServer: RewardRankingAward 3 for rank 20: gold 540", output);
-        // The defence team's hero choice opens its stance panel; the swap keeps the stance on the team.
+        // The defence team's hero choice opens its stance panel; its second card put on the first's place (the first
+        // taking the second's) keeps the stance on the team.
         Assert.Matches("GameServer: team \\d+ = 1;2;3;4; positions=1;0;2;3;", output);
         Assert.Equal("1;0;2;3;", Label("UICardStance/Stance"));
+        Assert.Equal("2", Label("UICardStance/Card"));
         Assert.Equal("1;0;2;3;", NGlobal.MGame.GetPlayerTeam(PlayerTeamIndex.PTIndex_PVP_DEFENCE).PositionInfos);
     }
 
