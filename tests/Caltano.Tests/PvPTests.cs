@@ -178,28 +178,40 @@ public class PvPTests
 
     private const string ArenaFight0 = "UILuaAPVPPanel/Opponent0/FightButton";
 
-    // The arena (Lua panel): the swap button brings new opponents, the first (Rival3, rank 35) is beaten
-    // in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel,
-    // whose close button leads back to the arena. Before the fight the stance button places the first team's
-    // hero; after it, the arena's history (its replay button plays the fight again to its end, EGT_APVPVideo)
-    // and team buttons. Back in the arena from the replay, a second fight before the wait after the first is
-    // over shows the tip and sends nothing. The app goes to the background during the fight: its clock is
-    // synced on the way and back.
+    // The arena (Lua panel): the swap button brings new opponents; the team tabs and hero tiles put hero 1001
+    // in the second team (it trades places with the second team's hero 1002), a place tile puts the first
+    // team's hero on the grid's place 6, and the first opponent (Rival3, rank 35) is beaten with them in two
+    // phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel, whose close
+    // button leads back to the arena. A second fight (Rival2, the first team's hero on place 2) fills a second
+    // history row; the first row's replay plays the first fight again (EGT_APVPVideo). Back in the arena from
+    // the replay, a fight before the wait after the last is over shows the tip and sends nothing. The app goes
+    // to the background during the fight: its clock is synced on the way and back.
     [Fact]
     public void ArenaFightWinsInTwoPhasesAndShowsItsProfit()
     {
-        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 2300,
-            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/StanceButton@265", ArenaFight0 + "@280", "--pause 600:1",
-            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/HistoryButton@1255",
-            "UILuaAPVPPanel/TeamButton@1260", "UILuaAPVPPanel/ReplayButton@1270", "UIVideoResult/Anchor/ExitButton@2050",
-            "UILobbyMap/APVPButton@2090", "UILuaAPVPPanel/HistoryButton@2110", ArenaFight0 + "@2120");
+        // The wait after a fight is 600 s of the server's clock: once the first fight has left it, the test
+        // ends it (the stand-in's m_apvpWaitEnd), so that the second fight can be fought.
+        NextPlayer(player =>
+        {
+            FieldInfo wait = typeof(Player).GetField("m_apvpWaitEnd", BindingFlags.NonPublic | BindingFlags.Instance);
+            DateTime end = DateTime.Now.AddMinutes(10);
+            while ((int)wait.GetValue(player) == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(10);
+            wait.SetValue(player, 0);
+        });
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 3400,
+            "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/Teams/Team1@255",
+            "UILuaAPVPPanel/Heroes/Hero0@258", "UILuaAPVPPanel/Teams/Team0@262", "UILuaAPVPPanel/Places/Place6@265",
+            ArenaFight0 + "@280", "--pause 600:1",
+            "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/Places/Place2@1260",
+            "UILuaAPVPPanel/Opponent1/FightButton@1270", "UIAnylizeData/BackButton@2180", "UILuaAPVPProfit/CloseButton@2240",
+            "UILuaAPVPPanel/HistoryButton@2250", "UILuaAPVPPanel/HistoryRows/Row1/ReplayButton@2260",
+            "UIVideoResult/Anchor/ExitButton@3040", "UILobbyMap/APVPButton@3080", "UILuaAPVPPanel/HistoryButton@3090", ArenaFight0 + "@3100");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
-        // The stance button set the first attack team's hero on the grid's back row (place 4 of NManagerGame.AttackPos),
-        // where the fight (and its replay) placed it; the fight's map has its music.
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=1;|2;|3; stances=4;||", output);
+        // The chosen heroes and place are kept (the arena's page then carries them) and the fight takes them.
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=||", output);
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=6;||", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
-        Assert.Equal(4, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
         Assert.Equal(new Vector3(-2.4f, 0, -7.6f), NGlobal.MGame.AttackPos[4]);
         Assert.DoesNotContain("has no NormalBGM", errors);
         Assert.DoesNotContain("has no BossBGM", errors);
@@ -208,18 +220,29 @@ public class PvPTests
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
-        // Back in the arena: its history lists the fight with its video; the attack teams turned by one keep the stance.
-        Assert.Contains("GameServer: APvpHistoryList 1 fights", output);
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|3;|1; stances=4;||", output);
-        // The replay plays both phases to the win and the replay's result, and sends no end.
-        string replay = output.Substring(output.IndexOf("clicked " + Panels + "UILuaAPVPPanel/ReplayButton"));
+        // The second fight: the first team's hero on place 2.
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=2;||", output);
+        Assert.Contains("GameServer: StartAPVP against Rival2 (rank 30)", output);
+        Assert.Contains("GameServer: EndAPVP against Rival2", output);
+        // The history: a row per fight, the last first; each row's video holds its own fight's team and places.
+        Assert.Equal(2, output.Split("GameServer: APvpHistoryList 2 fights").Length - 1);
+        Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
+        Assert.Equal("Arena fights: 2.", arena.Find("History").GetComponent<UILabel>().text);
+        Assert.Equal("1. Rival2 5", arena.Find("HistoryRows/Row0/Name").GetComponent<UILabel>().text);
+        Assert.Equal("2. Rival3 5", arena.Find("HistoryRows/Row1/Name").GetComponent<UILabel>().text);
+        Assert.False(arena.Find("HistoryRows/Row2").gameObject.activeSelf);
+        Assert.Equal("Team 1: 1002 (2)", arena.Find("Team").GetComponent<UILabel>().text);
+        // The second row's replay plays the first fight (Rival3; hero 1002 on place 6) to the win and the replay's
+        // result, and sends no end.
+        string replay = output.Substring(output.IndexOf("clicked " + Panels + "UILuaAPVPPanel/HistoryRows/Row1/ReplayButton"));
         Assert.Contains("Turn 2 of phase 1", replay);
         Assert.Contains("Level end: EBR_Win", replay);
         Assert.Contains(":UIVideoResult", replay);
         Assert.DoesNotContain("EndAPVP", replay);
-        Transform arena = GameObject.Find(Panels).transform.Find("UILuaAPVPPanel");
-        Assert.Equal("Arena fights: 1. Rival3 5", arena.Find("History").GetComponent<UILabel>().text);
+        Assert.Equal("Rival3", NGlobal.MBattleField.LevelSceneData.dict["DefenceName"]);
+        Assert.Equal(1002, NGlobal.MBattleField.LevelSceneData.playerCardInfo[0].ActorId);
+        Assert.Equal(6, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
-        Assert.Equal(1, output.Split("GameServer: StartAPVP from").Length - 1);
+        Assert.Equal(2, output.Split("GameServer: StartAPVP from").Length - 1);
     }
 }

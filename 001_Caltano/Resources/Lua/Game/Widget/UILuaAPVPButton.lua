@@ -21,18 +21,6 @@ function UILuaAPVPButton:History()
     APVPPanelHistory()
 end
 
-function UILuaAPVPButton:Replay()
-    APVPPanelReplay()
-end
-
-function UILuaAPVPButton:Team()
-    APVPPanelTeam()
-end
-
-function UILuaAPVPButton:Stance()
-    APVPPanelStance()
-end
-
 function UILuaAPVPButton:CloseProfit()
     OpenAPvpPanel()
 end
