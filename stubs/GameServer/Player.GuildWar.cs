@@ -42,6 +42,8 @@ public partial class Player
     private int m_warArmyDeadAt;
     private readonly Dictionary<int, int> m_warOwners = new Dictionary<int, int>();
     private bool m_warOver;
+    // When the war ends (milliseconds): GuildWarSeconds after the guild signed up.
+    private long m_warEndsAt;
 
     private void ReadGuildWarTables(string dataDir)
     {
@@ -123,7 +125,7 @@ public partial class Player
     }
 
     /// <summary>
-    /// The player's guild signs up for the war once.
+    /// The player's guild signs up for the war once; the war lasts GuildWarSeconds from then (its entry tells the time left).
     /// </summary>
     public GuildBattleSignUpResponse GuildBattleSignUp(int timeId)
     {
@@ -131,7 +133,11 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse();
             int state = m_warGuilds.Contains(guild.Id) ? GuildWarAlreadySignedUp : GuildWarSignUpSuccess;
-            if (state == GuildWarSignUpSuccess) m_warGuilds.Add(guild.Id);
+            if (state == GuildWarSignUpSuccess)
+            {
+                m_warGuilds.Add(guild.Id);
+                m_warEndsAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + GuildWarSeconds * 1000L;
+            }
             Console.WriteLine("GameServer: GuildBattleSignUp guild=" + guild.Id + " time=" + timeId + " state=" + state);
             return GuildBattleSignUpResponse.CreateBuilder().SetSignUpState(state).SetPageInfo(WarPage()).Build();
         }
@@ -230,7 +236,7 @@ public partial class Player
                 .SetAllPlayerPositionInfo(positions).SetAllPointInfo(allPoints)
                 .SetBornPoint(bornPoint).SetEnemyBornPoint(enemyBornPoint)
                 .SetCurrentScoreInfo(WarScore())
-                .SetEndTimeStemp(GuildWarSeconds * 1000L)
+                .SetEndTimeStemp(m_warEndsAt - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds())
                 .SetEnemyGuildId(enemy.Id).SetEnemyGuildName(enemy.Name).SetEnemyZoneId(EnemyZoneId)
                 .SetEnemyGuildIcon(enemy.Icon).SetEnemyGuildIconBorder(enemy.IconKuang)
                 .SetMyGuildIcon(guild.Icon).SetMyGuildIconBorder(guild.IconKuang)

@@ -362,8 +362,9 @@ public class GuildTests
     // player is looked at, and the news shows the guilds' scores; the army fights the other guild's army garrisoned
     // at its fort, wins and takes the fort (event 10), whose 800 points reach the win score: the server confirms
     // the war's end and the map shows the result. Three seconds later the war's report comes, the result panel shows
-    // both guilds' reports and the MVP, and the polling stops. An event id that skips one is not applied and the
-    // events after the last applied are fetched again. The war's music plays with the settings' music on.
+    // both guilds' reports and the MVP, and the polling stops. The war's top panel, open from the entry, shows the
+    // time left and the fight's bonuses (the winner's 50, the loser's 10). An event id that skips one is not applied
+    // and the events after the last applied are fetched again. The war's music plays with the settings' music on.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
@@ -423,6 +424,9 @@ public class GuildTests
         Assert.Equal("Iron Wolves 200 : 300 Silver Oaks", Label("UIGuildMapPanel/News"));
         Assert.Contains("GameServer: GuildBattleFight point=3 army=1 defender=Elmwood event=10 win=True remain=150 score=1000 myScore=50", log);
         Assert.Equal("You won the fight. Strength left: 150", Label(FortInfo + "FightResult"));
+        Assert.Equal("+50", Label("UIGuildFightScorePanel/MyBonus"));
+        Assert.Equal("+10", Label("UIGuildFightScorePanel/EnemyBonus"));
+        Assert.Matches(@"^Time left: 00:5\d:\d\d$", Label("UIGuildFightScorePanel/Time"));
         Assert.Equal("East Keep", Label(FortInfo + "FortName"));
         Assert.Equal("alice", Label(FortInfo + "Occupant"));
         Assert.Equal("alice: army 1", Label(FortInfo + "Garrisons"));
@@ -458,19 +462,23 @@ public class GuildTests
     // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
     // their tips and send nothing; a tap on a fort no road joins to the army's fort shows the game's tip and
     // sends no move. With the settings' music off (Jp_Bgm) the war's music does not play. Then the app
-    // goes to the background and back: the war is entered again.
+    // goes to the background and back: the war is entered again and the top panel's time left is the war's.
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
         var taps = new List<string>(s_warTaps) { "--pref set=" + (0xFFFE3 & ~0x8000), "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
-            FortInfo + "RecallButton@354", Forts + "3@360", "--pause 370:1" };
+            FortInfo + "RecallButton@354", Forts + "3@360", "--pause 370:2" };
         ForgetSettings();
-        string log = Played(null, 380, taps.ToArray());
+        string log = Played(null, 390, taps.ToArray());
         string back = log.Substring(log.IndexOf("Player: to the background"));
         Assert.Contains("AnySDKAnalytics.stopSession", back);
         Assert.Contains("GuildBattleReEnterGameReq", back);
         Assert.Contains("GameServer: GuildBattleEnterGame", back);
         Assert.Contains("AnySDKAnalytics.startSession", back);
+        Assert.DoesNotContain("exception caught in callback", back);
+        // The time left counts on: the two seconds away, and those since the sign-up, are gone.
+        TimeSpan left = TimeSpan.Parse(Label("UIGuildFightScorePanel/Time").Substring("Time left: ".Length));
+        Assert.InRange(left.TotalSeconds, 3500, 3597);
         Assert.Contains("clicked UI Root/Camera/Panels/" + FortInfo + "RecallButton", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleUseSpeedUpItem", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleRecall", log);

@@ -1,7 +1,8 @@
 -- Game.Panel.UIGuildMapPanel: the guild war's map: each fort's name from the map-point table, the armies at
 -- their forts; a tapped fort that a road joins to the player's own sends the army there (GuildBattleMoveArmy),
--- any other shows a tip; the war's move events move the markers and show the player's army's fort. The
--- ranking button shows the scores, the fort button the fort panel (UILuaGuildBattleFortInfo); the speed-up
+-- any other shows a tip; the war's move events move the markers and show the player's army's fort. The war's
+-- top panel (UIGuildFightScorePanel: the time left, a fight's bonuses) opens with the map. The ranking button
+-- shows the scores on the top panel, the fort button the fort panel (UILuaGuildBattleFortInfo); the speed-up
 -- button spends the war's speed-up item (config guild_speed_up_item) on the army's march. Each change of the
 -- guild scores asks the server whether the war has ended; when it has, the scores are fetched and the
 -- result shown. The news button shows the guilds' scores of the war's report (GetGuildBattleReport); the war's
@@ -21,6 +22,7 @@ function UIGuildMapPanel:OpenPanel(data)
     end
     root:RefreshAllBusInfo()
     self.script:Push("MyFort", root:GetMyBus():GetBusInfo():GetFortId())
+    NViewContainerBase.Instance:OverLayerView("UIGuildFightScorePanel", nil)
 end
 
 function UIGuildMapPanel:MyFortId()
@@ -105,7 +107,7 @@ function UIGuildMapPanel:OnNews()
 end
 
 function UIGuildMapPanel:OnRanking()
-    NViewContainerBase.Instance:OverLayerView("UIGuildFightScorePanel", nil)
+    OpenLuaPanels.UIGuildFightScorePanel:ShowRanking()
 end
 
 return UIGuildMapPanel
