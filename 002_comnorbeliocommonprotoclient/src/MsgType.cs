@@ -235,8 +235,8 @@ namespace com.norbelio.common.proto.client
         ChatRoomTypeGuildRoom = 3,
         ChatRoomTypeSystem = 2,
         ChatRoomTypeWorld = 1,
-        CRT_Guild = 7,
-        CRTGuild = 7,
+        CRT_Guild = 3,
+        CRTGuild = 3,
     }
 
     public enum ChatType
@@ -244,8 +244,8 @@ namespace com.norbelio.common.proto.client
         ChatType_User = 1,
         ChatType_Room = 2,
         ChatTypePublic = 3,
-        CT_Guild = 4,
-        CTGuild = 4,
+        CT_Guild = 3,
+        CTGuild = 3,
     }
 
     public enum ClientConfigType
@@ -947,8 +947,8 @@ namespace com.norbelio.common.proto.client
     {
         GuildBattleChatMsgTypeEnum_Guild = 1,
         GuildBattleChatMsgTypeEnum_Battle = 2,
-        GuildRoom = 3,
-        BattleRoom = 4,
+        GuildRoom = 1,
+        BattleRoom = 2,
     }
 
     public enum GuildBattleEventType

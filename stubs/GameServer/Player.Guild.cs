@@ -633,20 +633,44 @@ public partial class Player
         }
     }
 
-    // The chat: open, with one world room (the id the game's editor platform keeps history for); a line
-    // sent costs no safety score.
+    // The chat: open, with one world room (the id the game's editor platform keeps history for) and, for a
+    // guild's member, the guild's room; a line sent costs no safety score.
     private const string WorldRoomId = "mock_leancloud_world_room";
     private const int ChatSafeScore = 100;
     private int m_chatSendCount = 0;
 
+    private GetJoinConversationSignatureResponse ChatRoom(ChatRoomType room, string conversationId)
+    {
+        return GetJoinConversationSignatureResponse.CreateBuilder()
+            .SetChatType(ChatType.ChatTypePublic).SetRoomType(room).SetConversationId(conversationId)
+            .SetSignature(Guid.NewGuid().ToString("N")).SetTimestamp(NowSeconds().ToString()).SetNonce(Guid.NewGuid().ToString("N")).Build();
+    }
+
     private GetLeanCloudChatInfoResponse LeanCloudChatInfo()
     {
-        GetJoinConversationSignatureResponse world = GetJoinConversationSignatureResponse.CreateBuilder()
-            .SetChatType(ChatType.ChatTypePublic).SetRoomType(ChatRoomType.ChatRoomTypeWorld).SetConversationId(WorldRoomId)
-            .SetSignature(Guid.NewGuid().ToString("N")).SetTimestamp(NowSeconds().ToString()).SetNonce(Guid.NewGuid().ToString("N")).Build();
-        return GetLeanCloudChatInfoResponse.CreateBuilder().SetClientId("chat_" + m_userId).SetIsForbid(false)
+        GetLeanCloudChatInfoResponse.Builder builder = GetLeanCloudChatInfoResponse.CreateBuilder().SetClientId("chat_" + m_userId).SetIsForbid(false)
             .SetLoginSignature(Guid.NewGuid().ToString("N")).SetLoginTimestamp(NowSeconds().ToString()).SetLoginNonce(Guid.NewGuid().ToString("N"))
-            .SetSafeScore(ChatSafeScore).SetTodaySendCount(m_chatSendCount).AddConversationSignature(world).Build();
+            .SetSafeScore(ChatSafeScore).SetTodaySendCount(m_chatSendCount).AddConversationSignature(ChatRoom(ChatRoomType.ChatRoomTypeWorld, WorldRoomId));
+        if (MyGuild() != null)
+        {
+            builder.AddConversationSignature(ChatRoom(ChatRoomType.ChatRoomTypeGuildRoom, "guild_room_" + m_guildId));
+        }
+        return builder.Build();
+    }
+
+    // The war's two chat rooms: its guild's own and the one both guilds share.
+    private GuildBattleChatRoomInfo WarChatRooms(Guild guild, Guild enemy)
+    {
+        return GuildBattleChatRoomInfo.CreateBuilder().SetIsOpenChat(true)
+            .AddRoomInfo(WarChatRoom(GuildBattleChatMsgTypeEnum.GuildRoom, "guild_battle_room_" + guild.Id))
+            .AddRoomInfo(WarChatRoom(GuildBattleChatMsgTypeEnum.BattleRoom, "guild_battle_room_" + Math.Min(guild.Id, enemy.Id) + "_" + Math.Max(guild.Id, enemy.Id)))
+            .Build();
+    }
+
+    private JoinGuildBattleChatRoomConversationSignature WarChatRoom(GuildBattleChatMsgTypeEnum room, string conversationId)
+    {
+        return JoinGuildBattleChatRoomConversationSignature.CreateBuilder().SetMsgType(room).SetConversationId(conversationId)
+            .SetSignature(Guid.NewGuid().ToString("N")).SetTimestamp(NowSeconds().ToString()).SetNonce(Guid.NewGuid().ToString("N")).Build();
     }
 
     // Chat is open, with its sign-in, in the player's data after login.

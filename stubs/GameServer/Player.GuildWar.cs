@@ -236,6 +236,7 @@ public partial class Player
                 .SetMyGuildIcon(guild.Icon).SetMyGuildIconBorder(guild.IconKuang)
                 .SetLastEventId(m_warEvents.Count)
                 .SetSelfState(m_warArmy != null ? 2 : 1)
+                .SetChatRoomInfo(WarChatRooms(guild, enemy))
                 .SetUserInfo(MyWarUser()).Build();
         }
     }

@@ -281,22 +281,34 @@ public class GuildTests
     }
 
     // J48: with chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
-    // empty line gets the tip and is not sent; a line sent to the world room comes back into the chat list
-    // and the brief chat; another player's line from the chat SDK (OnMessageReceived) follows it.
+    // empty line is not sent; the guild's room, without a guild, gets a tip and the chat stays in the world
+    // room; a line sent to the world room comes back into the brief chat. Once the player joins guild 101, its
+    // page's chat sign-in enters the guild's room, and a line sent there shows in the chat's guild room.
+    // Another player's lines from the chat SDK (OnMessageReceived) follow in their rooms.
     [Fact]
     public void ChatLineSentToTheWorldRoomShowsInTheChat()
     {
-        string log = Played(null, 270, "UILuaBriefChat/OpenChatButton@220", "UILuaChat/SendButton@240",
-            "UILuaChat/LineInput=Hello world@250", "UILuaChat/SendButton@260");
+        string log = Played(null, 370, "UILuaBriefChat/OpenChatButton@220", "UILuaChat/SendButton@240",
+            "UILuaChat/GuildButton@245", "UILuaChat/LineInput=Hello world@250", "UILuaChat/SendButton@260",
+            "UILobbyMap/GuildButton@270", "UIGuildList/SearchInput=101@280", "UIGuildList/SearchButton@290",
+            "UIGuildList/ApplyButton@300", "UILuaBriefChat/OpenChatButton@330", "UILuaChat/GuildButton@340",
+            "UILuaChat/LineInput=Hello guild@350", "UILuaChat/SendButton@360");
         Assert.Contains("###remove old msg , content = ", log);
-        Assert.Single(log.Split('\n'), line => line.Contains("sendMessage : ChatLog"));
-        Assert.True(TipShown());
+        Assert.Equal(2, log.Split('\n').Count(line => line.Contains("sendMessage : ChatLog")));
+        Assert.Equal("Join a guild to chat in its room.", TipText());
         Assert.Contains("GameServer: ChatLog room=mock_leancloud_world_room alice: Hello world", log);
-        Assert.Equal("alice: Hello world", Label("UILuaChat/LastLine"));
         Assert.Equal("alice: Hello world", Label("UILuaBriefChat/LastLine"));
+        Assert.Contains("Mock leancloud enterConversation success in Editor, conversationId = guild_room_101", log);
+        Assert.Contains("GameServer: ChatLog room=guild_room_101 alice: Hello guild", log);
+        Assert.Equal("alice: Hello guild", Label("UILuaChat/LastLine"));
 
         // Runs in one test process share the chat's lines, so the count is compared with itself.
         int lines = int.Parse(Label("UILuaChat/LineCount"));
+        NGlobal.MGame.ManagerLeanCloud.OnMessageReceived("{\"conversationId\":\"guild_room_101\",\"msgId\":\"m8\","
+            + "\"msgType\":3,\"userId\":\"20002\",\"vipLevel\":\"1\",\"nickName\":\"Greymane\",\"headIcon\":\"c001\","
+            + "\"content\":\"Welcome\",\"headBorder\":\"b1\",\"level\":\"5\"}");
+        Assert.Equal((lines + 1).ToString(), Label("UILuaChat/LineCount"));
+        Assert.Equal("Greymane: Welcome", Label("UILuaChat/LastLine"));
         NGlobal.MGame.ManagerLeanCloud.OnMessageReceived("{\"conversationId\":\"mock_leancloud_world_room\",\"msgId\":\"m7\","
             + "\"msgType\":1,\"userId\":\"10086\",\"vipLevel\":\"1\",\"nickName\":\"bob\",\"headIcon\":\"c001\","
             + "\"content\":\"Hi alice\",\"headBorder\":\"b1\",\"level\":\"5\"}");
@@ -369,13 +381,18 @@ public class GuildTests
     {
         var taps = new List<string>(s_warTaps) { TeamEdit + "Hero1@344", TeamEdit + "Hero2@345", TeamEdit + "Hero3@346",
             TeamEdit + "Hero2@347", TeamEdit + "SaveButton@348", "UIGuildMapPanel/FortInfoButton@350", FortInfo + "ArrangeButton@360",
-            FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", Forts + "3@560",
+            FortInfo + "SupportButton@370", FortInfo + "RecallButton@380", Forts + "2@390", "UIGuildMapPanel/ChatInput=To the bridge@400",
+            "UIGuildMapPanel/GuildChatButton@405", "UIGuildMapPanel/ChatInput=Good fight@410", "UIGuildMapPanel/BattleChatButton@415", Forts + "3@560",
             "UIGuildMapPanel/SpeedUpButton@570", "UIGuildMapPanel/RankingButton@730", FortInfo + "PlayerButton@740",
             "UIGuildMapPanel/NewsButton@745", FortInfo + "FightButton@750" };
         ForgetSettings();
         string log = Played(null, 865, taps.ToArray());
         Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
         Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=1 lastEvent=1", log);
+        Assert.Contains("Mock leancloud enterConversation success in Editor, conversationId = guild_battle_room_101\n", log);
+        Assert.Contains("Mock leancloud enterConversation success in Editor, conversationId = guild_battle_room_101_102", log);
+        Assert.Equal("alice: To the bridge", Label("UIGuildMapPanel/GuildChat"));
+        Assert.Equal("alice: Good fight", Label("UIGuildMapPanel/BattleChat"));
         Assert.Equal("Heroes: 1001, 1003", Label(TeamEdit + "Heroes"));
         Assert.Contains("GameServer: GuildBattleSetBattleArmy army=1 heroes=1001,1003 fight=300 event=2", log);
         Assert.Equal("Army 1: strength 300", Label(TeamEdit + "Army"));
@@ -451,6 +468,9 @@ public class GuildTests
             Console.SetOut(console);
         }
         Assert.Contains("sendGameMessage : GetGuildBattleCurrentEvent", refetch.ToString());
+        NGlobal.MGame.ManagerLeanCloud.OnGuildBattleMsgReceived("{\"conversationId\":\"guild_battle_room_101_102\",\"msgId\":\"w1\","
+            + "\"msgType\":2,\"senderZoneId\":\"2\",\"senderUserId\":\"20003\",\"senderGuildId\":\"102\",\"senderUserName\":\"Elmwood\",\"content\":\"Well fought\"}");
+        Assert.Equal("Elmwood: Well fought", Label("UIGuildMapPanel/BattleChat"));
         Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(10));
         Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(11));
     }

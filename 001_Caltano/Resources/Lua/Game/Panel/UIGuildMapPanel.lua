@@ -5,7 +5,8 @@
 -- button spends the war's speed-up item (config guild_speed_up_item) on the army's march. Each change of the
 -- guild scores asks the server whether the war has ended; when it has, the scores are fetched and the
 -- result shown. The news button shows the guilds' scores of the war's report (GetGuildBattleReport); the war's
--- report after the end opens the result panel (UIGuildResult).
+-- report after the end opens the result panel (UIGuildResult). The war's chat: a line typed goes to the guild's
+-- room or the battle room, as the player taps; each room's last line shows (an empty line gets a tip).
 local UIGuildMapPanel = {}
 
 function UIGuildMapPanel:FortRoot()
@@ -21,6 +22,29 @@ function UIGuildMapPanel:OpenPanel(data)
     end
     root:RefreshAllBusInfo()
     self.script:Push("MyFort", root:GetMyBus():GetBusInfo():GetFortId())
+    self:ShowLines()
+end
+
+function UIGuildMapPanel:ShowLines()
+    self.script:Push("GuildChat", NDataChatPackage.LastWarLine(NDataChatPackage.WAR_GUILD))
+    self.script:Push("BattleChat", NDataChatPackage.LastWarLine(NDataChatPackage.WAR_BATTLE))
+end
+
+function UIGuildMapPanel:SendChat(room)
+    local line = self.script:Value("_loginName")
+    if line == nil or line == "" then
+        NViewContainerBase.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("chat_empty"))
+        return
+    end
+    NGlobal.MGame.ManagerLeanCloud:SendTextMsgToGuildBattleRoom(line, room)
+end
+
+function UIGuildMapPanel:OnGuildChat()
+    self:SendChat(NDataChatPackage.WAR_GUILD)
+end
+
+function UIGuildMapPanel:OnBattleChat()
+    self:SendChat(NDataChatPackage.WAR_BATTLE)
 end
 
 function UIGuildMapPanel:MyFortId()
