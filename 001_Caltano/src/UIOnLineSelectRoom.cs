@@ -89,6 +89,8 @@ public class UIOnLineSelectRoom : NViewBase
         }
 
         grid.Reposition();
+        // A reply that comes after the list's close (the player has left it) sets no new refresh.
+        if (!gameObject.activeSelf) return;
         // The old timer is cancelled before a new one is set, so only one refresh is ever pending.
         CancelInvoke();
         Invoke("BtnRefrush", 3);

@@ -139,6 +139,9 @@ public class CoopRoomTests
             Assert.Contains("GameServer: StartRoomGame room=12345678 members=2", server);
             Assert.Matches("GameServer: push #StartRoomGamePush to user \\d+", server);
             Assert.Matches("GameServer: MPVEEnter room=12345678 user=\\w+ entered=2", server);
+            // Bob, kicked and in again, begins turn 1: the room list's refresh left in flight at his
+            // second entry sets no new refresh, whose reply would take the fight's #GameData.
+            Assert.Contains("Turn 1 of phase 1: hero 0 attacks", server);
             Assert.Matches("GameServer: GamePush type=EGDT_Barrage from user \\d+", server);
             Assert.Matches("GameServer: GamePush type=EGDT_Attack from user \\d+", server);
             Assert.Contains("GameServer: MPVELevelEnd room=12345678 user=alice clear=true", server);
