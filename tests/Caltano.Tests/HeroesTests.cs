@@ -72,8 +72,9 @@ public class HeroesTests
     // card, hero 1004, whose stones are enough to summon it: the dialog asks for its gold, the confirm sends
     // CallCard, and the new hero's panel shows its model and texts. The selection opened again in the same session
     // (its team kept from the first) lists the new hero and opens the fourth slot: the hero picked, the start sends
-    // the four. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig), and
-    // the new hero's card opens its weapon (its item's row in NSysItemInfos).
+    // the four. The same player logs in again to the lobby with hero 1004's weapons (NSysWeaponActorConfig), takes
+    // the new hero's picture as the avatar (its own tile, the fourth), and the new hero's card opens its weapon (its
+    // item's row in NSysItemInfos).
     [Fact]
     public void HeroIsSummonedFromItsStones()
     {
@@ -97,8 +98,11 @@ public class HeroesTests
             "NSysWeaponQualityProperty", "NSysWeaponRankProperty", "NSysWeaponRankSolution", "NSysWeaponStarProperty" })
             Assert.DoesNotContain("Load CSV Error Path : Text/" + table + ".bytes", log);
 
-        log = InProcess(HostOptions(data, httpPort, "alice", 300,
-            new[] { "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", CardInfo + "WeaponButton@260" }));
+        log = InProcess(HostOptions(data, httpPort, "alice", 330,
+            new[] { "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/ChangeIconButton@230", "UILuaChangeIcon/Icons/Icon3@240",
+                "UILobbyMenu/CardTab@250", "UICardPackage/Cards/Table/Cell0/Card3@270", CardInfo + "WeaponButton@290" }));
+        Assert.Contains("GameServer: UpdateUserIcon icon=1004 ", log);
+        Assert.Equal("1004", NGlobal.MGame.IconName);
         Assert.DoesNotContain("create weaponItem failed", log);
         Assert.DoesNotContain("NEquipDataInfo CheckData Error", log);
         Assert.NotNull(NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1004, WeaponType.SpecialWeapon));

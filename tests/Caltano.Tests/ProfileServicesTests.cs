@@ -53,7 +53,7 @@ public class ProfileServicesTests
             Name + "NameInput=damnfool@250", Name + "EnterButton@260", "UIMessageBox/EnterButton@270",
             Name + "RandomButton@300", Name + "EnterButton@310", "UIMessageBox/EnterButton@320",
             "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/DefaultButton@370",
-            "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icon1@410",
+            "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icons/Icon1@410",
             "--open SLogin@420", "UILoginUI/GuestButton@430", "UILoginGame/NameInput=alice@431", "UILoginGame/LoginButton@432",
             "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
@@ -66,6 +66,8 @@ public class ProfileServicesTests
         Assert.Equal("c2bgk1", NGlobal.MGame.IconKuang);
         Assert.Equal("This frame needs VIP level 1.", LastTip());
         Assert.Equal(2, Count(log, "GameServer: Login from user"));
+        // The new login's lobby finds no brief chat of the earlier lobby open: no Lua error.
+        Assert.DoesNotContain(".lua:", log);
         Assert.Equal("1002", NGlobal.MGame.IconName);
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk1"));
     }

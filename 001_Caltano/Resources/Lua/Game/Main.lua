@@ -26,7 +26,9 @@ function RpcError(code, name, netType)
     return false
 end
 
+-- The container is destroyed (a scene change) with its panels: none of them stays open.
 function OnDestroy()
+    OpenLuaPanels = {}
 end
 
 function LobbyMap_OpenPanel(data)
