@@ -564,9 +564,8 @@ public partial class Player
 
 public partial class Player
 {
-    // A limited-time activity (the hero activity with step rewards) that ends shortly after the player first
-    // syncs its events, so its end shows: set at the first SyncEvent.
-    private const int LimitedActivitySeconds = 8;
+    // A limited-time activity (the hero activity with step rewards) that ends at the end of the player's day
+    // of its first SyncEvent (--day-seconds), when it is set.
     private int m_limitedActivityEnd = 0;
 
     // The player's score in each limited-time activity (by id), raised by its draws; the other players'
@@ -727,7 +726,7 @@ public partial class Player
             int now = NowSeconds();
             if (m_limitedActivityEnd == 0)
             {
-                m_limitedActivityEnd = now + LimitedActivitySeconds;
+                m_limitedActivityEnd = DayEnd();
             }
             SyncEventResponse.Builder builder = SyncEventResponse.CreateBuilder();
             if (now < m_limitedActivityEnd)

@@ -64,7 +64,10 @@ public partial class Player
                 throw new RpcRefused(ErrorNoItems);
             }
             m_sweepItems -= times;
-            m_heartFullTime = Math.Max(m_heartFullTime, now) + hearts * HeartCdSeconds;
+            // Hearts above the bar (bought or given) are spent first.
+            int above = Math.Min(m_heartBought, hearts);
+            m_heartBought -= above;
+            m_heartFullTime = Math.Max(m_heartFullTime, now) + (hearts - above) * HeartCdSeconds;
             m_costHearts += hearts;
             int exp = Column(m_mapTable, levelId, "EXP");
             int gold = Column(m_mapTable, levelId, "GOLD");

@@ -195,7 +195,8 @@ public partial class Player
 
     /// <summary>
     /// Exp for the player, who rises through NPlayerRankInfos (EXP is the total that reaches a rank, its
-    /// ID the rank, as the client reads it).
+    /// ID the rank, as the client reads it). Each new rank gives its HEART_ADD hearts and sets the heart cap to
+    /// its HEART_MAX: the hearts the player has stay, the given ones fill the bar first and the rest stand above it.
     /// </summary>
     private void AddExp(int exp)
     {
@@ -203,6 +204,14 @@ public partial class Player
         while (m_playerRankTable.ContainsKey(m_level + 1) && m_exp >= Column(m_playerRankTable, m_level + 1, "EXP"))
         {
             m_level++;
+            int now = NowSeconds();
+            int hearts = Heart(now);
+            int missing = m_maxHeart - Math.Min(m_maxHeart, hearts);
+            hearts += Column(m_playerRankTable, m_level, "HEART_ADD");
+            m_maxHeart = Column(m_playerRankTable, m_level, "HEART_MAX");
+            m_heartFullTime = Math.Max(m_heartFullTime, now) + (m_maxHeart - Math.Min(m_maxHeart, hearts) - missing) * HeartCdSeconds;
+            m_heartBought = Math.Max(0, hearts - m_maxHeart);
+            Console.WriteLine("GameServer: rank " + m_level + ": heart " + Heart(now) + " / " + m_maxHeart);
         }
     }
 

@@ -179,8 +179,8 @@ public class ActivitiesTests
         Assert.Equal("This event is not finished yet.", Label("UITips/Bubble/Label"));
     }
 
-    // The limited-time activity (synced at login, ending 8 s later) shows the lobby's hero button; its
-    // countdown ends and the broadcast hides the button, while the synced activity is still held. Before
+    // The limited-time activity (synced at login, ending at the player's day's end: here a day of 8 s) shows
+    // the lobby's hero button; its countdown ends and the broadcast hides the button, while the synced activity is still held. Before
     // that, the second set's and the myth activity's buttons open their panels (the activity package's
     // score, rank, step and rank rewards; the operational activities of SyncOperActivity, whose first item,
     // its score not reached, is refused), and the hero button's panel asks the real-time ranking, draws free
@@ -188,7 +188,7 @@ public class ActivitiesTests
     [Fact]
     public void LimitedActivityCountdown()
     {
-        string log = Logged(DataFolder(), "alice", null, 400,
+        string log = Logged(DataFolder(), "alice", null, 400, "server --day-seconds 8",
             "UILobbyMap/TimerGetHero2/OpenTimerGetSupperHeroPanel2@200", "UITimerGetHero2/CloseButton@215",
             "UILobbyMap/OpenCodeplexPanel@225", "UILuaCodeplexPanel/TakeButton@240", "UILuaCodeplexPanel/CloseButton@255",
             "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel@265", "UITimerGetHero/DrawButton@275",
@@ -211,19 +211,21 @@ public class ActivitiesTests
         Assert.Equal("Score 300: Diamonds x20", Label("UITimerGetHero/Step1"));
         Assert.Equal("Ranks 1-1: Diamonds x100", Label("UITimerGetHero/RankReward0"));
         Assert.False(Object("UITimerGetHero").activeSelf);
-        Assert.Contains("GameServer: SyncEvent, the limited-time activity ends in 8 s", log);
+        Assert.Contains("GameServer: the day ends in 8 s", log);
+        Assert.Matches("GameServer: SyncEvent, the limited-time activity ends in [78] s", log);
         Assert.True(NGlobal.MGame.ActivityPackage.IsOpenOperLimitTimeActivity());
         Assert.Contains("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
         Assert.False(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
     }
 
     // A limited-time activity's free draw is once a day; a step reward (through GetStepReward or the operational
-    // activity's item) needs its score and is taken once; an activity not running is refused.
+    // activity's item) needs its score and is taken once; an activity not running is refused. It lasts to the
+    // end of the player's day.
     [Fact]
     public void LimitedActivityDrawsAndStepRewards()
     {
         Player player = new Player(FreePort(), DataFolder());
-        player.SyncEvent();
+        Assert.Equal(player.Login("alice").OvernightSecs, player.SyncEvent().OperLimitTimerActivity.GetInfo(0).EndTime);
         Assert.Equal((int)ErrorCode.LIMIT_TIME_ACTIVITY_CAN_NOT_GET_STEP_REWARD,
             Assert.Throws<RpcRefused>(() => player.GetOperActivityRewards(1)).Code);
         Assert.Equal(100, player.LimitTimeActivityLotto(LimitTimeActivityLottoRequest.CreateBuilder().SetActivityId(1).Build()).Score);
@@ -281,6 +283,9 @@ public class ActivitiesTests
         Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1002));
         Assert.True(NGlobal.MTask.TaskIsGetAward(1003));
         Assert.Equal("Gold x80", Label("UILuaCommonReward/Text"));
+        // The limited-time activity lasts the day: its countdown does not end in the level.
+        Assert.DoesNotContain("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
+        Assert.True(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
     }
 
     // Hero ribbon packs: the lobby map's button shows once ShowHeroPackage tells the packs are on sale; the

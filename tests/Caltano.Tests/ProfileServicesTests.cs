@@ -213,13 +213,13 @@ public class ProfileServicesTests
         Assert.Contains("the daily counts start again", log);
     }
 
-    // The lobby's limited-time activity button (synced at login, ending 8 s later) shows its countdown
-    // label (NUICommonCountdown, the end time from Lua GetCountdownTime): a while after the lobby opens
+    // The lobby's limited-time activity button (synced at login, ending at the player's day's end: here a day
+    // of 8 s) shows its countdown label (NUICommonCountdown, the end time from Lua GetCountdownTime): a while after the lobby opens
     // it shows the seconds still left at the server's clock, not those of its start.
     [Fact]
     public void TheLimitedActivityButtonCountsDownToItsEnd()
     {
-        Played(DataFolder(), 300);
+        Played(DataFolder(), 300, "server --day-seconds 8");
         string label = UnityEngine.GameObject.Find(Panels + "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown").GetComponent<UILabel>().text;
         int end = ((com.norbelio.common.proto.client.OperLimitTimeActivityInfo)NGlobal.MGame.ActivityPackage.GetOperLimitTimeActivityInfo()[0]).EndTime;
         int left = end - NGlobal.MGame.ServerTime();

@@ -148,7 +148,7 @@ public class PvEModesTests
     // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3), one of them
     // used by a lost fight before this login. The level is played by the auto button and won with 3 stars,
     // whose exp raises the player's rank (80 exp from four earlier clears, rank 2 at 100): back in the lobby
-    // the rank-up panel shows rank 2, and its close goes on to the nightmare map, where the chapter's award
+    // the rank-up panel shows rank 2 and its hearts and heart cap, which the bar keeps, and its close goes on to the nightmare map, where the chapter's award
     // (NSysChapterAward on its last level) is taken and the star box opens its first grade. The try left is
     // swept; the fourth try, a sweep, is refused with the game's text.
     [Fact]
@@ -175,6 +175,13 @@ public class PvEModesTests
         Assert.Equal("Lv.2", levelUp.Find("Level").GetComponent<UILabel>().text);
         Assert.Equal("10", levelUp.Find("CardMaxLevel/Before").GetComponent<UILabel>().text);
         Assert.Equal("20", levelUp.Find("CardMaxLevel/After").GetComponent<UILabel>().text);
+        // Rank 2's HEART_ADD (10) on the 54 hearts the fight left, and its HEART_MAX (62); the sweep spends 6.
+        Assert.Equal("54", levelUp.Find("Heart/Before").GetComponent<UILabel>().text);
+        Assert.Equal("64", levelUp.Find("Heart/After").GetComponent<UILabel>().text);
+        Assert.Equal("60", levelUp.Find("MaxHeart/Before").GetComponent<UILabel>().text);
+        Assert.Equal("62", levelUp.Find("MaxHeart/After").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: rank 2: heart 64 / 62", output);
+        Assert.Equal("58 / 62", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILobbyPlayer/HeartButton/Heart").GetComponent<UILabel>().text);
         Assert.False(levelUp.gameObject.activeSelf);
         Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=17 grade=1 stars=3 result=true rmb=130", output);
         Assert.Contains("GameServer: LevelMopUp level=30101 times=1", output);
@@ -355,7 +362,7 @@ public class PvEModesTests
     // J20: the story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
     // within a day's hearts (the 60 a player holds and one every 6 minutes: 300), and 10201 is won with 3 stars.
     // The story map then opens on chapter 2 and gives its award (NSysChapterAward on 10201); its star box opens
-    // chapter 2's first grade, and its level 10201 opens its level info.
+    // chapter 2's first grade, and its level 10201 opens its level info. The login's bar has rank 10's heart cap.
     [Fact]
     public void StoryClearsReachChapterTwosRank()
     {
@@ -378,6 +385,9 @@ public class PvEModesTests
             "UILevelMap/Chapters/ChapterItem1(Clone)/Level1@400");
         Assert.Equal(10, NGlobal.MGame.playerInfo.Level);
         Assert.True(hearts <= 60 + 24 * 60 / 6, hearts + " hearts");
+        // The login's hearts: rank 10's HEART_ADD (10) on the hearts the clears had used up, less 10201's 6, out of
+        // its HEART_MAX (78).
+        Assert.Equal("4 / 78", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILobbyPlayer/HeartButton/Heart").GetComponent<UILabel>().text);
         Assert.Contains("GameServer: RewardChapterAward level=10201", output);
         Assert.Contains("GameServer: GetChapterStarAward chapter=2 type=1 grade=1 stars=3 result=true", output);
         Assert.Equal("Chapter 2", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILevelMap/Title").GetComponent<UILabel>().text);
