@@ -830,6 +830,7 @@ public class NActorHero : NActor
         // 1000 with a ratio of 0.4 gives 400.
         m_fHP = HeroHP(m_pOwnedCardInfo, NGlobal.MBattleField.BattleFieldState.GetHPRatio(this), m_eActorSide);
         m_fOrigHP = HeroOrigHP(m_pOwnedCardInfo, m_eActorSide);
+        NDebug.Log("Hero {0} of {1} has health {2} (its card's {3})", ActorIndex, m_eActorSide, m_fOrigHP, m_pOwnedCardInfo.Blood + m_pOwnedCardInfo.BloodOffset);
     }
 
     /// <summary>

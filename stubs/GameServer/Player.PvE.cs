@@ -543,7 +543,7 @@ public partial class Player
         }
     }
 
-    // The cloister: its ranks, each a recorded team (CloisterRanks of them, one hero with a fifth of its
+    // The cloister: its ranks, each a recorded team (CloisterRanks of them, one hero with a tenth of its
     // health); the ranks passed, the cards frozen by their fight, and the rank being fought.
     private const int CloisterRanks = 2;
     private readonly List<int> m_cloisterPassed = new List<int>();
@@ -565,7 +565,7 @@ public partial class Player
     {
         long userId = 30000 + rank;
         OwnedCardInfo card = NewCard(200 + rank, s_startActorIds[(rank - 1) % s_startActorIds.Length]).ToBuilder().SetUserId(userId)
-            .AddOwnedCardInfoHpMp(OwnedCardInfoHpMp.CreateBuilder().SetHp(0.2f).SetMp(0f).Build()).Build();
+            .AddOwnedCardInfoHpMp(OwnedCardInfoHpMp.CreateBuilder().SetHp(0.1f).SetMp(0f).Build()).Build();
         PlayerInfo player = com.norbelio.common.proto.client.PlayerInfo.CreateBuilder().SetUserId(userId).SetNickName("Keeper" + rank).SetLevel(rank).Build();
         RuneItemState state = m_cloisterPassed.Contains(rank) ? RuneItemState.RuneIsPass
             : rank == 1 || m_cloisterPassed.Contains(rank - 1) ? RuneItemState.RuneIsCanPass : RuneItemState.RuneIsUnlock;
@@ -786,7 +786,7 @@ public partial class Player
     // God road: the layer the player stands on, against a recorded team (another player's, GodRoadRivalId):
     // one hero, the first starting hero, whose health left (the god road ratio) is GodRoadRivalHp.
     private const long GodRoadRivalId = 20001;
-    private const float GodRoadRivalHp = 0.2f;
+    private const float GodRoadRivalHp = 0.1f;
     private int m_godRoadLayer = 1;
     private bool m_godRoadPlaying;
 

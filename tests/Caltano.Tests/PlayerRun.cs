@@ -177,4 +177,17 @@ public static class PlayerRun
         setter.IsBackground = true;
         setter.Start();
     }
+
+    // The factors of the heroes' health in the run's fights, as NActorHero logs each hero of the side: its health over
+    // its card's.
+    public static List<float> HealthFactors(string log, string side)
+    {
+        var factors = new List<float>();
+        foreach (System.Text.RegularExpressions.Match hero in System.Text.RegularExpressions.Regex.Matches(log,
+            "Hero \\d+ of " + side + " has health ([\\d.]+) \\(its card's ([\\d.]+)\\)"))
+            factors.Add(float.Parse(hero.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture)
+                / float.Parse(hero.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture));
+        Assert.NotEmpty(factors);
+        return factors;
+    }
 }

@@ -218,6 +218,8 @@ public class PvEModesTests
         Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=4", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: DemonTowerEnd level=34001 clear=true layer=2", output);
+        // The tower's heroes fight with twice their cards' health (NParameterInfoList's DemonTowerHPRatio).
+        Assert.All(HealthFactors(output, "EAS_Attack"), factor => Assert.Equal(2f, factor));
         Assert.Contains("GameServer: DemonTowerBoxReward layer=2 gold=1650 now layer=3", output);
         Assert.Contains("GameServer: SyncRankingAward type 2: 1 awards", output);
         Assert.Contains("GameServer: DemonTowerSkipLayer layer=3 level=34002 gold=1700 now layer=4", output);
@@ -418,6 +420,8 @@ public class PvEModesTests
         Assert.Contains("GameServer: CloisterStart rank=1 cards=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: CloisterClear rank=1 win=true passed=1 frozen=3 gold=1300", output);
+        // The cloister's heroes fight with twice their cards' health (CloisterHPRatio).
+        Assert.All(HealthFactors(output, "EAS_Attack"), factor => Assert.Equal(2f, factor));
         Assert.Contains("GameServer: CloisterFreezeActor cards=1 E_CLOISTER_SUCCESS calls=1 frozen=2", output);
         Assert.Contains("GameServer: CloisterFreezeActorBuyTime E_CLOISTER_SUCCESS rounds=1 rmb=50", output);
         Assert.Contains("GameServer: CloisterClear rank=2 win=true passed=2 frozen=3 gold=1700", output);
@@ -501,7 +505,7 @@ public class PvEModesTests
         Assert.DoesNotContain("sendMessage : CloisterStart", output);
     }
 
-    // J23: the god road's first layer against its recorded team (one hero, a fifth of its health left),
+    // J23: the god road's first layer against its recorded team (one hero, a tenth of its health left),
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
     // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
     // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken); the
@@ -524,6 +528,8 @@ public class PvEModesTests
         Assert.Equal(LevelType.LEVEL_TYPE_GODROAD, NGlobal.MGame.SelectLevelType);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: GodRoadEnd clear=true layer=2", output);
+        // The god road's heroes fight with twice their cards' health (GodRoadHPRatio).
+        Assert.All(HealthFactors(output, "EAS_Attack"), factor => Assert.Equal(2f, factor));
         Assert.Contains("GameServer: GodRoadBoxReward layer=1 gold=1100", output);
         Assert.Contains("GameServer: GodRoadChangeLayer result=true layer=1 best=2 changesLeft=0", output);
         Assert.Contains("GameServer: GodRoadMopUp to=2 layer=2 gold=1200", output);

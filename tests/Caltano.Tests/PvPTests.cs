@@ -30,6 +30,9 @@ public class PvPTests
         Assert.Matches("Player: back from the background(.*\n)*GameServer: SyncCompetitionSec lastSec=\\d+\n(.*\n)*GameServer: EndCompetition", output);
         Assert.Equal(2, output.Split("GameServer: SyncCompetitionSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndCompetition against Rival3 win=true ranking 20 -> 15", output);
+        // The ladder's heroes, both sides, fight with twice their cards' health (its level type's MPVPHPRatioAttack/Defence).
+        Assert.All(HealthFactors(output, "EAS_Attack"), factor => Assert.Equal(2f, factor));
+        Assert.All(HealthFactors(output, "EAS_Defence"), factor => Assert.Equal(2f, factor));
         Assert.Contains("GameServer: OpenCompetition ranking=15 competitioned=1", output);
         Assert.Equal(15, NGlobal.MGame.CompetionPackage.CurRank);
         Assert.Contains("GameServer: CompetitionHistoryList 1 fights", output);
@@ -206,6 +209,9 @@ public class PvPTests
         Assert.Contains("Turn 2 of phase 1", output);
         Assert.Equal(2, output.Split("GameServer: SyncAPVPSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
+        // The arena's heroes, both sides and every phase, fight with six times their cards' health (APVPHPRatioAttack/Defence).
+        Assert.All(HealthFactors(output, "EAS_Attack"), factor => Assert.Equal(6f, factor));
+        Assert.All(HealthFactors(output, "EAS_Defence"), factor => Assert.Equal(6f, factor));
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
         // Back in the arena: its history lists the fight with its video; the attack teams turned by one keep the stance.
