@@ -81,6 +81,21 @@ public class CoopRoomTests
         Assert.False(GameObject.Find(Panels + "UIOnLineTeam/StartButton").GetComponent<UIButton>().isEnabled);
     }
 
+    // The online panel's close leaves the co-op's level type (DAILY), the one whose level info shows the day's tries
+    // left (LT_Daily, NEventLevelPlayCount): of the elite 20101 (NMapInfos DAILY_FREE_COUNT 1), none played, 1/1.
+    [Fact]
+    public void TheOnlinePanelsLevelTypeShowsTheDaysTriesLeft()
+    {
+        Logged(DataFolder(), "alice", null, 260, "UILobbyMap/OnLineButton@220", "UIOnLine/CloseButton@240");
+
+        Assert.Equal(com.norbelio.common.proto.client.LevelType.LT_Daily, NGlobal.MGame.SelectLevelType);
+        NEventLevelPlayCount playCount = new GameObject("PlayCount").AddComponent<NEventLevelPlayCount>();
+        playCount.label = playCount.gameObject.AddComponent<UILabel>();
+        playCount.SetDailyCountLabel(20101, null);
+        Assert.True(playCount.label.enabled);
+        Assert.Equal("Tries left today: 1/1", playCount.label.text);
+    }
+
     // Level 10101 with one monster of 1 blood, where the first hero's shot up the field meets it.
     private static string OneMonsterData()
     {
