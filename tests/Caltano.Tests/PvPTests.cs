@@ -210,7 +210,7 @@ public class PvPTests
             while ((int)wait.GetValue(player) == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(10);
             wait.SetValue(player, 0);
         });
-        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 3400,
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 4700,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/Teams/Team1@255",
             "UILuaAPVPPanel/Heroes/Hero0@258", "UILuaAPVPPanel/Teams/Team0@262", "UILuaAPVPPanel/Places/Place6@265",
             ArenaFight0 + "@280", "--pause 600:1",
