@@ -58,8 +58,8 @@ public class CoopRoomTests
         Assert.Null(GameObject.Find(Panels + "UIOnLineTeam/StartButton"));
     }
 
-    // Alice creates a room from the team mode: the level choice lists the co-op levels (10101, the one
-    // with a guest's hearts), its row asks for the co-op team as the owner. With a hero taken out of it
+    // Alice creates a room from the team mode: the level choice's row of 10101 opens its level info, whose
+    // start (online) asks for the co-op team as the owner. With a hero taken out of it
     // the hero choice shows the game's tip and creates nothing; with the hero back it creates the room on
     // that level, and the room panel shows her alone with her start button, not enabled yet.
     [Fact]
@@ -67,7 +67,7 @@ public class CoopRoomTests
     {
         const string hero = "UISelectActor/ActorList/Table/Cell0/Item0";
         string log = Logged(DataFolder(), "alice", null, 420, "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
-            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", hero + "@330", "UISelectActor/GotoButton@340",
+            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", "UILevelInfo/StartButton@301", hero + "@330", "UISelectActor/GotoButton@340",
             hero + "@370", "UISelectActor/GotoButton@380");
 
         object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -81,22 +81,21 @@ public class CoopRoomTests
         Assert.False(GameObject.Find(Panels + "UIOnLineTeam/StartButton").GetComponent<UIButton>().isEnabled);
     }
 
-    // The online panel's close leaves the co-op's level type (DAILY), the one whose level info shows the day's tries
-    // left (LT_Daily, NEventLevelPlayCount): of the elite 20101 (NMapInfos DAILY_FREE_COUNT 1), none played, 1/1.
+    // The level choice has a row per co-op level: 10101 and the daily 640101 (NMapInfos TYPE 64, DAILY_FREE_COUNT 3).
+    // The daily one's row opens its level info under LT_Daily, whose PlayCount shows the day's tries left.
     [Fact]
-    public void TheOnlinePanelsLevelTypeShowsTheDaysTriesLeft()
+    public void TheCoopsDailyLevelInfoShowsTheDaysTriesLeft()
     {
-        Logged(DataFolder(), "alice", null, 260, "UILobbyMap/OnLineButton@220", "UIOnLine/CloseButton@240");
+        Logged(DataFolder(), "alice", null, 330, "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
+            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level1@300");
 
         Assert.Equal(com.norbelio.common.proto.client.LevelType.LT_Daily, NGlobal.MGame.SelectLevelType);
-        NEventLevelPlayCount playCount = new GameObject("PlayCount").AddComponent<NEventLevelPlayCount>();
-        playCount.label = playCount.gameObject.AddComponent<UILabel>();
-        playCount.SetDailyCountLabel(20101, null);
-        Assert.True(playCount.label.enabled);
-        Assert.Equal("Tries left today: 1/1", playCount.label.text);
+        UILabel playCount = GameObject.Find(Panels + "UILevelInfo/PlayCount").GetComponent<UILabel>();
+        Assert.True(playCount.enabled);
+        Assert.Equal("Tries left today: 3/3", playCount.text);
     }
 
-    // Level 10101 with one monster of 1 blood, where the first hero's shot up the field meets it.
+    // Level 10101's phase (the daily 640101's too) with one monster of 1 blood, where the first hero's shot up the field meets it.
     private static string OneMonsterData()
     {
         string text = Path.Combine(ResourcesFolder(), "Text");
@@ -107,8 +106,9 @@ public class CoopRoomTests
         return DataFolder(("NSysMonsterInfos", monsters), ("NSysPhaseInfos", phases));
     }
 
-    // Alice (a child process) creates a room on level 10101; Bob (here) enters it from the list. Alice
-    // kicks him out (his card, the confirm box): Bob is told and back at the list, and enters again. Once
+    // Alice (a child process) creates a room on the daily level 640101 (10101's phase) from its level info;
+    // Bob (here) enters it from the list. Alice kicks him out (his card, the confirm box): Bob is told and
+    // back at the list, and enters again. Once
     // Bob is in, Alice starts: both load the level with the room's four heroes (Alice's and Bob's, in
     // turn). On her turn Alice sends a quick-chat line, which Bob's comment layer shows, and shoots;
     // her shot reaches Bob's fight, both fights end as won, and both ends reach the server (Alice's,
@@ -123,7 +123,8 @@ public class CoopRoomTests
         // its second's poll), her chat line and shots for her turn's banner. Bob's OK waits for the kick's
         // box, and he enters again.
         var alice = new List<string> { "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
-            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level0@300", "UISelectActor/GotoButton@340",
+            "UIOnLine/BecomeMode/CreateButton@260", "UIOnLineBecomeLevel/Level1@300", "UILevelInfo/StartButton@301",
+            "UISelectActor/GotoButton@340",
             "UIOnLineTeam/Pos1/Card@380", "UIMessageBox/EnterButton@381", "UIOnLineTeam/Pos1@440",
             "UIOnLineTeam/StartButton@441", "UIStageType/MyTurn@660",
             "UIPlayerControl/BarrageButton@661", "UIBarrageSelect/Barrage/Item0@662" };
@@ -142,7 +143,7 @@ public class CoopRoomTests
             Assert.True(child.ExitCode == 0, aliceLog.ToString());
 
             string server = log.ToString();
-            Assert.Contains("GameServer: CreateRoom room=12345678 level=10101 owner=alice", server);
+            Assert.Contains("GameServer: CreateRoom room=12345678 level=640101 owner=alice", server);
             Assert.Contains("GameServer: EnterRoom room=12345678 owner=alice guest=bob members=2", server);
             Assert.Contains("GameServer: MPVEKickOut room=12345678 user=bob members=1", server);
             Assert.Matches("GameServer: push #MPVEKickOutResponse to user \\d+", server);

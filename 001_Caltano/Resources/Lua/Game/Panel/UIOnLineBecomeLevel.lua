@@ -1,10 +1,8 @@
 -- Game.Panel.UIOnLineBecomeLevel: the level of a new co-op room, from the online panel's team mode: a row
--- per level a co-op guest may join (NMapInfos OTHER_HEART_REQ above 0); a row selects its level and asks
--- for the co-op team as the room's owner (the hero choice then creates the room).
+-- per level a co-op guest may join (NMapInfos OTHER_HEART_REQ above 0), Level0, Level1..., copies of the
+-- template row made at the first opening. A row opens its level info under the level's type, whose start
+-- asks for the co-op team as the room's owner (the hero choice then creates the room).
 local UIOnLineBecomeLevel = {}
-
--- The co-op team (PlayerTeamIndex.PTI_ChallengeTeam).
-local CoopTeam = 12
 
 local function CoopLevels()
     local levels = {}
@@ -19,32 +17,31 @@ end
 
 function UIOnLineBecomeLevel:OpenPanel(data)
     local objects = self.script.GameObjects
-    self.levels = CoopLevels()
-    if not self.bound then
-        self.bound = true
-        for i = 1, 2 do
-            NLuaToUnity.AddUiButtonClickEventHandler(objects[i], function()
+    if self.levels == nil then
+        self.levels = CoopLevels()
+        for i, level in ipairs(self.levels) do
+            local row = NLuaToUnity.CloneGameObject(objects[1])
+            row.name = "Level" .. (i - 1)
+            row:SetActive(true)
+            NLuaToUnity.FindGameObjectAsComponent("Name", "UILabel", row).text = level.Name
+            NLuaToUnity.AddUiButtonClickEventHandler(row, function()
                 self:Select(i)
             end)
         end
-        NLuaToUnity.AddUiButtonClickEventHandler(objects[3], function()
+        objects[1]:SetActive(false)
+        NLuaToUnity.AddUiButtonClickEventHandler(objects[2], function()
             NContainerLobby.Instance:BackView()
         end)
-    end
-    for i = 1, 2 do
-        local level = self.levels[i]
-        objects[i]:SetActive(level ~= nil)
-        if level ~= nil then
-            self.script:Push("_coopLevel" .. (i - 1), level.Name)
-        end
     end
 end
 
 function UIOnLineBecomeLevel:Select(index)
     local level = self.levels[index]
     NGlobal.MGame.SelectLevelType = level.type
-    NGlobal.MGame.SelectLevelID = level.ID
-    NToLuaInterface.RequestPlayerTeam(CoopTeam, true)
+    local intent = NIntent.Create()
+    intent:Push("LevelInfoId", tostring(level.ID))
+    intent:Push("NetLevelData", NGlobal.MGame:LevelDataByLevelId(level.ID))
+    NContainerLobby.Instance:ReplaceView("UILevelInfo", intent)
 end
 
 return UIOnLineBecomeLevel
