@@ -1,4 +1,5 @@
-// Stand-in for the game server's guilds: two guilds with members, and the player's own membership.
+// Stand-in for the game server's guilds: two guilds with members, held once in the world all logins share
+// (a guild one login creates is found, applied to and approved by the others), and the player's own membership.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -54,7 +55,17 @@ public partial class Player
     private const int GuildLogQuit = (int)GuildLogType.Quit;
     private const int GuildLogNote = (int)GuildLogType.Notice;
 
-    private readonly Dictionary<int, Guild> m_guilds = StandInGuilds();
+    // What all players share of the guilds: the guilds (their members, applicants, logs, donations, red
+    // packets, boss, published level, lent actors), the next guild's id and the next red packet's.
+    private partial class World
+    {
+        public readonly Dictionary<int, Guild> Guilds = StandInGuilds();
+        public int NextGuildId = 103; // after the stand-in guilds, 101 and 102
+        public int NextRedPacketId = 1;
+    }
+
+    // The guilds of the player's world; a guild request holds them locked.
+    private Dictionary<int, Guild> m_guilds { get { return CoopWorld().Guilds; } }
     private int m_guildId = 0;
     private Dictionary<int, Dictionary<string, string>> m_guildDonateTable;
     private Dictionary<int, Dictionary<string, string>> m_guildDonateBuffTable;
@@ -72,7 +83,6 @@ public partial class Player
     private readonly List<MyMercenaryInfo> m_mercenaries = new List<MyMercenaryInfo>();
     // The mercenary hired for each mode (the tower's, the god road's).
     private readonly Dictionary<GuildMercenaryIndex, MercenaryInfo> m_hiredMercenaries = new Dictionary<GuildMercenaryIndex, MercenaryInfo>();
-    private int m_nextRedPacketId = 1;
     private const int GuildBossLevelId = 90101;
     private Dictionary<int, Dictionary<string, string>> m_monsterTable;
 
@@ -177,14 +187,14 @@ public partial class Player
     /// </summary>
     public CreateGuildResponse CreateGuild(CreateGuildRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             string name = request.HasName ? request.Name : request.GuildName;
             if (MyGuild() != null || string.IsNullOrEmpty(name) || m_guilds.Values.Any(g => g.Name == name))
             {
                 throw new RpcRefused(1);
             }
-            Guild guild = new Guild { Id = m_guilds.Keys.Max() + 1, Name = name, Note = request.Note ?? string.Empty,
+            Guild guild = new Guild { Id = CoopWorld().NextGuildId++, Name = name, Note = request.Note ?? string.Empty,
                 ApplyType = request.GuildApplyType, RankLimit = request.RankLimit };
             if (request.HasIcon) guild.Icon = request.Icon;
             if (request.HasIconKuang) guild.IconKuang = request.IconKuang;
@@ -198,7 +208,7 @@ public partial class Player
 
     public ShowGuildListResponse ShowGuildList()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             ShowGuildListResponse.Builder builder = ShowGuildListResponse.CreateBuilder();
             foreach (Guild guild in m_guilds.Values)
@@ -215,7 +225,7 @@ public partial class Player
     /// </summary>
     public SearchGuildResponse SearchGuild(SearchGuildRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             SearchGuildResponse.Builder builder = SearchGuildResponse.CreateBuilder();
             foreach (Guild guild in m_guilds.Values)
@@ -237,7 +247,7 @@ public partial class Player
     /// </summary>
     public UserGuildApplyResponse UserGuildApply(int guildId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild;
             int result = 0;
@@ -271,7 +281,7 @@ public partial class Player
 
     public ShowGuildPageResponse ShowGuildPage()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             ShowGuildPageResponse.Builder builder = ShowGuildPageResponse.CreateBuilder();
@@ -289,17 +299,18 @@ public partial class Player
 
     public GuildMemberListResponse GuildMemberList()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
-            Console.WriteLine("GameServer: GuildMemberList guild=" + guild.Id + " members=" + guild.Members.Count);
+            Console.WriteLine("GameServer: GuildMemberList guild=" + guild.Id + " members=" + guild.Members.Count
+                + " (" + string.Join(", ", guild.Members.Select(m => m.Name)) + ")");
             return GuildMemberListResponse.CreateBuilder().AddRangeGuildMember(guild.Members).Build();
         }
     }
 
     public GuildLogResponse GuildLogs()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             Console.WriteLine("GameServer: GuildLog guild=" + guild.Id + " entries=" + guild.Logs.Count);
@@ -312,7 +323,7 @@ public partial class Player
     /// </summary>
     public void UpdateGuildNote(string note)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             if (guild.Members.First(m => m.UserId == m_userId).GuildRole == GuildRole.Normal)
@@ -330,7 +341,7 @@ public partial class Player
     /// </summary>
     public QuitGuildResponse QuitGuild()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildMember me = guild.Members.First(m => m.UserId == m_userId);
@@ -375,7 +386,7 @@ public partial class Player
     /// </summary>
     public DonateResponse Donate(DonateRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildMember member = Member(guild, request.UserId);
@@ -414,7 +425,7 @@ public partial class Player
 
     public MyGuildBuffInfoResponse MyGuildBuff()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             return MyGuildBuffInfoResponse.CreateBuilder().SetMyGuildBuffInfo(MyGuildBuff(MyGuildOrRefuse())).Build();
         }
@@ -428,7 +439,7 @@ public partial class Player
     /// </summary>
     public GuildDonateBuffResponse GuildDonateBuff(GuildDonateBuffRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             int exp = 0;
@@ -492,7 +503,7 @@ public partial class Player
     /// </summary>
     public GuildQuickDonateBuffResponse GuildQuickDonateBuff()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             int step = m_guildDonateBuffTable.Keys.OrderBy(k => k).FirstOrDefault(k => m_donateBuffExp < DonateBuffNeed(k));
@@ -516,7 +527,7 @@ public partial class Player
     /// </summary>
     public GetGuildWelfareResponse GetGuildWelfare(int step)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             Dictionary<string, string> rank = RowWhere(m_guildRankTable, "RANK", guild.Level);
@@ -538,7 +549,7 @@ public partial class Player
     /// </summary>
     public SendGuildRedPacketResponse SendGuildRedPacket(SendGuildRedPacketRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             int row = m_redPacketTable.Keys.FirstOrDefault(id => Column(m_redPacketTable, id, "TYPE") == request.Type
@@ -557,7 +568,7 @@ public partial class Player
             {
                 shown.AddRewards(CommonReward.CreateBuilder().SetType(int.Parse(award[0])).SetId(int.Parse(award[1])).SetCount(int.Parse(award[2])));
             }
-            RedPacket packet = new RedPacket { Id = m_nextRedPacketId++, SenderUserId = m_userId, SenderName = m_nickName,
+            RedPacket packet = new RedPacket { Id = CoopWorld().NextRedPacketId++, SenderUserId = m_userId, SenderName = m_nickName,
                 Type = request.Type, TotalDiamond = diamonds, Count = count };
             guild.RedPackets.Add(packet);
             Console.WriteLine("GameServer: SendGuildRedPacket id=" + packet.Id + " diamonds=" + diamonds + " rmb=" + m_rmb + " gold=" + m_gold);
@@ -573,7 +584,7 @@ public partial class Player
 
     public GetOneGuildAllRedPacketResponse GetOneGuildAllRedPacket()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GetOneGuildAllRedPacketResponse.Builder builder = GetOneGuildAllRedPacketResponse.CreateBuilder();
@@ -593,7 +604,7 @@ public partial class Player
     /// </summary>
     public GainGuildRedPacketResponse GainGuildRedPacket(int id)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             RedPacket packet = guild.RedPackets.FirstOrDefault(p => p.Id == id);
@@ -620,7 +631,7 @@ public partial class Player
     /// </summary>
     public SendMercenaryResponse SendMercenary(int ownedCardId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             MyGuildOrRefuse();
             if (!m_cards.Any(c => c.Id == ownedCardId) || m_mercenaries.Any(m => m.OwnedCardId == ownedCardId))
@@ -750,7 +761,7 @@ public partial class Player
     /// </summary>
     public GuildPveStartResponse GuildPveStart()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
             int maxHp = GuildBossMaxHp(guild);
@@ -776,7 +787,7 @@ public partial class Player
     /// </summary>
     public SyncGuildPveBloodResponse SyncGuildPveBlood(int damage)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
             AddBossDamage(guild, m_userId, m_nickName, Math.Max(0, damage));
@@ -791,7 +802,7 @@ public partial class Player
     /// </summary>
     public SyncGuildPveBloodResponse GuildPveLevelClear()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
             AddBossDamage(guild, m_userId, m_nickName, guild.BossHp);
@@ -826,7 +837,7 @@ public partial class Player
 
     public GuildApplyListResponse GuildApplyList()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildApplyListResponse.Builder builder = GuildApplyListResponse.CreateBuilder();
@@ -841,14 +852,18 @@ public partial class Player
 
     /// <summary>
     /// The leader or an elder takes an applicant into the guild, or turns the application down; a normal
-    /// member, or an application not waiting, is refused.
+    /// member, or an application not waiting, is refused. An applicant who logged in joins under its own
+    /// name and rank (one in another guild by now is refused); the stand-in's own join as they are.
     /// </summary>
     public ApproveApplyResponse ApproveApply(ApproveApplyRequest request)
     {
-        lock (m_lock)
+        Player player;
+        lock (CoopWorld()) CoopWorld().PlayersById.TryGetValue(request.UserId, out player);
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
-            GuildMember applicant = s_guildless.FirstOrDefault(m => m.UserId == request.UserId);
+            GuildMember applicant = s_guildless.FirstOrDefault(m => m.UserId == request.UserId)
+                ?? (player != null ? StandInMember(player.m_userId, player.m_nickName, player.m_level, GuildRole.Normal) : null);
             if (MyRole(guild) == GuildRole.Normal)
             {
                 throw new RpcRefused((int)ErrorCode.GUILD_NOT_HAVE_RIGHT);
@@ -857,8 +872,17 @@ public partial class Player
             {
                 throw new RpcRefused(1);
             }
+            if (request.Result && player != null && player.MyGuild() != null)
+            {
+                throw new RpcRefused((int)ErrorCode.GUILD_APPLYOPER_BUT_USER_IN_ORTHER);
+            }
             ApproveApplyResponse.Builder builder = ApproveApplyResponse.CreateBuilder();
-            if (request.Result)
+            if (request.Result && player != null)
+            {
+                player.Join(guild, GuildRole.Normal);
+                builder.GuildMember = Member(guild, player.m_userId);
+            }
+            else if (request.Result)
             {
                 GuildMember member = applicant.ToBuilder().SetJoinGuildTime(NowSeconds()).Build();
                 guild.Members.Add(member);
@@ -875,7 +899,7 @@ public partial class Player
     /// </summary>
     public UpdateGuildRoleResponse UpdateGuildRole(UpdateGuildRoleRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildMember member = Member(guild, request.MemberUserId);
@@ -895,7 +919,7 @@ public partial class Player
     /// </summary>
     public RemoveGuildMemberResponse RemoveGuildMember(int userId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildMember member = Member(guild, userId);
@@ -918,7 +942,7 @@ public partial class Player
     /// </summary>
     public SendGuildMailResponse SendGuildMail(SendGuildMailRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             if (MyRole(guild) != GuildRole.GuildRoleArchduke)
@@ -945,7 +969,7 @@ public partial class Player
     /// </summary>
     public UpdateGuildInfoResponse UpdateGuildInfo(GuildInfo info)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             if (MyRole(guild) != GuildRole.GuildRoleArchduke)
@@ -972,7 +996,7 @@ public partial class Player
     /// </summary>
     public GuildDismissResponse GuildDismiss()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             bool result = MyRole(guild) == GuildRole.GuildRoleArchduke;
@@ -1001,7 +1025,7 @@ public partial class Player
     /// </summary>
     public ShowGuildMercenaryResponse ShowGuildMercenary(GuildMercenaryIndex index)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuild();
             ShowGuildMercenaryResponse.Builder builder = ShowGuildMercenaryResponse.CreateBuilder();
@@ -1047,7 +1071,7 @@ public partial class Player
     /// </summary>
     public EmployMercenaryResponse EmployMercenary(EmployMercenaryRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             MercenaryInfo offered = MembersMercenaries(guild).FirstOrDefault(m => m.OwnedCardInfo.Id == request.OwnedCardId
@@ -1113,7 +1137,7 @@ public partial class Player
 
     public GuildLevelResponse GuildLevel()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
             int maxHp = GuildBossMaxHp(guild);
@@ -1134,7 +1158,7 @@ public partial class Player
     /// </summary>
     public PublishGuildLevelResponse PublishGuildLevel(int levelId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             if (MyRole(guild) == GuildRole.Normal)
@@ -1162,7 +1186,7 @@ public partial class Player
     /// </summary>
     public BuyGuildLevelResponse BuyGuildLevel()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             LevelData data = GuildLevelData(guild.PublishedLevelId);
@@ -1193,7 +1217,7 @@ public partial class Player
     /// </summary>
     public ShowGuildRedPackageRankingResponse ShowGuildRedPackageRanking(int guildId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild;
             if (!m_guilds.TryGetValue(guildId, out guild))
@@ -1218,7 +1242,7 @@ public partial class Player
     /// </summary>
     public ShowOutputRankingResponse ShowOutputRanking(ShowOutputRankingRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
             if (guild.Id != request.GuildId || guild.BossLevelId != request.LevelId)
@@ -1245,7 +1269,7 @@ public partial class Player
     /// </summary>
     public GuildDonateExpResponse GuildDonateExp(int step)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             int row = m_guildDonateTable.Keys.FirstOrDefault(id => Column(m_guildDonateTable, id, "STEP") == step);
@@ -1273,7 +1297,7 @@ public partial class Player
     /// </summary>
     public GetBeDonateResponse GetBeDonate()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuild();
             int donated = guild == null ? 0 : Member(guild, m_userId).DonatedGoldCount;

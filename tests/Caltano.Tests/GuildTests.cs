@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using com.norbelio.common.proto.client;
 using UnityEngine;
@@ -50,8 +52,8 @@ public class GuildTests
         string log = Played(null, 500, "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Night Owls@260", "UILuaCreateGuild/CreateButton@270",
             page + "NoteButton@300", "UIEditNote/NoteInput=Owls fly at night@320", "UIEditNote/SaveButton@330",
-            page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/ApproveButton@380",
-            "UILuaApplyGuid/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
+            page + "MembersButton@350", page + "LogButton@360", page + "ApplyListButton@370", "UILuaApplyGuid/Applicant0/ApproveButton@380",
+            "UILuaApplyGuid/Applicant0/RefuseButton@390", page + "ManageButton@400", "UILuaMemberManager/ElderButton@410",
             "UILuaMemberManager/RemoveButton@420", page + "SettingsButton@430", "UILuaGuildManager/NameInput=Night Hawks@440",
             "UILuaGuildManager/SaveButton@450", "UILuaGuildManager/MailButton@460", page + "BuyLevelButton@462",
             page + "DonateButton@464", page + "DonateExpButton@466", "UIGuildDonationExp/DonateButton@467",
@@ -87,6 +89,43 @@ public class GuildTests
         Assert.Equal("103", Label(page + "GuildId"));
         Assert.Equal("Owls fly at night", Label(page + "GuildNote"));
         Assert.Equal("1", Label(page + "MemberCount"));
+    }
+
+    // J44: two logins share the guilds. Rhea (a child process) creates "Star Guild" (103), whose leader approves
+    // the applications; sven (here, from once her guild is made) finds it by its id and applies. Her applications
+    // list a row for him after the stand-in's two, and she approves it; sven's guild list then takes him to the
+    // guild's page, and each one's member list holds the other.
+    [Fact]
+    public void GuildOfOneLoginIsJoinedByAnother()
+    {
+        const string page = "UILuaMainGuildMember/";
+        string data = DataFolder();
+        int port = FreePort(), httpPort = FreePort();
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        var rhea = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
+            "UILuaCreateGuild/NameInput=Star Guild@260", "UILuaCreateGuild/ApplyTypeButton@265", "UILuaCreateGuild/CreateButton@270",
+            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "MembersButton@720" };
+        var sven = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=103@240",
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560" };
+        var rheaLog = new StringBuilder();
+        using (Process child = Child(HostOptions(data, httpPort, "rhea", 740, rhea), rheaLog))
+        {
+            bool Created() { lock (rheaLog) return rheaLog.ToString().Contains("sendMessage : CreateGuild"); }
+            for (int wait = 0; wait < 1200 && !Created(); wait++) Thread.Sleep(100);
+            string log = InProcess(HostOptions(data, httpPort, "sven", 580, sven));
+            Assert.True(child.WaitForExit(120000));
+            child.WaitForExit();
+            Assert.True(child.ExitCode == 0, rheaLog.ToString());
+
+            Assert.Contains("GameServer: SearchGuild id=103 found=1", log);
+            Assert.Contains("GameServer: UserGuildApply guild=103 result=2", log);
+            Assert.Contains("GameServer: GuildApplyList guild=103 applicants=3", log);
+            Assert.Contains("GameServer: ApproveApply sven result=True members=2", log);
+            Assert.Contains("GameServer: ShowGuildPage guild=103 members=2", log);
+            Assert.Equal(2, log.Split('\n').Count(line => line.Contains("GameServer: GuildMemberList guild=103 members=2 (rhea, sven)")));
+            Assert.Equal(103, NGlobal.MGame.playerInfo.GuildId);
+            Assert.Contains("rhea", NGlobal.MGame.GuildPackage.GuildMemberList.Cast<GuildMember>().Select(m => m.Name));
+        }
     }
 
     // J44: a create tap with no name shows the game's tip and sends nothing.

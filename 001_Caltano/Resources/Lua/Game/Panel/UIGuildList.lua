@@ -1,11 +1,14 @@
 -- Game.Panel.UIGuildList: the guild list of a player in no guild: create a guild, or search one by its
--- ID and apply to it.
+-- ID and apply to it. A player whose application was approved since goes on to the guild's page.
 local UIGuildList = {}
 
 function UIGuildList:OpenPanel(data)
     OpenLuaPanels.UIGuildList = self
     NToLuaInterface.RequestShowGuild(function(list, hasPlayerInfo)
         NGlobal.MGame.GuildPackage.GuildInfoList = list
+        if hasPlayerInfo and NGlobal.MGame.playerInfo.GuildId > 0 then
+            NContainerLobby.Instance:ReplaceView("UILuaMainGuildMember", nil)
+        end
     end)
 end
 
