@@ -1,7 +1,7 @@
 // Stand-in for the game server's guild war: the player's guild signs up, enters a war with another guild on
 // the map of the guild-battle tables (forts and roads), moves its army along the roads; the war's events are
 // numbered in order and pushed; the army garrisons forts (taking them), is recalled and sped up, calls its
-// guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score. On the
+// guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score or its time. On the
 // first entry the player sets the army from the heroes it holds; the other guild's leader garrisons its born fort
 // with an army the player may fight. A fort's full info, and the guilds' and players' reports (the news, and after
 // the end the war's report) are answered from the war in memory.
@@ -21,6 +21,8 @@ public partial class Player
     private const int GuildWarStateOpen = 1;
     private const int GuildWarStateSignedUp = 2;
     private const int GuildWarSeconds = 3600;
+    // GUILD_BATTLE_CANNOT_EXECUTE_OPERATION: an order the war no longer takes.
+    private const int GuildWarCannotExecute = 1155;
     // The player's zone (the server list's), and the other guild's.
     private const int OwnZoneId = 1;
     private const int EnemyZoneId = 2;
@@ -42,8 +44,16 @@ public partial class Player
     private int m_warArmyDeadAt;
     private readonly Dictionary<int, int> m_warOwners = new Dictionary<int, int>();
     private bool m_warOver;
-    // When the war ends (milliseconds): GuildWarSeconds after the guild signed up.
+    // When the war ends (milliseconds): WarSeconds after the guild signed up.
     private long m_warEndsAt;
+    // How long a war lasts (an hour unless the server is told --war-seconds).
+    public int WarSeconds = GuildWarSeconds;
+
+    // The war is over once its end is confirmed or its time has run out.
+    private bool WarOver()
+    {
+        return m_warOver || (m_warEndsAt > 0 && DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() >= m_warEndsAt);
+    }
 
     private void ReadGuildWarTables(string dataDir)
     {
@@ -125,7 +135,7 @@ public partial class Player
     }
 
     /// <summary>
-    /// The player's guild signs up for the war once; the war lasts GuildWarSeconds from then (its entry tells the time left).
+    /// The player's guild signs up for the war once; the war lasts WarSeconds from then (its entry tells the time left).
     /// </summary>
     public GuildBattleSignUpResponse GuildBattleSignUp(int timeId)
     {
@@ -136,7 +146,7 @@ public partial class Player
             if (state == GuildWarSignUpSuccess)
             {
                 m_warGuilds.Add(guild.Id);
-                m_warEndsAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + GuildWarSeconds * 1000L;
+                m_warEndsAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + WarSeconds * 1000L;
             }
             Console.WriteLine("GameServer: GuildBattleSignUp guild=" + guild.Id + " time=" + timeId + " state=" + state);
             return GuildBattleSignUpResponse.CreateBuilder().SetSignUpState(state).SetPageInfo(WarPage()).Build();
@@ -257,7 +267,7 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse();
             GuildBattleOneArmyInfo army = request.ArmyInfoCount == 1 ? WarArmy(request.ArmyInfoList[0]) : null;
-            if (m_warOver || m_warArmy != null || army == null || !m_warGuilds.Contains(guild.Id))
+            if (WarOver() || m_warArmy != null || army == null || !m_warGuilds.Contains(guild.Id))
             {
                 Console.WriteLine("GameServer: GuildBattleSetBattleArmy armies=" + request.ArmyInfoCount + " success=False");
                 return GuildBattleSetBattleArmyResponse.CreateBuilder().SetIsSuccess(false).Build();
@@ -304,8 +314,9 @@ public partial class Player
     {
         lock (m_lock)
         {
+            if (WarOver()) throw new RpcRefused(GuildWarCannotExecute);
             GuildBattlePlayerPosition me;
-            if (m_warOver || !m_warPositions.TryGetValue(m_userId, out me) || me.PointId != request.FromPointId || RoadDistance(request.FromPointId, request.ToPointId) == 0)
+            if (!m_warPositions.TryGetValue(m_userId, out me) || me.PointId != request.FromPointId || RoadDistance(request.FromPointId, request.ToPointId) == 0)
             {
                 throw new RpcRefused(1);
             }
@@ -326,7 +337,7 @@ public partial class Player
         lock (m_lock)
         {
             GuildBattlePlayerPosition enemy = m_warPositions.Values.FirstOrDefault(p => p.UserInfo.ZoneId == EnemyZoneId);
-            if (m_warOver || enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
+            if (WarOver() || enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
             GuildBattleEventMove move = WarMove(enemy.UserInfo.UserId, enemy.PointId, point);
             AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_Move).SetMoveParam(move));
             msg = m_warEvents.Last();
@@ -383,7 +394,7 @@ public partial class Player
                 .SetCurrentFightNum(m_warArmy.AllHeroInfo.HeroInfoList.Sum(hero => hero.FightNum)).Build();
         }
         GuildBattlePlayerPosition me;
-        if (m_warOver || m_warArmy == null || m_warArmy.Number != armyId || m_warArmy.State != state
+        if (WarOver() || m_warArmy == null || m_warArmy.Number != armyId || m_warArmy.State != state
             || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 1 || me.PointId != pointId
             || (state == GuildBattleArmyState.EGBAS_INPOINT && m_warArmy.PointId != pointId))
         {
@@ -447,7 +458,7 @@ public partial class Player
         lock (m_lock)
         {
             GuildBattlePlayerPosition me;
-            if (m_warOver || itemId != WarConfig("guild_speed_up_item") || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 2)
+            if (WarOver() || itemId != WarConfig("guild_speed_up_item") || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 2)
             {
                 throw new RpcRefused(1);
             }
@@ -489,14 +500,14 @@ public partial class Player
         lock (m_lock)
         {
             Guild guild = MyGuildOrRefuse();
-            bool granted = !m_warOver && m_warOwners.ContainsKey(pointId) && m_warOwners[pointId] == guild.Id;
+            bool granted = !WarOver() && m_warOwners.ContainsKey(pointId) && m_warOwners[pointId] == guild.Id;
             Console.WriteLine("GameServer: GuildBattleRequestSupport point=" + pointId + " guild=" + guild.Id + " members=" + guild.Members.Count + " success=" + granted);
             return GuildBattleRequestSupportResponse.CreateBuilder().SetIsSuccess(granted).Build();
         }
     }
 
     /// <summary>
-    /// The war ends once a guild's score reaches the map's win score (config guild_map_win_score_<map>).
+    /// The war ends once a guild's score reaches the map's win score (config guild_map_win_score_<map>), or its time runs out.
     /// </summary>
     public GuildBattleEndResponse GuildBattleEnd()
     {
@@ -504,7 +515,7 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse();
             int win = WarConfig("guild_map_win_score_" + GuildWarMapId);
-            m_warOver = m_warOver || m_warScores.Values.Any(score => score >= win);
+            m_warOver = WarOver() || m_warScores.Values.Any(score => score >= win);
             GuildBattleCurrentScore score = WarScore();
             Console.WriteLine("GameServer: GuildBattleEnd guild=" + guild.Id + " finished=" + m_warOver + " score=" + score.MyGuildScore + ":" + score.EnemyGuildScore);
             GuildBattleEndResponse.Builder builder = GuildBattleEndResponse.CreateBuilder().SetIsFinish(m_warOver);
@@ -589,7 +600,7 @@ public partial class Player
         return GuildBattleReport.CreateBuilder().SetZoneId(zoneId).SetGuildId(guild.Id).SetGuildLevel(guild.Level).SetGuildName(guild.Name)
             .SetRanking(score >= other ? 1 : 2).SetGuildScore(score).SetIcon(guild.Icon).SetIconBorder(guild.IconKuang)
             .SetGuildheroTotalFightNum(army != null ? army.CurrentFightNum : 0).SetOccupiedPointCount(m_warOwners.Values.Count(id => id == guild.Id))
-            .SetKillCount(kills).SetIsWin(m_warOver && score >= other).Build();
+            .SetKillCount(kills).SetIsWin(WarOver() && score >= other).Build();
     }
 
     private GuildBattlePersonalReport WarPersonalReport(GuildMember member, int score, int kills, int deaths, GuildBattleOneArmyInfo army, int points)
@@ -609,7 +620,7 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
             GetGuildBattleReportResponse.Builder builder = GetGuildBattleReportResponse.CreateBuilder();
-            if ((isPolling && !m_warOver) || !m_warGuilds.Contains(guild.Id))
+            if ((isPolling && !WarOver()) || !m_warGuilds.Contains(guild.Id))
             {
                 Console.WriteLine("GameServer: GetGuildBattleReport polling=" + isPolling + " report=False");
                 return builder.Build();
@@ -621,7 +632,7 @@ public partial class Player
             GuildBattlePersonalReport mvp = m_warMyScore >= m_warEnemyScore ? mine : theirs;
             builder.SetMyGuildReport(WarGuildReport(guild, OwnZoneId, m_warArmy, m_warKills)).SetEmemyGuildReport(WarGuildReport(enemy, EnemyZoneId, m_enemyArmy, m_warDeaths))
                 .SetMyReport(mine).SetMvpReport(mvp);
-            Console.WriteLine("GameServer: GetGuildBattleReport polling=" + isPolling + " report=True finished=" + m_warOver
+            Console.WriteLine("GameServer: GetGuildBattleReport polling=" + isPolling + " report=True finished=" + WarOver()
                 + " score=" + builder.MyGuildReport.GuildScore + ":" + builder.EmemyGuildReport.GuildScore + " mvp=" + mvp.UserName + " " + mvp.Score);
             return builder.Build();
         }

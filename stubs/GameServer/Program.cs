@@ -52,6 +52,9 @@ static class Program
         // --room-timeout SECONDS: a co-op room with a guest whose members do not change for that long times out.
         int roomTimeout = Array.IndexOf(args, "--room-timeout");
         if (roomTimeout >= 0) s_first.WatchCoopRooms(int.Parse(args[roomTimeout + 1]));
+        // --war-seconds SECONDS: a guild war lasts that long from its sign-up (an hour).
+        int warSeconds = Array.IndexOf(args, "--war-seconds");
+        if (warSeconds >= 0) s_first.WarSeconds = int.Parse(args[warSeconds + 1]);
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");

@@ -99,17 +99,23 @@ public class GuildTests
     }
 
     // J44: a search by ID finds the open stand-in guild, an application joins it at once, and its page
-    // shows it; quitting leaves it with its two members.
+    // shows it; quitting leaves it with its two members. J47: before, the guild's war is entered and left by the
+    // war map's quit menu (OK): the lobby opens again, and its guild button the guild's page.
     [Fact]
     public void SearchedGuildIsJoinedAndLeft()
     {
         const string page = "UILuaMainGuildMember/";
-        string log = Played(null, 340, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
-            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", page + "QuitButton@300");
+        var taps = new List<string>(s_warTaps) { "UIGuildMapPanel/QuitButton@350", "UIGuildMapPanel/QuitMenu/OkButton@355",
+            "UILobbyMap/GuildButton@370", page + "QuitButton@400" };
+        string log = Played(null, 420, taps.ToArray());
         Assert.Contains("GameServer: SearchGuild id=101 found=1", log);
         Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
-        Assert.Contains("GameServer: ShowGuildPage guild=101 members=3", log);
-        Assert.Contains("GameServer: QuitGuild guild=101 members left=2", log);
+        Assert.Contains("GameServer: GuildBattleEnterGame guild=101", log);
+        string back = log.Substring(log.IndexOf("clicked UI Root/Camera/Panels/UIGuildMapPanel/QuitMenu/OkButton"));
+        Assert.Contains("clicked UI Root/Camera/Panels/UILobbyMap/GuildButton", back);
+        Assert.Contains("GameServer: ShowGuildPage guild=101 members=3", back);
+        Assert.Contains("GameServer: QuitGuild guild=101 members left=2", back);
+        Assert.Null(NContainerGuildFight.Instance);
     }
 
     // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
@@ -482,34 +488,41 @@ public class GuildTests
     }
 
     // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
-    // their tips and send nothing; a tap on a fort no road joins to the army's fort shows the game's tip and
-    // sends no move. With the settings' music off (Jp_Bgm) the war's music does not play. Then the app
-    // goes to the background and back: the war is entered again and the top panel's time left is the war's.
+    // their tips and send nothing. With the settings' music off (Jp_Bgm) the war's music does not play. The war
+    // lasts five seconds (--war-seconds); the app goes to the background past its end and back: the war is entered
+    // again, the top panel's time left, the war's, has run out, and the war's report comes at the first poll: the
+    // result panel shows the other guild, ahead on points, as the winner. A march after the end is refused
+    // (GUILD_BATTLE_CANNOT_EXECUTE_OPERATION); a tap on a fort no road joins to the army's fort shows the game's tip
+    // and sends no move. The map's quit button shows its quit menu, whose cancel hides it again.
     [Fact]
     public void GuildWarMoveWithoutARoadShowsATip()
     {
-        var taps = new List<string>(s_warTaps) { "--pref set=" + (0xFFFE3 & ~0x8000), "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352",
-            FortInfo + "RecallButton@354", Forts + "3@360", "--pause 370:2" };
+        var taps = new List<string>(s_warTaps) { "server --war-seconds 5", "--pref set=" + (0xFFFE3 & ~0x8000), TeamEdit + "Hero1@344",
+            TeamEdit + "SaveButton@348", "UIGuildMapPanel/SpeedUpButton@350", "UIGuildMapPanel/FortInfoButton@352", FortInfo + "RecallButton@354",
+            "--pause 370:6", Forts + "2@480", Forts + "3@485", "UIGuildMapPanel/QuitButton@490", "UIGuildMapPanel/QuitMenu/CancelButton@495" };
         ForgetSettings();
-        string log = Played(null, 390, taps.ToArray());
+        string log = Played(null, 510, taps.ToArray());
         string back = log.Substring(log.IndexOf("Player: to the background"));
         Assert.Contains("AnySDKAnalytics.stopSession", back);
         Assert.Contains("GuildBattleReEnterGameReq", back);
         Assert.Contains("GameServer: GuildBattleEnterGame", back);
         Assert.Contains("AnySDKAnalytics.startSession", back);
         Assert.DoesNotContain("exception caught in callback", back);
-        // The time left counts on: the two seconds away, and those since the sign-up, are gone.
-        TimeSpan left = TimeSpan.Parse(Label("UIGuildFightScorePanel/Time").Substring("Time left: ".Length));
-        Assert.InRange(left.TotalSeconds, 3500, 3597);
+        // The time left is the war's on the way back: it has run out, and the report is polled at once.
+        Assert.Contains("GameServer: GetGuildBattleReport polling=True report=True finished=True score=200:300", back);
+        Assert.DoesNotContain("report=False", log);
+        Assert.Equal("Silver Oaks won the war 200 : 300.", Label("UIGuildResult/Winner"));
+        Assert.Contains("GameServer: GuildBattleMoveArmy refused with error 1155", back);
+        Assert.Single(log.Split('\n'), line => line.Contains("sendGameMessage : GuildBattleMoveArmy"));
         Assert.Contains("clicked UI Root/Camera/Panels/" + FortInfo + "RecallButton", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleUseSpeedUpItem", log);
         Assert.DoesNotContain("sendGameMessage : GuildBattleRecall", log);
-        Assert.Contains("GameServer: GuildBattleEnterGame", log);
         Assert.True(TipShown());
         var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
             .GetValue(NViewContainerBase.Instance);
         Assert.Equal("No road leads there from your army's fort.", tips.GetComponentInChildren<UILabel>().text);
-        Assert.DoesNotContain("sendGameMessage : GuildBattleMoveArmy", log);
         Assert.Null(NContainerGuildFight.Instance.musicSource.clip);
+        Assert.Contains("clicked UI Root/Camera/Panels/UIGuildMapPanel/QuitMenu/CancelButton", log);
+        Assert.Null(GameObject.Find(Panels + "UIGuildMapPanel/QuitMenu"));
     }
 }
