@@ -106,33 +106,40 @@ public class NEditorPlatform : NPlatform
     public void LoginLeanCloud(string clientId, string signature, string timestamp, string nonce)
     {
         NDebug.Log("Mock leancloud login success in Editor, clientId = {0}", clientId);
+        // The host's chat plugin stand-in carries the lines between the players; it signs in before the rooms are entered.
+        NLeanCloudApp.Instance.login(clientId);
         // The success callback runs synchronously, inside this call.
         NGlobal.MGame.ManagerLeanCloud.OnLoginSuccess(clientId);    
     }
 
     public void LogoutLeanCloud(string clientId)
     {
+        NLeanCloudApp.Instance.logout(clientId);
     }
 
     public void EnterConversation(string conversationId, string signature, string timestamp, string nonce)
     {
         NDebug.Log("Mock leancloud enterConversation success in Editor, conversationId = {0}", conversationId);
+        NLeanCloudApp.Instance.enterConversation(conversationId);
         NGlobal.MGame.ManagerLeanCloud.OnJoinConversationSuccess(conversationId);
     }
 
     public void LeaveConversation(string conversationId)
     {
         NDebug.Log("Mock leancloud leaveConversation success in Editor, conversationId = {0}", conversationId);
+        NLeanCloudApp.Instance.leaveConversation(conversationId);
     }
 
     public void SendTextMsgToPublicChatRoom(string conversationId, string content, string senderUserId, string level, string nickName, string headIcon, string headBorder, string vipLevel, int msgType)
     {
         NDebug.Log("Mock leancloud sendTextMsgToPublicChatRoom success in Editor, conversationId = {0}, content = {1}", conversationId, content);
+        NLeanCloudApp.Instance.sendTextMsgToPublicChatRoom(conversationId, content, senderUserId, level, nickName, headIcon, headBorder, vipLevel, msgType);
         NGlobal.MGame.ManagerLeanCloud.OnSendTextMsgToPublicChatRoomSuccess(content);
     }
 
     public void sendTextMsgToGuildBattleRoom(string conversationId, string content, int senderZoneId, Int64 senderUserId, int senderGuildId, string senderUserName, int msgType)
     {
+        NLeanCloudApp.Instance.sendTextMsgToGuildBattleRoom(conversationId, content, senderZoneId, senderUserId, senderGuildId, senderUserName, msgType);
         NGlobal.MGame.ManagerLeanCloud.OnSendTextMsgToGuildBattleRoomSuccess(content);
     }
 

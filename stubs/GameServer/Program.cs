@@ -950,7 +950,8 @@ static class Program
             try
             {
                 string path = Regex.Replace(context.Request.RawUrl.Split('?')[0], "/+", "/");
-                Console.WriteLine("GameServer: HTTP " + context.Request.RawUrl);
+                // The chat service logs its own pages (Player.Chat).
+                if (!path.StartsWith("/chat/")) Console.WriteLine("GameServer: HTTP " + context.Request.RawUrl);
                 string body = HttpBody(path, context.Request.QueryString);
                 byte[] bytes = Encoding.UTF8.GetBytes(body ?? "not found");
                 context.Response.StatusCode = body != null ? 200 : 404;
@@ -1005,6 +1006,10 @@ static class Program
         {
             // The operator sends the player a mail.
             return s_player.NewMail();
+        }
+        if (path.StartsWith("/chat/"))
+        {
+            return s_player.Chat(path.Substring("/chat/".Length), query);
         }
         if (path == "/myip")
         {

@@ -317,6 +317,39 @@ public class GuildTests
         Assert.Equal(5, NGlobal.MGame.ManagerLeanCloud.GetAllNewMsgInOneRoom(1).Count);
     }
 
+    // J48, two logins: finn (here) joins guild 101 and sends a line to its room while elsa (a child process) is
+    // in the world room only: it reaches no one. Elsa's world line shows in finn's brief chat; she joins the guild
+    // too, and her line in its room shows in finn's chat, open on the guild's room. No one gets their own line back.
+    [Fact]
+    public void ChatLinesReachTheOtherPlayersInTheRoom()
+    {
+        int port = FreePort(), httpPort = FreePort();
+        string data = DataFolder(), chat = "--pref ChatUrl=http://127.0.0.1:" + httpPort + "/chat";
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        var elsa = new List<string> { chat, "UILuaBriefChat/OpenChatButton@220", "UILuaChat/LineInput=Hi from elsa@230",
+            "UILuaChat/SendButton@240", "UILobbyMap/GuildButton@600", "UIGuildList/SearchInput=101@610", "UIGuildList/SearchButton@620",
+            "UIGuildList/ApplyButton@640", "UILuaBriefChat/OpenChatButton@670", "UILuaChat/GuildButton@680",
+            "UILuaChat/LineInput=Hello from elsa@690", "UILuaChat/SendButton@700" };
+        var finn = new List<string> { chat, "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@230", "UIGuildList/SearchButton@240",
+            "UIGuildList/ApplyButton@260", "UILuaBriefChat/OpenChatButton@290", "UILuaChat/GuildButton@300",
+            "UILuaChat/LineInput=Hello guild@310", "UILuaChat/SendButton@320" };
+        var elsaLog = new System.Text.StringBuilder();
+        using (System.Diagnostics.Process child = Child(HostOptions(data, httpPort, "elsa", 730, elsa), elsaLog))
+        {
+            string log = InProcess(HostOptions(data, httpPort, "finn", 900, finn));
+            Assert.True(child.WaitForExit(120000));
+            child.WaitForExit();
+            Assert.True(child.ExitCode == 0, elsaLog.ToString());
+
+            Assert.Matches("GameServer: chat line in guild_room_101 from chat_\\d+ to no one", log);
+            Assert.Matches("GameServer: chat line in mock_leancloud_world_room from chat_\\d+ to chat_\\d+", log);
+            Assert.Equal("elsa: Hi from elsa", Label("UILuaBriefChat/LastLine"));
+            Assert.Equal("elsa: Hello from elsa", Label("UILuaChat/LastLine"));
+            Assert.Equal(2, log.Split('\n').Count(line => line.Contains("NLeanCloudApp: OnMessageReceived")));
+            Assert.DoesNotContain("NLeanCloudApp: ", elsaLog.ToString());
+        }
+    }
+
     private static readonly string[] s_bossTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
         "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/BossButton@300" };
 
