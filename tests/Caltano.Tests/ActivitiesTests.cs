@@ -117,6 +117,8 @@ public class ActivitiesTests
             System.Console.SetOut(console);
         }
         Assert.Contains("sendMessage : OpenAPVPPage", sent.ToString());
+        // The level task (NTaskLevel has no go) is an achievement: its row shows no go button.
+        Assert.False(NGlobal.MTask.TaskCanGoto(1003));
     }
 
     // Rankings: the first ranking (the ladder: the rivals at 5, 10, 15, the player at 20), the second tab (levels:
@@ -267,17 +269,20 @@ public class ActivitiesTests
         Assert.Equal("This reward cannot be taken now.", Label("UITips/Bubble/Label"));
     }
 
-    // A task completed by play: level 10101 won by the auto button counts toward the daily "Level 1-1 today"
-    // (0/1 -> 1/1 in the client's own count, which lets the claim through); back in the lobby the task, now
-    // first, is claimed (80 gold).
+    // A task completed by play: level 10101 won by the auto button counts toward the achievement "Level 1-1 today"
+    // (0/1 -> 1/1 in the client's own count, which lets the claim through) and the daily "Daily battles"; back in
+    // the lobby the achievements, done ones first, are claimed: "Chapter 1" (100 gold), then this task (80 gold).
+    // The lobby's limited-time activity counts down the hours left to the day's end.
     [Fact]
-    public void LevelClearCompletesTheDailyLevelTask()
+    public void LevelClearCompletesTheLevelTask()
     {
-        string log = Logged(DataFolder(), "alice", null, 2680,
+        string log = Logged(DataFolder(), "alice", null, 2720,
             "UILobbyMap/LevelMapButton@220", "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
             "UISelectActor/GotoButton@420", "UIPlayerControl/AutoAttack@500", "UIAnylizeData/BackButton@2500",
-            "UILobbyMenu/MessionTab@2600", "UIMession/Table/Cell@2630", "UILuaCommonReward/OkButton@2650");
+            "UILobbyMenu/MessionTab@2600", "UIMession/MainTab@2615", "UIMession/Table/Cell@2630", "UILuaCommonReward/OkButton@2650",
+            "UIMession/Table/Cell@2670", "UILuaCommonReward/OkButton@2690");
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true", log);
+        Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK", log);
         Assert.Contains("GameServer: ActivityGetReward 1003: ACTIVITY_ERROR_OK", log);
         Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1003));
         Assert.Equal(1, NGlobal.MTask.TaskUICompleteState(1002));
@@ -286,6 +291,7 @@ public class ActivitiesTests
         // The limited-time activity lasts the day: its countdown does not end in the level.
         Assert.DoesNotContain("DoCountdown callback: eventName = LimitActivityCountdownEvent", log);
         Assert.True(Object("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel").activeSelf);
+        Assert.Matches("^Ends in 23:5\\d:\\d\\d$", Label("UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown"));
     }
 
     // Hero ribbon packs: the lobby map's button shows once ShowHeroPackage tells the packs are on sale; the

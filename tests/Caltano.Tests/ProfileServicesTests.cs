@@ -225,7 +225,7 @@ public class ProfileServicesTests
         string label = UnityEngine.GameObject.Find(Panels + "UILobbyMap/TimerGetHero/OpenTimerGetSupperHeroPanel/Countdown").GetComponent<UILabel>().text;
         int end = ((com.norbelio.common.proto.client.OperLimitTimeActivityInfo)NGlobal.MGame.ActivityPackage.GetOperLimitTimeActivityInfo()[0]).EndTime;
         int left = end - NGlobal.MGame.ServerTime();
-        Assert.Matches("^Ends in 00:0[1-7]$", label);
+        Assert.Matches("^Ends in 00:00:0[1-7]$", label);
         Assert.InRange(int.Parse(label.Substring(label.Length - 2)), left - 1, left + 1);
     }
 

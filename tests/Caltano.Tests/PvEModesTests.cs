@@ -147,8 +147,8 @@ public class PvEModesTests
     // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
     // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3), one of them
     // used by a lost fight before this login. The level is played by the auto button and won with 3 stars,
-    // whose exp raises the player's rank (80 exp from four earlier clears, rank 2 at 100): back in the lobby
-    // the rank-up panel shows rank 2 and its hearts and heart cap, which the bar keeps, and its close goes on to the nightmare map, where the chapter's award
+    // whose exp raises the player's rank (380 exp from 19 earlier clears, rank 5 at 400): back in the lobby
+    // the rank-up panel shows rank 5, its hearts and heart cap, which the bar keeps, and the functions it opens, and its close goes on to the nightmare map, where the chapter's award
     // (NSysChapterAward on its last level) is taken and the star box opens its first grade. The try left is
     // swept; the fourth try, a sweep, is refused with the game's text.
     [Fact]
@@ -156,7 +156,7 @@ public class PvEModesTests
     {
         NextPlayer(player =>
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 19; i++)
                 player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(10101).SetLevelClear(true).SetTotalCount(5).Build());
             player.LevelEnd(LevelEndRequest.CreateBuilder().SetLevelId(30101).SetLevelClear(false).Build());
         });
@@ -168,20 +168,24 @@ public class PvEModesTests
             "UIStarBoxPanel/CloseButton@1580", "UILevelMap/Chapters/ChapterItemNm0(Clone)/Level1@1620",
             "UILevelInfo/MopUpThreeButton@1660", "UIRaidsPanel/CloseButton@1720", "UILevelInfo/MopUpOneButton@1760");
         Assert.Contains("GameServer: LevelEnd level=30101 clear=true", output);
-        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=1700", output);
-        Assert.Equal(1800, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal(2, NGlobal.MGame.playerInfo.Level);
+        Assert.Contains("GameServer: RewardChapterAward level=30101 gold=3200", output);
+        Assert.Equal(3300, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal(5, NGlobal.MGame.playerInfo.Level);
         Transform levelUp = GameObject.Find(Panels.TrimEnd('/')).transform.Find("UIPlayerLevelUp");
-        Assert.Equal("Lv.2", levelUp.Find("Level").GetComponent<UILabel>().text);
-        Assert.Equal("10", levelUp.Find("CardMaxLevel/Before").GetComponent<UILabel>().text);
-        Assert.Equal("20", levelUp.Find("CardMaxLevel/After").GetComponent<UILabel>().text);
-        // Rank 2's HEART_ADD (10) on the 54 hearts the fight left, and its HEART_MAX (62); the sweep spends 6.
-        Assert.Equal("54", levelUp.Find("Heart/Before").GetComponent<UILabel>().text);
-        Assert.Equal("64", levelUp.Find("Heart/After").GetComponent<UILabel>().text);
-        Assert.Equal("60", levelUp.Find("MaxHeart/Before").GetComponent<UILabel>().text);
-        Assert.Equal("62", levelUp.Find("MaxHeart/After").GetComponent<UILabel>().text);
-        Assert.Contains("GameServer: rank 2: heart 64 / 62", output);
-        Assert.Equal("58 / 62", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILobbyPlayer/HeartButton/Heart").GetComponent<UILabel>().text);
+        Assert.Equal("Lv.5", levelUp.Find("Level").GetComponent<UILabel>().text);
+        Assert.Equal("40", levelUp.Find("CardMaxLevel/Before").GetComponent<UILabel>().text);
+        Assert.Equal("50", levelUp.Find("CardMaxLevel/After").GetComponent<UILabel>().text);
+        // Rank 5's HEART_ADD (10) on the 84 hearts the fight left, and its HEART_MAX (68); the sweep spends 6.
+        Assert.Equal("84", levelUp.Find("Heart/Before").GetComponent<UILabel>().text);
+        Assert.Equal("94", levelUp.Find("Heart/After").GetComponent<UILabel>().text);
+        Assert.Equal("66", levelUp.Find("MaxHeart/Before").GetComponent<UILabel>().text);
+        Assert.Equal("68", levelUp.Find("MaxHeart/After").GetComponent<UILabel>().text);
+        Assert.Contains("GameServer: rank 5: heart 94 / 68", output);
+        // The functions rank 5 opens (NFunctionList): the shop and the ribbons.
+        Assert.Equal("Shop", levelUp.Find("Function1").GetComponent<UILabel>().text);
+        Assert.Equal("Ribbons", levelUp.Find("Function2").GetComponent<UILabel>().text);
+        Assert.DoesNotContain("TextByKeyAndValue : function_name_", output);
+        Assert.Equal("88 / 68", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILobbyPlayer/HeartButton/Heart").GetComponent<UILabel>().text);
         Assert.False(levelUp.gameObject.activeSelf);
         Assert.Contains("GameServer: GetChapterStarAward chapter=1 type=17 grade=1 stars=3 result=true rmb=130", output);
         Assert.Contains("GameServer: LevelMopUp level=30101 times=1", output);
@@ -244,6 +248,24 @@ public class PvEModesTests
         string stance = string.Join(";", ids) + ";";
         Assert.Equal(stance, Label("UILuaPata/Stance"));
         Assert.Equal(stance, NGlobal.MGame.GetPlayerTeam((PlayerTeamIndex)0).PositionInfos);
+    }
+
+    // J22: a player on the tower's layer 3 (layer 1 skipped, layer 2's box taken) fights it: the loading
+    // screen's title and the fight's drop reward show the layer (NMapInfos SORT_LINE of its level 34002).
+    [Fact]
+    public void TowerFightShowsItsLayer()
+    {
+        NextPlayer(player =>
+        {
+            player.DemonTowerSkipLayer();
+            player.DemonTowerBoxReward(2);
+        });
+        string output = Logged(DataFolder(), "alice", null, 520, "UILobbyMap/PataButton@300", "UILuaPata/FightButton@330",
+            "UISelectActor/GotoButton@400");
+        Assert.Contains("GameServer: DemonTowerStart layer=3 level=34002", output);
+        Assert.Equal("Demon Tower - layer 3",
+            GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILoading/LevelShow/Title").GetComponent<UILabel>().text);
+        Assert.Equal("Demon Tower - layer 3", Label("UIDropReward/Phase"));
     }
 
     // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
@@ -395,6 +417,11 @@ public class PvEModesTests
         Assert.Equal("Chapter 2", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILevelMap/Title").GetComponent<UILabel>().text);
         Assert.Equal(10201, NGlobal.MGame.SelectLevelID);
         Assert.NotNull(GameObject.Find(Panels + "UILevelInfo/StartButton"));
+        // The level's title (its loading screen's and its fight's) and description, and the top rank's bar.
+        Assert.Equal("Chapter 2-Mountain Pass", NGlobal.MGame.GetLevelTitle(10201));
+        Assert.Equal("Top level reached", GameObject.Find(Panels.TrimEnd('/')).transform.Find("UILobbyPlayer/Exp").GetComponent<UILabel>().text);
+        foreach (string key in new[] { "3002", "110201", "210201", "360" })
+            Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", output);
     }
 
     // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
