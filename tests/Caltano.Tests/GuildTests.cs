@@ -320,20 +320,35 @@ public class GuildTests
     private static readonly string[] s_bossTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
         "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/BossButton@300" };
 
-    // J46: the open stand-in guild's boss (240 of 300 HP left after its leader's fight): the guild-boss team
-    // of three heroes fights it on its level; the HP it loses is synced each turn, and the win clears the
-    // level (one play today).
+    // J46: the player leads a guild at rank 2 (a gold donation to its exp reaching rank 1's EXP, 10 in the test's
+    // data), whose page offers a row for each level its ranks opened (NSysGuildRank LEVEL_OPEN: 90101, 90102); the
+    // 90102 row is chosen, published and its output ranking asked for. The boss (240 HP in the test's data): the
+    // guild-boss team of three heroes fights it on that level; the HP it loses is synced each turn, and the win
+    // clears the level (one play today).
     [Fact]
     public void GuildBossFoughtFromTheGuildPage()
     {
+        const string page = "UILuaMainGuildMember/";
         const string cell = "UISelectActor/ActorList/Table/Cell0/";
-        var taps = new List<string>(s_bossTaps) { cell + "Item0@340", cell + "Item1@350", cell + "Item2@360",
-            "UISelectActor/GotoButton@400", "UIPlayerControl/AutoAttack@500" };
-        string log = Played(null, 1520, taps.ToArray());
-        Assert.Contains("GameServer: GuildPveStart level=90101 cards=3 bossHp=240/300", log);
-        Assert.Contains("GameServer: SyncGuildPveBlood damage=140 bossHp=100/300", log);
+        string ranks = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysGuildRank.bytes"));
+        string monsters = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysMonsterInfos.bytes"));
+        string data = DataFolder(("NSysGuildRank", ranks.Replace("\n1@1@100@", "\n1@1@10@")),
+            ("NSysMonsterInfos", monsters.Replace("\n2003@GuildBoss2003@300@", "\n2003@GuildBoss2003@240@")));
+        NextPlayer(player =>
+        {
+            player.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Night Owls").Build());
+            player.GuildDonateExp(1);
+        });
+        string log = PlayedIn(data, null, 1520, "UILobbyMap/GuildButton@220", page + "Level1@240", page + "PublishButton@250",
+            page + "OutputRankingButton@270", page + "BossButton@300", cell + "Item0@340", cell + "Item1@350", cell + "Item2@360",
+            "UISelectActor/GotoButton@400", "UIPlayerControl/AutoAttack@500");
+        Assert.Contains("GameServer: GuildLevel guild=103 levels=2 published=0", log);
+        Assert.Contains("GameServer: PublishGuildLevel guild=103 level=90102", log);
+        Assert.Contains("GameServer: ShowOutputRanking level=90102", log);
+        Assert.Contains("GameServer: GuildPveStart level=90102 cards=3 bossHp=240/240", log);
+        Assert.Contains("GameServer: SyncGuildPveBlood damage=140 bossHp=100/240", log);
         Assert.Contains("Level end: EBR_Win", log);
-        Assert.Contains("GameServer: GuildPveLevelClear level=90101 bossHp=0 plays=1", log);
+        Assert.Contains("GameServer: GuildPveLevelClear level=90102 bossHp=0 plays=1", log);
         Assert.Equal("battle", ((AudioClip)typeof(NManagerAudio).GetField("m_pBGMClip", BindingFlags.NonPublic | BindingFlags.Instance)
             .GetValue(NGlobal.MAudio)).name);
     }

@@ -1,14 +1,49 @@
 -- Game.Panel.UILuaMainGuildMember: the guild's page: its name, ID, notice and members; the members and
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild; the
 -- leader's buttons open the applications, the members' management and the settings. The guild chat's sign-in is fetched.
--- The guild's levels: the boss's published, a try bought; the mercenaries, the two rankings and the guild exp
+-- The guild's levels: a row per level its rank has opened, Level0, Level1..., copies of the template row made
+-- again at each opening, the first chosen; the chosen one published, a try bought; the mercenaries, the two rankings and the guild exp
 -- donation open their panels. The gold the members donated to the player is taken.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
 -- gained, a card lent as a mercenary. The boss button fights the guild's boss; the war button opens the guild war.
 local UILuaMainGuildMember = {}
 
--- The guild boss's level in the map table (TYPE 36, LevelType.LT_GuildPVE).
-GUILD_BOSS_LEVEL = 90101
+-- The guild boss's level chosen on the page (map TYPE 36, LevelType.LT_GuildPVE), of the levels the guild's rank
+-- has opened (each rank's LEVEL_OPEN up to the guild's, NSysGuildRank): published, fought and ranked.
+GUILD_BOSS_LEVEL = 0
+
+function UILuaMainGuildMember:ShowLevels(rank)
+    for _, row in ipairs(self.levelRows or {}) do
+        row:SetActive(false)
+        NLuaToUnity.DestroyGameObject(row)
+    end
+    self.levelRows = {}
+    for r = 1, rank do
+        local level = tonumber(NGlobal.SysGuildRankList:GetGuildLevelOpenByRank(r))
+        if level > 0 then
+            local row = NLuaToUnity.CloneGameObject(self.script.GameObjects[1])
+            row.name = "Level" .. #self.levelRows
+            row:SetActive(true)
+            NLuaToUnity.FindGameObjectAsComponent("Name", "UILabel", row).text = tostring(level)
+            NLuaToUnity.AddUiButtonClickEventHandler(row, function()
+                self:ChooseLevel(level)
+            end)
+            self.levelRows[#self.levelRows + 1] = row
+            if #self.levelRows == 1 then
+                self:ChooseLevel(level)
+            end
+        end
+    end
+end
+
+function UILuaMainGuildMember:ChooseLevel(level)
+    GUILD_BOSS_LEVEL = level
+    self.script:Push("BossLevel", level)
+    local boss = NGlobal.MGame.GuildPackage.GuildLevelPackage:GetLevelData(level)
+    if boss ~= nil then
+        self.script:Push("BossPlays", boss.DailyCount)
+    end
+end
 
 function UILuaMainGuildMember:OpenPanel(data)
     OpenLuaPanels.UILuaMainGuildMember = self
@@ -18,10 +53,7 @@ function UILuaMainGuildMember:OpenPanel(data)
         self.script:Push("GuildId", guild.Id)
         self.script:Push("GuildNote", guild.Note)
         self.script:Push("MemberCount", NGlobal.MGame.GuildPackage:GuildMemberCount())
-        local boss = NGlobal.MGame.GuildPackage.GuildLevelPackage:GetLevelData(GUILD_BOSS_LEVEL)
-        if boss ~= nil then
-            self.script:Push("BossPlays", boss.DailyCount)
-        end
+        self:ShowLevels(guild.GuildLv)
         NToLuaInterface.GetLeanCloudGuildInfo()
         NToLuaInterface.RequestGetBeDonate(function(gold)
             self.script:Push("BeDonated", gold)
@@ -114,7 +146,7 @@ function UILuaMainGuildMember:OnMercenary()
     end)
 end
 
--- The boss's level with the guild-boss team (PlayerTeamIndex.PTIndex_GuildPve): the hero selection opens.
+-- The chosen level with the guild-boss team (PlayerTeamIndex.PTIndex_GuildPve): the hero selection opens.
 function UILuaMainGuildMember:OnBoss()
     NGlobal.MGame.SelectLevelType = 36
     NGlobal.MGame.SelectLevelID = GUILD_BOSS_LEVEL
@@ -125,7 +157,7 @@ function UILuaMainGuildMember:OnWar()
     NContainerLobby.Instance:OverLayerView("UIGuildWarPanel", nil)
 end
 
--- The guild's levels: the boss's level published for the day (the levels fetched first), one more try bought.
+-- The guild's levels: the chosen level published for the day (the levels fetched first), one more try bought.
 function UILuaMainGuildMember:OnPublish()
     local levels = NGlobal.MGame.GuildPackage.GuildLevelPackage
     levels:RequestGuildLevel(function()

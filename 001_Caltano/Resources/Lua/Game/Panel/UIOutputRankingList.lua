@@ -1,4 +1,4 @@
--- Game.Panel.UIOutputRankingList: the guild's members by their output on the guild boss's level; the first
+-- Game.Panel.UIOutputRankingList: the guild's members by their output on the guild boss's level chosen on the guild page; the first
 -- (name and per cent) and the count shown.
 local UIOutputRankingList = {}
 
