@@ -1846,6 +1846,7 @@ public class NToLuaInterface
             dict.Add("DefenceTeamCount", new List<int>(history.Video.DefenceTeamCountList).ToArray());
             NGlobal.MGame.SelectLevelID = NConstValue.PVPLevelID;
             NGlobal.MGame.SelectLevelType = LevelType.PVP_DUEL;
+            NGlobal.MGame.nowPlayerTeam = PlayerTeamIndex.PVP_DUEL;
             NRequest.StartGame(new LevelSceneData
             {
                 playerCardInfo = new List<OwnedCardInfo>(history.Video.AttackList),

@@ -43,11 +43,11 @@ public class ProfileServicesTests
     // (filterkey.bytes) is refused by the server; a random name (randomname_English.bytes) is taken
     // and costs the diamonds. The default frame is set at the server; a hero's picture
     // (UILuaChangeIcon) too. A new login keeps the new name, picture and frame; the VIP frame,
-    // without VIP, shows the game's tip and sends nothing.
+    // without VIP, shows the game's tip and sends nothing; its chat shows the chat's history once.
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
     {
-        string log = Played(DataFolder(), 640,
+        string log = Played(DataFolder(), 660,
             "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/ChangeNameButton@230",
             Name + "EnterButton@240",
             Name + "NameInput=damnfool@250", Name + "EnterButton@260", "UIMessageBox/EnterButton@270",
@@ -55,7 +55,8 @@ public class ProfileServicesTests
             "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/DefaultButton@370",
             "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icons/Icon1@410",
             "--open SLogin@420", "UILoginUI/GuestButton@430", "UILoginGame/NameInput=alice@431", "UILoginGame/LoginButton@432",
-            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620");
+            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620",
+            "UILuaBriefChat/OpenChatButton@630");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
         string name = NGlobal.MGame.NickName;
@@ -68,6 +69,9 @@ public class ProfileServicesTests
         Assert.Equal(2, Count(log, "GameServer: Login from user"));
         // The new login's lobby finds no brief chat of the earlier lobby open: no Lua error.
         Assert.DoesNotContain(".lua:", log);
+        // Its chat shows the world room's history once, its six lines as they come (the first lobby read the five
+        // the C# list kept), not after the earlier login's.
+        Assert.Equal("6", UnityEngine.GameObject.Find(Panels + "UILuaChat/LineCount").GetComponent<UILabel>().text);
         Assert.Equal("1002", NGlobal.MGame.IconName);
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk1"));
     }

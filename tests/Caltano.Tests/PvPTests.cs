@@ -195,7 +195,8 @@ public class PvPTests
     // team's hero on the grid's place 6, and the first opponent (Rival3, rank 35) is beaten with them in two
     // phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel, whose close
     // button leads back to the arena. A second fight (Rival2, the first team's hero on place 2) fills a second
-    // history row; the first row's replay plays the first fight again (EGT_APVPVideo). Back in the arena from
+    // history row; after a look at the ladder, the first row's replay plays the first fight again
+    // (EGT_APVPVideo). Back in the arena from
     // the replay, a fight before the wait after the last is over shows the tip and sends nothing. The app goes
     // to the background during the fight: its clock is synced on the way and back.
     [Fact]
@@ -210,14 +211,15 @@ public class PvPTests
             while ((int)wait.GetValue(player) == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(10);
             wait.SetValue(player, 0);
         });
-        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 4700,
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 4740,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/Teams/Team1@255",
             "UILuaAPVPPanel/Heroes/Hero0@258", "UILuaAPVPPanel/Teams/Team0@262", "UILuaAPVPPanel/Places/Place6@265",
             ArenaFight0 + "@280", "--pause 600:1",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/Places/Place2@1260",
             "UILuaAPVPPanel/Opponent1/FightButton@1270", "UIAnylizeData/BackButton@2180", "UILuaAPVPProfit/CloseButton@2240",
-            "UILuaAPVPPanel/HistoryButton@2250", "UILuaAPVPPanel/HistoryRows/Row1/ReplayButton@2260",
-            "UIVideoResult/Anchor/ExitButton@3040", "UILobbyMap/APVPButton@3080", "UILuaAPVPPanel/HistoryButton@3090", ArenaFight0 + "@3100");
+            "UILobbyMenu/HomeButton@2245", "UILobbyMap/PVPButton@2250", "UILobbyMenu/HomeButton@2270", "UILobbyMap/APVPButton@2280",
+            "UILuaAPVPPanel/HistoryButton@2290", "UILuaAPVPPanel/HistoryRows/Row1/ReplayButton@2300",
+            "UIVideoResult/Anchor/ExitButton@3080", "UILobbyMap/APVPButton@3120", "UILuaAPVPPanel/HistoryButton@3130", ArenaFight0 + "@3140");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         // The chosen heroes and place are kept (the arena's page then carries them) and the fight takes them.
@@ -230,7 +232,8 @@ public class PvPTests
         Assert.Contains("Turn 2 of phase 1", output);
         Assert.Equal(2, output.Split("GameServer: SyncAPVPSec lastSec=").Length - 1);
         Assert.Contains("GameServer: EndAPVP against Rival3 win=true rank 40 -> 35", output);
-        // The arena's heroes, both sides and every phase, fight with six times their cards' health (APVPHPRatioAttack/Defence).
+        // The arena's heroes, both sides and every phase, fight with six times their cards' health (APVPHPRatioAttack/Defence);
+        // the replay's too, though the ladder, opened before it, read the ladder's team last.
         Assert.All(HealthFactors(output, "EAS_Attack"), factor => Assert.Equal(6f, factor));
         Assert.All(HealthFactors(output, "EAS_Defence"), factor => Assert.Equal(6f, factor));
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);

@@ -1,6 +1,11 @@
 -- Game.Main: the global functions C# calls on the way from login to the lobby.
 
+-- A new login: the chat's lines of the earlier login go, as CleanWhenSwitchAccount empties the C# lists.
 function GameInit()
+    if NDataChatPackage ~= nil then
+        NDataChatPackage.Rooms = {}
+        NDataChatPackage.WarRooms = {}
+    end
 end
 
 function ReLoadResource()
