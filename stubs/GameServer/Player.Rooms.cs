@@ -79,6 +79,7 @@ public partial class Player
                 {
                     player = new Player(first.m_gamePort, first.m_dataDir);
                     player.DaySeconds = first.DaySeconds;
+                    player.WarSeconds = first.WarSeconds;
                     player.m_world = world;
                     player.SetUserId(first.m_userId + world.PlayersByName.Count);
                     world.PlayersById[player.m_userId] = player;

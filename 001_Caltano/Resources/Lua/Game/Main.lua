@@ -16,8 +16,7 @@ end
 -- The game's codes that NNetErrorImpl leaves to its unknown error: each shows its own text (error_code_N).
 local errorTexts = { [1] = true, [10] = true, [17] = true, [27] = true, [60] = true, [346] = true,
     [347] = true, [350] = true, [357] = true, [361] = true, [370] = true, [388] = true, [753] = true, [800] = true,
-    [801] = true, [802] = true, [804] = true, [805] = true, [853] = true, [854] = true, [110120] = true, [110121] = true }
-errorTexts[1155] = true
+    [801] = true, [802] = true, [804] = true, [805] = true, [853] = true, [854] = true, [1155] = true, [110120] = true, [110121] = true }
 
 function RpcError(code, name, netType)
     if code == 2 and NContainerLobby.Instance ~= nil then
