@@ -71,14 +71,25 @@ public partial class Player
         }
     }
 
+    /// <summary>
+    /// Sets the picture and frame; a frame the player has not earned is refused (result false): c2bgk2 needs
+    /// VIP 1, c2bgk3 VIP 11, c2bgk4 the ladder's first place (best rank 1).
+    /// </summary>
     public UpdateUserIconResponse UpdateUserIcon(UpdateUserIconRequest request)
     {
         lock (m_lock)
         {
-            m_icon = request.Icon;
-            m_iconKuang = request.IconKuang;
-            Console.WriteLine("GameServer: UpdateUserIcon icon=" + m_icon + " kuang=" + m_iconKuang);
-            return UpdateUserIconResponse.CreateBuilder().SetResult(true).Build();
+            string kuang = request.IconKuang;
+            bool earned = kuang == "c2bgk2" ? m_vipLevel >= 1 : kuang == "c2bgk3" ? m_vipLevel >= 11
+                : kuang == "c2bgk4" ? m_bestRanking == 1 : true;
+            if (earned)
+            {
+                m_icon = request.Icon;
+                m_iconKuang = kuang;
+            }
+            Console.WriteLine("GameServer: UpdateUserIcon icon=" + request.Icon + " kuang=" + kuang
+                + (earned ? "" : " refused: vip=" + m_vipLevel + " best ladder rank=" + m_bestRanking));
+            return UpdateUserIconResponse.CreateBuilder().SetResult(earned).Build();
         }
     }
 

@@ -21,6 +21,8 @@ public partial class Player
     // table's health scaled by its level against the level cap (100).
     private List<Rival> m_rivals;
     private int m_ranking = 20;
+    // The best rank the player has held on the ladder (PlayerInfo's competitionMaxRanking).
+    private int m_bestRanking = 20;
     private int m_competitionedNum = 0;
     private int m_competitionFreshCount = 0;
     private int m_competitionBuyCount = 0;
@@ -64,6 +66,18 @@ public partial class Player
             }
         }
         return m_rivals;
+    }
+
+    /// <summary>
+    /// Puts the player at the rank on the ladder, its best so far too ("--ladder-rank N").
+    /// </summary>
+    public void LadderRank(int rank)
+    {
+        lock (m_lock)
+        {
+            m_ranking = m_bestRanking = rank;
+            Console.WriteLine("GameServer: ladder rank " + rank);
+        }
     }
 
     private Competitor Competitor(Rival rival)
@@ -294,6 +308,7 @@ public partial class Player
             {
                 m_ranking = rival.Ranking;
                 rival.Ranking = old;
+                m_bestRanking = Math.Min(m_bestRanking, m_ranking);
             }
             Console.WriteLine("GameServer: EndCompetition against " + rival.Name + " win=" + (win ? "true" : "false")
                 + " ranking " + old + " -> " + m_ranking + " video " + request.CompetitionVideo.Data.Length + " bytes");

@@ -231,6 +231,7 @@ public partial class Player
             builder.Iconkuang = m_iconKuang;
             builder.NickNameCount = m_nickNameCount;
             builder.CompetitionGold = m_competitionGold;
+            builder.CompetitionMaxRanking = m_bestRanking;
             return builder.Build();
         }
     }

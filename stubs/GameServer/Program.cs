@@ -55,6 +55,9 @@ static class Program
         // --war-seconds SECONDS: a guild war lasts that long from its sign-up (an hour).
         int warSeconds = Array.IndexOf(args, "--war-seconds");
         if (warSeconds >= 0) s_first.WarSeconds = int.Parse(args[warSeconds + 1]);
+        // --ladder-rank N: the player's rank on the ladder at the start (20), its best so far too.
+        int ladderRank = Array.IndexOf(args, "--ladder-rank");
+        if (ladderRank >= 0) s_first.LadderRank(int.Parse(args[ladderRank + 1]));
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");

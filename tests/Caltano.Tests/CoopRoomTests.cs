@@ -20,19 +20,48 @@ public class CoopRoomTests
         return ("NMapInfos", Regex.Replace(maps, "^(10101@.*@)\\d+$", "${1}" + hearts, RegexOptions.Multiline));
     }
 
-    // The server stand-in has dora's room on level 10101: the team mode's enter button lists it (the
-    // owner, the level, the hearts its guest needs); its tap with fewer hearts than that shows the
-    // game's "Not enough hearts." box and sends no request (no team, no entering).
+    // The team mode's enter button lists the open rooms: none yet, the list's tip; a refresh with none shows
+    // it again. Then dora (the stand-in's own player) opens a room on level 10101: the refresh button shows it at
+    // once, before the list asks again by itself 3 s on (the owner, the level, the hearts its guest needs); its
+    // tap with fewer hearts than that shows the game's "Not enough hearts." box and sends no request (no team,
+    // no entering).
     [Fact]
     public void TheRoomListShowsARoomThatNeedsMoreHearts()
     {
         string data = DataFolder(GuestHearts(99));
-        string log = Logged(data, "alice", null, 360, "server --coop-room 10101", "UILobbyMap/OnLineButton@220",
-            "UIOnLine/BecomeButton@240", "UIOnLine/BecomeMode/EnterButton@260",
-            "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@300");
+        TextWriter console = Console.Out;
+        var run = new StringWriter();
+        TextWriter synced = TextWriter.Synchronized(run);
+        // Dora's room opens once the list has come empty twice (its opening and the refresh).
+        NextPlayer(player =>
+        {
+            DateTime end = DateTime.Now.AddMinutes(5);
+            while (DateTime.Now < end)
+            {
+                lock (synced) if (Regex.Matches(run.ToString(), "RoomGameList rooms=0").Count >= 2) break;
+                System.Threading.Thread.Sleep(5);
+            }
+            player.OpenCoopRoom(10101);
+        });
+        Console.SetOut(synced);
+        int code;
+        try
+        {
+            code = GuestLogin(data, "alice", null, 340, "UILobbyMap/OnLineButton@220", "UIOnLine/BecomeButton@240",
+                "UIOnLine/BecomeMode/EnterButton@260", "UIOnLineSelectRoom/RefreshButton@270",
+                "UIOnLineSelectRoom/RefreshButton@310", "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100@311");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string log = run.ToString();
+        Assert.True(code == 0, "the player run ended with " + code + ":\n" + log);
 
-        Assert.Contains("GameServer: co-op room 12345678 level=10101 owner=dora", log);
-        Assert.Contains("GameServer: RoomGameList rooms=1", log);
+        Assert.Matches("GameServer: RoomGameList rooms=0\n(.*\n)*?GameServer: RoomGameList rooms=0\n(.*\n)*?"
+            + "GameServer: co-op room 12345678 level=10101 owner=dora\n(.*\n)*?GameServer: RoomGameList rooms=1\n", log);
+        // The row shows from the refresh's answer: the list has not asked by itself yet.
+        Assert.Equal(3, Regex.Matches(log, "GameServer: RoomGameList rooms=").Count);
         string item = Panels + "UIOnLineSelectRoom/Content/Grid/SelectRoomItem100/";
         Assert.Equal("dora", GameObject.Find(item + "OwnerName").GetComponent<UILabel>().text);
         Assert.Equal("99", GameObject.Find(item + "NeedHeart").GetComponent<UILabel>().text);

@@ -37,26 +37,67 @@ public class ProfileServicesTests
         return count;
     }
 
+    // The texts of the tips the lobby shows while the run goes on, in order: a thread looks every few ms
+    // (a tip shows for 1.5 s).
+    private static string PlayedWatchingTips(List<string> tips, string data, int frames, params string[] inputs)
+    {
+        bool done = false;
+        var watcher = new Thread(() =>
+        {
+            string last = null;
+            while (!Volatile.Read(ref done))
+            {
+                string tip = null;
+                try { tip = LastTip(); } catch (Exception) { }
+                if (!string.IsNullOrEmpty(tip) && tip != last) lock (tips) tips.Add(last = tip);
+                Thread.Sleep(2);
+            }
+        });
+        watcher.IsBackground = true;
+        watcher.Start();
+        try
+        {
+            return Played(data, frames, inputs);
+        }
+        finally
+        {
+            Volatile.Write(ref done, true);
+            watcher.Join();
+        }
+    }
+
     private const string Name = "UIPlayerInfoPanel/ChangeNamePanel/";
 
     // The head opens the profile. An empty name is stopped by the client; a name with a banned word
     // (filterkey.bytes) is refused by the server; a random name (randomname_English.bytes) is taken
     // and costs the diamonds. The default frame is set at the server; a hero's picture
-    // (UILuaChangeIcon) too. A new login keeps the new name, picture and frame; the VIP frame,
-    // without VIP, shows the game's tip and sends nothing; its chat shows the chat's history once.
+    // (UILuaChangeIcon) too; the ladder's first place's frame, the player at rank 20, shows the game's tip
+    // and sends nothing. Then the player becomes the ladder's first (the stand-in's rank, set by the test).
+    // A new login keeps the new name, picture and frame (the default frame again: the game's tip "already"),
+    // now takes the ladder's frame; the VIP frames, without VIP (VIP 11 the same), show the game's tips and
+    // send nothing; its chat shows the chat's history once.
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
     {
-        string log = Played(DataFolder(), 660,
+        NextPlayer(player =>
+        {
+            DateTime end = DateTime.Now.AddMinutes(5);
+            while (player.PlayerInfo().Iconkuang != "c2bgk1" && DateTime.Now < end) Thread.Sleep(10);
+            player.LadderRank(1);
+        });
+        var tips = new List<string>();
+        string log = PlayedWatchingTips(tips, DataFolder(), 670,
             "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/ChangeNameButton@230",
             Name + "EnterButton@240",
             Name + "NameInput=damnfool@250", Name + "EnterButton@260", "UIMessageBox/EnterButton@270",
             Name + "RandomButton@300", Name + "EnterButton@310", "UIMessageBox/EnterButton@320",
-            "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/DefaultButton@370",
+            "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/PvpButton@365", "UIChangeIconBg/DefaultButton@370",
             "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icons/Icon1@410",
             "--open SLogin@420", "UILoginUI/GuestButton@430", "UILoginGame/NameInput=alice@431", "UILoginGame/LoginButton@432",
-            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620",
-            "UILuaBriefChat/OpenChatButton@630");
+            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@605", "UIChangeIconBg/Vip11Button@610",
+            "UIChangeIconBg/DefaultButton@613", "UIPlayerInfoPanel/ChangeKuangButton@616", "UIChangeIconBg/PvpButton@619",
+            "UIPlayerInfoPanel/ChangeKuangButton@629", "UIChangeIconBg/VipButton@632",
+            "UILuaBriefChat/OpenChatButton@640");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
         string name = NGlobal.MGame.NickName;
@@ -64,7 +105,15 @@ public class ProfileServicesTests
         Assert.Contains("GameServer: UpdateNickName '" + name + "' -> UPDATE_NICK_NAME_ERRORCODE_SUCCESS", log);
         Assert.Equal(0, NGlobal.MGame.playerInfo.Rmb);
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1001 kuang=c2bgk1"));
-        Assert.Equal("c2bgk1", NGlobal.MGame.IconKuang);
+        // The refused frames sent nothing: the default frame, the picture and the ladder's frame.
+        Assert.Equal(3, Count(log, "sendMessage : UpdateUserIcon"));
+        Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk4"));
+        Assert.Equal("c2bgk4", NGlobal.MGame.IconKuang);
+        Assert.Equal(1, NGlobal.MGame.playerInfo.CompetitionMaxRanking);
+        // From the first login's ladder frame on: its tip, the default frame's and the picture's, then the new login's.
+        const string Ladder = "Only the ladder's first place can use this frame.", Changed = "Your avatar has been changed.";
+        Assert.Equal(new[] { Ladder, Changed, "This frame needs VIP level 11.", "You are already using this frame.", Changed,
+            "This frame needs VIP level 1." }, tips.GetRange(tips.IndexOf(Ladder), tips.Count - tips.IndexOf(Ladder)));
         Assert.Equal("This frame needs VIP level 1.", LastTip());
         Assert.Equal(2, Count(log, "GameServer: Login from user"));
         // The new login's lobby finds no brief chat of the earlier lobby open: no Lua error.
