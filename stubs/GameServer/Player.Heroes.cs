@@ -16,14 +16,23 @@ public partial class Player
     // The client's NConstValue.ComposePrice: gold a chip of a compose.
     private const int ComposePrice = 5000;
     private const int ConsumeTypeExp = 1;
-    private const int MaxSkillPoint = 10;
+    // The client's NConstValue.HeartCDSkillTime: a spent skill point comes back after it.
     private const int SkillPointCdSeconds = 300;
+    // NSysVipFunction's TYPE of the skill points' cap (the client's NSkillPoint counts up to it) and of their
+    // purchase (EVipType.SkillBuy); SysPurchaseConfig's TYPE of their price (NEventBuySkillPoint).
+    private const int VipFunctionSkillPoints = 6;
+    private const int VipFunctionSkillBuy = 17;
+    private const int PurchaseSkillPoint = 2;
 
     // The player's items by their player item id.
     private readonly List<StuffInfo> m_stuff = new List<StuffInfo>();
     private int m_nextStuffId = 1;
-    // Below the cap: the client sends a skill up at once only when it takes the points off the cap (or to none).
-    private int m_skillPoint = MaxSkillPoint - 2;
+    // When the skill points are full again; a point short of the cap for each started SkillPointCdSeconds before
+    // it, as the client counts them (NSyncTimer.NowValue). Two below the cap at first: the client sends a skill
+    // up at once only when it takes the points off the cap (or to none).
+    private int m_skillFullTime = NowSeconds() + 2 * SkillPointCdSeconds;
+    // Skill point purchases today.
+    private int m_buySkillPointCount = 0;
     // A hero not owned yet whose stones the player collects: its summon needs this many.
     private const int WantedActorId = 1004;
     private const int WantedGhostStone = 10;
@@ -209,8 +218,37 @@ public partial class Player
     public SyncSkillPoint SyncSkillPoint()
     {
         int now = NowSeconds();
-        return com.norbelio.common.proto.client.SyncSkillPoint.CreateBuilder().SetSkillPoint(m_skillPoint)
-            .SetCurrentTime(now).SetSkillFullTime(now + (MaxSkillPoint - m_skillPoint) * SkillPointCdSeconds).Build();
+        return com.norbelio.common.proto.client.SyncSkillPoint.CreateBuilder().SetSkillPoint(SkillPoints(now))
+            .SetDailyCurrentCount(m_buySkillPointCount).SetCurrentTime(now).SetSkillFullTime(Math.Max(m_skillFullTime, now)).Build();
+    }
+
+    private int SkillPoints(int now)
+    {
+        int left = Math.Max(0, m_skillFullTime - now);
+        return VipCount(VipFunctionSkillPoints) - (left + SkillPointCdSeconds - 1) / SkillPointCdSeconds;
+    }
+
+    /// <summary>
+    /// Skill points bought: filled to the cap for the purchase table's price of the day's next purchase, while
+    /// the VIP table opens it at the player's VIP level (UN_LOCK); refused with VIP_LESS or RMB_NOT_ENOUGH (2).
+    /// </summary>
+    public BuySkillPointResponse BuySkillPoint()
+    {
+        lock (m_lock)
+        {
+            if (!m_vipFunctionTable.Exists(row => Value(row, "VIP_LEVEL") == m_vipLevel && Value(row, "TYPE") == VipFunctionSkillBuy && Value(row, "UN_LOCK") == 1))
+            {
+                throw new RpcRefused((int)ErrorCode.VIP_LESS);
+            }
+            int cost = PurchaseCost(PurchaseSkillPoint, m_buySkillPointCount);
+            if (m_rmb < cost) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
+            int now = NowSeconds();
+            m_rmb -= cost;
+            m_buySkillPointCount++;
+            m_skillFullTime = now;
+            Console.WriteLine("GameServer: BuySkillPoint cost=" + cost + " bought=" + m_buySkillPointCount + " points=" + SkillPoints(now) + " rmb=" + m_rmb);
+            return BuySkillPointResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetSyncSkillPoint(SyncSkillPoint()).Build();
+        }
     }
 
     private OwnedCardInfo CardById(int id)
@@ -475,9 +513,11 @@ public partial class Player
                 {
                     int index = request.GetSkillIndex(i);
                     int level = index == 1 ? card.Skill1Level : index == 2 ? card.Skill2Level : index == 3 ? card.Skill3Level : card.Skill4Level;
-                    if (m_skillPoint <= 0) throw new RpcRefused(ErrorNoItems);
+                    int now = NowSeconds();
+                    if (SkillPoints(now) <= 0) throw new RpcRefused(ErrorNoItems);
                     TakeGold(Column(m_skillRankTable, level, "GOLD"));
-                    m_skillPoint--;
+                    // As the client's SubSkillPoint: from the cap the time starts now, else it adds on.
+                    m_skillFullTime = Math.Max(m_skillFullTime, now) + SkillPointCdSeconds;
                     total++;
                     if (index == 1) card.Skill1Level++;
                     else if (index == 2) card.Skill2Level++;
@@ -487,7 +527,7 @@ public partial class Player
             }
             ReplaceCard(card.Build());
             Console.WriteLine("GameServer: SkillUp card=" + card.Id + " count=" + total + " skills=" + card.Skill1Level + "," + card.Skill2Level
-                + "," + card.Skill3Level + "," + card.Skill4Level + " gold=" + m_gold + " points=" + m_skillPoint);
+                + "," + card.Skill3Level + "," + card.Skill4Level + " gold=" + m_gold + " points=" + SkillPoints(NowSeconds()));
             return SkillUpResponse.CreateBuilder().SetOwnedCardInfo(card.Build()).SetPlayerInfo(PlayerInfo()).SetSyncSkillPoint(SyncSkillPoint()).Build();
         }
     }

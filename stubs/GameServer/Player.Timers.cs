@@ -40,6 +40,7 @@ public partial class Player
             m_wishingWellUses.Clear();
             m_buyGoldCount = 0;
             m_buyHeartCount = 0;
+            m_buySkillPointCount = 0;
             m_shopRefreshCount = 0;
             m_vipDailyAwardLevel = -1;
             m_costHearts = 0;

@@ -530,6 +530,9 @@ static class Program
             case "SkillUp":
                 reply = s_player.SkillUp(SkillUpRequest.ParseFrom(request));
                 break;
+            case "BuySkillPoint":
+                reply = s_player.BuySkillPoint();
+                break;
             case "StarUp":
                 // Its caller sends a QualityUpRequest.
                 reply = s_player.StarUp(QualityUpRequest.ParseFrom(request).PlayerActorId);

@@ -38,7 +38,8 @@ public class HeroesTests
 
     // J29: the card tab, hero 1001's card, five exp potions on it (a sixth tap finds none and shows the
     // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a potion
-    // bought (BuyExpConsumeItem, NToLuaInterface.RequestBuyItem), a star
+    // bought (BuyExpConsumeItem, NToLuaInterface.RequestBuyItem) for its RMB_VALUE, 60 of the 100 diamonds, a
+    // second refused for the diamonds (the top-up dialog), a star
     // up with its result panel, and a second star up that lacks stones and shows the tip.
     [Fact]
     public void CardGrowsByExpSkillsAndStarFromTheCardPackage()
@@ -48,12 +49,14 @@ public class HeroesTests
             CardInfo + "AddExpButton@260", AddExpHero + "280", AddExpHero + "300", AddExpHero + "320",
             AddExpHero + "340", AddExpHero + "360", AddExpHero + "380", "UIAddExp/ReturnButton@400",
             CardInfo + "SkillA@430", CardInfo + "SkillF@435", CardInfo + "SkillJ@440", CardInfo + "SkillP@445",
-            CardInfo + "SkillA@450", CardInfo + "BuyExpButton@460", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
+            CardInfo + "SkillA@450", CardInfo + "BuyExpButton@460", CardInfo + "BuyExpButton@465", CardInfo + "StarUpButton@470", "UIStarUp/NextButton@500",
             "UIStarUp/NextButton@510", CardInfo + "StarUpButton@530", CardInfo + "ReturnButton@550");
 
         Assert.Contains("GameServer: UseConsumeItem item=880010 count=5 card=1 left=0", log);
         Assert.Equal(1, Count(log, "GameServer: UseConsumeItem item="));
-        Assert.Contains("GameServer: BuyExpConsumeItem item=880010 count=1 held=1 rmb=100", log);
+        Assert.Contains("GameServer: BuyExpConsumeItem item=880010 count=1 held=1 rmb=40", log);
+        Assert.Contains("GameServer: BuyExpConsumeItem refused with error 2", log);
+        Assert.Contains("Not enough diamonds. Top up now?", MessageText());
         Assert.Equal(1, NGlobal.MGame.StuffInfoPackage.ItemCount(880010));
         Assert.Contains("GameServer: SkillUp card=1 count=5 skills=3,2,2,2", log);
         Assert.Equal(1, Count(log, "GameServer: SkillUp card="));
@@ -455,6 +458,62 @@ public class HeroesTests
         Assert.Equal(11, Assert.Throws<RpcRefused>(() => player.ComposeItem(10002)).Code);
         Assert.Equal(1, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 30003).Count);
         Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10002).Count);
+    }
+
+    // J38: a VIP 1 player with no skill points, the next due 10 s after the server starts: after a wait the
+    // client and the server have both counted it back, and skill A takes it (SkillUp at once, none left); skill
+    // J then only shows the tip. The buy button (NEventBuySkillPoint) asks the day's first
+    // price (SysPurchaseConfig TYPE 2: 10 diamonds) and BuySkillPoint fills the points to the cap; skill F takes
+    // one (SkillUp at once, 9 left); a second purchase costs the second row's 20.
+    [Fact]
+    public void SkillPointsComeBackAndAreBought()
+    {
+        NextPlayer(player =>
+        {
+            lock (Field(player, "m_lock"))
+            {
+                SetField(player, "m_skillFullTime", Player.NowSeconds() + 9 * 300 + 10);
+                SetField(player, "m_vipLevel", 1);
+            }
+        });
+        string log = Logged(DataFolder(), "alice", null, 350,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", "--pause 250:10", CardInfo + "SkillA@260",
+            CardInfo + "SkillJ@270", CardInfo + "BuySkillPointButton@280", "UIMessageBox/EnterButton@290", CardInfo + "SkillF@310",
+            CardInfo + "BuySkillPointButton@320", "UIMessageBox/EnterButton@330");
+
+        Assert.Contains("GameServer: SkillUp card=1 count=1 skills=2,1,1,1 gold=900 points=0", log);
+        Assert.DoesNotContain("SkillUp refused", log);
+        Assert.Contains("GameServer: BuySkillPoint cost=10 bought=1 points=10 rmb=90", log);
+        Assert.Contains("GameServer: SkillUp card=1 count=1 skills=2,2,1,1 gold=800 points=9", log);
+        Assert.Contains("GameServer: BuySkillPoint cost=20 bought=2 points=10 rmb=70", log);
+        Assert.Equal(2, Count(log, "GameServer: SkillUp card="));
+        Assert.Equal(10, NGlobal.MGame.syncSkill.SkillPoint);
+        Assert.Equal(70, NGlobal.MGame.playerInfo.Rmb);
+        Assert.Equal("Skill points: 10 (full)", UnityEngine.GameObject.Find("UI Root/Camera/Panels/UICardInfo/SkillPoints").GetComponent<UILabel>().text);
+        Assert.Equal("No skill points left.", TipText());
+    }
+
+    // J38: a VIP 0 player with no skill points: the buy button's confirm shows the VIP dialog (text 246, the
+    // VIP table opens the purchase at VIP 1) and nothing is sent.
+    [Fact]
+    public void SkillPointsAreNotSoldBelowTheirVipLevel()
+    {
+        NextPlayer(player =>
+        {
+            lock (Field(player, "m_lock")) SetField(player, "m_skillFullTime", Player.NowSeconds() + 10 * 300);
+        });
+        string log = Logged(DataFolder(), "alice", null, 300,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card1@240", CardInfo + "BuySkillPointButton@260",
+            "UIMessageBox/EnterButton@270");
+
+        Assert.Contains("Buying skill points needs a higher VIP level. Top up now?", MessageText());
+        Assert.DoesNotContain("GameServer: BuySkillPoint", log);
+        Assert.Equal(0, NGlobal.MGame.syncSkill.SkillPoint);
+    }
+
+    private static void SetField(Player player, string name, object value)
+    {
+        typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, value);
     }
 
     // J29: exp potions stop at the player level's ACTOR_LEVEL_MAX (here 2), one exp short of the next level,
