@@ -29,7 +29,7 @@ public class NUIDownload : NViewBase {
 			{
 				ShowKb(1);
 				progressSlider.value = 1;
-				NGlobal.MScene.LoginToGameScene();
+				NGlobal.MScene.HandleLogin();
 			}else{
 				NViewContainerBase.Instance.CreateInfo(462,EMessageType.EMT_ONEBTN,()=>{
 					NGlobal.MScene.OpenLoginScene();

@@ -26,6 +26,9 @@ static class Program
     static string s_notice = string.Empty;
     // --maintenance: the server is under maintenance and refuses every request.
     static bool s_maintenance = false;
+    // --new-bundle NAME: a bundle published after the update gate (see HttpBody).
+    static string s_newBundle = null;
+    static int s_commonIndexRequests = 0;
 
     static int Main(string[] args)
     {
@@ -42,6 +45,9 @@ static class Program
         int notice = Array.IndexOf(args, "--notice");
         s_notice = notice >= 0 && notice + 1 < args.Length ? args[notice + 1] : string.Empty;
         s_maintenance = Array.IndexOf(args, "--maintenance") >= 0;
+        int newBundle = Array.IndexOf(args, "--new-bundle");
+        s_newBundle = newBundle >= 0 ? args[newBundle + 1] : null;
+        s_commonIndexRequests = 0;
         // The zone game socket is pointed back at this server, so game RPCs are answered here too.
         // The player's levels and cards follow the client's own tables in the data folder.
         s_first = new Player(s_port, s_data);
@@ -973,6 +979,19 @@ static class Program
     }
 
     /// <summary>
+    /// The --new-bundle's file: the data folder's resource of that name (a table, a prefab), or null when it has none.
+    /// </summary>
+    static string NewBundle()
+    {
+        foreach (string extension in new[] { ".bytes", ".txt", ".prefab.txt" })
+        {
+            string file = Path.Combine(s_data, "Resources", s_newBundle + extension);
+            if (File.Exists(file)) return File.ReadAllText(file);
+        }
+        return null;
+    }
+
+    /// <summary>
     /// The body of one HTTP page, or null when there is none.
     /// </summary>
     static string HttpBody(string path, System.Collections.Specialized.NameValueCollection query)
@@ -994,8 +1013,17 @@ static class Program
         }
         if (path.StartsWith("/res/") && path.EndsWith("NBundleInfos.bytes"))
         {
-            // The bundle index: the column row alone, so no bundle is newer than the packaged ones.
-            return "ID@ElementName@FileName@Version@Extension@FileBytes\n";
+            // The bundle index: the column row alone, so no bundle is newer than the packaged ones. With
+            // --new-bundle the common index (not a language's, under /res/lan/) lists that bundle, of version 2
+            // (the packaged resources' is 1), from its second request on: the login's check, after the update gate's.
+            string index = "ID@ElementName@FileName@Version@Extension@FileBytes\n";
+            if (s_newBundle != null && !path.StartsWith("/res/lan/") && System.Threading.Interlocked.Increment(ref s_commonIndexRequests) > 1)
+                index += "1@" + s_newBundle + "@" + s_newBundle + "@2@.assetbundle@" + Encoding.UTF8.GetByteCount(NewBundle() ?? "") + "\n";
+            return index;
+        }
+        if (s_newBundle != null && path.StartsWith("/res/") && path.EndsWith("/" + s_newBundle + ".assetbundle"))
+        {
+            return NewBundle();
         }
         if (path == "/login/guest/guestlogin")
         {

@@ -11,26 +11,47 @@ using static PlayerRun;
 public class StartPathTests
 {
     // The start asks its addresses of the stand-in only (the notice too, PlayerPrefs NoticeUrl), its
-    // tables load without the VIP table's error and the texts shown on the way are all there.
+    // tables load without the VIP table's error and the texts shown on the way are all there. The stand-in's
+    // index gains a bundle after the update gate: the login's check downloads it (UIDownload), and the login
+    // goes on as without a download, the player's data first, so the lobby opens with the player's heroes.
     [Fact]
     public void GuestLoginReachesTheLobby()
     {
         TextWriter errors = Console.Error;
         var errorLog = new StringWriter();
         Console.SetError(TextWriter.Synchronized(errorLog));
+        string data = DataFolder();
         string log;
         try
         {
-            log = Logged(DataFolder(), "alice", "NContainerLobby.Instance.LoadFinish", 1300);
+            log = Logged(data, "alice", "NContainerLobby.Instance.LoadFinish", 1300, "server --new-bundle Text/NFunctionList");
         }
         finally
         {
             Console.SetError(errors);
         }
         Assert.Contains("GameServer: HTTP /notice.txt", log);
+        Assert.Contains("downCount : 1", log);
+        Assert.Contains("GameServer: HTTP /res/999999/Android/Text/NFunctionList.assetbundle", log);
+        Assert.True(File.Exists(Path.Combine(data, "persistent", "Text", "NFunctionList.assetbundle")));
+        Assert.Contains("GameServer: CommonUserData from user", log);
+        Assert.Equal(3, NGlobal.MGame.CardInfoPackage.GetOwnedCards().Count);
         Assert.DoesNotContain("VipFunction table error", errorLog.ToString());
         Assert.DoesNotContain("is not find", errorLog.ToString());
         Assert.DoesNotContain("Not allowed same key", errorLog.ToString());
+    }
+
+    // A bundle the index lists but the stand-in cannot serve (its data has no such table): three tries, then
+    // the download's dialog 462 (its button goes back to the login); the login goes no further.
+    [Fact]
+    public void ABundleThatFailsToDownloadShowsItsDialog()
+    {
+        string log = Logged(DataFolder(), "alice", null, 200, "server --new-bundle Text/NoSuchTable");
+        Assert.Equal(3, log.Split("GameServer: HTTP /res/999999/Android/Text/NoSuchTable.assetbundle").Length - 1);
+        Assert.True(UnityEngine.GameObject.Find(Panels + "UIMessageBox").activeSelf);
+        Assert.Equal("Download failed. Please try again.",
+            UnityEngine.GameObject.Find(Panels + "UIMessageBox/ScrollView/Content").GetComponent<UILabel>().text);
+        Assert.DoesNotContain("CommonUserData", log);
     }
 
     [Fact]
