@@ -42,7 +42,8 @@ public class ProfileServicesTests
     // The head opens the profile. An empty name is stopped by the client; a name with a banned word
     // (filterkey.bytes) is refused by the server; a random name (randomname_English.bytes) is taken
     // and costs the diamonds. The default frame is set at the server; a hero's picture
-    // (UILuaChangeIcon) too. A new login keeps the new name, picture and frame; the VIP frame,
+    // (UILuaChangeIcon) too. A new login keeps the new name, picture and frame, which its profile shows with
+    // the level, ID and the heroes' level cap; a name typed there and the rename closed sends nothing; the VIP frame,
     // without VIP, shows the game's tip and sends nothing; its chat shows the chat's history once.
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
@@ -55,7 +56,8 @@ public class ProfileServicesTests
             "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/DefaultButton@370",
             "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icons/Icon1@410",
             "--open SLogin@420", "UILoginUI/GuestButton@430", "UILoginGame/NameInput=alice@431", "UILoginGame/LoginButton@432",
-            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620",
+            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeNameButton@603", Name + "NameInput=bob@604",
+            Name + "CloseButton@606", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/VipButton@620",
             "UILuaBriefChat/OpenChatButton@630");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
@@ -74,6 +76,15 @@ public class ProfileServicesTests
         Assert.Equal("6", UnityEngine.GameObject.Find(Panels + "UILuaChat/LineCount").GetComponent<UILabel>().text);
         Assert.Equal("1002", NGlobal.MGame.IconName);
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk1"));
+        Func<string, UnityEngine.GameObject> profile = path =>
+            UnityEngine.GameObject.Find(Panels.TrimEnd('/')).transform.Find("UIPlayerInfoPanel/" + path).gameObject;
+        Assert.Equal(name, profile("Name").GetComponent<UILabel>().text);
+        Assert.Equal("1", profile("Level").GetComponent<UILabel>().text);
+        Assert.Equal(NGlobal.MGame.playerInfo.UserId.ToString(), profile("UserId").GetComponent<UILabel>().text);
+        Assert.Equal("10", profile("CardMaxLevel").GetComponent<UILabel>().text);
+        Assert.Equal("1002", profile("Icon").GetComponent<UITexture>().mainTexture.name);
+        Assert.Equal("c2bgk1", profile("IconKuang").GetComponent<UISprite>().spriteName);
+        Assert.False(profile("ChangeNamePanel").activeSelf);
     }
 
     // Music and sound off and a push on in the settings save the mask (PlayerPrefs "set") at once, and the
