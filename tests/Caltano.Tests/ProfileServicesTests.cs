@@ -73,9 +73,10 @@ public class ProfileServicesTests
     // and costs the diamonds. The default frame is set at the server; a hero's picture
     // (UILuaChangeIcon) too; the ladder's first place's frame, the player at rank 20, shows the game's tip
     // and sends nothing. Then the player becomes the ladder's first (the stand-in's rank, set by the test).
-    // A new login keeps the new name, picture and frame (the default frame again: the game's tip "already"),
-    // now takes the ladder's frame; the VIP frames, without VIP (VIP 11 the same), show the game's tips and
-    // send nothing; its chat shows the chat's history once.
+    // A new login keeps the new name, picture and frame, which its profile shows with the level, ID and the
+    // heroes' level cap; a name typed there and the rename closed sends nothing; the default frame again gives
+    // the game's tip "already", the ladder's frame is now taken; the VIP frames, without VIP (VIP 11 the same),
+    // show the game's tips and send nothing; its chat shows the chat's history once.
     [Fact]
     public void ProfileRenamesAndSetsTheFrame()
     {
@@ -94,10 +95,11 @@ public class ProfileServicesTests
             "UIPlayerInfoPanel/ChangeKuangButton@360", "UIChangeIconBg/PvpButton@365", "UIChangeIconBg/DefaultButton@370",
             "UIPlayerInfoPanel/ChangeIconButton@400", "UILuaChangeIcon/Icons/Icon1@410",
             "--open SLogin@420", "UILoginUI/GuestButton@430", "UILoginGame/NameInput=alice@431", "UILoginGame/LoginButton@432",
-            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeKuangButton@605", "UIChangeIconBg/Vip11Button@610",
-            "UIChangeIconBg/DefaultButton@613", "UIPlayerInfoPanel/ChangeKuangButton@616", "UIChangeIconBg/PvpButton@619",
-            "UIPlayerInfoPanel/ChangeKuangButton@629", "UIChangeIconBg/VipButton@632",
-            "UILuaBriefChat/OpenChatButton@640");
+            "UILobbyPlayer/OpenPlayerInfoPanel@600", "UIPlayerInfoPanel/ChangeNameButton@603", Name + "NameInput=bob@604",
+            Name + "CloseButton@606", "UIPlayerInfoPanel/ChangeKuangButton@610", "UIChangeIconBg/Vip11Button@613",
+            "UIChangeIconBg/DefaultButton@616", "UIPlayerInfoPanel/ChangeKuangButton@619", "UIChangeIconBg/PvpButton@622",
+            "UIPlayerInfoPanel/ChangeKuangButton@632", "UIChangeIconBg/VipButton@635",
+            "UILuaBriefChat/OpenChatButton@645");
         Assert.Equal(2, Count(log, "GameServer: UpdateNickName '"));
         Assert.Contains("GameServer: UpdateNickName 'damnfool' -> UPDATE_NICK_NAME_ERRORCODE_STRING, name alice", log);
         string name = NGlobal.MGame.NickName;
@@ -123,6 +125,15 @@ public class ProfileServicesTests
         Assert.Equal("6", UnityEngine.GameObject.Find(Panels + "UILuaChat/LineCount").GetComponent<UILabel>().text);
         Assert.Equal("1002", NGlobal.MGame.IconName);
         Assert.Equal(1, Count(log, "GameServer: UpdateUserIcon icon=1002 kuang=c2bgk1"));
+        Func<string, UnityEngine.GameObject> profile = path =>
+            UnityEngine.GameObject.Find(Panels.TrimEnd('/')).transform.Find("UIPlayerInfoPanel/" + path).gameObject;
+        Assert.Equal(name, profile("Name").GetComponent<UILabel>().text);
+        Assert.Equal("1", profile("Level").GetComponent<UILabel>().text);
+        Assert.Equal(NGlobal.MGame.playerInfo.UserId.ToString(), profile("UserId").GetComponent<UILabel>().text);
+        Assert.Equal("10", profile("CardMaxLevel").GetComponent<UILabel>().text);
+        Assert.Equal("1002", profile("Icon").GetComponent<UITexture>().mainTexture.name);
+        Assert.Equal("c2bgk4", profile("IconKuang").GetComponent<UISprite>().spriteName);
+        Assert.False(profile("ChangeNamePanel").activeSelf);
     }
 
     // Music and sound off and a push on in the settings save the mask (PlayerPrefs "set") at once, and the
