@@ -142,10 +142,11 @@ public partial class Player
             .SetLastLoginTime(NowSeconds()).SetJoinGuildTime(NowSeconds()).Build();
     }
 
+    // The player's guild, while the guild holds the player among its members (a member removed is out).
     private Guild MyGuild()
     {
         Guild guild;
-        return m_guildId != 0 && m_guilds.TryGetValue(m_guildId, out guild) ? guild : null;
+        return m_guildId != 0 && m_guilds.TryGetValue(m_guildId, out guild) && Member(guild, m_userId) != null ? guild : null;
     }
 
     // The player's guild in its PlayerInfo.
@@ -274,7 +275,8 @@ public partial class Player
         Guild guild = MyGuild();
         if (guild == null)
         {
-            throw new RpcRefused(1);
+            // A member the guild removed: GUILD_MEMBER_NOT_EXIST, on which the game clears its guild.
+            throw new RpcRefused(m_guildId != 0 && m_guilds.ContainsKey(m_guildId) ? (int)ErrorCode.GUILD_MEMBER_NOT_EXIST : 1);
         }
         return guild;
     }
@@ -639,9 +641,27 @@ public partial class Player
                 throw new RpcRefused(1);
             }
             m_mercenaries.Add(MyMercenaryInfo.CreateBuilder().SetOwnedCardId(ownedCardId).SetSendTime(NowSeconds()).SetEmployGold(0).Build());
+            LentCards().Add(m_cards.First(c => c.Id == ownedCardId));
             Console.WriteLine("GameServer: SendMercenary card=" + ownedCardId + " lent=" + m_mercenaries.Count);
             return SendMercenaryResponse.CreateBuilder().AddRangeMyMercenaryInfo(m_mercenaries).Build();
         }
+    }
+
+    // The cards each login lent as mercenaries, as they were lent, by the login's user id.
+    private partial class World
+    {
+        public readonly Dictionary<long, List<OwnedCardInfo>> LentCards = new Dictionary<long, List<OwnedCardInfo>>();
+    }
+
+    // The player's lent cards in the world; a guild request holds them locked.
+    private List<OwnedCardInfo> LentCards()
+    {
+        List<OwnedCardInfo> cards;
+        if (!CoopWorld().LentCards.TryGetValue(m_userId, out cards))
+        {
+            CoopWorld().LentCards[m_userId] = cards = new List<OwnedCardInfo>();
+        }
+        return cards;
     }
 
     // The chat: open, with one world room (the id the game's editor platform keeps history for) and, for a
@@ -937,11 +957,15 @@ public partial class Player
     }
 
     /// <summary>
-    /// The leader's mail to all members, once an hour (the player, a member, gets it too); the reply is the
-    /// seconds until the next may go, a mail sent earlier within the hour is not sent.
+    /// The leader's mail to all members, once an hour: each member who logged in (the player among them) gets
+    /// it in its mailbox; the reply is the seconds until the next may go, a mail sent earlier within the hour is not sent.
     /// </summary>
     public SendGuildMailResponse SendGuildMail(SendGuildMailRequest request)
     {
+        List<Player> players;
+        lock (CoopWorld()) players = CoopWorld().PlayersById.Values.ToList();
+        List<Player> members = new List<Player>();
+        long wait;
         lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
@@ -949,18 +973,33 @@ public partial class Player
             {
                 throw new RpcRefused((int)ErrorCode.GUILD_NOT_HAVE_RIGHT);
             }
-            long wait = m_guildMailTime + GuildMailSeconds - NowSeconds();
+            wait = m_guildMailTime + GuildMailSeconds - NowSeconds();
             if (wait <= 0)
             {
                 m_guildMailTime = NowSeconds();
                 wait = GuildMailSeconds;
-                m_mails.Add(MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1)
-                    .SetTitle(request.Title).SetContent(request.Content).SetSenderName(request.SenderName)
-                    .SetCreateTimeSecond(NowSeconds()).SetIsRead(0).SetMailAttachment(MailAttachment.CreateBuilder().SetCurrency("").Build()).Build());
+                members = players.Where(p => p.MyGuild() == guild).ToList();
                 Console.WriteLine("GameServer: SendGuildMail guild=" + guild.Id + " to=" + guild.Members.Count + " title=" + request.Title);
             }
-            return SendGuildMailResponse.CreateBuilder().SetToNextSendSecs((int)wait).Build();
         }
+        foreach (Player member in members)
+        {
+            member.GetGuildMail(request);
+        }
+        return SendGuildMailResponse.CreateBuilder().SetToNextSendSecs((int)wait).Build();
+    }
+
+    // A guild mail in the player's mailbox: the new-mail flag is pushed to its connections.
+    private void GetGuildMail(SendGuildMailRequest request)
+    {
+        lock (m_lock)
+        {
+            m_mails.Add(MailInfo.CreateBuilder().SetId(m_mails.Count == 0 ? 1 : m_mails[m_mails.Count - 1].Id + 1)
+                .SetTitle(request.Title).SetContent(request.Content).SetSenderName(request.SenderName)
+                .SetCreateTimeSecond(NowSeconds()).SetIsRead(0).SetMailAttachment(MailAttachment.CreateBuilder().SetCurrency("").Build()).Build());
+            Console.WriteLine("GameServer: guild mail to " + m_nickName + ": " + m_mails.Count + " mails");
+        }
+        Program.Push("#SocketSyncPointPush", MailSyncPoint(), m_userId);
     }
 
     /// <summary>
@@ -1033,11 +1072,6 @@ public partial class Player
             {
                 return builder.Build();
             }
-            foreach (MyMercenaryInfo lent in m_mercenaries)
-            {
-                builder.AddMercenaryInfo(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(m_cards.First(c => c.Id == lent.OwnedCardId))
-                    .SetOwnerName(m_nickName).SetPayGold(0).SetIsMercenary(false));
-            }
             MercenaryInfo hired;
             m_hiredMercenaries.TryGetValue(index, out hired);
             foreach (MercenaryInfo offered in MembersMercenaries(guild))
@@ -1050,24 +1084,35 @@ public partial class Player
         }
     }
 
-    // The cards other members lent: a card of the hero with the member's user id as its id; the tables
-    // give no price.
+    // The cards the members lent: a login's as it lent them, a stand-in member's a card of the hero with the
+    // member's user id as its id; the tables give no price.
     private List<MercenaryInfo> MembersMercenaries(Guild guild)
     {
         var list = new List<MercenaryInfo>();
-        foreach (var lent in guild.LentActors)
+        foreach (GuildMember member in guild.Members)
         {
-            GuildMember member = guild.Members.FirstOrDefault(m => m.UserId == lent.Key);
-            if (member == null) continue;
-            OwnedCardInfo card = NewCard((int)lent.Key, lent.Value).ToBuilder().SetUserId(lent.Key).Build();
-            list.Add(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(card).SetOwnerName(member.Name).SetPayGold(0).SetIsMercenary(false).Build());
+            int actorId;
+            List<OwnedCardInfo> cards;
+            var lent = new List<OwnedCardInfo>();
+            if (guild.LentActors.TryGetValue(member.UserId, out actorId))
+            {
+                lent.Add(NewCard((int)member.UserId, actorId).ToBuilder().SetUserId(member.UserId).Build());
+            }
+            if (CoopWorld().LentCards.TryGetValue(member.UserId, out cards))
+            {
+                lent.AddRange(cards);
+            }
+            foreach (OwnedCardInfo card in lent)
+            {
+                list.Add(MercenaryInfo.CreateBuilder().SetOwnedCardInfo(card).SetOwnerName(member.Name).SetPayGold(0).SetIsMercenary(false).Build());
+            }
         }
         return list;
     }
 
     /// <summary>
     /// Another member's lent card hired for one mode from the hero selection, at its price (the tables give
-    /// none); a card the guild does not offer, or a second hire for the same mode, is refused.
+    /// none); a card the guild does not offer, the player's own, or a second hire for the same mode, is refused.
     /// </summary>
     public EmployMercenaryResponse EmployMercenary(EmployMercenaryRequest request)
     {
@@ -1075,7 +1120,7 @@ public partial class Player
         {
             Guild guild = MyGuildOrRefuse();
             MercenaryInfo offered = MembersMercenaries(guild).FirstOrDefault(m => m.OwnedCardInfo.Id == request.OwnedCardId
-                && m.OwnedCardInfo.UserId == request.OwnedCardUserId);
+                && m.OwnedCardInfo.UserId == request.OwnedCardUserId && m.OwnedCardInfo.UserId != m_userId);
             if (offered == null || m_hiredMercenaries.ContainsKey(request.FunctionId))
             {
                 throw new RpcRefused((int)ErrorCode.MERCENARY_CANNOT_EMPLOY);
@@ -1106,7 +1151,7 @@ public partial class Player
     /// </summary>
     public BackMercenaryResponse BackMercenary(int ownedCardId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             MyMercenaryInfo lent = m_mercenaries.FirstOrDefault(m => m.OwnedCardId == ownedCardId);
             if (lent == null)
@@ -1114,6 +1159,7 @@ public partial class Player
                 throw new RpcRefused(1);
             }
             m_mercenaries.Remove(lent);
+            LentCards().RemoveAll(c => c.Id == ownedCardId);
             m_gold += lent.EmployGold;
             Console.WriteLine("GameServer: BackMercenary card=" + ownedCardId + " employGold=" + lent.EmployGold + " lent=" + m_mercenaries.Count);
             return BackMercenaryResponse.CreateBuilder().SetEmployGold(lent.EmployGold).SetSendGold(0)

@@ -94,25 +94,38 @@ public class GuildTests
     // J44: two logins share the guilds. Rhea (a child process) creates "Star Guild" (103), whose leader approves
     // the applications; sven (here, from once her guild is made) finds it by its id and applies. Her applications
     // list a row for him after the stand-in's two, and she approves it; sven's guild list then takes him to the
-    // guild's page, and each one's member list holds the other.
+    // guild's page, and each one's member list holds the other. Her guild mail reaches both mailboxes. J45: sven
+    // lends his first card; his own card in the tower's mercenaries is refused him, rhea hires it there, and he calls
+    // it back. J44: rhea removes him; his next tap (the page's quit) gets the game's GUILD_MEMBER_NOT_EXIST dialog,
+    // whose OK clears his guild, and he joins guild 101.
     [Fact]
     public void GuildOfOneLoginIsJoinedByAnother()
     {
         const string page = "UILuaMainGuildMember/";
-        string data = DataFolder();
+        string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"));
+        string data = DataFolder(("config", config.Replace("MercenaryRequestLevel:10", "MercenaryRequestLevel:1")));
         int port = FreePort(), httpPort = FreePort();
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         var rhea = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Star Guild@260", "UILuaCreateGuild/ApplyTypeButton@265", "UILuaCreateGuild/CreateButton@270",
-            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "MembersButton@720" };
+            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "MembersButton@720",
+            page + "SettingsButton@730", "UILuaGuildManager/MailButton@740", "UILobbyMap/PataButton@960", "UILuaPata/FightButton@990",
+            "UISelectActor/ActorList/Mercenary@1020", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1040",
+            "UIMessageBox/EnterButton@1055", "UILobbyMap/GuildButton@1070", page + "ManageButton@1230",
+            "UILuaMemberManager/RemoveButton@1240" };
         var sven = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=103@240",
-            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560" };
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560",
+            page + "MercenaryButton@580", "UILobbyMap/OpenUIMail@590", "UILobbyMap/PataButton@620", "UILuaPata/FightButton@650",
+            "UISelectActor/ActorList/Mercenary@680", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@700", "UIMessageBox/EnterButton@715",
+            "UILobbyMap/GuildButton@800", page + "MercenariesButton@820", "UIGuildMercenary/BackButton@830",
+            page + "QuitButton@980", "UIMessageBox/CenterButton@1000", "UILobbyMap/GuildButton@1010",
+            "UIGuildList/SearchInput=101@1030", "UIGuildList/SearchButton@1040", "UIGuildList/ApplyButton@1060" };
         var rheaLog = new StringBuilder();
-        using (Process child = Child(HostOptions(data, httpPort, "rhea", 740, rhea), rheaLog))
+        using (Process child = Child(HostOptions(data, httpPort, "rhea", 1260, rhea), rheaLog))
         {
             bool Created() { lock (rheaLog) return rheaLog.ToString().Contains("sendMessage : CreateGuild"); }
             for (int wait = 0; wait < 1200 && !Created(); wait++) Thread.Sleep(100);
-            string log = InProcess(HostOptions(data, httpPort, "sven", 580, sven));
+            string log = InProcess(HostOptions(data, httpPort, "sven", 1080, sven));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
             Assert.True(child.ExitCode == 0, rheaLog.ToString());
@@ -122,10 +135,46 @@ public class GuildTests
             Assert.Contains("GameServer: GuildApplyList guild=103 applicants=3", log);
             Assert.Contains("GameServer: ApproveApply sven result=True members=2", log);
             Assert.Contains("GameServer: ShowGuildPage guild=103 members=2", log);
-            Assert.Equal(2, log.Split('\n').Count(line => line.Contains("GameServer: GuildMemberList guild=103 members=2 (rhea, sven)")));
-            Assert.Equal(103, NGlobal.MGame.playerInfo.GuildId);
-            Assert.Contains("rhea", NGlobal.MGame.GuildPackage.GuildMemberList.Cast<GuildMember>().Select(m => m.Name));
+            Assert.Equal(3, log.Split('\n').Count(line => line.Contains("GameServer: GuildMemberList guild=103 members=2 (rhea, sven)")));
+            // The guild mail in both boxes: sven's shows it.
+            Assert.Contains("GameServer: SendGuildMail guild=103 to=2 title=Star Guild", log);
+            Assert.Contains("GameServer: guild mail to rhea: 5 mails", log);
+            Assert.Contains("GameServer: guild mail to sven: 5 mails", log);
+            Assert.Contains("GameServer: ShowMail 6 mails", log);
+            Assert.Equal("Star Guild", NGlobal.MGame.MailPackage.MailDataById(5).m_title);
+            Assert.Equal("rhea", NGlobal.MGame.MailPackage.MailDataById(5).m_senderName);
+            // The lent card: refused to its owner, hired by the other member, called back.
+            Assert.Contains("GameServer: SendMercenary card=1 lent=1", log);
+            Assert.Contains("GameServer: ShowGuildMercenary index=3 mercenaries=1 hired=False", log);
+            Assert.Contains("GameServer: EmployMercenary refused with error " + (int)ErrorCode.MERCENARY_CANNOT_EMPLOY, log);
+            Assert.Contains("GameServer: EmployMercenary card=1 owner=sven mode=DEMONTOWER_MER", log);
+            Assert.Contains("GameServer: BackMercenary card=1 employGold=0 lent=0", log);
+            // Removed while logged in: the next tap clears the guild, and another guild takes him.
+            Assert.Contains("GameServer: RemoveGuildMember user=10002 result=True members=1", log);
+            Assert.Contains("GameServer: QuitGuild refused with error " + (int)ErrorCode.GUILD_MEMBER_NOT_EXIST, log);
+            Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
+            Assert.Equal(101, NGlobal.MGame.playerInfo.GuildId);
         }
+    }
+
+    // J44: a login removed from its guild while logged out is out of it at its next login, and its lent card
+    // leaves the guild's mercenaries; it joins another guild.
+    [Fact]
+    public void GuildMemberRemovedWhileLoggedOutIsOutAtItsNextLogin()
+    {
+        Player rhea = new Player(FreePort(), DataFolder());
+        Player Login(string name) => Player.ForRequest(rhea, "Login", LoginRequest.CreateBuilder().SetXdId(name).Build().ToByteArray(), null);
+        Login("rhea");
+        Player sven = Login("sven");
+        rhea.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Star Guild").SetGuildApplyType(GuildApplyType.ALL_JOIN).Build());
+        Assert.Equal(1, sven.UserGuildApply(103).Result);
+        sven.SendMercenary(1);
+        Assert.Equal(1, rhea.ShowGuildMercenary(GuildMercenaryIndex.ALL_MER).MercenaryInfoCount);
+        Assert.True(rhea.RemoveGuildMember(10002).Result);
+        Assert.Equal(0, rhea.ShowGuildMercenary(GuildMercenaryIndex.ALL_MER).MercenaryInfoCount);
+        Assert.Equal(0, sven.Login("sven").PlayerInfo.GuildId);
+        Assert.Equal(1, sven.UserGuildApply(101).Result);
+        Assert.Equal(101, sven.PlayerInfo().GuildId);
     }
 
     // J44: a create tap with no name shows the game's tip and sends nothing.
