@@ -119,7 +119,7 @@ public partial class Player
     private static Dictionary<int, Guild> StandInGuilds()
     {
         var guilds = new Dictionary<int, Guild>();
-        Guild wolves = new Guild { Id = 101, Name = "Iron Wolves", Note = "Hunt together.", Level = 2, Exp = 120 };
+        Guild wolves = new Guild { Id = 101, Name = "Iron Wolves", Note = "Hunt together.", Level = 2, Exp = 120, PublishedLevelId = GuildBossLevelId };
         wolves.Members.Add(StandInMember(20001, "Greymane", 12, GuildRole.GuildRoleArchduke));
         wolves.Members.Add(StandInMember(20002, "Fenra", 8, GuildRole.Elder));
         wolves.LentActors[20001] = s_startActorIds[1];
@@ -758,12 +758,18 @@ public partial class Player
 
     /// <summary>
     /// The guild boss's level with the guild-boss team: its cards, and the boss's HP left as a ratio of its full HP.
+    /// The boss is the level the guild published today: the level the request names (the game's team path names
+    /// none, 0: it reads NSysGuildPveList, a table the game does not load) must be it; none published is refused.
     /// </summary>
-    public GuildPveStartResponse GuildPveStart()
+    public GuildPveStartResponse GuildPveStart(int levelId)
     {
         lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
+            if (guild.PublishedLevelId == 0 || (levelId != 0 && levelId != guild.PublishedLevelId))
+            {
+                throw new RpcRefused((int)ErrorCode.GUILD_LEVEL_NOT_PUBLISH);
+            }
             int maxHp = GuildBossMaxHp(guild);
             if (guild.BossHp <= 0 || maxHp <= 0)
             {
@@ -1238,18 +1244,19 @@ public partial class Player
     }
 
     /// <summary>
-    /// The members' output on the guild's boss level: each one's share of the damage dealt, by rank.
+    /// The members' output on the requested level: on the guild's boss level each one's share of the damage dealt,
+    /// by rank; on another level none.
     /// </summary>
     public ShowOutputRankingResponse ShowOutputRanking(ShowOutputRankingRequest request)
     {
         lock (m_lock) lock (m_guilds)
         {
             Guild guild = GuildWithBoss();
-            if (guild.Id != request.GuildId || guild.BossLevelId != request.LevelId)
+            if (guild.Id != request.GuildId)
             {
                 throw new RpcRefused(1);
             }
-            List<GuildPvePlayerDamage> rank = BossRank(guild);
+            List<GuildPvePlayerDamage> rank = guild.BossLevelId == request.LevelId ? BossRank(guild) : new List<GuildPvePlayerDamage>();
             int total = Math.Max(1, rank.Sum(d => d.Playerdamage));
             ShowOutputRankingResponse.Builder builder = ShowOutputRankingResponse.CreateBuilder();
             for (int i = 0; i < rank.Count; i++)

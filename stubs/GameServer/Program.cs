@@ -431,7 +431,7 @@ static class Program
                 reply = s_player.ChatLog(ChatLogRequest.ParseFrom(request));
                 break;
             case "GuildPveStart":
-                reply = s_player.GuildPveStart();
+                reply = s_player.GuildPveStart(GuildPveStartRequest.ParseFrom(request).LevelId);
                 break;
             case "SyncGuildPveBlood":
                 reply = s_player.SyncGuildPveBlood(SyncGuildPveBloodRequest.ParseFrom(request).Bossdamage);

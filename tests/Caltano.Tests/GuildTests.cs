@@ -93,8 +93,9 @@ public class GuildTests
 
     // J44: two logins share the guilds. Rhea (a child process) creates "Star Guild" (103), whose leader approves
     // the applications; sven (here, from once her guild is made) finds it by its id and applies. Her applications
-    // list a row for him after the stand-in's two, and she approves it; sven's guild list then takes him to the
-    // guild's page, and each one's member list holds the other.
+    // list a row for him after the stand-in's two, and she approves it, sends a red packet and publishes the guild's
+    // level; sven's guild list then takes him to the guild's page, on her published level, and each one's member list
+    // holds the other. Sven takes a share of her packet; a second tap for another share is refused with a tip.
     [Fact]
     public void GuildOfOneLoginIsJoinedByAnother()
     {
@@ -104,15 +105,17 @@ public class GuildTests
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         var rhea = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Star Guild@260", "UILuaCreateGuild/ApplyTypeButton@265", "UILuaCreateGuild/CreateButton@270",
-            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "MembersButton@720" };
+            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "RedPacketButton@712", page + "PublishButton@714",
+            page + "MembersButton@720" };
         var sven = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=103@240",
-            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560" };
+            "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560",
+            page + "GainRedPacketButton@570", page + "GainRedPacketButton@580", page + "OutputRankingButton@590" };
         var rheaLog = new StringBuilder();
         using (Process child = Child(HostOptions(data, httpPort, "rhea", 740, rhea), rheaLog))
         {
             bool Created() { lock (rheaLog) return rheaLog.ToString().Contains("sendMessage : CreateGuild"); }
             for (int wait = 0; wait < 1200 && !Created(); wait++) Thread.Sleep(100);
-            string log = InProcess(HostOptions(data, httpPort, "sven", 580, sven));
+            string log = InProcess(HostOptions(data, httpPort, "sven", 610, sven));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
             Assert.True(child.ExitCode == 0, rheaLog.ToString());
@@ -125,6 +128,18 @@ public class GuildTests
             Assert.Equal(2, log.Split('\n').Count(line => line.Contains("GameServer: GuildMemberList guild=103 members=2 (rhea, sven)")));
             Assert.Equal(103, NGlobal.MGame.playerInfo.GuildId);
             Assert.Contains("rhea", NGlobal.MGame.GuildPackage.GuildMemberList.Cast<GuildMember>().Select(m => m.Name));
+
+            // J45: sven takes a share of rhea's red packet; his second tap is refused (fail code 1) with its tip.
+            Assert.Contains("GameServer: SendGuildRedPacket id=1 diamonds=30", log);
+            Assert.Contains("GameServer: GainGuildRedPacket id=1 share=10", log);
+            Assert.Contains("GameServer: GainGuildRedPacket id=1 fail=1", log);
+            Assert.Equal("You have already taken a share of this red packet.", TipText());
+            Assert.Equal("1", Label(page + "RedPackets"));
+            // J46: sven's page opens on the level rhea published, which his output ranking asks for.
+            Assert.Contains("GameServer: PublishGuildLevel guild=103 level=90101", log);
+            Assert.Equal("90101", Label(page + "Published"));
+            Assert.Equal("90101", Label(page + "BossLevel"));
+            Assert.Contains("GameServer: ShowOutputRanking level=90101", log);
         }
     }
 
@@ -245,7 +260,8 @@ public class GuildTests
     }
 
     // J45: a new guild (rank 1) may not publish the level its rank 2 opens; its level is published once a day
-    // and its tries bought up to guild_buy_level_max_count. A normal member of the stand-in guild publishes none.
+    // and its tries bought up to guild_buy_level_max_count; J46: its boss is not fought before a level is published.
+    // A normal member of the stand-in guild publishes none.
     [Fact]
     public void GuildLevelIsPublishedOnlyWhenTheGuildsRankOpensIt()
     {
@@ -256,6 +272,7 @@ public class GuildTests
         leader.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Night Owls").Build());
         Assert.Equal((int)ErrorCode.LEVEL_RANK_LIMITED, Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90102)).Code);
         Assert.Equal((int)ErrorCode.GUILD_LEVEL_NOT_PUBLISH, Assert.Throws<RpcRefused>(() => leader.BuyGuildLevel()).Code);
+        Assert.Equal((int)ErrorCode.GUILD_LEVEL_NOT_PUBLISH, Assert.Throws<RpcRefused>(() => leader.GuildPveStart(0)).Code);
         Assert.Equal(90101, leader.PublishGuildLevel(90101).PublishLevelData.LevelId);
         Assert.Equal((int)ErrorCode.GUILD_LEVEL_HAD_PUBLISH, Assert.Throws<RpcRefused>(() => leader.PublishGuildLevel(90101)).Code);
         leader.BuyGuildLevel();
@@ -400,9 +417,10 @@ public class GuildTests
 
     // J46: the player leads a guild at rank 2 (a gold donation to its exp reaching rank 1's EXP, 10 in the test's
     // data), whose page offers a row for each level its ranks opened (NSysGuildRank LEVEL_OPEN: 90101, 90102); the
-    // 90102 row is chosen, published and its output ranking asked for. The boss (240 HP in the test's data): the
-    // guild-boss team of three heroes fights it on that level; the HP it loses is synced each turn, and the win
-    // clears the level (one play today).
+    // 90102 row is chosen and published. The page, opened again, chooses the published level; a tap on another row
+    // shows a tip and leaves it chosen, and its output ranking is asked for. The boss (240 HP in the test's data): the
+    // guild-boss team of three heroes fights it on that level, client and server; the HP it loses is synced each turn,
+    // and the win clears the level (one play today).
     [Fact]
     public void GuildBossFoughtFromTheGuildPage()
     {
@@ -417,12 +435,15 @@ public class GuildTests
             player.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Night Owls").Build());
             player.GuildDonateExp(1);
         });
-        string log = PlayedIn(data, null, 1520, "UILobbyMap/GuildButton@220", page + "Level1@240", page + "PublishButton@250",
-            page + "OutputRankingButton@270", page + "BossButton@300", cell + "Item0@340", cell + "Item1@350", cell + "Item2@360",
-            "UISelectActor/GotoButton@400", "UIPlayerControl/AutoAttack@500");
+        string log = PlayedIn(data, null, 1560, "UILobbyMap/GuildButton@220", page + "Level1@240", page + "PublishButton@250",
+            "--key Escape@270", "UILobbyMap/GuildButton@280", page + "Level0@300", page + "OutputRankingButton@310", page + "BossButton@330",
+            cell + "Item0@370", cell + "Item1@380", cell + "Item2@390", "UISelectActor/GotoButton@430", "UIPlayerControl/AutoAttack@530");
         Assert.Contains("GameServer: GuildLevel guild=103 levels=2 published=0", log);
         Assert.Contains("GameServer: PublishGuildLevel guild=103 level=90102", log);
-        Assert.Contains("GameServer: ShowOutputRanking level=90102", log);
+        string reopened = log.Substring(log.IndexOf("GameServer: GuildLevel guild=103 levels=2 published=90102"));
+        Assert.Contains("GameServer: ShowOutputRanking level=90102", reopened);
+        Assert.Equal(90102, NGlobal.MGame.SelectLevelID);
+        Assert.DoesNotContain("UILuaMainGuildMember.lua", log);
         Assert.Contains("GameServer: GuildPveStart level=90102 cards=3 bossHp=240/240", log);
         Assert.Contains("GameServer: SyncGuildPveBlood damage=140 bossHp=100/240", log);
         Assert.Contains("Level end: EBR_Win", log);

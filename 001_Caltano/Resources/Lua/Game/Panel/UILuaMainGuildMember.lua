@@ -2,17 +2,19 @@
 -- log buttons fetch them again, the notice button edits the notice, the quit button leaves the guild; the
 -- leader's buttons open the applications, the members' management and the settings. The guild chat's sign-in is fetched.
 -- The guild's levels: a row per level its rank has opened, Level0, Level1..., copies of the template row made
--- again at each opening, the first chosen; the chosen one published, a try bought; the mercenaries, the two rankings and the guild exp
+-- again at each opening, the published one chosen (the first while none is); the chosen one published, a try bought; the
+-- mercenaries, the two rankings and the guild exp
 -- donation open their panels. The gold the members donated to the player is taken.
 -- The economy: a gold donation to the leader, the guild buff, the day's welfare, a red packet sent and
 -- gained, a card lent as a mercenary. The boss button fights the guild's boss; the war button opens the guild war.
 local UILuaMainGuildMember = {}
 
 -- The guild boss's level chosen on the page (map TYPE 36, LevelType.LT_GuildPVE), of the levels the guild's rank
--- has opened (each rank's LEVEL_OPEN up to the guild's, NSysGuildRank): published, fought and ranked.
+-- has opened (each rank's LEVEL_OPEN up to the guild's, NSysGuildRank): published, fought and ranked. Once a level
+-- is published it is the one fought and ranked; a tap on another row shows the tip.
 GUILD_BOSS_LEVEL = 0
 
-function UILuaMainGuildMember:ShowLevels(rank)
+function UILuaMainGuildMember:ShowLevels(rank, published)
     for _, row in ipairs(self.levelRows or {}) do
         row:SetActive(false)
         NLuaToUnity.DestroyGameObject(row)
@@ -26,10 +28,14 @@ function UILuaMainGuildMember:ShowLevels(rank)
             row:SetActive(true)
             NLuaToUnity.FindGameObjectAsComponent("Name", "UILabel", row).text = tostring(level)
             NLuaToUnity.AddUiButtonClickEventHandler(row, function()
+                if NGlobal.MGame.GuildPackage.GuildLevelPackage:IsPublishedToday() then
+                    NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("error_code_346"))
+                    return
+                end
                 self:ChooseLevel(level)
             end)
             self.levelRows[#self.levelRows + 1] = row
-            if #self.levelRows == 1 then
+            if #self.levelRows == 1 or level == published then
                 self:ChooseLevel(level)
             end
         end
@@ -53,7 +59,11 @@ function UILuaMainGuildMember:OpenPanel(data)
         self.script:Push("GuildId", guild.Id)
         self.script:Push("GuildNote", guild.Note)
         self.script:Push("MemberCount", NGlobal.MGame.GuildPackage:GuildMemberCount())
-        self:ShowLevels(guild.GuildLv)
+        local levels = NGlobal.MGame.GuildPackage.GuildLevelPackage
+        levels:RequestGuildLevel(function()
+            self:ShowLevels(guild.GuildLv, levels.PublishLevel)
+            self.script:Push("Published", levels.PublishLevel)
+        end)
         NToLuaInterface.GetLeanCloudGuildInfo()
         NToLuaInterface.RequestGetBeDonate(function(gold)
             self.script:Push("BeDonated", gold)
@@ -128,13 +138,21 @@ function UILuaMainGuildMember:OnRedPacket()
     end)
 end
 
+-- The guild's packets with shares left are fetched, and a share of the first taken (a packet the player took a share
+-- of already, or emptied meanwhile, gives the tip of its fail code).
 function UILuaMainGuildMember:OnGainRedPacket()
-    local packets = NGlobal.MGame.GuildPackage.CanGetRedBagAwardList
-    if packets.Count == 0 then
-        return
-    end
-    NToLuaInterface.RequestGainGuildRedBag(packets:get_Item(0).Id, function(errorCode)
-        self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
+    NToLuaInterface.RequestGetOneGuildAllRedBag(function()
+        local packets = NGlobal.MGame.GuildPackage.CanGetRedBagAwardList
+        self.script:Push("RedPackets", packets.Count)
+        if packets.Count == 0 then
+            return
+        end
+        NToLuaInterface.RequestGainGuildRedBag(packets:get_Item(0).Id, function(errorCode)
+            if errorCode > 0 then
+                NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_red_packet_fail_" .. errorCode))
+            end
+            self.script:Push("Rmb", NGlobal.MGame.playerInfo.Rmb)
+        end)
     end)
 end
 
@@ -169,10 +187,13 @@ end
 
 function UILuaMainGuildMember:OnBuyLevel()
     local levels = NGlobal.MGame.GuildPackage.GuildLevelPackage
+    if not levels:IsPublishedToday() then
+        NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_level_not_publish"))
+        return
+    end
     levels:RequestBuyLevelCount(function(bought)
         if not bought then
-            local key = levels:IsPublishedToday() and "guild_level_buy_max" or "guild_level_not_publish"
-            NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue(key))
+            NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_level_buy_max"))
             return
         end
         self.script:Push("LevelBuys", levels:GetLevelData(levels.PublishLevel).DailyBuyCount)
