@@ -141,6 +141,42 @@ public static class PlayerRun
 
     // A run of the host in this process with the given options (its server stand-in already started);
     // its log, as Logged.
+    // The text of the last tip the lobby showed.
+    public static string LastTip()
+    {
+        object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NViewContainerBase.Instance);
+        return ((NUITips)tips).m_adaptive.m_label.text;
+    }
+
+    // The texts of the tips the lobby shows while the run goes on, in order: a thread looks every few ms
+    // (a tip shows for 1.5 s).
+    public static string WatchingTips(List<string> tips, Func<string> run)
+    {
+        bool done = false;
+        var watcher = new Thread(() =>
+        {
+            string last = null;
+            while (!Volatile.Read(ref done))
+            {
+                string tip = null;
+                try { tip = LastTip(); } catch (Exception) { }
+                if (!string.IsNullOrEmpty(tip) && tip != last) lock (tips) tips.Add(last = tip);
+                Thread.Sleep(2);
+            }
+        });
+        watcher.IsBackground = true;
+        watcher.Start();
+        try
+        {
+            return run();
+        }
+        finally
+        {
+            Volatile.Write(ref done, true);
+            watcher.Join();
+        }
+    }
+
     public static string InProcess(List<string> args)
     {
         return Captured(() => Run("Player", args.ToArray()));

@@ -23,13 +23,6 @@ public class ProfileServicesTests
             typeof(NManagerGame).GetField("m_setValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(NGlobal.MGame, -1);
     }
 
-    // The text of the last tip the lobby showed.
-    private static string LastTip()
-    {
-        object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NViewContainerBase.Instance);
-        return ((NUITips)tips).m_adaptive.m_label.text;
-    }
-
     private static int Count(string log, string text)
     {
         int count = 0;
@@ -37,33 +30,9 @@ public class ProfileServicesTests
         return count;
     }
 
-    // The texts of the tips the lobby shows while the run goes on, in order: a thread looks every few ms
-    // (a tip shows for 1.5 s).
     private static string PlayedWatchingTips(List<string> tips, string data, int frames, params string[] inputs)
     {
-        bool done = false;
-        var watcher = new Thread(() =>
-        {
-            string last = null;
-            while (!Volatile.Read(ref done))
-            {
-                string tip = null;
-                try { tip = LastTip(); } catch (Exception) { }
-                if (!string.IsNullOrEmpty(tip) && tip != last) lock (tips) tips.Add(last = tip);
-                Thread.Sleep(2);
-            }
-        });
-        watcher.IsBackground = true;
-        watcher.Start();
-        try
-        {
-            return Played(data, frames, inputs);
-        }
-        finally
-        {
-            Volatile.Write(ref done, true);
-            watcher.Join();
-        }
+        return WatchingTips(tips, () => Played(data, frames, inputs));
     }
 
     private const string Name = "UIPlayerInfoPanel/ChangeNamePanel/";
