@@ -126,36 +126,47 @@ public partial class Player
         }
     }
 
+    // The game's code for too little of each currency a shop row can name (NNetErrorImpl's 11 for gold).
+    private static readonly Dictionary<CommonAwardType, int> ShopCurrencyShort = new Dictionary<CommonAwardType, int>
+    {
+        { CommonAwardType.CAT_GOLD, ErrorNoGold }, { CommonAwardType.CAT_RMB, (int)ErrorCode.RMB_NOT_ENOUGH },
+        { CommonAwardType.CAT_CONTESTSTONE, (int)ErrorCode.COMPETITION_GOLD_NOT_ENOUGH },
+        { CommonAwardType.CAT_BECOMESTONE, (int)ErrorCode.BECOME_GOLD_NOT_ENOUGH }, { CommonAwardType.CAT_GODSTONE, (int)ErrorCode.GOD_GOLD_NOT_ENOUGH },
+        { CommonAwardType.CAT_DEMON_TOWER_STONE, (int)ErrorCode.DEMON_TOWER_GOLD_NOT_ENOUGH },
+        { CommonAwardType.CAT_ANTISACRASTONE, (int)ErrorCode.APVP_GOLD_NOT_ENOUGH }, { CommonAwardType.CAT_GUILD_MONEY, (int)ErrorCode.GUILDGOLD_NOT_ENOUGH },
+        { CommonAwardType.CAT_GHOST_STONE, (int)ErrorCode.GHOST_GOLD_NOT_ENOUGH },
+    };
+
     /// <summary>
-    /// Buys one shop item with the currency of its row (CommonAwardType CAT_GOLD or CAT_RMB): the price
-    /// is spent, the item's count goes to the bag and the item is marked bought.
+    /// Buys one shop item with the currency of its row (gold, diamonds, the ladder's arena stones; the player holds
+    /// none of the other pages' currencies): the price is spent, the item's count goes to the bag and the item is
+    /// marked bought.
     /// </summary>
     public BuyShopItemResponse BuyShopItem(BuyShopItemRequest request)
     {
         lock (m_lock)
         {
             Dictionary<string, string> row;
-            if (!m_shopPool.TryGetValue(request.SysShopId, out row) || m_shopBought.Contains(request.SysShopId))
+            if (!m_shopPool.TryGetValue(request.SysShopId, out row) || m_shopBought.Contains(request.SysShopId)
+                || !ShopCurrencyShort.ContainsKey((CommonAwardType)Value(row, "CURRENCY_TYPE")))
             {
                 throw new RpcRefused((int)ErrorCode.SHOP_ITEM_WRONG);
             }
             int price = Value(row, "CURRENCY_COUNT");
             CommonAwardType currency = (CommonAwardType)Value(row, "CURRENCY_TYPE");
-            if (currency == CommonAwardType.CAT_RMB)
-            {
-                if (m_rmb < price) throw new RpcRefused((int)ErrorCode.RMB_NOT_ENOUGH);
-                m_rmb -= price;
-            }
-            else
-            {
-                if (m_gold < price) throw new RpcRefused(ErrorNoGold);
-                m_gold -= price;
-            }
+            int held = currency == CommonAwardType.CAT_GOLD ? m_gold : currency == CommonAwardType.CAT_RMB ? m_rmb
+                : currency == CommonAwardType.CAT_CONTESTSTONE ? m_competitionGold : 0;
+            if (held < price) throw new RpcRefused(ShopCurrencyShort[currency]);
+            if (currency == CommonAwardType.CAT_GOLD) m_gold -= price;
+            else if (currency == CommonAwardType.CAT_RMB) m_rmb -= price;
+            else m_competitionGold -= price;
             m_shopBought.Add(request.SysShopId);
             StuffInfo stuff = AddStuff(Value(row, "SHOP_ITEM_ID"), Value(row, "COUNT"));
             Console.WriteLine("GameServer: BuyShopItem shop=" + request.SysShopId + " item=" + stuff.ItemId + " x" + Value(row, "COUNT")
-                + " for " + price + (currency == CommonAwardType.CAT_RMB ? " diamonds" : " gold")
-                + ": gold=" + m_gold + " diamonds=" + m_rmb + " bag item " + stuff.ItemId + " x" + stuff.Count);
+                + " for " + price + (currency == CommonAwardType.CAT_RMB ? " diamonds" : currency == CommonAwardType.CAT_GOLD ? " gold" : " arena stones")
+                + ": gold=" + m_gold + " diamonds=" + m_rmb
+                + (currency == CommonAwardType.CAT_CONTESTSTONE ? " arena stones=" + m_competitionGold : "")
+                + " bag item " + stuff.ItemId + " x" + stuff.Count);
             QuickBuyItemResponse bought = QuickBuyItemResponse.CreateBuilder().AddOwnedStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();
             return BuyShopItemResponse.CreateBuilder().SetBuyShopItem(bought).Build();
         }

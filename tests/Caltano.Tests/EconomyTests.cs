@@ -28,19 +28,24 @@ public class EconomyTests
     // The shop's first item (5 potions for 300 gold) goes to the bag and is marked bought, so a second
     // tap only shows the game's tip; with no refresh token the refresh button asks, and refreshes the
     // page for 20 diamonds; then the player bar's gold button exchanges 10 diamonds for the formula's
-    // gold, and the panel shows the next exchange's price, gold and the uses left.
+    // gold, and the panel shows the next exchange's price, gold and the uses left. The shop's left arrow steps
+    // back to the last open page (the hero shop), and on past the guild's, locked without a guild, to the arena's.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
         string log = Logged(ShopOpen(), "alice", null, 540, "UILobbyMap/OpenUIShop@220",
             "UIShop/Table/Cell0/Item0@280", "UIBuyItemPanel/BuyButton@320", "UIShop/Table/Cell0/Item0@340",
-            "UIShop/RefreshButton@360", "UIMessageBox/EnterButton@390",
+            "UIShop/RefreshButton@360", "UIMessageBox/EnterButton@390", "UIShop/LeftButton@400", "UIShop/LeftButton@410",
             "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460", "UIRMBChangeGold/UseButton@500");
-        Assert.Contains("GameServer: ShowShopItems page=28 items=3", log);
+        Assert.Contains("GameServer: ShowShopItems page=1 items=3", log);
+        Assert.Contains("GameServer: ShowShopItems page=9 items=1", log);
+        Assert.Contains("GameServer: ShowShopItems page=7 items=1", log);
+        Assert.DoesNotContain("page=8", log);
+        Assert.Equal("Arena Shop", Label("UIShop/Title"));
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : BuyShopItem"));
         Assert.Equal("You have already bought this item.", TipText());
-        Assert.Contains("GameServer: BuyToRefreshShopItems page=28 diamonds=80", log);
+        Assert.Contains("GameServer: BuyToRefreshShopItems page=1 diamonds=80", log);
         Assert.Contains("GameServer: BuyGold 10 diamonds for 1100 gold: gold=1800 diamonds=70", log);
         Assert.Contains("GameServer: BuyGold 20 diamonds for 1300 gold: gold=3100 diamonds=50", log);
         Assert.Equal("Exchanges left today: 3/5", Label("UIRMBChangeGold/TodayCount"));
@@ -79,11 +84,11 @@ public class EconomyTests
     public void ShopItemIsSoldOnceUntilThePageIsRefreshed()
     {
         Player player = NewPlayer();
-        BuyShopItemRequest potion = BuyShopItemRequest.CreateBuilder().SetSysShopId(1).SetPageType(28).Build();
+        BuyShopItemRequest potion = BuyShopItemRequest.CreateBuilder().SetSysShopId(1).SetPageType(1).Build();
         player.BuyShopItem(potion);
         Assert.Equal((int)ErrorCode.SHOP_ITEM_WRONG, Refused(() => player.BuyShopItem(potion)));
-        Assert.True(player.ShowShopItems(28).ShopItemsList[0].IsBuy);
-        BuyToRefreshShopItemsResponse refreshed = player.BuyToRefreshShopItems(28);
+        Assert.True(player.ShowShopItems(1).ShopItemsList[0].IsBuy);
+        BuyToRefreshShopItemsResponse refreshed = player.BuyToRefreshShopItems(1);
         Assert.False(refreshed.BuyToRefreshShopItems.ShopItems.ShopItemsList[0].IsBuy);
         Assert.Equal(80, refreshed.BuyToRefreshShopItems.PlayerInfo.Rmb);
         Assert.Equal(10, player.BuyShopItem(potion).BuyShopItem.OwnedStuffInfoList[0].Count);
@@ -93,7 +98,7 @@ public class EconomyTests
     public void ShopItemDearerThanTheDiamondsIsRefused()
     {
         Player player = NewPlayer();
-        BuyShopItemRequest scale = BuyShopItemRequest.CreateBuilder().SetSysShopId(3).SetPageType(28).Build();
+        BuyShopItemRequest scale = BuyShopItemRequest.CreateBuilder().SetSysShopId(3).SetPageType(1).Build();
         Assert.Equal((int)ErrorCode.RMB_NOT_ENOUGH, Refused(() => player.BuyShopItem(scale)));
         Assert.Equal(100, player.PlayerInfo().Rmb);
     }
@@ -535,8 +540,8 @@ public class EconomyTests
         {
             GooglePlayBilling.AnswerPaid(false);
         }
-        Assert.Contains("GameServer: ShowShopItems page=28", log);
-        Assert.Contains("GameServer: ShowShopItems page=29 items=1", log);
+        Assert.Contains("GameServer: ShowShopItems page=1", log);
+        Assert.Contains("GameServer: ShowShopItems page=5 items=1", log);
         Assert.Contains("GameServer: SyncGrowthFoundation 2 tiers", log);
         Assert.Contains("GameServer: GetGrowthFoundation tier 1: gold=1000 diamonds=200", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : GetGrowthFoundation"));

@@ -16,7 +16,8 @@ end
 -- The game's codes that NNetErrorImpl leaves to its unknown error: each shows its own text (error_code_N).
 local errorTexts = { [1] = true, [10] = true, [17] = true, [27] = true, [60] = true, [346] = true,
     [347] = true, [350] = true, [357] = true, [361] = true, [370] = true, [388] = true, [753] = true, [800] = true,
-    [801] = true, [802] = true, [804] = true, [805] = true, [853] = true, [854] = true, [1155] = true, [110120] = true, [110121] = true }
+    [801] = true, [802] = true, [804] = true, [805] = true, [853] = true, [854] = true, [1155] = true, [110120] = true, [110121] = true,
+    [61] = true, [62] = true, [63] = true, [349] = true, [409] = true, [505] = true }
 
 function RpcError(code, name, netType)
     if code == 2 and NContainerLobby.Instance ~= nil then
@@ -53,11 +54,10 @@ end
 function CheckBriefChat(topViewName, introOpen)
 end
 
--- Shops: the lobby's tab numbers as the shop's pages (ShopPageType COMMON_SHOP 28, VIP_SHOP 29).
-local shopPages = { [1] = 28, [5] = 29 }
-
+-- Shops: the tab is the shop's page (ShopPageType: 1 the normal shop, 2 the ladder's, 5 the VIP shop; the
+-- ways' MysteriousShopType are pages too).
 function OpenShopPanel(tab)
-    NToLuaInterface.RequestShowShop(shopPages[tab] or shopPages[1])
+    NToLuaInterface.RequestShowShop(tab)
 end
 
 -- The shops refresh at 9:00, 12:00, 18:00 and 21:00; the next of these, by the device clock.
