@@ -29,19 +29,22 @@ public class EconomyTests
     // tap only shows the game's tip; with no refresh token the refresh button asks, and refreshes the
     // page for 20 diamonds; then the player bar's gold button exchanges 10 diamonds for the formula's
     // gold, and the panel shows the next exchange's price, gold and the uses left. The shop's left arrow steps
-    // back to the last open page (the hero shop), and on past the guild's, locked without a guild, to the arena's.
+    // back to the last open page (the hero shop), and on past the guild's, locked without a guild, to the arena's,
+    // whose item, priced in duel coins the player has none of, opens the game's dialog and is not asked for.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
         string log = Logged(ShopOpen(), "alice", null, 540, "UILobbyMap/OpenUIShop@220",
             "UIShop/Table/Cell0/Item0@280", "UIBuyItemPanel/BuyButton@320", "UIShop/Table/Cell0/Item0@340",
-            "UIShop/RefreshButton@360", "UIMessageBox/EnterButton@390", "UIShop/LeftButton@400", "UIShop/LeftButton@410",
-            "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460", "UIRMBChangeGold/UseButton@500");
+            "UIShop/RefreshButton@360", "UIMessageBox/EnterButton@390", "UIShop/LeftButton@400", "UIShop/LeftButton@405",
+            "UIShop/Table/Cell0/Item0@410", "UIBuyItemPanel/BuyButton@415", "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460", "UIRMBChangeGold/UseButton@500");
         Assert.Contains("GameServer: ShowShopItems page=1 items=3", log);
         Assert.Contains("GameServer: ShowShopItems page=9 items=1", log);
         Assert.Contains("GameServer: ShowShopItems page=7 items=1", log);
         Assert.DoesNotContain("page=8", log);
         Assert.Equal("Arena Shop", Label("UIShop/Title"));
+        Assert.Equal("Not enough duel coins. Wish for more at the wishing well?", MessageBoxText());
+        Assert.DoesNotContain("BuyShopItem shop=10", log);
         Assert.Contains("GameServer: BuyShopItem shop=1 item=30001 x5 for 300 gold: gold=700 diamonds=100 bag item 30001 x5", log);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "sendMessage : BuyShopItem"));
         Assert.Equal("You have already bought this item.", TipText());

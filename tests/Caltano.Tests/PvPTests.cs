@@ -65,22 +65,35 @@ public class PvPTests
     // for; the dialog's OK buys it (BuyCountCompetition), and the lobby's bar keeps the player. The rules
     // tab and the rank awards panel show the rank awards; the award of the ladder rank is taken. The
     // defence team's hero choice opens the team's stance panel, where a card put on another's place keeps the new stance on the team.
+    // The ladder's shop button opens the ladder's page, whose item is bought for arena stones; its ranking button the rankings.
     [Fact]
     public void LadderRefreshesOpponentsAndWithNoChallengesLeftBuysOneAndShowsTheRankAwards()
     {
         string config = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "config.bytes"))
             .Replace("Free_Competition_num:5", "Free_Competition_num:0");
+        // The arena stones of a wish at the well.
+        NextPlayer(player => typeof(Player).GetField("m_competitionGold", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(player, 100));
         // The fourth hero is summoned first (its stones are enough, and 500 of the 1000 gold): the stance
         // wants a full team.
-        string output = Logged(DataFolder(("config", config)), "alice", null,
-            560, "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
+        // The shop opens at player level 5 (NFunctionList's row 3@6@5@0, left out).
+        string functions = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes")).Replace("3@6@5@0\n", "");
+        string output = Logged(DataFolder(("config", config), ("NFunctionList", functions)), "alice", null,
+            680, "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card0@240", "UIMessageBox/EnterButton@260",
             "UIGetNewActor/CloseButton@280", "UILobbyMenu/HomeButton@300", "UILobbyMap/PVPButton@320",
             "UIPVPPanel/Content1/RefreshButton@340", "UIPVPPanel/Content1/RefreshButton@350",
             "UIPVPPanel/Content1/Competitors/Opponent2/FightButton@360", "UIMessageBox/EnterButton@390",
             "UIPVPPanel/Tabs/RuleTab@410", "UIPVPPanel/RankAwardsButton@420", "UICompetitionRankAwards/AwardButton@440",
             "UICompetitionRankAwards/CloseButton@450", "UIPVPPanel/Tabs/HistoryTab@460", "UIPVPPanel/Content2/ReformButton@470",
-            "UISelectActor/ChangeStance@500", "UICardStance/Card1@520", "UICardStance/Place0@530");
+            "UISelectActor/ChangeStance@500", "UICardStance/Card1@520", "UICardStance/Place0@530",
+            "UICardStance/CloseButton@540", "UILobbyMenu/HomeButton@550", "UILobbyMap/PVPButton@560", "UIPVPPanel/ShopButton@580",
+            "UIShop/Table/Cell0/Item1@600", "UIBuyItemPanel/BuyButton@620", "UILobbyMenu/HomeButton@640",
+            "UILobbyMap/PVPButton@650", "UIPVPPanel/RankingButton@660");
         Assert.Contains("GameServer: OpenCompetition ranking=20 competitioned=0", output);
+        Assert.Contains("GameServer: ShowShopItems page=2 items=2", output);
+        Assert.Contains("GameServer: BuyShopItem shop=5 item=30002 x1 for 50 arena stones: gold=540 diamonds=50 arena stones=50", output);
+        Assert.Equal(50, NGlobal.MGame.playerInfo.CompetitionGold);
+        Assert.Contains("GameServer: Ranking 1: 4 rows, the player's rank 20", output);
+        Assert.Equal("UILuaRankingList", NViewContainerBase.Instance.TopViewName());
         Assert.Contains("GameServer: FreshCompetition count=1 cost=0 gold=500", output);
         Assert.Contains("GameServer: FreshCompetition count=2 cost=10 gold=490", output);
         Assert.DoesNotContain("StartCompetition", output);
