@@ -473,10 +473,12 @@ public class HeroesTests
 
     // J29: hero 1004 with half its stones: its card (after the owned ones) opens the ways to get it (UIGetHeroWay), whose look
     // button opens the hero's info (Lua OpenUnGainHeroInfoPanel, UIUnGainHeroInfo); back on the ways, its
-    // stone's one way (DROP_LEVEL -5, the story levels) opens the level map (Lua SkipToFunction).
+    // stone's first way (DROP_LEVEL -5, the story levels) opens the level map (Lua SkipToFunction), its second (-12) the
+    // hero shop's page (MysteriousShopType HERO_SHOP), with the stones for hero souls.
     [Fact]
     public void HeroNotCollectedShowsItsWaysAndInfo()
     {
+        string functions = System.IO.File.ReadAllText(System.IO.Path.Combine(ResourcesFolder(), "Text", "NFunctionList.bytes"));
         NextPlayer(player =>
         {
             lock (Field(player, "m_lock"))
@@ -486,13 +488,16 @@ public class HeroesTests
                 stuff[stones] = stuff[stones].ToBuilder().SetCount(5).Build();
             }
         });
-        Logged(DataFolder(), "alice", null, 340,
+        string log = Logged(DataFolder(("NFunctionList", functions.Replace("3@6@5@0\n", ""))), "alice", null, 420,
             "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", "UIGetHeroWay/LookHeroButton@260",
-            "UIUnGainHeroInfo/ReturnButton@280", "UIGetHeroWay/Ways/Table/Cell0@300");
+            "UIUnGainHeroInfo/ReturnButton@280", "UIGetHeroWay/Ways/Table/Cell0@300", "UILobbyMenu/CardTab@320",
+            "UICardPackage/Cards/Table/Cell0(Clone)/Card3@340", "UIGetHeroWay/Ways/Table/Cell0(Clone)@360");
 
         UnityEngine.Transform panels = UnityEngine.GameObject.Find("UI Root/Camera/Panels").transform;
         Assert.Equal("Dunstan", panels.Find("UIGetHeroWay/Name").GetComponent<UILabel>().text);
         Assert.Equal("Dunstan 1 stars", panels.Find("UIUnGainHeroInfo/Hero").GetComponent<UILabel>().text);
-        Assert.Equal("UILevelMap", NViewContainerBase.Instance.TopViewName());
+        Assert.Matches(@"\]:UILevelMap", log);
+        Assert.Contains("GameServer: ShowShopItems page=9 items=1", log);
+        Assert.Equal("Hero Shop", panels.Find("UIShop/Title").GetComponent<UILabel>().text);
     }
 }
