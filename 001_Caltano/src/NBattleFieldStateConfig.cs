@@ -51,9 +51,9 @@ public sealed class NBattleFieldStateConfig
                 NGlobal.BFTurnState.SetSideFirst(EActorSide.EAS_Attack);
             }
         }
-        else if (m_eGameType == EGameType.EGT_APVP)
+        else if (m_eGameType == EGameType.EGT_APVP || m_eGameType == EGameType.EGT_APVPVideo)
         {
-            // APvP takes one first-move flag per phase, indexed by PhaseCount, so the flag array
+            // APvP and its replay take one first-move flag per phase, indexed by PhaseCount, so the flag array
             // must be longer than the highest phase index.
             NAPVPState pStage = NGlobal.MBattleField.BattleFieldState as NAPVPState;
             if (!NGlobal.ParameterInfo.IsAPVPAttackFirsts[pStage.PhaseCount])
