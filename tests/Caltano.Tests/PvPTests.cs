@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using com.norbelio.common.proto.client;
 using System.Reflection;
 using UnityEngine;
@@ -192,10 +193,10 @@ public class PvPTests
 
     // The arena (Lua panel): the swap button brings new opponents; the team tabs and hero tiles put hero 1001
     // in the second team (it trades places with the second team's hero 1002), a place tile puts the first
-    // team's hero on the grid's place 6, and the first opponent (Rival3, rank 35) is beaten with them in two
-    // phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel, whose close
-    // button leads back to the arena. A second fight (Rival2, the first team's hero on place 2) fills a second
-    // history row; after a look at the ladder, the first row's replay plays the first fight again
+    // team's hero on the grid's place 6 (the third team's on 7), and the first opponent (Rival3, rank 35) is beaten
+    // with them in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel, whose
+    // close button leads back to the arena. A second fight (Rival2, the first team's hero on place 2) fills a second
+    // history row; after a look at the ladder, the first row's replay plays the second fight again, move for move
     // (EGT_APVPVideo). Back in the arena from
     // the replay, a fight before the wait after the last is over shows the tip and sends nothing. The app goes
     // to the background during the fight: its clock is synced on the way and back.
@@ -214,17 +215,21 @@ public class PvPTests
         string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 4740,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/Teams/Team1@255",
             "UILuaAPVPPanel/Heroes/Hero0@258", "UILuaAPVPPanel/Teams/Team0@262", "UILuaAPVPPanel/Places/Place6@265",
-            ArenaFight0 + "@280", "--pause 600:1",
+            "UILuaAPVPPanel/Teams/Team2@267", "UILuaAPVPPanel/Places/Place7@270", "UILuaAPVPPanel/Places/Place7@272",
+            "UILuaAPVPPanel/Teams/Team0@275", ArenaFight0 + "@280", "--pause 600:1",
             "UIAnylizeData/BackButton@1190", "UILuaAPVPProfit/CloseButton@1250", "UILuaAPVPPanel/Places/Place2@1260",
             "UILuaAPVPPanel/Opponent1/FightButton@1270", "UIAnylizeData/BackButton@2180", "UILuaAPVPProfit/CloseButton@2240",
             "UILobbyMenu/HomeButton@2245", "UILobbyMap/PVPButton@2250", "UILobbyMenu/HomeButton@2270", "UILobbyMap/APVPButton@2280",
-            "UILuaAPVPPanel/HistoryButton@2290", "UILuaAPVPPanel/HistoryRows/Row1/ReplayButton@2300",
-            "UIVideoResult/Anchor/ExitButton@3080", "UILobbyMap/APVPButton@3120", "UILuaAPVPPanel/HistoryButton@3130", ArenaFight0 + "@3140");
+            "UILuaAPVPPanel/HistoryButton@2290", "UILuaAPVPPanel/HistoryRows/Row0/ReplayButton@2300",
+            "--drag 640,200:640,360@2800", "UIVideoResult/Anchor/ExitButton@3080", "UILobbyMap/APVPButton@3120", "UILuaAPVPPanel/HistoryButton@3130", ArenaFight0 + "@3140");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         // The chosen heroes and place are kept (the arena's page then carries them) and the fight takes them.
         Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=||", output);
         Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=6;||", output);
+        // The third team's place is its own (PTI_ATTACK_3), the first team's kept; a second tap on it sends the same.
+        Assert.Equal(2, output.Split("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=6;||7;").Length - 1);
+        Assert.DoesNotContain("GameServer: UpdateAPVPPlayerTeam type=0", output);
         Assert.Contains("GameServer: StartAPVP against Rival3 (rank 35)", output);
         Assert.Equal(new Vector3(-2.4f, 0, -7.6f), NGlobal.MGame.AttackPos[4]);
         Assert.DoesNotContain("has no NormalBGM", errors);
@@ -238,8 +243,8 @@ public class PvPTests
         Assert.All(HealthFactors(output, "EAS_Defence"), factor => Assert.Equal(6f, factor));
         Assert.Contains("GameServer: OpenAPVPPage rank=35 fights=1", output);
         Assert.Contains(":UILuaAPVPProfit", output);
-        // The second fight: the first team's hero on place 2.
-        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=2;||", output);
+        // The second fight: the first team's hero on place 2, the third team's still on 7.
+        Assert.Contains("GameServer: UpdateAPVPPlayerTeam type=1 teams=2;|1;|3; stances=2;||7;", output);
         Assert.Contains("GameServer: StartAPVP against Rival2 (rank 30)", output);
         Assert.Contains("GameServer: EndAPVP against Rival2", output);
         // The history: a row per fight, the last first; each row's video holds its own fight's team and places.
@@ -250,17 +255,30 @@ public class PvPTests
         Assert.Equal("2. Rival3 5", arena.Find("HistoryRows/Row1/Name").GetComponent<UILabel>().text);
         Assert.False(arena.Find("HistoryRows/Row2").gameObject.activeSelf);
         Assert.Equal("Team 1: 1002 (2)", arena.Find("Team").GetComponent<UILabel>().text);
-        // The second row's replay plays the first fight (Rival3; hero 1002 on place 6) to the win and the replay's
-        // result, and sends no end.
-        string replay = output.Substring(output.IndexOf("clicked " + Panels + "UILuaAPVPPanel/HistoryRows/Row1/ReplayButton"));
-        Assert.Contains("Turn 2 of phase 1", replay);
+        // The first row's replay plays the second fight (Rival2; hero 1002 on place 2) to the win and the replay's
+        // result, and sends no end: each move on the side that made it (the fight's turns and A skills), the defender
+        // first as in the fight; a drag on the field meanwhile shoots nothing.
+        string replay = output.Substring(output.IndexOf("clicked " + Panels + "UILuaAPVPPanel/HistoryRows/Row0/ReplayButton"));
+        string fight = output.Substring(output.IndexOf("GameServer: StartAPVP against Rival2"));
+        Assert.Contains("Turn 4 of phase 1: hero 3 attacks\nHero 0 casts its A skill 10011", SkillTurns(fight));
+        Assert.Equal(SkillTurns(fight), SkillTurns(replay));
+        Assert.DoesNotContain("Hand shot", replay);
         Assert.Contains("Level end: EBR_Win", replay);
         Assert.Contains(":UIVideoResult", replay);
         Assert.DoesNotContain("EndAPVP", replay);
-        Assert.Equal("Rival3", NGlobal.MBattleField.LevelSceneData.dict["DefenceName"]);
+        Assert.Equal("Rival2", NGlobal.MBattleField.LevelSceneData.dict["DefenceName"]);
         Assert.Equal(1002, NGlobal.MBattleField.LevelSceneData.playerCardInfo[0].ActorId);
-        Assert.Equal(6, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
+        Assert.Equal(2, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
+        Assert.Equal(7, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[2]);
         Assert.Equal(2, output.Split("clicked " + Panels + ArenaFight0).Length - 1);
         Assert.Equal(2, output.Split("GameServer: StartAPVP from").Length - 1);
+    }
+
+    // A fight's turns and the A skills cast between them, in order, up to the level's end.
+    private static string SkillTurns(string log)
+    {
+        log = log.Substring(0, log.IndexOf("Level end"));
+        return string.Join("\n", System.Text.RegularExpressions.Regex.Matches(log,
+            "Turn \\d+ of phase \\d+: hero \\d+ attacks|Hero \\d+ casts its A skill \\d+").Select(match => match.Value));
     }
 }
