@@ -169,24 +169,39 @@ public class GuildTests
         }
     }
 
-    // J44: a login removed from its guild while logged out is out of it at its next login, and its lent card
-    // leaves the guild's mercenaries; it joins another guild.
+    // J44: a login removed from its guild while logged out is out of it at its next login. Set up on the stand-in: rhea
+    // creates "Star Guild" (103, anyone may join), sven joins it and lends his first card, and logs no more. Rhea's
+    // login finds his card among the guild's mercenaries, removes him, and the card has left them. Sven's next login
+    // has no guild: its guild button opens the guild list, and he joins guild 101.
     [Fact]
     public void GuildMemberRemovedWhileLoggedOutIsOutAtItsNextLogin()
     {
-        Player rhea = new Player(FreePort(), DataFolder());
-        Player Login(string name) => Player.ForRequest(rhea, "Login", LoginRequest.CreateBuilder().SetXdId(name).Build().ToByteArray(), null);
-        Login("rhea");
-        Player sven = Login("sven");
-        rhea.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Star Guild").SetGuildApplyType(GuildApplyType.ALL_JOIN).Build());
-        Assert.Equal(1, sven.UserGuildApply(103).Result);
-        sven.SendMercenary(1);
-        Assert.Equal(1, rhea.ShowGuildMercenary(GuildMercenaryIndex.ALL_MER).MercenaryInfoCount);
-        Assert.True(rhea.RemoveGuildMember(10002).Result);
-        Assert.Equal(0, rhea.ShowGuildMercenary(GuildMercenaryIndex.ALL_MER).MercenaryInfoCount);
-        Assert.Equal(0, sven.Login("sven").PlayerInfo.GuildId);
-        Assert.Equal(1, sven.UserGuildApply(101).Result);
-        Assert.Equal(101, sven.PlayerInfo().GuildId);
+        const string page = "UILuaMainGuildMember/";
+        string data = DataFolder();
+        int port = FreePort(), httpPort = FreePort();
+        NextPlayer(first =>
+        {
+            Player Login(string name) => Player.ForRequest(first, "Login", LoginRequest.CreateBuilder().SetXdId(name).Build().ToByteArray(), null);
+            Player rhea = Login("rhea"), sven = Login("sven");
+            rhea.Login("rhea");
+            sven.Login("sven");
+            rhea.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Star Guild").SetGuildApplyType(GuildApplyType.ALL_JOIN).Build());
+            sven.UserGuildApply(103);
+            sven.SendMercenary(1);
+        });
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        string log = InProcess(HostOptions(data, httpPort, "rhea", 185, new[] { "UILobbyMap/GuildButton@130",
+            page + "MercenariesButton@145", page + "ManageButton@155", "UILuaMemberManager/RemoveButton@165", page + "MercenariesButton@175" }));
+        string removed = log.Substring(log.IndexOf("GameServer: RemoveGuildMember user=10002 result=True members=1"));
+        Assert.Contains("GameServer: ShowGuildMercenary index=1 mercenaries=1", log);
+        Assert.Contains("GameServer: ShowGuildMercenary index=1 mercenaries=0", removed);
+        Assert.Equal("0", Label("UIGuildMercenary/GuildMercenaries"));
+
+        log = InProcess(HostOptions(data, httpPort, "sven", 170, new[] { "UILobbyMap/GuildButton@130",
+            "UIGuildList/SearchInput=101@145", "UIGuildList/SearchButton@150", "UIGuildList/ApplyButton@160" }));
+        Assert.DoesNotContain("ShowGuildPage guild=103", log);
+        Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
+        Assert.Equal(101, NGlobal.MGame.playerInfo.GuildId);
     }
 
     // J44: a create tap with no name shows the game's tip and sends nothing.
