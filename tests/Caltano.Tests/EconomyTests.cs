@@ -25,19 +25,23 @@ public class EconomyTests
         return DataFolder(("NFunctionList", table.Replace("3@6@5@0\n", "")));
     }
 
-    // The shop's first item (5 potions for 300 gold) goes to the bag and is marked bought, so a second
-    // tap only shows the game's tip; with no refresh token the refresh button asks, and refreshes the
-    // page for 20 diamonds; then the player bar's gold button exchanges 10 diamonds for the formula's
+    // The hero shop's stones, priced in hero souls the player has none of, show the game's tip and the buy
+    // panel's close button goes back; the normal shop's first item (5 potions for 300 gold) goes to the bag
+    // and is marked bought, so a second tap only shows the game's tip; with no refresh token the refresh
+    // button asks, and refreshes the page for 20 diamonds; then the player bar's gold button exchanges 10 diamonds for the formula's
     // gold, and the panel shows the next exchange's price, gold and the uses left. The shop's left arrow steps
     // back to the last open page (the hero shop), and on past the guild's, locked without a guild, to the arena's,
     // whose item, priced in duel coins the player has none of, opens the game's dialog and is not asked for.
     [Fact]
     public void ShopItemIsBoughtForGoldAndDiamondsBuyGold()
     {
-        string log = Logged(ShopOpen(), "alice", null, 540, "UILobbyMap/OpenUIShop@220",
+        string log = Logged(ShopOpen(), "alice", null, 540, "UILobbyMap/OpenUIShop@220", "UIShop/LeftButton@230",
+            "UIShop/Table/Cell0/Item0@240", "UIBuyItemPanel/BuyButton@245", "UIBuyItemPanel/CloseButton@250", "UIShop/RightButton@260",
             "UIShop/Table/Cell0/Item0@280", "UIBuyItemPanel/BuyButton@320", "UIShop/Table/Cell0/Item0@340",
             "UIShop/RefreshButton@360", "UIMessageBox/EnterButton@390", "UIShop/LeftButton@400", "UIShop/LeftButton@405",
             "UIShop/Table/Cell0/Item0@410", "UIBuyItemPanel/BuyButton@415", "UILobbyPlayer/GoldButton@420", "UIRMBChangeGold/UseButton@460", "UIRMBChangeGold/UseButton@500");
+        Assert.DoesNotContain("BuyShopItem shop=12", log);
+        Assert.DoesNotContain("is runing", log);
         Assert.Contains("GameServer: ShowShopItems page=1 items=3", log);
         Assert.Contains("GameServer: ShowShopItems page=9 items=1", log);
         Assert.Contains("GameServer: ShowShopItems page=7 items=1", log);
