@@ -194,6 +194,18 @@ public partial class Player
     }
 
     /// <summary>
+    /// Puts the player's days signed this month, and in all, at the days ("--sign-in-days N").
+    /// </summary>
+    public void SignedInDays(int days)
+    {
+        lock (m_lock)
+        {
+            m_signInDays = m_signInAll = days;
+            Console.WriteLine("GameServer: days signed " + days);
+        }
+    }
+
+    /// <summary>
     /// Signs today in for the month's sign-in row (NSysMonthRegister): the row must be of this month and the
     /// next day to sign, once a day; its award (gold or diamonds) goes to the player.
     /// </summary>

@@ -64,6 +64,9 @@ static class Program
         // --ladder-rank N: the player's rank on the ladder at the start (20), its best so far too.
         int ladderRank = Array.IndexOf(args, "--ladder-rank");
         if (ladderRank >= 0) s_first.LadderRank(int.Parse(args[ladderRank + 1]));
+        // --sign-in-days N: the days the player has signed in this month at the start (0).
+        int signInDays = Array.IndexOf(args, "--sign-in-days");
+        if (signInDays >= 0) s_first.SignedInDays(int.Parse(args[signInDays + 1]));
 
         var http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + s_httpPort + "/");

@@ -48,33 +48,27 @@ public class ActivitiesTests
         Assert.True(Object("UILobbyMap/OpenUIMail/Point").activeSelf);
     }
 
-    // The month's sign-in rows of this month (the table's days are the player's days signed + 1).
-    static string MonthRegister()
-    {
-        System.DateTime now = System.DateTime.UtcNow;
-        return "ID@AWARD_YEAR@AWARD_MONTH@AWARD_DAY@VIP_LEVEL@AWARD_TYPE@AWARD_ID@AWARD_COUNT@VIP_COUNT\n"
-            + "1@" + now.Year + "@" + now.Month + "@1@0@2@0@100@1\n"
-            + "2@" + now.Year + "@" + now.Month + "@2@0@2@0@150@1\n";
-    }
-
-    // Sign-in: today's cell gives its 100 gold through the reward popup and is marked signed; tapped again it
-    // only shows its tip (no second request).
+    // Sign-in: with three days signed this month (the server's --sign-in-days 3), today's cell is the fourth
+    // (the game's table holds every day of each month from 2026-12 to 2030-12); it gives its 250 gold through
+    // the reward popup and is marked signed; tapped again it only shows its tip (no second request).
     [Fact]
     public void SignIn()
     {
-        string log = Logged(DataFolder(("NSysMonthRegister", MonthRegister())), "alice", null, 320,
+        string log = Logged(DataFolder(), "alice", null, 320, "server --sign-in-days 3",
             "UILobbyMap/OpenSignInPanel@220",
-            "UISignIn/Table/Row/Day1@240", "UILuaCommonReward/OkButton@260",
-            "UISignIn/Table/Row/Day1@280");
+            "UISignIn/Table/Row/Day4@240", "UILuaCommonReward/OkButton@260",
+            "UISignIn/Table/Row/Day4@280");
         Assert.Contains("GameServer: SyncRankingAward type 3: 0 awards", log);
-        Assert.Contains("GameServer: GetMonthRegisterReward 1: Success, days signed 1, gold 1100", log);
+        Assert.Contains(": Success, days signed 4, gold 1250", log);
         Assert.Equal(1, log.Split("sendMessage : GetMonthRegisterReward").Length - 1);
-        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
-        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal("1", Label("UISignIn/SignInTimes"));
-        Assert.Equal("complete", Object("UISignIn/Table/Row/Day1/Bg").GetComponent<UISprite>().spriteName);
-        Assert.True(Object("UISignIn/Table/Row/Day1/Sign").activeSelf);
-        Assert.Equal("Gold x100", Label("UILuaCommonDescTips/Text"));
+        Assert.Equal("Gold x250", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1250, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("4", Label("UISignIn/SignInTimes"));
+        Assert.Equal("complete", Object("UISignIn/Table/Row/Day4/Bg").GetComponent<UISprite>().spriteName);
+        Assert.True(Object("UISignIn/Table/Row/Day4/Sign").activeSelf);
+        Assert.Equal("Gold x250", Label("UILuaCommonDescTips/Text"));
+        System.DateTime month = NGlobal.MGame.SignInPackage.ServerDate;
+        Assert.Equal(System.DateTime.DaysInMonth(month.Year, month.Month), NGlobal.MGame.SignInPackage.MonthRegisterData().Count);
     }
 
     // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
