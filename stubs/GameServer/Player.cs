@@ -20,7 +20,7 @@ public partial class Player
     private int m_exp = 0;
     private int m_rmb = 100;
     private int m_gold = 1000;
-    private int m_maxHeart = 60;
+    private int m_maxHeart;
     // Hearts come back one per HeartCdSeconds, as the client counts them; the time they are full again
     // stands for the count (full now: all of them).
     private const int HeartCdSeconds = 360;
@@ -51,6 +51,7 @@ public partial class Player
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
         m_actorTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NSysActorInfos.bytes"));
         m_playerRankTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NPlayerRankInfos.bytes"));
+        m_maxHeart = Column(m_playerRankTable, m_level, "HEART_MAX");
         LoadEconomy(dataDir);
         ReadPvETables(dataDir);
         ReadGuildTables(dataDir);

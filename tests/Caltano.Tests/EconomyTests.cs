@@ -137,18 +137,20 @@ public class EconomyTests
         return File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", name + ".bytes"));
     }
 
-    // The first level needs 70 hearts of the player's 60: its start opens the game's "not enough
-    // hearts" notice, then the buy dialog; the bought 60 hearts stand above the full bar, and the
+    // The first level needs 70 hearts of the player's 66 (rank 1's HEART_MAX here): its start opens the game's
+    // "not enough hearts" notice, then the buy dialog; the bought 60 hearts stand above the full bar, and the
     // start goes on to the hero selection.
     [Fact]
     public void LevelWithTooFewHeartsOpensTheBuyDialogAndBoughtHeartsStartIt()
     {
         string map = Table("NMapInfos").Replace("2001;2002@1@1@1@0@6@", "2001;2002@1@1@1@0@70@");
-        string log = Logged(DataFolder(("NMapInfos", map)), "alice", null, 500, "UILobbyMap/LevelMapButton@220",
+        string ranks = Table("NPlayerRankInfos").Replace("\n1@1@0@10@60@", "\n1@1@0@10@66@");
+        string log = Logged(DataFolder(("NMapInfos", map), ("NPlayerRankInfos", ranks)), "alice", null, 500, "UILobbyMap/LevelMapButton@220",
             "UILevelMap/Chapters/ChapterItem0(Clone)/Level1@280", "UILevelInfo/StartButton@340",
             "UIMessageBox/CenterButton@380", "UIMessageBox/EnterButton@420", "UILevelInfo/StartButton@460");
-        Assert.Contains("GameServer: BuyHeart 50 diamonds: heart 60 -> 120 diamonds=50", log);
-        Assert.Equal(120, NGlobal.MGame.syncHeart.Heart);
+        Assert.Contains("GameServer: BuyHeart 50 diamonds: heart 66 -> 126 diamonds=50", log);
+        Assert.Equal(126, NGlobal.MGame.syncHeart.Heart);
+        Assert.Equal(66, NGlobal.MGame.syncHeart.MaxHeart);
         Assert.Equal(1, NGlobal.MGame.syncHeart.DailyCurrentCount);
         Assert.Equal(50, NGlobal.MGame.playerInfo.Rmb);
         Assert.Contains("sendMessage : PlayerTeam", log.Substring(log.IndexOf("GameServer: BuyHeart")));
