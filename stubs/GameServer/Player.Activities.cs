@@ -166,6 +166,19 @@ public partial class Player
     private int m_lastSignDay = -1;
     private int m_signInAll = 0;
     private readonly List<int> m_signInAwardIds = new List<int>();
+    // The month (year * 12 + month) the days signed are of.
+    private int m_signInMonth = 0;
+
+    // A new month starts the days signed this month again.
+    private void StartMonth()
+    {
+        DateTime now = DateTimeOffset.FromUnixTimeSeconds(NowSeconds()).UtcDateTime;
+        if (m_signInMonth != 0 && m_signInMonth != now.Year * 12 + now.Month)
+        {
+            m_signInDays = 0;
+        }
+        m_signInMonth = now.Year * 12 + now.Month;
+    }
 
     /// <summary>
     /// The ranking awards by ranking type as the client reads them: 3, the cumulative sign-in awards taken; 1, the
@@ -217,6 +230,7 @@ public partial class Player
             {
                 m_monthRegisterTable = ReadTable(System.IO.Path.Combine(m_dataDir, "Resources/Text/NSysMonthRegister.bytes"));
             }
+            StartMonth();
             GetMonthRegisterRewardResponse.Builder builder = GetMonthRegisterRewardResponse.CreateBuilder();
             DateTime now = DateTimeOffset.FromUnixTimeSeconds(NowSeconds()).UtcDateTime;
             if (m_lastSignDay == Today())
@@ -841,6 +855,7 @@ public partial class Player
     {
         lock (m_lock)
         {
+            StartMonth();
             SyncConfigResponse.Builder builder = SyncConfig().ToBuilder();
             builder.RegisterDays = RegisterDaysInfo.CreateBuilder().SetRegisterDays(m_signInDays).SetRegisterCount(m_signInAll)
                 .SetTodayRegisterNum(m_lastSignDay == Today() ? 1 : 0).Build();
