@@ -48,6 +48,7 @@ public partial class Player
         public int TotalDiamond;
         public int Count;
         public readonly List<long> Gainers = new List<long>();
+        public readonly List<RedPackageOneGainLog> GainLog = new List<RedPackageOneGainLog>();
     }
 
     // Guild log types (the game's GuildLogType): a member joined (param1: the member's rank), left, the notice changed.
@@ -594,7 +595,8 @@ public partial class Player
             {
                 builder.AddInfo(RedPacketInfo.CreateBuilder().SetId(packet.Id).SetSenderUserId(packet.SenderUserId)
                     .SetSenderNickName(packet.SenderName).SetType(packet.Type).SetTotalDiamond(packet.TotalDiamond)
-                    .SetTotalPacketCount(packet.Count).SetUsedCount(packet.Gainers.Count).SetGainLog(GainLog.CreateBuilder().Build()).Build());
+                    .SetTotalPacketCount(packet.Count).SetUsedCount(packet.Gainers.Count)
+                    .SetGainLog(GainLog.CreateBuilder().AddRangeOneLog(packet.GainLog)).Build());
             }
             builder.TotalGainRedPacketDiamondInTheGuild = GainedInGuild(guild);
             return builder.Build();
@@ -619,6 +621,8 @@ public partial class Player
             }
             int share = packet.TotalDiamond / packet.Count;
             packet.Gainers.Add(m_userId);
+            packet.GainLog.Add(RedPackageOneGainLog.CreateBuilder().SetUserId(m_userId).SetNickName(m_nickName)
+                .SetGainDiamondCount(share).SetPlayerLv(m_level).Build());
             m_rmb += share;
             Console.WriteLine("GameServer: GainGuildRedPacket id=" + id + " share=" + share + " rmb=" + m_rmb);
             builder.SetIsSuccess(true).SetCommonRes(PlayerReward()).SetTotalGainRedPacketDiamondInTheGuild(GainedInGuild(guild));

@@ -93,9 +93,9 @@ public class GuildTests
 
     // J44: two logins share the guilds. Rhea (a child process) creates "Star Guild" (103), whose leader approves
     // the applications; sven (here, from once her guild is made) finds it by its id and applies. Her applications
-    // list a row for him after the stand-in's two, and she approves it, sends a red packet and publishes the guild's
+    // list a row for him after the stand-in's two, and she approves it, sends two red packets and publishes the guild's
     // level; sven's guild list then takes him to the guild's page, on her published level, and each one's member list
-    // holds the other. J45: sven takes a share of her packet; a second tap for another share is refused with a tip.
+    // holds the other. J45: sven takes a share of each packet; a third tap for another share is refused with a tip.
     // Her guild mail reaches both mailboxes. Sven lends his first card; his own card in the tower's mercenaries is
     // refused him, rhea hires it there, and he calls it back. J44: rhea removes him; his next tap (the page's quit)
     // gets the game's GUILD_MEMBER_NOT_EXIST dialog, whose OK clears his guild, and he joins guild 101.
@@ -109,14 +109,16 @@ public class GuildTests
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         var rhea = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/CreateButton@240",
             "UILuaCreateGuild/NameInput=Star Guild@260", "UILuaCreateGuild/ApplyTypeButton@265", "UILuaCreateGuild/CreateButton@270",
-            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "RedPacketButton@712", page + "PublishButton@714",
+            page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "RedPacketButton@712",
+            page + "RedPacketButton@713", page + "PublishButton@714",
             page + "MembersButton@720", page + "SettingsButton@730", "UILuaGuildManager/MailButton@740", "UILobbyMap/PataButton@960",
             "UILuaPata/FightButton@990", "UISelectActor/ActorList/Mercenary@1020", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1040",
             "UIMessageBox/EnterButton@1055", "UILobbyMap/GuildButton@1070", page + "ManageButton@1230",
             "UILuaMemberManager/RemoveButton@1240" };
         var sven = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=103@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560",
-            page + "GainRedPacketButton@565", page + "GainRedPacketButton@570", page + "OutputRankingButton@575",
+            page + "GainRedPacketButton@565", page + "GainRedPacketButton@569", page + "GainRedPacketButton@573",
+            page + "OutputRankingButton@575",
             page + "MercenaryButton@580", "UILobbyMap/OpenUIMail@590", "UILobbyMap/PataButton@620", "UILuaPata/FightButton@650",
             "UISelectActor/ActorList/Mercenary@680", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@700", "UIMessageBox/EnterButton@715",
             "UILobbyMap/GuildButton@800", page + "MercenariesButton@820", "UIGuildMercenary/BackButton@830",
@@ -158,9 +160,11 @@ public class GuildTests
             Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
             Assert.Equal(101, NGlobal.MGame.playerInfo.GuildId);
 
-            // J45: sven takes a share of rhea's red packet; his second tap is refused (fail code 1) with its tip.
-            Assert.Contains("GameServer: SendGuildRedPacket id=1 diamonds=30", log);
+            // J45: sven takes a share of each of rhea's two red packets; his third tap is refused (fail code 1) with its tip.
+            Assert.Contains("GameServer: SendGuildRedPacket id=2 diamonds=30", log);
             Assert.Contains("GameServer: GainGuildRedPacket id=1 share=10", log);
+            Assert.Contains("GameServer: GainGuildRedPacket id=2 share=10", log);
+            Assert.True(NGlobal.MGame.GuildPackage.IsMyselfGetAward(2));
             Assert.Contains("GameServer: GainGuildRedPacket id=1 fail=1", log);
             Assert.Contains("You have already taken a share of this red packet.", tips);
             // J46: sven's page opens on the level rhea published, which his output ranking asks for.

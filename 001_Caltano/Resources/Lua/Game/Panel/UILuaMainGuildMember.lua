@@ -138,16 +138,26 @@ function UILuaMainGuildMember:OnRedPacket()
     end)
 end
 
--- The guild's packets with shares left are fetched, and a share of the first taken (a packet the player took a share
--- of already, or emptied meanwhile, gives the tip of its fail code).
+-- The guild's packets with shares left are fetched, and a share taken of the first the player has no share of (its
+-- gain log) with shares left; with none such the first is asked for, and its fail code's tip shows (a packet the
+-- player took a share of already, or emptied meanwhile).
 function UILuaMainGuildMember:OnGainRedPacket()
     NToLuaInterface.RequestGetOneGuildAllRedBag(function()
-        local packets = NGlobal.MGame.GuildPackage.CanGetRedBagAwardList
+        local guild = NGlobal.MGame.GuildPackage
+        local packets = guild.CanGetRedBagAwardList
         self.script:Push("RedPackets", packets.Count)
         if packets.Count == 0 then
             return
         end
-        NToLuaInterface.RequestGainGuildRedBag(packets:get_Item(0).Id, function(errorCode)
+        local packet = packets:get_Item(0)
+        for i = 0, packets.Count - 1 do
+            local p = packets:get_Item(i)
+            if not guild:IsMyselfGetAward(p.Id) and p.UsedCount < p.TotalPacketCount then
+                packet = p
+                break
+            end
+        end
+        NToLuaInterface.RequestGainGuildRedBag(packet.Id, function(errorCode)
             if errorCode > 0 then
                 NContainerLobby.Instance:OpenTips(NManagerLanguage.TextByKeyAndValue("guild_red_packet_fail_" .. errorCode))
             end
