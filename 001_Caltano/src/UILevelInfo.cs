@@ -137,6 +137,8 @@ public class UILevelInfo : NViewBase
                     } else if (m_mapInfo.chapter.Equals(4)) {
                         NRequest.RequestPlayerTeam (PlayerTeamIndex.PlayerTeamIndexPractice4, false);
                     }
+                } else if (NGlobal.MGame.SelectLevelType.Equals (LevelType.LT_BECOME)) {
+                    NRequest.RequestPlayerTeam (PlayerTeamIndex.PTIndex_ChangeFive, false);
                 }
             } else {
                 NRequest.RequestPlayerTeam (PlayerTeamIndex.PlayerTeamIndexCoopPve, true);
