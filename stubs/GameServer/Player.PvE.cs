@@ -42,8 +42,8 @@ public partial class Player
     /// <summary>
     /// Clears a level the player has cleared before, the asked number of times at once: each time costs a
     /// ticket and the level's hearts (HEART_REQ), and gives its EXP and GOLD; the day's plays go up (a
-    /// nightmare level's, the day's nightmare plays). A level never cleared, a nightmare level past the day's
-    /// plays, or too few tickets or hearts, is refused.
+    /// nightmare level's, the day's nightmare plays; a practice level's, its chapter's tries). A level never
+    /// cleared, a nightmare or practice level past the day's plays, or too few tickets or hearts, is refused.
     /// </summary>
     public LevelMopUpResponse LevelMopUp(LevelMopUpRequest request)
     {
@@ -59,6 +59,12 @@ public partial class Player
                 throw new RpcRefused(ErrorLevelLimited);
             }
             NightmareTries(levelId, times);
+            int chapter = Column(m_mapTable, levelId, "CHARPTER");
+            bool practice = Column(m_mapTable, levelId, "TYPE") == (int)LevelType.LT_PRACTICE;
+            if (practice && m_practiceCounts[chapter] + times > PracticeTries)
+            {
+                throw new RpcRefused(ErrorOverLimit);
+            }
             if (m_sweepItems < times || Heart(now) < hearts)
             {
                 throw new RpcRefused(ErrorNoItems);
@@ -78,6 +84,10 @@ public partial class Player
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
             {
                 m_nightmareDailyCount += times;
+            }
+            if (practice)
+            {
+                m_practiceCounts[chapter] += times;
             }
             Console.WriteLine("GameServer: LevelMopUp level=" + levelId + " times=" + times + " tickets=" + m_sweepItems
                 + " dailyCount=" + data.DailyCount + " gold=" + m_gold);
@@ -366,7 +376,8 @@ public partial class Player
     }
 
     /// <summary>
-    /// A practice level's end: a clear uses one of the chapter's tries and gives the level's EXP and GOLD.
+    /// A practice level's end: a clear uses one of the chapter's tries, gives the level's EXP and GOLD and
+    /// records the level's three stars (a sweep asks for them).
     /// </summary>
     public PracticeLevelEndResponse PracticeLevelEnd(PracticeLevelEndRequest request)
     {
@@ -385,6 +396,9 @@ public partial class Player
                 gold = Column(m_mapTable, levelId, "GOLD");
                 AddExp(exp);
                 m_gold += gold;
+                LevelData old;
+                m_levels[levelId] = (m_levels.TryGetValue(levelId, out old) ? old.ToBuilder()
+                    : com.norbelio.common.proto.client.LevelData.CreateBuilder().SetLevelId(levelId)).SetStar(3).Build();
             }
             Console.WriteLine("GameServer: PracticeLevelEnd level=" + levelId + " clear=" + (clear ? "true" : "false")
                 + " left=" + (PracticeTries - m_practiceCounts[chapter]) + " gold=" + m_gold);
