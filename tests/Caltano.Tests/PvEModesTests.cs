@@ -280,18 +280,26 @@ public class PvEModesTests
     }
 
     // J21: the gold practice (its card is second once the exp card, also open, sorts first), its one level
-    // played by the auto button and won: the server counts the try, and the client's tries left for gold
-    // practice go from 3 to 2.
+    // swept before it is won (refused: the game's tip), then played by the auto button and won with three
+    // stars: the server counts the try, and the client's tries left for gold practice go from 3 to 2. Back on
+    // the level's info, the sweep of the tries left uses them.
     [Fact]
     public void GoldPracticeWinUsesOneTry()
     {
-        string output = Logged(DataFolder(), "alice", null, 1050, "UILobbyMap/TrialButton@220", "UITrial/Grid/1@280",
-            "UIDifficultySelect/Table/Cell0@340", "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460",
-            "UIPlayerControl/AutoAttack@540");
+        var tips = new System.Collections.Generic.List<string>();
+        string output = WatchingTips(tips, () => Logged(SweepsOpen(), "alice", null, 1160, "UILobbyMap/TrialButton@220",
+            "UITrial/Grid/1@280", "UIDifficultySelect/Table/Cell0@340", "UILevelInfo/MopUpOneButton@370",
+            "UILevelInfo/StartButton@400", "UISelectActor/GotoButton@460", "UIPlayerControl/AutoAttack@540",
+            "UIAnylizeData/BackButton@1000", "UIProfit/CloseButton@1050", "UITrial/Grid/1@1070",
+            "UIDifficultySelect/Table/Cell0@1090", "UILevelInfo/MopUpThreeButton@1110"));
+        Assert.Contains("GameServer: LevelMopUp refused with error 21", output);
         Assert.Contains("GameServer: PracticeLevelStart level=60301 chapter=3 cards=3 left=3", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: PracticeLevelEnd level=60301 clear=true left=2 gold=1080", output);
-        Assert.Equal(2, NGlobal.MGame.GetPracticeLeftCount(3));
+        Assert.Contains("GameServer: LevelMopUp level=60301 times=2 tickets=3 dailyCount=2 gold=1240", output);
+        Assert.Equal("This level is not open for that yet.", tips[0]);
+        Assert.Equal(0, NGlobal.MGame.GetPracticeLeftCount(3));
+        Assert.Equal("80", Label("UIRaidsPanel/Scroll/Raid1/Gold"));
     }
 
     // J21: the physic practice is closed today: its card opens the game's "not open" box, and no team or
@@ -315,20 +323,29 @@ public class PvEModesTests
         return int.Parse(day.ToString("yyyyMMdd"));
     }
 
-    // J21: today's become, its level played by the auto button with the become team and won: the server counts
-    // the try, and back on the become levels the become shows one try of two left.
+    // J21: today's become (one try a day), its level played by the auto button with the become team and won:
+    // the server counts the try, and back on the become levels, with no try left, the become's item opens its
+    // difficulties, whose level gives the game's tip; the tries bought again, the level opens its level info,
+    // whose start starts the become as the list's item does.
     [Fact]
     public void BecomeLevelWinUsesOneTry()
     {
-        string output = Logged(DataFolder(), "alice", null, 1280, "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280",
-            "UISelectActor/GotoButton@340", "UIPlayerControl/AutoAttack@420", "UIAnylizeData/BackButton@1170",
-            "UIProfit/CloseButton@1220");
+        string becomes = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "SysBecomeConfig.bytes"));
+        var tips = new System.Collections.Generic.List<string>();
+        string output = WatchingTips(tips, () => Logged(DataFolder(("SysBecomeConfig", becomes.Replace("@2\n", "@1\n"))), "alice",
+            null, 1420, "UILobbyMap/BecomeButton@220", "UIBecomeLevel/Item0@280", "UISelectActor/GotoButton@340",
+            "UIPlayerControl/AutoAttack@420", "UIAnylizeData/BackButton@1170", "UIProfit/CloseButton@1220",
+            "UIBecomeLevel/Item0@1250", "UIDifficultySelect/Table/Cell0@1265", "UIDifficultySelect/BuyButton@1280",
+            "UIMessageBox/EnterButton@1300", "UIDifficultySelect/Table/Cell0@1320", "UILevelInfo/StartButton@1340",
+            "UISelectActor/GotoButton@1370"));
         int become = BecomeToday();
-        Assert.Contains("GameServer: BecomeStart become=" + become + " level=140101 cards=3 left=2", output);
+        Assert.Contains("GameServer: BecomeStart become=" + become + " level=140101 cards=3 left=1", output);
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: BecomeEnd become=" + become + " level=140101 clear=true plays=1 gold=1120", output);
+        Assert.Equal(new[] { "No tries left today.", "Hearts bought." }, tips);
+        string bought = output.Substring(output.IndexOf("GameServer: BuyBecomePlayNum become=" + become + " bought=1"));
+        Assert.Contains("GameServer: BecomeStart become=" + become + " level=140101 cards=3 left=1", bought);
         Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(become));
-        Assert.Equal("Hero trial 1/2", Label("UIBecomeLevel/Item0/Label"));
     }
 
     // J21: a become with no tries left today: its item opens the become's difficulties (UIDifficultySelect),
