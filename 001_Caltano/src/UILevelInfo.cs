@@ -108,7 +108,7 @@ public class UILevelInfo : NViewBase
 			
 		
 		// Team selection is requested only after CheckHeart accepts the stage's energy cost;
-		// offline PvE, demon and practice each use their own team slot, and online play always
+		// offline PvE, demon, practice and become each use their own team slot, and online play always
 		// uses the co-op slot.
 		NContainerLobby.Instance.CheckHeart (heartCount, delegate() {
 		    if (!NGlobal.MGame.IsOnline) {
