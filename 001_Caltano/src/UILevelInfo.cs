@@ -108,7 +108,7 @@ public class UILevelInfo : NViewBase
 			
 		
 		// Team selection is requested only after CheckHeart accepts the stage's energy cost;
-		// offline PvE, demon and practice each use their own team slot, and online play always
+		// offline PvE, demon, practice and become each use their own team slot, and online play always
 		// uses the co-op slot.
 		NContainerLobby.Instance.CheckHeart (heartCount, delegate() {
 		    if (!NGlobal.MGame.IsOnline) {
@@ -137,6 +137,8 @@ public class UILevelInfo : NViewBase
                     } else if (m_mapInfo.chapter.Equals(4)) {
                         NRequest.RequestPlayerTeam (PlayerTeamIndex.PlayerTeamIndexPractice4, false);
                     }
+                } else if (NGlobal.MGame.SelectLevelType.Equals (LevelType.LT_BECOME)) {
+                    NRequest.RequestPlayerTeam (PlayerTeamIndex.PTIndex_ChangeFive, false);
                 }
             } else {
                 NRequest.RequestPlayerTeam (PlayerTeamIndex.PlayerTeamIndexCoopPve, true);
