@@ -1291,6 +1291,7 @@ public class NContainerLobby : NViewContainerBase {
 		case JpushType.Jp_Bgm:
 				// Volume is reset because a chat fade may have left it low.
 				if(on) {//open
+					musicSource.clip = NManagerResources2.Load<AudioClip>(NConstValue.AudioBGM + "/" + musicSourceName);
 					musicSource.Play();
 					musicSource.volume = 1;
 				} else {//close

@@ -204,6 +204,7 @@ public class ProfileServicesTests
 
     // The lobby plays its BGM while the settings' music bit (Jp_Bgm) is on, and sets no clip when off;
     // the level's audio reads the same bit (MUSIC): with it off the level's BGM is not played either.
+    // Turned on in the lobby, the lobby's BGM plays.
     [Fact]
     public void LobbyMusicFollowsTheMusicBit()
     {
@@ -227,6 +228,12 @@ public class ProfileServicesTests
             "UISelectActor/GotoButton@420");
         Assert.Null(lobby.musicSource.clip);
         Assert.Null(NGlobal.MAudio.m_pBGM.clip);
+        // Off at login, the music turned on in the lobby's settings (off and on again by mistake) plays the lobby's BGM.
+        string log = Played(DataFolder(), 300, "--pref set=" + (0xFFFE3 & ~0x8000), "UILobbyPlayer/OpenPlayerInfoPanel@260",
+            "UIPlayerInfoPanel/SettingButton@270", "UIPlayerSetting/MusicButton@280", "UIPlayerSetting/MusicButton@281",
+            "UIPlayerSetting/MusicButton@282", "UIPlayerSetting/BackButton@285");
+        Assert.Contains("GameServer: Setting " + 0xFFFE3, log);
+        Assert.Equal("lobby", NContainerLobby.Instance.musicSource.clip.name);
     }
 
     // The server's day (one second long here) ends while the player is in the lobby: the timer
