@@ -95,6 +95,11 @@ public class NUIVideoResult : NViewBase
 		dict.Add ("Host", m_bHost);
 		// Replays always run under the PVP level id, whatever level was selected.
 		NGlobal.MGame.SelectLevelID = NConstValue.PVPLevelID;
+		// An arena replay runs again on its first start's teams, places and keys (NToLuaInterface.PlayAPVPVideo).
+		if (state.GameType == EGameType.EGT_APVPVideo) {
+			NRequest.StartGame(NGlobal.MBattleField.LevelSceneData);
+			return;
+		}
 		// The same card lists and game type are reused, so the replay runs on the recorded data
 		// string.
 		NRequest.StartGame(new LevelSceneData() { playerCardInfo = playerCardInfo, enemyPlayerCardInfo = enemyPlayerCardInfo, gameType = state.GameType, dict = dict } );

@@ -210,7 +210,7 @@ public class PvPTests
     // with them in two phases on the Level scene; back in the lobby OpenAPVPProfit opens the arena's profit panel, whose
     // close button leads back to the arena. A second fight (Rival2, the first team's hero on place 2) fills a second
     // history row; after a look at the ladder, the first row's replay plays the second fight again, move for move
-    // (EGT_APVPVideo). Back in the arena from
+    // (EGT_APVPVideo), and so does its result's Again. Back in the arena from
     // the replay, a fight before the wait after the last is over shows the tip and sends nothing. The app goes
     // to the background during the fight: its clock is synced on the way and back.
     [Fact]
@@ -225,7 +225,7 @@ public class PvPTests
             while ((int)wait.GetValue(player) == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(10);
             wait.SetValue(player, 0);
         });
-        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 4740,
+        string output = LoggedWithErrors(out string errors, DataFolder(), "alice", "NViewContainerBase.Instance.m_tips.gameObject.activeSelf", 5520,
             "UILobbyMap/APVPButton@220", "UILuaAPVPPanel/ChangeButton@250", "UILuaAPVPPanel/Teams/Team1@255",
             "UILuaAPVPPanel/Heroes/Hero0@258", "UILuaAPVPPanel/Teams/Team0@262", "UILuaAPVPPanel/Places/Place6@265",
             "UILuaAPVPPanel/Teams/Team2@267", "UILuaAPVPPanel/Places/Place7@270", "UILuaAPVPPanel/Places/Place7@272",
@@ -234,7 +234,8 @@ public class PvPTests
             "UILuaAPVPPanel/Opponent1/FightButton@1270", "UIAnylizeData/BackButton@2180", "UILuaAPVPProfit/CloseButton@2240",
             "UILobbyMenu/HomeButton@2245", "UILobbyMap/PVPButton@2250", "UILobbyMenu/HomeButton@2270", "UILobbyMap/APVPButton@2280",
             "UILuaAPVPPanel/HistoryButton@2290", "UILuaAPVPPanel/HistoryRows/Row0/ReplayButton@2300",
-            "--drag 640,200:640,360@2800", "UIVideoResult/Anchor/ExitButton@3080", "UILobbyMap/APVPButton@3120", "UILuaAPVPPanel/HistoryButton@3130", ArenaFight0 + "@3140");
+            "--drag 640,200:640,360@2800", "UIVideoResult/Anchor/AgainButton@3080", "--drag 640,200:640,360@3580",
+            "UIVideoResult/Anchor/ExitButton@3860", "UILobbyMap/APVPButton@3900", "UILuaAPVPPanel/HistoryButton@3910", ArenaFight0 + "@3920");
         Assert.Contains("GameServer: OpenAPVPPage rank=40 fights=0", output);
         Assert.Contains("GameServer: ChangeAPvpCompetitiors count=1 first=Rival3", output);
         // The chosen heroes and place are kept (the arena's page then carries them) and the fight takes them.
@@ -279,6 +280,10 @@ public class PvPTests
         Assert.Contains("Level end: EBR_Win", replay);
         Assert.Contains(":UIVideoResult", replay);
         Assert.DoesNotContain("EndAPVP", replay);
+        // Again on its result plays the same fight again (a drag meanwhile shoots nothing), and Back leads to the lobby.
+        string again = output.Substring(output.IndexOf("clicked " + Panels + "UIVideoResult/Anchor/AgainButton"));
+        Assert.Equal(SkillTurns(fight), SkillTurns(again));
+        Assert.Contains(":UILobbyMap", again.Substring(again.IndexOf("UIVideoResult/Anchor/ExitButton")));
         Assert.Equal("Rival2", NGlobal.MBattleField.LevelSceneData.dict["DefenceName"]);
         Assert.Equal(1002, NGlobal.MBattleField.LevelSceneData.playerCardInfo[0].ActorId);
         Assert.Equal(2, NGlobal.MBattleField.LevelSceneData.playerCardStanceIndex[0]);
