@@ -247,9 +247,42 @@ public partial class Player
         return m_activityTable;
     }
 
+    // The counts of the tasks of the kinds the client counts itself (NTask.DoTask), by task id; a day's end
+    // starts the daily ones (SUB_TYPE 1) again.
+    private readonly Dictionary<int, int> m_taskCounts = new Dictionary<int, int>();
+
+    /// <summary>
+    /// A request the client reports as a task kind done count times (for a goal: a level), as NTask.DoTask counts it.
+    /// </summary>
+    private void CountTask(ActivityType type, int count = 1, int goalId = 0)
+    {
+        foreach (int id in ActivityTable().Keys)
+        {
+            if (Column(ActivityTable(), id, "TYPE") == (int)type && Column(ActivityTable(), id, "GOAL_ID") == goalId)
+            {
+                int done;
+                m_taskCounts.TryGetValue(id, out done);
+                m_taskCounts[id] = done + count;
+            }
+        }
+    }
+
+    // A level cleared times, as the client's CompleteLevel reports it: for the level, and a god road level's
+    // (NMapInfos TYPE 4, the client's ELT_Country).
+    private void CountLevelTasks(int levelId, int times)
+    {
+        CountTask(ActivityType.AT_TeamLevel, times, levelId);
+        if (Column(m_mapTable, levelId, "TYPE") == 4)
+        {
+            CountTask(ActivityType.AT_CountryLevel, times);
+        }
+    }
+
     /// <summary>
     /// A task's progress by its type: a reach-level task (146) is done once its level (GOAL_ID) has a star;
-    /// an any-level task (130) counts the day's level plays, a level task (154) the day's plays of its level.
+    /// an any-level task (130) counts the day's level plays, a level task (154) the day's plays of its level;
+    /// the heroes of a quality or star (156, 140: GOAL_ID or more) and all heroes (137) are counted as the client
+    /// counts its cards; the other kinds count their requests (CountTask).
     /// </summary>
     private int TaskProgress(int id)
     {
@@ -273,7 +306,20 @@ public partial class Player
             }
             return plays;
         }
-        return 0;
+        if (type == (int)ActivityType.ACTIVITY_TYPE_CARD_QUALITY)
+        {
+            return m_cards.FindAll(c => c.Quality >= Column(ActivityTable(), id, "GOAL_ID")).Count;
+        }
+        if (type == (int)ActivityType.ACTIVITY_TYPE_CARD_STAR)
+        {
+            return m_cards.FindAll(c => c.Star >= Column(ActivityTable(), id, "GOAL_ID")).Count;
+        }
+        if (type == (int)ActivityType.ACTIVITY_TYPE_CARDS)
+        {
+            return m_cards.Count;
+        }
+        int counted;
+        return m_taskCounts.TryGetValue(id, out counted) ? counted : 0;
     }
 
     private ActivityState TaskState(int type)

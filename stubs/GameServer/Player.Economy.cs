@@ -225,6 +225,7 @@ public partial class Player
                 builder.AddBuyGold(com.norbelio.common.proto.client.BuyGold.CreateBuilder().SetComboNum(1).SetGetGold(gold).Build());
                 Console.WriteLine("GameServer: BuyGold " + cost + " diamonds for " + gold + " gold: gold=" + m_gold + " diamonds=" + m_rmb);
             }
+            CountTask(ActivityType.AT_BuyGold, times);
             builder.PlayerInfo = PlayerInfo();
             builder.SyncBuyGold = SyncBuyGold();
             return builder.Build();
@@ -245,6 +246,7 @@ public partial class Player
             int before = Heart(now);
             m_rmb -= cost;
             m_buyHeartCount++;
+            CountTask(ActivityType.AT_BuyHeart);
             int missing = m_maxHeart - Math.Min(m_maxHeart, before);
             m_heartFullTime = Math.Min(Math.Max(m_heartFullTime, now), now + (missing - Math.Min(missing, BoughtHearts)) * HeartCdSeconds);
             m_heartBought += BoughtHearts - Math.Min(missing, BoughtHearts);
@@ -457,6 +459,7 @@ public partial class Player
             }
             if (m_gold < price) throw new RpcRefused(ErrorNoGold);
             m_gold -= price;
+            CountTask(ActivityType.AT_LottoCount, times);
             if (m_lottoNotice == null) m_lottoNotice = ReadRows(Path.Combine(m_dataDir, "Resources/Text/Lotto_Award_Notice.bytes"));
             string[] pool = m_lottoNotice.Find(r => Value(r, "LOTTO_TYPE") == PurchaseLottoGold)["AWARD"].Split(';', StringSplitOptions.RemoveEmptyEntries);
             LottoResponse.Builder builder = LottoResponse.CreateBuilder();
@@ -541,6 +544,7 @@ public partial class Player
                 m_rmb += Value(Product(productId), "DIAMOND");
                 m_rechargedDiamonds += Value(Product(productId), "DIAMOND");
                 AddDayTopUp(Value(Product(productId), "DIAMOND"));
+                CountTask(ActivityType.AT_BuyDiamond, Value(Product(productId), "DIAMOND"));
                 // The VIP level is the highest of NSysVip whose RMB the topped-up diamonds reach.
                 foreach (Dictionary<string, string> row in m_vipTable.Values)
                 {

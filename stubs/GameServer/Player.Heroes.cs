@@ -326,6 +326,7 @@ public partial class Player
                 Console.WriteLine("GameServer: UseConsumeItem item=" + stuff.ItemId + " count=" + use.Count + " card=" + use.PlayerActorId + " left=" + stuff.Count);
                 if (Column(m_itemTable, stuff.ItemId, "COMSUME_TYPE") != ConsumeTypeExp || use.PlayerActorId == 0) continue;
                 OwnedCardInfo.Builder card = AddCardExp(CardById(use.PlayerActorId), Column(m_itemTable, stuff.ItemId, "COMSUME_VALUE") * use.Count);
+                CountTask(ActivityType.AT_HeroUpgrad, card.Level - CardById(use.PlayerActorId).Level);
                 ReplaceCard(card.Build());
                 builder.AddOwnedCardInfo(card.Build());
                 Console.WriteLine("GameServer: card " + card.Id + " level=" + card.Level + " exp=" + card.Exp);
@@ -433,6 +434,7 @@ public partial class Player
             }
             if (added == 0) throw new RpcRefused(GoldShort(attr["STRENGTH"]) ? ErrorNoGold : ErrorNoItems);
             m_talents[sysTalentId] = talent;
+            CountTask(ActivityType.AT_TalentAdvanceAndAddPoint, added);
             Console.WriteLine("GameServer: " + (quick ? "TalentQuick" : "Talent") + (all ? "AddAllPoint" : "AddPoint") + " talent=" + sysTalentId
                 + " rank=" + talent.Rank + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
@@ -454,6 +456,7 @@ public partial class Player
             PayTalentCosts(costs, builder);
             talent = talent.ToBuilder().SetQuality(talent.Quality + 1).SetRank(0).Build();
             m_talents[sysTalentId] = talent;
+            CountTask(ActivityType.AT_TalentAdvanceAndAddPoint);
             Console.WriteLine("GameServer: " + (quick ? "TalentQuickAdvanced" : "TalentAdvanced") + " talent=" + sysTalentId + " quality=" + talent.Quality
                 + " gold=" + m_gold + (quick ? " rmb=" + m_rmb : ""));
             return builder.SetTalentInfo(talent).SetPlayerInfo(PlayerInfo()).Build();
@@ -526,6 +529,7 @@ public partial class Player
                 }
             }
             ReplaceCard(card.Build());
+            CountTask(ActivityType.AT_SupplierSP);
             Console.WriteLine("GameServer: SkillUp card=" + card.Id + " count=" + total + " skills=" + card.Skill1Level + "," + card.Skill2Level
                 + "," + card.Skill3Level + "," + card.Skill4Level + " gold=" + m_gold + " points=" + SkillPoints(NowSeconds()));
             return SkillUpResponse.CreateBuilder().SetOwnedCardInfo(card.Build()).SetPlayerInfo(PlayerInfo()).SetSyncSkillPoint(SyncSkillPoint()).Build();
@@ -616,6 +620,7 @@ public partial class Player
             if (card.EquipedItemSeq.SeqCount < 6 || card.Quality >= 50) throw new RpcRefused(ErrorNoItems);
             card = card.ToBuilder().SetQuality(card.Quality + 10).SetEquipedItemSeq(EquipedItemSeq.DefaultInstance).Build();
             ReplaceCard(card);
+            CountTask(ActivityType.AT_Upgrad);
             Console.WriteLine("GameServer: QualityUp card=" + card.Id + " quality=" + card.Quality);
             return QualityUpResponse.CreateBuilder().SetOwnedCardInfo(card).Build();
         }

@@ -74,6 +74,7 @@ public partial class Player
             AddExp(exp * times);
             m_gold += gold * times;
             LevelData data = old.ToBuilder().SetDailyCount(old.DailyCount + times).Build();
+            CountLevelTasks(levelId, times);
             m_levels[levelId] = data;
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)
             {
@@ -283,6 +284,7 @@ public partial class Player
             }
             cave.StartTime = now;
             cave.EndTime = now + JunglingSeconds;
+            CountTask(ActivityType.AT_StarJungle);
             Console.WriteLine("GameServer: StartJungling cave=" + junglingId + " team=" + m_teams[cave.TeamId].CardIds + " seconds=" + JunglingSeconds);
             return StartJunglingResponse.CreateBuilder().SetJunglingStartTime(cave.StartTime).SetJunglingEndTime(cave.EndTime).Build();
         }
@@ -641,6 +643,7 @@ public partial class Player
                     }
                 }
             }
+            CountTask(ActivityType.AT_Cloister);
             Console.WriteLine("GameServer: CloisterClear rank=" + rank + " win=" + (request.Result ? "true" : "false")
                 + " passed=" + m_cloisterPassed.Count + " frozen=" + m_cloisterFrozen.Count + " gold=" + m_gold);
             return CloisterClearResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).SetResult(true).SetRuneItem(CloisterItem(rank)).Build();

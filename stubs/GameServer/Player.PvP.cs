@@ -254,6 +254,7 @@ public partial class Player
             m_competing = rival;
             m_competitionSign = Guid.NewGuid().ToString("N");
             m_competitionStart = NowSeconds();
+            CountTask(ActivityType.AT_Competition);
             List<OwnedCardInfo> cards = TeamCards(PlayerTeamIndex.CompetitionTeam2);
             string stance = m_teams[TeamId(PlayerTeamIndex.CompetitionTeam2)].Positions;
             Console.WriteLine("GameServer: StartCompetition against " + rival.Name + " (rank " + rival.Ranking + ", "
@@ -488,6 +489,7 @@ public partial class Player
             m_apvpCompeting = rival;
             m_apvpSign = Guid.NewGuid().ToString("N");
             m_apvpStart = NowSeconds();
+            CountTask(ActivityType.AT_APVP);
             Console.WriteLine("GameServer: StartAPVP against " + rival.Name + " (rank " + request.CompetitorRank + ")");
             StartAPVPResponse.Builder builder = StartAPVPResponse.CreateBuilder();
             builder.CompetitionSign = m_apvpSign;

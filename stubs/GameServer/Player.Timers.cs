@@ -62,6 +62,10 @@ public partial class Player
             m_apvpFreshCount = 0;
             m_chatSendCount = 0;
             m_donateExpToday = 0;
+            foreach (int id in new List<int>(m_taskCounts.Keys))
+            {
+                if (Column(ActivityTable(), id, "SUB_TYPE") == 1) m_taskCounts.Remove(id);
+            }
             System.Console.WriteLine("GameServer: day " + m_countsDay + " begins: the daily counts start again");
         }
     }

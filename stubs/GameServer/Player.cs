@@ -440,6 +440,7 @@ public partial class Player
             if (clear)
             {
                 data.DailyCount = data.DailyCount + 1;
+                CountLevelTasks(levelId, 1);
             }
             m_levels[levelId] = data.Build();
             if (Column(m_mapTable, levelId, "TYPE") == (int)LevelType.NightMare)

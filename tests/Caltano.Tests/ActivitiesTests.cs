@@ -1,3 +1,4 @@
+using System.IO;
 using com.norbelio.common.proto.client;
 using UnityEngine;
 using Xunit;
@@ -78,19 +79,28 @@ public class ActivitiesTests
     }
 
     // Tasks: the achievement "clear level 1-1" is done (the player has cleared 10101) and its 100 gold is
-    // claimed through the reward popup; the daily "play 3 levels" (0/3, the daily tab's first row) only shows
-    // its tip when tapped, and its go button opens the level map; each task type's go opens its panel.
+    // claimed through the reward popup; a data copy's achievement of another kind, a gold exchange (145, the
+    // client's AT_BuyGold), is not done yet (its tap only shows the tip), and after an exchange is claimed; the
+    // daily "play 3 levels" (0/3, the daily tab's first row) only shows its tip when tapped, and its go button
+    // opens the level map; each task type's go opens its panel.
     [Fact]
     public void Tasks()
     {
-        string log = Logged(DataFolder(), "alice", null, 380,
+        string text = Path.Combine(ResourcesFolder(), "Text");
+        string data = DataFolder(("NSysActivity", File.ReadAllText(Path.Combine(text, "NSysActivity.bytes")) + "1015@0@task_name_1015@task@0@0"
+            + "@task_desc_1015@0@0@0@145@2@1@2020-01-01 00:00:00@2037-12-31 00:00:00@00:00:00@23:59:59@2@0@20\n"),
+            ("English", File.ReadAllText(Path.Combine(text, "English.bytes")) + "task_name_1015,Gold buyer\ntask_desc_1015,Exchange diamonds for gold once.\n"));
+        string log = Logged(data, "alice", null, 440,
             "UILobbyMenu/MessionTab@220", "UIMession/MainTab@240",
-            "UIMession/Table/Cell@260", "UILuaCommonReward/OkButton@280",
-            "UIMession/DailyTab@300", "UIMession/Table/Cell@320", "UIMession/Table/Cell/GotoButton@340");
+            "UIMession/Table/Cell@260", "UILuaCommonReward/OkButton@280", "UIMession/Table/Cell@290",
+            "UILobbyPlayer/GoldButton@300", "UIRMBChangeGold/UseButton@320", "UIMession/MainTab@340",
+            "UIMession/Table/Cell@350", "UILuaCommonReward/OkButton@370",
+            "UIMession/DailyTab@380", "UIMession/Table/Cell@390", "UIMession/Table/Cell/GotoButton@400");
         Assert.Contains("GameServer: ActivityGetReward 1001: ACTIVITY_ERROR_OK, gold 1100", log);
-        Assert.Equal(1, log.Split("sendMessage : ActivityGetReward").Length - 1);
-        Assert.Equal("Gold x100", Label("UILuaCommonReward/Text"));
-        Assert.Equal(1100, NGlobal.MGame.playerInfo.Gold);
+        Assert.Contains("GameServer: ActivityGetReward 1015: ACTIVITY_ERROR_OK, gold 2220", log);
+        Assert.Equal(2, log.Split("sendMessage : ActivityGetReward").Length - 1);
+        Assert.Equal("Gold x20", Label("UILuaCommonReward/Text"));
+        Assert.Equal(2220, NGlobal.MGame.playerInfo.Gold);
         Assert.True(NGlobal.MTask.TaskIsGetAward(1001));
         Assert.Equal("Daily battles", Label("UIMession/Table/Cell/Name"));
         Assert.Equal("[FF0000]0[FFFFFF]/3", Label("UIMession/Table/Cell/Number"));
