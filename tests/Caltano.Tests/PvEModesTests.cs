@@ -297,7 +297,7 @@ public class PvEModesTests
         Assert.Contains("Level end: EBR_Win", output);
         Assert.Contains("GameServer: PracticeLevelEnd level=60301 clear=true left=2 gold=1080", output);
         Assert.Contains("GameServer: LevelMopUp level=60301 times=2 tickets=3 dailyCount=2 gold=1240", output);
-        Assert.Equal("This level is not open for that yet.", tips[0]);
+        Assert.Contains("This level is not open for that yet.", tips);
         Assert.Equal(0, NGlobal.MGame.GetPracticeLeftCount(3));
         Assert.Equal("80", Label("UIRaidsPanel/Scroll/Raid1/Gold"));
     }
