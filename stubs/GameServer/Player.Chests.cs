@@ -132,7 +132,7 @@ public partial class Player
             AcceptMailResponse.Builder rewards = AcceptMailResponse.CreateBuilder();
             if (!m_cards.Exists(c => c.ActorId == AddUpHero))
             {
-                OwnedCardInfo card = NewCard(m_cards.Count + 1, AddUpHero);
+                OwnedCardInfo card = NewCard(NextCardId(), AddUpHero);
                 m_cards.Add(card);
                 rewards.AddOwnedCardInfo(card);
             }

@@ -42,8 +42,7 @@ public partial class Player
         World world = CoopWorld();
         lock (world)
         {
-            var owner = new Player(m_gamePort, m_dataDir);
-            owner.m_world = world;
+            var owner = new Player(m_gamePort, m_dataDir, world);
             owner.m_nickName = "dora";
             owner.SetUserId(20001);
             world.PlayersById[owner.m_userId] = owner;

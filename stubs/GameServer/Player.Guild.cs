@@ -1078,8 +1078,7 @@ public partial class Player
             {
                 return builder.Build();
             }
-            MercenaryInfo hired;
-            m_hiredMercenaries.TryGetValue(index, out hired);
+            MercenaryInfo hired = Hired(guild, index);
             foreach (MercenaryInfo offered in MembersMercenaries(guild))
             {
                 bool isHired = hired != null && hired.OwnedCardInfo.Id == offered.OwnedCardInfo.Id && hired.OwnedCardInfo.UserId == offered.OwnedCardInfo.UserId;
@@ -1127,7 +1126,7 @@ public partial class Player
             Guild guild = MyGuildOrRefuse();
             MercenaryInfo offered = MembersMercenaries(guild).FirstOrDefault(m => m.OwnedCardInfo.Id == request.OwnedCardId
                 && m.OwnedCardInfo.UserId == request.OwnedCardUserId && m.OwnedCardInfo.UserId != m_userId);
-            if (offered == null || m_hiredMercenaries.ContainsKey(request.FunctionId))
+            if (offered == null || Hired(guild, request.FunctionId) != null)
             {
                 throw new RpcRefused((int)ErrorCode.MERCENARY_CANNOT_EMPLOY);
             }
@@ -1140,12 +1139,26 @@ public partial class Player
         }
     }
 
+    // The mercenary hired for a mode while the guild still offers it: its owner's call-back ends the hire.
+    private MercenaryInfo Hired(Guild guild, GuildMercenaryIndex mode)
+    {
+        MercenaryInfo hired;
+        if (m_hiredMercenaries.TryGetValue(mode, out hired) && (guild == null || !MembersMercenaries(guild).Any(m =>
+            m.OwnedCardInfo.Id == hired.OwnedCardInfo.Id && m.OwnedCardInfo.UserId == hired.OwnedCardInfo.UserId)))
+        {
+            m_hiredMercenaries.Remove(mode);
+            hired = null;
+        }
+        return hired;
+    }
+
     // The mercenary hired for a mode, when the mode's team holds its card.
     private List<OwnedCardInfo> HiredCards(GuildMercenaryIndex mode, PlayerTeamIndex team)
     {
         var cards = new List<OwnedCardInfo>();
         MercenaryInfo hired;
-        if (m_hiredMercenaries.TryGetValue(mode, out hired) && m_teams[TeamId(team)].CardIds.Split(';').Contains(hired.OwnedCardInfo.Id.ToString()))
+        lock (m_guilds) hired = Hired(MyGuild(), mode);
+        if (hired != null && m_teams[TeamId(team)].CardIds.Split(';').Contains(hired.OwnedCardInfo.Id.ToString()))
         {
             cards.Add(hired.OwnedCardInfo);
         }

@@ -633,7 +633,7 @@ public partial class Player
             if (StuffByItemId(stoneItem).Count < WantedGhostStone) throw new RpcRefused(ErrorNoItems);
             TakeGold(500);
             StuffInfo stuff = TakeStuff(stoneItem, WantedGhostStone);
-            OwnedCardInfo card = NewCard(m_cards.Count + 1, WantedActorId);
+            OwnedCardInfo card = NewCard(NextCardId(), WantedActorId);
             m_cards.Add(card);
             Console.WriteLine("GameServer: CallCard actor=" + WantedActorId + " card=" + card.Id + " gold=" + m_gold);
             return CallCardResponse.CreateBuilder().SetOwnedCardInfo(card).SetOwnedStuffInfo(stuff).SetPlayerInfo(PlayerInfo()).Build();

@@ -18,13 +18,14 @@ public partial class Player
         public readonly HashSet<long> Entered = new HashSet<long>();
     }
 
-    // What the players of one server share: the players by name and by id, and the rooms.
+    // What the players of one server share: the players by name and by id, the rooms, the last card id given.
     private partial class World
     {
         public readonly Dictionary<string, Player> PlayersByName = new Dictionary<string, Player>();
         public readonly Dictionary<long, Player> PlayersById = new Dictionary<long, Player>();
         public readonly Dictionary<string, MpvpRoom> MpvpRooms = new Dictionary<string, MpvpRoom>();
         public int NextRoom = 12345678;
+        public int LastCardId = 0;
     }
 
     private World m_world;
@@ -77,10 +78,9 @@ public partial class Player
                 }
                 else
                 {
-                    player = new Player(first.m_gamePort, first.m_dataDir);
+                    player = new Player(first.m_gamePort, first.m_dataDir, world);
                     player.DaySeconds = first.DaySeconds;
                     player.WarSeconds = first.WarSeconds;
-                    player.m_world = world;
                     player.SetUserId(first.m_userId + world.PlayersByName.Count);
                     world.PlayersById[player.m_userId] = player;
                 }

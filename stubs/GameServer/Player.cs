@@ -44,8 +44,14 @@ public partial class Player
     private readonly Dictionary<int, Dictionary<string, string>> m_actorTable;
     private readonly Dictionary<int, Dictionary<string, string>> m_playerRankTable;
 
-    public Player(int gamePort, string dataDir)
+    public Player(int gamePort, string dataDir) : this(gamePort, dataDir, null)
     {
+    }
+
+    // A player of a world takes its cards' ids from the world's, as a server's keys are not shared between its logins.
+    private Player(int gamePort, string dataDir, World world)
+    {
+        m_world = world;
         m_gamePort = gamePort;
         m_dataDir = dataDir;
         m_mapTable = ReadTable(Path.Combine(dataDir, "Resources/Text/NMapInfos.bytes"));
@@ -56,7 +62,7 @@ public partial class Player
         ReadGuildTables(dataDir);
         for (int i = 0; i < s_startActorIds.Length; i++)
         {
-            m_cards.Add(NewCard(i + 1, s_startActorIds[i]));
+            m_cards.Add(NewCard(NextCardId(), s_startActorIds[i]));
         }
         InitHeroes(dataDir);
         InitGuildWarItems(dataDir);
@@ -128,6 +134,12 @@ public partial class Player
             return (int)value;
         }
         return 0;
+    }
+
+    // The next id of a player's card, counted once for all players of the world.
+    private int NextCardId()
+    {
+        return System.Threading.Interlocked.Increment(ref CoopWorld().LastCardId);
     }
 
     /// <summary>

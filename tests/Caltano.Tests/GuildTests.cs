@@ -97,7 +97,8 @@ public class GuildTests
     // level; sven's guild list then takes him to the guild's page, on her published level, and each one's member list
     // holds the other. J45: sven takes a share of her packet; a second tap for another share is refused with a tip.
     // Her guild mail reaches both mailboxes. Sven lends his first card; his own card in the tower's mercenaries is
-    // refused him, rhea hires it there, and he calls it back. J44: rhea removes him; his next tap (the page's quit)
+    // refused him, rhea hires it there and fights with it (her own three cards and his), hires it for the god road too, and he
+    // calls it back: her god road start has her three cards only. J44: rhea removes him; his next tap (the page's quit)
     // gets the game's GUILD_MEMBER_NOT_EXIST dialog, whose OK clears his guild, and he joins guild 101.
     [Fact]
     public void GuildOfOneLoginIsJoinedByAnother()
@@ -112,23 +113,27 @@ public class GuildTests
             page + "ApplyListButton@700", "UILuaApplyGuid/Applicant2/ApproveButton@710", page + "RedPacketButton@712", page + "PublishButton@714",
             page + "MembersButton@720", page + "SettingsButton@730", "UILuaGuildManager/MailButton@740", "UILobbyMap/PataButton@960",
             "UILuaPata/FightButton@990", "UISelectActor/ActorList/Mercenary@1020", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1040",
-            "UIMessageBox/EnterButton@1055", "UILobbyMap/GuildButton@1070", page + "ManageButton@1230",
-            "UILuaMemberManager/RemoveButton@1240" };
+            "UIMessageBox/EnterButton@1055", "UISelectActor/ActorList/Table/Cell0/Item0@1070", "UISelectActor/GotoButton@1090",
+            "UIPlayerControl/PauseButton@1290", "UIGameMenu/Again@1320", "UIAnylizeData/BackButton@1380",
+            "UILobbyMap/GodRoadButton@1450", "UILuaGodRoad/FightButton@1480", "UISelectActor/ActorList/Mercenary@1520",
+            "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@1540", "UIMessageBox/EnterButton@1555", "UILobbyMenu/HomeButton@1570",
+            "UILobbyMap/GuildButton@1590", page + "ManageButton@1640", "UILuaMemberManager/RemoveButton@1650",
+            "UILobbyMap/GodRoadButton@1670", "UILuaGodRoad/FightButton@1700", "UISelectActor/GotoButton@1730" };
         var sven = new List<string> { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=103@240",
             "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "--key Escape@530", "UILobbyMap/GuildButton@540", page + "MembersButton@560",
             page + "GainRedPacketButton@565", page + "GainRedPacketButton@570", page + "OutputRankingButton@575",
             page + "MercenaryButton@580", "UILobbyMap/OpenUIMail@590", "UILobbyMap/PataButton@620", "UILuaPata/FightButton@650",
             "UISelectActor/ActorList/Mercenary@680", "UISelectActor/ActorList/Table/Cell0(Clone)/Item0@700", "UIMessageBox/EnterButton@715",
-            "UILobbyMap/GuildButton@800", page + "MercenariesButton@820", "UIGuildMercenary/BackButton@830",
-            page + "QuitButton@980", "UIMessageBox/CenterButton@1000", "UILobbyMap/GuildButton@1010",
-            "UIGuildList/SearchInput=101@1030", "UIGuildList/SearchButton@1040", "UIGuildList/ApplyButton@1060" };
+            "UILobbyMap/GuildButton@1300", page + "MercenariesButton@1320", "UIGuildMercenary/BackButton@1330",
+            page + "QuitButton@1420", "UIMessageBox/CenterButton@1440", "UILobbyMap/GuildButton@1450",
+            "UIGuildList/SearchInput=101@1470", "UIGuildList/SearchButton@1480", "UIGuildList/ApplyButton@1500" };
         var rheaLog = new StringBuilder();
-        using (Process child = Child(HostOptions(data, httpPort, "rhea", 1260, rhea), rheaLog))
+        using (Process child = Child(HostOptions(data, httpPort, "rhea", 1780, rhea), rheaLog))
         {
             bool Created() { lock (rheaLog) return rheaLog.ToString().Contains("sendMessage : CreateGuild"); }
             for (int wait = 0; wait < 1200 && !Created(); wait++) Thread.Sleep(100);
             var tips = new List<string>();
-            string log = WatchingTips(tips, () => InProcess(HostOptions(data, httpPort, "sven", 1080, sven)));
+            string log = WatchingTips(tips, () => InProcess(HostOptions(data, httpPort, "sven", 1520, sven)));
             Assert.True(child.WaitForExit(120000));
             child.WaitForExit();
             Assert.True(child.ExitCode == 0, rheaLog.ToString());
@@ -147,11 +152,19 @@ public class GuildTests
             Assert.Equal("Star Guild", NGlobal.MGame.MailPackage.MailDataById(5).m_title);
             Assert.Equal("rhea", NGlobal.MGame.MailPackage.MailDataById(5).m_senderName);
             // The lent card: refused to its owner, hired by the other member, called back.
-            Assert.Contains("GameServer: SendMercenary card=1 lent=1", log);
+            Assert.Contains("GameServer: SendMercenary card=4 lent=1", log);
             Assert.Contains("GameServer: ShowGuildMercenary index=3 mercenaries=1 hired=False", log);
             Assert.Contains("GameServer: EmployMercenary refused with error " + (int)ErrorCode.MERCENARY_CANNOT_EMPLOY, log);
-            Assert.Contains("GameServer: EmployMercenary card=1 owner=sven mode=DEMONTOWER_MER", log);
-            Assert.Contains("GameServer: BackMercenary card=1 employGold=0 lent=0", log);
+            Assert.Contains("GameServer: EmployMercenary card=4 owner=sven mode=DEMONTOWER_MER", log);
+            // Her tower fight: her three cards and his (a fourth hero); her god road's hire goes with his call-back.
+            Assert.Matches("GameServer: team \\d+ = 1;2;3;4;", log);
+            Assert.Contains("GameServer: DemonTowerStart layer=1 level=34001 cards=4", log);
+            Assert.Contains("Hero 3 of EAS_Attack", rheaLog.ToString());
+            Assert.Contains("GameServer: EmployMercenary card=4 owner=sven mode=GODROAD_MER", log);
+            Assert.Contains("GameServer: BackMercenary card=4 employGold=0 lent=0", log);
+            string back = log.Substring(log.IndexOf("GameServer: BackMercenary card=4 employGold=0 lent=0"));
+            Assert.Contains("GameServer: ShowGuildMercenary index=2 mercenaries=0 hired=False", back);
+            Assert.Contains("GameServer: GodRoadStart layer=1 cards=3", back);
             // Removed while logged in: the next tap clears the guild, and another guild takes him.
             Assert.Contains("GameServer: RemoveGuildMember user=10002 result=True members=1", log);
             Assert.Contains("GameServer: QuitGuild refused with error " + (int)ErrorCode.GUILD_MEMBER_NOT_EXIST, log);
@@ -187,7 +200,7 @@ public class GuildTests
             sven.Login("sven");
             rhea.CreateGuild(CreateGuildRequest.CreateBuilder().SetName("Star Guild").SetGuildApplyType(GuildApplyType.ALL_JOIN).Build());
             sven.UserGuildApply(103);
-            sven.SendMercenary(1);
+            sven.SendMercenary(4);
         });
         StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
         string log = InProcess(HostOptions(data, httpPort, "rhea", 185, new[] { "UILobbyMap/GuildButton@130",
