@@ -144,14 +144,21 @@ public static class PlayerRun
     // The text of the last tip the lobby showed.
     public static string LastTip()
     {
+        return TipLabel().text;
+    }
+
+    static UILabel TipLabel()
+    {
         object tips = typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NViewContainerBase.Instance);
-        return ((NUITips)tips).m_adaptive.m_label.text;
+        return ((NUITips)tips).m_adaptive.m_label;
     }
 
     // The texts of the tips the lobby shows while the run goes on, in order: a thread looks every few ms
     // (a tip shows for 1.5 s).
     public static string WatchingTips(List<string> tips, Func<string> run)
     {
+        // An earlier run's tip is not this run's.
+        try { TipLabel().text = ""; } catch (Exception) { }
         bool done = false;
         var watcher = new Thread(() =>
         {
