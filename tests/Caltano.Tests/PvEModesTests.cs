@@ -626,10 +626,12 @@ public class PvEModesTests
 
     // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
     // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold; taken
-    // before, it gives the game's tip and sends nothing. The cave's end time shows as a clock time.
+    // before, it gives the game's tip and sends nothing. The cave's end time shows as a clock time. Another login
+    // came first, so the player's cards are not the server's first ids.
     [Fact]
     public void JunglingTeamSentAndItsRewardCollected()
     {
+        NextPlayer(first => Player.ForRequest(first, "Login", LoginRequest.CreateBuilder().SetXdId("zed").Build().ToByteArray(), null));
         string output = Logged(DataFolder(), "alice", null, 540, Taps(s_junglingHeroTaps,
             "UILuaAutoJungling/SendButton@300", "UILuaAutoJungling/RewardButton@340", "UILuaAutoJungling/RewardButton@500"));
         Assert.Contains("GameServer: StartJungling cave=1", output);

@@ -24,10 +24,11 @@ function UILuaAutoJungling:Show()
 end
 
 function UILuaAutoJungling:OnHero()
-    local card = NGlobal.MGame.CardInfoPackage:GetOwnedCardInfoById(self.picked + 1)
-    if card == nil then
+    local owned = NGlobal.MGame.CardInfoPackage:GetOwnedCardsList()
+    if self.picked >= owned.Count then
         return
     end
+    local card = owned[self.picked]
     NGlobal.MGame.JunglingPackage:SelectJunglingActor(self:Cave().playerTeamId, card.ActorId, self.picked)
     self.picked = self.picked + 1
     self:Show()
