@@ -7,6 +7,8 @@
 //   --pref Key=Value      a PlayerPrefs entry set before the first scene (an int where it parses)
 //   --type PATH=TEXT@F    at frame F, types TEXT into the input field of the object at scene path PATH
 //   --click PATH@F        at frame F, clicks the object at scene path PATH as NGUI delivers a click
+//                         (a path element Name#N is the N-th shown child of that name, counted from 1, as
+//                         in a list of copies: Table/Row(Clone)#2/Day4)
 //                         (inputs are replayed in frame order; one whose object is not shown yet waits for it,
 //                         and the inputs after it move by as many frames; a run that ends before an input's
 //                         object shows fails)
@@ -144,7 +146,7 @@ public static class Program
             while (next < inputs.Count && inputs[next].Frame + delay <= frame)
             {
                 Input input = inputs[next];
-                if (input.Path != null && GameObject.Find(input.Path) == null)
+                if (input.Path != null && Find(input.Path) == null)
                 {
                     if (waiting != next) Console.WriteLine("Player: waiting for " + input.Path);
                     waiting = next;
@@ -273,7 +275,7 @@ public static class Program
             Console.WriteLine("Player: key " + input.Key + " " + input.Text);
             return;
         }
-        GameObject target = GameObject.Find(input.Path);
+        GameObject target = Find(input.Path);
         if (target == null)
         {
             Console.Error.WriteLine("Player: no object at " + input.Path);
@@ -291,6 +293,30 @@ public static class Program
                 .Invoke(null, new object[] { target });
             Console.WriteLine("Player: clicked " + input.Path);
         }
+    }
+
+    // The shown object at a scene path, as GameObject.Find takes it; from the first element Name#N on, the
+    // path is walked down the tree, Name#N being the N-th shown child of that name (from 1), Name the first.
+    private static GameObject Find(string path)
+    {
+        string[] parts = path.Split('/');
+        int first = Array.FindIndex(parts, part => part.Contains('#'));
+        if (first < 1) return GameObject.Find(path);
+        GameObject found = GameObject.Find(string.Join("/", parts, 0, first));
+        for (int i = first; i < parts.Length && found != null; i++)
+        {
+            string[] name = parts[i].Split('#');
+            int n = name.Length > 1 ? int.Parse(name[1]) : 1;
+            Transform parent = found.transform;
+            found = null;
+            foreach (Transform child in parent)
+                if (child.gameObject.activeInHierarchy && child.gameObject.name == name[0] && --n == 0)
+                {
+                    found = child.gameObject;
+                    break;
+                }
+        }
+        return found;
     }
 
     // Type.Member.Member...: true when the last value is true, or non-null for other values.

@@ -49,25 +49,27 @@ public class ActivitiesTests
         Assert.True(Object("UILobbyMap/OpenUIMail/Point").activeSelf);
     }
 
-    // Sign-in: with three days signed this month (the server's --sign-in-days 3), today's cell is the fourth
-    // (the game's table holds every day of each month from 2026-12 to 2030-12); it gives its 250 gold through
-    // the reward popup and is marked signed; tapped again it only shows its tip (no second request).
+    // Sign-in: with 13 days signed this month (the server's --sign-in-days 13), today's cell is the fourth of the
+    // third row, the host's Row(Clone)#2 (the game's table holds every day of each month from 2026-12 to 2030-12);
+    // it gives its 750 gold through the reward popup and is marked signed; tapped again it only shows its tip (no
+    // second request).
     [Fact]
     public void SignIn()
     {
-        string log = Logged(DataFolder(), "alice", null, 320, "server --sign-in-days 3",
+        string log = Logged(DataFolder(), "alice", null, 320, "server --sign-in-days 13",
             "UILobbyMap/OpenSignInPanel@220",
-            "UISignIn/Table/Row/Day4@240", "UILuaCommonReward/OkButton@260",
-            "UISignIn/Table/Row/Day4@280");
+            "UISignIn/Table/Row(Clone)#2/Day4@240", "UILuaCommonReward/OkButton@260",
+            "UISignIn/Table/Row(Clone)#2/Day4@280");
         Assert.Contains("GameServer: SyncRankingAward type 3: 0 awards", log);
-        Assert.Contains(": Success, days signed 4, gold 1250", log);
+        Assert.Contains(": Success, days signed 14, gold 1750", log);
         Assert.Equal(1, log.Split("sendMessage : GetMonthRegisterReward").Length - 1);
-        Assert.Equal("Gold x250", Label("UILuaCommonReward/Text"));
-        Assert.Equal(1250, NGlobal.MGame.playerInfo.Gold);
-        Assert.Equal("4", Label("UISignIn/SignInTimes"));
-        Assert.Equal("complete", Object("UISignIn/Table/Row/Day4/Bg").GetComponent<UISprite>().spriteName);
-        Assert.True(Object("UISignIn/Table/Row/Day4/Sign").activeSelf);
-        Assert.Equal("Gold x250", Label("UILuaCommonDescTips/Text"));
+        Assert.Equal("Gold x750", Label("UILuaCommonReward/Text"));
+        Assert.Equal(1750, NGlobal.MGame.playerInfo.Gold);
+        Assert.Equal("14", Label("UISignIn/SignInTimes"));
+        Transform day14 = Object("UISignIn/Table").transform.GetChild(2).Find("Day4");
+        Assert.Equal("complete", day14.Find("Bg").GetComponent<UISprite>().spriteName);
+        Assert.True(day14.Find("Sign").gameObject.activeSelf);
+        Assert.Equal("Gold x750", Label("UILuaCommonDescTips/Text"));
         System.DateTime month = NGlobal.MGame.SignInPackage.ServerDate;
         Assert.Equal(System.DateTime.DaysInMonth(month.Year, month.Month), NGlobal.MGame.SignInPackage.MonthRegisterData().Count);
     }
