@@ -360,6 +360,7 @@ public partial class Player
             }
             m_guildId = 0;
             CardsJoinGuildBoss(false);
+            BackMercenaries();
             Console.WriteLine("GameServer: QuitGuild guild=" + guild.Id + " members left=" + guild.Members.Count);
             return QuitGuildResponse.CreateBuilder().SetPlayerInfo(PlayerInfo()).Build();
         }
@@ -949,12 +950,15 @@ public partial class Player
     /// </summary>
     public RemoveGuildMemberResponse RemoveGuildMember(int userId)
     {
+        Player player;
+        lock (CoopWorld()) CoopWorld().PlayersById.TryGetValue(userId, out player);
+        bool result;
         lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildMember member = Member(guild, userId);
             GuildRole role = MyRole(guild);
-            bool result = member != null && member.UserId != m_userId && (role == GuildRole.GuildRoleArchduke
+            result = member != null && member.UserId != m_userId && (role == GuildRole.GuildRoleArchduke
                 || (role == GuildRole.Elder && member.GuildRole == GuildRole.Normal));
             if (result)
             {
@@ -962,8 +966,12 @@ public partial class Player
                 guild.Logs.Add(GuildLog.CreateBuilder().SetLogTime(NowSeconds()).SetLogType(GuildLogQuit).SetParam1(member.Rank).Build());
             }
             Console.WriteLine("GameServer: RemoveGuildMember user=" + userId + " result=" + result + " members=" + guild.Members.Count);
-            return RemoveGuildMemberResponse.CreateBuilder().SetResult(result).Build();
         }
+        if (result && player != null)
+        {
+            player.BackMercenaries();
+        }
+        return RemoveGuildMemberResponse.CreateBuilder().SetResult(result).Build();
     }
 
     /// <summary>
@@ -1045,19 +1053,30 @@ public partial class Player
     /// </summary>
     public GuildDismissResponse GuildDismiss()
     {
+        List<Player> players;
+        lock (CoopWorld()) players = CoopWorld().PlayersById.Values.ToList();
+        List<Player> members = new List<Player>();
+        GuildDismissResponse response;
         lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             bool result = MyRole(guild) == GuildRole.GuildRoleArchduke;
             if (result)
             {
+                members = players.Where(p => p != this && p.MyGuild() == guild).ToList();
                 m_guilds.Remove(guild.Id);
                 m_guildId = 0;
                 CardsJoinGuildBoss(false);
+                BackMercenaries();
             }
             Console.WriteLine("GameServer: GuildDismiss guild=" + guild.Id + " result=" + result);
-            return GuildDismissResponse.CreateBuilder().SetResult(result).SetPlayerInfo(PlayerInfo()).Build();
+            response = GuildDismissResponse.CreateBuilder().SetResult(result).SetPlayerInfo(PlayerInfo()).Build();
         }
+        foreach (Player member in members)
+        {
+            member.BackMercenaries();
+        }
+        return response;
     }
 
     public ShowMyMercenaryResponse ShowMyMercenary()
@@ -1187,6 +1206,18 @@ public partial class Player
             Console.WriteLine("GameServer: BackMercenary card=" + ownedCardId + " employGold=" + lent.EmployGold + " lent=" + m_mercenaries.Count);
             return BackMercenaryResponse.CreateBuilder().SetEmployGold(lent.EmployGold).SetSendGold(0)
                 .AddRangeMyMercenaryInfo(m_mercenaries).SetPlayerInfo(PlayerInfo()).Build();
+        }
+    }
+
+    // A member out of the guild (quit, removed, dismissed) calls back the cards lent to it.
+    private void BackMercenaries()
+    {
+        lock (m_lock)
+        {
+            foreach (MyMercenaryInfo lent in m_mercenaries.ToList())
+            {
+                BackMercenary(lent.OwnedCardId);
+            }
         }
     }
 

@@ -189,7 +189,8 @@ public class GuildTests
     // J44: a login removed from its guild while logged out is out of it at its next login. Set up on the stand-in: rhea
     // creates "Star Guild" (103, anyone may join), sven joins it and lends his first card, and logs no more. Rhea's
     // login finds his card among the guild's mercenaries, removes him, and the card has left them. Sven's next login
-    // has no guild: its guild button opens the guild list, and he joins guild 101.
+    // has no guild: its guild button opens the guild list, and he joins guild 101, whose mercenaries do not hold his
+    // card (the removal called it back), and lends it there.
     [Fact]
     public void GuildMemberRemovedWhileLoggedOutIsOutAtItsNextLogin()
     {
@@ -214,11 +215,14 @@ public class GuildTests
         Assert.Contains("GameServer: ShowGuildMercenary index=1 mercenaries=0", removed);
         Assert.Equal("0", Label("UIGuildMercenary/GuildMercenaries"));
 
-        log = InProcess(HostOptions(data, httpPort, "sven", 170, new[] { "UILobbyMap/GuildButton@130",
-            "UIGuildList/SearchInput=101@145", "UIGuildList/SearchButton@150", "UIGuildList/ApplyButton@160" }));
+        log = InProcess(HostOptions(data, httpPort, "sven", 195, new[] { "UILobbyMap/GuildButton@130",
+            "UIGuildList/SearchInput=101@145", "UIGuildList/SearchButton@150", "UIGuildList/ApplyButton@160",
+            page + "MercenariesButton@175", page + "MercenaryButton@185" }));
         Assert.DoesNotContain("ShowGuildPage guild=103", log);
         Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
         Assert.Equal(101, NGlobal.MGame.playerInfo.GuildId);
+        Assert.Equal("1", Label("UIGuildMercenary/GuildMercenaries"));
+        Assert.Contains("GameServer: SendMercenary card=4 lent=1", log);
     }
 
     // J44: a create tap with no name shows the game's tip and sends nothing.
