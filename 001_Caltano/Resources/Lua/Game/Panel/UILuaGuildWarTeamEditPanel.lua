@@ -1,6 +1,6 @@
 -- Game.Panel.UILuaGuildWarTeamEditPanel: the guild war's team edit, opened on the first entry: the player's first
--- three heroes (owned cards 1-3) are picked into army 1 or taken out again; the save button sets the army
--- (GuildBattleSetBattleArmy) and shows its strength.
+-- three heroes (the first three owned cards of the card package) are picked into army 1 or taken out again; the
+-- save button sets the army (GuildBattleSetBattleArmy) and shows its strength.
 local UILuaGuildWarTeamEditPanel = {}
 
 function UILuaGuildWarTeamEditPanel:OpenPanel(data)
@@ -9,11 +9,12 @@ function UILuaGuildWarTeamEditPanel:OpenPanel(data)
     self.script:Push("Heroes", NManagerLanguage.TextByKeyAndValue("guild_war_heroes", ""))
 end
 
-function UILuaGuildWarTeamEditPanel:Pick(cardId)
-    local card = NGlobal.MGame.CardInfoPackage:GetOwnedCardInfoById(cardId)
-    if card == nil then
+function UILuaGuildWarTeamEditPanel:Pick(index)
+    local owned = NGlobal.MGame.CardInfoPackage:GetOwnedCardsList()
+    if index >= owned.Count then
         return
     end
+    local card = owned[index]
     for i, actorId in ipairs(self.picked) do
         if actorId == card.ActorId then
             table.remove(self.picked, i)
@@ -26,15 +27,15 @@ function UILuaGuildWarTeamEditPanel:Pick(cardId)
 end
 
 function UILuaGuildWarTeamEditPanel:OnHero1()
-    self:Pick(1)
+    self:Pick(0)
 end
 
 function UILuaGuildWarTeamEditPanel:OnHero2()
-    self:Pick(2)
+    self:Pick(1)
 end
 
 function UILuaGuildWarTeamEditPanel:OnHero3()
-    self:Pick(3)
+    self:Pick(2)
 end
 
 function UILuaGuildWarTeamEditPanel:OnSave()
