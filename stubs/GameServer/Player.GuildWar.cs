@@ -1,7 +1,8 @@
 // Stand-in for the game server's guild war: the player's guild signs up, enters a war with another guild on
 // the map of the guild-battle tables (forts and roads), moves its army along the roads; the war's events are
-// numbered in order and pushed; the army garrisons forts (taking them), is recalled and sped up, calls its
-// guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score or its time. On the
+// numbered in order and pushed to the guild's members in the war (the war is the guild's, held once for its
+// members in the world they share; each member's army is his own); the army garrisons forts (taking them), is
+// recalled and sped up, calls its guild's support; the guilds are ranked by their war scores, and the war ends at the map's win score or its time. On the
 // first entry the player sets the army from the heroes it holds; the other guild's leader garrisons its born fort
 // with an army the player may fight. A fort's full info, and the guilds' and players' reports (the news, and after
 // the end the war's report) are answered from the war in memory.
@@ -27,25 +28,54 @@ public partial class Player
     private const int OwnZoneId = 1;
     private const int EnemyZoneId = 2;
 
-    private readonly List<int> m_warGuilds = new List<int>();
-    // Each guild's war score; the stand-in guilds have played before.
-    private readonly Dictionary<int, int> m_warScores = new Dictionary<int, int> { { 101, 200 }, { 102, 300 } };
-    private readonly List<GuildBattleOneEventMsg> m_warEvents = new List<GuildBattleOneEventMsg>();
-    private readonly Dictionary<long, GuildBattlePlayerPosition> m_warPositions = new Dictionary<long, GuildBattlePlayerPosition>();
+    // A guild's war, held once for its members: the war's events, the players' places on the map, the guild
+    // holding each fort taken, the members who set their armies, the other guild's leader's army and war score;
+    // the war is over once its end is confirmed, or at its end (milliseconds): WarSeconds after the sign-up.
+    private class GuildWar
+    {
+        public readonly List<GuildBattleOneEventMsg> Events = new List<GuildBattleOneEventMsg>();
+        public readonly Dictionary<long, GuildBattlePlayerPosition> Positions = new Dictionary<long, GuildBattlePlayerPosition>();
+        public readonly Dictionary<int, int> Owners = new Dictionary<int, int>();
+        public readonly List<Player> Members = new List<Player>();
+        public GuildBattleOneArmyInfo EnemyArmy;
+        public int EnemyScore;
+        public bool Over;
+        public long EndsAt;
+    }
+
+    // What all players share of the wars: the guilds signed up, each guild's war score (the stand-in guilds have
+    // played before), each guild's war.
+    private partial class World
+    {
+        public readonly List<int> WarGuilds = new List<int>();
+        public readonly Dictionary<int, int> WarScores = new Dictionary<int, int> { { 101, 200 }, { 102, 300 } };
+        public readonly Dictionary<int, GuildWar> Wars = new Dictionary<int, GuildWar>();
+    }
+
+    // The war of the player's guild; a war request holds the guilds locked.
+    private GuildWar MyWar()
+    {
+        GuildWar war;
+        if (!CoopWorld().Wars.TryGetValue(m_guildId, out war)) CoopWorld().Wars[m_guildId] = war = new GuildWar();
+        return war;
+    }
+
+    private List<int> m_warGuilds { get { return CoopWorld().WarGuilds; } }
+    private Dictionary<int, int> m_warScores { get { return CoopWorld().WarScores; } }
+    private List<GuildBattleOneEventMsg> m_warEvents { get { return MyWar().Events; } }
+    private Dictionary<long, GuildBattlePlayerPosition> m_warPositions { get { return MyWar().Positions; } }
+    private Dictionary<int, int> m_warOwners { get { return MyWar().Owners; } }
+    private GuildBattleOneArmyInfo m_enemyArmy { get { return MyWar().EnemyArmy; } set { MyWar().EnemyArmy = value; } }
+    private int m_warEnemyScore { get { return MyWar().EnemyScore; } set { MyWar().EnemyScore = value; } }
+    private bool m_warOver { get { return MyWar().Over; } set { MyWar().Over = value; } }
+    private long m_warEndsAt { get { return MyWar().EndsAt; } set { MyWar().EndsAt = value; } }
     private Dictionary<int, Dictionary<string, string>> m_warPoints;
     private Dictionary<int, Dictionary<string, string>> m_warRoads;
     private Dictionary<int, Dictionary<string, string>> m_warConfig;
-    // The player's army, and the guild holding each fort taken; the war is over once its end is confirmed.
+    // The player's own army in the war, its war score, kills and deaths, and when it was beaten (seconds).
     private GuildBattleOneArmyInfo m_warArmy;
-    // The other guild's leader's army, garrisoned at its born fort; the players' war scores, kills and deaths.
-    private GuildBattleOneArmyInfo m_enemyArmy;
-    private int m_warMyScore, m_warEnemyScore, m_warKills, m_warDeaths;
-    // When the player's army was beaten (seconds).
+    private int m_warMyScore, m_warKills, m_warDeaths;
     private int m_warArmyDeadAt;
-    private readonly Dictionary<int, int> m_warOwners = new Dictionary<int, int>();
-    private bool m_warOver;
-    // When the war ends (milliseconds): WarSeconds after the guild signed up.
-    private long m_warEndsAt;
     // How long a war lasts (an hour unless the server is told --war-seconds).
     public int WarSeconds = GuildWarSeconds;
 
@@ -127,7 +157,7 @@ public partial class Player
 
     public GuildBattlePageResponse GuildBattlePage()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             MyGuildOrRefuse();
             return GuildBattlePageResponse.CreateBuilder().SetPageInfo(WarPage()).Build();
@@ -139,7 +169,7 @@ public partial class Player
     /// </summary>
     public GuildBattleSignUpResponse GuildBattleSignUp(int timeId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             int state = m_warGuilds.Contains(guild.Id) ? GuildWarAlreadySignedUp : GuildWarSignUpSuccess;
@@ -153,10 +183,15 @@ public partial class Player
         }
     }
 
+    // The war's next event; the guild's other members in the war get it pushed.
     private int AddWarEvent(GuildBattleOneEventMsg.Builder msg)
     {
         msg.EventId = m_warEvents.Count + 1;
         m_warEvents.Add(msg.Build());
+        foreach (Player member in MyWar().Members.Where(p => p != this))
+        {
+            Program.Push("#GuildBattleNewEventPushResponse", GuildBattleNewEventPushResponse.CreateBuilder().SetOneEventMsg(m_warEvents.Last()).Build(), member.m_userId);
+        }
         return msg.EventId;
     }
 
@@ -185,8 +220,9 @@ public partial class Player
     {
         Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
         GuildBattleGarrisonInfo.Builder garrisons = GuildBattleGarrisonInfo.CreateBuilder();
-        if (m_warArmy != null && m_warArmy.State == GuildBattleArmyState.EGBAS_INPOINT && m_warArmy.PointId == point)
-            garrisons.AddGarrisonInfo(GuildBattleOneGarrisonInfo.CreateBuilder().SetArmyId(m_warArmy.Number).SetArmyInfo(m_warArmy).SetUserInfo(MyWarUser()));
+        foreach (Player member in MyWar().Members.Where(p => p.m_warArmy.State == GuildBattleArmyState.EGBAS_INPOINT && p.m_warArmy.PointId == point))
+            garrisons.AddGarrisonInfo(GuildBattleOneGarrisonInfo.CreateBuilder().SetArmyId(member.m_warArmy.Number).SetArmyInfo(member.m_warArmy)
+                .SetUserInfo(m_warPositions[member.m_userId].UserInfo));
         if (EnemyGarrison(point) != null)
             garrisons.AddGarrisonInfo(GuildBattleOneGarrisonInfo.CreateBuilder().SetArmyId(m_enemyArmy.Number).SetArmyInfo(m_enemyArmy)
                 .SetUserInfo(WarUser(enemy, enemy.Members[0], EnemyZoneId)));
@@ -209,7 +245,7 @@ public partial class Player
     /// </summary>
     public GuildBattleEnterGameResponse GuildBattleEnterGame()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             if (!m_warGuilds.Contains(guild.Id))
@@ -263,7 +299,7 @@ public partial class Player
     /// </summary>
     public GuildBattleSetBattleArmyResponse GuildBattleSetBattleArmy(GuildBattleSetBattleArmyRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             GuildBattleOneArmyInfo army = request.ArmyInfoCount == 1 ? WarArmy(request.ArmyInfoList[0]) : null;
@@ -273,6 +309,7 @@ public partial class Player
                 return GuildBattleSetBattleArmyResponse.CreateBuilder().SetIsSuccess(false).Build();
             }
             m_warArmy = army;
+            MyWar().Members.Add(this);
             UniqueUserInfo user = MyWarUser();
             m_warPositions[m_userId] = GuildBattlePlayerPosition.CreateBuilder().SetUserInfo(user).SetState(1).SetPointId(WarPointIds().First()).Build();
             int eventId = AddWarEvent(GuildBattleOneEventMsg.CreateBuilder().SetType(GuildBattleEventType.Guild_Battle_Event_New_Player_Enter)
@@ -298,21 +335,22 @@ public partial class Player
         long start = NowSeconds() * 1000L;
         var move = GuildBattleEventMove.CreateBuilder().SetUserInfo(m_warPositions[userId].UserInfo).SetFromPointId(from)
             .SetEndPointId(to).SetStartTimeStamp(start).SetEndTimeStamp(start + RoadDistance(from, to) * 1000L).Build();
-        m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(2).SetMoveInfo(move).SetPointId(to).Build();
+        var positions = m_warPositions;
+        positions[userId] = positions[userId].ToBuilder().SetState(2).SetMoveInfo(move).SetPointId(to).Build();
         Task.Delay(RoadDistance(from, to) * 1000).ContinueWith(_ =>
         {
-            lock (m_lock) m_warPositions[userId] = m_warPositions[userId].ToBuilder().SetState(1).Build();
+            lock (m_lock) lock (m_guilds) positions[userId] = positions[userId].ToBuilder().SetState(1).Build();
         });
         return move;
     }
 
     /// <summary>
     /// The player's army marches from its fort to a fort a road joins it to. A second after each arrival, the other
-    /// guild's leader, standing at its fort, marches toward it, an event pushed to the player.
+    /// guild's leader, standing at its fort, marches toward it, an event pushed to the guild's members in the war.
     /// </summary>
     public GuildBattleMoveArmyResponse GuildBattleMoveArmy(GuildBattleMoveArmyRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             if (WarOver()) throw new RpcRefused(GuildWarCannotExecute);
             GuildBattlePlayerPosition me;
@@ -334,7 +372,7 @@ public partial class Player
     private void EnemyAnswers(long userId, int point)
     {
         GuildBattleOneEventMsg msg;
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             GuildBattlePlayerPosition enemy = m_warPositions.Values.FirstOrDefault(p => p.UserInfo.ZoneId == EnemyZoneId);
             if (WarOver() || enemy == null || enemy.State != 1 || RoadDistance(enemy.PointId, point) == 0) return;
@@ -351,7 +389,7 @@ public partial class Player
     /// </summary>
     public GetGuildBattleCurrentEventResponse GetGuildBattleCurrentEvent(int receivedEventId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             var events = m_warEvents.Where(e => e.EventId > receivedEventId).ToList();
             Console.WriteLine("GameServer: GetGuildBattleCurrentEvent after=" + receivedEventId + " events=" + events.Count);
@@ -364,7 +402,7 @@ public partial class Player
     /// </summary>
     public GuildBattleScoreRankingResponse GuildBattleScoreRanking(int guildId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             GuildBattleScoreRankingResponse.Builder builder = GuildBattleScoreRankingResponse.CreateBuilder();
             var ranked = m_guilds.Values.OrderByDescending(g => m_warScores.ContainsKey(g.Id) ? m_warScores[g.Id] : 0).ThenBy(g => g.Id).ToList();
@@ -409,7 +447,7 @@ public partial class Player
     /// </summary>
     public GuildBattleArrangeResponse GuildBattleArrange(GuildBattleArrangeRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_FIGHT, request.PointId);
@@ -436,7 +474,7 @@ public partial class Player
     /// </summary>
     public GuildBattleRecallResponse GuildBattleRecall(GuildBattleRecallRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             MyGuildOrRefuse();
             MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_INPOINT, request.PointId);
@@ -455,7 +493,7 @@ public partial class Player
     /// </summary>
     public GuildBattleUseSpeedUpItemResponse GuildBattleUseSpeedUpItem(int itemId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             GuildBattlePlayerPosition me;
             if (WarOver() || itemId != WarConfig("guild_speed_up_item") || !m_warPositions.TryGetValue(m_userId, out me) || me.State != 2)
@@ -478,14 +516,15 @@ public partial class Player
     /// </summary>
     public GetGuildBattleOneUserAllInfoResponse GetGuildBattleOneUserAllInfo(GetGuildBattleOneUserAllInfoRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             GuildBattlePlayerPosition player;
             if (!m_warPositions.TryGetValue(request.UserId, out player) || player.UserInfo.ZoneId != request.ZoneId)
             {
                 throw new RpcRefused(1);
             }
-            GuildBattleOneArmyInfo army = request.UserId == m_userId ? m_warArmy : m_enemyArmy;
+            Player member = MyWar().Members.FirstOrDefault(p => p.m_userId == request.UserId);
+            GuildBattleOneArmyInfo army = member != null ? member.m_warArmy : m_enemyArmy;
             Console.WriteLine("GameServer: GetGuildBattleOneUserAllInfo " + player.UserInfo.NickName + " armies=1 fight=" + army.CurrentFightNum);
             return GetGuildBattleOneUserAllInfoResponse.CreateBuilder().SetUserInfo(player.UserInfo)
                 .SetAllArmyInfo(GuildBattleOneUserAllArmyInfo.CreateBuilder().AddArmyInfo(army)).Build();
@@ -497,7 +536,7 @@ public partial class Player
     /// </summary>
     public GuildBattleRequestSupportResponse GuildBattleRequestSupport(int pointId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             bool granted = !WarOver() && m_warOwners.ContainsKey(pointId) && m_warOwners[pointId] == guild.Id;
@@ -511,7 +550,7 @@ public partial class Player
     /// </summary>
     public GuildBattleEndResponse GuildBattleEnd()
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse();
             int win = WarConfig("guild_map_win_score_" + GuildWarMapId);
@@ -534,7 +573,7 @@ public partial class Player
     /// </summary>
     public GuildBattleFightResponse GuildBattleFight(GuildBattleFightRequest request)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
             GuildBattleOneArmyInfo mine = MyWarArmy(request.ArmyId, GuildBattleArmyState.EGBAS_FIGHT, request.PointId);
@@ -583,7 +622,7 @@ public partial class Player
     /// </summary>
     public GuildBattleGetOnePointFullInfoResponse GuildBattleGetOnePointFullInfo(int pointId)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             if (!WarPointIds().Contains(pointId)) throw new RpcRefused(1);
             GuildBattleOnePointInfo info = WarPointInfo(pointId);
@@ -593,30 +632,31 @@ public partial class Player
         }
     }
 
-    private GuildBattleReport WarGuildReport(Guild guild, int zoneId, GuildBattleOneArmyInfo army, int kills)
+    private GuildBattleReport WarGuildReport(Guild guild, int zoneId, int fight, int kills)
     {
         int score = m_warScores.ContainsKey(guild.Id) ? m_warScores[guild.Id] : 0;
         int other = m_warScores.Where(e => e.Key != guild.Id && m_guilds.ContainsKey(e.Key)).Select(e => e.Value).DefaultIfEmpty(0).Max();
         return GuildBattleReport.CreateBuilder().SetZoneId(zoneId).SetGuildId(guild.Id).SetGuildLevel(guild.Level).SetGuildName(guild.Name)
             .SetRanking(score >= other ? 1 : 2).SetGuildScore(score).SetIcon(guild.Icon).SetIconBorder(guild.IconKuang)
-            .SetGuildheroTotalFightNum(army != null ? army.CurrentFightNum : 0).SetOccupiedPointCount(m_warOwners.Values.Count(id => id == guild.Id))
+            .SetGuildheroTotalFightNum(fight).SetOccupiedPointCount(m_warOwners.Values.Count(id => id == guild.Id))
             .SetKillCount(kills).SetIsWin(WarOver() && score >= other).Build();
     }
 
     private GuildBattlePersonalReport WarPersonalReport(GuildMember member, int score, int kills, int deaths, GuildBattleOneArmyInfo army, int points)
     {
         return GuildBattlePersonalReport.CreateBuilder().SetUserId(member.UserId).SetUserLevel(member.Rank).SetUserName(member.Name)
-            .SetRanking(score >= Math.Max(m_warMyScore, m_warEnemyScore) ? 1 : 2).SetScore(score).SetKillCount(kills).SetDeadCount(deaths)
+            .SetRanking(score >= Math.Max(MyWar().Members.Select(p => p.m_warMyScore).DefaultIfEmpty(m_warMyScore).Max(), m_warEnemyScore) ? 1 : 2)
+            .SetScore(score).SetKillCount(kills).SetDeadCount(deaths)
             .SetFightNum(FightNum.CreateBuilder().SetAllFightingNum(army != null ? army.CurrentFightNum : 0)).SetOccupiedPoint(points).Build();
     }
 
     /// <summary>
     /// The war's report: both guilds' (scores, forts held, kills, the winner once the war is over), the player's own
-    /// and the MVP's (the player of the higher war score). A poll (after the end) gets it only once the war is over.
+    /// and the MVP's (the player of the highest war score, of the guild's members and the other guild's leader). A poll (after the end) gets it only once the war is over.
     /// </summary>
     public GetGuildBattleReportResponse GetGuildBattleReport(bool isPolling)
     {
-        lock (m_lock)
+        lock (m_lock) lock (m_guilds)
         {
             Guild guild = MyGuildOrRefuse(), enemy = EnemyGuild();
             GetGuildBattleReportResponse.Builder builder = GetGuildBattleReportResponse.CreateBuilder();
@@ -627,10 +667,16 @@ public partial class Player
             }
             GuildBattlePersonalReport mine = WarPersonalReport(Member(guild, m_userId), m_warMyScore, m_warKills, m_warDeaths, m_warArmy,
                 m_warOwners.Values.Count(id => id == guild.Id));
-            GuildBattlePersonalReport theirs = WarPersonalReport(enemy.Members[0], m_warEnemyScore, m_warDeaths, m_warKills, m_enemyArmy,
+            List<Player> members = MyWar().Members;
+            int kills = members.Sum(p => p.m_warKills), deaths = members.Sum(p => p.m_warDeaths);
+            GuildBattlePersonalReport theirs = WarPersonalReport(enemy.Members[0], m_warEnemyScore, deaths, kills, m_enemyArmy,
                 m_warOwners.Values.Count(id => id == enemy.Id));
-            GuildBattlePersonalReport mvp = m_warMyScore >= m_warEnemyScore ? mine : theirs;
-            builder.SetMyGuildReport(WarGuildReport(guild, OwnZoneId, m_warArmy, m_warKills)).SetEmemyGuildReport(WarGuildReport(enemy, EnemyZoneId, m_enemyArmy, m_warDeaths))
+            Player best = members.OrderByDescending(p => p.m_warMyScore).FirstOrDefault() ?? this;
+            GuildBattlePersonalReport top = best == this ? mine : WarPersonalReport(Member(guild, best.m_userId), best.m_warMyScore, best.m_warKills,
+                best.m_warDeaths, best.m_warArmy, mine.OccupiedPoint);
+            GuildBattlePersonalReport mvp = top.Score >= theirs.Score ? top : theirs;
+            builder.SetMyGuildReport(WarGuildReport(guild, OwnZoneId, members.Sum(p => p.m_warArmy.CurrentFightNum), kills))
+                .SetEmemyGuildReport(WarGuildReport(enemy, EnemyZoneId, m_enemyArmy != null ? m_enemyArmy.CurrentFightNum : 0, deaths))
                 .SetMyReport(mine).SetMvpReport(mvp);
             Console.WriteLine("GameServer: GetGuildBattleReport polling=" + isPolling + " report=True finished=" + WarOver()
                 + " score=" + builder.MyGuildReport.GuildScore + ":" + builder.EmemyGuildReport.GuildScore + " mvp=" + mvp.UserName + " " + mvp.Score);

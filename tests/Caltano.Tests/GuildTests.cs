@@ -711,4 +711,60 @@ public class GuildTests
         Assert.Contains("clicked UI Root/Camera/Panels/UIGuildMapPanel/QuitMenu/CancelButton", log);
         Assert.Null(GameObject.Find(Panels + "UIGuildMapPanel/QuitMenu"));
     }
+
+    // J47, two logins in guild 101 (joined on the stand-in): rhea (a child process) signs the guild up, enters, sets her
+    // army and marches to the other guild's born fort, where she wins the fight that ends the war. Sven (here) taps the
+    // sign-up too (the guild has one: state 3), enters the same war, sets his army of his own first two heroes and
+    // marches; her moves and fight reach him as the war's pushes, the fort turns his guild's, and both get the same
+    // end and report.
+    [Fact]
+    public void GuildWarIsFoughtByTwoMembersOfOneGuild()
+    {
+        const string page = "UILuaMainGuildMember/";
+        string data = DataFolder();
+        int port = FreePort(), httpPort = FreePort();
+        NextPlayer(first =>
+        {
+            foreach (string name in new[] { "rhea", "sven" })
+            {
+                Player player = Player.ForRequest(first, "Login", LoginRequest.CreateBuilder().SetXdId(name).Build().ToByteArray(), null);
+                player.Login(name);
+                player.UserGuildApply(101);
+            }
+        });
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        var rhea = new List<string> { "UILobbyMap/GuildButton@130", page + "WarButton@150", "UIGuildWarPanel/SignUpButton@170",
+            "UIGuildWarPanel/EnterButton@190", TeamEdit + "Hero1@194", TeamEdit + "Hero2@195", TeamEdit + "SaveButton@198",
+            Forts + "2@400", "UIGuildMapPanel/SpeedUpButton@405", Forts + "3@420", "UIGuildMapPanel/SpeedUpButton@425",
+            "UIGuildMapPanel/FortInfoButton@440", FortInfo + "FightButton@450" };
+        var sven = new List<string> { "UILobbyMap/GuildButton@130", page + "WarButton@150", "UIGuildWarPanel/SignUpButton@250",
+            "UIGuildWarPanel/EnterButton@260", TeamEdit + "Hero1@264", TeamEdit + "Hero2@265", TeamEdit + "SaveButton@268", Forts + "2@280" };
+        var rheaLog = new StringBuilder();
+        using (Process child = Child(HostOptions(data, httpPort, "rhea", 580, rhea), rheaLog))
+        {
+            ForgetSettings();
+            string log = InProcess(HostOptions(data, httpPort, "sven", 640, sven));
+            Assert.True(child.WaitForExit(120000));
+            child.WaitForExit();
+            Assert.True(child.ExitCode == 0, rheaLog.ToString());
+
+            Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=1", log);
+            Assert.Contains("GameServer: GuildBattleSignUp guild=101 time=1 state=3", log);
+            Assert.Contains("GameServer: GuildBattleEnterGame guild=101 enemy=102 points=3 players=2 lastEvent=2", log);
+            Assert.Contains("GameServer: GuildBattleSetBattleArmy army=1 heroes=1001,1002 fight=300 event=3", log);
+            Assert.Contains("GameServer: GuildBattleMoveArmy 1->2 event=4", log);
+            Assert.Contains("recive eventId :4 m_eventid:3", rheaLog.ToString());
+            // Her marches, speed-ups and fight came to him as pushes, each applied in turn.
+            for (int e = 6; e <= 10; e++) Assert.Contains("recive eventId :" + e + " m_eventid:" + (e - 1), log);
+            NUIFortRoot map = GameObject.Find(Panels + "UIGuildMapPanel/Map/FortRoot").GetComponent<NUIFortRoot>();
+            Assert.Equal(2, map.GetMyBus().GetBusInfo().GetFortId());
+            Assert.Equal(3, map.GetBusById(10001, 1).GetBusInfo().GetFortId());
+            Assert.Equal("rhea", NGlobal.MGame.BattlePointPackage.GetPointInfoById(3).OccupyUserName);
+            Assert.Equal(2, log.Split('\n').Count(line => line.Contains("GameServer: GetGuildBattleReport polling=True report=True finished=True score=1000:300 mvp=rhea 50")));
+            Assert.Equal("Iron Wolves: 1000 points, 2 forts, 1 kills", Label("UIGuildResult/MyGuild"));
+            Assert.Equal("Iron Wolves won the war 1000 : 300.", Label("UIGuildResult/Winner"));
+            Assert.Equal("sven 0", Label("UIGuildResult/Mine"));
+            Assert.Equal("MVP: rhea (50 points)", Label("UIGuildResult/Mvp"));
+        }
+    }
 }
