@@ -667,7 +667,7 @@ public partial class Player
             }
             GuildBattlePersonalReport mine = WarPersonalReport(Member(guild, m_userId), m_warMyScore, m_warKills, m_warDeaths, m_warArmy,
                 m_warOwners.Values.Count(id => id == guild.Id));
-            List<Player> members = MyWar().Members;
+            List<Player> members = MyWar().Members.Where(p => Member(guild, p.m_userId) != null).ToList();
             int kills = members.Sum(p => p.m_warKills), deaths = members.Sum(p => p.m_warDeaths);
             GuildBattlePersonalReport theirs = WarPersonalReport(enemy.Members[0], m_warEnemyScore, deaths, kills, m_enemyArmy,
                 m_warOwners.Values.Count(id => id == enemy.Id));
