@@ -466,10 +466,9 @@ public class NContainerGame : NViewContainerBase
                 }
                 if (findPlayer)
                 {
-                    // The result is the previous total minus the server's new total. Example:
-                    // stored 300, server 500 gives -200, so the shown figure is signed by that
-                    // order. Entries with no change produce no popup.
-                    int damage = this.listPlayerDamages[index].Playerdamage - response.PlayerDamgeList[i].Playerdamage;
+                    // The result is the server's new total minus the previous total. Example:
+                    // stored 300, server 500 gives 200. Entries with no change produce no popup.
+                    int damage = response.PlayerDamgeList[i].Playerdamage - this.listPlayerDamages[index].Playerdamage;
                     if (damage != 0)
                     {
                         string name = NManagerLanguage.TextByKeyAndValue("showdamage_ingame", this.listPlayerDamages[index].Playername);
