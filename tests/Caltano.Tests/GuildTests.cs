@@ -541,6 +541,33 @@ public class GuildTests
         Assert.DoesNotContain("sendMessage : GuildPveStart", log);
     }
 
+    // J46, two logins in guild 101 fight its boss at once (2000 HP in the test's data): dana (here) starts her fight once
+    // cole's (a child process) has started; a sync of hers after one of his shows his name and the damage he dealt since.
+    [Fact]
+    public void GuildBossFightShowsAnotherMembersDamage()
+    {
+        string monsters = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysMonsterInfos.bytes"));
+        string data = DataFolder(("NSysMonsterInfos", monsters.Replace("\n2003@GuildBoss2003@300@", "\n2003@GuildBoss2003@2000@")));
+        int port = FreePort(), httpPort = FreePort();
+        StartServer("--port", port.ToString(), "--http-port", httpPort.ToString(), "--data", data);
+        const string cell = "UISelectActor/ActorList/Table/Cell0/", shown = "UIGuilderDamageShow/Group/Damage0/";
+        var taps = new List<string>(s_bossTaps) { cell + "Item0@340", cell + "Item1@350", cell + "Item2@360",
+            "UISelectActor/GotoButton@400", "UIPlayerControl/AutoAttack@500" };
+        var coleLog = new StringBuilder();
+        using (Process child = Child(HostOptions(data, httpPort, "cole", 1500, taps), coleLog))
+        {
+            bool Started() { lock (coleLog) return coleLog.ToString().Contains("sendMessage : GuildPveStart"); }
+            for (int wait = 0; wait < 1200 && !Started(); wait++) Thread.Sleep(100);
+            var damages = new List<string>();
+            WatchingTips(damages, () => InProcess(HostOptions(data, httpPort, "dana", 1050, taps)),
+                () => Label(shown + "Name") + " " + Label(shown + "Value"));
+            Assert.True(child.WaitForExit(120000));
+            child.WaitForExit();
+            Assert.True(child.ExitCode == 0, coleLog.ToString());
+            Assert.Contains(damages, d => System.Text.RegularExpressions.Regex.IsMatch(d, "^Damage by cole [1-9]\\d*$"));
+        }
+    }
+
     private static readonly string[] s_warTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
         "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/WarButton@300",
         "UIGuildWarPanel/SignUpButton@320", "UIGuildWarPanel/EnterButton@340" };

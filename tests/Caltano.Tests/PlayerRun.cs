@@ -154,8 +154,8 @@ public static class PlayerRun
     }
 
     // The texts of the tips the lobby shows while the run goes on, in order: a thread looks every few ms
-    // (a tip shows for 1.5 s).
-    public static string WatchingTips(List<string> tips, Func<string> run)
+    // (a tip shows for 1.5 s); or the texts another text getter gives.
+    public static string WatchingTips(List<string> tips, Func<string> run, Func<string> text = null)
     {
         // An earlier run's tip is not this run's.
         try { TipLabel().text = ""; } catch (Exception) { }
@@ -166,7 +166,7 @@ public static class PlayerRun
             while (!Volatile.Read(ref done))
             {
                 string tip = null;
-                try { tip = LastTip(); } catch (Exception) { }
+                try { tip = (text ?? LastTip)(); } catch (Exception) { }
                 if (!string.IsNullOrEmpty(tip) && tip != last) lock (tips) tips.Add(last = tip);
                 Thread.Sleep(2);
             }
