@@ -113,11 +113,15 @@ public class LobbyHomeTests
     // J13/J09: the player bar shows the player as the server sent it; a menu tab opens its panel (a bare
     // panel stands in for the items' one) and the home button closes it again, as it does the daily
     // tasks' panel. The map's grid button unfolds the shortcut grid, and the event button shows tip 98.
+    // J38: six hearts short, the next due 20 s after the server starts: after a while in the background the
+    // bar shows the heart come back (_updateHeart), also after the home button.
     [Fact]
     public void PlayerBarShowsTheServersPlayerAndTheMenuOpensATabAndGoesHome()
     {
         string data = DataWith(("UI/Lobby/UIStuffPackage.prefab.txt", "GameObject \"UIStuffPackage\"\n  Component UIPanel\n  Component NViewBase\n"));
-        Lobby(data, null, "--frames", "340", "--click", Panels + "UILobbyMenu/StuffTab@240",
+        NextPlayer(player => typeof(Player).GetField("m_heartFullTime", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(player, Player.NowSeconds() + 5 * 360 + 20));
+        Lobby(data, null, "--frames", "340", "--pause", "230:20", "--click", Panels + "UILobbyMenu/StuffTab@240",
             "--click", Panels + "UILobbyMenu/HomeButton@280", "--click", Panels + "UILobbyMenu/MessionDayTab@290",
             "--click", Panels + "UILobbyMenu/HomeButton@310", "--click", Panels + "UILobbyMap/GridVerticallyButton@320",
             "--click", Panels + "UILobbyMap/TempEventButton@325");
@@ -126,7 +130,7 @@ public class LobbyHomeTests
         Assert.Equal("0/100", Text("UILobbyPlayer/Exp"));
         Assert.Equal("1000", Text("UILobbyPlayer/GoldButton/Gold"));
         Assert.Equal("100", Text("UILobbyPlayer/RmbButton/Rmb"));
-        Assert.Equal("60 / 60", Text("UILobbyPlayer/HeartButton/Heart"));
+        Assert.Equal("55 / 60", Text("UILobbyPlayer/HeartButton/Heart"));
         Assert.Equal("0", Text("UILobbyPlayer/Vip"));
         // The tab's panel was made and opened, and home closed it.
         GameObject stuff = Child("UIStuffPackage");
