@@ -28,9 +28,9 @@ public class GuildBusInfo
     {
         moveInfo = moveinfo;
         busName = string.Format("{0}-{1}-{2}", moveInfo.UserInfo.ZoneId, moveInfo.UserInfo.GuildId , moveInfo.UserInfo.UserId);
-        // Zone and user id are joined with no separator, so zone 1 user 23 and zone 12 user 3 both
-        // give "123".
-        uniqueName = string.Format("{0}{1}", moveInfo.UserInfo.ZoneId, moveInfo.UserInfo.UserId);
+        // Zone and user id are joined with a separator, so zone 1 user 23 and zone 12 user 3 stay
+        // distinct.
+        uniqueName = string.Format("{0}-{1}", moveInfo.UserInfo.ZoneId, moveInfo.UserInfo.UserId);
     }
 
     public void AddEventMove(com.norbelio.common.proto.client.GuildBattleEventMove eventMoveInfo)
