@@ -34,10 +34,10 @@ public class NASkillHint : MonoBehaviour
             m_pOwner = pOwner;
             m_pInfo = pInfo;
 
-            m_pStandShowShapeList.Clear();
-            m_pFirstAttackShowShapeList.Clear();
-            m_pStopShowShapeList.Clear();
-            m_pRangeShowShapeList.Clear();
+            ReleaseHints(m_pStandShowShapeList);
+            ReleaseHints(m_pFirstAttackShowShapeList);
+            ReleaseHints(m_pStopShowShapeList);
+            ReleaseHints(m_pRangeShowShapeList);
 
             if (m_pInfo.StandTypes != null)
             {
@@ -189,6 +189,16 @@ public class NASkillHint : MonoBehaviour
         }
 
         m_pLine.SetActive(false);
+    }
+
+    void ReleaseHints(List<NASkillHintShape> pShapes)
+    {
+        foreach (NASkillHintShape pShape in pShapes)
+        {
+            pShape.Used = false;
+            pShape.SetActive(false);
+        }
+        pShapes.Clear();
     }
 
     /// <summary>
