@@ -136,6 +136,7 @@ public class NASkillHintSector : NASkillHintShape
 		uv[2] = new Vector2(0, 1);
 		uv[3] = new Vector2(fRatio, 1);
 
+		m_pMesh.Clear();
 		m_pMesh.vertices = vertices;
 		m_pMesh.triangles = triangles;
 		m_pMesh.uv = uv;
