@@ -31,8 +31,8 @@ public class NActivityBtnTabelCell : NTableCell2
         // The highlight is shown only on the cell whose type matches the currently selected event
         // type in the tree.
         int eventType = m_treeRoot.Value<int>("_eventType");
-        // Drawing also pushes this type's template, so every drawn cell pushes its own template
-        // key.
+        // Drawing also pushes this type's template, but only the cell of the selected type pushes
+        // its template key.
         SwitchTemplate();
         if (m_type != eventType)
         {
@@ -55,6 +55,10 @@ public class NActivityBtnTabelCell : NTableCell2
         // The button background path is the base path followed by the type number, e.g. type 3
         // loads "<path>3.png".
         m_btnBg.mainTexture = NManagerResources2.Load<Texture>(string.Format("{0}{1}.png", NConstValue.ActivityBtnPath, m_type));
+        if (m_type != m_treeRoot.Value<int>("_eventType"))
+        {
+            return;
+        }
         if (sysEvent.Template_Id.Equals(1))//任务
         {
             
