@@ -45,7 +45,7 @@ public sealed class NActorBolt : NActor
 		m_pActors = pActors;
 		m_pFSkillInfoDict = pFSkillInfoDict;
 
-		if (m_pMove != null)
+		if (m_pMove != null && (m_pBoltInfo.MoveType == EMoveType.EMT_Intersect || m_pBoltInfo.MoveType == EMoveType.EMT_Bounce))
 		{
 			// Any earlier move component is removed first, so a reused bolt holds only one.
 			DestroyObject( m_pMove );
