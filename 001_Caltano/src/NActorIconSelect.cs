@@ -186,7 +186,7 @@ public class NActorIconSelect : NActorIcon
         // Grey bits are cast directly to slot-state bits, so the two enums must share bit values.
         // This also copies the whole grey mask into the slot state.
         grayState |= (int)estate;
-        actorSlotState = grayState;
+        actorSlotState |= grayState;
         AddSlotState((EActorSlotState)estate);
     }
 
