@@ -286,6 +286,7 @@ public sealed class NActorRing : NActor
 					if (pair.Key.Refresh)
 					{
 						NGlobal.MAction.OnActions( m_iFSkillID, transform.position, m_pFrom, pair.Key, pair.Value, bWeakNow );
+						break;
 					}
 					else
 					{
