@@ -103,7 +103,7 @@ public sealed class NActorSummon : NActor
 			fMDDefault = pActorInfo.MDefenceDefault * fMDDefault;
 			fMDGrowth = pActorInfo.MDefenceGrowth * fMDGrowth;
 		}
-		else if (pFrom is NActorSummon)
+		else if (pFrom is NActorSummon && (pFrom as NActorSummon).FromMonsterActor != null)
 		{
 			NSysMonster pActorInfo = (pFrom as NActorSummon).FromMonsterActor;
 			m_pFromMonsterActor = new NSysMonster();
