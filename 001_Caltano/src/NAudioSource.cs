@@ -25,7 +25,10 @@ public class NAudioSource : MonoBehaviour
             // at half. The clamp holds it at 0 afterwards.
             m_pAudioSource.volume = m_fVolume * Mathf.Clamp01(1.0f - m_fElapsedTime / m_fFadeOutTime);
             if (m_fElapsedTime > m_fFadeOutTime)
+            {
                 m_bFadeOut = false;
+                m_pAudioSource.Stop();
+            }
             // Advanced after use, so the first fade frame still plays at full volume.
             m_fElapsedTime += Time.deltaTime;
         }
