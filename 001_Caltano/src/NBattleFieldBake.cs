@@ -884,6 +884,10 @@ public sealed class NBattleFieldBake : MonoBehaviour
     {
         NGlobal.MPhase.ActorGroup.ClearDefence();
         NSysPhaseInfo pSysPhaseInfo = NGlobal.MBattleField.SysPhaseInfo;
+        if (pSysPhaseInfo.MonsterIDs == null)
+        {
+            return;
+        }
         for (int i = 0; i < pSysPhaseInfo.MonsterIDs.Length; i++)
         {
             if (pSysPhaseInfo.MonsterIDs[i] == NConstValue.EmptyActorID)
@@ -999,6 +1003,7 @@ public sealed class NBattleFieldBake : MonoBehaviour
         if (pPrefab == null)
         {
             NDebug.LogError("Can not get ModelPrefab : {0}!", sName);
+            m_iCurModelBake += iCount;
             yield break;
         }
         for (int i = 0; i < iCount; i++)
