@@ -1088,13 +1088,13 @@ public sealed class NBattleFieldTurnState : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Dereferences ActiveActor as NActorHero with no null or type check, so callers must ensure
-    /// the active actor is a hero whenever CalculateTurn runs.
+    /// Reads UsingASkill from ActiveActor as NActorHero; an active actor that is not a hero counts
+    /// as not using a skill.
     /// </summary>
     private bool IsUsingASkill()
     {
         NActorHero pActor = NGlobal.MPhase.ActiveActor as NActorHero;
-        return pActor.UsingASkill;
+        return pActor != null && pActor.UsingASkill;
     }
 
     private System.Collections.Generic.List<NActor> SkillActorList(System.Collections.Generic.List<NActor> pActorList)
