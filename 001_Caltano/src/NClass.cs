@@ -454,7 +454,7 @@ public struct NCircle
 
         float fDis = Vector2.Distance(Center, pCircle.Center);
         float fSumRadius = Radius + pCircle.Radius;
-        float fRadiurSub = Radius - pCircle.Radius;
+        float fRadiurSub = Mathf.Abs(Radius - pCircle.Radius);
 
         if (fDis > fSumRadius)
         {
@@ -647,7 +647,7 @@ public class NCalculate
 
         float g = (fRadiusA + fRadiusB) * (fRadiusA + fRadiusB);
 
-        float h = fRadiusA;
+        float h = Vector2.Distance(vStart, vOrig);
         float i = 2 * c * e + 2 * d * f - 2 * a * e - 2 * b * f;
         float j = h * h - g;
         float l = Mathf.Sqrt(i * i - 4 * j);
