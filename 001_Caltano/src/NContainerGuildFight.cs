@@ -165,8 +165,8 @@ public class NContainerGuildFight : NViewContainerBase
      
 	public void GetGuildBattleCurrentEvent()
 	{
-		// With no known event id yet there is nothing to re-fetch from, so no request is sent.
-		if (m_eventId <= 0)
+		// With an invalid (negative) event id there is nothing to re-fetch from, so no request is sent.
+		if (m_eventId < 0)
 		{
 			return;
 		}
