@@ -1273,7 +1273,7 @@ public class NContainerLobby : NViewContainerBase {
 		// login.
 		if (!ispause) {
 			int now = NGlobal.MGame.ServerTime();
-			if(now >= NGlobal.MGame.OverNightTimestamp) {
+			if(NGlobal.MGame.OverNightTimestamp != 0 && now >= NGlobal.MGame.OverNightTimestamp) {
 				Invoke("OpenLoginScene", 0.1f);
 			}
 		}
