@@ -47,7 +47,7 @@ public class NDataActivityPackage : NDataPackage
     ArrayList m_IsNotFree2 = new ArrayList();
 
     /// <summary>
-    /// Countdown per double-event level type, keyed by LevelType. While a key is present,
+    /// End server time per double-event level type, keyed by LevelType. While a key is present,
     /// StartContinueTimer keeps running for that type.
     /// </summary>
     Dictionary<int, int> lastCdTimes = new Dictionary<int, int>();
@@ -491,8 +491,8 @@ public class NDataActivityPackage : NDataPackage
             {
                 ArrayList operList = new ArrayList();
 
-                // When several pages match the filter, the last match wins, because operList is
-                // reassigned each time rather than appended to.
+                // For a specific type the last matching page wins; with -1 the items of every page
+                // are gathered.
                 for (int i = 0; i < m_pSActivityData.syncOperActivitys.Count; ++i)
                 {
                     OperActivity info = m_pSActivityData.syncOperActivitys[i];
@@ -515,7 +515,7 @@ public class NDataActivityPackage : NDataPackage
                     }
                     else if (operActivityType.Equals(-1))
                     {
-                        operList = info.GetAllActivityItemInfo();
+                        operList.AddRange(info.GetAllActivityItemInfo());
                     }
                 }
 
@@ -1275,7 +1275,7 @@ public class NDataActivityPackage : NDataPackage
                 doubles.Add(response.GetDoubleEvents(i));
                 if (doubles[i].CountDownTime > 0)
                 {
-                    lastCdTimes.Add(doubles[i].LevelType, doubles[i].CountDownTime);
+                    lastCdTimes.Add(doubles[i].LevelType, doubles[i].CountDownTime + NGlobal.MGame.ServerTime());
                     // A one-second polling coroutine is started per level type on the global
                     // object; it stops only when the key leaves lastCdTimes.
                     NGlobal.Instance.StartCoroutine(StartContinueTimer(doubles[i].LevelType));
@@ -1328,11 +1328,15 @@ public class NDataActivityPackage : NDataPackage
 
     /// <summary>
     /// Appends score, rank and free-draw state for each second-set activity in list order, so index
-    /// i matches syncOperLimitTimeActivityInfos2[i]. Nothing is cleared first, so repeated syncs
-    /// add more entries.
+    /// i matches syncOperLimitTimeActivityInfos2[i]. The lists are cleared first, so they hold
+    /// only the current sync.
     /// </summary>
     void SetOperLimitTime2Value(List<com.norbelio.common.proto.client.OperLimitTimeActivityInfo> infos)
     {
+        MyScore2.Clear();
+        MyRank2.Clear();
+        IsNotFree2.Clear();
+        FreeTime2.Clear();
         for (int i = 0; i < infos.Count; ++i)
         {
             MyScore2.Add(infos[i].MyScore);
@@ -1348,9 +1352,8 @@ public class NDataActivityPackage : NDataPackage
             if (infos[i].FreeLottoInfo.HasCountDownToNextFree)
             {
                 IsNotFree2.Add(false); //false表示 免费
-                // This adds the relative countdown directly; the FreeTime2 setter, which adds
-                // server time, is not used here.
-                FreeTime2.Add(infos[i].FreeLottoInfo.CountDownToNextFree); //免费抽到下一次的时间
+                // Server time is added here, the same way the FreeTime2 setter does.
+                FreeTime2.Add(infos[i].FreeLottoInfo.CountDownToNextFree + NGlobal.MGame.ServerTime()); //免费抽到下一次的时间
             }
             else
             {
@@ -1361,8 +1364,7 @@ public class NDataActivityPackage : NDataPackage
 
     /// <summary>
     /// Returns the multiplier of the double event for levelType while its countdown is positive, or
-    /// 0 when none matches. A matching type must exist in lastCdTimes, because the dictionary
-    /// indexer throws for a missing key.
+    /// 0 when none matches. A type missing from lastCdTimes counts as expired.
     /// </summary>
     public int GetDoubleValueByLevelType(int levelType)
     {
@@ -1370,7 +1372,7 @@ public class NDataActivityPackage : NDataPackage
         for (int i = 0; i < m_pSActivityData.syncDoubleEvent.Count; ++i)
         {
             com.norbelio.common.proto.client.SyncDoubleEvent doubleEvent = m_pSActivityData.syncDoubleEvent[i];
-            if (doubleEvent.LevelType.Equals(levelType) && lastCdTimes[levelType] > 0)
+            if (doubleEvent.LevelType.Equals(levelType) && lastCdTimes.ContainsKey(levelType) && LeftTimer(levelType) > 0)
             {
                 value = doubleEvent.MultipleNum;
             }
@@ -1395,7 +1397,11 @@ public class NDataActivityPackage : NDataPackage
     {
         while (WaitCountDownTimeIsOver(levelType))
         {
-            LeftTimer(levelType);
+            if (LeftTimer(levelType) <= 0)
+            {
+                lastCdTimes.Remove(levelType);
+                break;
+            }
             yield return new WaitForSeconds(1.0f);
         }
     }
