@@ -218,8 +218,8 @@ public class NDataBattlePointPackage : NDataPackage
 
     public void OnArrange(GuildBattleEventArrange arrangeEvent)
     {
-        // Only checks that the flag is present, not whether it is true.
-        if (arrangeEvent.HasIsChangePointState)
+        // Acts only when the flag is present and true.
+        if (arrangeEvent.HasIsChangePointState && arrangeEvent.IsChangePointState)
         {
             if (m_dicPointInfo.ContainsKey(arrangeEvent.PointId))
             {
