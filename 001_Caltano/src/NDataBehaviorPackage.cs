@@ -21,17 +21,21 @@ public sealed class NDataBehaviorPackage : NDataPackage
     }
 
     /// <summary>
-    /// The index is only touched on first insert, so an update that changes ActivityType leaves the
-    /// id under its old type.
+    /// The index is touched on first insert and when an update changes ActivityType, which moves the
+    /// id under its new type.
     /// </summary>
     public void AddOrUpdateActivityInfo(ActivityItemInfo activityInfo)
     {
-        if(data.ContainsKey(activityInfo.Id))
+        if(data.ContainsKey(activityInfo.Id) && data[activityInfo.Id].ActivityType == activityInfo.ActivityType)
         {
             data[activityInfo.Id] = activityInfo;
         }
         else
         {
+            if (data.ContainsKey(activityInfo.Id))
+            {
+                DeleteActivityInfo(activityInfo.Id);
+            }
             data.Add(activityInfo.Id, activityInfo);
             if (indexByAcitivtyType.ContainsKey(activityInfo.ActivityType))
             {
