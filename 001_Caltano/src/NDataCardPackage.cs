@@ -385,8 +385,8 @@ public sealed class NDataCardPackage : NDataPackage
 
     /// <summary>
     /// Puts a card set aside by GuildIgnoreCard back into the owned list, matched by actor id. It
-    /// does nothing when no set-aside entry matches. The entry stays in m_guildIgnoreList after it
-    /// is restored.
+    /// does nothing when no set-aside entry matches. The entry is removed from m_guildIgnoreList
+    /// when it is restored.
     /// </summary>
     public void GuildRestoreCard(int actorId)
     {
@@ -399,6 +399,7 @@ public sealed class NDataCardPackage : NDataPackage
                 if (card.ActorId == actorId)
                 {
                     restoreInfo = card;
+                    m_guildIgnoreList.RemoveAt(i);
                     break;
                 }
             }
