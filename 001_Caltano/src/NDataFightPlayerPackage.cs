@@ -625,9 +625,9 @@ public class NDataFightPlayerPackage : NDataPackage
 
     public void OnFight(GuildBattleEventFight fightEvent)
     {
-        // Only the user id is compared here, not the zone, unlike OnArrange and OnRecall. The
+        // Both user id and zone are compared here, as in OnArrange and OnRecall. The
         // challenger is checked first, so if both ids match only the challenger army is updated.
-        if (fightEvent.ChallengerInfo.UserId == m_selfUserId)
+        if (fightEvent.ChallengerInfo.UserId == m_selfUserId && fightEvent.ChallengerInfo.ZoneId == m_selfZoneId)
         {
             GuildBattleOneArmyInfo.Builder b = m_selfArmyInfoDic[fightEvent.ChallengerArmyId].ToBuilder();
             if (fightEvent.IsChallengerWin)
@@ -652,7 +652,7 @@ public class NDataFightPlayerPackage : NDataPackage
             }
             m_selfArmyInfoDic[fightEvent.ChallengerArmyId] = b.Build();
         }
-        else if (fightEvent.DefenderInfo.UserId == m_selfUserId)
+        else if (fightEvent.DefenderInfo.UserId == m_selfUserId && fightEvent.DefenderInfo.ZoneId == m_selfZoneId)
         {
             GuildBattleOneArmyInfo.Builder b = m_selfArmyInfoDic[fightEvent.DefenderArmyId].ToBuilder();
             if (fightEvent.IsChallengerWin)
@@ -677,8 +677,8 @@ public class NDataFightPlayerPackage : NDataPackage
         {
             return;
         }
-        // The challenger army id is sent even when the changed army is the defender's.
-        NForestRoot.Broadcast("_guildBattleSelfArmyInfoChange", fightEvent.ChallengerArmyId);
+        // The id of the own army that changed is sent.
+        NForestRoot.Broadcast("_guildBattleSelfArmyInfoChange", (fightEvent.ChallengerInfo.UserId == m_selfUserId && fightEvent.ChallengerInfo.ZoneId == m_selfZoneId) ? fightEvent.ChallengerArmyId : fightEvent.DefenderArmyId);
     }
 
     public void OnTestDead()
