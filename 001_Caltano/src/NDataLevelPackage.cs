@@ -170,7 +170,7 @@ public class NDataLevelPackage : NDataPackage
         int levelId = GetCurLevelId();
         NMapInfo mapInfo = NGlobal.MapInfoList[levelId];
         NMapInfo lastMapInfo = NGlobal.MapInfoList.GetLastByType(LevelType.LevelNormalType);
-        if (mapInfo.chapter >= chapter || mapInfo == lastMapInfo)
+        if (mapInfo.chapter > chapter || mapInfo == lastMapInfo)
         {
             return true;
         }
