@@ -536,10 +536,12 @@ public class NDataProductPackage : NDataPackage
 	/* 支付 */
 	public void Buy(string productId, LuaFunction callback) {
 		// Clearing the captured reference lets the Lua function be released after one call. A
-		// second call would fail on null.
+		// second call does nothing.
 		Buy(productId, () => {
-			callback.Call();
-			callback = null;
+			if (callback != null) {
+				callback.Call();
+				callback = null;
+			}
 		});
 	}
 	[NoToLua]
