@@ -77,8 +77,9 @@ public class NDataRankingPackage : NDataPackage
 	public void ClearRankData(int rankingType)
 	{
 		NRankingData rankData			= RankDataByType(rankingType);
-		// This throws if the type has never been set, because RankingDataList starts out null.
-		rankData.RankingDataList.Clear();
+		// A type that has never been set still has a null RankingDataList, so there is nothing to clear.
+		if(rankData.RankingDataList != null)
+			rankData.RankingDataList.Clear();
 	}
 
 	public void SetRankDataByType(int rankingType,RankingResponse rankdata)
