@@ -578,14 +578,15 @@ public sealed class NDataRunePackage : NDataPackage
             OneSlotInfo slotInfo = NGlobal.SysRuneOpenSlotList.GetSlotInfo(actorId, quality, sequence);
             if (slotInfo == null)
             {
-                // This only logs; a null slotInfo or curActor still reaches the checks below and
-                // throws there.
+                // A missing slotInfo or curActor is logged and the slot is reported as CANT_OPEN.
                 NDebug.LogError("Rune slot info is not filled ! actorId = {0}, quality = {1}, sequence = {2}", actorId, quality, sequence);
+                return ERuneSlotState.CANT_OPEN;
             }
             OwnedCardInfo curActor = NGlobal.MGame.CardInfoPackage.GetOwnedCardInfo(actorId);
             if (curActor == null)
             {
                 NDebug.LogError("Player don't have the card, id = {0}", actorId);
+                return ERuneSlotState.CANT_OPEN;
             }
             OwnedCardInfo unlockFetterActor = null;
 
