@@ -37,8 +37,9 @@ public class NDataTalentPackage : NDataPackage
             .ToDictionary(x => x.key, x => x.value);
 
         // Builds, for every static talent, a quality-to-attribute lookup from the rows sharing its
-        // AttributeType. Add throws if SetData runs twice on the same instance, since this
-        // dictionary is never cleared.
+        // AttributeType. The lookup is cleared first, so SetData may run again on the same
+        // instance.
+        m_pSysTalentAttrInfoDict.Clear();
         foreach (NSysTalentInfo info in NGlobal.SysTalentInfoList.ElementList)
         {
             ArrayList list0 = GetSysTalentAttrInfoByType(info.AttributeType);
