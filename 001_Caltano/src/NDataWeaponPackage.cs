@@ -323,7 +323,7 @@ public class NDataWeaponPackage : NDataPackage
         WeaponItem weapon = GetWeaponItemByActorIdAndType(actorId, type);
 
         // An exact match is used, so a star above the configured maximum does not count as max.
-        return weapon.Star == m_weaponMaxStar;
+        return null != weapon && weapon.Star == m_weaponMaxStar;
     }
 
     /// <summary>
