@@ -58,7 +58,7 @@ public class NDemonTowerState : NPVEState
                     continue;
                 }
                 string[] pKeyValues = sInfo.Split(',');
-                m_pDefenceHPRatioDict.Add(pKeyValues[0], float.Parse(pKeyValues[1]));
+                m_pDefenceHPRatioDict.Add(pKeyValues[0], float.Parse(pKeyValues[1], System.Globalization.CultureInfo.InvariantCulture));
             }
             if (m_pDefenceHPRatioDict.Count != 0)
             {
