@@ -24,7 +24,7 @@ public class NDrawLine : MonoBehaviour {
     public void Event()
     {
         // Resets the rotation before Rotate, because Rotate is cumulative.
-        gameObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        gameObject.transform.localRotation = Quaternion.identity;
         Vector2 middlePoint = (m_scrPoint + m_desPoint) / 2;
         gameObject.transform.localPosition = middlePoint;
         float angle = Mathf.Atan2(m_desPoint.y - m_scrPoint.y, m_desPoint.x - m_scrPoint.x);
