@@ -67,7 +67,9 @@ public sealed class NEffectAssemble : MonoBehaviour
             gameObject.transform.localRotation = Quaternion.Euler(m_vCameraLocalRot);
         }
 
-        // A size whose child is null leaves m_pEffects and m_pChild as the previous Play set them.
+        // A size whose child is null leaves m_pEffects and m_pChild unset, so group 1 is used.
+        m_pEffects = null;
+        m_pChild = null;
         switch (eSizeType)
         {
             case ESizeType.EST_1:
