@@ -86,9 +86,9 @@ public class NEventButtonScale : MonoBehaviour
                 }
                 else
                 {
-                    // Release divides the cached size rather than restoring it, e.g. 100/0.9 gives
-                    // about 111.
-                    m_boxCollider.size = new Vector3(m_boxColliderSize.x / m_pressed.x, m_boxColliderSize.y / m_pressed.y, 0);
+                    // Release restores the cached size, e.g. 100 gives
+                    // 100 again.
+                    m_boxCollider.size = new Vector3(m_boxColliderSize.x, m_boxColliderSize.y, 0);
                 }
             }
         }
