@@ -291,8 +291,8 @@ public class NEventCompose : NTreeLeaf {
         {
             // Removes the crafted item and moves on to the last remaining item in the chain.
             m_itemIdList.Remove(itemId);
-            // Removes by value, which here is an item id from a list of part numbers.
-            partIndex.Remove(itemId);
+            // Removes the last part entry, which belongs to the crafted item.
+            partIndex.RemoveAt(partIndex.Count - 1);
 
             Push("_switchPart", partIndex);
 
