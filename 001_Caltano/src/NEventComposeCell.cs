@@ -14,9 +14,9 @@ public class NEventComposeCell : NTreeLeaf
         com.norbelio.common.proto.client.StuffInfo stuffInfo = NGlobal.MGame.StuffInfoPackage.GetStuffInfo(stuffInfoId);
         NSysItemInfo info = NGlobal.SysItemInfoList[stuffInfo.ItemId];
 
-        // Needs strictly more than ChipReq, so exactly ChipReq goes to noComposeEventKey. E.g. 10
+        // Needs at least ChipReq, so fewer than ChipReq goes to noComposeEventKey. E.g. 10
         // with ChipReq 3 allows 1 to 3.
-        if (stuffInfo.Count > info.ChipReq)
+        if (stuffInfo.Count >= info.ChipReq)
         {
             NIntent _intent = new NIntent();
             _intent.Push("_minNumber", 1);
