@@ -17,6 +17,7 @@ public class NEventGoldChangeValue : NTreeLeaf
     public string m_closeEventKey;
     public string m_skillTextKey;
     private bool m_showing = false;
+    private bool m_listenerAdded = false;
 
     private List<NBuyGoldData> m_buyGoldDataList = new List<NBuyGoldData>();
 
@@ -29,6 +30,7 @@ public class NEventGoldChangeValue : NTreeLeaf
             queue.Enqueue(m_goldAnim[i]);
         }
         TreeRoot.AddListener(m_closeEventKey, CloseTreeData);
+        m_listenerAdded = true;
     }
 
     void SkillTreeData(string eventKey,object data)
@@ -55,9 +57,14 @@ public class NEventGoldChangeValue : NTreeLeaf
     {
         for (int i = 0; i < m_goldAnim.Length; i++)
         {
-            queue.Enqueue(m_goldAnim[i]);
+            if (!m_goldAnim[i].Showing && !queue.Contains(m_goldAnim[i]))
+                queue.Enqueue(m_goldAnim[i]);
         }
-        TreeRoot.AddListener(m_closeEventKey, CloseTreeData);
+        if (!m_listenerAdded)
+        {
+            TreeRoot.AddListener(m_closeEventKey, CloseTreeData);
+            m_listenerAdded = true;
+        }
         // This list is the package's own list, so RemoveAt and Clear below also change the package
         // data.
         m_buyGoldDataList = NGlobal.MGame.rmbChangeGoldPackage.Add_buyGoldData;
@@ -71,7 +78,7 @@ public class NEventGoldChangeValue : NTreeLeaf
 
     /// <summary>
     /// Refills the pool with every popup and closes each one. Close calls the return callback,
-    /// which can enqueue the same popup again.
+    /// which leaves a popup already in the pool alone.
     /// </summary>
     void Clear()
     {
@@ -114,7 +121,8 @@ public class NEventGoldChangeValue : NTreeLeaf
                 // The callback returns the popup to the pool when it closes.
                 property.Show(m_buyGoldDataList[0].getGold, m_buyGoldDataList[0].comboNum, delegate(NEventGoldAnimation old)
                 {
-                    queue.Enqueue(old);
+                    if (!queue.Contains(old))
+                        queue.Enqueue(old);
                 });
             }
 
