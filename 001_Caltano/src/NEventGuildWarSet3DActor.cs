@@ -104,7 +104,7 @@ public class NEventGuildWarSet3DActor : NTreeLeaf
         if (point == 0)
         {
             fromValue = warPackage.GetMyOneTeamCurrentPower();
-            if (fightData.IsChallengerWin && fightData != null)
+            if (fightData != null && fightData.IsChallengerWin)
             {
                 iswin = true;
                 // Remaining power as a share of full team power. Example: 300 left of 1200 gives
@@ -122,7 +122,7 @@ public class NEventGuildWarSet3DActor : NTreeLeaf
         else
         {
             fromValue = warPackage.GetDefenceOneTeamCurrentPower();
-            if (fightData.IsChallengerWin)
+            if (fightData == null || fightData.IsChallengerWin)
             {
                 iswin = false;
                 fightValue = 0f;
@@ -187,6 +187,10 @@ public class NEventGuildWarSet3DActor : NTreeLeaf
         {
             for (int i = 0; i < m_pAnimControllers.Count; i++)
             {
+                if (m_pAnimControllers[i] == null)
+                {
+                    continue;
+                }
                 bool iswin = false;
                 if (i == 0) // 我
                 {
@@ -225,10 +229,14 @@ public class NEventGuildWarSet3DActor : NTreeLeaf
     /// </summary>
     void Delete3DActor()
     {
-        // Expects both models to exist.
+        // Either model may still be missing if loading has not finished.
+        StopAllCoroutines();
         for (int i = 0; i < 2; i++)
         {
-            NViewContainerBase.Instance.Delete3DActor(renderModel[i].gameObject);
+            if (renderModel[i] != null)
+            {
+                NViewContainerBase.Instance.Delete3DActor(renderModel[i].gameObject);
+            }
         }
         m_pAnimControllers.Clear();
         NViewContainerBase.Instance.BackView();
