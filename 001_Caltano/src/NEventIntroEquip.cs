@@ -11,7 +11,7 @@ public class NEventIntroEquip : NEventIntroCustomHand
     {
         m_eventObject = null;
         object[] param = LuaScriptMgr.Instance.CallOjectLuaFunction(m_luaScript, "GetFirstCanEquipObject");
-        if (param.Length == 1)
+        if (param != null && param.Length == 1)
         {
             m_eventObject = param[0] as GameObject;
         }
