@@ -12,7 +12,7 @@ public class NEventIntroGuildModel : NEventIntroCustomHand
         m_eventObject = null;
         NIntroInfo introInfo = NGlobal.IntroInfo[introId];
         object[] param = LuaScriptMgr.Instance.CallOjectLuaFunction(m_luaScript, "GetModelObjectByIndex", introInfo.IntroPointParam);
-        if (param.Length == 1)
+        if (param != null && param.Length == 1)
         {
             var modelCell = param[0] as NLuaTableCell;
             if (modelCell != null)
