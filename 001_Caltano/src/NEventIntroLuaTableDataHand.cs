@@ -1,7 +1,7 @@
 using UnityEngine;
  
 /// <summary>
-/// Same as the Lua object hand but on table data; a null result from Lua would throw here.
+/// Same as the Lua object hand but on table data; a null result from Lua is logged as a failure.
 /// </summary>
 public class NEventIntroLuaTableDataHand : NEventIntroCustomHand
 {
@@ -13,7 +13,7 @@ public class NEventIntroLuaTableDataHand : NEventIntroCustomHand
         m_eventObject = null;
         object[] param = LuaScriptMgr.Instance.CallOjectLuaFunction(m_luaScript, m_luaFunctionName, introId);
 
-        if (param.Length == 1)
+        if (param != null && param.Length == 1)
         {
             m_eventObject = param[0] as GameObject;
         }
