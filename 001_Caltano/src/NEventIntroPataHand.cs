@@ -13,7 +13,7 @@ public class NEventIntroPataHand : NEventIntroCustomHand
         m_eventObject = null;
         object[] param = LuaScriptMgr.Instance.CallOjectLuaFunction(m_luaScript, m_luaFunctionName, introId);
 
-        if (param.Length == 1)
+        if (param != null && param.Length == 1)
         {
             m_eventObject = param[0] as GameObject;
         }
