@@ -13,6 +13,6 @@ public class NEventLinkInterface : NTreeLeaf
         target.x = bounds.size.x + m_padding.x;
         target.y = bounds.size.y + m_padding.y;
 
-        m_curObj.transform.localPosition = new Vector3(m_curObj.transform.localPosition.x, m_curObj.transform.position.y - target.y, 0f);
+        m_curObj.transform.localPosition = new Vector3(m_curObj.transform.localPosition.x, m_beforObj.transform.localPosition.y - target.y, 0f);
     }
 }
