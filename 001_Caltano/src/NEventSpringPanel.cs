@@ -136,6 +136,8 @@ public class NEventSpringPanel : NTreeLeaf
 	
 	private int m_lastIndex = -1;
 	
+	private int m_dragStartIndex = -1;
+	
 	private Vector3 GetTouchPosition() {
 		Vector3 pos = Vector3.zero;
 		pos = Input.GetTouch(0).position;
@@ -165,6 +167,7 @@ public class NEventSpringPanel : NTreeLeaf
 		m_startPos = GetTouchPosition();
 		
 		m_lastIndex = GetIndex();
+		m_dragStartIndex = m_lastIndex;
 		
 		m_dragDelta = Time.realtimeSinceStartup;
 		StopSpring();
@@ -181,7 +184,7 @@ public class NEventSpringPanel : NTreeLeaf
 		// If the page did not change, a quick horizontal flick moves one page: left goes to the
 		// next page, right to the previous.
 		int index = GetIndex();
-		if(index == m_lastIndex) {
+		if(index == m_dragStartIndex) {
 			
 			m_dragDelta = Time.realtimeSinceStartup - m_dragDelta;
 			
@@ -198,7 +201,7 @@ public class NEventSpringPanel : NTreeLeaf
 				StartSpring(index);
 			}
 		}
-		if(index != m_lastIndex) {
+		if(index != m_dragStartIndex) {
 			StartSpring(index);
 		}
 	}
