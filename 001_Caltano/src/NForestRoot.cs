@@ -27,7 +27,10 @@ public class NForestRoot : MonoBehaviour {
     {
         m_eventList.Clear();
         m_eventList = null;
-        m_Instance = null;
+        if (m_Instance == this)
+        {
+            m_Instance = null;
+        }
     }
 
     [NoToLua]
