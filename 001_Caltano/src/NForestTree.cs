@@ -45,4 +45,12 @@ public class NForestTree : NForestEvent {
 		}
 	}
 
+	void OnDestroy()
+	{
+		if (m_forestRoot != null)
+		{
+			m_forestRoot.RemoveEventListener(this);
+		}
+	}
+
 }
