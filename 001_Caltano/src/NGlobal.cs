@@ -313,9 +313,9 @@ public class NGlobal : MonoBehaviour
     //点击登入时初始化LeanCloudChat
     public void InitLeanCloudChat()
     {
-        // The child name check keeps only one chat client; a second call does nothing while it
+        // The object name check keeps only one chat client; a second call does nothing while it
         // exists.
-        if (gameObject.transform.Find("NLeanCloud") == null)
+        if (GameObject.Find("NLeanCloud") == null)
         {
             Debug.Log("InitLeanCloudChat");
             GameObject go = new GameObject("NLeanCloud");
