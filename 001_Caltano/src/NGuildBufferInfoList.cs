@@ -147,8 +147,8 @@ public class NGuildBufferInfoList : NData<NGuildBufferInfo>
                 return resultMap;
             }
 
-            // The same arrays are passed again, so entries from the first step stay at the front
-            // and the loop runs over them too; this step's values follow them.
+            // The same arrays are passed again; GetValidProperty clears them first, so the loop
+            // runs only over the previous step's values.
             bufferInfo.GetValidProperty(totalPropertyArray, totalValueArray);
             for (int i = 0; i < totalPropertyArray.Count && i < totalValueArray.Count; i++)
             {
