@@ -121,7 +121,7 @@ public class NGuildFortInfo : NDataElement
     {
         get
         {
-            return m_Desc;
+            return NManagerLanguage.TextByKeyAndValue(m_Desc);
         }
     }
     public override void LoadData( NCSVElement pFortElement)
