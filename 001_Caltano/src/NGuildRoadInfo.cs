@@ -143,7 +143,11 @@ public class NGuildRoadList : NData<NGuildRoadInfo>
     {
         NGuildRoadInfo road = GetRoadByFortId(fort1, fort2);
         NSysVipFunction func = NGlobal.VipFunctionList.VipFunction(NGlobal.MGame.Vip.VipLevel, (int)(E_PLAYER_VIP_FUNCTION.E_VF_GUILD_MARCH));
-        // Throws when the forts share no road, as road is then null.
+        // Returns -1 when the forts share no road.
+        if (road == null)
+        {
+            return -1;
+        }
         return road.Distence * func.Count1;
     }
 
