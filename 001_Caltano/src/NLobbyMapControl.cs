@@ -236,12 +236,13 @@ public class NLobbyMapControl : MonoBehaviour
         curtime = 0;
         switch (mapState)
         {
-            // Center does not set the type, so it only animates if the type is already NONE.
+            // Center sets the type to NONE so AutoMove animates toward the center point.
             case EMapState.Center:
                 //设定目标位置 
                 offsetIndex = 1;
                 targetPos = new Vector3(bgOffsets[offsetIndex], 0, 0);
                 oldPos = lobbyBg.transform.localPosition;
+                type = MapMoveType.MMT_NONE;
                 break;
             case EMapState.Left:
                 offsetIndex = 0;
