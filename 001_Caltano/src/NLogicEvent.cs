@@ -65,7 +65,12 @@ public class NLogicEvent
         // the listeners after it.
         for (int i = 0; i < m_callBacks.Count; i++)
         {
-            m_callBacks[i].Invoke(param);
+            LogicEventDelegate callBack = m_callBacks[i];
+            callBack.Invoke(param);
+            if (i >= m_callBacks.Count || m_callBacks[i] != callBack)
+            {
+                i--;
+            }
         }
     }
 }
