@@ -1154,7 +1154,7 @@ public sealed class NManagerAI
 	}
 	
 	/// <summary>
-	/// Aims directly at the opposing actor with the least HP. It does not skip dead or empty slots.
+	/// Aims directly at the opposing actor with the least HP. It skips dead or empty slots.
 	/// </summary>
 	private bool SelectMinHPImmediatly(bool bASkillState, ref Vector2 vDir, float angle, params float[] pArr)
 	{
@@ -1165,6 +1165,11 @@ public sealed class NManagerAI
 
 		for (int i = 0; i < tCalculateList.Count; ++i)
 		{
+			if (tCalculateList[i].CurState == EActorState.EAS_Dead || tCalculateList[i].m_eType == EActorType.EAT_Empty)
+			{
+				continue;
+			}
+
 			if (tCalculateList[i].HP < fHP)
 			{
 				fHP = tCalculateList[i].HP;
