@@ -241,6 +241,7 @@ public class NManagerCountdown : MonoBehaviour {
         {
             // Callback exceptions are logged, not rethrown, so the event is still removed and the
             // next one is scheduled.
+            data.Remove(eventName);
             try
             {
                 if (evnet.Callback != null)
@@ -256,9 +257,9 @@ public class NManagerCountdown : MonoBehaviour {
             {
                 NDebug.LogError("Callback countdownEvent fail, event name = {0}, errorInfo = {1}", eventName, err.ToString());
             }
-            // Removing the event reschedules the remaining ones. Callbacks that add events have
+            // The remaining events are rescheduled here. Callbacks that add events have
             // already joined the list by then.
-            RemoveCountdownEvent(eventName);
+            UpdateCountdownState();
         }
         else
         {
