@@ -38,9 +38,9 @@ public partial class NManagerEffect : MonoBehaviour
                 int baked = eaList[0].m_iBakeCount;
                 int max = eaList.Count - 1;
                 // Walks back from the last index to Count - baked. With 5 pooled and baked 2 it
-                // removes indices 4 and 3, leaving 3. If baked is larger than Count, k goes
-                // negative and the index throws.
-                for (int k = eaList.Count - baked, j = max; j >= k; j--)
+                // removes indices 4 and 3, leaving 3. If baked is larger than Count, k is held
+                // at zero and every copy is removed.
+                for (int k = Math.Max(0, eaList.Count - baked), j = max; j >= k; j--)
                 {
                     Destroy(eaList[j].gameObject);
                     eaList.RemoveAt(j);
