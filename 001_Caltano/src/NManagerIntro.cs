@@ -338,8 +338,8 @@ public class NManagerIntro : MonoBehaviour
 
     private bool IgnoreIntro()
     {
-        // Substring match on the saved data, so any id whose digits contain this id also matches.
-        return m_serverIntroData.Contains(NConstValue.IgnoreIntroId.ToString());
+        // Matches only a whole comma separated id in the saved data.
+        return Array.IndexOf(m_serverIntroData.Split(','), NConstValue.IgnoreIntroId.ToString()) >= 0;
     }
 
     public bool CheckDreamIntro()
