@@ -287,7 +287,7 @@ public class NManagerLanguage
 
 	public string GetRandomName(){
 		// Reloads only when both lists are empty; if the file is missing the lists stay empty and
-		// indexing throws.
+		// an empty list adds nothing to the name.
 		if (names.Count == 0 && titles.Count == 0) {
 			LoadRandomName ();
 		}
@@ -297,7 +297,7 @@ public class NManagerLanguage
 
 		// Random.Range with int arguments excludes the upper bound, so the indices stay in range
 		// when the lists are not empty.
-		return titles[randomTitle] + names[randomName];
+		return (titles.Count > 0 ? titles[randomTitle] : string.Empty) + (names.Count > 0 ? names[randomName] : string.Empty);
 	}
 
 	void ClearNames(){
