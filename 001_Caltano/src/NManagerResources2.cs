@@ -560,7 +560,7 @@ public class NManagerResources2 : MonoBehaviour
     /// </summary>
     private IEnumerator _LoadAsyncImpl(SPathData pathData, Callback<UnityEngine.Object> callback)
     {
-        // Only Resources and PersistentPath call back, and only a callback frees the queue slot.
+        // Only Resources, PersistentPath and StreamingAssets call back, and only a callback frees the queue slot.
         switch (pathData.PathType)
         {
             case EPathType.Resources:
@@ -568,6 +568,11 @@ public class NManagerResources2 : MonoBehaviour
                     ResourceRequest request = Resources.LoadAsync(pathData.ResName);
                     yield return request;
                     callback(request.asset);
+                    break;
+                }
+            case EPathType.StreamingAssets:
+                {
+                    callback(LoadImpl<UnityEngine.Object>(pathData));
                     break;
                 }
             case EPathType.PersistentPath:
@@ -682,7 +687,7 @@ public class NManagerResources2 : MonoBehaviour
             pathData.Extension = string.Format(".{0}", tokens[1]);
             // Both suffixes are stripped because LoadImpl adds ".assetbundle" back:
             // ".../ui/bg.assetbundle" for "ui/bg.png" is stored as ".../ui/bg".
-            pathData.ResPath = pathName.Replace(pathData.Extension, string.Empty).Replace(m_fileExtension, string.Empty);
+            pathData.ResPath = pathName.Replace(m_fileExtension, string.Empty).Replace(pathData.Extension, string.Empty);
         }
         else
         {
