@@ -235,9 +235,10 @@ public class NManagerTimerEvent : MonoBehaviour
 		for (int i = 0; i < list.Count; i++)
 		{
 			string text = list[i];
-			if (eventMap[text].Check(timer))
+			NManagerTimerEvent.SEventData sEventData;
+			if (eventMap.TryGetValue(text, out sEventData) && sEventData.Check(timer))
 			{
-				eventMap[text].Run();
+				sEventData.Run();
 				eventMap.Remove(text);
 			}
 		}
