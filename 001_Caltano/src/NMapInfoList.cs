@@ -762,9 +762,8 @@ public class NMapInfoList : NData<NMapInfo>
         return null;
     }
     /// <summary>
-    /// Range(0, Count) excludes Count. Both 0 and 1 return the first entry, so the first row is
-    /// twice as likely as any other and the last row is never picked. The fallback below is reached
-    /// only when the table is empty.
+    /// Range(0, Count) excludes Count, so each row is equally likely to be picked. The fallback below
+    /// is reached only when the table is empty.
     /// </summary>
     public NMapInfo RandomGetMap()
     {
@@ -773,8 +772,8 @@ public class NMapInfoList : NData<NMapInfo>
         {
             var mapData = kv.Value as NMapInfo;
             num--;
-            if (num <= 0) return mapData;
+            if (num < 0) return mapData;
         }
-        return m_pIData[NConstValue.PVEIntroLevelID] as NMapInfo;
+        return this[NConstValue.PVEIntroLevelID];
     }
 }
