@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 public class NMonsterInfo : NActorInfo
@@ -49,9 +50,9 @@ public class NMonsterInfo : NActorInfo
         var cds_s = NCSVHelper.ReadOneTag("FSkillCDs", pElement, string.Empty);
         if (!string.IsNullOrEmpty(cds_s))
         {
-            // Splits on ';' only, so "1.5;3" gives {1.5f, 3f}. float.Parse uses the current
+            // Splits on ';' only, so "1.5;3" gives {1.5f, 3f}. float.Parse uses the invariant
             // culture's decimal separator.
-            m_pFSkillCDs = cds_s.Split(';').Select(sId => float.Parse(sId))
+            m_pFSkillCDs = cds_s.Split(';').Select(sId => float.Parse(sId, CultureInfo.InvariantCulture))
                 .ToArray();
         }
 
