@@ -527,7 +527,9 @@ public abstract class NMultiPlayerState : NBattleFieldState
                 return;
             }
         }
-        if (NGlobal.MPhase.Run(vDir))
+        // A push without a run is the sender's drag that was too short: a zero drag cancels the
+        // aim here as it did there, and fires nothing.
+        if (NGlobal.MPhase.Run(bRun ? vDir : Vector2.zero))
         {
             m_bFinalCountdown = false;
             foreach (KeyValuePair<string, NMultiPlayer> pPair in m_pMultiPlayerDict)
