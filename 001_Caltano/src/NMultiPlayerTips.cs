@@ -66,6 +66,11 @@ public class NMultiPlayerTips : MonoBehaviour
                 m_pCountdownNum = m_pCountdown.GetComponent<TextMesh>();
             }
 
+            if (m_pCountdownAnim == null)
+            {
+                m_pCountdownAnim = m_pCountdown.GetComponent<Animation>();
+            }
+
             m_pCountdownNum.text = string.Format("{0} s", iTime);
             m_pCountdownNum.color = Color.white;
             m_pCountdownNum.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
