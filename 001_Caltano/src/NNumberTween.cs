@@ -36,7 +36,7 @@ public class NNumberTween : MonoBehaviour
 		while (time < timeScale)
 		{
 			float timeStep = 0.05f;
-			float number = Mathf.Abs((m_toNum - m_fromNum) * (time / timeScale));
+			float number = m_fromNum + (m_toNum - m_fromNum) * (time / timeScale);
 			label.text = ((int)number).ToString();
 			time += timeStep;
 			yield return new WaitForSeconds(timeStep);
