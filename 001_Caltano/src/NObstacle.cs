@@ -24,13 +24,13 @@ public class NObstacle : MonoBehaviour
 		// Opening plays the clip backwards from its end; closing plays it forwards from the start.
 		m_pAnimState.time = m_pAnim[m_sAnimName].length;
 		m_pAnimState.speed = -1;
-		m_pAnim.Play();
+		m_pAnim.Play(m_sAnimName);
 	}
 
 	public void Close()
 	{
 		m_pAnimState.time = 0;
 		m_pAnimState.speed = 1;
-		m_pAnim.Play();
+		m_pAnim.Play(m_sAnimName);
 	}
 }
