@@ -8,6 +8,8 @@ public sealed class NPhysxRect : NPhysx
 {
     private Vector2 m_vSide = Vector2.zero;
 
+    private bool m_bSideSwapped;
+
     private NPhysxLine[] m_pPhysxLines;
 
     private int m_iLineIndex;
@@ -29,6 +31,8 @@ public sealed class NPhysxRect : NPhysx
         set
         {
             m_vSide = value;
+            // A Side set from outside is unturned; RotateTo marks its own swap after setting it.
+            m_bSideSwapped = false;
 
             // Setting Side rebuilds all four edges; old NPhysxLine components are destroyed first
             // so the object carries only this set of edges.
@@ -173,14 +177,16 @@ public sealed class NPhysxRect : NPhysx
     {
         base.RotateTo(qQuat);
 
-        // Only an exact 90 degree turn from DefenceQuat swaps width and height; any other angle
-        // keeps Side as it is.
+        // Width and height stay swapped only while the turn from DefenceQuat is exactly 90 degrees;
+        // any other angle uses the unswapped Side.
         float fAngle = Quaternion.Angle(qQuat, NConstValue.DefenceQuat);
         fAngle = Mathf.Abs(fAngle);
 
-        if (NExtension.NEquals(fAngle, 90.0f))
+        bool bSwap = NExtension.NEquals(fAngle, 90.0f);
+        if (bSwap != m_bSideSwapped)
         {
             Side = new Vector2(m_vSide.y, m_vSide.x);
+            m_bSideSwapped = bSwap;
         }
     }
 
