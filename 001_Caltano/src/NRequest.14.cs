@@ -322,7 +322,7 @@ public partial class NRequest {
                 .Build());
 
         request.SetPlayerTeamIndex(index);
-        Request(MServiceName.GamePackageService, MServiceAction.RemovePlayerTeamRequest, request.Build(), (results) =>
+        Request(MServiceName.GamePackageService, MServiceAction.UpdatePlayerTeamRequest, request.Build(), (results) =>
         {
             NGlobal.MGame.SetPlayerTeam(index, request.PlayerCardIds, request.TeamId, request.PositionInfos);
             callback();
@@ -396,8 +396,10 @@ public partial class NRequest {
 		NViewContainerBase.Instance.RunWait ();
 		Request (MServiceName.RoomPackageService, MServiceAction.ExitRoomRequest, (error, results) => {
 			NViewContainerBase.StopWait();
-			var response = com.norbelio.common.proto.client.ExitRoomResponse.ParseFrom(results[0]);
-			callback(response);
+			if (error == 0) {
+				var response = com.norbelio.common.proto.client.ExitRoomResponse.ParseFrom(results[0]);
+				callback(response);
+			}
 		});
 	}
 
