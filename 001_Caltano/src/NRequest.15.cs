@@ -1293,7 +1293,7 @@ public partial class NRequest
             NIntent nIntent = new NIntent();
             nIntent.Push("goldTast", reply.TaskId);
             NForestRoot.Broadcast("GoldanceTaskIsAccept",nIntent);
-        }));
+        }), builder.Build());
     }
 
 	#region GetBuyGoldPanelInfo
