@@ -278,10 +278,10 @@ public partial class NRequest
 				com.norbelio.common.proto.client.CloisterStartRequest.Builder b = com.norbelio.common.proto.client.CloisterStartRequest.CreateBuilder ();
 				b.Ranking = NGlobal.MGame.SelectCloisterRank;
 				NManagerNet.Instance.SendMessage("CloisterStart",(error2,results2)=>{
-					if(error == 0)
+					if(error2 == 0)
 					{
 						NViewContainerBase.Instance.CloseWait();
-					com.norbelio.common.proto.client.CloisterStartResponse response = com.norbelio.common.proto.client.CloisterStartResponse.ParseFrom (results [0]);
+					com.norbelio.common.proto.client.CloisterStartResponse response = com.norbelio.common.proto.client.CloisterStartResponse.ParseFrom (results2 [0]);
 					com.norbelio.common.proto.client.LevelStartResponse levelStart = response.LevelStart;
 						List<com.norbelio.common.proto.client.OwnedCardInfo> arm1Info = new List<com.norbelio.common.proto.client.OwnedCardInfo> ();
 						for (int i = 0; i < levelStart.OwnedCardInfoCount; i++) {
@@ -434,7 +434,7 @@ public partial class NRequest
 				
 				NManagerNet.Instance.SendMessage ("CloisterMopUp", (results2) => {
 					NViewContainerBase.Instance.CloseWait ();
-					com.norbelio.common.proto.client.CloisterMopUpResponse response = com.norbelio.common.proto.client.CloisterMopUpResponse.ParseFrom (results [0]);
+					com.norbelio.common.proto.client.CloisterMopUpResponse response = com.norbelio.common.proto.client.CloisterMopUpResponse.ParseFrom (results2 [0]);
 
 					// The team string is split on ';'. Empty or non-numeric parts parse to 0 and
 					// are dropped. Only the remaining card ids are added to the freeze list, and
