@@ -222,10 +222,10 @@ public partial class NRequest
     builder.MyMercenaryPosInfo = pos;
     builder.MinForwardTimes = mintimes;
     NViewContainerBase.StartWait();
-    // Only GUILD_MERCENARY_EMON routes to the god road message; every other index, including GOD,
-    // goes to the demon tower message. The local lists below are cleared by the opposite mapping:
+    // Only GUILD_MERCENARY_EMON routes to the demon tower message; every other index, including GOD,
+    // goes to the god road message. The local lists below follow the same mapping:
     // EMON resets the demon tower list.
-    NGlobal.MNet.SendMessage(teamid != GuildMercenaryIndex.GUILD_MERCENARY_EMON ? "SendMercenaryToGuildDemonTower" : "SendMercenaryToGuildGodRoad", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage(teamid == GuildMercenaryIndex.GUILD_MERCENARY_EMON ? "SendMercenaryToGuildDemonTower" : "SendMercenaryToGuildGodRoad", (NetCallbackMessage) (results =>
     {
       NViewContainerBase.StopWait();
       EmployMercenaryResponse response = EmployMercenaryResponse.ParseFrom(results[0]);
@@ -597,21 +597,14 @@ public partial class NRequest
     builder.JunglingId = junglingid;
     NGlobal.MNet.SendMessage("StartJungling", (NetCallbackMessage) (results =>
     {
-      // The reply to the first StartJungling is never parsed; a second identical request is sent
-      // from inside its callback, and only that second reply sets the start and end times. The
-      // wait screen is never opened here, yet StopWait runs after the second reply.
-      StartJunglingRequest.Builder builder1 = StartJunglingRequest.CreateBuilder();
-      builder1.JunglingId = junglingid;
-      NGlobal.MNet.SendMessage("StartJungling", (NetCallbackMessage) (resultsstart =>
-      {
-        NViewContainerBase.StopWait();
-        StartJunglingResponse response = StartJunglingResponse.ParseFrom(resultsstart[0]);
-        // Marks this expedition with state 3 using the server's start and end times;
-        // RequestRewardJungling later sets state 2 with both times zeroed.
-        NGlobal.MGame.JunglingPackage.SetJunglingPackageDataByID(junglingid, response.JunglingStartTime, response.JunglingEndTime, 3);
-        callback.Invoke();
-        NGlobal.MBehavior.StarJungling();
-      }), (IMessageLite) builder1.Build());
+      // The wait screen is never opened here, yet StopWait runs after the reply.
+      NViewContainerBase.StopWait();
+      StartJunglingResponse response = StartJunglingResponse.ParseFrom(results[0]);
+      // Marks this expedition with state 3 using the server's start and end times;
+      // RequestRewardJungling later sets state 2 with both times zeroed.
+      NGlobal.MGame.JunglingPackage.SetJunglingPackageDataByID(junglingid, response.JunglingStartTime, response.JunglingEndTime, 3);
+      callback.Invoke();
+      NGlobal.MBehavior.StarJungling();
     }), (IMessageLite) builder.Build());
   }
 
