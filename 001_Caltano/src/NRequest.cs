@@ -525,7 +525,7 @@ public partial class NRequest
         // Reuses the stored team only when both the card id string and team id match exactly; any
         // difference, including a different order of the same ids, first sends UpdatePlayerTeam
         // and only then creates the room.
-        if (playerTeam.PlayerCardIds == playerids && playerTeam.TeamId == teamid)
+        if (playerTeam != null && playerTeam.PlayerCardIds == playerids && playerTeam.TeamId == teamid)
         {
             CreateRoomMessage();
         }
@@ -583,7 +583,7 @@ public partial class NRequest
 		NContainerLobby.Instance.RunWait();
         PlayerTeamResponse playerTeam = NGlobal.MGame.GetPlayerTeam(PlayerTeamIndex.TEAM_MULTI_PLAYER_EVERYDAY);
 
-		if (playerTeam.PlayerCardIds == playerids && playerTeam.TeamId == teamid)
+		if (playerTeam != null && playerTeam.PlayerCardIds == playerids && playerTeam.TeamId == teamid)
         {		
 			EnterRoomMessage(room);
         }
