@@ -120,7 +120,7 @@ public class NRingInfo : NDataElement
         {
 			// Unlike the ID lists, empty pieces are not filtered here, so "1,,2" throws in
 			// float.Parse.
-			m_pSide= sSide.Split(',').Select(s => float.Parse(s)).ToArray();
+			m_pSide= sSide.Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 		}
 		
 		string actionIDs = NCSVHelper.ReadOneTag("ActionID", pElement, string.Empty);
