@@ -29,7 +29,7 @@ public class NRmbChangeGoldBuyData : NTableData
         
         // Each added entry raises "_scollViewTrans" 0.4 s apart. Three additions take about 1.2 s,
         // plus a final 1 s wait.
-        if(addBuyList != null && buyList.Count > 1 )
+        if(addBuyList != null && addBuyList.Count > 0 )
             StartCoroutine(CrontabAction((addBuyList.Count)));
     }
 
