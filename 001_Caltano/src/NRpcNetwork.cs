@@ -572,6 +572,8 @@ public class NRpcNetwork
 			{
 				NDebug.LogError("<Net>CheckConnection Rpc: Failed to connect to server : {0}", e.Message);
 				_connectingArgs = null;
+				_connectRetryTime = _totalTime + 0.5f;
+				return false;
 			}
 		}
 
