@@ -152,7 +152,12 @@ public class NSceneAssemble
 			GameObject pPrefab = NManagerResources2.Load<GameObject>(pInfo.TemplateID);
 
 			if(pPrefab == null)
+			{
 				NDebug.LogError("Can not find prefab : " + pParent.name + "/" + pInfo.TemplateID);
+				iTransform++;
+				m_iCurBake++;
+				continue;
+			}
 
 			// Instances are grouped by file then template ID so UnloadTransform can destroy them
 			// and clear each template's cache entry once.
