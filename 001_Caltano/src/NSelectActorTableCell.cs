@@ -82,7 +82,7 @@ public class NSelectActorTableCell : NTableCell
             m_selectItems[i].SetActorInfo(actorInfo.UIIcon, ownedInfo.Quality, ownedInfo.Star, ownedInfo.Level);
             m_selectItems[i].actorId = ownedInfo.ActorId;
             // The field is overwritten for each card, so after the loop it reflects only the last
-            // card. The click closures also read this shared field.
+            // card. The click closures read each card's own flag instead.
             ismercenary = ownedInfo.IsMercenary; //是否佣兵
 
             if (ownedInfo.IsMercenary)
@@ -129,7 +129,7 @@ public class NSelectActorTableCell : NTableCell
                 {
                     
                     //事件类型 雇佣
-                    if (ismercenary && !ownedInfo.HaveMercenary)
+                    if (ownedInfo.IsMercenary && !ownedInfo.HaveMercenary)
                     {
                         selectActor.EmployMercenary(ownedInfo);
                         return ;
