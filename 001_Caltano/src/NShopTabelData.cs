@@ -34,14 +34,14 @@ public class NShopTabelData : NTableData
 	}
 
 	/// <summary>
-	/// Both shop pool and item info lookups must succeed for every ItemId in the list, or sorting
+	/// Both shop pool and item info lookups must succeed for every SysShopId in the list, or sorting
 	/// fails.
 	/// </summary>
 	private static int CompareShopList(ShopItems param1,ShopItems param2)
 	{
-		NSysShopPoolList sysShopPoolList1 = NGlobal.SysShopPool[param1.ItemId];
+		NSysShopPoolList sysShopPoolList1 = NGlobal.SysShopPool[param1.SysShopId];
 		NSysItemInfo sysItemInfo1 = NGlobal.SysItemInfoList[sysShopPoolList1.shop_Item_ID];
-		NSysShopPoolList sysShopPoolList2 = NGlobal.SysShopPool[param2.ItemId];
+		NSysShopPoolList sysShopPoolList2 = NGlobal.SysShopPool[param2.SysShopId];
 		NSysItemInfo sysItemInfo2 = NGlobal.SysItemInfoList[sysShopPoolList2.shop_Item_ID];
 
 		int type1 = sysItemInfo1.Type;
@@ -59,8 +59,8 @@ public class NShopTabelData : NTableData
 	public override void UpdateData (object data)
 	{
 		NDebug.Log("updateData ...");
-		// Passing null here reaches shopItems.Count in InitData with a null list.
-		this.InitData(null);
+		// Rebuilds the table from the last list passed to InitData.
+		this.InitData(m_cloneDatas);
 		m_tableView.UpdateDrawCell();
 	}
 
