@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using System.Linq;
+using System.Globalization;
 
 /// <summary>
 /// Rows of an '@'-separated table; values are looked up by row index and column name, and every
@@ -72,8 +73,11 @@ public class NSimpleCSVData
     public bool GetData(int index, string keyName, bool defaultValue)
     {
         string value = GetStringData(index, keyName);
-        // Only the exact text "1" is true; the default is never used, so a missing or empty cell
-        // gives false.
+        // Only the exact text "1" is true; a missing or empty cell gives the default.
+        if (string.IsNullOrEmpty(value))
+        {
+            return defaultValue;
+        }
         return "1".Equals(value);
     }
 
@@ -99,9 +103,8 @@ public class NSimpleCSVData
        
         if (!string.IsNullOrEmpty(sValue))
         {	
-            // Parsing follows the current culture, so a device that uses a decimal comma reads
-            // "1.5" differently.
-            value = Single.Parse(sValue);
+            // Parsing uses the invariant culture, so "1.5" reads the same on every device.
+            value = Single.Parse(sValue, CultureInfo.InvariantCulture);
         }
         return value;
     }
@@ -112,7 +115,7 @@ public class NSimpleCSVData
         string sValue = GetStringData(index, keyName);
         if (!string.IsNullOrEmpty(sValue))
         {
-            value = double.Parse(sValue);
+            value = double.Parse(sValue, CultureInfo.InvariantCulture);
         }
         return value;
     }
