@@ -200,10 +200,10 @@ public sealed class NSkillAssemble
     /// <returns></returns>
     public bool ContainID(int iID)
     {
-        // Stops at the first null slot, so an ID placed after an empty slot is never found.
+        // Null slots are skipped, so an ID placed after an empty slot is still found.
         foreach (var pNFSkill in m_pFSkills)
         {
-            if (pNFSkill == null) { return false; }
+            if (pNFSkill == null) { continue; }
             if (pNFSkill.ID == iID) { return true; }
         }
         return false;
