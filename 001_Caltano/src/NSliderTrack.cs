@@ -51,11 +51,11 @@ public class NSliderTrack : MonoBehaviour {
 			}
 			else
 			{
-				// Decrease sets isshow nowhere, so the back bar only drains if a previous increase
-				// left isshow true.
+				// Decrease sets isshow so Update drains the back bar down to the new value.
 				_type = TrackType.STT_SUBTRACT;
 				mTrackslider.value = value;
 				mBackSlider2.value = value;
+				isshow = true;
 			}
 			_curblood_val = value;
 		}
