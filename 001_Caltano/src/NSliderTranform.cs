@@ -31,6 +31,7 @@ public class NSliderTranform : MonoBehaviour {
 	{
 		m_fromValue = fromValue;
 		m_toValue = toValue;
+		m_isOver = false;
 		// Stopping first keeps two tweens from writing the slider together.
 		StopAllCoroutines();
 		StartCoroutine(TweenNumber ());
@@ -50,7 +51,7 @@ public class NSliderTranform : MonoBehaviour {
 			time += timeStep;
 			if(time >= timeTransform) 
 			{
-				// Set one step before the final value is written; never reset to false.
+				// Set one step before the final value is written; reset when a new tween starts.
 				m_isOver = true;
 			}
 			yield return new WaitForSeconds(timeStep);
