@@ -344,7 +344,7 @@ public class NSoutheastSDKChannel : NChannel {
             return;
         }
 		
-		m_orderId = NManagerChannel.Instance.CreateOrderId();
+		string orderId = m_orderId = NManagerChannel.Instance.CreateOrderId();
 		m_payDelegate = payDelegate;
 		
         PlayerInfo playerInfo = NGlobal.MGame.playerInfo;
@@ -361,7 +361,7 @@ public class NSoutheastSDKChannel : NChannel {
                                                 NManagerChannel.ChannelId(),
                                                 UserId(),
                                                 productInfo.RMB,
-                                                m_orderId,
+                                                orderId,
                                                 productInfo.ProductName,
                                                 NGlobal.MNet.ServerIp(),
                                                 NGlobal.MGame.ZoneID.ToString(),
