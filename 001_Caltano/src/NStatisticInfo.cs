@@ -440,6 +440,11 @@ public class NStatisticInfo : NDataElement
         NCSVHelper.AddTag("Defence0PSkillCure", m_pDefence0Datas[11], pElement);
         NCSVHelper.AddTag("Defence0DirectCure", m_pDefence0Datas[12], pElement);
         NCSVHelper.AddTag("Defence0IndirectCure", m_pDefence0Datas[13], pElement);
+        NCSVHelper.AddTag("Defence0ASkillCount", m_pDefence0Datas[14], pElement);
+        NCSVHelper.AddTag("Defence0FSkillCount", m_pDefence0Datas[15], pElement);
+        NCSVHelper.AddTag("Defence0JSkillCount", m_pDefence0Datas[16], pElement);
+        NCSVHelper.AddTag("Defence0PSkillCount", m_pDefence0Datas[17], pElement);
+        NCSVHelper.AddTag("Defence0DefenceCount", m_pDefence0Datas[18], pElement);
         NCSVHelper.AddTag("Defence0BearDamage", m_pDefence0Datas[19], pElement);
 
         NCSVHelper.AddTag("Defence1OwnedCardData", m_sDefence1OwnedCardData, pElement);
@@ -458,6 +463,11 @@ public class NStatisticInfo : NDataElement
         NCSVHelper.AddTag("Defence1PSkillCure", m_pDefence1Datas[11], pElement);
         NCSVHelper.AddTag("Defence1DirectCure", m_pDefence1Datas[12], pElement);
         NCSVHelper.AddTag("Defence1IndirectCure", m_pDefence1Datas[13], pElement);
+        NCSVHelper.AddTag("Defence1ASkillCount", m_pDefence1Datas[14], pElement);
+        NCSVHelper.AddTag("Defence1FSkillCount", m_pDefence1Datas[15], pElement);
+        NCSVHelper.AddTag("Defence1JSkillCount", m_pDefence1Datas[16], pElement);
+        NCSVHelper.AddTag("Defence1PSkillCount", m_pDefence1Datas[17], pElement);
+        NCSVHelper.AddTag("Defence1DefenceCount", m_pDefence1Datas[18], pElement);
         NCSVHelper.AddTag("Defence1BearDamage", m_pDefence1Datas[19], pElement);
 
         NCSVHelper.AddTag("Defence2OwnedCardData", m_sDefence2OwnedCardData, pElement);
@@ -476,6 +486,11 @@ public class NStatisticInfo : NDataElement
         NCSVHelper.AddTag("Defence2PSkillCure", m_pDefence2Datas[11], pElement);
         NCSVHelper.AddTag("Defence2DirectCure", m_pDefence2Datas[12], pElement);
         NCSVHelper.AddTag("Defence2IndirectCure", m_pDefence2Datas[13], pElement);
+        NCSVHelper.AddTag("Defence2ASkillCount", m_pDefence2Datas[14], pElement);
+        NCSVHelper.AddTag("Defence2FSkillCount", m_pDefence2Datas[15], pElement);
+        NCSVHelper.AddTag("Defence2JSkillCount", m_pDefence2Datas[16], pElement);
+        NCSVHelper.AddTag("Defence2PSkillCount", m_pDefence2Datas[17], pElement);
+        NCSVHelper.AddTag("Defence2DefenceCount", m_pDefence2Datas[18], pElement);
         NCSVHelper.AddTag("Defence2BearDamage", m_pDefence2Datas[19], pElement);
 
         NCSVHelper.AddTag("Defence3OwnedCardData", m_sDefence3OwnedCardData, pElement);
@@ -494,6 +509,11 @@ public class NStatisticInfo : NDataElement
         NCSVHelper.AddTag("Defence3PSkillCure", m_pDefence3Datas[11], pElement);
         NCSVHelper.AddTag("Defence3DirectCure", m_pDefence3Datas[12], pElement);
         NCSVHelper.AddTag("Defence3IndirectCure", m_pDefence3Datas[13], pElement);
+        NCSVHelper.AddTag("Defence3ASkillCount", m_pDefence3Datas[14], pElement);
+        NCSVHelper.AddTag("Defence3FSkillCount", m_pDefence3Datas[15], pElement);
+        NCSVHelper.AddTag("Defence3JSkillCount", m_pDefence3Datas[16], pElement);
+        NCSVHelper.AddTag("Defence3PSkillCount", m_pDefence3Datas[17], pElement);
+        NCSVHelper.AddTag("Defence3DefenceCount", m_pDefence3Datas[18], pElement);
         NCSVHelper.AddTag("Defence3BearDamage", m_pDefence3Datas[19], pElement);
 
         // Turn counts are flattened into a single tag. LoadData splits this text on ',' to rebuild
@@ -546,6 +566,7 @@ public class NStatisticInfo : NDataElement
         m_pAttack0Datas[16] = NCSVHelper.ReadOneTag("Attack0JSkillCount", pElement, 0.0f);
         m_pAttack0Datas[17] = NCSVHelper.ReadOneTag("Attack0PSkillCount", pElement, 0.0f);
         m_pAttack0Datas[18] = NCSVHelper.ReadOneTag("Attack0AttackCount", pElement, 0.0f);
+        m_pAttack0Datas[19] = NCSVHelper.ReadOneTag("Attack0BearDamage", pElement, 0.0f);
 
         m_sAttack1OwnedCardData = NCSVHelper.ReadOneTag("Attack1OwnedCardData", pElement, m_sAttack1OwnedCardData);
 
@@ -568,6 +589,7 @@ public class NStatisticInfo : NDataElement
         m_pAttack1Datas[16] = NCSVHelper.ReadOneTag("Attack1JSkillCount", pElement, 0.0f);
         m_pAttack1Datas[17] = NCSVHelper.ReadOneTag("Attack1PSkillCount", pElement, 0.0f);
         m_pAttack1Datas[18] = NCSVHelper.ReadOneTag("Attack1AttackCount", pElement, 0.0f);
+        m_pAttack1Datas[19] = NCSVHelper.ReadOneTag("Attack1BearDamage", pElement, 0.0f);
 
         m_sAttack2OwnedCardData = NCSVHelper.ReadOneTag("Attack2OwnedCardData", pElement, m_sAttack2OwnedCardData);
 
@@ -590,6 +612,7 @@ public class NStatisticInfo : NDataElement
         m_pAttack2Datas[16] = NCSVHelper.ReadOneTag("Attack2JSkillCount", pElement, 0.0f);
         m_pAttack2Datas[17] = NCSVHelper.ReadOneTag("Attack2PSkillCount", pElement, 0.0f);
         m_pAttack2Datas[18] = NCSVHelper.ReadOneTag("Attack2AttackCount", pElement, 0.0f);
+        m_pAttack2Datas[19] = NCSVHelper.ReadOneTag("Attack2BearDamage", pElement, 0.0f);
 
         m_sAttack3OwnedCardData = NCSVHelper.ReadOneTag("Attack3OwnedCardData", pElement, m_sAttack3OwnedCardData);
 
@@ -612,23 +635,24 @@ public class NStatisticInfo : NDataElement
         m_pAttack3Datas[16] = NCSVHelper.ReadOneTag("Attack3JSkillCount", pElement, 0.0f);
         m_pAttack3Datas[17] = NCSVHelper.ReadOneTag("Attack3PSkillCount", pElement, 0.0f);
         m_pAttack3Datas[18] = NCSVHelper.ReadOneTag("Attack3AttackCount", pElement, 0.0f);
+        m_pAttack3Datas[19] = NCSVHelper.ReadOneTag("Attack3BearDamage", pElement, 0.0f);
 
         m_sDefence0OwnedCardData = NCSVHelper.ReadOneTag("Defence0OwnedCardData", pElement, m_sDefence0OwnedCardData);
 
         // Defence entries are filled by index from the tag names listed here. Each name has to
         // match a name written by SaveData for the value to come back.
-        m_pDefence0Datas[0] = NCSVHelper.ReadOneTag("Defence0ASkillDamage", pElement, 0.0f);
-        m_pDefence0Datas[1] = NCSVHelper.ReadOneTag("Defence0FSkillDamage", pElement, 0.0f);
-        m_pDefence0Datas[2] = NCSVHelper.ReadOneTag("Defence0JSkillDamage", pElement, 0.0f);
-        m_pDefence0Datas[3] = NCSVHelper.ReadOneTag("Defence0PSkillDamage", pElement, 0.0f);
-        m_pDefence0Datas[4] = NCSVHelper.ReadOneTag("Defence0DefenceDamage", pElement, 0.0f);
+        m_pDefence0Datas[0] = NCSVHelper.ReadOneTag("Defence0FSkillDamage", pElement, 0.0f);
+        m_pDefence0Datas[1] = NCSVHelper.ReadOneTag("Defence0JSkillDamage", pElement, 0.0f);
+        m_pDefence0Datas[2] = NCSVHelper.ReadOneTag("Defence0DefenceDamage", pElement, 0.0f);
+        m_pDefence0Datas[3] = NCSVHelper.ReadOneTag("Defence0ASkillDamage", pElement, 0.0f);
+        m_pDefence0Datas[4] = NCSVHelper.ReadOneTag("Defence0PSkillDamage", pElement, 0.0f);
         m_pDefence0Datas[5] = NCSVHelper.ReadOneTag("Defence0DirectDamage", pElement, 0.0f);
         m_pDefence0Datas[6] = NCSVHelper.ReadOneTag("Defence0IndirectDamage", pElement, 0.0f);
-        m_pDefence0Datas[7] = NCSVHelper.ReadOneTag("Defence0ASkillCure", pElement, 0.0f);
-        m_pDefence0Datas[8] = NCSVHelper.ReadOneTag("Defence0FSkillCure", pElement, 0.0f);
-        m_pDefence0Datas[9] = NCSVHelper.ReadOneTag("Defence0JSkillCure", pElement, 0.0f);
-        m_pDefence0Datas[10] = NCSVHelper.ReadOneTag("Defence0PSkillCure", pElement, 0.0f);
-        m_pDefence0Datas[11] = NCSVHelper.ReadOneTag("Defence0DefenceCure", pElement, 0.0f);
+        m_pDefence0Datas[7] = NCSVHelper.ReadOneTag("Defence0FSkillCure", pElement, 0.0f);
+        m_pDefence0Datas[8] = NCSVHelper.ReadOneTag("Defence0JSkillCure", pElement, 0.0f);
+        m_pDefence0Datas[9] = NCSVHelper.ReadOneTag("Defence0DefenceCure", pElement, 0.0f);
+        m_pDefence0Datas[10] = NCSVHelper.ReadOneTag("Defence0ASkillCure", pElement, 0.0f);
+        m_pDefence0Datas[11] = NCSVHelper.ReadOneTag("Defence0PSkillCure", pElement, 0.0f);
         m_pDefence0Datas[12] = NCSVHelper.ReadOneTag("Defence0DirectCure", pElement, 0.0f);
         m_pDefence0Datas[13] = NCSVHelper.ReadOneTag("Defence0IndirectCure", pElement, 0.0f);
         m_pDefence0Datas[14] = NCSVHelper.ReadOneTag("Defence0ASkillCount", pElement, 0.0f);
@@ -636,21 +660,22 @@ public class NStatisticInfo : NDataElement
         m_pDefence0Datas[16] = NCSVHelper.ReadOneTag("Defence0JSkillCount", pElement, 0.0f);
         m_pDefence0Datas[17] = NCSVHelper.ReadOneTag("Defence0PSkillCount", pElement, 0.0f);
         m_pDefence0Datas[18] = NCSVHelper.ReadOneTag("Defence0DefenceCount", pElement, 0.0f);
+        m_pDefence0Datas[19] = NCSVHelper.ReadOneTag("Defence0BearDamage", pElement, 0.0f);
 
         m_sDefence1OwnedCardData = NCSVHelper.ReadOneTag("Defence1OwnedCardData", pElement, m_sDefence1OwnedCardData);
 
-        m_pDefence1Datas[0] = NCSVHelper.ReadOneTag("Defence1ASkillDamage", pElement, 0.0f);
-        m_pDefence1Datas[1] = NCSVHelper.ReadOneTag("Defence1FSkillDamage", pElement, 0.0f);
-        m_pDefence1Datas[2] = NCSVHelper.ReadOneTag("Defence1JSkillDamage", pElement, 0.0f);
-        m_pDefence1Datas[3] = NCSVHelper.ReadOneTag("Defence1PSkillDamage", pElement, 0.0f);
-        m_pDefence1Datas[4] = NCSVHelper.ReadOneTag("Defence1DefenceDamage", pElement, 0.0f);
+        m_pDefence1Datas[0] = NCSVHelper.ReadOneTag("Defence1FSkillDamage", pElement, 0.0f);
+        m_pDefence1Datas[1] = NCSVHelper.ReadOneTag("Defence1JSkillDamage", pElement, 0.0f);
+        m_pDefence1Datas[2] = NCSVHelper.ReadOneTag("Defence1DefenceDamage", pElement, 0.0f);
+        m_pDefence1Datas[3] = NCSVHelper.ReadOneTag("Defence1ASkillDamage", pElement, 0.0f);
+        m_pDefence1Datas[4] = NCSVHelper.ReadOneTag("Defence1PSkillDamage", pElement, 0.0f);
         m_pDefence1Datas[5] = NCSVHelper.ReadOneTag("Defence1DirectDamage", pElement, 0.0f);
         m_pDefence1Datas[6] = NCSVHelper.ReadOneTag("Defence1IndirectDamage", pElement, 0.0f);
-        m_pDefence1Datas[7] = NCSVHelper.ReadOneTag("Defence1ASkillCure", pElement, 0.0f);
-        m_pDefence1Datas[8] = NCSVHelper.ReadOneTag("Defence1FSkillCure", pElement, 0.0f);
-        m_pDefence1Datas[9] = NCSVHelper.ReadOneTag("Defence1JSkillCure", pElement, 0.0f);
-        m_pDefence1Datas[10] = NCSVHelper.ReadOneTag("Defence1PSkillCure", pElement, 0.0f);
-        m_pDefence1Datas[11] = NCSVHelper.ReadOneTag("Defence1DefenceCure", pElement, 0.0f);
+        m_pDefence1Datas[7] = NCSVHelper.ReadOneTag("Defence1FSkillCure", pElement, 0.0f);
+        m_pDefence1Datas[8] = NCSVHelper.ReadOneTag("Defence1JSkillCure", pElement, 0.0f);
+        m_pDefence1Datas[9] = NCSVHelper.ReadOneTag("Defence1DefenceCure", pElement, 0.0f);
+        m_pDefence1Datas[10] = NCSVHelper.ReadOneTag("Defence1ASkillCure", pElement, 0.0f);
+        m_pDefence1Datas[11] = NCSVHelper.ReadOneTag("Defence1PSkillCure", pElement, 0.0f);
         m_pDefence1Datas[12] = NCSVHelper.ReadOneTag("Defence1DirectCure", pElement, 0.0f);
         m_pDefence1Datas[13] = NCSVHelper.ReadOneTag("Defence1IndirectCure", pElement, 0.0f);
         m_pDefence1Datas[14] = NCSVHelper.ReadOneTag("Defence1ASkillCount", pElement, 0.0f);
@@ -658,21 +683,22 @@ public class NStatisticInfo : NDataElement
         m_pDefence1Datas[16] = NCSVHelper.ReadOneTag("Defence1JSkillCount", pElement, 0.0f);
         m_pDefence1Datas[17] = NCSVHelper.ReadOneTag("Defence1PSkillCount", pElement, 0.0f);
         m_pDefence1Datas[18] = NCSVHelper.ReadOneTag("Defence1DefenceCount", pElement, 0.0f);
+        m_pDefence1Datas[19] = NCSVHelper.ReadOneTag("Defence1BearDamage", pElement, 0.0f);
 
         m_sDefence2OwnedCardData = NCSVHelper.ReadOneTag("Defence2OwnedCardData", pElement, m_sDefence2OwnedCardData);
 
-        m_pDefence2Datas[0] = NCSVHelper.ReadOneTag("Defence2ASkillDamage", pElement, 0.0f);
-        m_pDefence2Datas[1] = NCSVHelper.ReadOneTag("Defence2FSkillDamage", pElement, 0.0f);
-        m_pDefence2Datas[2] = NCSVHelper.ReadOneTag("Defence2JSkillDamage", pElement, 0.0f);
-        m_pDefence2Datas[3] = NCSVHelper.ReadOneTag("Defence2PSkillDamage", pElement, 0.0f);
-        m_pDefence2Datas[4] = NCSVHelper.ReadOneTag("Defence2DefenceDamage", pElement, 0.0f);
+        m_pDefence2Datas[0] = NCSVHelper.ReadOneTag("Defence2FSkillDamage", pElement, 0.0f);
+        m_pDefence2Datas[1] = NCSVHelper.ReadOneTag("Defence2JSkillDamage", pElement, 0.0f);
+        m_pDefence2Datas[2] = NCSVHelper.ReadOneTag("Defence2DefenceDamage", pElement, 0.0f);
+        m_pDefence2Datas[3] = NCSVHelper.ReadOneTag("Defence2ASkillDamage", pElement, 0.0f);
+        m_pDefence2Datas[4] = NCSVHelper.ReadOneTag("Defence2PSkillDamage", pElement, 0.0f);
         m_pDefence2Datas[5] = NCSVHelper.ReadOneTag("Defence2DirectDamage", pElement, 0.0f);
         m_pDefence2Datas[6] = NCSVHelper.ReadOneTag("Defence2IndirectDamage", pElement, 0.0f);
-        m_pDefence2Datas[7] = NCSVHelper.ReadOneTag("Defence2ASkillCure", pElement, 0.0f);
-        m_pDefence2Datas[8] = NCSVHelper.ReadOneTag("Defence2FSkillCure", pElement, 0.0f);
-        m_pDefence2Datas[9] = NCSVHelper.ReadOneTag("Defence2JSkillCure", pElement, 0.0f);
-        m_pDefence2Datas[10] = NCSVHelper.ReadOneTag("Defence2PSkillCure", pElement, 0.0f);
-        m_pDefence2Datas[11] = NCSVHelper.ReadOneTag("Defence2DefenceCure", pElement, 0.0f);
+        m_pDefence2Datas[7] = NCSVHelper.ReadOneTag("Defence2FSkillCure", pElement, 0.0f);
+        m_pDefence2Datas[8] = NCSVHelper.ReadOneTag("Defence2JSkillCure", pElement, 0.0f);
+        m_pDefence2Datas[9] = NCSVHelper.ReadOneTag("Defence2DefenceCure", pElement, 0.0f);
+        m_pDefence2Datas[10] = NCSVHelper.ReadOneTag("Defence2ASkillCure", pElement, 0.0f);
+        m_pDefence2Datas[11] = NCSVHelper.ReadOneTag("Defence2PSkillCure", pElement, 0.0f);
         m_pDefence2Datas[12] = NCSVHelper.ReadOneTag("Defence2DirectCure", pElement, 0.0f);
         m_pDefence2Datas[13] = NCSVHelper.ReadOneTag("Defence2IndirectCure", pElement, 0.0f);
         m_pDefence2Datas[14] = NCSVHelper.ReadOneTag("Defence2ASkillCount", pElement, 0.0f);
@@ -680,21 +706,22 @@ public class NStatisticInfo : NDataElement
         m_pDefence2Datas[16] = NCSVHelper.ReadOneTag("Defence2JSkillCount", pElement, 0.0f);
         m_pDefence2Datas[17] = NCSVHelper.ReadOneTag("Defence2PSkillCount", pElement, 0.0f);
         m_pDefence2Datas[18] = NCSVHelper.ReadOneTag("Defence2DefenceCount", pElement, 0.0f);
+        m_pDefence2Datas[19] = NCSVHelper.ReadOneTag("Defence2BearDamage", pElement, 0.0f);
 
         m_sDefence3OwnedCardData = NCSVHelper.ReadOneTag("Defence3OwnedCardData", pElement, m_sDefence3OwnedCardData);
 
-        m_pDefence3Datas[0] = NCSVHelper.ReadOneTag("Defence3ASkillDamage", pElement, 0.0f);
-        m_pDefence3Datas[1] = NCSVHelper.ReadOneTag("Defence3FSkillDamage", pElement, 0.0f);
-        m_pDefence3Datas[2] = NCSVHelper.ReadOneTag("Defence3JSkillDamage", pElement, 0.0f);
-        m_pDefence3Datas[3] = NCSVHelper.ReadOneTag("Defence3PSkillDamage", pElement, 0.0f);
-        m_pDefence3Datas[4] = NCSVHelper.ReadOneTag("Defence3DefenceDamage", pElement, 0.0f);
+        m_pDefence3Datas[0] = NCSVHelper.ReadOneTag("Defence3FSkillDamage", pElement, 0.0f);
+        m_pDefence3Datas[1] = NCSVHelper.ReadOneTag("Defence3JSkillDamage", pElement, 0.0f);
+        m_pDefence3Datas[2] = NCSVHelper.ReadOneTag("Defence3DefenceDamage", pElement, 0.0f);
+        m_pDefence3Datas[3] = NCSVHelper.ReadOneTag("Defence3ASkillDamage", pElement, 0.0f);
+        m_pDefence3Datas[4] = NCSVHelper.ReadOneTag("Defence3PSkillDamage", pElement, 0.0f);
         m_pDefence3Datas[5] = NCSVHelper.ReadOneTag("Defence3DirectDamage", pElement, 0.0f);
         m_pDefence3Datas[6] = NCSVHelper.ReadOneTag("Defence3IndirectDamage", pElement, 0.0f);
-        m_pDefence3Datas[7] = NCSVHelper.ReadOneTag("Defence3ASkillCure", pElement, 0.0f);
-        m_pDefence3Datas[8] = NCSVHelper.ReadOneTag("Defence3FSkillCure", pElement, 0.0f);
-        m_pDefence3Datas[9] = NCSVHelper.ReadOneTag("Defence3JSkillCure", pElement, 0.0f);
-        m_pDefence3Datas[10] = NCSVHelper.ReadOneTag("Defence3PSkillCure", pElement, 0.0f);
-        m_pDefence3Datas[11] = NCSVHelper.ReadOneTag("Defence3DefenceCure", pElement, 0.0f);
+        m_pDefence3Datas[7] = NCSVHelper.ReadOneTag("Defence3FSkillCure", pElement, 0.0f);
+        m_pDefence3Datas[8] = NCSVHelper.ReadOneTag("Defence3JSkillCure", pElement, 0.0f);
+        m_pDefence3Datas[9] = NCSVHelper.ReadOneTag("Defence3DefenceCure", pElement, 0.0f);
+        m_pDefence3Datas[10] = NCSVHelper.ReadOneTag("Defence3ASkillCure", pElement, 0.0f);
+        m_pDefence3Datas[11] = NCSVHelper.ReadOneTag("Defence3PSkillCure", pElement, 0.0f);
         m_pDefence3Datas[12] = NCSVHelper.ReadOneTag("Defence3DirectCure", pElement, 0.0f);
         m_pDefence3Datas[13] = NCSVHelper.ReadOneTag("Defence3IndirectCure", pElement, 0.0f);
         m_pDefence3Datas[14] = NCSVHelper.ReadOneTag("Defence3ASkillCount", pElement, 0.0f);
@@ -702,6 +729,7 @@ public class NStatisticInfo : NDataElement
         m_pDefence3Datas[16] = NCSVHelper.ReadOneTag("Defence3JSkillCount", pElement, 0.0f);
         m_pDefence3Datas[17] = NCSVHelper.ReadOneTag("Defence3PSkillCount", pElement, 0.0f);
         m_pDefence3Datas[18] = NCSVHelper.ReadOneTag("Defence3DefenceCount", pElement, 0.0f);
+        m_pDefence3Datas[19] = NCSVHelper.ReadOneTag("Defence3BearDamage", pElement, 0.0f);
 
         // A missing tag gives an empty string, and ToIs(',') turns that into the array. The old
         // array is always replaced by a new one, never filled in place.
