@@ -34,8 +34,9 @@ public class NSysActorRank : NDataElement
 	public override void LoadData(NCSVElement pElement)
 	{
 		this.m_iID = NCSVHelper.ReadOneTag("ID", pElement, this.m_iID);
-		// ACTOR_LEVEL goes into the element name. actor_Level is never set by loading and stays 0.
+		// ACTOR_LEVEL goes into the element name and into actor_Level.
 		this.m_sElementName = NCSVHelper.ReadOneTag("ACTOR_LEVEL", pElement, this.m_sElementName);
+		this.m_Actor_Level = NCSVHelper.ReadOneTag("ACTOR_LEVEL", pElement, this.m_Actor_Level);
 		this.m_Exp = NCSVHelper.ReadOneTag("EXP", pElement, this.m_Exp);
 	}
 }
