@@ -75,7 +75,7 @@ public class NSysConfig
 		float result = -1;
 		if (m_config.ContainsKey (key)) {
 			try {
-				result = Convert.ToSingle (m_config [key]);
+				result = Convert.ToSingle (m_config [key], System.Globalization.CultureInfo.InvariantCulture);
 			} catch {
 				NDebug.LogError ("The config value in config.bytes is not Float value with key {0}", key); 
 			}
