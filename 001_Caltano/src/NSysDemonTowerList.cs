@@ -68,8 +68,12 @@ public class NSysDemonTowerList : NData<NSysDemonTower>
     /// </summary>
     public ArrayList GetDemonTowerVipAwards(int layer, int vipLevel)
     {
-        // No null check is made, so a floor with no row throws here.
+        // A floor with no row has no VIP awards.
         NSysDemonTower tower = GetItemByIndex(layer);
+        if (tower == null)
+        {
+            return null;
+        }
         List<int> vipLevels = tower.VipList;
 
         int awardGrade = -1;
