@@ -107,14 +107,14 @@ public class NSysExtraPropertyConfigList : NData<NSysExtraPropertyConfig> {
     }
 
     /// <summary>
-    /// The stat is truncated to int, so 2.9 becomes 2. A missing id/rank pair throws instead of
-    /// returning 0, and the search runs twice.
+    /// The stat is truncated to int, so 2.9 becomes 2. A missing id/rank pair returns 0.
     /// </summary>
     public int GetPropertyValueByKey(int id, int rank, string key)
     {
         //得到当前阵灵的属性列表
-        if (SysExtraPropertyConfigInfoByIdAndRank(id,rank).PropertyMap.ContainsKey(key))
-            return (int)SysExtraPropertyConfigInfoByIdAndRank(id,rank).PropertyMap[key];
+        NSysExtraPropertyConfig pinfo = SysExtraPropertyConfigInfoByIdAndRank(id,rank);
+        if (pinfo != null && pinfo.PropertyMap.ContainsKey(key))
+            return (int)pinfo.PropertyMap[key];
         return 0;
     }
 
