@@ -7,7 +7,7 @@ public class NSysGuildBattlePersonRewardList : NData<NSysGuildBattlePersonReward
     }
 
     /// <summary>
-    /// Returns the first tier, in table order, whose needScore is at least the score, so tiers are
+    /// Returns the first tier, in table order, whose next tier's needScore is above the score, so tiers are
     /// expected in ascending needScore order. A score above every tier falls back to the last row.
     /// An empty table throws on the last-row lookup.
     /// </summary>
@@ -16,7 +16,7 @@ public class NSysGuildBattlePersonRewardList : NData<NSysGuildBattlePersonReward
         for (int i = 0; i < ElementList.Count; i++)
         {
             NSysGuildBattlePersonReward data = ElementList[i];
-            if (score <= data.needScore)
+            if (i == ElementList.Count - 1 || score < ElementList[i + 1].needScore)
             {
                 return data;
             }
@@ -24,8 +24,8 @@ public class NSysGuildBattlePersonRewardList : NData<NSysGuildBattlePersonReward
 
         //最高档的奖励
         NSysGuildBattlePersonReward maxReward = ElementList[ElementList.Count - 1];
-        // After the loop, score is always above every needScore, so this branch is always taken
-        // when reached.
+        // The loop returns for any non-empty table, so this is reached only with an empty one,
+        // where the lookup above throws.
         if (score > maxReward.needScore)
         {
             return maxReward;
