@@ -159,11 +159,13 @@ public class NSysItemInfoList : NData<NSysItemInfo>
 
     /// <summary>
     /// Keyed by the item the chip composes into, not by the chip itself. The value holds the chip's
-    /// ID and the count required. Duplicate targets throw on Add, and the map is not cleared before
+    /// ID and the count required. Duplicate targets throw on Add, and the map is cleared before
     /// it is rebuilt.
     /// </summary>
     void UpdateChipData()
     {
+        m_chipMap.Clear();
+
         foreach (var pair in m_pIData)
         {
             NSysItemInfo itemInfo = pair.Value as NSysItemInfo;
