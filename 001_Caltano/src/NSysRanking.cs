@@ -169,9 +169,9 @@ public class NSysRankingAwardList : NData<NSysRankingAward>
         m_rankAwardsMap.Add((int)eRankingType.eAPVP, apvpAwards);
 
         ArrayList apvpCumulativeAwards = new ArrayList();
-        // Key 90 is filled from m_apvpAwards, not m_apvpCumulativeAwards, so the map and the
-        // per-type getter can return different rows for 90.
-        apvpCumulativeAwards.CopyFromEnumerator(m_apvpAwards.GetEnumerator());
+        // Key 90 is filled from m_apvpCumulativeAwards, the same rows the per-type getter returns
+        // for 90.
+        apvpCumulativeAwards.CopyFromEnumerator(m_apvpCumulativeAwards.GetEnumerator());
         m_rankAwardsMap.Add(90, apvpCumulativeAwards);
     }
 
@@ -220,11 +220,11 @@ public class NSysRankingAwardList : NData<NSysRankingAward>
     {
         if(rankType.Equals(1))
         {
-            return GetCompetitionAwardsByRank(rank).ID;
+            return GetCompetitionAwardsByRank(rank) != null ? GetCompetitionAwardsByRank(rank).ID : 0;
         }
         else if(rankType.Equals(2))
         {
-            return GetDemonTowerAwardsByRank(rank).ID;
+            return GetDemonTowerAwardsByRank(rank) != null ? GetDemonTowerAwardsByRank(rank).ID : 0;
         }
         return 0;
     }
