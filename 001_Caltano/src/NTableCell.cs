@@ -24,7 +24,7 @@ public class NTableCell : MonoBehaviour
     public bool CanDisable()
     {
         bool canDisable = true;
-        if (UICamera.currentTouch == null)
+        if (UICamera.currentTouch == null || UICamera.currentTouch.pressed == null)
         {
             return canDisable;
         }
