@@ -144,8 +144,15 @@ public class NTableView : MonoBehaviour
         if (index < m_tableData.CellCount())
         {
             float offset = index * m_tableData.Height(0);
-            // Spacing uses the height of row 0 and moves along x whatever the arrangement.
-            m_scrollView.MoveAbsolute(new Vector3(offset, 0, 0));
+            // Spacing uses the height of row 0 and moves along the axis of the arrangement.
+            if (m_arragement == EArragement.Vertical)
+            {
+                m_scrollView.MoveAbsolute(new Vector3(0, offset, 0));
+            }
+            else
+            {
+                m_scrollView.MoveAbsolute(new Vector3(offset, 0, 0));
+            }
         }
         else
         {
@@ -354,7 +361,7 @@ public class NTableView : MonoBehaviour
             {
                 if(index < minIndex)
                 {
-                    offsetPos += new Vector3(0, (height * (minIndex - index)), 0);
+                    offsetPos -= new Vector3(0, (height * (minIndex - index)), 0);
                 }
                 else if(index > maxIndex)
                 {
