@@ -143,12 +143,13 @@ public abstract class NTask
         if (m_needDoTask)
         {
             bool done = false;
+            bool commonDone = false;
             // The loop re-checks m_needDoTask, but nothing inside the loop changes it.
             for (int i = 0; i < m_taskList.Count && m_needDoTask; ++i)
             {
                 NSysActivityList activity = ActivityById(m_taskList[i]);
-                // For SubType 2 every matching activity calls DoCommonTask on the same GoldId
-                // item, so two such activities sharing a GoldId add count twice to one item.
+                // For SubType 2 every matching activity shares the same GoldId item, so that
+                // item is bumped at most once per call.
                 if (activity.GoldId == goldId && TaskInTimer(m_taskList[i]) && TaskCanDo(m_taskList[i])
                     && activity.VIPLimit <= NGlobal.MGame.Vip.VipLevel)
                 {
@@ -162,7 +163,11 @@ public abstract class NTask
                     else if (activity.SubType == 2)
                     {
                         done = true;
-                        DoCommonTask(count, goldId);
+                        if (!commonDone)
+                        {
+                            commonDone = true;
+                            DoCommonTask(count, goldId);
+                        }
                     }
                     else if (activity.SubType == 1)
                     {
