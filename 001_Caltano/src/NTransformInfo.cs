@@ -120,9 +120,9 @@ public class NTransformInfo : NDataElement
             foreach (string v in colors)
             {
                 // Each entry must contain a colon; a duplicate key throws on Add, and float.Parse
-                // follows the current culture.
+                // uses the invariant culture.
                 string[] n = v.Split(':');
-                float[] f = n[1].Split(',').Select(c => float.Parse(c)).ToArray();
+                float[] f = n[1].Split(',').Select(c => float.Parse(c, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
                 m_pColorDict.Add(n[0], f);
             }
         }
