@@ -122,6 +122,11 @@ public class NTreasure : NDropItem
 
     IEnumerator ShowTreasure(string sTreasure)
     {
+        if (m_pAnim != null)
+        {
+            m_pAnim.Play("open");
+        }
+
         yield return new WaitForSeconds(m_fOpenAnimTime);
 
         NUITreasure pTreasure = NContainerGame.Instance.FindTreasureUI();
