@@ -95,7 +95,7 @@ public class NUIInputControl : NViewBase
 
 			return;
 		} else {
-			line.gameObject.SetActive (false);
+			line.gameObject.SetActive (true);
 			line.SetDimensions (line.width, ((int)distance) * 2 - 32);
 
 			line.transform.localPosition = worldDir;
