@@ -215,6 +215,7 @@ public class NUIMessageBox : NViewBase
     {
         // A type other than these three leaves the buttons as they were on the last use of this
         // box.
+        CancelInvoke("ButtonClose");
         switch (type)
         {
             //单个中心按钮
@@ -236,7 +237,8 @@ public class NUIMessageBox : NViewBase
                     cancelButton.gameObject.SetActive(false);
                     m_centerButton.gameObject.SetActive(false);
                     // Timed mode closes through ButtonClose, so the cancel delegate runs when the
-                    // timer ends; the Invoke is never cancelled if the box is closed earlier.
+                    // timer ends; closing the box earlier does not cancel the Invoke, only the next
+                    // use of this box does.
                     Invoke("ButtonClose", timetoclose);
                 }
                 break;

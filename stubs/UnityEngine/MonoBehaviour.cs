@@ -82,6 +82,11 @@ namespace UnityEngine
             PlayerLoop.CancelInvokes(this);
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            PlayerLoop.CancelInvokes(this, methodName);
+        }
+
         public bool IsInvoking()
         {
             return PlayerLoop.IsInvoking(this);

@@ -530,6 +530,11 @@ namespace UnityEngine
             s_invokes.RemoveAll(e => ReferenceEquals(e.Owner, owner));
         }
 
+        internal static void CancelInvokes(MonoBehaviour owner, string method)
+        {
+            s_invokes.RemoveAll(e => ReferenceEquals(e.Owner, owner) && e.Method == method);
+        }
+
         internal static bool IsInvoking(MonoBehaviour owner)
         {
             return s_invokes.Exists(e => ReferenceEquals(e.Owner, owner));
