@@ -63,7 +63,10 @@ public class NUIPanelBoss : NViewBase
 	
 				one.skillItem.mainTexture = NManagerGame.LoadSkillIcon(iconNames [i]);
 			}
-		} else if (skillItemList.Count == 0) {
+		} else {
+			for (int i = 0; i < skillItemList.Count; i++)
+				Destroy (skillItemList[i].gameObject);
+			skillItemList.Clear ();
 			for (int i = 0; i < copyCount; i++) 
 			{
 				GameObject skillItemInstance = Instantiate (skillItemObj) as GameObject;
@@ -111,7 +114,8 @@ public class NUIPanelBoss : NViewBase
 			                , skillItemList.Count, pCDs.Length, m_pcds.Length);
 		}
 
-		for (int i = 0; i < pCDs.Length; i++)
+		int count = Mathf.Min (pCDs.Length, Mathf.Min (m_pcds.Length, skillItemList.Count));
+		for (int i = 0; i < count; i++)
 		{
 			skillItemList[i].skillCd.text = pCDs[i].ToString();
 			skillItemList[i].skillCd.color = m_BossColor [pCDs[i] - 1 < 3 ? 0 : 4];
