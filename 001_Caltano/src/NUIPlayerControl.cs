@@ -137,6 +137,7 @@ public class NUIPlayerControl : NViewBase
 		
 		// Draw adds items again, so a refresh without ClearPlayerItem first would duplicate the
 		// bar.
+		ClearPlayerItem();
 		Draw(null);
 		
 		for (int i = 0; i < listPlayerItem.Count; ++i)
