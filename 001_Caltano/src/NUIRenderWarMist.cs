@@ -173,9 +173,9 @@ public class NUIRenderWarMist : MonoBehaviour {
                     copyMist.SetPixel(u, v, color_);
                 }
                 else {
-                    // Outside the ellipse alpha is restored from the original texture, so fog
-                    // cleared earlier inside this box grows back.
-                    color_.a = warMistTex.GetPixel(u, v).a;
+                    // Outside the ellipse alpha is never raised above its current value, so fog
+                    // cleared earlier inside this box stays cleared.
+                    color_.a = Mathf.Min(color_.a, warMistTex.GetPixel(u, v).a);
                     copyMist.SetPixel(u, v, color_);
                 }
             }
