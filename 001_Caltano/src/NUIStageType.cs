@@ -23,7 +23,9 @@ public class NUIStageType : NViewBase
 	
 	public void SetActiveByStage(EStageState _stageSate)
 	{
-		CancelInvoke();
+		CancelInvoke("CloseAll");
+		CancelInvoke("ShowBossUI");
+		CancelInvoke("ShowPracticeBossUI");
 		
 		if(_stageSate.Equals(EStageState.ESS_TurnAttack))
 		{
@@ -123,6 +125,7 @@ public class NUIStageType : NViewBase
 			m_myTurn.animation.Play();
 			
 			// This banner has its own close because CloseAll leaves m_myTurn on.
+			CancelInvoke("CloseMyTurn");
 			Invoke("CloseMyTurn", 5f);
 		}
 	}
