@@ -75,12 +75,13 @@ public class NUITweenColor : MonoBehaviour
         if (duration <= 0)
             enabled = false;
 
+        if (autoPlay && enabled)
+            Play();
     }
 
 	void Update () 
     {
-        // autoPlay runs even without Play. Since realDuration then stays 0, factor is infinite, or
-        // NaN on the first frame.
+        // autoPlay runs even without Play. Start calls Play for it, so realDuration is set.
         if (autoPlay || play)
         {
             float factor = elapsedTime / realDuration;
