@@ -79,8 +79,8 @@ public sealed class NUIWidgetPVP : NUIWidgetToggle
         }
         else if (iCurrentTab.Equals(2))
         {
-            // Reads m_competitionResponce, which SetData must have set before tab 2 is revisited.
-            if (isFirst) return;
+            // Reads m_competitionResponce when SetData supplied one; otherwise nothing is broadcast.
+            if (isFirst || m_competitionResponce == null) return;
             NForestRoot.Broadcast("_compititionContent1",m_competitionResponce.CompetitionedNum);
         }
 
