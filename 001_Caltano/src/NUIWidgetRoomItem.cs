@@ -59,6 +59,12 @@ public sealed class NUIWidgetRoomItem : NUIWidgetCard
 
             levelQuality.text = NGlobal.MGame.GetQuiltyStrByQuality(mapinfo.level);
         }
+        else
+        {
+            // LEVEL is a quality only for become levels; a recycled row drops both labels.
+            haveCount.text = string.Empty;
+            levelQuality.text = string.Empty;
+        }
     }
     
     /// <summary>
