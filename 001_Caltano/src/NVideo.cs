@@ -177,6 +177,8 @@ public class NVideo
 			// Elements are removed from the end so deletion does not shift the indexes still to
 			// visit.
 			for(int i = m_pList.ElementList.Count - 1; i >= 0; --i) m_pList.DeleteElement(m_pList.ElementList[i]);
+			m_iDataIndex = 0;
+			m_iDirIndex = 0;
 		}
 	}
 
