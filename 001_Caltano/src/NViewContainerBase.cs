@@ -465,7 +465,10 @@ public class NViewContainerBase : MonoBehaviour
 
             Destroy(_view.gameObject);
 
-            this._viewZorder -= 100;
+            if (_view.defaultDepth == 0)
+            {
+                this._viewZorder -= 100;
+            }
         }
     }
 
@@ -662,7 +665,7 @@ public class NViewContainerBase : MonoBehaviour
         {
             name = TopViewName();
 
-            if (viewName == name || viewName == "PHomePage" || string.IsNullOrEmpty(name))
+            if (viewName == name || viewName == "PHomePage" || string.IsNullOrEmpty(name) || name == "PHomePage" || name == "PInit")
             {
                 break;
             }
@@ -1066,17 +1069,18 @@ public class NViewContainerBase : MonoBehaviour
                             listActors[i].effectAssembles = null;
                         }
 
+                        Actor3DObject actor = listActors[i];
                         StartCoroutine(NManagerEffect.BakeLobbyEffect(listActors[i].heroInfo, listActors[i].model,
                             ocInfo.Avatar,
                             delegate (NEffectAssemble[] eas)
                             {
                                 if (eas != null && eas.Length > 0)
                                 {
-                                    listActors[i].effectAssembles = eas;
-                                    listActors[i].effectParents = eas.Select(ea => ea.Parent).ToArray();
-                                    for (int j = 0; j < listActors[i].effectAssembles.Length; j++)
+                                    actor.effectAssembles = eas;
+                                    actor.effectParents = eas.Select(ea => ea.Parent).ToArray();
+                                    for (int j = 0; j < actor.effectAssembles.Length; j++)
                                     {
-                                        NManagerEffect.PlayLobbyEffect(listActors[i].effectAssembles[j], listActors[i].effectParents[j]);
+                                        NManagerEffect.PlayLobbyEffect(actor.effectAssembles[j], actor.effectParents[j]);
                                     }
                                 }
                             }));
@@ -1130,17 +1134,18 @@ public class NViewContainerBase : MonoBehaviour
                             listActors[i].effectAssembles = null;
                         }
 
+                        Actor3DObject actor = listActors[i];
                         StartCoroutine(NManagerEffect.BakeLobbyEffect(listActors[i].heroInfo, listActors[i].model,
                             avater,
                             delegate (NEffectAssemble[] eas)
                             {
                                 if (eas != null && eas.Length > 0)
                                 {
-                                    listActors[i].effectAssembles = eas;
-                                    listActors[i].effectParents = eas.Select(ea => ea.Parent).ToArray();
-                                    for (int j = 0; j < listActors[i].effectAssembles.Length; j++)
+                                    actor.effectAssembles = eas;
+                                    actor.effectParents = eas.Select(ea => ea.Parent).ToArray();
+                                    for (int j = 0; j < actor.effectAssembles.Length; j++)
                                     {
-                                        NManagerEffect.PlayLobbyEffect(listActors[i].effectAssembles[j], listActors[i].effectParents[j]);
+                                        NManagerEffect.PlayLobbyEffect(actor.effectAssembles[j], actor.effectParents[j]);
                                     }
                                 }
                             }));
