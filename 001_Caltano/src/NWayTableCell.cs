@@ -73,6 +73,7 @@ public class NWayTableCell : NTableCell
 					if(lastLevelData != null)
 					{
 						isShowCount = true;
+						curLevelId = levelId;
 					}
 					else
 					{
