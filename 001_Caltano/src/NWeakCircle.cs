@@ -113,7 +113,8 @@ public sealed class NWeakCircle : MonoBehaviour
 		foreach (Transform pTF in m_pFragments)
 			pTF.gameObject.SetActive(false);
 
-		SetActive(false);
+		if (m_pPoint != null)
+			SetActive(false);
 	}
 
 	private void SetActive(bool bActive)
