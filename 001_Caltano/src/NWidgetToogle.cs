@@ -24,8 +24,11 @@ public class NWidgetToogle : NUIWidgetToggle
 
     protected override void TabChanged(int iCurrentTab)
     {
-        // m_treeRoot is only null-checked in Start; here it must be assigned.
-        this.m_treeRoot.Push(this.m_tabChangeKey, iCurrentTab);
+        // Tab changes are only reported when a tree root is assigned.
+        if (this.m_treeRoot != null)
+        {
+            this.m_treeRoot.Push(this.m_tabChangeKey, iCurrentTab);
+        }
     }
 
     protected void TreeData(string eventKey, object data)
