@@ -253,8 +253,8 @@ public class NSysPhaseInfo : NDataElement
                                                 Select(rot => float.Parse(rot)).ToArray();
             // The direction count is checked against MONSTER_ID, so MONSTER_ID must be read before
             // this. A row with directions and no IDs throws here. If there are fewer directions
-            // than IDs, the loop below reads past the end of pDirs and throws after the error is
-            // logged. Extra directions are ignored.
+            // than IDs, the error is logged and the monsters without a direction get the default
+            // DefenceQuat facing. Extra directions are ignored.
             int iStep = m_pMonsterIDs.Length;
             if (iStep != pMonsterDirs.Length)
             {
@@ -265,7 +265,7 @@ public class NSysPhaseInfo : NDataElement
             {
                 // Each value is a yaw in degrees around the Y axis. For example, 90 turns the
                 // monster to face +X.
-                m_pMonsterDirs[i] = Quaternion.Euler(new Vector3(0f, pMonsterDirs[i], 0f));
+                m_pMonsterDirs[i] = i < pMonsterDirs.Length ? Quaternion.Euler(new Vector3(0f, pMonsterDirs[i], 0f)) : NConstValue.DefenceQuat;
             }
         }
         else if(m_pMonsterIDs != null)
