@@ -309,7 +309,7 @@ public class NSysStaticMail : NData<NSysStaticMailList>
     {
         NSysStaticMailList item = GetItemByIndex(id);
         ArrayList awards = new ArrayList();
-        if (item != null)
+        if (item != null && item.currency != null)
         {
             awards = ParseAward(item.currency, false);
         }
