@@ -487,9 +487,12 @@ public class UISelectActor : NViewBase
                             foreach (KeyValuePair<int, NTableCell> item in mAllCell)
                             {
                                 NSelectActorTableCell ctableCell = item.Value as NSelectActorTableCell;
-                                canceltran = ctableCell.CheckCancelSelect(ownedInfo.Id);
-                                if (canceltran != null)
+                                Transform foundtran = ctableCell.CheckCancelSelect(ownedInfo.Id);
+                                if (foundtran != null)
+                                {
+                                    canceltran = foundtran;
                                     break;
+                                }
                             }
                             selectActors[selectindex].StartMove(1, canceltran);
                             SelectIds[selectindex] = 0;
@@ -665,9 +668,12 @@ public class UISelectActor : NViewBase
                     foreach (KeyValuePair<int, NTableCell> item in mAllCell)
                     {
                         NSelectActorTableCell ctableCell = item.Value as NSelectActorTableCell;
-                        canceltran = ctableCell.CheckCancelSelect(ownedinfo.Id);
-                        if (canceltran != null)
+                        Transform foundtran = ctableCell.CheckCancelSelect(ownedinfo.Id);
+                        if (foundtran != null)
+                        {
+                            canceltran = foundtran;
                             break;
+                        }
                     }
                     selectActors[selectindex].StartMove(1, canceltran);
                     SelectIds[selectindex] = 0;
