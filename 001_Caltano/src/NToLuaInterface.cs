@@ -1951,7 +1951,7 @@ public class NToLuaInterface
                     if (response.FreeLottoInfo.HasCountDownToNextFree)
                     {
                         lottoPackage.IsNotFree2[lottoPackage.SelectIndex] = false;
-                        lottoPackage.FreeTime2[lottoPackage.SelectIndex] = response.FreeLottoInfo.CountDownToNextFree;
+                        lottoPackage.FreeTime2[lottoPackage.SelectIndex] = response.FreeLottoInfo.CountDownToNextFree + NGlobal.MGame.ServerTime();
                     }
                     else
                     {
