@@ -112,6 +112,20 @@ public class HeroesTests
         Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
     }
 
+    // J29: a hero with no weapons (hero 1003 has no NSysWeaponActorConfig rows) does not stop the login: the
+    // weapon package counts it as not at max star, and the lobby loads.
+    [Fact]
+    public void HeroWithoutWeaponsLogsInToTheLobby()
+    {
+        string weapons = string.Join("\n", System.IO.File.ReadAllLines(System.IO.Path.Combine(ResourcesFolder(), "Text", "NSysWeaponActorConfig.bytes"))
+            .Where(row => !row.Contains("@1003@")));
+        Logged(DataFolder(("NSysWeaponActorConfig", weapons)), "alice", "NContainerLobby.Instance.LoadFinish", 300);
+
+        Assert.NotNull(NGlobal.MActor.CardInfoPackage.GetOwnedCardInfo(1003));
+        Assert.Null(NGlobal.MGame.WeaponPackage.GetWeaponItemByActorIdAndType(1003, WeaponType.SpecialWeapon));
+        Assert.Equal(0, NGlobal.MGame.WeaponPackage.GetMaxStarActorCount());
+    }
+
     // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
     // wears its six items: QualityUp, the items fly to the card (UICardQualityUp), then the result panel.
     // Hero 1001's first extra property (NToLuaInterface.RequestExtraPropertyLevelUp) rises to its RANK_LIMIT 2
