@@ -16,7 +16,7 @@ public class NEventIntroAddSkill : NEventIntroCustomHand
         if (data2 != null)
         {
             object[] param = LuaScriptMgr.Instance.CallOjectLuaFunction(m_luaScript, "GetSkillObjectByType", data2.Param1);
-            if (param.Length == 1)
+            if (param != null && param.Length == 1)
             {
                 m_eventObject = param[0] as GameObject;
             }
