@@ -826,7 +826,7 @@ public sealed class NManagerAI
 		{
 			foreach (NActor actor in NGlobal.MPhase.ActorGroup.DefenceList)
 			{
-				if (actor != null)
+				if (actor != null && actor.CurState != EActorState.EAS_Dead && actor.m_eType != EActorType.EAT_Empty)
 				{
 					vDir = (actor.transform.position - m_pHero.transform.position).ToV2();
 					break;
