@@ -68,4 +68,22 @@ public class OwnClassesTests
         Assert.Contains("Parse Log error : bad {1} format", output.ToString());
         Assert.Matches(@"Error: \[\d+ -- [^\]]+\]:missing table 3", error.ToString());
     }
+
+    // A listener that removes itself while the event runs leaves the listeners after it called once each.
+    [Fact]
+    public void LogicEventListenerRemovingItselfLeavesTheNextOnesCalled()
+    {
+        NLogicEvent logicEvent = new NLogicEvent("EventStuffChanged");
+        string calls = "";
+        LogicEventDelegate first = null;
+        first = param => { calls += "a"; logicEvent.RemoveListener(first); };
+        logicEvent.AddListener(first);
+        logicEvent.AddListener(param => calls += "b");
+        logicEvent.AddListener(param => calls += "c");
+
+        logicEvent.TriggerEvents();
+        logicEvent.TriggerEvents();
+
+        Assert.Equal("abcbc", calls);
+    }
 }
