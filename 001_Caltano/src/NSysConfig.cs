@@ -130,7 +130,7 @@ public class NSysConfig
 			result = new float[values.Length];
 			try {
 				for (int i = 0; i < values.Length; i++) {
-					result[i] = Convert.ToSingle(values[i]);
+					result[i] = Convert.ToSingle(values[i], System.Globalization.CultureInfo.InvariantCulture);
 				}
 			} catch {
 				NDebug.LogError ("The config value in config.bytes is not Float value with key {0}", key);
