@@ -82,10 +82,13 @@ public class NSysItemInfoList : NData<NSysItemInfo>
 
     /// <summary>
     /// Items are grouped by what they feed: stone-exp items and ring-exp items. The two lists are
-    /// not cleared, so calling Load again appends duplicates.
+    /// cleared first, so calling Load again does not append duplicates.
     /// </summary>
     void CacheWeaponData()
     {
+        m_weaponStoneIds.Clear();
+        m_weaponRingIds.Clear();
+
         for (int i = 0; i < ElementList.Count; i++)
         {
             var item = ElementList[i];
