@@ -320,18 +320,17 @@ public class NSysRankingAwardList : NData<NSysRankingAward>
     }
 
     /// <summary>
-    /// Throws when the rank falls in no tier, because the lookup result is not checked for null.
-    /// For type 3, rank is used as the sign-in count.
+    /// Returns null when the rank falls in no tier. For type 3, rank is used as the sign-in count.
     /// </summary>
     public ArrayList GetCompetitionAwards(int rank, int rankType)
     {
         if(rankType.Equals(1))
         {
-            return GetCompetitionAwardsByRank(rank).AwardList;
+            return GetCompetitionAwardsByRank(rank) != null ? GetCompetitionAwardsByRank(rank).AwardList : null;
         }
         else if(rankType.Equals(2))
         {
-            return GetDemonTowerAwardsByRank(rank).AwardList;
+            return GetDemonTowerAwardsByRank(rank) != null ? GetDemonTowerAwardsByRank(rank).AwardList : null;
         }
         else if(rankType.Equals(3))
         {
@@ -339,11 +338,11 @@ public class NSysRankingAwardList : NData<NSysRankingAward>
         }
         else if(rankType.Equals(4))
         {
-            return GetAPVPAwardsByRank(rank).AwardList;
+            return GetAPVPAwardsByRank(rank) != null ? GetAPVPAwardsByRank(rank).AwardList : null;
         }
         else if(rankType.Equals(90))
         {
-            return GetAPVPCumulativeAwardsByRank(rank).AwardList;
+            return GetAPVPCumulativeAwardsByRank(rank) != null ? GetAPVPCumulativeAwardsByRank(rank).AwardList : null;
         }
         return null;
     }
