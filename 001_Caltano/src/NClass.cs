@@ -137,7 +137,7 @@ public class NCSVHelper
         }
         else
         {
-            fValue = float.Parse(sValue);
+            fValue = float.Parse(sValue, System.Globalization.CultureInfo.InvariantCulture);
         }
         return fValue;
     }
