@@ -17,4 +17,24 @@ public class OwnClassesTableTests
         Assert.Equal(45f, list[9].RotAngle1);
         Assert.Null(list[8]);
     }
+
+    // A ring's decimals read the same on a device whose culture writes a decimal comma (German: "0.5" would be 5).
+    [Fact]
+    public void RingTableReadsDecimalsTheSameUnderACommaCulture()
+    {
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            NRingInfoList list = new NRingInfoList();
+            list.Load("ID@Radius@Side\r\n3@2.5@0.5,1.5\r\n");
+
+            Assert.Equal(2.5f, list[3].Radius);
+            Assert.Equal(new float[] { 0.5f, 1.5f }, list[3].Side);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
 }
