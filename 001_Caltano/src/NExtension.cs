@@ -141,7 +141,7 @@ public static class NExtension
 
     public static float[] ToFs(this string s, char cSep = ',')
     {
-        return s.ToSs(cSep).Select(p => float.Parse(p)).ToArray();
+        return s.ToSs(cSep).Select(p => float.Parse(p, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
     }
 
     public static int[] ToIs(this string s, char cSep = ',')
