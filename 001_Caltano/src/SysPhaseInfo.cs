@@ -250,7 +250,7 @@ public class NSysPhaseInfo : NDataElement
         if (!string.IsNullOrEmpty(sMonsterDirs))
         {
             float[] pMonsterDirs = sMonsterDirs.Split(new char[] {';'}).Where(rot => !string.IsNullOrEmpty(rot)).
-                                                Select(rot => float.Parse(rot)).ToArray();
+                                                Select(rot => float.Parse(rot, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             // The direction count is checked against MONSTER_ID, so MONSTER_ID must be read before
             // this. A row with directions and no IDs throws here. If there are fewer directions
             // than IDs, the error is logged and the monsters without a direction get the default
@@ -296,14 +296,14 @@ public class NSysPhaseInfo : NDataElement
         if(!string.IsNullOrEmpty(sMonsterScales))
         {
             m_pMonsterScales = sMonsterScales.Split(new char[] { ';' }).Where(s => !string.IsNullOrEmpty(s)).
-                Select(s => float.Parse(s)).ToArray();
+                Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
 
         string sMonsterRadius = NCSVHelper.ReadOneTag("MONSTER_RADIUS", pElement, string.Empty);
         if (!string.IsNullOrEmpty(sMonsterRadius))
         {
             m_pMonsterRadius = sMonsterRadius.Split(new char[] { ';' }).Where(r => !string.IsNullOrEmpty(r)).
-                Select(r => float.Parse(r)).ToArray();
+                Select(r => float.Parse(r, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
         else
         {
@@ -328,7 +328,7 @@ public class NSysPhaseInfo : NDataElement
         if (!string.IsNullOrEmpty(sMonsterHPRatio))
         {
             m_pMonsterHPRatios = sMonsterHPRatio.Split(new char[] { ';' }).Where(r => !string.IsNullOrEmpty(r)).
-                                            Select(r => float.Parse(r)).ToArray();
+                                            Select(r => float.Parse(r, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
 
         m_iBossHPCount = NCSVHelper.ReadOneTag("BOSS_HP_COUNT", pElement, m_iBossHPCount);
@@ -361,7 +361,7 @@ public class NSysPhaseInfo : NDataElement
         if (!string.IsNullOrEmpty(sBarrierDirs))
         {
             float[] pBarrierDirs = sBarrierDirs.Split(new char[] { ';' }).Where(rot => !string.IsNullOrEmpty(rot)).
-                                                Select(rot => float.Parse(rot)).ToArray();
+                                                Select(rot => float.Parse(rot, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             // Unlike the monster directions, a count mismatch here leaves m_pBarrierDirs null
             // rather than filling it partly. BARRIER_ID must still be read first, or this line
             // throws.
@@ -392,7 +392,7 @@ public class NSysPhaseInfo : NDataElement
         if (!string.IsNullOrEmpty(sBarrierRadius))
         {
             m_pBarrierRadius = sBarrierRadius.Split(new char[] { ';' }).Where(r => !string.IsNullOrEmpty(r)).
-                Select(r => float.Parse(r)).ToArray();
+                Select(r => float.Parse(r, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
         else
         {
@@ -422,7 +422,7 @@ public class NSysPhaseInfo : NDataElement
         if (!string.IsNullOrEmpty(sPropWeights))
         {
             m_pPropWeights = sPropWeights.Split(new char[] { ';' }).Where(weight => !string.IsNullOrEmpty(weight)).
-                                        Select(weight => float.Parse(weight)).ToArray();
+                                        Select(weight => float.Parse(weight, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
 
         string sPropTurns = NCSVHelper.ReadOneTag("PROP_TURN", pElement, string.Empty);
@@ -451,7 +451,7 @@ public class NSysPhaseInfo : NDataElement
         if (!string.IsNullOrEmpty(sRingWeights))
         {
             m_pRingWeights = sRingWeights.Split(new char[] { ';' }).Where(weight => !string.IsNullOrEmpty(weight)).
-                                         Select(weight => float.Parse(weight)).ToArray();
+                                         Select(weight => float.Parse(weight, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
 
         string sRingTurns = NCSVHelper.ReadOneTag("RING_TURN", pElement, string.Empty);
