@@ -237,7 +237,7 @@ public class NBuffInfo : NDataElement
                 {
                     string[] ars = toClassTypeArray[i].Split(':');
                     EClassType eType = (EClassType)System.Enum.Parse(typeof(EClassType), ars[0]);
-                    float fRatio = float.Parse(ars[1]);
+                    float fRatio = float.Parse(ars[1], System.Globalization.CultureInfo.InvariantCulture);
                     m_pToClassDict.Add(eType, fRatio);
                 }
             }
@@ -258,7 +258,7 @@ public class NBuffInfo : NDataElement
                 {
                     string[] ars = toGameTypeArray[i].Split(':');
                     EGameType eType = (EGameType)System.Enum.Parse(typeof(EGameType), ars[0]);
-                    float fRatio = float.Parse(ars[1]);
+                    float fRatio = float.Parse(ars[1], System.Globalization.CultureInfo.InvariantCulture);
                     m_pToGameDict.Add(eType, fRatio);
                 }
             }
@@ -279,7 +279,7 @@ public class NBuffInfo : NDataElement
                 {
                     string[] ars = gameTypeCritRatioArray[i].Split(':');
                     EGameType eType = (EGameType)System.Enum.Parse(typeof(EGameType), ars[0]);
-                    float fRatio = float.Parse(ars[1]);
+                    float fRatio = float.Parse(ars[1], System.Globalization.CultureInfo.InvariantCulture);
                     m_pGameTypeCritRatioDict.Add(eType, fRatio);
                 }
             }
