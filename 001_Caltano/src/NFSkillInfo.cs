@@ -172,7 +172,7 @@ public class NFSkillInfo : NDataElement
         }
         else
         {
-            m_pFaceDir = sFaceDir.Split(',').Select(s => { return float.Parse(s); }).ToArray();
+            m_pFaceDir = sFaceDir.Split(',').Select(s => { return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }).ToArray();
         }
 
         m_fDelayTime = NCSVHelper.ReadOneTag<float>("DelayTime", pElement, m_fDelayTime);
