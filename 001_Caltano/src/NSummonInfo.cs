@@ -256,7 +256,7 @@ public class NSummonInfo : NActorInfo
 			{
 				';'
 			})
-			select float.Parse(sId)).ToArray<float>();
+			select float.Parse(sId, System.Globalization.CultureInfo.InvariantCulture)).ToArray<float>();
 		}
 		this.m_fScale = NCSVHelper.ReadOneTag("Scale", pElement, this.m_fScale);
 		this.m_fHPDefault = NCSVHelper.ReadOneTag("HPDefault", pElement, this.m_fHPDefault);
