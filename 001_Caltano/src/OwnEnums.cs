@@ -218,7 +218,7 @@ public enum NCurView
 {
 }
 
-// Guild war sign-up state; 1 is success (NRequest.12.cs tests the same literal).
+// Guild war sign-up state; 1 is success (NRequest.GuildBattle.cs tests the same literal).
 public enum NEBattleFightState
 {
     JoinSuccess = 1,
