@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-// J28: leaving a co-op room, a member's closed connection and a room's time-out.
+// Leaving a co-op room, a member's closed connection and a room's time-out.
 public class CoopLeaveTests
 {
     // From the lobby into dora's room (the server's --coop-room 10101) from the room list.

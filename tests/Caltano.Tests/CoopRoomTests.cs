@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-// J28: the online co-op rooms, from the lobby's online panel (its team mode); the two-player run has
+// The online co-op rooms, from the lobby's online panel (its team mode); the two-player run has
 // one player as a child process of the host (the game keeps static state), the other in this process.
 public class CoopRoomTests
 {

@@ -38,7 +38,7 @@ public class GuildTests
 
     private const string Tip = "NViewContainerBase.Instance.m_tips.gameObject.activeSelf";
 
-    // J44: a guild created from the lobby map's guild button shows its name and new ID on its page; its
+    // A guild created from the lobby map's guild button shows its name and new ID on its page; its
     // leader edits the notice, fetches members and the log, which the page lists. Of the two applications
     // the new guild draws, the leader approves one and refuses the other, makes the new member an elder,
     // removes it, renames the guild, mails the members (the next mail waits an hour), publishes the guild level its
@@ -91,14 +91,14 @@ public class GuildTests
         Assert.Equal("1", Label(page + "MemberCount"));
     }
 
-    // J44: two logins share the guilds. Rhea (a child process) creates "Star Guild" (103), whose leader approves
+    // Two logins share the guilds. Rhea (a child process) creates "Star Guild" (103), whose leader approves
     // the applications; sven (here, from once her guild is made) finds it by its id and applies. Her applications
     // list a row for him after the stand-in's two, and she approves it, sends two red packets and publishes the guild's
     // level; sven's guild list then takes him to the guild's page, on her published level, and each one's member list
-    // holds the other. J45: sven takes a share of each packet; a third tap for another share is refused with a tip.
+    // holds the other. Sven takes a share of each packet; a third tap for another share is refused with a tip.
     // Her guild mail reaches both mailboxes. Sven lends his first card; his own card in the tower's mercenaries is
     // refused him, rhea hires it there and fights with it (her own three cards and his), hires it for the god road too, and he
-    // calls it back: her god road start has her three cards only. J44: rhea removes him; his next tap (the page's quit)
+    // calls it back: her god road start has her three cards only. Rhea removes him; his next tap (the page's quit)
     // gets the game's GUILD_MEMBER_NOT_EXIST dialog, whose OK clears his guild, and he joins guild 101.
     [Fact]
     public void GuildOfOneLoginIsJoinedByAnother()
@@ -173,20 +173,20 @@ public class GuildTests
             Assert.Contains("GameServer: UserGuildApply guild=101 result=1", log);
             Assert.Equal(101, NGlobal.MGame.playerInfo.GuildId);
 
-            // J45: sven takes a share of each of rhea's two red packets; his third tap is refused (fail code 1) with its tip.
+            // Sven takes a share of each of rhea's two red packets; his third tap is refused (fail code 1) with its tip.
             Assert.Contains("GameServer: SendGuildRedPacket id=2 diamonds=30", log);
             Assert.Contains("GameServer: GainGuildRedPacket id=1 share=10", log);
             Assert.Contains("GameServer: GainGuildRedPacket id=2 share=10", log);
             Assert.True(NGlobal.MGame.GuildPackage.IsMyselfGetAward(2));
             Assert.Contains("GameServer: GainGuildRedPacket id=1 fail=1", log);
             Assert.Contains("You have already taken a share of this red packet.", tips);
-            // J46: sven's page opens on the level rhea published, which his output ranking asks for.
+            // Sven's page opens on the level rhea published, which his output ranking asks for.
             Assert.Contains("GameServer: PublishGuildLevel guild=103 level=90101", log);
             Assert.Contains("GameServer: ShowOutputRanking level=90101", log);
         }
     }
 
-    // J44: a login removed from its guild while logged out is out of it at its next login. Set up on the stand-in: rhea
+    // A login removed from its guild while logged out is out of it at its next login. Set up on the stand-in: rhea
     // creates "Star Guild" (103, anyone may join), sven joins it and lends his first card, and logs no more. Rhea's
     // login finds his card among the guild's mercenaries, removes him, and the card has left them. Sven's next login
     // has no guild: its guild button opens the guild list, and he joins guild 101, whose mercenaries do not hold his
@@ -225,7 +225,7 @@ public class GuildTests
         Assert.Contains("GameServer: SendMercenary card=4 lent=1", log);
     }
 
-    // J44: a create tap with no name shows the game's tip and sends nothing.
+    // A create tap with no name shows the game's tip and sends nothing.
     [Fact]
     public void EmptyGuildNameShowsATipAndSendsNothing()
     {
@@ -234,8 +234,8 @@ public class GuildTests
         Assert.DoesNotContain("sendMessage : CreateGuild", log);
     }
 
-    // J44: a search by ID finds the open stand-in guild, an application joins it at once, and its page
-    // shows it; quitting leaves it with its two members. J47: before, the guild's war is entered and left by the
+    // A search by ID finds the open stand-in guild, an application joins it at once, and its page
+    // shows it; quitting leaves it with its two members. Before, the guild's war is entered and left by the
     // war map's quit menu (OK): the lobby opens again, and its guild button the guild's page.
     [Fact]
     public void SearchedGuildIsJoinedAndLeft()
@@ -254,7 +254,7 @@ public class GuildTests
         Assert.Null(NContainerGuildFight.Instance);
     }
 
-    // J45: in the open stand-in guild, a gold donation to its leader, a second one without the gold for it
+    // In the open stand-in guild, a gold donation to its leader, a second one without the gold for it
     // (the game's gold dialog, nothing sent), the bag's four guild timbers to the guild buff (its first step
     // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
     // it gained, a card lent as a mercenary; a second buff donation, the timbers gone, is refused. The quick
@@ -307,7 +307,7 @@ public class GuildTests
         Assert.Contains("GameServer: EmployMercenary card=20001 owner=Greymane mode=DEMONTOWER_MER gold=400", log);
     }
 
-    // J44: in the stand-in guild the player joined as a normal member, the leader's calls are refused: a role
+    // In the stand-in guild the player joined as a normal member, the leader's calls are refused: a role
     // change, a removal and the dismissal answer false and leave the guild as it was, an approval and a
     // guild mail are refused.
     [Fact]
@@ -325,7 +325,7 @@ public class GuildTests
         Assert.Equal((int)ErrorCode.GUILD_NOT_HAVE_RIGHT, Assert.Throws<RpcRefused>(() => player.SendGuildMail(SendGuildMailRequest.CreateBuilder().SetTitle("t").SetContent("c").Build())).Code);
     }
 
-    // J45: a guild's mercenary is hired once for each mode: with no guild it is refused; in the guild a second
+    // A guild's mercenary is hired once for each mode: with no guild it is refused; in the guild a second
     // hire for the tower and a card the guild does not offer are refused with the game's code.
     [Fact]
     public void GuildMercenaryIsHiredOncePerModeAndOnlyFromTheGuild()
@@ -341,8 +341,8 @@ public class GuildTests
         Assert.Equal("Greymane", player.EmployMercenary(Hire(GuildMercenaryIndex.GMI_TYPE_GODROAD, 20001)).Info.OwnerName);
     }
 
-    // J45: a new guild (rank 1) may not publish the level its rank 2 opens; its level is published once a day
-    // and its tries bought up to guild_buy_level_max_count; J46: its boss is not fought before a level is published.
+    // A new guild (rank 1) may not publish the level its rank 2 opens; its level is published once a day
+    // and its tries bought up to guild_buy_level_max_count; its boss is not fought before a level is published.
     // A normal member of the stand-in guild publishes none.
     [Fact]
     public void GuildLevelIsPublishedOnlyWhenTheGuildsRankOpensIt()
@@ -369,7 +369,7 @@ public class GuildTests
         return GuildDonateBuffRequest.CreateBuilder().AddItemInfos(CommonItem.CreateBuilder().SetStuffItemId(itemId).SetStuffItemCount(count)).Build();
     }
 
-    // J45: the server stand-in's buff donation refuses an item with no guild buff exp and more items than the bag
+    // The server stand-in's buff donation refuses an item with no guild buff exp and more items than the bag
     // holds, taking none; the bag's own are taken and the first step's reward paid. A donation to the guild's exp
     // without the gold for it is refused with the game's gold code.
     [Fact]
@@ -402,7 +402,7 @@ public class GuildTests
         return tips.gameObject.activeSelf;
     }
 
-    // J47: the server stand-in refuses the army's orders it cannot follow (code 1): a recall with no army
+    // The server stand-in refuses the army's orders it cannot follow (code 1): a recall with no army
     // garrisoned, a garrison away from the army's fort, a speed-up with no march; support for a fort the guild
     // does not hold is not granted, and the war does not end before a guild reaches the win score. An army of a hero
     // the player does not hold is not set.
@@ -424,7 +424,7 @@ public class GuildTests
             .SetNumber(1).SetAllHeroInfo(GuildBattleOneArmyAllHeroInfo.CreateBuilder().AddHeroInfo(GuildBattleOneArmyHeroInfo.CreateBuilder().SetHeroId(9999)))).Build()).IsSuccess);
     }
 
-    // J48: with chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
+    // With chat open, the world room's history (six lines, five kept) reaches the lobby's chat; an
     // empty line is not sent; the guild's room, without a guild, gets a tip and the chat stays in the world
     // room; a line sent to the world room comes back into the brief chat. Once the player joins guild 101, its
     // page's chat sign-in enters the guild's room, and a line sent there shows in the chat's guild room.
@@ -461,7 +461,7 @@ public class GuildTests
         Assert.Equal(5, NGlobal.MGame.ManagerLeanCloud.GetAllNewMsgInOneRoom(1).Count);
     }
 
-    // J48, two logins: finn (here) joins guild 101 and sends a line to its room while elsa (a child process) is
+    // Two logins: finn (here) joins guild 101 and sends a line to its room while elsa (a child process) is
     // in the world room only: it reaches no one. Elsa's world line shows in finn's brief chat; she joins the guild
     // too, and her line in its room shows in finn's chat, open on the guild's room. No one gets their own line back.
     [Fact]
@@ -497,7 +497,7 @@ public class GuildTests
     private static readonly string[] s_bossTaps = { "UILobbyMap/GuildButton@220", "UIGuildList/SearchInput=101@240",
         "UIGuildList/SearchButton@250", "UIGuildList/ApplyButton@270", "UILuaMainGuildMember/BossButton@300" };
 
-    // J46: the player leads a guild at rank 2 (a gold donation to its exp reaching rank 1's EXP, 10 in the test's
+    // The player leads a guild at rank 2 (a gold donation to its exp reaching rank 1's EXP, 10 in the test's
     // data), whose page offers a row for each level its ranks opened (NSysGuildRank LEVEL_OPEN: 90101, 90102); the
     // 90102 row is chosen and published. The page, opened again, chooses the published level; a tap on another row
     // shows a tip and leaves it chosen, and its output ranking is asked for. The boss (240 HP in the test's data): the
@@ -534,7 +534,7 @@ public class GuildTests
             .GetValue(NGlobal.MAudio)).name);
     }
 
-    // J46: the hero selection's start with no hero picked for the guild-boss team shows the game's tip
+    // The hero selection's start with no hero picked for the guild-boss team shows the game's tip
     // and sends nothing.
     [Fact]
     public void GuildBossWithoutHeroesShowsATip()
@@ -545,7 +545,7 @@ public class GuildTests
         Assert.DoesNotContain("sendMessage : GuildPveStart", log);
     }
 
-    // J46, two logins in guild 101 fight its boss at once (2000 HP in the test's data): dana (here) starts her fight once
+    // Two logins in guild 101 fight its boss at once (2000 HP in the test's data): dana (here) starts her fight once
     // cole's (a child process) has started; a sync of hers after one of his shows his name and the damage he dealt since.
     [Fact]
     public void GuildBossFightShowsAnotherMembersDamage()
@@ -587,7 +587,7 @@ public class GuildTests
     private const string FortInfo = "UILuaGuildBattleFortInfo/";
     private const string TeamEdit = "UILuaGuildWarTeamEditPanel/";
 
-    // J47: the open stand-in guild signs up for the war and enters it against the other: the war's map shows
+    // The open stand-in guild signs up for the war and enters it against the other: the war's map shows
     // its three forts by the map table's names, each guild's army at its born fort. The first entry opens the team
     // edit, where the player's first and third heroes make the army (event 2, the player enters); the fort panel
     // shows the fort's full info. On the fort panel the army
@@ -704,7 +704,7 @@ public class GuildTests
         Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(11));
     }
 
-    // J47: the speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
+    // The speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
     // their tips and send nothing. With the settings' music off (Jp_Bgm) the war's music does not play. The war
     // lasts five seconds (--war-seconds); the app goes to the background past its end and back: the war is entered
     // again, the top panel's time left, the war's, has run out, and the war's report comes at the first poll: the
@@ -743,7 +743,7 @@ public class GuildTests
         Assert.Null(GameObject.Find(Panels + "UIGuildMapPanel/QuitMenu"));
     }
 
-    // J47, two logins in guild 101 (joined on the stand-in): rhea (a child process) signs the guild up, enters, sets her
+    // Two logins in guild 101 (joined on the stand-in): rhea (a child process) signs the guild up, enters, sets her
     // army and marches to the other guild's born fort, where she wins the fight that ends the war. Sven (here) taps the
     // sign-up too (the guild has one: state 3), enters the same war, sets his army of his own first two heroes and
     // marches; her moves and fight reach him as the war's pushes, the fort turns his guild's, and both get the same

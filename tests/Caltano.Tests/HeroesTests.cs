@@ -36,7 +36,7 @@ public class HeroesTests
         return Regex.Matches(log, Regex.Escape(text)).Count;
     }
 
-    // J29: the card tab, hero 1001's card, five exp potions on it (a sixth tap finds none and shows the
+    // The card tab, hero 1001's card, five exp potions on it (a sixth tap finds none and shows the
     // tip), five skill ups (A, F, J, P, A) that go out as one SkillUp when the card info closes, a potion
     // bought (BuyExpConsumeItem, NToLuaInterface.RequestBuyItem) for its RMB_VALUE, 60 of the 100 diamonds, a
     // second refused for the diamonds (the top-up dialog), a star
@@ -71,7 +71,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J29: the hero selection opened once (the level's team of the three heroes), then the card package's first
+    // The hero selection opened once (the level's team of the three heroes), then the card package's first
     // card, hero 1004, whose stones are enough to summon it: the dialog asks for its gold, the confirm sends
     // CallCard, and the new hero's panel shows its model and texts. The selection opened again in the same session
     // (its team kept from the first) lists the new hero and opens the fourth slot: the hero picked, the start sends
@@ -112,7 +112,7 @@ public class HeroesTests
         Assert.Equal("Quality 10", UnityEngine.GameObject.Find(Panels + "UIMainWeapon/Quality").GetComponent<UILabel>().text);
     }
 
-    // J29: a hero with no weapons (hero 1003 has no NSysWeaponActorConfig rows) does not stop the login: the
+    // A hero with no weapons (hero 1003 has no NSysWeaponActorConfig rows) does not stop the login: the
     // weapon package counts it as not at max star, and the lobby loads.
     [Fact]
     public void HeroWithoutWeaponsLogsInToTheLobby()
@@ -126,7 +126,7 @@ public class HeroesTests
         Assert.Equal(0, NGlobal.MGame.WeaponPackage.GetMaxStarActorCount());
     }
 
-    // J29: hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
+    // Hero 1001 wears no equipment, so its quality up shows the tip and sends nothing; hero 1002
     // wears its six items: QualityUp, the items fly to the card (UICardQualityUp), then the result panel.
     // Hero 1001's first extra property (NToLuaInterface.RequestExtraPropertyLevelUp) rises to its RANK_LIMIT 2
     // for its NSysExtraPropertyConfig stones and gold; a third tap shows the tip, nothing sent.
@@ -151,7 +151,7 @@ public class HeroesTests
         Assert.Equal("This property has reached its rank cap.", TipText());
     }
 
-    // J30: the consume tab, the first consumable (ten talent items) used once (the panel's count follows); the stuff tab, the first item (three swords): its sell panel, one more,
+    // The consume tab, the first consumable (ten talent items) used once (the panel's count follows); the stuff tab, the first item (three swords): its sell panel, one more,
     // sell, which leaves one; then the chip tab, the chips and their compose panel: two free chips
     // (CHIP_TYPE 3) compose a sword, and the chips' count follows.
     [Fact]
@@ -177,7 +177,7 @@ public class HeroesTests
         Assert.Equal("Composed successfully.", TipText());
     }
 
-    // J33: the talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
+    // The talent tab; one point (100 gold and a talent item), all the points up to the quality's cap
     // of three (two more), one more at the cap, which shows the tip and sends nothing, and the advance to
     // quality 2 (500 gold, five items), back to rank 0; a quick point there (200 gold, the last two items).
     // Another quick point, without the gold, is refused for it (11): the game's text says so.
@@ -203,7 +203,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J31: hero 1001's card, its weapon (UIMainWeapon); a quality up takes two of the three swords and
+    // Hero 1001's card, its weapon (UIMainWeapon); a quality up takes two of the three swords and
     // 100 gold and raises the special weapon from quality 10 to 20 (its bonuses: the row of quality 10, Lua
     // PreQuality); the next one asks for two swords
     // again, the weapon package finds one (Lua GetRewardItemCurrentCount): the tip, nothing sent.
@@ -225,7 +225,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J32: the VIP daily award gives a second rune 50001 (NSysVipAward); hero 1004 is summoned and takes an exp
+    // The VIP daily award gives a second rune 50001 (NSysVipAward); hero 1004 is summoned and takes an exp
     // potion, which puts it first of the heroes. The lobby map's rune button (Lua OpenMainRunePanel); one of the
     // two runes goes into hero 1004's first slot (RunePutActor, NSysRuneOpenSlot); a second put finds no slot
     // that can take a rune: the tip, nothing sent. The other covers it (NToLuaInterface.RequestCoverRune): the
@@ -262,7 +262,7 @@ public class HeroesTests
         return typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
     }
 
-    // J31: a player who cleared level 10101 twenty times (20 exp each: level 5 at 400, NPlayerRankInfos; its
+    // A player who cleared level 10101 twenty times (20 exp each: level 5 at 400, NPlayerRankInfos; its
     // team's cards level 3, NSysActorRank), hero 1002's weapon (rank 1, its quality's cap 3): a rank up for 100
     // gold (NSysWeaponRankConsume) to rank 2, a quick rank up to the cap, 3; the next shows the tip, nothing sent.
     // Its holy stone takes three exp items (100 exp each; the VIP daily award's, NSysVipAward) for 300 gold to
@@ -295,7 +295,7 @@ public class HeroesTests
         Assert.Equal("The weapon has reached its rank cap.", TipText());
     }
 
-    // J31: hero 1001's weapon, a star up for a sword and 100 gold (NSysWeaponStarConsume) to star 1; the
+    // Hero 1001's weapon, a star up for a sword and 100 gold (NSysWeaponStarConsume) to star 1; the
     // next star asks for three swords, the player holds two: the tip, nothing sent.
     [Fact]
     public void WeaponStarRisesWhileItsMaterialsAreHeld()
@@ -312,7 +312,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J31: the weapon panel's exchange (Lua OpenExchangeOfAwakeTicketPanel(1)): three of the four sword
+    // The weapon panel's exchange (Lua OpenExchangeOfAwakeTicketPanel(1)): three of the four sword
     // chips for a sword (NSysItemExchange); the reply replaces the bag; a second exchange lacks chips:
     // the tip, nothing sent.
     [Fact]
@@ -331,7 +331,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J32: the rune put into the first hero's slot levels up with the other held rune as its material
+    // The rune put into the first hero's slot levels up with the other held rune as its material
     // (RETURN_EXP 100) to rank 2, its top rank in NSysRuneAttr; a second level up: the tip, nothing sent.
     [Fact]
     public void RuneLevelsUpToItsTopRank()
@@ -348,7 +348,7 @@ public class HeroesTests
         Assert.Equal("This rune has reached its top rank.", TipText());
     }
 
-    // J32: the rune panel's appraisal (Lua OpenCheckupRunePanel(0), quality 20): the one unappraised rune
+    // The rune panel's appraisal (Lua OpenCheckupRunePanel(0), quality 20): the one unappraised rune
     // gives rune 50002 (RuneCheckUpResult), shown by UIGetCheckupResult over it; a second appraisal finds
     // none left: the tip, nothing sent.
     [Fact]
@@ -366,7 +366,7 @@ public class HeroesTests
         Assert.Equal("Not enough items.", TipText());
     }
 
-    // J30: hero 1001's card: its first slot's sword is equipped (UIEquipment, EquipItem); its second slot's
+    // Hero 1001's card: its first slot's sword is equipped (UIEquipment, EquipItem); its second slot's
     // item needs hero level 5: the tip, nothing sent; the one-key equip, once its preview names the two swords
     // left (OnePieceEquipItemPre), fills the slots they can (OnePieceEquipItem: 3 and 4).
     [Fact]
@@ -387,7 +387,7 @@ public class HeroesTests
         Assert.Equal("Reach hero level 5 to equip this.", TipText());
     }
 
-    // J30: hero 1001's quick equip while swords are held: the card package says the bag can fill its
+    // Hero 1001's quick equip while swords are held: the card package says the bag can fill its
     // slots: the tip, nothing sent. Three chips go for a sword (the weapon panel's exchange), the one-key
     // equip wears the four swords, the one chip left composes nothing: the quick equip buys the sixth
     // slot's sword for 20 diamonds (RMB_VALUE).
@@ -409,7 +409,7 @@ public class HeroesTests
         Assert.Equal("Nothing to buy: the bag can fill the empty slots.", TipText());
     }
 
-    // J30: a player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
+    // A player with no diamonds, swords, chips or helms: hero 1001's quick equip would buy five swords;
     // the server refuses with RMB_NOT_ENOUGH and the game shows its top-up dialog; the card is as it was.
     // The helm's slot (no helm, its compose lacks its Dragon Scale) opens the compose part; its material, the
     // scale, opens the scale's compose of two materials, whose quick buy (Lua Panel_QuickItemClick) buys them
@@ -445,7 +445,7 @@ public class HeroesTests
         Assert.Equal("Item composed.", TipText());
     }
 
-    // J30: the quick equip's refusal for lack of diamonds changes nothing: the held swords stay in the bag,
+    // The quick equip's refusal for lack of diamonds changes nothing: the held swords stay in the bag,
     // the slots empty, the diamonds as they were.
     [Fact]
     public void QuickEquipRefusedForDiamondsChangesNothing()
@@ -459,7 +459,7 @@ public class HeroesTests
         Assert.Empty(player.CommonUserData(LevelType.NORMAL).CardInfos.OwnedCardInfoList.First(c => c.Id == 1).EquipedItemSeq.SeqList);
     }
 
-    // J30: the compose is refused with the game's codes: without its material (55), and with it but short of
+    // The compose is refused with the game's codes: without its material (55), and with it but short of
     // the COMPOSE_GOLD (11); the bag stays as it was.
     [Fact]
     public void ComposeIsRefusedWithoutItsMaterialOrGold()
@@ -474,7 +474,7 @@ public class HeroesTests
         Assert.Equal(3, player.StuffInfos().OwnedStuffInfoList.First(s => s.ItemId == 10002).Count);
     }
 
-    // J38: a VIP 1 player with no skill points, the next due 10 s after the server starts: after a wait the
+    // A VIP 1 player with no skill points, the next due 10 s after the server starts: after a wait the
     // client and the server have both counted it back, and skill A takes it (SkillUp at once, none left); skill
     // J then only shows the tip. The buy button (NEventBuySkillPoint) asks the day's first
     // price (SysPurchaseConfig TYPE 2: 10 diamonds) and BuySkillPoint fills the points to the cap; skill F takes
@@ -507,7 +507,7 @@ public class HeroesTests
         Assert.Equal("No skill points left.", TipText());
     }
 
-    // J38: a VIP 0 player with no skill points: the buy button's confirm shows the VIP dialog (text 246, the
+    // A VIP 0 player with no skill points: the buy button's confirm shows the VIP dialog (text 246, the
     // VIP table opens the purchase at VIP 1) and nothing is sent.
     [Fact]
     public void SkillPointsAreNotSoldBelowTheirVipLevel()
@@ -530,7 +530,7 @@ public class HeroesTests
         typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, value);
     }
 
-    // J29: exp potions stop at the player level's ACTOR_LEVEL_MAX (here 2), one exp short of the next level,
+    // Exp potions stop at the player level's ACTOR_LEVEL_MAX (here 2), one exp short of the next level,
     // as the client clamps them.
     [Fact]
     public void ExpPotionsStopAtThePlayersActorLevelCap()
@@ -544,7 +544,7 @@ public class HeroesTests
         Assert.Equal(299, card.Exp);
     }
 
-    // J29: hero 1004 with half its stones: its card (after the owned ones) opens the ways to get it (UIGetHeroWay), whose look
+    // Hero 1004 with half its stones: its card (after the owned ones) opens the ways to get it (UIGetHeroWay), whose look
     // button opens the hero's info (Lua OpenUnGainHeroInfoPanel, UIUnGainHeroInfo); back on the ways, its
     // stone's first way (DROP_LEVEL -5, the story levels) opens the level map (Lua SkipToFunction), its second (-12) the
     // hero shop's page (MysteriousShopType HERO_SHOP), with the stones for hero souls.

@@ -110,10 +110,10 @@ public class LobbyHomeTests
         return data;
     }
 
-    // J13/J09: the player bar shows the player as the server sent it; a menu tab opens its panel (a bare
+    // The player bar shows the player as the server sent it; a menu tab opens its panel (a bare
     // panel stands in for the items' one) and the home button closes it again, as it does the daily
     // tasks' panel. The map's grid button unfolds the shortcut grid, and the event button shows tip 98.
-    // J38: six hearts short, the next due 20 s after the server starts: after a while in the background the
+    // Six hearts short, the next due 20 s after the server starts: after a while in the background the
     // bar shows the heart come back (_updateHeart), also after the home button.
     [Fact]
     public void PlayerBarShowsTheServersPlayerAndTheMenuOpensATabAndGoesHome()
@@ -143,7 +143,7 @@ public class LobbyHomeTests
         Assert.Equal("This event is coming soon.", Text("UITips/Bubble/Label"));
     }
 
-    // J08: a function above the player's level (talents at 10 here) shows its tip and opens nothing;
+    // A function above the player's level (talents at 10 here) shows its tip and opens nothing;
     // the back key (Lua CanKeyBackPanel) closes the chapter map and returns to the home page. Then the app
     // goes to the background past the server's day end (a day of 10 s here) and past the chat's
     // reconnection minutes (0 here): back in the lobby, the chat signs in again (GetLeanCloudChatInfo)
@@ -169,7 +169,7 @@ public class LobbyHomeTests
         Assert.True(Child("UIMessageBox").activeSelf);
     }
 
-    // J13: a mail sent in the lobby reaches the client as #SocketSyncPointPush and sets the mail
+    // A mail sent in the lobby reaches the client as #SocketSyncPointPush and sets the mail
     // package's flag; one sent before the login lights the map's mail dot through the login's sync point.
     [Fact]
     public void NewMailSetsTheFlagByItsPushAndLightsTheMailDot()
@@ -195,7 +195,7 @@ public class LobbyHomeTests
         Assert.False(Child("UILobbyMap/CompetitionPoint/Point").activeSelf);
     }
 
-    // J07: a server under maintenance refuses the login with 100000, and the message box shows its text.
+    // A server under maintenance refuses the login with 100000, and the message box shows its text.
     [Fact]
     public void ARefusedRequestShowsItsErrorText()
     {
@@ -205,7 +205,7 @@ public class LobbyHomeTests
         Assert.Equal("The server is under maintenance.", Text("UIMessageBox/ScrollView/Content"));
     }
 
-    // J07: the account logs in again elsewhere; the lobby's next request is refused as kicked (99999)
+    // The account logs in again elsewhere; the lobby's next request is refused as kicked (99999)
     // and the game goes back to SLogin.
     [Fact]
     public void AKickedSessionGoesBackToLogin()
@@ -227,7 +227,7 @@ public class LobbyHomeTests
         Assert.True(NViewContainerBase.Instance is NContainerLogin);
     }
 
-    // J02: a notice set on the stand-in stops the start with its dialog; confirming it reopens SUpdate,
+    // A notice set on the stand-in stops the start with its dialog; confirming it reopens SUpdate,
     // which asks for the notice again, and the server list is never asked for.
     [Fact]
     public void AnUrgentNoticeStopsTheStart()
@@ -241,7 +241,7 @@ public class LobbyHomeTests
         Assert.DoesNotContain("queryList", log);
     }
 
-    // J11: the channel login through Facebook, not signed in on this device: the game's tip, and the
+    // The channel login through Facebook, not signed in on this device: the game's tip, and the
     // login panel stays. The channel's guest login then asks the stand-in (PlayerPrefs OauthLoginUrl)
     // and goes on to the login and the lobby. There the settings' binding signs in with Facebook,
     // which fails: the guest is not bound to itself.

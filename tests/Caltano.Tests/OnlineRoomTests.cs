@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static PlayerRun;
 
-// J27: the online versus rooms, with two players against one server stand-in: one player is a child
+// The online versus rooms, with two players against one server stand-in: one player is a child
 // process of the host (the game keeps static state, so one in-process game at a time), the other runs
 // in this process.
 public class OnlineRoomTests

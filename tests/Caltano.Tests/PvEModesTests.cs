@@ -55,10 +55,10 @@ public class PvEModesTests
         return taps;
     }
 
-    // J20: the cleared first level mopped up once: the server spends a ticket and the hearts, the raids
+    // The cleared first level mopped up once: the server spends a ticket and the hearts, the raids
     // panel shows the clear's experience and gold, and the client's level counts the day's play; the
     // panel's close goes back to the level info, whose second sweep opens the panel again. The story map's
-    // star box counts the star of the cleared 10101. J36: with the VIP shop's limits at level 1 and 6 hearts
+    // star box counts the star of the cleared 10101. With the VIP shop's limits at level 1 and 6 hearts
     // spent, the raids panel asks whether the VIP shop shows, and the box says it does.
     [Fact]
     public void MopUpOfAClearedLevelShowsItsRewards()
@@ -85,7 +85,7 @@ public class PvEModesTests
         Assert.Equal(1, NGlobal.MGame.LevelInfoPackage.LevelCompleteStarCount(1));
     }
 
-    // J20: the mop-up that uses every try left finds none on a level with no daily tries: the game's
+    // The mop-up that uses every try left finds none on a level with no daily tries: the game's
     // tip, and no request.
     [Fact]
     public void MopUpWithNoTriesLeftShowsTheTipAndSendsNothing()
@@ -95,7 +95,7 @@ public class PvEModesTests
         Assert.DoesNotContain("LevelMopUp", output);
     }
 
-    // J20: the elite difficulty opens once the story has reached chapter 2; with the data's chapter-2 level
+    // The elite difficulty opens once the story has reached chapter 2; with the data's chapter-2 level
     // taken out, the chapter map's elite tab shows the game's tip and asks for no elite levels.
     [Fact]
     public void EliteTabBeforeChapterTwoShowsTheTipAndSendsNothing()
@@ -120,7 +120,7 @@ public class PvEModesTests
     private static readonly string[] s_eliteTaps = { "UILobbyMap/LevelMapButton@220", "UILevelMap/Tabs/Elite@280",
         "UILevelMap/Chapters/ChapterItemLt0(Clone)/Level1@340" };
 
-    // J20: the elite level (one try a day) played by the auto button and won with 3 stars; back on the
+    // The elite level (one try a day) played by the auto button and won with 3 stars; back on the
     // elite map the chapter's star box opens its first grade (3 stars), and the level, its try used,
     // gets another round of tries bought for diamonds, which the open level info takes at once: its start
     // goes on to the hero selection.
@@ -144,7 +144,7 @@ public class PvEModesTests
         Assert.NotNull(GameObject.Find(Panels + "UISelectActor/GotoButton"));
     }
 
-    // J20: the nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
+    // The nightmare tab, once the story is past chapter 1, opens the nightmare map: its chapter with
     // level 30101 and the nightmare tries left today (config level_limit_times_nightmare, 3), one of them
     // used by a lost fight before this login. The level is played by the auto button and won with 3 stars,
     // whose exp raises the player's rank (380 exp from 19 earlier clears, rank 5 at 400): back in the lobby
@@ -195,7 +195,7 @@ public class PvEModesTests
         Assert.Equal("This level is not open for that yet.", Tip());
     }
 
-    // J20: an elite level with no tries left today: its start shows the game's tip, and no team is asked for.
+    // An elite level with no tries left today: its start shows the game's tip, and no team is asked for.
     [Fact]
     public void EliteLevelWithNoTriesLeftShowsTheTipAndSendsNothing()
     {
@@ -205,7 +205,7 @@ public class PvEModesTests
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILevelInfo/StartButton")));
     }
 
-    // J22: the tower's first layer fought by the auto button and won: the server puts the player one layer
+    // The tower's first layer fought by the auto button and won: the server puts the player one layer
     // higher; back in the lobby the tower's panel shows layer 2 and the tower's rank award of one point (its
     // dot), which the award button takes (the dot goes); layer 2 is a box layer, whose box gives its gold and
     // the layer above. Layer 3 is skipped (its level's gold, layer 4); layer 4, past the tower's rows, cannot
@@ -250,7 +250,7 @@ public class PvEModesTests
         Assert.Equal(stance, NGlobal.MGame.GetPlayerTeam((PlayerTeamIndex)0).PositionInfos);
     }
 
-    // J22: a player on the tower's layer 3 (layer 1 skipped, layer 2's box taken) fights it: the loading
+    // A player on the tower's layer 3 (layer 1 skipped, layer 2's box taken) fights it: the loading
     // screen's title and the fight's drop reward show the layer (NMapInfos SORT_LINE of its level 34002).
     [Fact]
     public void TowerFightShowsItsLayer()
@@ -268,7 +268,7 @@ public class PvEModesTests
         Assert.Equal("Demon Tower - layer 3", Label("UIDropReward/Phase"));
     }
 
-    // J22: the tower opens from player level 10 (the function table's row): a level-1 player gets the
+    // The tower opens from player level 10 (the function table's row): a level-1 player gets the
     // game's tip, and the tower is not asked for.
     [Fact]
     public void LockedDemonTowerShowsTheTipAndSendsNothing()
@@ -279,7 +279,7 @@ public class PvEModesTests
         Assert.DoesNotContain("SyncDemonTower", output);
     }
 
-    // J21: the gold practice (its card is second once the exp card, also open, sorts first), its one level
+    // The gold practice (its card is second once the exp card, also open, sorts first), its one level
     // swept before it is won (refused: the game's tip), then played by the auto button and won with three
     // stars: the server counts the try, and the client's tries left for gold practice go from 3 to 2. Back on
     // the level's info, the sweep of the tries left uses them.
@@ -302,7 +302,7 @@ public class PvEModesTests
         Assert.Equal("80", Label("UIRaidsPanel/Scroll/Raid1/Gold"));
     }
 
-    // J21: the physic practice is closed today: its card opens the game's "not open" box, and no team or
+    // The physic practice is closed today: its card opens the game's "not open" box, and no team or
     // level is asked for.
     [Fact]
     public void ClosedPracticeShowsItsBoxAndSendsNothing()
@@ -323,7 +323,7 @@ public class PvEModesTests
         return int.Parse(day.ToString("yyyyMMdd"));
     }
 
-    // J21: today's become (one try a day), its level played by the auto button with the become team and won:
+    // Today's become (one try a day), its level played by the auto button with the become team and won:
     // the server counts the try, and back on the become levels, with no try left, the become's item opens its
     // difficulties, whose level gives the game's tip; the tries bought again, the level opens its level info,
     // whose start starts the become as the list's item does.
@@ -348,7 +348,7 @@ public class PvEModesTests
         Assert.Equal(1, NGlobal.MGame.BecomePackage.GetBecomeLeftCountById(become));
     }
 
-    // J21: a become with no tries left today: its item opens the become's difficulties (UIDifficultySelect),
+    // A become with no tries left today: its item opens the become's difficulties (UIDifficultySelect),
     // and no team or level is asked for; their buy button buys the tries again for VIP 0's one buy
     // (NSysVipFunction TYPE 3) at SysPurchaseConfig's price (TYPE 10), and the game's tip says so.
     [Fact]
@@ -363,7 +363,7 @@ public class PvEModesTests
         Assert.Equal("Hearts bought.", Tip());
     }
 
-    // J20-J24: the stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
+    // The stand-in refuses plays by the game's codes the client has texts for: a sweep of a level
     // never cleared, a cloister rank still locked, a cave's reward taken early, a become's third start of the
     // day and a nightmare start past the day's tries (LEVEL_RANK_LIMITED; the game reads 11 as gold).
     [Fact]
@@ -400,7 +400,7 @@ public class PvEModesTests
         Assert.Equal(0, player.CommonUserData(LevelType.NightMare).NightmareDailyCount);
     }
 
-    // J20: the story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
+    // The story level's clears bring the player to the rank chapter 2's first level asks (RANK_LIMIT 10)
     // within a day's hearts (the 60 a player holds and one every 6 minutes: 300), and 10201 is won with 3 stars.
     // The story map then opens on chapter 2 and gives its award (NSysChapterAward on 10201); its star box opens
     // chapter 2's first grade, and its level 10201 opens its level info. The login's bar has rank 10's heart cap.
@@ -441,7 +441,7 @@ public class PvEModesTests
             Assert.DoesNotContain("TextByKeyAndValue : " + key + " is not find", output);
     }
 
-    // J21: the become levels open from player level 10 (the function table's row): a level-1 player gets the
+    // The become levels open from player level 10 (the function table's row): a level-1 player gets the
     // game's tip, and no become panel or team.
     [Fact]
     public void LockedBecomeLevelsShowTheTipAndSendNothing()
@@ -453,7 +453,7 @@ public class PvEModesTests
         Assert.DoesNotContain("PlayerTeam", output.Substring(output.IndexOf("clicked " + Panels + "UILobbyMap/BecomeButton")));
     }
 
-    // J23: the cloister's first rank fought by the player's three heroes (the cloister team starts empty)
+    // The cloister's first rank fought by the player's three heroes (the cloister team starts empty)
     // against its recorded team, and won: the server passes the rank and freezes the heroes; back in the
     // lobby the cloister's panel shows the rank passed under the cloister's drop (OpenRewardInfo). In the
     // next rank's hero selection a frozen hero is called back (the round's one call), a new round of calls
@@ -491,7 +491,7 @@ public class PvEModesTests
             new System.Collections.Generic.HashSet<int> { 1, 2, 3 });
     }
 
-    // J23: the heroes frozen by a cloister fight are called back one call each, within the round's calls
+    // The heroes frozen by a cloister fight are called back one call each, within the round's calls
     // (config cloisterActorMaxCount, 1); a new round is bought for diamonds, within the VIP level's rounds
     // (NSysVipFunction TYPE 22: one at VIP 0).
     [Fact]
@@ -513,7 +513,7 @@ public class PvEModesTests
         Assert.Equal(50, player.PlayerInfo().Rmb);
     }
 
-    // J23: a rank is reset only once passed, and within the VIP level's resets of a rank (NSysVipFunction
+    // A rank is reset only once passed, and within the VIP level's resets of a rank (NSysVipFunction
     // TYPE 21: one at VIP 0); its next win gives the drop of its resets (NSysCloisterDropItem LEVEL 1).
     [Fact]
     public void CloisterResetReopensAPassedRankWithinTheVipResets()
@@ -531,7 +531,7 @@ public class PvEModesTests
         Assert.Equal((int)ErrorCode.VIP_LESS, Assert.Throws<RpcRefused>(() => player.ResetCloisterMessage(1)).Code);
     }
 
-    // J22, J23: the tower skips a fight layer only (its box layer is refused), and the god road sweeps only
+    // The tower skips a fight layer only (its box layer is refused), and the god road sweeps only
     // the layers passed before: none for a new player.
     [Fact]
     public void TowerSkipsFightLayersAndGodRoadSweepsPassedLayersOnly()
@@ -546,7 +546,7 @@ public class PvEModesTests
         Assert.Equal(0, player.GodRoad(false).RewardGoldNumsCount);
     }
 
-    // J23: the cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
+    // The cloister's fight started with no hero picked: the game's tip, and no team or fight is sent.
     // The selection shows the hero calls left (config cloisterActorMaxCount).
     [Fact]
     public void CloisterWithoutHeroesShowsTheTipAndSendsNothing()
@@ -559,7 +559,7 @@ public class PvEModesTests
         Assert.DoesNotContain("sendMessage : CloisterStart", output);
     }
 
-    // J23: the god road's first layer against its recorded team (one hero, a tenth of its health left),
+    // The god road's first layer against its recorded team (one hero, a tenth of its health left),
     // fought by the auto button and won: the server puts the player one layer higher, and back in the lobby
     // the god road's panel shows layer 2. Its box gives the passed layer's gold; the layer change starts the
     // road again from layer 1, and the mop-up passes layer 1 again (layer 2, its gold, its box taken); the
@@ -595,7 +595,7 @@ public class PvEModesTests
         Assert.Equal("1", Label("UILuaGodRoad/Layer"));
     }
 
-    // J23: a hero taken out of the god road team: the team is not full, the game's tip, and no fight is
+    // A hero taken out of the god road team: the team is not full, the game's tip, and no fight is
     // asked for.
     [Fact]
     public void GodRoadWithTheTeamNotFullShowsTheTipAndSendsNothing()
@@ -606,7 +606,7 @@ public class PvEModesTests
         Assert.DoesNotContain("GodRoadStart", output);
     }
 
-    // J23, J24: the task panel's go button of the shipped auto jungling task (TYPE 150) and cloister task
+    // The task panel's go button of the shipped auto jungling task (TYPE 150) and cloister task
     // (TYPE 193), each the only task of the data: Lua GotoAutoJunging and GotoCloister open their panels.
     [Theory]
     [InlineData("150", "UILuaAutoJungling")]
@@ -624,7 +624,7 @@ public class PvEModesTests
     private static readonly string[] s_junglingHeroTaps = { "UILobbyMap/JunglingButton@220",
         "UILuaAutoJungling/HeroButton@260", "UILuaAutoJungling/HeroButton@270", "UILuaAutoJungling/HeroButton@280" };
 
-    // J24: the player's three heroes put into the first cave and sent (StartJungling); once the cave's five
+    // The player's three heroes put into the first cave and sent (StartJungling); once the cave's five
     // seconds have passed its reward is collected (RewardJunglingAward), which brings the cave's gold; taken
     // before, it gives the game's tip and sends nothing. The cave's end time shows as a clock time. Another login
     // came first, so the player's cards are not the server's first ids.
@@ -643,7 +643,7 @@ public class PvEModesTests
         Assert.Equal(1300, NGlobal.MGame.playerInfo.Gold);
     }
 
-    // J24: a cave sent with no hero chosen: the game's tip, and no request.
+    // A cave sent with no hero chosen: the game's tip, and no request.
     [Fact]
     public void JunglingWithNoHeroShowsTheTipAndSendsNothing()
     {
