@@ -9,14 +9,14 @@ public partial class NRequest
     UpdateGuildInfoRequest.Builder builder = UpdateGuildInfoRequest.CreateBuilder();
     builder.GuildInfo = info.Build();
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("UpdateGuildInfo", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("UpdateGuildInfo", results =>
     {
       NViewContainerBase.StopWait();
       UpdateGuildInfoResponse response = UpdateGuildInfoResponse.ParseFrom(results[0]);
       if (response.HasPlayerInfo)
         NGlobal.MGame.playerInfo = response.PlayerInfo;
       callback.Invoke(info.Build());
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestUpdateGuildNotice(Callback<string> callback, string newNote)
@@ -24,12 +24,12 @@ public partial class NRequest
     UpdateGuildNoticeRequest.Builder builder = UpdateGuildNoticeRequest.CreateBuilder();
     builder.Notice = newNote;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("UpdateGuildNotice", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("UpdateGuildNotice", results =>
     {
       NViewContainerBase.StopWait();
       // The notice passed in is echoed back; nothing from the reply is read.
       callback.Invoke(newNote);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestUserGuildApply(Callback<UserGuildApplyResponse> callback, int applyTypeId)
@@ -37,20 +37,20 @@ public partial class NRequest
     UserGuildApplyRequest.Builder builder = UserGuildApplyRequest.CreateBuilder();
     builder.ApplyType = applyTypeId;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("UserGuildApply", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("UserGuildApply", results =>
     {
       NViewContainerBase.StopWait();
       UserGuildApplyResponse response = UserGuildApplyResponse.ParseFrom(results[0]);
       callback.Invoke(response);
       // The join behavior runs after the callback, whatever the apply result was.
       NGlobal.MBehavior.JoinGuild();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestListGuildInfos(Callback<System.Collections.ArrayList, bool> callback)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("ShowGuildList", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ShowGuildList", results =>
     {
       NViewContainerBase.StopWait();
       ShowGuildListResponse response = ShowGuildListResponse.ParseFrom(results[0]);
@@ -60,7 +60,7 @@ public partial class NRequest
         NGlobal.MGame.playerInfo = response.PlayerInfo;
       // Guild list entries are copied into an untyped ArrayList for the caller.
       callback.Invoke(new System.Collections.ArrayList().CopyFromEnumerator(response.GuildInfoList.GetEnumerator()), hasPlayerInfo);
-    }));
+    });
   }
 
   public static void RequestSearchGuilds(Callback<System.Collections.ArrayList> callback, string keyWord)
@@ -68,59 +68,59 @@ public partial class NRequest
     SearchGuildRequest.Builder builder = SearchGuildRequest.CreateBuilder();
     builder.KeyWord = keyWord;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("SearchGuild", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("SearchGuild", results =>
     {
       NViewContainerBase.StopWait();
       System.Collections.ArrayList result = new System.Collections.ArrayList();
       result.CopyFromEnumerator<GuildInfo>(SearchGuildResponse.ParseFrom(results[0]).GuildInfoList.GetEnumerator());
       callback.Invoke(result);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestShowGuildPage(Callback<ShowGuildPageResponse> callback)
   {
     // No wait screen is opened before this request, though StopWait is still called on reply.
-    NGlobal.MNet.SendMessage("ShowGuildPage", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ShowGuildPage", results =>
     {
       NViewContainerBase.StopWait();
       ShowGuildPageResponse response = ShowGuildPageResponse.ParseFrom(results[0]);
       callback.Invoke(response);
-    }));
+    });
   }
 
   public static void RequestQuitGuildAfterGuildPage(Callback callback)
   {
     // Reuses the ShowGuildPage message and stores only the guild info from the reply.
-    NGlobal.MNet.SendMessage("ShowGuildPage", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ShowGuildPage", results =>
     {
       NViewContainerBase.StopWait();
       NGlobal.MGame.GuildPackage.MyGuildInfo = ShowGuildPageResponse.ParseFrom(results[0]).GuildInfo;
       callback.Invoke();
-    }));
+    });
   }
 
   public static void RequestGetAllGuildLog(Callback<System.Collections.ArrayList> callback)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("GuildLog", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("GuildLog", results =>
     {
       NViewContainerBase.StopWait();
       System.Collections.ArrayList result = new System.Collections.ArrayList();
       result.CopyFromEnumerator<GuildLog>(GuildLogResponse.ParseFrom(results[0]).GuildLogList.GetEnumerator());
       callback.Invoke(result);
-    }));
+    });
   }
 
   public static void RequestListGuildApply(Callback<System.Collections.ArrayList> callBack)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("GuildApplyList", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("GuildApplyList", results =>
     {
       NViewContainerBase.StopWait();
       System.Collections.ArrayList result = new System.Collections.ArrayList();
       result.CopyFromEnumerator<ApplyInfo>(GuildApplyListResponse.ParseFrom(results[0]).ApplyInfosList.GetEnumerator());
       callBack.Invoke(result);
-    }));
+    });
   }
 
   public static void RequestApproveApply(Callback callBack, int targetPlayerId, bool isResult)
@@ -129,7 +129,7 @@ public partial class NRequest
     builder.TargetPlayerId = targetPlayerId;
     builder.ApplyResult = isResult;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("ApproveGuildApply", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ApproveGuildApply", results =>
     {
       NViewContainerBase.StopWait();
       // The reply is parsed only for an approval, and the new member is appended to the local
@@ -140,7 +140,7 @@ public partial class NRequest
         NGlobal.MGame.GuildPackage.GuildMemberList.Add((object) response.GuildMember);
       }
       callBack.Invoke();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestUpdateGuildRole(Callback callBack, int targetPlayerId, GuildMemberTitle targetRole)
@@ -149,7 +149,7 @@ public partial class NRequest
     builder.TargetPlayerId = targetPlayerId;
     builder.TargetRole = targetRole;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("UpdateGuildRole", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("UpdateGuildRole", results =>
     {
       NViewContainerBase.StopWait();
       // A false result is only logged, and the callback still runs, so callers cannot tell whether
@@ -157,7 +157,7 @@ public partial class NRequest
       if (!UpdateGuildRoleResponse.ParseFrom(results[0]).Result)
         NDebug.LogWarning("UpdateGuildRole failed!!@!");
       callBack.Invoke();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRemoveGuildMember(Callback callBack, int targetPlayerId)
@@ -165,14 +165,14 @@ public partial class NRequest
     RemoveGuildMemberRequest.Builder builder = RemoveGuildMemberRequest.CreateBuilder();
     builder.TargetPlayerId = targetPlayerId;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("RemoveGuildMember", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("RemoveGuildMember", results =>
     {
       NViewContainerBase.StopWait();
       // A failure is only logged, and the callback runs either way.
       if (!RemoveGuildMemberResponse.ParseFrom(results[0]).Result)
         NDebug.LogWarning("RemoveGuildMember error!");
       callBack.Invoke();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestSendGuildMail(Callback<int> callBack, string mailContent)
@@ -180,12 +180,12 @@ public partial class NRequest
     SendGuildMailRequest.Builder builder = SendGuildMailRequest.CreateBuilder();
     builder.MailContent = mailContent;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("SendGuildMail", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("SendGuildMail", results =>
     {
       NViewContainerBase.StopWait();
       // Returns the seconds remaining until another guild mail can be sent.
       callBack.Invoke(SendGuildMailResponse.ParseFrom(results[0]).ToNextSendSecs);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestGuildDonate(Callback callBack, int donateCount)
@@ -193,7 +193,7 @@ public partial class NRequest
     DonateRequest.Builder builder = DonateRequest.CreateBuilder();
     builder.DonateCount = donateCount;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("Donate", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("Donate", results =>
     {
       NViewContainerBase.StopWait();
       DonateResponse response = DonateResponse.ParseFrom(results[0]);
@@ -203,17 +203,17 @@ public partial class NRequest
       if (response.HasSyncHeart)
         NGlobal.MGame.syncHeart = response.SyncHeart;
       callBack.Invoke();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestShowGuildMemberList(Callback<GuildMemberListResponse> callBack)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("GuildMemberList", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("GuildMemberList", results =>
     {
       NViewContainerBase.StopWait();
       callBack.Invoke(GuildMemberListResponse.ParseFrom(results[0]));
-    }));
+    });
   }
 
   public static void RequestSendMercenaryToGuild(Callback callback, GuildMercenaryIndex teamid, MyMercenaryPosInfo pos, int mintimes)
@@ -225,7 +225,7 @@ public partial class NRequest
     // Only GUILD_MERCENARY_EMON routes to the demon tower message; every other index, including GOD,
     // goes to the god road message. The local lists below follow the same mapping:
     // EMON resets the demon tower list.
-    NGlobal.MNet.SendMessage(teamid == GuildMercenaryIndex.GUILD_MERCENARY_EMON ? "SendMercenaryToGuildDemonTower" : "SendMercenaryToGuildGodRoad", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage(teamid == GuildMercenaryIndex.GUILD_MERCENARY_EMON ? "SendMercenaryToGuildDemonTower" : "SendMercenaryToGuildGodRoad", results =>
     {
       NViewContainerBase.StopWait();
       EmployMercenaryResponse response = EmployMercenaryResponse.ParseFrom(results[0]);
@@ -243,66 +243,66 @@ public partial class NRequest
       }
       NGlobal.MGame.playerInfo = response.PlayerInfo;
       callback.Invoke();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestListMyMercenary(Callback<System.Collections.ArrayList> callback)
   {
-    NGlobal.MNet.SendMessage("ShowMyMercenary", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ShowMyMercenary", results =>
     {
       NViewContainerBase.StopWait();
       System.Collections.ArrayList result = new System.Collections.ArrayList();
       result.CopyFromEnumerator<MyMercenaryInfo>(ShowMyMercenaryResponse.ParseFrom(results[0]).MyMercenaryInfoList.GetEnumerator());
       callback.Invoke(result);
-    }));
+    });
   }
 
   public static void RequestShowGuildMercenaryInfo(Callback<ShowGuildMercenaryResponse> callBack)
   {
-    NGlobal.MNet.SendMessage("ShowGuildMercenary", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ShowGuildMercenary", results =>
     {
       NViewContainerBase.StopWait();
       callBack.Invoke(ShowGuildMercenaryResponse.ParseFrom(results[0]));
-    }));
+    });
   }
 
   public static void RequestDismissGuild(Callback<GuildDismissResponse> callBack)
   {
-    NGlobal.MNet.SendMessage("DismissGuild", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("DismissGuild", results =>
     {
       NViewContainerBase.StopWait();
       GuildDismissResponse response = GuildDismissResponse.ParseFrom(results[0]);
       callBack.Invoke(response);
       // The guild chat room is left only after the caller has handled the dismiss reply.
       NManagerLeanCloud.LeaveGuildRoom();
-    }));
+    });
   }
 
   public static void RequestSendMercenaryRequest(Callback<System.Collections.ArrayList> callback)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("SendMercenaryRequest", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("SendMercenaryRequest", results =>
     {
       NViewContainerBase.StopWait();
       System.Collections.ArrayList result = new System.Collections.ArrayList();
       result.CopyFromEnumerator<MyMercenaryInfo>(SendMercenaryResponse.ParseFrom(results[0]).MyMercenaryInfoList.GetEnumerator());
       callback.Invoke(result);
-    }));
+    });
   }
 
   public static void RequestBackMercenary(Callback<BackMercenaryResponse> callback)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("BackMercenary", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("BackMercenary", results =>
     {
       NViewContainerBase.StopWait();
       callback.Invoke(BackMercenaryResponse.ParseFrom(results[0]));
-    }));
+    });
   }
 
   public static void RequestSyncGuildPveBlood(Callback<SyncGuildPveBloodResponse> callback)
   {
-    NGlobal.MNet.SendMessage("SyncGuildPveBlood", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("SyncGuildPveBlood", results =>
     {
       NViewContainerBase.StopWait();
       // An empty reply is logged and the callback is skipped, instead of failing on results[0].
@@ -314,12 +314,12 @@ public partial class NRequest
       {
         NDebug.LogError("results.Count == 0");
       }
-    }));
+    });
   }
 
   public static void RequestGuildPveRefreshBoss(Callback callback)
   {
-    NGlobal.MNet.SendMessage("GuildPveRefreshBoss", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("GuildPveRefreshBoss", results =>
     {
       NViewContainerBase.StopWait();
       SyncGuildPveBloodResponse response = SyncGuildPveBloodResponse.ParseFrom(results[0]);
@@ -328,17 +328,17 @@ public partial class NRequest
       // update.
       NGlobal.MGame.GuildPackage.GuildLevelPackage.SetBossBloodPercent(0);
       callback.Invoke();
-    }));
+    });
   }
 
   public static void RequestMyGuildBuffInfo(Callback<MyGuildBuffInfoResponse> callback)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("MyGuildBuffInfo", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("MyGuildBuffInfo", results =>
     {
       NViewContainerBase.StopWait();
       callback.Invoke(MyGuildBuffInfoResponse.ParseFrom(results[0]));
-    }));
+    });
   }
 
   public static void RequestGuildDonateBuff(Callback<GuildDonateBuffResponse> callback, int donateId)
@@ -346,11 +346,11 @@ public partial class NRequest
     GuildDonateBuffRequest.Builder builder = GuildDonateBuffRequest.CreateBuilder();
     builder.OptionId = donateId;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("GuildDonateBuff", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("GuildDonateBuff", results =>
     {
       NViewContainerBase.StopWait();
       callback.Invoke(GuildDonateBuffResponse.ParseFrom(results[0]));
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRuneCheckUp(Callback<System.Collections.ArrayList> callBack, System.Collections.ArrayList runeStuffIdList)
@@ -359,7 +359,7 @@ public partial class NRequest
     for (int index = 0; index < runeStuffIdList.Count; ++index)
       builder.AddStuffIds((int) NUtility.S2IDefault(runeStuffIdList[index].ToString()));
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("RuneCheckup", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("RuneCheckup", results =>
     {
       NViewContainerBase.StopWait();
       RuneCheckUpResultResponse response = RuneCheckUpResultResponse.ParseFrom(results[0]);
@@ -372,7 +372,7 @@ public partial class NRequest
       result.CopyFromEnumerator<int>(response.ItemIdsList.GetEnumerator());
       callBack.Invoke(result);
       NForestRoot.Broadcast("_runeCheckup", (object) string.Empty);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRunePutActor(Callback callBack, int actorId, int slotQuality, int slotSequence, int itemId)
@@ -383,7 +383,7 @@ public partial class NRequest
     builder.Sequence = slotSequence;
     builder.ItemId = itemId;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("RunePutActor", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("RunePutActor", results =>
     {
       NViewContainerBase.StopWait();
       RunePutActorResponse response = RunePutActorResponse.ParseFrom(results[0]);
@@ -405,7 +405,7 @@ public partial class NRequest
       NForestRoot.Broadcast("_runePutSuccess", (object) nintent);
       callBack.Invoke();
       NGlobal.MEventSystem.TriggerEvents("SystemRune", "EventRunePut", (object) actorId);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRuneCoverActor(Callback callBack, int actorId, int slotQuality, int slotSequence, int itemId)
@@ -419,7 +419,7 @@ public partial class NRequest
     // slot already holds a rune, since GetRuneInfo's result is used without a null check.
     int oldItemId = NGlobal.MGame.RunePackage.GetRuneInfo(actorId, slotQuality, slotSequence).ItemId;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("RuneCoverActor", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("RuneCoverActor", results =>
     {
       NViewContainerBase.StopWait();
       RunePutActorResponse response = RunePutActorResponse.ParseFrom(results[0]);
@@ -454,7 +454,7 @@ public partial class NRequest
       nintent.Push("returnStuffList", (object) arrayList);
       NForestRoot.Broadcast("_runeCoverSuccess", (object) nintent);
       NGlobal.MEventSystem.TriggerEvents("SystemRune", "EventRuneCover", (object) actorId);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRuneLevelUp(Callback<RuneStuffInfo> callBack, int cardId, int slotQuality, int slotSeq, System.Collections.ArrayList matList)
@@ -466,7 +466,7 @@ public partial class NRequest
     for (int index = 0; index < matList.Count; ++index)
       builder.AddMatRuneStuffIds(int.Parse(matList[index].ToString()));
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("RuneLevelUp", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("RuneLevelUp", results =>
     {
       NViewContainerBase.StopWait();
       RuneLevelUpResponse response = RuneLevelUpResponse.ParseFrom(results[0]);
@@ -482,7 +482,7 @@ public partial class NRequest
       });
       NForestRoot.Broadcast("_runeLevelUp");
       callBack.Invoke(response.RuneStuffInfo);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRuneQuickLevelUp(Callback<RuneStuffInfo> callBack, int cardId, int slotQuality, int slotSeq)
@@ -492,7 +492,7 @@ public partial class NRequest
     builder.Slot = slotQuality;
     builder.Sequence = slotSeq;
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("QuickRuneLevelUp", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("QuickRuneLevelUp", results =>
     {
       NViewContainerBase.StopWait();
       QuickRuneLevelUpResponse response = QuickRuneLevelUpResponse.ParseFrom(results[0]);
@@ -506,12 +506,12 @@ public partial class NRequest
       });
       NForestRoot.Broadcast("_runeLevelUp");
       callBack.Invoke(response.RuneStuffInfo);
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestCloisterResetMessage(Callback callback)
   {
-    NGlobal.MNet.SendMessage("ResetCloisterMessage", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("ResetCloisterMessage", results =>
     {
       NViewContainerBase.StopWait();
       ResetCloisterMessageResponse response = ResetCloisterMessageResponse.ParseFrom(results[0]);
@@ -520,7 +520,7 @@ public partial class NRequest
       NGlobal.MGame.CloisterPackage.ReplaceCloisterItem(NGlobal.MGame.SelectCloisterRank, response.Item);
       NGlobal.MGame.playerInfo = response.PlayerInfo;
       callback.Invoke();
-    }));
+    });
   }
 
   public static void RequestCloiserCallActor(Callback callback, int cardid)
@@ -528,7 +528,7 @@ public partial class NRequest
     NViewContainerBase.StartWait();
     CloisterFreezeActorRequest.Builder builder = CloisterFreezeActorRequest.CreateBuilder();
     builder.CardId = cardid;
-    NGlobal.MNet.SendMessage("CloisterFreezeActor", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("CloisterFreezeActor", results =>
     {
       NViewContainerBase.StopWait();
       CloisterFreezeActorResponse response = CloisterFreezeActorResponse.ParseFrom(results[0]);
@@ -546,14 +546,14 @@ public partial class NRequest
         string text = NManagerLanguage.TextByKeyAndValue("cloister_no_call_actor");
         NContainerLobby.Instance.OpenTips(text);
       }
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestCloterBuyFreezeActorTime(Callback callback)
   {
     NViewContainerBase.StartWait();
     CloisterFreezeActorBuyTimeRequest.Builder builder = CloisterFreezeActorBuyTimeRequest.CreateBuilder();
-    NGlobal.MNet.SendMessage("CloisterFreezeActorBuyTime", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("CloisterFreezeActorBuyTime", results =>
     {
       NViewContainerBase.StopWait();
       CloisterFreezeActorBuyTimeResponse response = CloisterFreezeActorBuyTimeResponse.ParseFrom(results[0]);
@@ -574,13 +574,13 @@ public partial class NRequest
         string text = NManagerLanguage.TextByKeyAndValue("cloister_no_reset_call");
         NContainerLobby.Instance.OpenTips(text);
       }
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestJunglingTeamSync(Callback<SyncJunglingPlayerTeamResponse> callback)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("SyncJunglingPlayerTeam", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("SyncJunglingPlayerTeam", results =>
     {
       NViewContainerBase.StopWait();
       SyncJunglingPlayerTeamResponse response = SyncJunglingPlayerTeamResponse.ParseFrom(results[0]);
@@ -588,14 +588,14 @@ public partial class NRequest
       // The caller receives the reply before JunglingPackage stores it, so the callback sees the
       // package data from before the sync.
       NGlobal.MGame.JunglingPackage.SetData(response);
-    }));
+    });
   }
 
   public static void RequestStartJungling(Callback callback, int junglingid)
   {
     StartJunglingRequest.Builder builder = StartJunglingRequest.CreateBuilder();
     builder.JunglingId = junglingid;
-    NGlobal.MNet.SendMessage("StartJungling", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("StartJungling", results =>
     {
       // The wait screen is never opened here, yet StopWait runs after the reply.
       NViewContainerBase.StopWait();
@@ -605,13 +605,13 @@ public partial class NRequest
       NGlobal.MGame.JunglingPackage.SetJunglingPackageDataByID(junglingid, response.JunglingStartTime, response.JunglingEndTime, 3);
       callback.Invoke();
       NGlobal.MBehavior.StarJungling();
-    }), (IMessageLite) builder.Build());
+    }, builder.Build());
   }
 
   public static void RequestRewardJungling(Callback callback, int junglingid, int power)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("RewardJunglingAward", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("RewardJunglingAward", results =>
     {
       NViewContainerBase.StopWait();
       RewardJunglingAwardResponse response = RewardJunglingAwardResponse.ParseFrom(results[0]);
@@ -625,17 +625,17 @@ public partial class NRequest
       // that lookup returns null the callback is never invoked.
       NSysAutoJungling autoJungling = NGlobal.SysAutoJunglingList.GetAutoJungling(junglingid, power);
       if (autoJungling != null)
-        NContainerLobby.Instance.OpenRewardInfo(autoJungling.Award, ERewardTip.JungjingReward, (Callback) (() =>
+        NContainerLobby.Instance.OpenRewardInfo(autoJungling.Award, ERewardTip.JungjingReward, () =>
         {
           callback.Invoke();
-        }));
-    }));
+        });
+    });
   }
 
   public static void RequestSyncVipGiftPacks(Callback callBack)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("SyncVipGiftPacks", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("SyncVipGiftPacks", results =>
     {
       NViewContainerBase.StopWait();
       string vipGiftPacks = SyncVipGiftPacksResponse.ParseFrom(results[0]).VipGiftPacks;
@@ -650,13 +650,13 @@ public partial class NRequest
       }
       NGlobal.MGame.VipGiftPacksState = intList;
       callBack.Invoke();
-    }));
+    });
   }
 
   public static void RequestBuyVipGiftPacks(Callback<BuyVipGiftPacksResponse> callBack)
   {
     NViewContainerBase.StartWait();
-    NGlobal.MNet.SendMessage("BuyVipGiftPacks", (NetCallbackMessage) (results =>
+    NGlobal.MNet.SendMessage("BuyVipGiftPacks", results =>
     {
       NViewContainerBase.StopWait();
       BuyVipGiftPacksResponse response = BuyVipGiftPacksResponse.ParseFrom(results[0]);
@@ -670,6 +670,6 @@ public partial class NRequest
       }
       NGlobal.MGame.VipGiftPacksState = intList;
       callBack.Invoke(response);
-    }));
+    });
   }
 }
