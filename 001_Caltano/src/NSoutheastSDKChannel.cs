@@ -209,7 +209,7 @@ public class NSoutheastSDKChannel : NChannel {
         NFacebook.FBLogOut();
 
         // 离开游戏相当于 Logout
-        PlayerPrefs.SetInt("kp-guest-login", 0);
+        PlayerPrefs.SetInt(NFacebook.guestLoginKey, 0);
         NGlobal.GuestLogin = false;
         UserExternalCall("code=203&msg=LoginoutSuccess");
     }
@@ -231,7 +231,7 @@ public class NSoutheastSDKChannel : NChannel {
 
         // 离开游戏相当于 Logout
 
-        PlayerPrefs.SetInt("kp-guest-login", 0);
+        PlayerPrefs.SetInt(NFacebook.guestLoginKey, 0);
         NGlobal.GuestLogin = false;
         UserExternalCall("code=203&msg=LoginoutSuccess");
 
