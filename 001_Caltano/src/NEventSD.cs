@@ -9,9 +9,9 @@ public class NEventSD : NTreeLeaf
 		// The level id comes from the tree value "_levelId"; the event data is read separately as
 		// a star count.
 		object obj = base.Value("_levelId");
-		int num = Convert.ToInt32(obj);
-		NMapInfo nMapInfo = NGlobal.MapInfoList[num];
-		int num2 = Convert.ToInt32(data);
+		int levelId = Convert.ToInt32(obj);
+		NMapInfo nMapInfo = NGlobal.MapInfoList[levelId];
+		int stars = Convert.ToInt32(data);
 		// Non-boss levels hide the sweep area entirely.
 		if (nMapInfo.BossType != com.norbelio.common.proto.client.BossType.BossType_Boss)
 		{
@@ -20,7 +20,7 @@ public class NEventSD : NTreeLeaf
 		else if (NGlobal.MGame.SelectLevelType == com.norbelio.common.proto.client.LevelType.LevelType_Extra || NGlobal.MGame.SelectLevelType == com.norbelio.common.proto.client.LevelType.LevelType_SandBox)
 		{
 			this.m_noSD.SetActive(true);
-			if (NGlobal.MGame.LevelInfoPackage.IsLevel3Star(num))
+			if (NGlobal.MGame.LevelInfoPackage.IsLevel3Star(levelId))
 			{
 				base.Push("_sd_event_1", true);
 				base.Push("_sd_event_2", false);
@@ -44,7 +44,7 @@ public class NEventSD : NTreeLeaf
 		else
 		{
 			this.m_noSD.SetActive(true);
-			if (num2 >= 3)
+			if (stars >= 3)
 			{
 				base.Push("_sd_event_1", true);
 				base.Push("_sd_event_2", false);

@@ -9,14 +9,14 @@ public class NEventSetCanEquipLabel : NTreeLeaf
 	{
 		NIntent nIntent = intentData as NIntent;
 		this._type = nIntent.Value<EquipType>("EquipmentTypeData");
-		int num = nIntent.Value<int>("EquipmentRankLimitData");
-		int num2 = nIntent.Value<int>("EquipmentCardLevel");
+		int rankLimit = nIntent.Value<int>("EquipmentRankLimitData");
+		int cardLevel = nIntent.Value<int>("EquipmentCardLevel");
 		string text = NManagerLanguage.TextByKeyAndValue(2107, new object[]
 		{
-			num
+			rankLimit
 		});
 		// A card level below the rank limit shows the limit text in red.
-		if (num2 < num)
+		if (cardLevel < rankLimit)
 		{
 			this.m_label.color = Color.red;
 			this.m_label.text = text;

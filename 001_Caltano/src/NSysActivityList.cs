@@ -271,51 +271,51 @@ public class NSysActivityList : NDataElement
 		this.m_Target = NCSVHelper.ReadOneTag("TARGET", pElement, this.m_Type);
 		// An empty or missing time column is passed to NUtils.GetTimestampsByString as the empty
 		// string.
-		string str = string.Empty;
-		str = NCSVHelper.ReadOneTag("START_TIME", pElement, str);
-		this.m_Start_Time = NUtils.GetTimestampsByString(str);
-		string str2 = string.Empty;
-		str2 = NCSVHelper.ReadOneTag("END_TIME", pElement, str2);
-		this.m_End_Time = NUtils.GetTimestampsByString(str2);
-		string str3 = string.Empty;
-		str3 = NCSVHelper.ReadOneTag("DAY_START_TIME", pElement, str3);
-		this.m_Day_Start_Time = this.TimeSecond(str3);
-		string str4 = string.Empty;
-		str4 = NCSVHelper.ReadOneTag("DAY_END_TIME", pElement, str4);
-		this.m_Day_End_Time = this.TimeSecond(str4);
+		string startTime = string.Empty;
+		startTime = NCSVHelper.ReadOneTag("START_TIME", pElement, startTime);
+		this.m_Start_Time = NUtils.GetTimestampsByString(startTime);
+		string endTime = string.Empty;
+		endTime = NCSVHelper.ReadOneTag("END_TIME", pElement, endTime);
+		this.m_End_Time = NUtils.GetTimestampsByString(endTime);
+		string dayStartTime = string.Empty;
+		dayStartTime = NCSVHelper.ReadOneTag("DAY_START_TIME", pElement, dayStartTime);
+		this.m_Day_Start_Time = this.TimeSecond(dayStartTime);
+		string dayEndTime = string.Empty;
+		dayEndTime = NCSVHelper.ReadOneTag("DAY_END_TIME", pElement, dayEndTime);
+		this.m_Day_End_Time = this.TimeSecond(dayEndTime);
 		// Reward slots 1 to 5. A slot whose type is 0 or missing is skipped, so gaps are allowed.
 		// The list is appended to and never cleared here, so each instance should be loaded once.
 		for (int i = 1; i <= 5; i++)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			num = NCSVHelper.ReadOneTag("AWARD_TYPE_" + i, pElement, num);
-			if (num != 0)
+			int slotType = 0;
+			int slotId = 0;
+			int slotCount = 0;
+			slotType = NCSVHelper.ReadOneTag("AWARD_TYPE_" + i, pElement, slotType);
+			if (slotType != 0)
 			{
-				num2 = NCSVHelper.ReadOneTag("AWARD_ID_" + i, pElement, num2);
-				num3 = NCSVHelper.ReadOneTag("AWARD_COUNT_" + i, pElement, num3);
+				slotId = NCSVHelper.ReadOneTag("AWARD_ID_" + i, pElement, slotId);
+				slotCount = NCSVHelper.ReadOneTag("AWARD_COUNT_" + i, pElement, slotCount);
 				NRewardItemData nRewardItemData = new NRewardItemData();
-				nRewardItemData.AwardId = num2;
-				nRewardItemData.AwardCount = num3;
-				nRewardItemData.AwardType = (CommonAwardType)num;
+				nRewardItemData.AwardId = slotId;
+				nRewardItemData.AwardCount = slotCount;
+				nRewardItemData.AwardType = (CommonAwardType)slotType;
 				this.m_awardList.Add(nRewardItemData);
 			}
 		}
-		int num4 = 0;
+		int replaceType = 0;
 		int awardId = 0;
 		int awardCount = 0;
 		// The replacement reward is built only when its type is non-zero; otherwise
 		// ReplaceExpReward stays null.
-		num4 = NCSVHelper.ReadOneTag("AWARD_TYPE_REPLACE_EXP", pElement, num4);
-		if (num4 != 0)
+		replaceType = NCSVHelper.ReadOneTag("AWARD_TYPE_REPLACE_EXP", pElement, replaceType);
+		if (replaceType != 0)
 		{
 			awardId = NCSVHelper.ReadOneTag("AWARD_ID_REPLACE_EXP", pElement, awardId);
 			awardCount = NCSVHelper.ReadOneTag("AWARD_COUNT_REPLACE_EXP", pElement, awardCount);
 			NRewardItemData nRewardItemData2 = new NRewardItemData();
 			nRewardItemData2.AwardId = awardId;
 			nRewardItemData2.AwardCount = awardCount;
-			nRewardItemData2.AwardType = (CommonAwardType)num4;
+			nRewardItemData2.AwardType = (CommonAwardType)replaceType;
 			this.m_replaceExpReward = nRewardItemData2;
 		}
 	}
