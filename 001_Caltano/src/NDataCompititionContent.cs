@@ -244,8 +244,7 @@ public class NDataCompititionContent : NTreeLeaf
             int nextmin = (next / 60) % 60;
 
             string str = string.Format("{0:D2}:{1:D2}", nextmin, nextsec);
-            string str2 = NManagerLanguage.TextByKeyAndValue(333, str);
-            m_timer.text = str2;
+            m_timer.text = NManagerLanguage.TextByKeyAndValue(333, str);
             if (next <= 0)
             {
                 isTime = false;

@@ -8,8 +8,7 @@ public class NEventSD : NTreeLeaf
 	{
 		// The level id comes from the tree value "_levelId"; the event data is read separately as
 		// a star count.
-		object obj = base.Value("_levelId");
-		int levelId = Convert.ToInt32(obj);
+		int levelId = Convert.ToInt32(base.Value("_levelId"));
 		NMapInfo nMapInfo = NGlobal.MapInfoList[levelId];
 		int stars = Convert.ToInt32(data);
 		// Non-boss levels hide the sweep area entirely.

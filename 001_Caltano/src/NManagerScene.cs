@@ -64,8 +64,7 @@ public class NManagerScene
 		_curdata = sceneData;
 		if (sceneData.HaveKey("sceneLoadMode"))
 		{
-			string text2 = sceneData.Value<string>("sceneLoadMode");
-			if ("LoadLevelAsync".Equals(text2))
+			if ("LoadLevelAsync".Equals(sceneData.Value<string>("sceneLoadMode")))
 			{
 				return;
 			}

@@ -52,8 +52,7 @@ public class NUIWidgetTrial : NTreeLeaf
                 string text = NManagerLanguage.TextByKeyAndValue(766, new object[0]);
                 string text2 = NManagerLanguage.TextByKeyAndValue(61, new object[0]);
                 string text3 = string.Format("{0}", ranklimit);
-                string text4 = string.Format("[555555]{0} [ff0000]{1} {2}", text, text2, text3);
-                this.explainlabel.text = text4;
+                this.explainlabel.text = string.Format("[555555]{0} [ff0000]{1} {2}", text, text2, text3);
             }
             else
             {
