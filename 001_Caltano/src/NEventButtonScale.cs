@@ -86,8 +86,7 @@ public class NEventButtonScale : MonoBehaviour
                 }
                 else
                 {
-                    // Release restores the cached size, e.g. 100 gives
-                    // 100 again.
+                    // Release restores the cached size.
                     m_boxCollider.size = new Vector3(m_boxColliderSize.x, m_boxColliderSize.y, 0);
                 }
             }
