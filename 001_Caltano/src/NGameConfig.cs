@@ -103,7 +103,7 @@ public class NGameConfig
 		get
 		{
 			return string.Format(ThirdOauthLoginServer + "/login/facebook/facebooklogin?accessToken={0}&channel={1}", 
-			                     AccessToken.CurrentAccessToken.TokenString, NManagerChannel.ChannelId());
+			                     Uri.EscapeDataString(AccessToken.CurrentAccessToken.TokenString), NManagerChannel.ChannelId());
 		}
 	}
 	

@@ -173,6 +173,29 @@ public class ProfileServicesTests
         }
     }
 
+    // The binding's sign-in check sends the Facebook token as the server reads it: a token with '+', '/'
+    // and '=' comes back whole in the check's answer, the channel's Ext.
+    [Fact]
+    public void TheBindingSendsTheFacebookTokenWhole()
+    {
+        try
+        {
+            Facebook.Unity.FB.SignsInAs("fb-7", "EAAG+x/y=");
+            string log = Played(DataFolder(), 300, "UILobbyPlayer/OpenPlayerInfoPanel@220", "UIPlayerInfoPanel/SettingButton@230",
+                "UIPlayerSetting/BindButton@235");
+            Assert.Contains("GameServer: BindingFBAccount account=fb-7 result=True", log);
+            Assert.Equal("fb-EAAG+x/y=", NManagerChannel.Instance.Ext);
+        }
+        finally
+        {
+            Facebook.Unity.FB.SignsInAs(null, null);
+            Facebook.Unity.FB.LogOut();
+            foreach (string field in new[] { "m_uid", "m_ext" })
+                typeof(NSoutheastSDKChannel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+            typeof(NSoutheastSDKChannel).GetField("m_isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        }
+    }
+
     // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
     // account, the level's start and a lobby event with their values; the push tags and the
     // achievements reach the Android stand-in; the lobby's help button opens the FAQ, the rankings'
