@@ -655,7 +655,7 @@ public partial class NManagerGame
         valueList.Add(NRange.CreateRange(6, 10, 100));
         valueList.Add(NRange.CreateRange(11, 20, 200));
         valueList.Add(NRange.CreateRange(21, 30, 400));
-        valueList.Add(NRange.CreateRange(31, 40, 1000));
+        valueList.Add(NRange.CreateRange(31, 50, 1000));
         valueList.Add(NRange.CreateRange(51, 70, 2000));
         valueList.Add(NRange.CreateRange(71, 100, 4000));
         valueList.Add(NRange.CreateRange(101, int.MaxValue, 10000));

@@ -525,6 +525,18 @@ public class HeroesTests
         Assert.Equal(0, NGlobal.MGame.syncSkill.SkillPoint);
     }
 
+    // The skill points' price by purchase number has a price for every purchase: the 41st to the 50th cost
+    // as the 40th, the 51st the next tier's.
+    [Fact]
+    public void SkillPointsHaveAPriceForEveryPurchase()
+    {
+        var game = new NManagerGame();
+        Assert.Equal(1000, game.AddSkillPointGold(40));
+        Assert.Equal(1000, game.AddSkillPointGold(41));
+        Assert.Equal(1000, game.AddSkillPointGold(50));
+        Assert.Equal(2000, game.AddSkillPointGold(51));
+    }
+
     private static void SetField(Player player, string name, object value)
     {
         typeof(Player).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(player, value);
