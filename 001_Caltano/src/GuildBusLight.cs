@@ -220,7 +220,7 @@ public class GuildBusLight : MonoBehaviour
             if (!m_isMeetEnemy)
             {
                 m_isMeetEnemy = true;
-                NContainerGuildFight.Instance.PlayMusic("arena_normal");
+                NContainerGuildFight.Instance.PlayMusic("townbattle");
             }
         }
         else
@@ -228,7 +228,7 @@ public class GuildBusLight : MonoBehaviour
             if (m_isMeetEnemy)
             {
                 m_isMeetEnemy = false;
-                NContainerGuildFight.Instance.PlayMusic("townbattle");
+                NContainerGuildFight.Instance.PlayMusic("arena_normal");
             }
         }
 

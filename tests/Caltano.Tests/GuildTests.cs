@@ -601,7 +601,8 @@ public class GuildTests
     // the war's end and the map shows the result. Three seconds later the war's report comes, the result panel shows
     // both guilds' reports and the MVP, and the polling stops. The war's top panel, open from the entry, shows the
     // time left and the fight's bonuses (the winner's 50, the loser's 10). An event id that skips one is not applied
-    // and the events after the last applied are fetched again. The war's music plays with the settings' music on.
+    // and the events after the last applied are fetched again. The war's battle music plays with the settings' music
+    // on, the other army in sight.
     [Fact]
     public void GuildWarArmyMovesFortToFort()
     {
@@ -626,7 +627,7 @@ public class GuildTests
         Assert.Equal("West Camp", Label(Forts + "1/NameLabel"));
         Assert.Equal("Stone Bridge", Label(Forts + "2/NameLabel"));
         Assert.Equal("East Keep", Label(Forts + "3/NameLabel"));
-        Assert.Equal("arena_normal", NContainerGuildFight.Instance.musicSource.clip.name);
+        Assert.Equal("townbattle", NContainerGuildFight.Instance.musicSource.clip.name);
         Assert.Contains("GameServer: GuildBattleArrange point=1 army=1 event=3 taken=False score=200", log);
         Assert.Contains("GameServer: GuildBattleRequestSupport point=1 guild=101 members=3 success=True", log);
         var tips = (Component)typeof(NViewContainerBase).GetField("m_tips", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -702,6 +703,23 @@ public class GuildTests
         Assert.Equal("Elmwood: Well fought", Label("UIGuildMapPanel/BattleChat"));
         Assert.False(NContainerGuildFight.Instance.CheckAndSetEventId(10));
         Assert.True(NContainerGuildFight.Instance.CheckAndSetEventId(11));
+    }
+
+    // The army marches to the middle fort, where the other guild's army comes into its sight, then on to the last
+    // fort at once by the speed-up item, before the other army answers: out of sight, the war's music is the normal one.
+    [Fact]
+    public void GuildWarMusicIsTheNormalOneOnceTheOtherArmyIsOutOfSight()
+    {
+        var taps = new List<string>(s_warTaps) { TeamEdit + "Hero1@344", TeamEdit + "SaveButton@348", Forts + "2@390",
+            Forts + "3@560", "UIGuildMapPanel/SpeedUpButton@570" };
+        ForgetSettings();
+        string log = Played(null, 620, taps.ToArray());
+        Assert.Contains("GameServer: guild war event 4: Elmwood moves 3->2", log);
+        Assert.Contains("arrived at 3", log);
+        Assert.DoesNotContain("Elmwood moves 2->3", log);
+        NUIFortRoot map = GameObject.Find(Panels + "UIGuildMapPanel/Map/FortRoot").GetComponent<NUIFortRoot>();
+        Assert.False(map.GetBusById(20003, 2).IsChildVisible());
+        Assert.Equal("arena_normal", NContainerGuildFight.Instance.musicSource.clip.name);
     }
 
     // The speed-up with the army not marching, and a recall from a fort where it holds no garrison, show
