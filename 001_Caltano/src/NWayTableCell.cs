@@ -346,6 +346,11 @@ public class NWayTableCell : NTableCell
 		case -15:
 			//导到公会战幽灵石商店
 			if(NGlobal.MGame.playerInfo.GuildId > 0){
+				// The guild's level comes with its page: until that is loaded, the check waits for it.
+				if(NGlobal.MGame.GuildPackage.MyGuildInfo == null){
+					NRequest.CallGuildPage(() => GetGotoShop(levelId));
+					break;
+				}
 				isGoto = NGlobal.MGame.GuildPackage.IsOpenByFunctionId(48);
 				if(isGoto){
 					LuaScriptMgr.Instance.CallLuaFunction("OpenExchangeOfAwakeTicketPanel",2);

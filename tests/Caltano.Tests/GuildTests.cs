@@ -254,6 +254,28 @@ public class GuildTests
         Assert.Null(NContainerGuildFight.Instance);
     }
 
+    // A member of guild 101 whose guild page is not loaded since the login takes a hero stone's way to the guild
+    // war's exchange (-15): the way fetches the guild's page first, then opens the exchange of that type (2).
+    [Fact]
+    public void GuildWarExchangeWayWaitsForTheGuildsPage()
+    {
+        string items = File.ReadAllText(Path.Combine(ResourcesFolder(), "Text", "NSysItemInfos.bytes"));
+        NextPlayer(player =>
+        {
+            player.UserGuildApply(101);
+            lock (typeof(Player).GetField("m_lock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player))
+            {
+                var stuff = (List<StuffInfo>)typeof(Player).GetField("m_stuff", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player);
+                int stones = stuff.FindIndex(item => item.ItemId == 31004);
+                stuff[stones] = stuff[stones].ToBuilder().SetCount(5).Build();
+            }
+        });
+        string log = PlayedIn(DataFolder(("NSysItemInfos", items.Replace("@1004@@0@0@0@0@0@0@0@-5;-12", "@1004@@0@0@0@0@0@0@0@-15"))), null, 300,
+            "UILobbyMenu/CardTab@220", "UICardPackage/Cards/Table/Cell0/Card3@240", "UIGetHeroWay/Ways/Table/Cell0@260");
+        Assert.Contains("GameServer: ShowGuildPage guild=101", log);
+        Assert.Equal("2 x 21001 -> 1 x 880010", Label("UILuaExchangeOfAwakeTicketPanel/Offer"));
+    }
+
     // In the open stand-in guild, a gold donation to its leader, a second one without the gold for it
     // (the game's gold dialog, nothing sent), the bag's four guild timbers to the guild buff (its first step
     // and that step's 100 gold), the day's welfare, a red packet sent (100 gold to its sender) and a share of
