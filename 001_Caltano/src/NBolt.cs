@@ -47,12 +47,17 @@ public sealed class NBolt : NActionObj
     protected override IEnumerator BakedObjDie()
     {
         // The base stops die effects and deactivates the object. The collision effect is stopped
-        // after that.
-        yield return StartCoroutine( base.BakedObjDie() );
+        // after that, in the same step, as the deactivation ends this routine's coroutine.
+        IEnumerator pBaseDie = base.BakedObjDie();
+        while (pBaseDie.MoveNext())
+        {
+            yield return pBaseDie.Current;
+        }
 
         if (m_pCollisionDie != null)
         {
             NGlobal.MEffect.StopEffect( m_pCollisionDie );
+            m_pCollisionDie = null;
         }
     }
 
