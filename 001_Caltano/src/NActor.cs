@@ -1098,12 +1098,12 @@ public abstract class NActor : MonoBehaviour
             }
 
             NActorHero pHero = this as NActorHero;
-            if (pHero != null)
+            if (pEA != null && pHero != null)
             {
                 pEA.transform.localScale = Vector3.one;
                 pEA.transform.localScale *= pHero.HeroInfo.Scale;
             }
-            else
+            else if (pEA != null)
             {
                 pEA.transform.localScale = Vector3.one;
             }
