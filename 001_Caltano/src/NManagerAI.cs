@@ -128,10 +128,10 @@ public sealed class NManagerAI
 				Vector2 v02 = m_pHero.transform.position.ToV2();
 				vDir = v01 - v02;
 			}
-
-			// IdleState runs even under taunt, and its selectors may overwrite the taunt
-			// direction.
-			IdleState(ref vDir);
+			else
+			{
+				IdleState(ref vDir);
+			}
 		}
 	}
 	

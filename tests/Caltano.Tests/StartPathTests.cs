@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -83,6 +84,24 @@ public class StartPathTests
         Assert.Contains("GameServer: LevelEnd level=10101 clear=true clearCount=1 totalCount=5", output);
         // The win plays its sound (a row of NAudioInfos.bytes).
         Assert.Contains(NGlobal.MAudio.m_pGames, sound => sound.Clip != null && sound.Clip.name == "battlewin");
+    }
+
+    // A hero taunted by the farther monster while its anger is not full is aimed by the auto battle at
+    // that monster, not at the nearest (the heroes' AI, NAIInfos' s10).
+    [Fact]
+    public void TauntedHeroIsAimedAtItsTaunter()
+    {
+        Logged(DataFolder(), "alice", null, 600, s_levelTaps[0], s_levelTaps[1], s_levelTaps[2], s_levelTaps[3]);
+        NActorHero hero = (NActorHero)NGlobal.MPhase.ActorGroup.AttackList[0];
+        UnityEngine.Vector2 from = hero.transform.position.ToV2();
+        NActor taunter = NGlobal.MPhase.ActorGroup.DefenceList
+            .OrderBy(monster => UnityEngine.Vector2.Distance(from, monster.transform.position.ToV2())).Last();
+        hero.TauntActor = taunter;
+        Assert.True(hero.AngerValue < 1f);
+        UnityEngine.Vector2 dir = NGlobal.MAI.DoAI(hero);
+        UnityEngine.Vector2 toTaunter = (taunter.transform.position.ToV2() - from).normalized;
+        Assert.Equal(toTaunter.x, dir.x, 3);
+        Assert.Equal(toTaunter.y, dir.y, 3);
     }
 
     // Monsters that hit a hundred times harder kill the team: the level is lost, and so reported.
