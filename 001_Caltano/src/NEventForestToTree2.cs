@@ -25,6 +25,18 @@ public class NEventForestToTree2 : NForestLeaf
         }
     }
 
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        if (forestTree != null)
+        {
+            for (int i = 0; i < m_eventKeys.Count; i++)
+            {
+                forestTree.RemoveListener(m_eventKeys[i], ForestData);
+            }
+        }
+    }
+
 	protected override void ForestData(string eventKey, object data)
 	{
         treeRoot.Push(eventKey, data);

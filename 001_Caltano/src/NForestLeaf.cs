@@ -38,6 +38,14 @@ public class NForestLeaf : MonoBehaviour {
         }
 	}
 
+    protected virtual void OnDestroy()
+    {
+        if (forestTree != null && !string.IsNullOrEmpty(forestEventKey))
+        {
+            forestTree.RemoveListener(forestEventKey, ForestData);
+        }
+    }
+
     protected virtual void OnStart()
     {
 

@@ -86,4 +86,36 @@ public class OwnClassesTests
 
         Assert.Equal("abcbc", calls);
     }
+
+    // A forest leaf destroyed while its tree lives (the tree's panel open) gets the tree's broadcasts no more.
+    [Fact]
+    public void DestroyedForestLeafIsNoLongerCalled()
+    {
+        NForestTree tree = null;
+        NTreeRoot root = null;
+        UnityEngine.GameObject heart = null;
+        UnityEngine.PlayerLoop.Init(Path.Combine(Path.GetTempPath(), "caltano-forest-leaf"));
+        UnityEngine.PlayerLoop.RegisterScene("ForestLeafTest", () =>
+        {
+            UnityEngine.GameObject panel = new UnityEngine.GameObject("Panel");
+            tree = panel.AddComponent<NForestTree>();
+            root = panel.AddComponent<NTreeRoot>();
+            heart = new UnityEngine.GameObject("Heart");
+            heart.transform.parent = panel.transform;
+            NEventForestToTree leaf = heart.AddComponent<NEventForestToTree>();
+            leaf.forestEventKey = "_updateHeart";
+            leaf.triggerEventKey = "_playerHeart";
+        });
+        UnityEngine.PlayerLoop.LoadScene("ForestLeafTest");
+        UnityEngine.PlayerLoop.RunFrame();
+        int calls = 0;
+        root.AddListener("_playerHeart", (key, data) => calls++);
+
+        tree.Broadcast("_updateHeart", null);
+        UnityEngine.Object.Destroy(heart);
+        UnityEngine.PlayerLoop.RunFrame();
+        tree.Broadcast("_updateHeart", null);
+
+        Assert.Equal(1, calls);
+    }
 }
