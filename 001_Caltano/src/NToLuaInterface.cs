@@ -2172,10 +2172,9 @@ public class NToLuaInterface
         NRequest.ShowHeroPackageReq((ShowHeroPackageResponse response) =>
         {
             NDataRibbonPackage pack = NGlobal.MGame.RibbonPackage;
-            // The visibility flag is broadcast from the package state before this response is
-            // stored, so it reflects the earlier data.
-            NForestRoot.Broadcast("_isHeroRibbonShow", pack.IsHeroRibbonActive());
             pack.SetShowHeroPackageResponse(response);
+            // The visibility flag is broadcast once this response is stored, so it follows it.
+            NForestRoot.Broadcast("_isHeroRibbonShow", pack.IsHeroRibbonActive());
             LuaScriptMgr.Instance.CallLuaFunction("ShowHeroRibbonBtnTime");
             callback.Call();
         });
