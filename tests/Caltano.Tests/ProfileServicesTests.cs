@@ -165,11 +165,7 @@ public class ProfileServicesTests
         {
             // So that a later run in this process reads its own mask, and starts signed out.
             ForgetSettings();
-            Facebook.Unity.FB.SignsInAs(null, null);
-            Facebook.Unity.FB.LogOut();
-            foreach (string field in new[] { "m_uid", "m_ext" })
-                typeof(NSoutheastSDKChannel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
-            typeof(NSoutheastSDKChannel).GetField("m_isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            SignOutOfFacebook();
         }
     }
 
@@ -188,12 +184,17 @@ public class ProfileServicesTests
         }
         finally
         {
-            Facebook.Unity.FB.SignsInAs(null, null);
-            Facebook.Unity.FB.LogOut();
-            foreach (string field in new[] { "m_uid", "m_ext" })
-                typeof(NSoutheastSDKChannel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
-            typeof(NSoutheastSDKChannel).GetField("m_isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            SignOutOfFacebook();
         }
+    }
+
+    private static void SignOutOfFacebook()
+    {
+        Facebook.Unity.FB.SignsInAs(null, null);
+        Facebook.Unity.FB.LogOut();
+        foreach (string field in new[] { "m_uid", "m_ext" })
+            typeof(NSoutheastSDKChannel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+        typeof(NSoutheastSDKChannel).GetField("m_isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
     // The services on the way from login to a level: Bugly starts; the analytics stand-ins get the
